@@ -166,9 +166,8 @@ public class RebusHost
             }
             catch (Exception e)
             {
-                _logger.Error("RebusInstaller.Install: " + e.Message);
-                // Exit code 0 reports success even though the bus did not start; only the log
-                // shows the failure.
+                _logger.Error("RebusInstaller.Install: " + e.Message, e);
+                // Exit code 1 reports that the bus did not start; the log shows why.
                 Environment.Exit(1);
             }
         }

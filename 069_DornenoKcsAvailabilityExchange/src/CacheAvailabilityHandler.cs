@@ -114,9 +114,9 @@ namespace Dorneno.Kcs.Availability.Exchange
             catch (MessageQueueException m)
             {
                 _log.Error(m);
-                // The process exits with code 0 on a queue failure, so the deferred request below
-                // is never sent.
-                System.Environment.Exit(0);
+                // A queue failure ends the process with a failure exit code, so the deferred
+                // request below is never sent.
+                System.Environment.Exit(1);
             }
             catch (Exception ex)
             {

@@ -173,10 +173,9 @@ public class RebusInstaller : IWindsorInstaller
         }
         catch (Exception ex)
         {
-            _logger.Error("RebusInstaller.Install: " + ex.Message);
-            // Exits with code 0 on any setup failure, so the failure can only be seen in the error
-            // log.
-            System.Environment.Exit(0);
+            _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+            // Exits with code 1 on any setup failure, so the failure shows in the exit code.
+            System.Environment.Exit(1);
         }
     }
 }

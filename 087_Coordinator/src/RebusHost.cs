@@ -180,7 +180,7 @@ Classes.FromAssembly(Assembly.GetExecutingAssembly())
             }
             catch (Exception ex)
             {
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
                 Environment.Exit(1);
             }
         }

@@ -152,10 +152,9 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
-                // Exits with code 0 even on failure, so a service manager sees a normal stop; the
-                // error is only in the log.
-                System.Environment.Exit(0);
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                // Exits with code 1 on failure, so a service manager sees a failed stop.
+                System.Environment.Exit(1);
             }
         }
     }

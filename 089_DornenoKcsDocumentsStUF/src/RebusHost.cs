@@ -191,9 +191,8 @@ namespace Dorneno.Kcs.Documents.StUF
                 }
                 catch (Exception ex)
                 {
-                    // Only the message is logged; the stack trace is lost.
-                    _logger.Error("RebusInstaller.Install: " + ex.Message);
-                    // Exit code 0 is returned even though startup failed.
+                    _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                    // Exit code 1 is returned because startup failed.
                     Environment.Exit(1);
                 }
             }

@@ -164,9 +164,9 @@ public class RebusHost
             }
             catch (Exception e)
             {
-                RebusHost._logger.Error("RebusInstaller.Install: " + e.Message);
-                // A failed bus setup ends the process with exit code 0, so the exit code alone
-                // does not show the failure; only the log does.
+                RebusHost._logger.Error("RebusInstaller.Install: " + e.Message, e);
+                // A failed bus setup ends the process with exit code 1, so the exit code shows
+                // the failure.
                 Environment.Exit(1);
             }
         }

@@ -208,8 +208,8 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
-                // Exit code 0 is used even on a failed setup, so a supervisor sees a normal exit.
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                // Exit code 1 is used on a failed setup, so a supervisor sees a failed exit.
                 Environment.Exit(1);
             }
 

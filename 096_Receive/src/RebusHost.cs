@@ -173,9 +173,9 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                // The error is logged using its message text only. The process then exits with
-                // code 0, so a failed bus setup does not show up as a failing exit code.
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
+                // The error is logged with its stack trace. The process then exits with
+                // code 1, so a failed bus setup shows up as a failing exit code.
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
                 Environment.Exit(1);
             }
         }

@@ -86,8 +86,8 @@ public class RebusHost
     {
         public void Install(IWindsorContainer container, Castle.MicroKernel.SubSystems.Configuration.IConfigurationStore store)
         {
-            // Any failure while configuring or starting the bus ends the process with exit code 0,
-            // after logging only the message.
+            // Any failure while configuring or starting the bus ends the process with exit code 1,
+            // after logging the exception.
             try
             {
                 //Update Queue Name
@@ -149,7 +149,7 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                _logger.Error("RebusInstaller.Install: "+ ex.Message);                    
+                _logger.Error("RebusInstaller.Install: "+ ex.Message, ex);                    
                 Environment.Exit(1);
             }
         }

@@ -140,10 +140,10 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
-                // Exits with code 0 even after a failure, so a supervisor reading the exit code
-                // sees a normal stop.
-                System.Environment.Exit(0);
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                // Exits with code 1 after a failure, so a supervisor reading the exit code
+                // sees a failed stop.
+                System.Environment.Exit(1);
             }
         }
 

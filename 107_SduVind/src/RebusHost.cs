@@ -147,7 +147,7 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
                 // Without a bus the service cannot work, so the process exits.
                 Environment.Exit(1);
             }

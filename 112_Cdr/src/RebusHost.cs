@@ -139,9 +139,8 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
-                // Any configuration failure ends the process with exit code 0; only the message
-                // text, not the stack trace, is logged.
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                // Any configuration failure ends the process with exit code 1.
                 Environment.Exit(1);
             }
         }

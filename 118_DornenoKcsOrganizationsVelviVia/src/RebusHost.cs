@@ -176,10 +176,9 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                // Only the message is logged here; the stack trace is not kept.
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
-                // The process exits with code 0 even on failure, so a supervisor watching the exit
-                // code cannot tell a failed start from a normal stop.
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                // The process exits with code 1 on failure, so a supervisor watching the exit
+                // code can tell a failed start from a normal stop.
                 Environment.Exit(1);
 
             }

@@ -166,10 +166,9 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                // Any configuration error ends the process with exit code 0, and only the
-                // exception message is logged.
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
-                Environment.Exit(0);
+                // Any configuration error ends the process with exit code 1.
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                Environment.Exit(1);
             }
         }
     }

@@ -124,7 +124,7 @@ namespace Dorneno.Kcs.Reports.Native
                 }
                 catch (Exception ex)
                 {
-                    _logger.Error("RebusInstaller.Install: " + ex.Message);
+                    _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
                     Environment.Exit(1);
                 }
             }

@@ -144,9 +144,9 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                RebusHost._logger.Error($"RebusInstaller.Install: " + ex.Message);
-                // Exits with code 0 even on failure, so a supervisor reading the exit code sees a
-                // normal stop.
+                RebusHost._logger.Error($"RebusInstaller.Install: " + ex.Message, ex);
+                // Exits with code 1 on failure, so a supervisor reading the exit code sees a
+                // failed stop.
                 Environment.Exit(1);
             }
         }

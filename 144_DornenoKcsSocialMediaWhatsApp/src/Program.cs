@@ -166,10 +166,9 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
-                // A configuration failure ends the process with exit code 0, and only the
-                // exception message is logged.
-                System.Environment.Exit(0);
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                // A configuration failure ends the process with exit code 1.
+                System.Environment.Exit(1);
             }
         }
     }

@@ -157,9 +157,8 @@ public class RebusHost
          }
          catch (Exception ex)
          {
-            _logger.Error("RebusInstaller.Install: " + ex.Message);
-            // A failed bus setup ends the process with exit code 0, and only the exception message
-            // is logged.
+            _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+            // A failed bus setup ends the process with exit code 1.
             Environment.Exit(1);
          }
       }

@@ -137,10 +137,10 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
-                // Any setup failure ends the process with exit code 0, after logging only the
-                // exception message.
-                System.Environment.Exit(0);
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                // Any setup failure ends the process with exit code 1, after logging the
+                // exception.
+                System.Environment.Exit(1);
             }
         }
 

@@ -198,8 +198,8 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
-                // Exit code 0 reports success even though the bus never started.
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                // Exit code 1 reports a failure because the bus never started.
                 Environment.Exit(1);
             }
         }

@@ -156,9 +156,8 @@ public class RebusHost
             }
             catch (Exception e)
             {
-                // A failure here leaves no bus, so the process exits; the exit code is 0 even
-                // though setup failed.
-                _logger.Error("RebusInstaller.Install: " + e.Message);
+                // A failure here leaves no bus, so the process exits with exit code 1.
+                _logger.Error("RebusInstaller.Install: " + e.Message, e);
                 //Exit application.
                 Environment.Exit(1);
             }

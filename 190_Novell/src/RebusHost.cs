@@ -163,9 +163,9 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
-                // Any startup failure ends the process with exit code 0, after logging only the
-                // exception message.
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                // Any startup failure ends the process with exit code 1, after logging the
+                // exception.
                 Environment.Exit(1);
             }
         }

@@ -152,9 +152,9 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                RebusHost._logger.Error("RebusInstaller.Install: " + ex.Message);
-                // Exits with code 0 even though installation failed.
-                System.Environment.Exit(0);
+                RebusHost._logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                // Exits with code 1 because installation failed.
+                System.Environment.Exit(1);
             }
         }
     }

@@ -164,9 +164,8 @@ public class RebusHost
             }
             catch (Exception e)
             {
-                // Only the message text is logged here, not the stack trace.
-                _logger.Error("RebusInstaller.Install: " + e.Message);
-                // Exit code 0 is used even on failure, so a process supervisor sees a normal exit.
+                _logger.Error("RebusInstaller.Install: " + e.Message, e);
+                // Exit code 1 is used on failure, so a process supervisor sees a failed exit.
                 Environment.Exit(1);
             }
         }

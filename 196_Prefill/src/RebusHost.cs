@@ -160,7 +160,7 @@ public class RebusHost
             }
             catch (Exception e)
             {
-                _logger.Error("RebusInstaller.Install: " + e.Message);
+                _logger.Error("RebusInstaller.Install: " + e.Message, e);
                 Environment.Exit(1);
             }
         }

@@ -152,8 +152,8 @@ public class RebusHost
 			}
 			catch (Exception ex)
 			{
-				// Any failure to configure the bus ends the process with exit code 0.
-				RebusHost._logger.Error("RebusInstaller.Install: " + ex.Message);
+				// Any failure to configure the bus ends the process with exit code 1.
+				RebusHost._logger.Error("RebusInstaller.Install: " + ex.Message, ex);
 				Environment.Exit(1);
 			}
 		}

@@ -157,9 +157,8 @@ public class RebusHost
                 catch (Exception e)
                 {
 
-                    _logger.Error("RebusInstaller.Install: " + e.Message);
-                    // Exits with code 0 even on failure, so a supervisor sees a normal exit; only
-                    // the message is logged, not the stack trace.
+                    _logger.Error("RebusInstaller.Install: " + e.Message, e);
+                    // Exits with code 1 on failure, so a supervisor sees a failed exit.
                     Environment.Exit(1);
                 }
             }

@@ -165,10 +165,9 @@ public class RebusHost
             }
             catch (System.Exception ex)
             {
-                // The bus cannot start, so the process ends here. The exit code is 0 even though
-                // this is a failure.
-                _logger.Error($"{nameof(RebusInstaller)}.{nameof(Install)}: {ex.Message}");
-                System.Environment.Exit(0);
+                // The bus cannot start, so the process ends here with exit code 1.
+                _logger.Error($"{nameof(RebusInstaller)}.{nameof(Install)}: {ex.Message}", ex);
+                System.Environment.Exit(1);
             }
         }
     }

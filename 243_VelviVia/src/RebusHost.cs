@@ -194,9 +194,8 @@ public class RebusHost
             }
             catch (Exception e)
             {
-                _logger.Error("RebusInstaller.Install: " + e.Message);
-                // Exit code 0 is returned even on failure, and only the message is logged, without
-                // the stack trace.
+                _logger.Error("RebusInstaller.Install: " + e.Message, e);
+                // Exit code 1 is returned on failure, after the exception is logged.
                 Environment.Exit(1);
             }
         }

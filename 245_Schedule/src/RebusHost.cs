@@ -89,7 +89,7 @@ public class RebusHost
 
     /// <summary>
     /// Configures Rebus from app settings and starts it. A failure here is logged and the process
-    /// exits with code 0.
+    /// exits with code 1.
     /// </summary>
     public class RebusInstaller : IWindsorInstaller
     {
@@ -141,7 +141,7 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                RebusHost._logger.Error((object)("RebusInstaller.Install: " + ex.Message));
+                RebusHost._logger.Error((object)("RebusInstaller.Install: " + ex.Message), ex);
                 Environment.Exit(1);
             }
         }

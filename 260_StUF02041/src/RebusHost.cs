@@ -164,9 +164,8 @@ public class RebusHost
             }
             catch (Exception e)
             {
-                _logger.Error("RebusInstaller.Install: " + e.Message);
-                // The process exits with code 0 when bus setup fails, after logging the message
-                // only.
+                _logger.Error("RebusInstaller.Install: " + e.Message, e);
+                // The process exits with code 1 when bus setup fails, after logging the exception.
                 Environment.Exit(1);
             }
         }

@@ -202,11 +202,11 @@ public class RebusHost
             }
             catch (Exception rootException)
             {
-                _logger.Error("RebusInstaller.Install: " + rootException.Message);
+                _logger.Error("RebusInstaller.Install: " + rootException.Message, rootException);
 
-                // The process exits with code 0 even on failure, so a supervisor sees this as a
-                // normal exit.
-                Environment.Exit(0);
+                // The process exits with code 1 on failure, so a supervisor sees this as a
+                // failed exit.
+                Environment.Exit(1);
             }
         }
     }

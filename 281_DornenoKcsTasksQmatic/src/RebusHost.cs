@@ -157,9 +157,9 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
-                // Exit code 0 ends the process at once when bus setup fails, so the error reaches
-                // only the log and the process reports success to whatever launched it.
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                // Exit code 1 ends the process at once when bus setup fails, so the process
+                // reports the failure to whatever launched it.
                 Environment.Exit(1);
             }
         }

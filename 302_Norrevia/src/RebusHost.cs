@@ -133,9 +133,8 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
-                // Exits with code 0 even on failure, so a supervisor sees a normal exit; only the
-                // message, not the stack trace, is logged.
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                // Exits with code 1 on failure, so a supervisor sees a failed exit.
                 Environment.Exit(1);
             }
         }

@@ -112,7 +112,7 @@ namespace Dorneno.Kcs.Reports.TriggerListener
                 }
                 catch (Exception ex)
                 {
-                    _logger.Error("RebusInstaller.Install: " + ex.Message);
+                    _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
                     Environment.Exit(1);
                 }
             }

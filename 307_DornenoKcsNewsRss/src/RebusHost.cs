@@ -181,8 +181,8 @@ public class RebusHost
             }
             catch (Exception e)
             {
-                _logger.Error("RebusInstaller.Install: " + e.Message);
-                // Exits with code 0 after logging, so a failed bus start ends the process before
+                _logger.Error("RebusInstaller.Install: " + e.Message, e);
+                // Exits with code 1 after logging, so a failed bus start ends the process before
                 // any startup job runs.
                 Environment.Exit(1);
             }

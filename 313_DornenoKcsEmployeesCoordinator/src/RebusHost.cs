@@ -152,10 +152,10 @@ namespace Dorneno.Kcs.Employees.Coordinator
                                 t.UseMsmq (RebusConfigSettings.InputQueue)).Start ();
                     }
                 } catch (Exception ex) {
-                    _logger.Error ("RebusInstaller.Install: " + ex.Message);
-                    // Exits with code 0 even though installation failed, so the process ends
-                    // without a running bus and the exit code does not report the error.
-                    Environment.Exit (0);
+                    _logger.Error ("RebusInstaller.Install: " + ex.Message, ex);
+                    // Exits with code 1 because installation failed, so the process ends
+                    // without a running bus and the exit code reports the error.
+                    Environment.Exit (1);
                 }
             }
         }

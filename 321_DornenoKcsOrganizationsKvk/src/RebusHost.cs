@@ -153,9 +153,9 @@ public class RebusHost {
                .Start();
             }
          } catch (Exception ex) {
-            _logger.Error("RebusInstaller.Install: " + ex.Message);
-            // Any configuration failure ends the process with exit code 0, so a process supervisor
-            // sees it as a normal exit.
+            _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+            // Any configuration failure ends the process with exit code 1, so a process supervisor
+            // sees it as a failed exit.
             Environment.Exit(1);
          }
       }

@@ -161,11 +161,10 @@ namespace Dorneno.Kcs.Products.PHPKB
                 }
                 catch (Exception _ex)
                 {
-                    _logger.Error("RebusInstaller.Install: " + _ex.Message);
+                    _logger.Error("RebusInstaller.Install: " + _ex.Message, _ex);
 
-                    // Exit code 0 is returned even on failure, and only the exception message is
-                    // logged, not the stack trace.
-                    Environment.Exit(0);
+                    // Exit code 1 is returned on failure, after the exception is logged.
+                    Environment.Exit(1);
                 }
             }
 

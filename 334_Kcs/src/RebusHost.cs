@@ -157,10 +157,10 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                RebusHost._logger.Error("RebusInstaller.Install: " + ex.Message);
-                // Any configuration or startup failure ends the process with exit code 0 once the
-                // message has been logged.
-                System.Environment.Exit(0);
+                RebusHost._logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                // Any configuration or startup failure ends the process with exit code 1 once the
+                // exception has been logged.
+                System.Environment.Exit(1);
             }
         }
     }

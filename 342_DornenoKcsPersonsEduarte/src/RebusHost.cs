@@ -169,8 +169,8 @@ public class RebusHost
             }
             catch (System.Exception ex)
             {
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
-                // Exits with code 0 even on failure, so the exit code alone does not show that
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                // Exits with code 1 on failure, so the exit code alone shows that
                 // startup failed.
                 Environment.Exit(1);
             }

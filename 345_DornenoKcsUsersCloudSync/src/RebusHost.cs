@@ -165,10 +165,10 @@ namespace Dorneno.Kcs.Users.CloudSync
                 }
                 catch (Exception ex)
                 {
-                    _logger.Error("RebusInstaller.Install: " + ex.Message);
-                    // A failed bus setup ends the process with exit code 0, so the failure is
-                    // visible only in the log.
-                    System.Environment.Exit(0);
+                    _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                    // A failed bus setup ends the process with exit code 1, so the failure is
+                    // visible in the exit code as well as the log.
+                    System.Environment.Exit(1);
                 }
             }
         }

@@ -125,7 +125,7 @@ public class Program
             }
             catch (Exception ex)
             {
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
                 Environment.Exit(1);
             }
         }

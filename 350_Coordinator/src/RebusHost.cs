@@ -127,7 +127,7 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                RebusHost._logger.Error("RebusInstaller.Install: " + ex.Message);
+                RebusHost._logger.Error("RebusInstaller.Install: " + ex.Message, ex);
                 Environment.Exit(1);
             }
         }

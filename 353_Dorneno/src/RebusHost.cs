@@ -195,10 +195,10 @@ using Dorneno.Kcs.Core.ITOps;
 				}
 				catch( Exception ex )
 				{
-					_logger.Error( "RebusInstaller.Install: " + ex.Message );
-					// Any configuration failure ends the process with exit code 0 after logging
-					// only the exception message.
-					Environment.Exit( 0 );
+					_logger.Error( "RebusInstaller.Install: " + ex.Message, ex );
+					// Any configuration failure ends the process with exit code 1 after logging
+					// the exception.
+					Environment.Exit( 1 );
 				}
 			}
 

@@ -159,10 +159,9 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                // Only the message is logged, not the stack trace; the process then ends with exit
-                // code 0.
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
-                Environment.Exit(0);
+                // The exception is logged; the process then ends with exit code 1.
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                Environment.Exit(1);
             }
         }
     }

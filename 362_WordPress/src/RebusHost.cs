@@ -150,8 +150,8 @@ public class RebusHost
             }
             catch (Exception exception)
             {
-                // Only the exception message is logged, then the process ends.
-                _logger.Error("RebusInstaller.Install: " + exception.Message);
+                // The exception is logged, then the process ends.
+                _logger.Error("RebusInstaller.Install: " + exception.Message, exception);
                 Environment.Exit(1);
             }
         }

@@ -153,8 +153,8 @@ public class RebusHost
             }
             catch (Exception e)
             {
-                // Exit code 0 is returned even though the bus failed to start.
-                RebusHost._logger.Error("RebusInstaller.Install: " + e.Message);
+                // Exit code 1 is returned because the bus failed to start.
+                RebusHost._logger.Error("RebusInstaller.Install: " + e.Message, e);
                 Environment.Exit(1);
             }
         }

@@ -162,9 +162,9 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
-                // Exit code 0 is used even on failure, and only the exception message is logged.
-                Environment.Exit(0);
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                // Exit code 1 is used on failure, after the exception is logged.
+                Environment.Exit(1);
             }
         }
     }

@@ -148,9 +148,9 @@ public class RebusHost
             }
             catch (Exception Ex)
             {
-                _logger.Error("RebusInstaller.Install: " + Ex.Message);
+                _logger.Error("RebusInstaller.Install: " + Ex.Message, Ex);
                 // Any failure while configuring or starting the bus ends the process with exit
-                // code 0.
+                // code 1.
                 Environment.Exit(1);
             }
         }

@@ -197,9 +197,8 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
-                // Exit code 0 is returned even though bus setup failed, and only the exception
-                // message is logged, without its stack trace.
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                // Exit code 1 is returned because bus setup failed, after the exception is logged.
                 Environment.Exit(1);
             }
 

@@ -172,8 +172,7 @@ public class RebusHost
             }
             catch (Exception exception)
             {
-                // Only the exception message is logged here, not the stack trace.
-                _logger.Error("RebusInstaller.Install: " + exception.Message);
+                _logger.Error("RebusInstaller.Install: " + exception.Message, exception);
                 //Stop the exe.
                 //You should check if your windows service is in a restart loop!
                 Environment.Exit(1);

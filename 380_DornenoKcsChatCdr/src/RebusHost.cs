@@ -115,7 +115,7 @@ namespace RebusHost
                 }
                 catch (Exception ex)
                 {
-                    _logger.Error("RebusInstaller.Install: " + ex.Message);
+                    _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
                     Environment.Exit(1);
                 }
             }

@@ -159,9 +159,9 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                // Only the message text is logged, not the stack trace, and the process exits with
-                // code 0 even though the bus did not start.
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
+                // The exception is logged, and the process exits with code 1 because the bus
+                // did not start.
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
                 Environment.Exit(1);
             }
         }

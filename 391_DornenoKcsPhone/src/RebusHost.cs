@@ -153,9 +153,9 @@ public class RebusHost
             }
             catch (Exception err)
             {
-                _logger.Error("RebusInstaller.Install: " + err.Message);
-                // Exits with code 0 even though the bus failed to start, so the exit code does not
-                // signal the failure.
+                _logger.Error("RebusInstaller.Install: " + err.Message, err);
+                // Exits with code 1 because the bus failed to start, so the exit code
+                // signals the failure.
                 Environment.Exit(1);
             }
         }

@@ -116,8 +116,8 @@ namespace Dorneno.Kcs.Phone.Basic
                 }
                 catch (Exception ex)
                 {
-                    // Exiting with code 0 reports success even though the bus did not start.
-                    _logger.Error($"RebusInstaller.Install: {ex.Message}");
+                    // Exiting with code 1 reports a failure because the bus did not start.
+                    _logger.Error($"RebusInstaller.Install: {ex.Message}", ex);
                     // Calling Application exit, assuming that this is not a windows service application
                     Environment.Exit(1);
                 }

@@ -154,7 +154,7 @@ using Rebus.Serialization.Json;
 			   }
 			   catch (Exception ex)
 			   {
-					_logger.Error("RebusInstaller.Install: " + ex.Message);
+					_logger.Error("RebusInstaller.Install: " + ex.Message, ex);
 					Environment.Exit(1); 
 			   }
 

@@ -161,9 +161,9 @@ public class RebusHost
             }
             catch (Exception exception)
             {
-                _logger.Error("RebusInstaller.Install: " + exception.Message);
-                // A bus that fails to start ends the process with exit code 0 after only the
-                // message is logged.
+                _logger.Error("RebusInstaller.Install: " + exception.Message, exception);
+                // A bus that fails to start ends the process with exit code 1 after the
+                // exception is logged.
                 Environment.Exit(1);
             }
         }

@@ -164,7 +164,7 @@ public class RebusHost
             {
                 // Any failure while building or starting the bus ends the process, so it never
                 // runs without a bus.
-                _logger.Error("RebusInstaller.Install: " + e.Message);
+                _logger.Error("RebusInstaller.Install: " + e.Message, e);
                 Environment.Exit(1);
             }
         }

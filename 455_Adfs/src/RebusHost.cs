@@ -165,8 +165,8 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                RebusHost._logger.Error("RebusInstaller.Install: " + ex.Message);
-                // A non-zero exit code is reported on failure, and the message is logged without its
+                RebusHost._logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                // A non-zero exit code is reported on failure, and the exception is logged with its
                 // stack trace.
                 Environment.Exit(1);
             }

@@ -164,9 +164,8 @@ public class RebusHost
             }
             catch (Exception e)
             {
-                _logger.Error("RebusInstaller.Install: " + e.Message);
-                // Exit code 0 reports success even when bus setup fails; only the log shows the
-                // failure.
+                _logger.Error("RebusInstaller.Install: " + e.Message, e);
+                // Exit code 1 reports a failed bus setup; the log shows why.
                 Environment.Exit(1);
             }
         }

@@ -162,9 +162,9 @@ namespace Dorneno.Kcs.Faqs.Embrace
                 }
                 catch (Exception e)
                 {
-                    _logger.Error("RebusInstaller.Install: " + e.Message);
-                    // A failure to start the bus ends the process with exit code 0, after only the
-                    // exception message is logged.
+                    _logger.Error("RebusInstaller.Install: " + e.Message, e);
+                    // A failure to start the bus ends the process with exit code 1, after the
+                    // exception is logged.
                     Environment.Exit(1);
                 }
             }

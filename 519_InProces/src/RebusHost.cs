@@ -163,9 +163,8 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
-                // Exit code 0 is used even when bus configuration fails, so the failure shows only
-                // in the log.
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                // Exit code 1 is used when bus configuration fails.
                 Environment.Exit(1);
             }
         }

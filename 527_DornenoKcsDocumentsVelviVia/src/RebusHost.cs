@@ -196,9 +196,8 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 }
                 catch (Exception ex)
                 {
-                    // Any setup failure ends the process with exit code 0 and logs only the
-                    // message text.
-                    _logger.Error("RebusInstaller.Install: " +ex.Message);
+                    // Any setup failure ends the process with exit code 1 and logs the exception.
+                    _logger.Error("RebusInstaller.Install: " +ex.Message, ex);
                     Environment.Exit(1);
                 }
 

@@ -156,8 +156,8 @@ namespace RebusHost
                 }
                 catch (Exception ex)
                 {
-                    _logger.Error("RebusInstaller.Install: " + ex.Message);
-                    // Exits with code 0 even on failure, so a supervisor sees a normal shutdown.
+                    _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                    // Exits with code 1 on failure, so a supervisor sees a failed shutdown.
                     Environment.Exit(1);
                 }
 

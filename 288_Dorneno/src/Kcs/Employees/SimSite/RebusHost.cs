@@ -167,9 +167,9 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
-                // Exits with code 0 even on a failed bus start, so a caller checking the exit code
-                // sees success.
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                // Exits with code 1 on a failed bus start, so a caller checking the exit code
+                // sees the failure.
                 Environment.Exit(1);
             }
         }

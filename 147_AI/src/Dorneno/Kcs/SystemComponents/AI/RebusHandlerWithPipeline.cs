@@ -153,10 +153,9 @@ namespace Dorneno.Kcs.SystemComponents.AI
                 }
                 catch (Exception ex)
                 {
-                    _logger.Error("RebusInstaller.Install: " + ex.Message);
-                    // Any startup failure ends the process with exit code 0, and only the
-                    // exception message is logged, not the stack trace.
-                    Environment.Exit(0);
+                    _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                    // Any startup failure ends the process with exit code 1.
+                    Environment.Exit(1);
                 }
             }
         }

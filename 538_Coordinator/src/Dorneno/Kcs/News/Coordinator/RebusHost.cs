@@ -229,9 +229,8 @@ namespace Dorneno.Kcs.News.Coordinator
                 }
                 catch (Exception exception)
                 {                    
-                    // Only the message is logged; the stack trace is dropped.
-                    _logger.Error("RebusInstaller.Install: " + exception.Message);
-                    // Exits with code 0 even on failure, so a supervisor sees a normal exit.
+                    _logger.Error("RebusInstaller.Install: " + exception.Message, exception);
+                    // Exits with code 1 on failure, so a supervisor sees a failed exit.
                     Environment.Exit(1);
                 }
             }
