@@ -173,7 +173,7 @@ namespace Dorneno.BackgroundServices
                 foreach (string filePath in temporaryFiles)
                 {
                     // Files left here have already failed at least once, and another exception
-                    // jumps to the catch without setting Done.
+                    // jumps to the catch, which ends the job with the error as its status.
                     File.Delete(filePath);
                 }
 
@@ -183,9 +183,9 @@ namespace Dorneno.BackgroundServices
             }
             catch (Exception ex)
             {
-                // Any failure ends the job without setting Done, so the status stays at the last
-                // percentage reached.
                 Trace.WriteLine(ex);
+                this.Done = true;
+                this.StatusText = ex.Message;
             }
         }
 

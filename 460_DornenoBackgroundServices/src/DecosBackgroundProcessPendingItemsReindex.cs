@@ -51,8 +51,9 @@ namespace Dorneno.BackgroundServices
             }
             catch (Exception ex)
             {
-                // Any exception leaves Done false and the percentage at the last completed step.
                 Trace.WriteLine(ex);
+                this.Done = true;
+                this.StatusText = ex.Message;
             }
         }
 

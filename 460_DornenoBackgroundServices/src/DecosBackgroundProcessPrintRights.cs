@@ -69,6 +69,8 @@ namespace Dorneno.BackgroundServices
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
+                this.StatusText = ex.Message;
+                this.Done = true;
             }
         }
 

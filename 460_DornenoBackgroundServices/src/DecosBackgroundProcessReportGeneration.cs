@@ -16,7 +16,7 @@ namespace Dorneno.BackgroundServices
         /// <summary>
         /// Parameters are
         /// reportKey|layoutType[_forceHtml[_DISPOSALLISTEXPORT]]|tempRoot[|preview][|x|managementQuery].
-        /// At least three parts are needed, or indexing throws and the job is traced and dropped.
+        /// At least three parts are needed, or indexing throws and the job ends with the error as its status.
         /// </summary>
         public override void Work()
         {
@@ -87,6 +87,8 @@ namespace Dorneno.BackgroundServices
             catch (Exception ex)
             {
                 System.Diagnostics.Trace.WriteLine(ex);
+                this.StatusText = ex.Message;
+                this.Done = true;
             }
         }
 
@@ -97,7 +99,7 @@ namespace Dorneno.BackgroundServices
         private void OnCreateReportProgressChanged(int iProgress, string sStatus)
         {           
             WriteToProfiler("Status Changed: " + (iProgress + 1).ToString() + " " + sStatus, "OnCreateReportProgressChanged");
-            this.StatusPercentage = iProgress + 1;
+            this.StatusPercentage = Math.Min(iProgress + 1, 100);
             this.StatusText = sStatus;
         }
 

@@ -18,14 +18,14 @@ namespace Dorneno.BackgroundServices
 				DornenoApp.Item item = new DornenoApp.Item(m_App);
 				item.OnProgressChanged += new DornenoApp.Item.ProgressChanged(OnAddPersonalDocumentBooksProgressChanged);
 				item.CreatePersonalDocumentBook();
-				// Done is set only on success. When an exception occurs it is logged and Done
-				// stays false.
 				this.StatusText = "DONE";
 				this.Done = true;
 			}
 			catch (Exception e)
 			{
 				Trace.WriteLine(e);
+				this.StatusText = e.Message;
+				this.Done = true;
 			}
 		}
 		private void OnAddPersonalDocumentBooksProgressChanged(int iProgress, string sStatus)

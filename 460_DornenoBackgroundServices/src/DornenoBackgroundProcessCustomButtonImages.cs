@@ -54,9 +54,10 @@ namespace Dorneno.BackgroundServices
             }
             catch (Exception ex)
             {
-                // On failure Done is never set.
                 Console.WriteLine("Copying custom button files failed.");
                 Trace.WriteLine(ex);
+                StatusText = ex.Message;
+                Done = true;
             }
         }
 

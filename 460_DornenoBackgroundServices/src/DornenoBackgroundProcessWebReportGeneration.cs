@@ -150,7 +150,7 @@ namespace Dorneno.BackgroundServices
 			DornenoBackgroundProcess.WriteToProfiler("Status Changed: " + (iProgress + 1).ToString() + " " + sStatus, "OnCreateReportProgressChanged");
 			
 			this.SetStatusMessage(sStatus);
-			this.StatusPercentage = iProgress + 1;
+			this.StatusPercentage = Math.Min(iProgress + 1, 100);
 		}
 
 		public override string GetName()
