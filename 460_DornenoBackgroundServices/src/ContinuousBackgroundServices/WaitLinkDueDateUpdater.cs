@@ -34,11 +34,13 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
     {
       string sLastDueDateUpdateTimestamp = GetLastDueDateUpdateTimeStamp();
       string sTimestamp = DornenoGlobal.TimestampString();
+      bool bStartedHere = false;
       try
       {
         if(!m_bInstanceRunning)
         {
           m_bInstanceRunning = true;
+          bStartedHere = true;
 
           if(Application.DataConn.ValidConnection())
           {
@@ -101,7 +103,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
       finally
       {
         WriteLastDueDateIteration(sTimestamp);
-        m_bInstanceRunning = false;
+        if(bStartedHere) m_bInstanceRunning = false;
       }
     }
 
