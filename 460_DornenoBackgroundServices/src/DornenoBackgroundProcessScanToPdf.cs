@@ -75,7 +75,7 @@ namespace Dorneno.BackgroundServices
                             if (bHasDDC)
                             {
                                 OutputAction = "OPENURLWITHDDC";
-                                this.Output = "DornenoDC.ddc?DDCAction=open&FilePath=" + sDirectoryName + "&FileName=" + sFileName + "&tick=" + System.DateTime.Now.Ticks.ToString();
+                                this.Output = "DornenoDC.ddc?DDCAction=open&FilePath=" + DornenoGlobal.UrlEncode(sDirectoryName) + "&FileName=" + DornenoGlobal.UrlEncode(sFileName) + "&tick=" + System.DateTime.Now.Ticks.ToString();
                                 this.Output += "&AccessToken=" + GetAccessToken(DornenoGlobal.AssemblePath(sDirectoryName, sFileName));
                             }
                             else

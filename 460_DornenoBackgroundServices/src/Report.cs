@@ -282,7 +282,7 @@ namespace Dorneno.BackgroundServices
           {
             string sTemplateFile = DornenoRptObject.Layout.TemplateFile;
             m_App.Config.ToShortDornenoPath(ref sTemplateFile);
-            Parent.Output = "DornenoDc.ddc?DDCACTION=merge&TemplatePath=" + sTemplateFile + "&DataSource=" + ReportKey + "&tick=" + DateTime.Now.Ticks.ToString();
+            Parent.Output = "DornenoDc.ddc?DDCACTION=merge&TemplatePath=" + DornenoGlobal.UrlEncode(sTemplateFile) + "&DataSource=" + ReportKey + "&tick=" + DateTime.Now.Ticks.ToString();
             Parent.Output += "&AccessToken=" + Parent.GetAccessToken(sTemplateFile + ReportKey);
           }
           else
@@ -291,7 +291,7 @@ namespace Dorneno.BackgroundServices
             string sMergedOutputFile = Path.GetFileName(sOutputFile) + ".doc";
             string sUserRootDir = DornenoGlobal.AssemblePath(m_App.Config.ReportRoot, Parent.User);
             m_App.Config.ToShortDornenoPath(ref sUserRootDir);
-            Parent.Output = "DornenoDC.ddc?DDCAction=open&FilePath=" + sUserRootDir + "&FileName=" + sMergedOutputFile + "&tick=" + DateTime.Now.Ticks.ToString();
+            Parent.Output = "DornenoDC.ddc?DDCAction=open&FilePath=" + DornenoGlobal.UrlEncode(sUserRootDir) + "&FileName=" + DornenoGlobal.UrlEncode(sMergedOutputFile) + "&tick=" + DateTime.Now.Ticks.ToString();
             Parent.Output += "&AccessToken=" + Parent.GetAccessToken(DornenoGlobal.AssemblePath(sUserRootDir,sMergedOutputFile));
           }
           break;
@@ -1004,7 +1004,7 @@ namespace Dorneno.BackgroundServices
             }
           }
 
-          Parent.Output = "DornenoDC.ddc?DDCAction=open&FilePath=" + Path.GetDirectoryName(sOutputFile) + "&FileName=" + Path.GetFileName(sOutputFile) + "&tick=" + DateTime.Now.Ticks.ToString();
+          Parent.Output = "DornenoDC.ddc?DDCAction=open&FilePath=" + DornenoGlobal.UrlEncode(Path.GetDirectoryName(sOutputFile)) + "&FileName=" + DornenoGlobal.UrlEncode(Path.GetFileName(sOutputFile)) + "&tick=" + DateTime.Now.Ticks.ToString();
           Parent.Output += "&AccessToken=" + Parent.GetAccessToken(sOutputFile);
         }
 
