@@ -1051,10 +1051,10 @@ namespace Dorneno.QuanoBex.WebServices
 					// Name access on the next line throws and the result is also false.
 					FormsAuthenticationTicket tktAuth = FormsAuthentication.Decrypt(sSplit[1]);
 
-					// The first segment must equal the token computed from the caller's remote IP
+					// The ticket must not have expired, and the first segment must equal the token computed from the caller's remote IP
 					// and the ticket name, so a token only works from the address it was issued
 					// for. The comparison is case-sensitive.
-					if (String.Compare(sSplit[0], DornenoGlobal.GetTokenFromIP(DornenoGlobal.GetRemoteIP(Context), tktAuth.Name)) == 0)
+					if (!tktAuth.Expired && String.Compare(sSplit[0], DornenoGlobal.GetTokenFromIP(DornenoGlobal.GetRemoteIP(Context), tktAuth.Name)) == 0)
 					{
 						bResult = true;
 						// The forms cookie is only written when the current request is not already
