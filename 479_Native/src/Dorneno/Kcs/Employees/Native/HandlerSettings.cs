@@ -48,7 +48,7 @@ namespace Dorneno.Kcs.Employees.Native
             if (_settings == null)
                 return;
 
-            _settings = null;
+            // The cache is replaced, never cleared, so a concurrent reader never sees null.
             FillSettings();
 
             // when the logging level has been changed update the logging.config
