@@ -102,10 +102,10 @@ namespace WorkflowDesigner.Tests
 			return new ChannelFactory<IWFDesignerService>(binding, "http://127.0.0.1:" + Port + "/WFDesignerService.svc").CreateChannel();
 		}
 
-		/// <summary>The token of the opening site for the user (its forms cookie).</summary>
-		public string Token(string sUserName)
+		/// <summary>The token of the opening site for the user (its forms cookie), valid for the minutes given.</summary>
+		public string Token(string sUserName, int iMinutes = 30)
 		{
-			return m_OpeningSite.Token(sUserName);
+			return m_OpeningSite.Token(sUserName, iMinutes);
 		}
 
 		public static string Scalar(string sSql)
@@ -159,9 +159,9 @@ namespace WorkflowDesigner.Tests
 			return null;
 		}
 
-		public string Token(string sUserName)
+		public string Token(string sUserName, int iMinutes)
 		{
-			return FormsAuthentication.Encrypt(new FormsAuthenticationTicket(sUserName, false, 30));
+			return FormsAuthentication.Encrypt(new FormsAuthenticationTicket(sUserName, false, iMinutes));
 		}
 	}
 
@@ -202,11 +202,14 @@ namespace WorkflowDesigner.Tests
 			Workflow workflow = service.GetWorkflow(string.Empty, WorkflowDesignerSite.WorkflowKey);
 			workflow.WorkflowName = "Building permits";
 			workflow.SupportParallelWorkflow = true;
+			workflow.ProcessingTime.Days = 1;
+			workflow.ProcessingTime.Hours = 5;
 			Assert.Equal(WorkflowDesignerSite.WorkflowKey, service.BeginSaveWorkflow(string.Empty, workflow));
 
 			Workflow saved = SignedIn().GetWorkflow(string.Empty, WorkflowDesignerSite.WorkflowKey);
 			Assert.Equal("Building permits", saved.WorkflowName);
 			Assert.True(saved.SupportParallelWorkflow);
+			Assert.Equal(new[] { 1, 5 }, new[] { saved.ProcessingTime.Days, saved.ProcessingTime.Hours });
 			Assert.Equal("Building permits", WorkflowDesignerSite.Scalar("SELECT SUBJECT1 FROM ITEM WHERE ITEM_KEY = 'WF1'"));
 		}
 
@@ -230,6 +233,15 @@ namespace WorkflowDesigner.Tests
 			Assert.ThrowsAny<CommunicationException>(() => service.BeginSaveWorkflow(string.Empty, workflow));
 			Assert.NotEqual("Taken over", WorkflowDesignerSite.Scalar("SELECT SUBJECT1 FROM ITEM WHERE ITEM_KEY = 'WF1'"));
 			Assert.ThrowsAny<CommunicationException>(() => m_Site.Open().GetWorkflow(string.Empty, WorkflowDesignerSite.WorkflowKey));
+		}
+
+		/// <summary>A token that has expired signs no one in.</summary>
+		[Fact]
+		public void AnExpiredTokenSignsNoOneIn()
+		{
+			IWFDesignerService service = m_Site.Open();
+			Assert.False(service.Authenticate(m_Site.Token("DESIGNER", -30)));
+			Assert.ThrowsAny<CommunicationException>(() => service.GetWorkflow(string.Empty, WorkflowDesignerSite.WorkflowKey));
 		}
 	}
 }
