@@ -60,11 +60,16 @@ namespace Dorneno.Integrations.ExternalData.Common
             };
 
             // Set sender to name of method/class from which business exception is transmitted
-            var stackTrace = new StackTrace();
-            // Frame 1 is the direct caller of this method; when called through TransmitException
-            // that frame is TransmitException's compiler-generated state machine, not the original
-            // handler. Inlining can also shift frames.
-            var callingType = stackTrace.GetFrame(1).GetMethod().DeclaringType;
+            // Frames of this class, of its async state machine and of the async builder are skipped, so
+            // the type is the caller's (a caller's own state machine counts as its declaring type).
+            StackTrace st = new StackTrace();
+            Type callingType = null;
+            for (int i = 1; i < st.FrameCount; i++)
+            {
+                callingType = st.GetFrame(i).GetMethod().DeclaringType;
+                while (callingType != null && callingType.IsNested && callingType.Name.StartsWith("<")) callingType = callingType.DeclaringType;
+                if (callingType != typeof(ExceptionTransmitter) && (callingType == null || callingType.Namespace != "System.Runtime.CompilerServices")) break;
+            }
             if (callingType != null)
             {
                 exceptionMessage.Source = callingType.FullName;

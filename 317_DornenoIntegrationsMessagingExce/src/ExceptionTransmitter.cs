@@ -47,10 +47,16 @@ namespace Dorneno.Integrations.Messaging.Exception
                                             ExceptionDetails = be.ToDto()
                                                 };
 
-            // Frame 1 is the direct caller of this method; when called through TransmitException
-            // that is TransmitException's declaring type or an async state machine type, not the
-            // original handler.
-            Type callingType = new StackTrace().GetFrame(1).GetMethod().DeclaringType;
+            // Frames of this class, of its async state machine and of the async builder are skipped, so
+            // the type is the caller's (a caller's own state machine counts as its declaring type).
+            StackTrace st = new StackTrace();
+            Type callingType = null;
+            for (int i = 1; i < st.FrameCount; i++)
+            {
+                callingType = st.GetFrame(i).GetMethod().DeclaringType;
+                while (callingType != null && callingType.IsNested && callingType.Name.StartsWith("<")) callingType = callingType.DeclaringType;
+                if (callingType != typeof(ExceptionTransmitter) && (callingType == null || callingType.Namespace != "System.Runtime.CompilerServices")) break;
+            }
             // DeclaringType is null for global or dynamic methods, leaving Source unset.
             if (callingType != null)
             {

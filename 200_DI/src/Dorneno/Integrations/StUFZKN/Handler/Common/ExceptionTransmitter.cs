@@ -29,11 +29,16 @@ namespace Dorneno.Integrations.StUFZKN.Handler.Common
 
             var message = new BusinessExceptionMessage { ExceptionDetails = businessException.ToDto() };
 
-            // Frame 1 is the direct caller of this method; when called through TransmitException
-            // that frame is TransmitException itself, so Source becomes this class.
-            var frame = new StackTrace().GetFrame(1);
-
-            var type = frame.GetMethod().DeclaringType;
+            // Frames of this class, of its async state machine and of the async builder are skipped, so
+            // the type is the caller's (a caller's own state machine counts as its declaring type).
+            StackTrace st = new StackTrace();
+            Type type = null;
+            for (int i = 1; i < st.FrameCount; i++)
+            {
+                type = st.GetFrame(i).GetMethod().DeclaringType;
+                while (type != null && type.IsNested && type.Name.StartsWith("<")) type = type.DeclaringType;
+                if (type != typeof(ExceptionTransmitter) && (type == null || type.Namespace != "System.Runtime.CompilerServices")) break;
+            }
 
             if (type != null)
             {
