@@ -53,7 +53,6 @@ namespace Dorneno.Kcs.Availability.Atimo
 
             if (_settings != null)
             {
-                _settings = null;
                 FillSettings();
                 // After a reload, the log configuration file is rewritten only through this call,
                 // which moves it from the previous level to the new one.

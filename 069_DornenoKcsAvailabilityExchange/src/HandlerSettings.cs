@@ -48,7 +48,6 @@ namespace Dorneno.Kcs.Availability.Exchange
             LoggingLevel oldLevel = LoggingLevel;
             if (_settings != null)
             {
-                _settings = null;
                 FillSettings();
                 XmlFunctions.ChangeLoggingLevel(oldLevel, LoggingLevel, "logging.config", "");
             }

@@ -67,7 +67,6 @@ namespace Dorneno.Kcs.Baskets.Native
             // next access loads fresh values anyway.
             if (_settings != null)
             {
-                _settings = null;
                 FillSettings();
                 XmlFunctions.ChangeLoggingLevel(priorLevel, LoggingLevel, "logging.config", string.Empty);
             }

@@ -245,14 +245,13 @@ namespace Dorneno.Kcs.Cases.InProces
 
         internal static void RefreshAppSettings()
         {
-            // The current level is read before the dictionary is cleared, so the old and new
+            // The current level is read before the dictionary is reloaded, so the old and new
             // levels can be compared once it has been reloaded.
             LoggingLevel savedLoggingLevel = LoggingLevel;
             // Only reloads when settings were already loaded; otherwise the next read loads them
             // anyway.
             if (_settings != null)
             {
-                _settings = null;
                 FillSettings();
                 XmlFunctions.ChangeLoggingLevel(savedLoggingLevel, LoggingLevel, "logging.config", "");
             }

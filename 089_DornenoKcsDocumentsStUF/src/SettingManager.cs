@@ -175,7 +175,7 @@ namespace Dorneno.Kcs.Documents.StUF
 
         internal static void RefreshAppSettings()
         {
-            // The current level is read before the reset so the logging config can be changed from
+            // The current level is read before the reload so the logging config can be changed from
             // the old level to the new one.
             LoggingLevel previousLoggingLevel = LoggingLevel;
             // Does nothing if settings were never loaded.
@@ -183,7 +183,6 @@ namespace Dorneno.Kcs.Documents.StUF
             {
                 return;
             }
-            _settings = null;
             FillSettings();
 
             // Refresh App Config parameters

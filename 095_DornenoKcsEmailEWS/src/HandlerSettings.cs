@@ -56,7 +56,6 @@ namespace Dorneno.Kcs.Email.EWS
             // them fresh anyway.
             if (_settings != null)
             {
-                _settings = null;
                 FillSettings();
                 XmlFunctions.ChangeLoggingLevel(iLoggingLevel, LoggingLevel, "logging.config", "");
             }

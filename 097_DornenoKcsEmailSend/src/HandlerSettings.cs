@@ -52,10 +52,6 @@ namespace Dorneno.Kcs.Email.Send
                 return;
             }
 
-            // Reset before the reload, so a failing FillSettings leaves it null and the next
-            // access tries loading again.
-            _settings = null;
-
             FillSettings();
 
             //Change the Logging level.

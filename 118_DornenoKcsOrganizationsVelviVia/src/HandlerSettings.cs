@@ -41,14 +41,13 @@ namespace Dorneno.Kcs.Organizations.VelviVia
 
         public static void RefreshAppSettings()
         {
-            // Read before the cache is cleared; this read loads the settings itself if they were
+            // Read before the cache is reloaded; this read loads the settings itself if they were
             // never loaded.
             LoggingLevel oldLogLevel = LoggingLevel;
             // Because of the read above, _settings is normally filled by now, so this early return
             // only helps when loading gave null.
             if (_settings == null)
                 return;
-            _settings = null;
             FillSettings();
             LoggingLevel newLogLevel = LoggingLevel;
             // Logging levels read before and after the reload are both passed to

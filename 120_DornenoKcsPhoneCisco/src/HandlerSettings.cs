@@ -44,7 +44,6 @@ namespace Dorneno.Kcs.Phone.Cisco
             {
                 return;
             }
-            _settings = null;
 
             FillSettings();
 

@@ -35,7 +35,7 @@ namespace Dorneno.Kcs.Phone.Hps
 
         public static void RefreshAppSettings()
         {
-            // Reads the old level before clearing the cache, so the logging config can be changed
+            // Reads the old level before reloading the cache, so the logging config can be changed
             // from the old level to the new one.
             var loggingLevel = LoggingLevel;
             // Does nothing if settings were never loaded, because the first read will load fresh
@@ -45,7 +45,6 @@ namespace Dorneno.Kcs.Phone.Hps
                 return;
             }
 
-            _settings = null;
             FillSettings();
             XmlFunctions.ChangeLoggingLevel(loggingLevel, LoggingLevel, "logging.config");
         }

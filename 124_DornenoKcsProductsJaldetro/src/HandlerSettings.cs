@@ -47,7 +47,6 @@ namespace Dorneno.Kcs.Products.Jaldetro
             LoggingLevel currLoggingLevel = LoggingLevel;
             if (_settings != null)
             {
-                _settings = null;
                 FillSettings();
                 XmlFunctions.ChangeLoggingLevel(currLoggingLevel, LoggingLevel, "logging.config", "");
             }

@@ -48,9 +48,6 @@ namespace Dorneno.Kcs.Reports.Native
             LoggingLevel currentValue = LoggingLevel;
             if (_settings == null)
                 return;
-            // Clearing _settings forces FillSettings to reread storage and to push fresh values
-            // into Helper again.
-            _settings = null;
             FillSettings();
             XmlFunctions.ChangeLoggingLevel(currentValue, LoggingLevel, "logging.config", "");
         }

@@ -112,7 +112,6 @@ namespace Dorneno.Kcs.Sessions.Native
             // alone.
             if (null != _settings)
             {
-                _settings = null;
                 FillSettings();
             }
             else

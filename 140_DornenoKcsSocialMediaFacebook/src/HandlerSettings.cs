@@ -191,7 +191,6 @@
                 return;
             }
 
-            _settings = null;
             FillSettings();
 
             XmlFunctions.ChangeLoggingLevel(tempLogLevel, LoggingLevel, "logging.config", "");

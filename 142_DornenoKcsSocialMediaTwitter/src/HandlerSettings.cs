@@ -73,9 +73,6 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
             // property access loads them lazily instead.
             if (_settings != null)
             {
-                // Clearing first forces FillSettings to replace the cache even if the new read
-                // returns null or empty.
-                _settings = null;
                 FillSettings();
                 XmlFunctions.ChangeLoggingLevel(pastLogging, LoggingLevel, "logging.config", "");
             }

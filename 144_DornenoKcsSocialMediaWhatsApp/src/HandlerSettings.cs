@@ -163,7 +163,7 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
 
         internal static void RefreshAppSettings()
         {
-            // The old level is read before the cache is cleared, so the logging change can compare
+            // The old level is read before the cache is reloaded, so the logging change can compare
             // old against new.
             var oldLoggingLevel = LoggingLevel;
 
@@ -173,8 +173,6 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
             {
                 return;
             }
-            // Clear settings cache, next AppSettings() will reload the settings from config manager            
-            _settings = null;
 
             // _whatsAppSettings is rebuilt only if the reload returns settings. Otherwise the
             // previous accounts stay in use.

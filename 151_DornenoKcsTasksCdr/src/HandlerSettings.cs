@@ -101,13 +101,11 @@ namespace Dorneno.Kcs.Tasks.Cdr
 
             if (_settings != null)
             {
-                _settings = null;
                 FillSettings();
                 // Applies a changed LoggingLevel setting to logging.config at runtime, using the
                 // level from before and after the reload.
                 Core.Global.XmlFunctions.ChangeLoggingLevel(orgLoggingLevel, LoggingLevel, "logging.config", "");
 
-                _reportHandlerSettings = null;
                 FillReportSettings();
             }
         }

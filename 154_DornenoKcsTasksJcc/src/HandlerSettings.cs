@@ -39,7 +39,6 @@ namespace Dorneno.Kcs.Tasks.Jcc
             // anyway.
             if (_settings != null)
             {
-                _settings = null;
                 FillSettings();
                 XmlFunctions.ChangeLoggingLevel(fromLogger, LoggingLevel, "logging.config", string.Empty);
             }

@@ -54,7 +54,6 @@ namespace Dorneno.Kcs.Themes.Cdr
             if (_settings == null)
                 return;
 
-            _settings = null;
             FillSettings();
 
             XmlFunctions.ChangeLoggingLevel(oldLoggingLevel, LoggingLevel, "logging.config", "");

@@ -214,7 +214,6 @@ namespace Dorneno.Kcs.Tickets.Cdr
 			{
 				return;
 			}
-			_settings = null;
 
 			FillSettings();
 			XmlFunctions.ChangeLoggingLevel(oldLoggingLevel, LoggingLevel, "logging.config", "");

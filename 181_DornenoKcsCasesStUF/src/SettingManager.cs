@@ -225,7 +225,6 @@ namespace Dorneno.Kcs.Cases.StUF
             {
                 return;
             }
-            _settings = null;
             FillSettings();
             XmlFunctions.ChangeLoggingLevel(oldLoggingLevel, LoggingLevel, "logging.config", "");
             XmlFunctions.EnableXmllogging(EnableStUFMessageLogging, StUFMessageLoggingPath, "Dorneno.Kcs.Cases.StUF.exe.config");

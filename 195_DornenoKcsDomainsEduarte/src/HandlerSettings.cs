@@ -43,7 +43,7 @@ namespace Dorneno.Kcs.Domains.Eduarte
         }
 
         /// <summary>
-        /// Reloads only if settings were loaded before. The old level must be read before the reset
+        /// Reloads only if settings were loaded before. The old level must be read before the reload
         /// so the change can be detected.
         /// </summary>
         internal static void RefreshAppSettings()
@@ -53,7 +53,6 @@ namespace Dorneno.Kcs.Domains.Eduarte
 
             if (_settings != null)
             {
-                _settings = null;
                 FillSettings();
                 //Only update the logging level...(no other changes allowed)
                 Dorneno.Kcs.Core.Global.XmlFunctions.ChangeLoggingLevel(oldLoggingLevel, LoggingLevel, "logging.config", "");

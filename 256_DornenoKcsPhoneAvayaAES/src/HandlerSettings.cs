@@ -39,7 +39,6 @@ namespace Dorneno.Kcs.Phone.AvayaAES
             if (_settings == null)
                 return;
 
-            _settings = null;
             _vdnNumbers = null;
             FillSettings();
             XmlFunctions.ChangeLoggingLevel(currentLogSetting, LoggingLevel, "logging.config", "");

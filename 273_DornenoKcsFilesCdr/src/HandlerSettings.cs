@@ -107,7 +107,6 @@ namespace Dorneno.Kcs.Files.Cdr
             {
                 return;
             }
-            _settings = null;
 
             FillSettings();
             XmlFunctions.ChangeLoggingLevel(currentLoggingLevel, LoggingLevel, "logging.config");

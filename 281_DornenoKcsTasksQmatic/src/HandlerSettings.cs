@@ -34,7 +34,6 @@ namespace Dorneno.Kcs.Tasks.Qmatic
             if (_settings == null)
                 return; // nothing to update
 
-            _settings = null;
             FillSettings();
             XmlFunctions.ChangeLoggingLevel(oldLevel, LoggingLevel, "logging.config", "");
         }

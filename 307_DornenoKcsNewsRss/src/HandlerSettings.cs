@@ -17,7 +17,7 @@ namespace Dorneno.Kcs.News.Rss
             get
             {
                 // Loaded lazily on first access; after that the cached dictionary is reused until
-                // RefreshAppSettings clears it.
+                // RefreshAppSettings replaces it.
                 if (_settings == null)
                     FillSettings();
                 return _settings;
@@ -118,7 +118,6 @@ namespace Dorneno.Kcs.News.Rss
             // fresh values anyway.
             if (_settings != null)
             {
-                _settings = null;
                 FillSettings();
                 // Update the Logging Level if requested
                 XmlFunctions.ChangeLoggingLevel(oldLoggingLevel, LoggingLevel, "logging.config", string.Empty);

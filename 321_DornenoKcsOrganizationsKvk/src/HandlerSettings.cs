@@ -143,8 +143,6 @@ namespace Dorneno.Kcs.Organizations.Kvk
 
             if (_settings != null)
             {
-                _settings = null;
-
                 FillSettings();
 
                 var newLoggingLevel = LoggingLevel;

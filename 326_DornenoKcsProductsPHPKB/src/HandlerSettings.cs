@@ -193,7 +193,6 @@ namespace Dorneno.Kcs.Products.PHPKB
             }
 
             // Only refresh the settings when the settings have been read earlier, using the lazy instantiation
-            _settings = null;
             FillSettings();
 
             Core.Global.XmlFunctions.ChangeLoggingLevel(initialLoggingLevel, LoggingLevel, "logging.config");

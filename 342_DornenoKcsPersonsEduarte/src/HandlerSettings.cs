@@ -54,7 +54,6 @@ namespace Dorneno.Kcs.Persons.Eduarte
             {
                 return;
             }
-            _settings = null;
             FillSettings();
 
             // Applies a changed LOGGINGLEVEL to the logging configuration after the reload.

@@ -36,7 +36,6 @@ namespace Dorneno.Kcs.Users.CloudSync
             // Nothing is reloaded unless the settings were already loaded once.
             if (_settings != null)
             {
-                _settings = null;
                 FillSettings();
                 XmlFunctions.ChangeLoggingLevel(previousLoggingLevel, LoggingLevel, "logging.config", "");
             }

@@ -47,7 +47,6 @@ namespace Dorneno.Kcs.Tasks.Exchange
             // them anyway.
             if (_settings != null)
             {
-                _settings = null;
                 FillSettings();
                 Core.Global.XmlFunctions.ChangeLoggingLevel(currentLoggingLevel, LoggingLevel, "logging.config", "");
             }

@@ -39,7 +39,6 @@ namespace Dorneno.Kcs.Availability.GroupWise
 
             if (_settings != null)
             {
-                _settings = null;
                 FillSettings();
 
                 XmlFunctions.ChangeLoggingLevel(loggingLevelBefore, LoggingLevel);

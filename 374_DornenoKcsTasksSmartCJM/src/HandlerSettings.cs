@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.Tasks.SmartCJM
     {
         private static IDictionary<string, string> _settings;
         /// <summary>
-        /// Loaded lazily on first access, then cached until RefreshAppSettings clears it.
+        /// Loaded lazily on first access, then cached until RefreshAppSettings replaces it.
         /// </summary>
         internal static IDictionary<string, string> AppSettings
         {
@@ -39,7 +39,6 @@ namespace Dorneno.Kcs.Tasks.SmartCJM
             if (_settings == null)
                 return;
 
-            _settings = null;
             FillSettings();
             XmlFunctions.ChangeLoggingLevel(oldLogLevel, LoggingLevel, "logging.config", "");
         }

@@ -235,7 +235,7 @@ namespace Dorneno.Kcs.Chat.Cdr
         }
 
         /// <summary>
-        /// The previous level is read before clearing, so the logging change can be applied from
+        /// The previous level is read before reloading, so the logging change can be applied from
         /// old to new. The first call, before anything is loaded, does nothing.
         /// </summary>
         internal static void RefreshAppSettings()
@@ -244,7 +244,6 @@ namespace Dorneno.Kcs.Chat.Cdr
 
             if (_settings != null) //only if reload
             {
-                _settings = null;
                 FillSettings();
                 XmlFunctions.ChangeLoggingLevel(prevLoggingLevel, LoggingLevel, "logging.config");
             }

@@ -42,7 +42,6 @@ namespace Dorneno.Kcs.Products.SimSearch1 {
             // Does nothing if settings were never loaded; the next read loads them fresh anyway.
             if (_settings == null)
                 return;
-            _settings = null;
             FillSettings();
             //change the logging to the new one
             XmlFunctions.ChangeLoggingLevel(currentLogginLevel, LoggingLevel, "logging.config", ""); 

@@ -32,7 +32,6 @@ namespace Dorneno.Kcs.Phone.Basic
             LoggingLevel loggingLevel = HandlerSettings.LoggingLevel;
             if (_settings != null)
             {
-                _settings = null;
                 FillSettings();
                 XmlFunctions.ChangeLoggingLevel(loggingLevel, HandlerSettings.LoggingLevel, "logging.config", "");
             }

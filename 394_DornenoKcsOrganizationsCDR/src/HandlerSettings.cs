@@ -110,8 +110,6 @@ namespace Dorneno.Kcs.Organizations.Cdr
             LoggingLevel oldLogLevel = LoggingLevel;
             if (_settings == null)
                 return;
-            else
-                _settings = null;
             FillSettings();
             // Passes the levels before and after the reload, so the logging configuration follows
             // a changed setting.

@@ -61,9 +61,6 @@ namespace Dorneno.Kcs.Products.SimSite
                 return;
             }
 
-            // Cleared before refilling so AppSettings cannot hand back the old dictionary while
-            // the reload is in progress.
-            _settings = null;
             FillSettings();
 
             // Applies a changed LoggingLevel to logging.config, so a reload can change logging

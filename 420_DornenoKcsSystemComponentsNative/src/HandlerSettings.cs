@@ -47,8 +47,6 @@ namespace Dorneno.Kcs.SystemComponents.Native
 
 			if (_settings != null)
 			{
-				_settings = null;
-
 				FillSettings();
 
 				XmlFunctions.ChangeLoggingLevel(tmpLoggingLevel, LoggingLevel, "logging.config", "");

@@ -49,7 +49,6 @@ namespace Dorneno.Kcs.Products.GXPublic
                 return;
             }
             LoggingLevel exLevel = LoggingLevel;
-            _settings = null;
             FillSettings();
             LoggingLevel newLevel = LoggingLevel;
             // Compares the levels before and after reload so the logging config is only changed

@@ -51,8 +51,6 @@ namespace Dorneno.Kcs.Faqs.Ixperion
                 // values anyway.
                 return;
             }
-            //Now that we need to refresh we set the settings to null
-            _settings = null;
             //Fillsettings again
             FillSettings();
             //Change the log4net loglevel to the new loglevel when it's different from the older loglevel.

@@ -38,14 +38,13 @@ namespace Dorneno.Kcs.Documents.Corsa
             // Remember our current logging level
             LoggingLevel loggingLevelOld = LoggingLevel;
 
-            // Clear our cached settings
+            // Reload our cached settings
             if (_settings == null)
             {
                 // When nothing was ever loaded there is nothing to refresh, and the logging config
                 // is left as it is.
                 return;
             }
-            _settings = null;
 
             // Fill from config
             FillSettings();

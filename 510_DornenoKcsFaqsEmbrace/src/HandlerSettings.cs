@@ -51,7 +51,6 @@ namespace Dorneno.Kcs.Faqs.Embrace
             LoggingLevel prevLoggingLevel = LoggingLevel;
             if (_settings != null)
             {
-                _settings = null;
                 FillSettings();
                 XmlFunctions.ChangeLoggingLevel(prevLoggingLevel, LoggingLevel, "logging.config", "");
             }

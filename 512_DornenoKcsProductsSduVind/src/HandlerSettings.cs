@@ -49,7 +49,6 @@ namespace Dorneno.Kcs.Products.SduVind
             // untouched until something reads AppSettings first.
             if (_settings != null)
             {
-                _settings = null;
                 FillSettings();
                 XmlFunctions.ChangeLoggingLevel(loggingLevel, LoggingLevel, "logging.config", string.Empty);
             }

@@ -37,7 +37,7 @@ namespace Dorneno.Kcs.SupportClasses.DrupalCms
         }
 
         /// <summary>
-        /// This method clears the current settings and reloads them.
+        /// This method reloads the current settings.
         /// </summary>
         public void RefreshAppSettings()
         {
@@ -45,7 +45,6 @@ namespace Dorneno.Kcs.SupportClasses.DrupalCms
             {
                 return;
             }
-            _settings = null;
             FillSettings();
         }
 

@@ -45,7 +45,6 @@ namespace Dorneno.Kcs.Products.WordPress
             
             if (_settings != null)
             {
-                _settings = null;
                 FillSettings();
                 XmlFunctions.ChangeLoggingLevel(oldLoggingLevel, HandlerSettings.LoggingLevel, "logging.config", "");
             }

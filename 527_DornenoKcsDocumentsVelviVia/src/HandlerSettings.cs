@@ -62,9 +62,6 @@ namespace Dorneno.Kcs.Documents.VelviVia
             {
                 return;
             }
-            // Clearing first means that if FillSettings throws, the next AppSettings read tries
-            // the load again instead of serving the old dictionary.
-            _settings = null;
             // Load setttings from source again
             FillSettings();
             // Write the new logging level for handler

@@ -57,7 +57,6 @@ namespace Dorneno.Kcs.Phone.Csta
             LoggingLevel oldLvl = LoggingLevel;
             if (_settings != null)
             {
-                _settings = null;
                 FillSettings();
                 XmlFunctions.ChangeLoggingLevel(oldLvl, LoggingLevel, "logging.config", "");
             }

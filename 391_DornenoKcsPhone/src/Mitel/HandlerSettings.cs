@@ -55,7 +55,6 @@ namespace Dorneno.Kcs.Phone.Mitel
             if (_settings == null)
                 return;
 
-            _settings = null;
             _vdnNumbers = null;
             FillSettings();
 

@@ -738,7 +738,6 @@ namespace Dorneno.Kcs.Employees.Ldap
             Core.Global.LoggingLevel loggingLevel = LoggingLevel;
             // Settings never loaded are left to load lazily, and the logging level is not touched.
             if (_settings == null) return;
-            _settings = null;
             FillSettings();
             //Change logging level if it has changed
             Core.Global.XmlFunctions.ChangeLoggingLevel(loggingLevel, LoggingLevel, "logging.config", "");

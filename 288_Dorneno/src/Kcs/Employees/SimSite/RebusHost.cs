@@ -679,7 +679,6 @@ namespace Dorneno.Kcs.Employees.SimSite
             // AppSettings loads them fresh.
             if (_settings == null)
                 return;
-            _settings = null;
             HandlerSettings.FillSettings();
             XmlFunctions.ChangeLoggingLevel(olderLevel, HandlerSettings.LoggingLevel, "logging.config", "");
         }

@@ -43,14 +43,13 @@ namespace Dorneno.Kcs.Availability.Cdr
         /// </summary>
         public static void RefreshAppSettings()
         {
-            // The old level must be read before the cache is cleared so the logging config can be
+            // The old level must be read before the cache is reloaded so the logging config can be
             // changed from the old level to the new one.
             LoggingLevel prevLoggingLevel = LoggingLevel;
             // Does nothing if settings were never loaded; the next read will load fresh values
             // anyway.
             if (_settings != null)
             {
-                _settings = null;
                 FillSettings();
                 XmlFunctions.ChangeLoggingLevel(prevLoggingLevel, LoggingLevel, "logging.config", "");
             }

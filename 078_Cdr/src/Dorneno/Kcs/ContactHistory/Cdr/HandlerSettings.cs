@@ -8,7 +8,7 @@ using System.Globalization;
 namespace Dorneno.Kcs.ContactHistory.Cdr
 {
     /// <summary>
-    /// Settings are loaded lazily once per process and cached until RefreshAppSettings clears them;
+    /// Settings are loaded lazily once per process and cached until RefreshAppSettings replaces them;
     /// the cache uses no locking.
     /// </summary>
     internal static class HandlerSettings
@@ -213,7 +213,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
         /// </summary>
         internal static void RefreshAppSettings()
         {
-            // The old level must be read before the cache is cleared, so that the logging change
+            // The old level must be read before the cache is reloaded, so that the logging change
             // can compare old with new.
             var logLevel = LoggingLevel;
             // When nothing was loaded yet, there is nothing to refresh, and the logging level is
@@ -222,7 +222,6 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             {
                 return;
             }
-            _settings = null;
             FillSettings();
             XmlFunctions.ChangeLoggingLevel(logLevel, LoggingLevel, "logging.config", "");
         }

@@ -38,7 +38,6 @@ namespace Dorneno.Kcs.Documents.Eduarte
             var currentLoggingLevel = LoggingLevel;
             // Before the first load there is nothing to refresh, so the call does nothing.
             if (_settings == null) return;
-            _settings = null;
             FillSettings();
             XmlFunctions.ChangeLoggingLevel(currentLoggingLevel, LoggingLevel, "logging.config", "");
         }

@@ -421,7 +421,7 @@ namespace Dorneno.Kcs.Email.Receive
         {
             #region get current logginglevel
 
-            // The old level must be read before the settings are cleared, so a change can be
+            // The old level must be read before the settings are reloaded, so a change can be
             // detected afterwards.
             var oldLoggingLevel = LoggingLevel;
 
@@ -435,9 +435,6 @@ namespace Dorneno.Kcs.Email.Receive
                 return; //If the settings are not initialized, there is no need to reload them.
             }
 
-            // Clearing first forces FillSettings to replace the cached dictionary instead of
-            // reusing it.
-            _settings = null;
             FillSettings(); //Re-read configuration values.
 
             #region if loggingLevel was changed, then change it in the config file

@@ -62,7 +62,6 @@ namespace Dorneno.Kcs.Employees.Atimo
             {
                 return;
             }
-            _settings = null;
             //Fill settigs again
             FillSettings();
             //Update the logging level

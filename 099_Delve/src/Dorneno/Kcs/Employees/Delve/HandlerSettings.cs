@@ -110,12 +110,11 @@ namespace Dorneno.Kcs.Employees.Delve
 
 		internal static void RefreshAppSettings()
 		{
-			// Read before clearing so the old level can be compared with the newly loaded one.
+			// Read before reloading so the old level can be compared with the newly loaded one.
 			LoggingLevel previousLevel = LoggingLevel;
 			// Nothing to refresh if settings were never loaded; the first read will load them
 			// fresh anyway.
 			if (_settings == null) return;
-			_settings = null;
 			FillSettings();
 			var level = LoggingLevel;
 			XmlFunctions.ChangeLoggingLevel(previousLevel, level, "logging.config", "");

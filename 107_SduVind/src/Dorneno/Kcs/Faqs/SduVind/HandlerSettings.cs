@@ -45,7 +45,6 @@ namespace Dorneno.Kcs.Faqs.SduVind
             // access does nothing.
             if (_settings != null)
             {
-                _settings = null;
                 HandlerSettings.FillSettings();
                 XmlFunctions.ChangeLoggingLevel(oldLoggingValue, LoggingLevel, "logging.config", "");
             }

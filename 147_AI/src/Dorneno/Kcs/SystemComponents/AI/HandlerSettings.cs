@@ -88,7 +88,6 @@ namespace Dorneno.Kcs.SystemComponents.AI
             }
             // The DCP configuration is not cleared. If the reload yields no settings, the previous
             // DCP configuration stays in use.
-            _settings = null;
             FillSettings();
             XmlFunctions.ChangeLoggingLevel(level, LoggingLevel, "logging.config", string.Empty);
         }

@@ -51,8 +51,6 @@ namespace Dorneno.Kcs.Users.Novell
                 return;
             }
 
-            _settings = null;
-
             FillSettings();
 
             XmlFunctions.ChangeLoggingLevel(oldLoggingLevel, LoggingLevel, "logging.config", "");

@@ -12,7 +12,7 @@ namespace Dorneno.Kcs.Prefill.SimOAuth
     internal static class HandlerSettings
     {
         /// <summary>
-        /// Lazily filled, and reset only through RefreshAppSettings.
+        /// Lazily filled, and replaced only through RefreshAppSettings.
         /// </summary>
         private static IDictionary<string, string> _settings;
 
@@ -46,7 +46,6 @@ namespace Dorneno.Kcs.Prefill.SimOAuth
             // unchanged.
             if (_settings != null)
             {
-                _settings = null;
                 FillSettings();
                 // The log configuration is rewritten from the previous level to the newly loaded
                 // level.

@@ -43,7 +43,6 @@ namespace Dorneno.Kcs.Prefill.VelviVia
             if (_settings == null)
                 return;
 
-            _settings = null;
             FillSettings();
 
             XmlFunctions.ChangeLoggingLevel(loggingLevel, LoggingLevel, "logging.config", "");

@@ -31,13 +31,12 @@ namespace Dorneno.Kcs.Phone.Anywhere365
 
         internal static void RefreshAppSettings()
         {
-            // The old level must be read before the cache is reset so the logging config can
+            // The old level must be read before the cache is reloaded so the logging config can
             // change from it to the new one.
             LoggingLevel oldLogLevel = LoggingLevel;
             // Does nothing until settings have been loaded once; the next access loads them fresh.
             if (_settings == null) return;
 
-            _settings = null;
             FillSettings();
             XmlFunctions.ChangeLoggingLevel(oldLogLevel, LoggingLevel, "logging.config", "");
         }

@@ -47,7 +47,6 @@ namespace Dorneno.Kcs.Employees.Adfs
                 return;
             }
 
-            _settings = null;
             FillSettings();
 
             XmlFunctions.ChangeLoggingLevel(currentLogLevel, LoggingLevel, "logging.config", "");

@@ -25,7 +25,7 @@ namespace Dorneno.Kcs.ContactHistory.VelviVia
             get
             {
                 // The settings are fetched lazily on first access and cached until
-                // RefreshAppSettings clears them.
+                // RefreshAppSettings replaces them.
                 if (_settings == null)
                 {
                     FillSettings();
@@ -187,8 +187,6 @@ namespace Dorneno.Kcs.ContactHistory.VelviVia
             if (_settings == null)
                 return;
 
-            // Cleared first so that FillSettings replaces the cache with a fresh fetch.
-            _settings = null;
             FillSettings();
 
             // Check if logging level has changed after the App settings are filled and only change it if they are        

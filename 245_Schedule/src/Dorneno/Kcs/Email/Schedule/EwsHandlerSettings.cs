@@ -40,7 +40,7 @@ namespace Dorneno.Kcs.Email.Schedule
         }
 
         /// <summary>
-        /// The old logging level is read before the cache is cleared, so it can be compared with
+        /// The old logging level is read before the cache is reloaded, so it can be compared with
         /// the newly loaded one. If nothing has been loaded yet, this does nothing, and the logging
         /// config is not touched either.
         /// </summary>
@@ -49,7 +49,6 @@ namespace Dorneno.Kcs.Email.Schedule
             LoggingLevel loggingLevel = LoggingLevel;
             if (_settings != null)
             {
-                _settings = null;
                 FillSettings();
                 XmlFunctions.ChangeLoggingLevel(loggingLevel, LoggingLevel, "logging.config", "");
             }

@@ -30,7 +30,7 @@ namespace Dorneno.Kcs.Organizations.StUF02041
         }
         internal static void RefreshAppSettings()
         {
-            // The old level must be read before clearing the cache so the logging change can
+            // The old level must be read before reloading the cache so the logging change can
             // compare old and new.
             LoggingLevel level = LoggingLevel;
             // Settings never read yet need no refresh; the next read loads the current values.
@@ -38,7 +38,6 @@ namespace Dorneno.Kcs.Organizations.StUF02041
             {
                 return;
             }
-            _settings = null;
             FillSettings();
             XmlFunctions.ChangeLoggingLevel(level, LoggingLevel, "logging.config", "");
         }

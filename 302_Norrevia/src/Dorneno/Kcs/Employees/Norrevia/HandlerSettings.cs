@@ -13,7 +13,7 @@ namespace Dorneno.Kcs.Employees.Norrevia
             get
             {
                 // Settings load lazily on first access and stay cached until RefreshAppSettings
-                // clears them.
+                // replaces them.
                 if (_settings == null)
                 {
                     FillSettings();
@@ -36,7 +36,6 @@ namespace Dorneno.Kcs.Employees.Norrevia
             // them anyway.
             if (_settings != null)
             {
-                _settings = null;
                 FillSettings();
 
                 /*  apply new logging level */

@@ -353,7 +353,6 @@ namespace Dorneno.Kcs.Cases.VelviVia
         return;
       }
 
-      _settings = null;
       FillSettings();
     }
 

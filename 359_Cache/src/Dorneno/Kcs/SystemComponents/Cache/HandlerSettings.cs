@@ -32,7 +32,6 @@ namespace Dorneno.Kcs.SystemComponents.Cache
             // null check below never stops a refresh.
             var oldLoggingLevel = LoggingLevel;
             if (_settings == null) return;
-            _settings = null;
             FillSettings();
             // Updates logging.config from the old level to the newly loaded one.
             XmlFunctions.ChangeLoggingLevel(oldLoggingLevel, LoggingLevel, @"logging.config", "");

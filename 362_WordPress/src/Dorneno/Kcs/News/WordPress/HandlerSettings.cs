@@ -40,7 +40,6 @@ namespace Dorneno.Kcs.News.WordPress
             // values.
             if (_settings == null)
                 return;
-            _settings = null;
             FillSettings();
             XmlFunctions.ChangeLoggingLevel(currentLoggingLevel, HandlerSettings.LoggingLevel, "logging.config", "");
         }

@@ -40,7 +40,6 @@ namespace Dorneno.Kcs.Employees.BraneRa
                 return;
             }
 
-            _settings = null;
             FillSettings();
             XmlFunctions.ChangeLoggingLevel(prevLevel, LoggingLevel,
                 "logging.config", "");

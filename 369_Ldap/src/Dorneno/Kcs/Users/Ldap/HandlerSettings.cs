@@ -38,7 +38,6 @@ namespace Dorneno.Kcs.Users.Ldap
             {
                 return;
             }
-            _settings = null;
             FillSettings();
             XmlFunctions.ChangeLoggingLevel(oldLoggingLevel, LoggingLevel, "logging.config", "");
         }

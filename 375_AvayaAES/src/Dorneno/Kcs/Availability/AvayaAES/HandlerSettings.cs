@@ -49,7 +49,6 @@ namespace Dorneno.Kcs.Availability.AvayaAES
             // call does nothing.
             if (_settings != null)
             {
-                _settings = null;
                 FillSettings();
                 XmlFunctions.ChangeLoggingLevel(loggingLevel, LoggingLevel, "logging.config", string.Empty);
             }

@@ -56,7 +56,6 @@ namespace Dorneno.Kcs.Persons.Cdr
                 return;
 
             }
-            _settings = null;
             FillSettings();
             XmlFunctions.ChangeLoggingLevel(prevLogLevel, LoggingLevel, "logging.config", string.Empty);
         }

@@ -40,7 +40,6 @@ namespace Dorneno.Kcs.Persons.Key2GBAV
                 return;
             }
 
-            _settings = null;
             FillSettings();
             // Rewrites logging.config only through the change from the old level to the new one.
             XmlFunctions.ChangeLoggingLevel(currentLoggingLevel, HandlerSettings.LoggingLevel, "logging.config", "");

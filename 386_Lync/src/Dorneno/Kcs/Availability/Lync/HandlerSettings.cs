@@ -50,7 +50,6 @@ namespace Dorneno.Kcs.Availability.Lync
             }
             else
             {
-                _settings = null;
                 FillSettings();
                 // Both the old and the new level are passed so the logging configuration can be
                 // moved from one to the other.

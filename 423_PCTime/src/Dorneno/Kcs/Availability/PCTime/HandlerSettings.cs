@@ -55,7 +55,6 @@ namespace Dorneno.Kcs.Availability.PCTime
                 return;
             }
 
-            _settings = null;
             FillSettings();
             // Updates logging.config from the level captured before the reload to the newly loaded
             // one.

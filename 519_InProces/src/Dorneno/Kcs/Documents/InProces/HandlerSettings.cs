@@ -215,14 +215,13 @@ namespace Dorneno.Kcs.Documents.InProces
 
         internal static void RefreshAppSettings()
         {
-            // The old level must be read before clearing, so the logging config can be rewritten
+            // The old level must be read before reloading, so the logging config can be rewritten
             // from old to new.
             LoggingLevel oldLevel = LoggingLevel;
             // Does nothing when settings were never loaded, since the next access loads them
             // anyway.
             if (_settings != null)
             {
-                _settings = null;
                 FillSettings();
                 XmlFunctions.ChangeLoggingLevel(oldLevel, LoggingLevel, "logging.config", "");
             }

@@ -111,7 +111,6 @@ namespace Dorneno.Kcs.Users.Authentication.Adfs
                 return;
             }
 
-            _settings = null;
             FillSettings();
 
             XmlFunctions.ChangeLoggingLevel(currentLoggingLevel, LoggingLevel, "logging.config", "");

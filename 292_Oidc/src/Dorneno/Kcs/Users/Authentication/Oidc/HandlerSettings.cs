@@ -35,9 +35,6 @@ namespace Dorneno.Kcs.Users.Authentication.Oidc
                 return;
             }
 
-            //Clean up old settings
-            _settings = null;
-
             FillSettings();
 
             XmlFunctions.ChangeLoggingLevel(prevLoggingLevel, LoggingLevel, "logging.config", "");
