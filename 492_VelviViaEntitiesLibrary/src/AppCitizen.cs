@@ -46,6 +46,7 @@ namespace VelviVia.Entities.Library
 			catch (Exception e)
 			{
 				System.Diagnostics.Trace.WriteLine(e);
+				throw;
 			}
 			return this.Entity;
 		}
