@@ -208,6 +208,29 @@ namespace BackgroundServices.Tests
 			Assert.True(job.Done);
 			Assert.Equal("B1:D1:1,B2:D1:2,B3:D1:3", Exec("SELECT GROUP_CONCAT(CONCAT(ITEM_KEY, ':', IT_PARENT_KEY, ':', NUM3) ORDER BY ITEM_KEY) FROM " + Database + ".ITEM WHERE ITEMTYPE_KEY = 'BLOB'"));
 		}
+
+		[Fact]
+		public void TheContactReindexLeavesTheContactsOfAFileOnNoContainerOnTheirFile()
+		{
+			// F1 lies on container C1, whose default contact is K0; F2, the next file, lies on no container.
+			Exec("INSERT INTO " + Database + ".ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEM_CREATED, ITEM_TIMESTAMP, IT_PARENT_KEY) VALUES " +
+				"('C1', 'CONTAINER', '20260101000000', '20260101000000', NULL), ('F1', 'FOLDER', '20260101000000', '20260101000000', NULL), " +
+				"('F2', 'FOLDER', '20260101000000', '20260101000000', NULL), ('K0', 'CONTACT', '20260101000000', '20260101000000', 'C1'), " +
+				"('K1', 'CONTACT', '20260102000000', '20260102000000', 'F1'), ('K2', 'CONTACT', '20260103000000', '20260103000000', 'F2')");
+			Exec("INSERT INTO " + Database + ".ITEMREL (ITEMREL_KEY, PARENT_KEY, PARENT_TYPE, CHILD_KEY, CHILD_TYPE, RELTYPE_KEY) VALUES " +
+				"('R1', 'C1', 'CONTAINER', 'F1', 'FOLDER', 'CONTAINERFOLDER'), ('R2', 'C1', 'CONTAINER', 'K0', 'CONTACT', 'CONTAINERDEFAULTCONTACT'), " +
+				"('R3', 'F1', 'FOLDER', 'K1', 'CONTACT', 'FOLDERCONTACT'), ('R4', 'F2', 'FOLDER', 'K2', 'CONTACT', 'FOLDERCONTACT')");
+
+			var job = (DornenoBackgroundProcess)Activator.CreateInstance(typeof(DornenoBackgroundProcess).Assembly.GetType("Dorneno.BackgroundServices.DecosBackgroundProcessContactReindex"));
+			job.User = "ADMIN";
+			job.SetParameters(string.Empty);
+			job.BuildStatusURL();
+			job.Work();
+
+			Assert.True(job.Done);
+			Assert.Equal("K0", Exec("SELECT IT_PARENT_KEY FROM " + Database + ".ITEM WHERE ITEM_KEY = 'K1'"));
+			Assert.Equal("F2", Exec("SELECT IT_PARENT_KEY FROM " + Database + ".ITEM WHERE ITEM_KEY = 'K2'"));
+		}
 			[Fact]
 		public void AScheduledManagementReportIsGivenItsNextDateFromItsSchedule()
 		{
@@ -235,6 +258,67 @@ namespace BackgroundServices.Tests
 			RunInAldeRix("DornenoContinuousBackgroundProcessManagementReportGeneration", () => (Exec("SELECT DATE1 FROM " + Database + ".ITEM WHERE ITEM_KEY = '" + sReport + "'") as DateTime?) != dtDue);
 
 			Assert.Equal(dtDue.AddDays(2), Exec("SELECT DATE1 FROM " + Database + ".ITEM WHERE ITEM_KEY = '" + sReport + "'"));
+		}
+
+		[Fact]
+		public void TheZipJobSkipsAFileWhoseItemIsGoneAndZipsTheOthers()
+		{
+			string sRoot = Path.Combine(Path.GetTempPath(), "t5_bgjobs_zip");
+			Directory.CreateDirectory(Path.Combine(sRoot, "docroot"));
+			Directory.CreateDirectory(Path.Combine(sRoot, "temp"));
+			string sDocument, sBlob;
+			using (var app = new App(m_sIni, null))
+			{
+				app.Config.SetGlobalVar("DOCROOT", Path.Combine(sRoot, "docroot"));
+				app.Config.SetGlobalVar("TEMPPATH", Path.Combine(sRoot, "temp"));
+				app.User = new Dorneno.EvdaBex.DornenoUser(app, "ADMIN");
+				var book = (Dorneno.GaltaNia.IGaltaNiaContainer)Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+				((Dorneno.GaltaNia.IGaltaNia)book).Application = app;
+				Assert.True(book.NewItem("ROOT", "DOCUMENT", "LETTERSBOOK", "Letters", "LETTERS"));
+				Dorneno.GaltaNia.IGaltaNia doc = app.Item.CreateItem("LETTERSBOOK", "DOCUMENT");
+				doc.Commit();
+				sDocument = doc.ItemKey;
+				string sFile = Path.Combine(sRoot, "letter.txt");
+				File.WriteAllText(sFile, "Dear reader");
+				var blob = (Dorneno.GaltaNia.IGaltaNiaBlob)Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromType("BLOB");
+				((Dorneno.GaltaNia.IGaltaNia)blob).Application = app;
+				Assert.True(blob.NewItem(sDocument, "BLOB", "", sFile));
+				sBlob = ((Dorneno.GaltaNia.IGaltaNia)blob).ItemKey;
+			}
+			try
+			{
+				// The first file chosen was deleted since; the letter is zipped all the same.
+				var job = (DornenoBackgroundProcess)Activator.CreateInstance(typeof(DornenoBackgroundProcess).Assembly.GetType("Dorneno.BackgroundServices.DornenoBackgroundProcessGenerateZip"));
+				job.User = "ADMIN";
+				job.SetParameters("<PARAMETERS><PARAMETER KEY=\"MainItemKey\" VALUE=\"" + sDocument + "\"/><PARAMETER KEY=\"FILES\" VALUE='{\"FileKey\":\"GONE\",\"ChangedName\":\"old\"}|" +
+					"{\"FileKey\":\"" + sBlob + "\",\"ChangedName\":\"letter\"}'/></PARAMETERS>");
+				job.BuildStatusURL();
+				job.Work();
+
+				Assert.True(job.Done);
+				using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(job.Output))
+					Assert.Equal(new[] { "letter.txt" }, System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<ICSharpCode.SharpZipLib.Zip.ZipEntry>(zip), e => e.Name));
+			}
+			finally
+			{
+				Directory.Delete(sRoot, true);
+			}
+		}
+
+		[Fact]
+		public void TheCatchwordImportOfAMissingFileIsNotReportedDone()
+		{
+			CreateThesaurusTables();
+			var job = (DornenoBackgroundProcess)Activator.CreateInstance(typeof(DornenoBackgroundProcess).Assembly.GetType("Dorneno.BackgroundServices.DornenoBackgroundProcessImportCatchword"));
+			job.User = "ADMIN";
+			job.SetParameters("<PARAMETERS><IMPORT CTWNAME=\"Subjects\" CHOOSE_FILE=\"1\" GROUP_NODES=\"0\" IMPORT_RELATION=\"0\" IMP_VNG_LIST=\"1\" IMP_TAB_SEP_LIST=\"0\"" +
+				" ACTION=\"NEW\" ROOT_ITEM_KEY=\"TH1\" FILE_PATH=\"" + Path.Combine(Path.GetTempPath(), "t5_bgjobs_no_thesaurus.txt") + "\"/></PARAMETERS>");
+			job.BuildStatusURL();
+			job.Work();
+
+			Assert.True(job.Done);
+			Assert.NotEqual("DONE", job.StatusText);
+			Assert.NotEqual("NAVIGATETO", job.OutputAction);
 		}
 	}
 }

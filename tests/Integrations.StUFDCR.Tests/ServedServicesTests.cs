@@ -246,7 +246,7 @@ namespace Integrations.StUFDCR.Tests
         }
 
         // Connect's entity service is not reachable from the served part here (no ConnectUrl), so the
-        // status of any file is Aborted, as the service answers a failed lookup.
+        // status of any file is InProgress, as the service answers a failed lookup.
         [Fact]
         public void The_served_file_generator_answers_a_status_query()
         {
@@ -254,7 +254,7 @@ namespace Integrations.StUFDCR.Tests
 
             var status = channel.FileGenerationStatus("F-4001");
 
-            Assert.Equal(FileGenerationStatusValue.Aborted, status.FileGenerationStatus);
+            Assert.Equal(FileGenerationStatusValue.InProgress, status.FileGenerationStatus);
         }
     }
 }

@@ -21,6 +21,7 @@ namespace IxviDex.Tests
 		private static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
 		private const string Database = "i8_mail_tests";
 		private const int SmtpPort = 44441;
+		private const int ImapPort = 44442;
 		private const string SettingsKey = @"SOFTWARE\WOW6432Node\Dorneno\Settings";
 		private readonly string m_sDir = Path.Combine(Path.GetTempPath(), "i8_mail_tests");
 		private readonly string m_sIni;
@@ -72,8 +73,8 @@ namespace IxviDex.Tests
 		}
 
 		/// <summary>Runs one continuous process in the worker until bDone holds (or it ends), then stops it as the
-		/// services stop a worker.</summary>
-		private static void RunJob(string sClass, Func<bool> bDone)
+		/// services stop a worker; false when it had to be killed.</summary>
+		private static bool RunJob(string sClass, Func<bool> bDone)
 		{
 			string sBin = AppDomain.CurrentDomain.BaseDirectory, sExe = Path.Combine(sBin, "AldeRix.exe");
 			string sProcess = "Dorneno.BackgroundServices.ContinuousBackgroundServices." + sClass;
@@ -81,6 +82,7 @@ namespace IxviDex.Tests
 			var start = new ProcessStartInfo(bMono ? "mono" : sExe, (bMono ? "\"" + sExe + "\" " : "") + sProcess)
 				{ UseShellExecute = false, WorkingDirectory = sBin, RedirectStandardInput = true };
 			start.EnvironmentVariables["MONO_IOMAP"] = "all";
+			bool bStopped = true;
 			using (Process p = Process.Start(start))
 			{
 				try
@@ -95,10 +97,14 @@ namespace IxviDex.Tests
 						p.StandardInput.WriteLine("kill");
 						p.WaitForExit(5000);
 						if (!p.HasExited)
+						{
 							p.Kill();
+							bStopped = false;
+						}
 					}
 				}
 			}
+			return bStopped;
 		}
 
 		[Fact]
@@ -135,6 +141,32 @@ namespace IxviDex.Tests
 			finally
 			{
 				smtp.Stop();
+			}
+		}
+
+		[Fact]
+		public void TheReceiveJobStopsBetweenItsRoundsWhenTheServicesStopIt()
+		{
+			using (var app = new Dorneno.DornenoApp.App(m_sIni, null))
+				app.DataConn.UpgradeDbVersion();
+			// A mailbox read over IMAP on this machine; the server here takes the connection and closes it.
+			Exec("USE " + Database + "; INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2, SUBJECT1, URL, TEXT6, TEXT7) VALUES " +
+				"('EMAIL_INBOX', 'CONTAINER', 'DOCUMENT', 'Inbox', 'inbox@example.test', 'inbox', '127.0.0.1');" +
+				" INSERT INTO ITEMREL (ITEMREL_KEY, PARENT_KEY, PARENT_TYPE, CHILD_KEY, CHILD_TYPE) VALUES ('R1', 'EMAIL', 'CONTAINER', 'EMAIL_INBOX', 'CONTAINER')");
+			File.AppendAllText(m_sIni, "IMAPPORT=" + ImapPort + "\nRECVPERIOD=1\n");
+
+			var imap = new TcpListener(IPAddress.Loopback, ImapPort);
+			imap.Start();
+			try
+			{
+				var accepted = imap.AcceptTcpClientAsync().ContinueWith(t => t.Result.Close());
+				// Stopped during its first round, the job ends then, not after its next one a minute later.
+				Assert.True(RunJob("DornenoContinuousProcessEmailReceive", () => accepted.IsCompleted));
+				Assert.True(accepted.IsCompleted);
+			}
+			finally
+			{
+				imap.Stop();
 			}
 		}
 	}
