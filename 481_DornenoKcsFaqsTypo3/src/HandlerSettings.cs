@@ -62,7 +62,6 @@ namespace Dorneno.Kcs.Faqs.Typo3
             // method does nothing.
             if (_settings != null)
             {
-                _settings = null;
                 FillSettings();
                 XmlFunctions.ChangeLoggingLevel(loggingLevelOld, LoggingLevel, "logging.config", "");
             }

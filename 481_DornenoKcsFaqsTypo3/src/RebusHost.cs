@@ -144,8 +144,8 @@ namespace Dorneno.Kcs.Faqs.Typo3
                 }
                 catch (Exception ex)
                 {
-                    _logger.Error("RebusInstaller.Install: " + ex.Message);
-                    // Exits with code 0 even though startup failed.
+                    _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                    // Exits with a failure code because startup failed.
                     Environment.Exit(1);
                 }
             }

@@ -41,7 +41,7 @@ namespace Dorneno.Kcs.Products.RedKiwi
 
         internal static void RefreshAppSettings()
         {
-            // The old level has to be read before the cache is cleared so that logging.config can
+            // The old level has to be read before the cache is reloaded so that logging.config can
             // be moved from the old level to the new one.
             LoggingLevel loggingLevel = LoggingLevel;
 
@@ -52,7 +52,6 @@ namespace Dorneno.Kcs.Products.RedKiwi
                 return;
             }
 
-            _settings = null;
             FillSettings();
             XmlFunctions.ChangeLoggingLevel(loggingLevel, HandlerSettings.LoggingLevel, "logging.config", "");
         }

@@ -166,8 +166,8 @@ public class RebusHost
             }
             catch (Exception exception)
             {
-                _logger.Error("RebusInstaller.Install: " + exception.Message);
-                // A failed bus setup ends the process with exit code 0 after the error is logged.
+                _logger.Error("RebusInstaller.Install: " + exception.Message, exception);
+                // A failed bus setup ends the process with exit code 1 after the error is logged.
                 Environment.Exit(1);
             }
         }

@@ -4,7 +4,7 @@ using System.Linq;
 namespace Dorneno.Integrations.DataLayer
 {
     /// <summary>
-    /// Add and Edit return the passed entity even when the save failed.
+    /// Add and Edit pass a failed save's exception on to the caller.
     /// </summary>
     public interface IEntityBaseRepository<TEntity, TEntityKey> where TEntity : class
     {
@@ -12,7 +12,7 @@ namespace Dorneno.Integrations.DataLayer
         IQueryable<TEntity> GetAll();
         TEntity Add(TEntity entity);
         /// <summary>
-        /// Returns before the save has finished.
+        /// Returns once the save has finished.
         /// </summary>
         void AddRange(IList<TEntity> entities);
         TEntity Edit(TEntity entity, TEntityKey id);
