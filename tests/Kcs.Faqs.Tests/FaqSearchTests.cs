@@ -490,6 +490,26 @@ namespace Kcs.Faqs.Tests
         }
 
         [Fact]
+        public async Task Typo3SearchTextWithAnAmpersandReachesTheSiteWhole()
+        {
+            var word = "bed" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            _programs.KnowledgeBases.Typo3["t-3"] = "May I run a " + word + " & breakfast at home?";
+            _programs.KnowledgeBases.Typo3["t-4"] = "Where do I rent a " + word + " for the night?";
+            var answered = new TaskCompletionSource<SearchFaqResponse>();
+            using (var hub = _programs.StartHub(h => h.Handle<SearchFaqResponse>(r =>
+            {
+                if (r.Handler == "Dorneno.Kcs.Faqs.Typo3.SearchFaqHandler" && r.QuestionAnswerDtoList != null && r.QuestionAnswerDtoList.Count > 0) answered.TrySetResult(r);
+                return Task.CompletedTask;
+            })))
+            {
+                await hub.Bus.Send(new FullTextSearchFaqRequest { Query = word + " & breakfast", MessageId = "m-faq-amp", SessionId = FaqPrograms.SessionId, UICulture = "nl-NL" });
+                Assert.True(await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(60))) == answered.Task, "No answer from Typo3");
+            }
+
+            Assert.Equal("t-3", Assert.Single(answered.Task.Result.QuestionAnswerDtoList).Id);
+        }
+
+        [Fact]
         public async Task SearchThroughTheCoordinatorFindsTheFaqsTheSduVindConnectorLoaded()
         {
             Assert.True(await Task.WhenAny(_programs.KnowledgeBases.SduVindFeedServed.Task, Task.Delay(TimeSpan.FromSeconds(60))) == _programs.KnowledgeBases.SduVindFeedServed.Task, "The SduVind connector never loaded its feed");
