@@ -144,7 +144,7 @@ namespace Dorneno.Kcs.Products.Jaldetro
                     }
                     productDto.ShowFirstTitle = true;
                 }
-                SendFetchProductDetailResponse(productDto, fetchProductDetailRequest);
+                SendFetchProductDetailResponse(productDto, fetchProductDetailRequest).GetAwaiter().GetResult();
             }
         }
 

@@ -41,18 +41,25 @@ namespace Dorneno.Kcs.Products.Jaldetro
             {
                 // When the check is disabled the request is still re-deferred, so the cycle keeps
                 // running and resumes checking once the setting is turned on.
-                if (HandlerSettings.EnabledHealthCheck)
+                try
                 {
-                    // check internet connection
-                    CheckInternetConnection(message.UICulture);
+                    if (HandlerSettings.EnabledHealthCheck)
+                    {
+                        // check internet connection
+                        CheckInternetConnection(message.UICulture);
 
-                    // check configuration setting
-                    CheckConfigurationSetting(message.UICulture);
+                        // check configuration setting
+                        CheckConfigurationSetting(message.UICulture);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    _logger.Error(ex);
                 }
 
-                // The next check is queued before the catch, so a failed check or a failed defer
-                // is only logged; if the defer itself throws, no further health check is scheduled
-                // until another request arrives.
+                // A failed check is only logged and the next check is still queued; a failed defer
+                // is only logged too, and then no further health check is scheduled until another
+                // request arrives.
                 await _bus.DeferLocal(TimeSpan.FromMinutes(HandlerSettings.HealthCheckDeferTimeInMinutes), new HealthCheckRequest());
             }
             catch (Exception ex)

@@ -433,6 +433,7 @@ namespace VelviVia.Events
 					oParameters.ItemEventKey        = sItemEventKey;
 					oParameters.EventTypeKey        = Type.ToString();
 					oParameters.ApplicationKey      = SourceApplication;
+					oParameters.UserName            = UserName;
 					oParameters.ItemTypeKey         = ItemType;
 					oParameters.ItemKey             = ItemKey;
 					oParameters.EventTimeStamp      = EventTimeStamp;

@@ -38,9 +38,7 @@ namespace Dorneno.Kcs.Products.PHPKB
                     if (productDto != null && string.Compare(productDto.ObjectSource, GetType().Namespace, StringComparison.OrdinalIgnoreCase) == 0)
                     {
                         var product = client.GetArticleById(message.PartialDto.Id).ToProductDto();
-                        // This send is not awaited, so a failure in it does not reach the catch
-                        // block below.
-                        SendFetchProductDetailResponse(product, message);
+                        await SendFetchProductDetailResponse(product, message);
                     }
                 }
             }

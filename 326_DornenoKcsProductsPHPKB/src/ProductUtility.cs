@@ -235,9 +235,9 @@ public static class ProductUtility
 
     public static string RemoveNamespaces(string entryXml)
     {
-        // Strips default xmlns declarations and prefixed declarations whose prefix is one word
-        // character, so unqualified XPath can match.
-        string pattern = @"\s+xmlns\s*(:\w)?\s*=\s*\""(?<url>[^\""]*)\""";
+        // Strips default xmlns declarations and prefixed declarations whose prefix is one or more
+        // word characters, so unqualified XPath can match.
+        string pattern = @"\s+xmlns\s*(:\w+)?\s*=\s*\""(?<url>[^\""]*)\""";
 
         foreach (Match m in Regex.Matches(entryXml, pattern))
         {

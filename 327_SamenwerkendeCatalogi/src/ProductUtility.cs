@@ -250,9 +250,9 @@ public static class ProductUtility
     /// <returns> xml string without namespaces </returns>
     public static string RemoveNamespaces(string entryXml)
     {
-        // Matches a default xmlns="..." declaration or a prefixed one, but the optional prefix
-        // group "(:\w)" matches only a single-character prefix.
-        string pattern = "\\s+xmlns\\s*(:\\w)?\\s*=\\s*\\\"(?<url>[^\\\"]*)\\\"";
+        // Matches a default xmlns="..." declaration or a prefixed one; the optional prefix
+        // group "(:\w+)" matches a prefix of any length.
+        string pattern = "\\s+xmlns\\s*(:\\w+)?\\s*=\\s*\\\"(?<url>[^\\\"]*)\\\"";
         foreach (Match match in Regex.Matches(entryXml, pattern))
             entryXml = entryXml.Replace(match.ToString(), "");
         return entryXml;

@@ -45,13 +45,20 @@ namespace Dorneno.Kcs.Products.SimSearch1
             {
                 // When checks are disabled the request is still deferred again, so the schedule
                 // keeps running.
-                if (HandlerSettings.EnabledHealthCheck)
+                try
                 {
-                    // Check Internet Connection.
-                    CheckInternetConnection(message.UICulture);
+                    if (HandlerSettings.EnabledHealthCheck)
+                    {
+                        // Check Internet Connection.
+                        CheckInternetConnection(message.UICulture);
 
-                    // Configuration.
-                    CheckConfigurationSetting(message.UICulture);
+                        // Configuration.
+                        CheckConfigurationSetting(message.UICulture);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    _logger.Error(ex);
                 }
 
                 // Fire the event again after the configured defer time.

@@ -285,9 +285,9 @@ namespace Dorneno.Kcs.Products.SimSearch1
         /// <param name="entryXml">The entry XML.</param>
         public static string RemoveNamespaces(string entryXml)
         {
-            // Matches default and single-letter-prefix xmlns declarations together with their
+            // Matches default and prefixed xmlns declarations together with their
             // leading whitespace.
-            string regex = @"\s+xmlns\s*(:\w)?\s*=\s*\""(?<url>[^\""]*)\""";
+            string regex = @"\s+xmlns\s*(:\w+)?\s*=\s*\""(?<url>[^\""]*)\""";
 
             MatchCollection matches = Regex.Matches(entryXml, regex);
             foreach (Match match in matches)

@@ -92,9 +92,9 @@ namespace Dorneno.Kcs.Products.SimSite
                         productDto.Descriptions[i].Description = HtmlParser.ConvertRelativeToAboluteLinks(productDto.Descriptions[i].Description, HandlerSettings.BaseUrl);
                     }
                 }
-                // This call is not awaited, so a failure while sending is not caught by the
+                // This call is waited on, so a failure while sending is caught by the
                 // try/catch in Handle.
-                this.SendFetchProductDetailResponse(productDto, fetchProductDetailRequest);
+                this.SendFetchProductDetailResponse(productDto, fetchProductDetailRequest).GetAwaiter().GetResult();
             } 
         }
 

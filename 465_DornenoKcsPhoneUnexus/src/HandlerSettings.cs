@@ -37,7 +37,7 @@ namespace Dorneno.Kcs.Phone.Unexus
         /// </summary>
         public static void RefreshAppSettings()
         {
-            // The old level must be read before the settings are cleared, because afterwards the
+            // The old level must be read before the settings are reloaded, because afterwards the
             // getter would already return the new value.
             LoggingLevel currentLevel = HandlerSettings.LoggingLevel;
 
@@ -45,7 +45,6 @@ namespace Dorneno.Kcs.Phone.Unexus
             {
                 return;
             }
-            _settings = null;
             FillSettings();
 
             XmlFunctions.ChangeLoggingLevel(currentLevel,HandlerSettings.LoggingLevel);

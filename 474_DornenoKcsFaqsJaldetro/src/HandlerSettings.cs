@@ -52,8 +52,6 @@ namespace Dorneno.Kcs.Faqs.Jaldetro
             // load them fresh anyway.
             if (_settings != null)
             {
-                _settings = null;
-
                 FillSettings();
 
                 XmlFunctions.ChangeLoggingLevel(existingLoggingLevel, LoggingLevel, "logging.config");

@@ -118,7 +118,7 @@ namespace Dorneno.Kcs.Faqs.Embrace
                 }
             
 
-            SendFetchFaqDetailResponse(questionAnswerDto, fetchFaqDetailRequest);
+            SendFetchFaqDetailResponse(questionAnswerDto, fetchFaqDetailRequest).GetAwaiter().GetResult();
 
         }
 

@@ -42,18 +42,25 @@ namespace Dorneno.Kcs.Products.SduVind
                     {
                         // When checks are disabled, the next cycle is still scheduled below, so
                         // turning the setting on later takes effect without a restart.
-                        if (HandlerSettings.EnabledHealthCheck)
+                        try
                         {
-                            //Check if internet Connection is availible
-                            this.CheckInternetConnection(message.UICulture);
-                            
-                            //To Check for wrong or empty Handlers settings
-                            this.CheckConfigurationSetting(message.UICulture);
+                            if (HandlerSettings.EnabledHealthCheck)
+                            {
+                                //Check if internet Connection is availible
+                                this.CheckInternetConnection(message.UICulture);
+                                
+                                //To Check for wrong or empty Handlers settings
+                                this.CheckConfigurationSetting(message.UICulture);
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            _logger.Error(ex);
                         }
                      
                         // Each request schedules the next one, which keeps the cycle going; a
-                        // failure in this line, or in the checks above, ends the chain because the
-                        // exception is only logged.
+                        // failure in the checks above is only logged, but a failure in this line
+                        // ends the chain because the exception is only logged.
                         await _bus.DeferLocal(TimeSpan.FromMinutes(HandlerSettings.HealthCheckDeferTimeInMinutes), new HealthCheckRequest());
                     }
                     catch (Exception ex)

@@ -123,9 +123,9 @@ namespace Dorneno.Kcs.SupportClasses.DrupalCms
                 }
 
                 // A response is sent even when the lookup returns null or finds no descriptions,
-                // so the caller always gets an answer. The task this call returns is not awaited,
-                // so a failure while sending is not caught by Handle.
-                SendFetchProductDetailResponse(productDto, fetchProductDetailRequest);
+                // so the caller always gets an answer. The task this call returns is waited on,
+                // so a failure while sending is caught by Handle.
+                SendFetchProductDetailResponse(productDto, fetchProductDetailRequest).GetAwaiter().GetResult();
             }
         }
 

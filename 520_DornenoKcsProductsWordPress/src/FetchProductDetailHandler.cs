@@ -83,7 +83,7 @@ namespace Dorneno.Kcs.Products.WordPress
                     }
                 }
 
-                SendFetchProductDetailResponse(productDto, fetchProductDetailRequest);
+                SendFetchProductDetailResponse(productDto, fetchProductDetailRequest).GetAwaiter().GetResult();
             }
         }
 

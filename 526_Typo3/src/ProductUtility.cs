@@ -221,12 +221,12 @@ public static class ProductUtility
     }
 
     /// <summary>
-    /// Strips default and single-character-prefix xmlns declarations so that XPath can run without
+    /// Strips default and prefixed xmlns declarations so that XPath can run without
     /// a namespace manager.
     /// </summary>
     public static string RemoveNamespaces(string entryXml)
     {
-        string matchRegex = "\\s+xmlns\\s*(:\\w)?\\s*=\\s*\\\"(?<url>[^\\\"]*)\\\"";
+        string matchRegex = "\\s+xmlns\\s*(:\\w+)?\\s*=\\s*\\\"(?<url>[^\\\"]*)\\\"";
 
         foreach (Match m in Regex.Matches(entryXml, matchRegex))
         {

@@ -23,7 +23,7 @@ namespace Dorneno.Kcs.Links.Cdr
 
         public static void RefreshAppSettings()
         {
-            _settings = null;
+            _settings = ConfigurationSettings.GetSettingsForHandler("Dorneno.Kcs.Links.Cdr");
         }
 
         internal static int ResultPerResponse

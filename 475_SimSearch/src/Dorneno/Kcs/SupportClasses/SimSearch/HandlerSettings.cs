@@ -56,7 +56,6 @@ namespace Dorneno.Kcs.SupportClasses.SimSearch
                 return;
             }
 
-            _settings = null;
             FillSettings();
         }
 
