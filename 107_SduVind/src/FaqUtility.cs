@@ -54,7 +54,7 @@ public static class FaqUtility
     {
         // The whole matched text, including leading whitespace, is removed wherever it occurs in
         // the document.
-        string pattern = @"\s+xmlns\s*(:\w)?\s*=\s*\""(?<url>[^\""]*)\""";
+        string pattern = @"\s+xmlns\s*(:\w+)?\s*=\s*\""(?<url>[^\""]*)\""";
 
         return Regex.Matches(entryXml, pattern)
             .Cast<Match>()

@@ -52,9 +52,9 @@ namespace Dorneno.Kcs.Faqs.Typo3
         public static string RemoveNamespaces(string entryXml)
         {
             // Strips xmlns attributes from the text so that later XPath queries can be written
-            // without namespace prefixes. The optional prefix part matches only a single word
-            // character, such as xmlns:a, so longer prefixes are left in place.
-            string nameSpaceRegEx = @"\s+xmlns\s*(:\w)?\s*=\s*\""(?<url>[^\""]*)\""";            
+            // without namespace prefixes. The optional prefix part matches a prefix of any length,
+            // such as xmlns:a or xmlns:ab.
+            string nameSpaceRegEx = @"\s+xmlns\s*(:\w+)?\s*=\s*\""(?<url>[^\""]*)\""";            
             return Regex.Matches(entryXml, nameSpaceRegEx).Cast<Match>().Aggregate(entryXml, (current, m) => current.Replace(m.ToString(), ""));
         }
 

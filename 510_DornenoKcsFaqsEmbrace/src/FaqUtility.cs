@@ -35,9 +35,9 @@ namespace Dorneno.Kcs.Faqs.Embrace
 
         public static string RemoveNamespaces(string entryXml)
         {
-            // Matches whitespace followed by xmlns or xmlns:x and a quoted value; the optional
-            // prefix is a single word character only.
-            string regexString = @"\s+xmlns\s*(:\w)?\s*=\s*\""(?<url>[^\""]*)\""";
+            // Matches whitespace followed by xmlns or a prefixed xmlns (xmlns:x, xmlns:ab) and a
+            // quoted value.
+            string regexString = @"\s+xmlns\s*(:\w+)?\s*=\s*\""(?<url>[^\""]*)\""";
             // Each match is removed from the whole string, so a repeated declaration disappears
             // everywhere with one replace.
             return Regex.Matches(entryXml, regexString).Cast<Match>().Aggregate(entryXml, (current, m) => current.Replace(m.ToString(), ""));
