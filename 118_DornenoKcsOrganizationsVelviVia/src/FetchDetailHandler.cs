@@ -136,7 +136,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
                                 organizationDatas = Organization.ToPrivateDto(organizationDatas, privateFields);
                                 // Only the first match is returned, even if the identifier selects
                                 // several records.
-                                SendFetchOrganizationDetailResponse(organizationDatas[0], fetchOrgDetailRequest);
+                                SendFetchOrganizationDetailResponse(organizationDatas[0], fetchOrgDetailRequest).GetAwaiter().GetResult();
                             }
                         }
                     }

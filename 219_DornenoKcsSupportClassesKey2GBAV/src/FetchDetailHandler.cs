@@ -142,7 +142,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
                             var privateFields = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Person, fetchPersonDetailRequest.UserId, GetType().Namespace);
                             mergedObj = Person.ToPrivateDto(mergedObj, privateFields) as PersonDto;
                             
-                            SendFetchPersonDetailResponse(mergedObj, fetchPersonDetailRequest);
+                            SendFetchPersonDetailResponse(mergedObj, fetchPersonDetailRequest).GetAwaiter().GetResult();
                         }
                        
                     }

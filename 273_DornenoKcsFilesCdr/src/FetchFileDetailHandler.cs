@@ -108,7 +108,7 @@ namespace Dorneno.Kcs.Files.Cdr
                 }
             }
 
-            SendFetchFileDetailResponse(fileDto, null, message);
+            SendFetchFileDetailResponse(fileDto, null, message).GetAwaiter().GetResult();
         }
 
         private void FetchFiles(FetchFileDetailRequest message)
@@ -135,7 +135,7 @@ namespace Dorneno.Kcs.Files.Cdr
                 }
             }
 
-            SendFetchFileDetailResponse(null, fileDtos, message);
+            SendFetchFileDetailResponse(null, fileDtos, message).GetAwaiter().GetResult();
         }
 
         private void SetFileDetails(FileDto fileDto, string sessionId)

@@ -66,7 +66,7 @@ namespace Dorneno.Kcs.Files.Cdr
                 fileList = fileList.OrderByDescending(d => d.CreatedOn).ToList();
             }
 
-            SendFetchFileDetailResponse(fileList, message, ResultStatus);
+            await SendFetchFileDetailResponse(fileList, message, ResultStatus);
         }
 
         private async Task SendFetchFileDetailResponse(List<FileDto> fileDto, Message message, ResultStatus resultStatus)

@@ -116,13 +116,13 @@ namespace Dorneno.Kcs.SupportClasses.OrganizationStUF
                             // Marks the merged record as a full detail rather than a partial one.
                             organization.Partial = false;
                         }
-                        SendFetchOrganizationDetailResponse(organization, fetchOrgDetailRequest);
+                        SendFetchOrganizationDetailResponse(organization, fetchOrgDetailRequest).GetAwaiter().GetResult();
                     }
                     else
                     {
                         // An empty or null registry result still gets a response, with a null
                         // DetailDto.
-                        SendFetchOrganizationDetailResponse(null, fetchOrgDetailRequest);
+                        SendFetchOrganizationDetailResponse(null, fetchOrgDetailRequest).GetAwaiter().GetResult();
                     }
                 }
             }

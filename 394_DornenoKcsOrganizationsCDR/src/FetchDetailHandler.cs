@@ -110,7 +110,7 @@ namespace Dorneno.Kcs.Organizations.CDR
                     var privateFieldList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Organization, message.UserId, GetType().Namespace);
                     
                     organizationDto = Organization.ToPrivateDto(organizationDto, privateFieldList);
-                    SendFetchOrganizationDetailResponse(organizationDto, message);
+                    await SendFetchOrganizationDetailResponse(organizationDto, message);
                 }
                 else
                 {
