@@ -66,6 +66,9 @@ namespace Dorneno.BackgroundServices
                 BarcodeFile barcodeFile;
                 PerfStats perfStats;
 
+                // Set before the monitor is configured: its watchers copy the flag when they are
+                // added, and with it skip the settle delay (one pass sees a new scan only once).
+                this.OnDemandScanProcessing = true;
                 var scanJobMonitor = this.ConfigureScanJobMonitor(out barcodeFile, out perfStats);
                 if (scanJobMonitor != null)
                 {

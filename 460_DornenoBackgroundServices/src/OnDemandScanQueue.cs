@@ -42,6 +42,7 @@ namespace Dorneno.BackgroundServices
 
         static public void Initialize()
         {
+            Volatile.Write(ref m_bStop, false);
             Task.Run(() => Work());
         }
 

@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Runtime.Remoting.Channels;
@@ -37,6 +39,57 @@ namespace BackgroundServices.Tests
 					xd.LoadXml(service.GetStatus(null, false));
 					XmlElement process = xd.DocumentElement.ChildNodes.OfType<XmlElement>().Single(x => x.GetAttribute("call") == "BulkAction" && x.GetAttribute("parameters") == sParameters);
 					Assert.NotEqual(string.Empty, process.GetAttribute("id"));
+				}
+				finally
+				{
+					if (Array.IndexOf(ChannelServices.RegisteredChannels, channel) >= 0)
+						ChannelServices.UnregisterChannel(channel);
+				}
+			});
+		}
+
+		/// <summary>The scan tree's refresh (the scan page processor's SPROCESSONDEMAND) runs a scan pass in the service, with no
+		/// scan monitor scheduled: a scan in the user's folder is a batch with its page once the job is done.</summary>
+		[Fact]
+		public void TheScanPageProcessorsOnDemandPassMakesAScanInTheUsersFolderABatch()
+		{
+			string sScans = Path.Combine(m_sReports, "scans"), sUserDir = Path.Combine(sScans, "ADMIN"), sScan = Path.Combine(sUserDir, "scan.tif");
+			Directory.CreateDirectory(sUserDir);
+			File.AppendAllText(m_sIni, "SCANSOURCE=" + Path.Combine(sScans, "%USER%") + "\nTEMPPATH=" + m_sReports + "\n");
+			using (var bmp = new Bitmap(200, 100))
+			{
+				using (Graphics g = Graphics.FromImage(bmp))
+				{
+					g.Clear(Color.White);
+					g.FillRectangle(Brushes.Black, 20, 20, 120, 40);
+				}
+				bmp.Save(sScan, ImageFormat.Tiff);
+			}
+			StartService("NONE", (p, app) =>
+			{
+				var channel = new TcpChannel();
+				IBackgroundServiceCall service = null;
+				for (int i = 0; i < 120 && service == null && !p.HasExited; i++)
+				{
+					Thread.Sleep(500);
+					service = DornenoGlobal.GetBackgroundServiceObject(channel, out bool bRegistered, app);
+				}
+				try
+				{
+					Assert.NotNull(service);
+					service.SendCall("SCANLINKPROCESSOR", "SPROCESSONDEMAND", "<PARAMETERS><PARAMETER KEY=\"ACTION\" VALUE=\"SPROCESSONDEMAND\" /></PARAMETERS>", "ADMIN");
+					XmlElement xeProcess = null;
+					for (int i = 0; i < 150 && (xeProcess == null || xeProcess.GetAttribute("done") != "TRUE"); i++)
+					{
+						Thread.Sleep(500);
+						var xd = new XmlDocument();
+						xd.LoadXml(service.GetStatus("ADMIN"));
+						xeProcess = xd.DocumentElement.FirstChild as XmlElement;
+					}
+					Assert.NotNull(xeProcess);
+					Assert.Equal("TRUE", xeProcess.GetAttribute("done"));
+					Assert.False(File.Exists(sScan));
+					Assert.Contains("Pages=1", File.ReadAllText(Path.Combine(sUserDir, "1.DSI")));
 				}
 				finally
 				{

@@ -3,7 +3,7 @@
 // It opens the engine as every Dorneno service does (250's BaseD5Service), serves BackgroundServiceCall, runs a call's
 // one-shot job (a DornenoBackgroundProcess of that name) on a thread of its own with its status node in
 // BackgroundServiceCall.xdStatus (the newest job first, as 011's bulk action reads it; a job waiting for the running one of its kind), keeps each scheduled continuous process of 460 running in its worker (AldeRix.exe),
-// and serves the health probes (460's HealthServer).
+// serves the health probes (460's HealthServer) and runs the on-demand scan queue (460's OnDemandScanQueue).
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -61,6 +61,8 @@ namespace Dorneno.BagTools
 				RegisterChannel(DornenoApp.Config.BackgroundServiceUrl);
 				// The probes of the service (460's HealthServer, on HEALTHAPIPORT): a port in use is only traced.
 				new HealthServer(DornenoApp).StartHealthServer();
+				// The worker of the scan page processor's on-demand scan passes (SPROCESSONDEMAND).
+				OnDemandScanQueue.Initialize();
 			}
 		}
 
@@ -74,6 +76,7 @@ namespace Dorneno.BagTools
 					dcbp.OnServiceStop();
 				}
 			}
+			OnDemandScanQueue.Terminate();
 			if (m_oChannel != null)
 				ChannelServices.UnregisterChannel(m_oChannel);
 			base.OnStop();
