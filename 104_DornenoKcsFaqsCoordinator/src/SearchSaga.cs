@@ -148,7 +148,7 @@ namespace Dorneno.Kcs.Faqs.Coordinator
         private void FinishSearch(bool completed)
         {
             //return last status
-            UpdateSearchStatus();
+            UpdateSearchStatus().GetAwaiter().GetResult();
             if (completed)
             {
                 MarkAsComplete();

@@ -44,7 +44,7 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
                         iPostcodeDigits -= MIN_POSTCODEDIGITS; // 0-based from now onwards
 
                         string sPostcodeLetters = sPostcode.Substring(sPostcode.Length - 2, 2).ToUpper();
-                        if (string.Compare(sPostcodeLetters, "AA") >= 0 && string.Compare(sPostcodeLetters, "ZZ") <= 0)
+                        if (sPostcodeLetters[0] >= 'A' && sPostcodeLetters[0] <= 'Z' && sPostcodeLetters[1] >= 'A' && sPostcodeLetters[1] <= 'Z')
                         {
                             // The first letter is the low base-26 digit and the second the high
                             // one. DecodePostcodeHuisnummer relies on this order.
@@ -371,8 +371,8 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
         }
 
         /// <summary>
-        /// abOutput must hold at least 20 bytes: 5 little-endian bytes of the postcode value, then
-        /// the first 15 bytes of the guid built by ToGuid. Byte 20 of the buffer is not written.
+        /// abOutput must hold at least 21 bytes: 5 little-endian bytes of the postcode value, then
+        /// all 16 bytes of the guid built by ToGuid.
         /// Returns false when the postcode value is 0 or needs more than 5 bytes.
         /// </summary>
         public static bool ToByteArray(long lEncodedPostcodeHuisnummer, Guid gData, ref byte[] abOutput)
@@ -383,7 +383,7 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
                 {
                     byte[] ab = gData.ToByteArray();
                     int iOutput = PutBytes(lEncodedPostcodeHuisnummer, ref abOutput, 0, 5);
-                    Array.Copy(ab, 0, abOutput, iOutput, 15);
+                    Array.Copy(ab, 0, abOutput, iOutput, 16);
                     return true;
                 }
             }

@@ -94,7 +94,7 @@ namespace Dorneno.Kcs.ContactHistory.Coordinator
 
         void FinishSearch(bool completed)
         {
-            UpdateSearchStatus();
+            UpdateSearchStatus().GetAwaiter().GetResult();
             if (completed)
             {
                 // Once complete, the saga data is removed, so later messages with this UniqueId no

@@ -111,7 +111,7 @@ namespace Dorneno.Kcs.Organizations.Coordinator
         {
             // The requester gets a status update on every call. The saga ends only when the
             // tracker reports completion.
-            UpdateSearchStatus();
+            UpdateSearchStatus().GetAwaiter().GetResult();
 
             if (completed)
             {

@@ -7,6 +7,7 @@ using Dorneno.Kcs.SupportClasses.AllHandlers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Xml;
 
 namespace Dorneno.Kcs.Faqs.Embrace
@@ -47,8 +48,8 @@ namespace Dorneno.Kcs.Faqs.Embrace
             List<QuestionAnswerDto> faqslist = new List<QuestionAnswerDto>();
             string url = HandlerSettings.OpenSearchUrl;
 
-            // The query is placed into the URL without URL-encoding.
-            url = url.Replace("%query%", query)
+            // The query is URL encoded before it is inserted into the URL.
+            url = url.Replace("%query%", WebUtility.UrlEncode(query))
                     .Replace("%page%", page.ToString())
                     .Replace("%pageSize%", HandlerSettings.ResultPerResoponse.ToString());
 
@@ -126,7 +127,7 @@ namespace Dorneno.Kcs.Faqs.Embrace
 
                             url = HandlerSettings.OpenSearchUrl;
 
-                            url = url.Replace("%query%", query)
+                            url = url.Replace("%query%", WebUtility.UrlEncode(query))
                                 .Replace("%page%", page.ToString())
                                 .Replace("%pageSize%", HandlerSettings.ResultPerResoponse.ToString());
 

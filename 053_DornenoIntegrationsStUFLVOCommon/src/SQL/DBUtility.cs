@@ -34,9 +34,9 @@ namespace Dorneno.Integrations.StUFLVO.Common.SQL
             bool recordInserted = false;
             try
             {
-                // "hh" is a 12-hour clock and "mss" gives one minute digit, e.g. 14:05:07 becomes
-                // "020507", so morning and afternoon times can coincide.
-                string time = DateTime.Now.ToString("yyyyMMddhhmss");
+                // "HH" is the 24-hour clock and "mm" always gives two digits for minutes, so the
+                // values sort by time.
+                string time = DateTime.Now.ToString("yyyyMMddHHmmss");
                 string query = string.Format("insert into ProcessedCases (OLONumber,TimeStamp) values({0},{1});", "'" + EscapeSqlValue(caseId) + "'", "'" + time + "'");
                 int result = dbContext.ExecuteNonQuery(query);
                 // A row count above zero counts as inserted; the result does not show whether the

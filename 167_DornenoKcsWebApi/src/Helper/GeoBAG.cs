@@ -80,10 +80,8 @@ namespace Dorneno.Kcs.Web.Api.Helper
 						// Letters are taken from the end, so "1234 AB" with a space and "1234AB"
 						// encode the same.
 						string sPost2 = sPostcode.Substring(sPostcode.Length - 2, 2).ToUpper(); // upper-case of postcode letters AA..ZZ
-						// Ordinal string compare on two upper-case chars still lets through pairs
-						// like "A[" whose second char is not a letter, and culture comparison may
-						// differ further.
-						if (String.Compare(sPost2, "AA") >= 0 && String.Compare(sPost2, "ZZ") <= 0)
+						// Both characters must be letters 'A'..'Z'; pairs such as "A[" or "B1" are rejected.
+						if (sPost2[0] >= 'A' && sPost2[0] <= 'Z' && sPost2[1] >= 'A' && sPost2[1] <= 'Z')
 						{
 							// First letter is the low digit in base 26: "AB" gives 0 + 26 * 1 =
 							// 26.
@@ -412,7 +410,7 @@ namespace Dorneno.Kcs.Web.Api.Helper
 
 		/// <summary>
 		/// Convert encoded PostcodeHuisnummer and a GUID to a byte array:<br/>
-		/// 5 bytes PostcodeHuisnummer followed by the first 15 bytes of the GUID
+		/// 5 bytes PostcodeHuisnummer followed by all 16 bytes of the GUID
 		/// </summary>
 		/// <param name="lEncodedPostcodeHuisnummer"></param>
 		/// <param name="gData"></param>
@@ -423,7 +421,7 @@ namespace Dorneno.Kcs.Web.Api.Helper
 			bool bOk = false;
 			try
 			{
-				// Caller's buffer must hold at least 20 bytes; a short buffer throws inside and
+				// Caller's buffer must hold at least 21 bytes; a short buffer throws inside and
 				// the method returns false.
 				if (lEncodedPostcodeHuisnummer > 0 && lEncodedPostcodeHuisnummer <= MAX_5BYTES)
 				{
@@ -431,8 +429,8 @@ namespace Dorneno.Kcs.Web.Api.Helper
 
 					// encodedPostcodeHuisnummer (40 bits)
 					int iIndex = PutBytes(lEncodedPostcodeHuisnummer, ref abOutput, 0, 5);
-					// Only 15 of the 16 GUID bytes fit after the 5-byte prefix.
-					Array.Copy(abGuidAsByteArray, 0, abOutput, iIndex, 15);
+					// All 16 GUID bytes follow the 5-byte prefix.
+					Array.Copy(abGuidAsByteArray, 0, abOutput, iIndex, 16);
 					bOk = true;
 				}
 			}

@@ -157,9 +157,8 @@ namespace Dorneno.Kcs.Documents.Coordinator
 
         private void FinishSearch(bool completed)
         {
-            // The returned task is not awaited, so the status update is sent without waiting for
-            // it to finish.
-            UpdateSearchStatus();
+            // The status update is sent and waited for before MarkAsComplete runs.
+            UpdateSearchStatus().GetAwaiter().GetResult();
             if (completed)
             {
                 // Once completed, the saga data is removed and later worker events for this id no

@@ -225,9 +225,8 @@ namespace Dorneno.Kcs.Domains.Coordinator
 
         private void FinishSearch(bool completed)
         {
-            // This call is not awaited, so the status message may still be sending when the saga
-            // is marked complete.
-            UpdateSearchStatus();
+            // The status update is sent and waited for before MarkAsComplete runs.
+            UpdateSearchStatus().GetAwaiter().GetResult();
 
             if (completed)
             {

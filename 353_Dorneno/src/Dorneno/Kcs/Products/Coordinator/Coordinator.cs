@@ -101,9 +101,8 @@ namespace Dorneno.Kcs.Products.Coordinator
 
         private void FinishSearch(bool completed)
         {
-            // UpdateSearchStatus is not awaited, so the status send may still be running when
-            // MarkAsComplete runs.
-            UpdateSearchStatus();
+            // The status update is sent and waited for before MarkAsComplete runs.
+            UpdateSearchStatus().GetAwaiter().GetResult();
 
             // The saga is ended only when the tracker reports that every handler has finished;
             // until then only a status update is sent.

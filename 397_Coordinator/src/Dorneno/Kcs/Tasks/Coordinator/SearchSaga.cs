@@ -103,9 +103,8 @@ namespace Dorneno.Kcs.Tasks.Coordinator
 
         private void FinishSearch(bool completed)
         {
-            // This call is not awaited, so a failure while sending the status update is not seen
-            // here.
-            UpdateSearchStatus();
+            // The status update is sent and waited for before MarkAsComplete runs.
+            UpdateSearchStatus().GetAwaiter().GetResult();
             if (completed)
             {
                 // Ending the saga stops all further correlation, so responses that arrive later

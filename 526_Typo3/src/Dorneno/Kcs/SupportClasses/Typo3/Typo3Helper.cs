@@ -41,9 +41,8 @@ namespace Dorneno.Kcs.SupportClasses.Typo3
             var productDtoList=new List<ProductDto>();
             
             string openSearchUrl = _handlerSettings.OpenSearchUrl;
-            // The query is substituted into the URL without encoding, so characters such as & or
-            // spaces in it reach the request as they are.
-            openSearchUrl = openSearchUrl.Replace("%QUERY%", query);
+            // The query is URL encoded before it is inserted into the URL.
+            openSearchUrl = openSearchUrl.Replace("%QUERY%", WebUtility.UrlEncode(query));
 
             // The web client is created on first use and then reused for every later request by
             // this helper. It is released in Dispose.
@@ -523,10 +522,10 @@ namespace Dorneno.Kcs.SupportClasses.Typo3
         
         private string RemoveNamespaces(string entryXml)
         {
-             // Strips every default or single-letter-prefixed xmlns declaration so the stylesheets
-             // can match unqualified element names. For example, ` xmlns="x"` and ` xmlns:a="y"`
-             // are removed, but a prefix of two or more letters does not match and stays in place.
-             return Regex.Matches(entryXml, "\\s+xmlns\\s*(:\\w)?\\s*=\\s*\\\"(?<url>[^\\\"]*)\\\"")
+             // Strips every default or prefixed xmlns declaration so the stylesheets
+             // can match unqualified element names. For example, ` xmlns="x"`, ` xmlns:a="y"`
+             // and ` xmlns:ab="z"` are removed.
+             return Regex.Matches(entryXml, "\\s+xmlns\\s*(:\\w+)?\\s*=\\s*\\\"(?<url>[^\\\"]*)\\\"")
                  .Cast<Match>().Aggregate(entryXml, (current, m) => current.Replace(m.ToString(), ""));
         }
 

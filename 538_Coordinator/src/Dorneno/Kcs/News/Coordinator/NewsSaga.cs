@@ -112,8 +112,8 @@ namespace Dorneno.Kcs.News.Coordinator
 
         private void FinishSearch(bool completed)
         {
-            // Not awaited, so the status message may still be in flight when the saga completes.
-            UpdateSearchStatus();
+            // The status update is sent and waited for before MarkAsComplete runs.
+            UpdateSearchStatus().GetAwaiter().GetResult();
             if (completed)
             {
                 MarkAsComplete();
