@@ -129,7 +129,7 @@ namespace Dorneno.Kcs.Configuration.CloudSync
                                         EntityChangeContainer messageContainer = entityChangesMessages.First(x => x.Id == applicationSetting.Id);
                                         if (messageContainer.IsSizeExceeds)
                                         {
-                                            string postData = string.Format("{0}/api/ApplicationSettings/GetApplicationSetting?key={1}", CloudAdminSettings.Url, applicationSetting.Key);
+                                            string postData = string.Format("{0}/api/ApplicationSettings/GetApplicationSetting?key={1}", CloudAdminSettings.Url, Uri.EscapeDataString(applicationSetting.Key ?? string.Empty));
                                             string config = CloudHelper.GetJsonData(kcsInstanceId, postData, "ApplicationSettingWatcher");
                                             if (config != null)
                                             {
@@ -157,11 +157,11 @@ namespace Dorneno.Kcs.Configuration.CloudSync
 
                     message.Complete();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    // The exception itself is not logged; abandoning the message unlocks it so it
+                    // The exception is logged; abandoning the message unlocks it so it
                     // will be delivered again.
-                    _log.Error("Indicates a problem, unlock message in subscription");
+                    _log.Error("Indicates a problem, unlock message in subscription", ex);
                     message.Abandon();
                 }
             }, onMessageOptions);
