@@ -139,7 +139,7 @@ namespace Dorneno.Kcs.Configuration.CloudSync
                                             // null, the old value is saved again unchanged.
                                             if (messageContainer.IsSizeExceeds)
                                             {
-                                                string postData = string.Format("{0}/api/ConfigurationVariable/GetConfigurationVariable?key={1}", CloudAdminSettings.Url, configurationVariable.Name);
+                                                string postData = string.Format("{0}/api/ConfigurationVariable/GetConfigurationVariable?key={1}", CloudAdminSettings.Url, Uri.EscapeDataString(configurationVariable.Name ?? string.Empty));
                                                 string config = CloudHelper.GetJsonData(kcsInstanceId, postData, "ConfigurationVariableWatcher");
                                                 if (config != null)
                                                 {
@@ -179,7 +179,7 @@ namespace Dorneno.Kcs.Configuration.CloudSync
                             }
 
                             //Send configuration update message for mapped namespace of changed variable
-                            SendConfigurationUpdate(namespaceFqdnList);
+                            SendConfigurationUpdate(namespaceFqdnList).GetAwaiter().GetResult();
                         }
                     }
 
@@ -188,7 +188,7 @@ namespace Dorneno.Kcs.Configuration.CloudSync
                 catch (Exception exception)
                 {
                     _log.Error("Indicates a problem, unlock message in subscription Exception : ");
-                    _log.Error(exception.StackTrace);
+                    _log.Error(exception);
                     message.Abandon();
                 }
             }, onMessageOptions);
