@@ -150,10 +150,10 @@ namespace Dorneno.Kcs.Configuration.CloudSync
                                                 manager.Save(reportObj);
                                                 if(reportScheduleTimeUpdated)
                                                 {
-                                                    // The returned task is not awaited, so a failed send
-                                                    // is not caught by the handler's try block and does
-                                                    // not abandon the message.
-                                                    SendReportSchedularUpdate(reportObj.NameKey);
+                                                    // The returned task is waited on, so a failed send
+                                                    // is caught by the handler's try block and abandons
+                                                    // the message.
+                                                    SendReportSchedularUpdate(reportObj.NameKey).GetAwaiter().GetResult();
                                                 }
                                             }
                                         }
