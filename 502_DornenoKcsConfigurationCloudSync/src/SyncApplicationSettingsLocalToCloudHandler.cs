@@ -134,8 +134,8 @@ namespace Dorneno.Kcs.Configuration.CloudSync
         }
 
         /// <summary>
-        /// Categories are posted before settings, each on its own client. Both uploads are
-        /// asynchronous, so the cloud may receive them in either order.
+        /// Categories are posted before settings, each on its own client. Both uploads wait for
+        /// the response, so an upload failure throws to the caller.
         /// </summary>
         private void PostApplicationSettingsToCloud(string kcsInstanceId)
         {
@@ -164,7 +164,7 @@ namespace Dorneno.Kcs.Configuration.CloudSync
                         return;
                     };
                     string kcsApplicationSettingCategoryApiUrl = string.Format("{0}/api/ApplicationSettings/PostApplicationSettingCategories", CloudAdminSettings.Url);
-                    webClient.UploadStringAsync(new Uri(kcsApplicationSettingCategoryApiUrl), applicationSettingsCategory);
+                    webClient.UploadString(new Uri(kcsApplicationSettingCategoryApiUrl), applicationSettingsCategory);
                 }
             }
 
@@ -188,7 +188,7 @@ namespace Dorneno.Kcs.Configuration.CloudSync
                         return;
                     };
                     string kcsApplicationSettingApiUrl = string.Format("{0}/api/ApplicationSettings/PostApplicationSettings", CloudAdminSettings.Url);
-                    webClient.UploadStringAsync(new Uri(kcsApplicationSettingApiUrl), applicationSettings);
+                    webClient.UploadString(new Uri(kcsApplicationSettingApiUrl), applicationSettings);
                 }
             }
         }
