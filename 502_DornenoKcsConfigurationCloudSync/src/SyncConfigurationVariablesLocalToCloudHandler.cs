@@ -95,8 +95,8 @@ namespace Dorneno.Kcs.Configuration.CloudSync
                 client.Encoding = System.Text.Encoding.UTF8;
                 client.Headers.Add("KcsInstanceId", kcsInstanceId);
                 client.Headers.Add("Content-Type", "application/json; charset=utf-8");
-                // Upload errors are reported only here and are not seen by Handle, so they never
-                // trigger the five-minute retry.
+                // Upload errors propagate from the call below to Handle, which triggers the
+                // five-minute retry.
                 client.UploadStringCompleted += (data, exception) =>
                 {
                     if (exception.Error != null)
@@ -105,9 +105,8 @@ namespace Dorneno.Kcs.Configuration.CloudSync
                         _log.Error(exception.Error);
                     }
                 };
-                // The client is disposed right after this call returns, while the asynchronous
-                // upload may still be running.
-                client.UploadStringAsync(
+                // The client is disposed after this call returns, once the upload has finished.
+                client.UploadString(
                     new Uri($"{CloudAdminSettings.Url}/api/ConfigurationVariable/PostConfigurationVariables"), json);
             }
         }
