@@ -85,7 +85,7 @@ namespace Dorneno.Kcs.Configuration.CloudSync
                         return;
                     }
                     _log.Error("Error While Posting EForms data");
-                    _log.Error(exception);
+                    _log.Error(exception.Error);
                     return;
                 };
                 string cloudEFormsApi = string.Format("{0}/api/ProductEForm/PostProductEForms", CloudAdminSettings.Url);
