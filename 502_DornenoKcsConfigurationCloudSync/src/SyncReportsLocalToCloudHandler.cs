@@ -83,7 +83,7 @@ namespace Dorneno.Kcs.Configuration.CloudSync
                         return;
                     }
                     _log.Error("Error While Posting reports data");
-                    _log.Error(exception);
+                    _log.Error(exception.Error);
                     return;
                 };
                 string cloudReportsApi = string.Format("{0}/api/Reports/PostReports", CloudAdminSettings.Url);
