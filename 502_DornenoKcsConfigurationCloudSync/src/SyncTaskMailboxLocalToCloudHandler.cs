@@ -84,7 +84,7 @@ namespace Dorneno.Kcs.Configuration.CloudSync
                         return;
                     }
                     _log.Error("Error While Posting TaskMailBox data");
-                    _log.Error(exception);
+                    _log.Error(exception.Error.Message, exception.Error);
                     return;
                 };
                 string cloudTaskMailBoxApi = string.Format("{0}/api/TaskMailbox/PostTaskMailboxes", CloudAdminSettings.Url);
