@@ -20,15 +20,27 @@ namespace Dorneno.Kcs.Databases.Logger
 		{
 			// Append true keeps earlier log content; the file is created when missing.
 			StreamWriter streamWriter = new StreamWriter(logFilePath, true);
-			streamWriter.Write(message, args);
-			streamWriter.Close();
+			try
+			{
+				streamWriter.Write(message, args);
+			}
+			finally
+			{
+				streamWriter.Close();
+			}
 		}
 
 		public void WriteLine(string message, params object[] args)
 		{
 			StreamWriter streamWriter = new StreamWriter(logFilePath, true);
-			streamWriter.WriteLine(message, args);
-			streamWriter.Close();
+			try
+			{
+				streamWriter.WriteLine(message, args);
+			}
+			finally
+			{
+				streamWriter.Close();
+			}
 		}
 	}
 }
