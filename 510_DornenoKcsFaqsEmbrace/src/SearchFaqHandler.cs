@@ -79,15 +79,15 @@ namespace Dorneno.Kcs.Faqs.Embrace
                 else if (SupportClasses.AllHandlers.Utility.IsAlternateSearchEnabled(message.AlternateSearchType, message.Handler, this.GetType().Namespace))
                 {
 
-                    SendAlternateSearchResponse(message);
+                    await SendAlternateSearchResponse(message);
                     canSendSearch = false;
                 }
 
                 if (canSendSearch)
                 {
-                    SendSearchStartedResponse(message);
+                    await SendSearchStartedResponse(message);
                     this.SearchFaq(message);
-                    this.SendSearchCompletedResponse(message);
+                    await this.SendSearchCompletedResponse(message);
                 }
             }
             catch (Exception ex)
@@ -97,8 +97,8 @@ namespace Dorneno.Kcs.Faqs.Embrace
                 {
                     BusinessExceptionMessage businessExceptionMessage = ExceptionTransmitter.GetMessageUsingException<FaqBusinessExceptionMessage>(message, ex);
                     await Bus.Advanced.Routing.Send(HubQueueName.FAQ, businessExceptionMessage);
-                    SendSearchFaqResponse(new List<QuestionAnswerDto>(), message);
-                    SendSearchCompletedResponse(message);
+                    await SendSearchFaqResponse(new List<QuestionAnswerDto>(), message);
+                    await SendSearchCompletedResponse(message);
                     
                 }
             }
@@ -166,7 +166,7 @@ namespace Dorneno.Kcs.Faqs.Embrace
             }
 
             this.SendResponseInChunks(questionAnswerDtoList, requestMessage);
-            this.SendSpellCheckResponse(requestMessage, query);
+            this.SendSpellCheckResponse(requestMessage, query).GetAwaiter().GetResult();
         }
 
         private async Task SendSpellCheckResponse(SearchFaqRequest requestMessage, string query)
@@ -201,12 +201,12 @@ namespace Dorneno.Kcs.Faqs.Embrace
             {
                 foreach (List<QuestionAnswerDto> chunkOfSearchResult in faqDtoList.Split(HandlerSettings.ResultPerResoponse))
                 {
-                    this.SendSearchFaqResponse(chunkOfSearchResult, message);
+                    this.SendSearchFaqResponse(chunkOfSearchResult, message).GetAwaiter().GetResult();
                 }
             }
             else
             {
-                this.SendSearchFaqResponse(faqDtoList, message);
+                this.SendSearchFaqResponse(faqDtoList, message).GetAwaiter().GetResult();
             }
         }
 
