@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization.Formatters;
 using System.Security.Policy;
@@ -210,6 +211,7 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandlingServiceSync
             logger.Debug("zakLk02 : Starts");
             ZAKLk02ResponseWrapper retValue = null;
             string filePath = string.Empty;
+            var filePaths = new List<string>();
             // Stays false until the request and its body are known to be non-null, so the catch
             // block never dereferences a missing request.
             bool isValid = false;
@@ -238,12 +240,13 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandlingServiceSync
                     if (zakkennisgeving.heeftRelevant.Any(document => document.gerelateerde != null))
                     {
                         // Each related document's content is written to a file and cleared so the
-                        // bus message carries no payload; with several documents only the last
-                        // path is kept, so only that file can be deleted on a business error.
+                        // bus message carries no payload; every path is kept, so all these files
+                        // can be deleted on a business error.
                         foreach (var docInfo in zakkennisgeving.heeftRelevant.Where(document => document.gerelateerde != null))
                         {
                             filePath = FileDownloader.CreateFileAndClearContent(
                                                     docInfo.gerelateerde, ConfigurationSettingManager);
+                            filePaths.Add(filePath);
                         }
                     }
                 }
@@ -288,7 +291,7 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandlingServiceSync
                     var fault = beException.CreateFo02BerichtException((Dorneno.Integrations.StUF.BaseStuurgegevens)zakLk02Request.zakLk02.stuurgegevens);
                     // The stored file is removed only on a business error; on a timeout or another
                     // exception it stays.
-                    CommonUtility.DeleteFile(filePath);
+                    filePaths.ForEach(path => CommonUtility.DeleteFile(path));
                     throw fault;
                 }
             }
