@@ -117,9 +117,9 @@ namespace Dorneno.Kcs.Products.SduVind
                 sw.Write(HandlerSettings.AccountId);
                 sw.Write("&view=product_search&productxml_action=product_search");
                 sw.Write("&productmod_keywords=");
-                // The query is written into the URL as given, without encoding, so characters such
-                // as & or spaces change the request.
-                sw.Write(query);
+                // The query is escaped before it is written into the URL, so characters such
+                // as & or spaces stay part of the keywords.
+                sw.Write(Uri.EscapeDataString(query));
                 sw.Write("&product_collection_id=");
                 sw.Write(HandlerSettings.CollectionId);
                 sw.Write("&productmod_offset=0");
@@ -670,9 +670,9 @@ namespace Dorneno.Kcs.Products.SduVind
 
                 if (!string.IsNullOrEmpty(productIdsXml))
                 {
-                    // Existing rows are read once before any save, so updates and the weekly
-                    // mismatch check both work on this snapshot rather than on rows written during
-                    // this run.
+                    // Existing rows are read once before any save, and rows saved as new during
+                    // this run are added to this list, so updates and the weekly mismatch check
+                    // both work on it.
                     List<Product> existingProducts = GetProductsFromDatabase();
 
                     XmlDocument doc = new XmlDocument();
@@ -759,8 +759,8 @@ namespace Dorneno.Kcs.Products.SduVind
                             IQuery updateQuery = ipm.Session.CreateQuery("update Dorneno.Kcs.Products.Entities.Product set IsDeleted = :isDeleted where ProductId in (:productIds)");
                             updateQuery.SetParameter("isDeleted", true);
                             updateQuery.SetParameterList("productIds", deletedIds);
-                            // A timeout of -1 lifts the command time limit for this bulk update.
-                            updateQuery.SetTimeout(-1);
+                            // A timeout of 0 lifts the command time limit for this bulk update.
+                            updateQuery.SetTimeout(0);
                             updateQuery.ExecuteUpdate();
                             tx.Commit();
                         }
@@ -888,6 +888,7 @@ namespace Dorneno.Kcs.Products.SduVind
                                                     };
 
                                                     ipm.Session.Save(product);
+                                                    existingProducts?.Add(product);
                                                 }
 
                                                 counter++;
@@ -909,6 +910,13 @@ namespace Dorneno.Kcs.Products.SduVind
                                     {
                                         _logger.Error("Received error at the time of product fetch: " + productId.ToString());
                                         _logger.Error(ex);
+                                        if (weeklyRequest)
+                                        {
+                                            if (productIdStr == null)
+                                                productIdStr = new List<string>();
+
+                                            productIdStr.Add(id.FirstChild.Value);
+                                        }
                                     }
                                 }
                             }
@@ -965,7 +973,7 @@ namespace Dorneno.Kcs.Products.SduVind
                                 IQuery updateQuery = ipm.Session.CreateQuery("update Dorneno.Kcs.Products.Entities.Product set IsDeleted = :isDeleted where ProductId in (:productIds)");
                                 updateQuery.SetParameter("isDeleted", true);
                                 updateQuery.SetParameterList("productIds", deletedIds);
-                                updateQuery.SetTimeout(-1);
+                                updateQuery.SetTimeout(0);
                                 updateQuery.ExecuteUpdate();
                                 tx.Commit();
                             }
@@ -1112,7 +1120,7 @@ namespace Dorneno.Kcs.Products.SduVind
                     using (IPersistenceManager ipm = pm.CdrPersistenceManager())
                     {
                         IQuery productQuery = ipm.Session.CreateQuery("select pdc from Dorneno.Kcs.Products.Entities.Product pdc");
-                        productQuery.SetTimeout(-1);
+                        productQuery.SetTimeout(0);
                         // All rows are loaded and ordered in memory to find the latest
                         // LastUpdatedOn, so the cost grows with the size of the table.
                         Product product = productQuery.List<Product>()
@@ -1148,7 +1156,7 @@ namespace Dorneno.Kcs.Products.SduVind
                         // of revived through the update branch.
                         IQuery productQuery = ipm.Session.CreateQuery("select pdc from Dorneno.Kcs.Products.Entities.Product pdc where pdc.IsDeleted =:isDeleted");
                         productQuery.SetParameter("isDeleted", false);
-                        productQuery.SetTimeout(-1);
+                        productQuery.SetTimeout(0);
                         IList<Product> productList = productQuery.List<Product>();
                         if (productList != null && productList.Any())
                         {
@@ -1162,6 +1170,7 @@ namespace Dorneno.Kcs.Products.SduVind
             }
             catch
             {
+                throw;
             }
 
             return products;
