@@ -79,7 +79,7 @@ namespace Dorneno.Kcs.SupportClasses.DrupalCms
 
                 else if (AllHandlers.Utility.IsAlternateSearchEnabled(message.AlternateSearchType, message.Handler, _objectSource))
                 {
-                    SendAlternateSearchResponse(message);
+                    await SendAlternateSearchResponse(message);
                     isdone = false;
                 }
 
@@ -91,9 +91,9 @@ namespace Dorneno.Kcs.SupportClasses.DrupalCms
                                    string.IsNullOrEmpty(_handlerSettings.SourceLocation) ||
                                    string.Compare(message.SourceLocation, _handlerSettings.SourceLocation, StringComparison.OrdinalIgnoreCase) == 0)
                     {
-                        SendSearchStartedNotification(message);
+                        await SendSearchStartedNotification(message);
                         SearchProduct(message);
-                        SendSearchCompletedNotification(message);
+                        await SendSearchCompletedNotification(message);
                     }
                 }
             }
@@ -107,8 +107,8 @@ namespace Dorneno.Kcs.SupportClasses.DrupalCms
                 {
                     BusinessExceptionMessage be = ExceptionTransmitter.GetMessageUsingException<ProductBusinessExceptionMessage>(message, ex);
                     await AldevikBus.Send(_bus, HubQueueName.PRODUCT, be);
-                    SendSearchProductResponse(new List<ProductDto>(), message);
-                    SendSearchCompletedNotification(message);
+                    await SendSearchProductResponse(new List<ProductDto>(), message);
+                    await SendSearchCompletedNotification(message);
                 }
             }
         }
@@ -181,7 +181,7 @@ namespace Dorneno.Kcs.SupportClasses.DrupalCms
             // A single response always goes out, even when it holds no products.
             SendResponseInChunks(productDtoList, requestMessage);
             // Suggestions are requested even when results were found or the query is empty.
-            SendSpellCheckResponse(requestMessage, query);
+            SendSpellCheckResponse(requestMessage, query).GetAwaiter().GetResult();
         }
 
         private async Task SendSpellCheckResponse(SearchProductRequest requestMessage, String query)
@@ -213,13 +213,13 @@ namespace Dorneno.Kcs.SupportClasses.DrupalCms
             {
                 foreach (List<ProductDto> productDtoSubList in productDtoList.Split(_handlerSettings.ResultPerResponse))
                 {
-                    SendSearchProductResponse(productDtoSubList, message);
+                    SendSearchProductResponse(productDtoSubList, message).GetAwaiter().GetResult();
 
                 }
             }
             else
             {
-                SendSearchProductResponse(productDtoList, message);
+                SendSearchProductResponse(productDtoList, message).GetAwaiter().GetResult();
             }
         }
 

@@ -167,7 +167,7 @@ namespace Dorneno.Kcs.Products.WordPress
             // Results go out before the spelling suggestions. Both run even when nothing was
             // found, so an empty query still reaches the spell check.
             SendResponseInChunks(productDtoList, searchProductRequest);
-            SendSpellCheckResponse(searchProductRequest, query);
+            SendSpellCheckResponse(searchProductRequest, query).GetAwaiter().GetResult();
         }
 
         async Task SendSpellCheckResponse(SearchProductRequest requestMessage, string query)
@@ -202,12 +202,12 @@ namespace Dorneno.Kcs.Products.WordPress
             {
                 foreach (var productDtoChunk in productDtoList.Split(HandlerSettings.ResultPerResponse))
                 {
-                    SendSearchProductResponse(productDtoChunk, message);
+                    SendSearchProductResponse(productDtoChunk, message).GetAwaiter().GetResult();
                 }
             }
             else
             {
-                SendSearchProductResponse(productDtoList, message);
+                SendSearchProductResponse(productDtoList, message).GetAwaiter().GetResult();
             }
         }
 
