@@ -99,7 +99,7 @@ namespace VelviVia.WCF.Service
                     // The value may hold several URLs separated by '|'; each gets its own host.
                     List<ServiceHost> lstOpenedServiceHosts = CreateServiceHost(ef, sURL);
                     // Null means an exception inside CreateServiceHost, after which hosts opened
-                    // earlier in that call are not returned.
+                    // earlier in that call are aborted.
                     if (lstOpenedServiceHosts == null || lstOpenedServiceHosts.Count == 0)
                     {
                         m_bFailedToStartEntityService = true;
@@ -109,10 +109,10 @@ namespace VelviVia.WCF.Service
                     {
                         m_bStarted = true;
                         Trace.WriteLine("Entity Service listening to: " + sURL);
+                        // Only a non-empty result is kept, so a failure here still lets the basic
+                        // service be attempted.
+                        m_lstOpenedServiceHosts.AddRange(lstOpenedServiceHosts);
                     }
-                    // AddRange throws on null; the outer catch then logs it and the basic service
-                    // is not attempted.
-                    m_lstOpenedServiceHosts.AddRange(lstOpenedServiceHosts);
                 }
                 else if (m_bDornenoOnline)
                     Trace.WriteLine("Entity Service URL is empty");
@@ -135,8 +135,8 @@ namespace VelviVia.WCF.Service
                         {
                             m_bStarted = true;
                             Trace.WriteLine("Basic Http Entity Service listening to: " + sURL);
+                            m_lstOpenedServiceHosts.AddRange(lstOpenedServiceHosts);
                         }
-                        m_lstOpenedServiceHosts.AddRange(lstOpenedServiceHosts);
                     }
                 }
             }
@@ -202,9 +202,9 @@ namespace VelviVia.WCF.Service
         /// </summary>
         private List<ServiceHost> CreateServiceHost(ServiceHostFactory shf, string sUrls)
         {
+            List<ServiceHost> lstServiceHosts = new List<ServiceHost>();
             try
             {
-                List<ServiceHost> lstServiceHosts = new List<ServiceHost>();
                 foreach (string sUrl in sUrls.Split('|'))
                 {
                     ServiceHost serviceHost = (ServiceHost) shf.CreateServiceHost(null, new Uri[] { new Uri(sUrl) });
@@ -234,7 +234,18 @@ namespace VelviVia.WCF.Service
                 }
                 return lstServiceHosts;
             }
-            catch (Exception ex) { System.Diagnostics.Trace.Write(ex); }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Trace.Write(ex);
+                foreach (ServiceHost sh in lstServiceHosts)
+                {
+                    try
+                    {
+                        sh.Abort();
+                    }
+                    catch { }
+                }
+            }
             return null;
         }
 
