@@ -26,6 +26,8 @@ namespace VelviVia.WCF.Service
         private bool m_bSHA256Worker = false;
         private System.Threading.Timer m_timerCheckEventThreads = null;
         private bool m_bCheckingEventForwarderThreads = false;
+        private readonly object m_EventThreadsLock = new object();
+        private readonly object m_RelayLock = new object();
         public string DefaultIniSection { get; private set; }
 
         #region WorkerService Start/Stop
@@ -75,6 +77,7 @@ namespace VelviVia.WCF.Service
                 return;
 
             m_bCheckingEventForwarderThreads = true;
+            lock (m_EventThreadsLock)
             try
             {
                 Dictionary<string, System.Threading.Thread> dRestartedThreads = new Dictionary<string, System.Threading.Thread>();
@@ -129,6 +132,7 @@ namespace VelviVia.WCF.Service
             {
                 // Reconnects only after a relay start has been attempted; before that
                 // StartServices creates the relay host.
+                lock (m_RelayLock)
                 if (m_bRelayServiceStarted || m_bTriedStartingRelayService)
                 {
                     if (app.Config.EnableServiceBusRelay)
@@ -159,6 +163,7 @@ namespace VelviVia.WCF.Service
         /// </summary>
         private void StartEventForwarder(App app)
         {
+            lock (m_EventThreadsLock)
             try
             {
                 if (app.Config.ConnectEnabled)
@@ -297,6 +302,11 @@ namespace VelviVia.WCF.Service
 
         protected override void OnStop()
         {
+            if (m_timerCheckEventThreads != null)
+            {
+                m_timerCheckEventThreads.Dispose();
+                m_timerCheckEventThreads = null;
+            }
             StopServices();
             base.OnStop();
         }
@@ -448,13 +458,31 @@ namespace VelviVia.WCF.Service
             Trace.WriteLine($"Unknown message received: {e.Message.Headers.Action}");
         }
         /// <summary>
-        /// Each fault rebuilds the host, so repeated faults cause repeated rebuilds with a 5-second
-        /// wait each.
+        /// A fault of the current host or its channels rebuilds the host; faults raised by an
+        /// already replaced host are ignored.
         /// </summary>
         private void ConnectRelayServiceHost_Faulted(object sender, EventArgs e)
         {
             Trace.WriteLine("Relay Service host faulted");
-            InitialiseRelayServiceHost();
+            lock (m_RelayLock)
+            {
+                if (IsCurrentRelayHostObject(sender))
+                    InitialiseRelayServiceHost();
+            }
+        }
+        private bool IsCurrentRelayHostObject(object sender)
+        {
+            ServiceHost host = m_shRelayServiceHost;
+            if (host == null)
+                return false;
+            if (ReferenceEquals(sender, host))
+                return true;
+            foreach (System.ServiceModel.Dispatcher.ChannelDispatcher cd in host.ChannelDispatchers)
+            {
+                if (ReferenceEquals(sender, cd) || ReferenceEquals(sender, cd.Listener))
+                    return true;
+            }
+            return false;
         }
         void RegisterChannelListenersForFault()
         {
@@ -472,7 +500,11 @@ namespace VelviVia.WCF.Service
         private void OnChannelListenerFaulted(object sender, EventArgs e)
         {
             Trace.WriteLine("Relay Channel listener faulted");
-            InitialiseRelayServiceHost();
+            lock (m_RelayLock)
+            {
+                if (IsCurrentRelayHostObject(sender))
+                    InitialiseRelayServiceHost();
+            }
         }
         #endregion
     }
