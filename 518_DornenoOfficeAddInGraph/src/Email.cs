@@ -308,8 +308,7 @@ namespace Dorneno.Office.AddIn.Graph
         }
 
         /// <summary>
-        /// Estimates the size from a base64 length as 3 * (n / 4), less one per trailing '=' among
-        /// the last two bytes. For example, n = 8 gives 6, and with "==" at the end it gives 4.
+        /// Returns the length of the content bytes, which are already decoded from base64.
         /// Non-file attachments return 0.
         /// </summary>
         private int GetSizeFromContentBytes(Attachment a)
@@ -319,7 +318,7 @@ namespace Dorneno.Office.AddIn.Graph
             // * last block will be padded with = to the right to fill up 4 bytes, or
             //   there will be 1-2 '=' characters at the end.
             //   
-            // Size can be calculated from stored bytes as follows
+            // Size can be calculated from base64 text as follows
             //  Size = 3 * (Length / 4)
             //  Size -=  2 bytes if the last two symbols of the encoded representation are "==",
             //  Size -=  1 byte if only the last symbol is "=".
@@ -336,15 +335,8 @@ namespace Dorneno.Office.AddIn.Graph
                 if (a is FileAttachment)
                 {
                     FileAttachment fa = a as FileAttachment;
-                    int n = fa.ContentBytes.Length;
-                    i = 3 * (n / 4);
-                    for (int j = n - 1; j > 0 && j > n - 3; j--)
-                    {
-                        if (fa.ContentBytes[j] == '=')
-                        {
-                            i--;
-                        }
-                    }
+                    // ContentBytes holds decoded bytes, so its length is the size
+                    i = fa.ContentBytes.Length;
                 }
             }
             catch (Exception ex)
