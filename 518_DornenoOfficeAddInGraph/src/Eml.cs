@@ -23,10 +23,10 @@ namespace Dorneno.Office.AddIn.Graph
             {
                 string sEmailContent = sb.ToString();
                 // Slice content is either base64 of the raw MIME or plain text. Plain text is
-                // turned back into bytes as UTF-16 (Encoding.Unicode) before MimeKit parses it.
+                // turned back into bytes as UTF-8 (Encoding.UTF8) before MimeKit parses it.
                 using (Stream stream = DornenoGlobal.IsBase64String(sEmailContent) ? 
                     new MemoryStream(Convert.FromBase64String(sEmailContent)) : 
-                    new MemoryStream(Encoding.Unicode.GetBytes(sEmailContent)))
+                    new MemoryStream(Encoding.UTF8.GetBytes(sEmailContent)))
                 {
                     // Parse the MIME message
                     using (MimeMessage mimeMessage = MimeMessage.Load(stream))
@@ -149,7 +149,7 @@ namespace Dorneno.Office.AddIn.Graph
             // The HTML body is preferred, and the text body is used when there is none.
             string htmlBody = mimeMessage.HtmlBody ?? mimeMessage.TextBody;
 
-            if (mimeMessage.BodyParts != null)
+            if (mimeMessage.BodyParts != null && htmlBody != null)
             {
                 foreach (MimeEntity bodyPart in mimeMessage.BodyParts)
                 {
