@@ -67,10 +67,11 @@ namespace Dorneno.Kcs.Documents.InProces
                         { localClientCert = new X509Certificate2(HandlerSettings.ClientCertificate, HandlerSettings.ClientCertificatePassword); }
                     }
                     // A null result is cached too, which does not stop a retry because of the null
-                    // check above. Adding null to ClientCertificates below throws.
+                    // check above. A null result is not added to ClientCertificates below.
                     HandlerSettings.CachedCertificate = localClientCert;
                 }
-                request.ClientCertificates.Add(HandlerSettings.CachedCertificate);
+                if (HandlerSettings.CachedCertificate != null)
+                { request.ClientCertificates.Add(HandlerSettings.CachedCertificate); }
             }
             return request;
         }
