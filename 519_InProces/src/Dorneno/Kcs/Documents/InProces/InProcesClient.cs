@@ -145,7 +145,7 @@ namespace Dorneno.Kcs.Documents.InProces
         internal void AddDocument(string filename, string caseId, string title, string logonName)
         {
             var uploadHandler = HandlerSettings.UploadFileUrl.Replace("{CASEID}", caseId)
-                                                             .Replace("{TITLE}", title)
+                                                             .Replace("{TITLE}", Uri.EscapeDataString(title ?? string.Empty))
                                                              .Replace("{HANDLER}", logonName);
             _logger.DebugFormat("Configured URL: {0}", uploadHandler);
             var queryParams = HttpUtility.ParseQueryString(uploadHandler.Split('?')[1]);
@@ -153,7 +153,7 @@ namespace Dorneno.Kcs.Documents.InProces
             // one client sends both sets of parameters.
             foreach (var key in queryParams.AllKeys)
             {
-                _webClient.QueryString.Add(key, queryParams[key]);
+                _webClient.QueryString.Add(key, Uri.EscapeDataString(queryParams[key] ?? string.Empty));
                 _logger.DebugFormat("Key: {0} Value: {1}", key, queryParams[key]);
             }
             var uploadFileUrl = uploadHandler.Substring(0, uploadHandler.IndexOf("?"));
