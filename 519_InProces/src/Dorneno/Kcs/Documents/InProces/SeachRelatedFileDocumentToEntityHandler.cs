@@ -72,6 +72,7 @@ namespace Dorneno.Kcs.Documents.InProces
                 && message.SearchRelatedObject != null
                 && !string.IsNullOrEmpty(message.SearchRelatedObject.ObjectType)
                 && StringFunctions.ToEntityFqdn(message.SearchRelatedObject.ObjectType) == EntityFqdn.DOCUMENT
+                && message.SearchRelatedObject.ObjectSource != null
                 && message.SearchRelatedObject.ObjectSource.ToUpperInvariant().Contains(".INPROCES"))
             {
                 using (var client = new InProcesClient(message.LogOnName))
