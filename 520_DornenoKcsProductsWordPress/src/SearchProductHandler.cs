@@ -57,13 +57,13 @@ namespace Dorneno.Kcs.Products.WordPress
                         // nothing is sent, not even the started or finished notices.
                         if (applicationSettings.IsAllSourcesSearchEnabled(GetType().Namespace) && HandlerSettings.Categoties.Any())
                         {
-                            SendSearchStartedNotification(message);
+                            await SendSearchStartedNotification(message);
                             foreach (Category category in HandlerSettings.Categoties)
                             {
                                 message.SourceLocation = category.Value;
                                 SearchProduct(message);
                             }
-                            SendSearchCompletedNotification(message);
+                            await SendSearchCompletedNotification(message);
                         }
                     }
                     return;
@@ -73,7 +73,7 @@ namespace Dorneno.Kcs.Products.WordPress
                 // product search runs.
                 if (Utility.IsAlternateSearchEnabled(message.AlternateSearchType, message.Handler, GetType().Namespace))
                 {
-                    SendAlternateSearchResponse(message);
+                    await SendAlternateSearchResponse(message);
                     return;
                 }
 
@@ -82,11 +82,11 @@ namespace Dorneno.Kcs.Products.WordPress
                 // ignored without a reply.
                 if(string.IsNullOrEmpty(message.SourceLocation) || (HandlerSettings.Categoties.Any() && HandlerSettings.Categoties.Where(x => x.Value == message.SourceLocation).Any()))
                 {
-                    SendSearchStartedNotification(message);
+                    await SendSearchStartedNotification(message);
 
                     SearchProduct(message);
 
-                    SendSearchCompletedNotification(message);
+                    await SendSearchCompletedNotification(message);
                 }   
             }
             catch (System.Exception exception)
@@ -98,8 +98,8 @@ namespace Dorneno.Kcs.Products.WordPress
                 {
                     BusinessExceptionMessage productBusinessExceptionMessage = ExceptionTransmitter.GetMessageUsingException<ProductBusinessExceptionMessage>(message, exception);
                     await AldevikBus.Send(_bus, HubQueueName.PRODUCT, productBusinessExceptionMessage);
-                    SendSearchProductResponse(new List<ProductDto>(), message);
-                    SendSearchCompletedNotification(message);
+                    await SendSearchProductResponse(new List<ProductDto>(), message);
+                    await SendSearchCompletedNotification(message);
                 }
             }
         }
