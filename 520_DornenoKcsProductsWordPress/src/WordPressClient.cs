@@ -74,13 +74,15 @@ namespace Dorneno.Kcs.Products.WordPress
                     return productDtos;
                 }
 
-                string url = HandlerSettings.OpenSearchUrl.Replace("%Q%", query).Replace("%NUM%", Convert.ToString(pageCount, System.Globalization.CultureInfo.InvariantCulture));
+                string url = HandlerSettings.OpenSearchUrl;
                 if (category.Key != "items")
                 {
                     //use standard search
                     //replace search url BY category key
                     url = url.Replace("search", category.Key);
                 }
+
+                url = url.Replace("%Q%", Uri.EscapeDataString(query)).Replace("%NUM%", Convert.ToString(pageCount, System.Globalization.CultureInfo.InvariantCulture));
 
                 _logger.Debug(string.Format("Searching PDC through URL: {0}", url));
 
@@ -124,11 +126,13 @@ namespace Dorneno.Kcs.Products.WordPress
                             }
 
                             pageCount += 1;
-                            url = HandlerSettings.OpenSearchUrl.Replace("%Q%", query).Replace("%NUM%", Convert.ToString(pageCount, System.Globalization.CultureInfo.InvariantCulture));
+                            url = HandlerSettings.OpenSearchUrl;
                             if (category.Key != "items")
                             {
                                 url = url.Replace("search", category.Key);
                             }
+
+                            url = url.Replace("%Q%", Uri.EscapeDataString(query)).Replace("%NUM%", Convert.ToString(pageCount, System.Globalization.CultureInfo.InvariantCulture));
                         }
                         else
                         {
@@ -420,7 +424,10 @@ namespace Dorneno.Kcs.Products.WordPress
                                     if (JToken.Parse(s["data"].ToString()) is JArray)
                                     {
                                         JArray data = JsonConvert.DeserializeObject<JArray>(s["data"].ToString());
-                                        sideBarHTMLContent = sideBarHTMLContent + "<p><img src=\"" + data[0].ToString() + "\" /></p>";
+                                        if (data.Count > 0)
+                                        {
+                                            sideBarHTMLContent = sideBarHTMLContent + "<p><img src=\"" + data[0].ToString() + "\" /></p>";
+                                        }
                                     }
 
                                     break;
