@@ -57,9 +57,10 @@ namespace Dorneno.BB.Utility
                 using (var ms = new MemoryStream())
                 {
                     xs.Serialize(ms, obj);
-                    // Decodes with the system's default code page, whatever encoding the XML
-                    // declaration names.
-                    sXml = Encoding.Default.GetString(ms.ToArray());
+                    // Decodes as UTF-8, the encoding the serializer writes, and drops the
+                    // byte-order mark.
+                    ms.Position = 0;
+                    sXml = new StreamReader(ms, Encoding.UTF8, true).ReadToEnd();
                     ms.Dispose();
                 }
             }
