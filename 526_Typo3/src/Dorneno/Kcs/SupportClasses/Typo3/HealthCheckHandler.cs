@@ -45,12 +45,19 @@ namespace Dorneno.Kcs.SupportClasses.Typo3
                     this.CheckConfigurationSetting(message.UICulture);
                 }
                 
+            }
+            catch (Exception ex)
+            {
+                _logger.Error(ex);
+            }
+            try
+            {
                 int minutesToDefer;
                 var deferTimeResult= Int32.TryParse(ConfigurationManager.AppSettings["HealthCheckDeferTimeInMinutes"], out minutesToDefer);
                 if (deferTimeResult)
                 {
-                    // An exception before this line, for example from reading the settings, is
-                    // caught below and skips the reschedule, ending the cycle.
+                    // An exception from reading the settings or running the checks is caught
+                    // above and does not skip the reschedule.
                     await _bus.DeferLocal(TimeSpan.FromMinutes(minutesToDefer), new HealthCheckRequest());
                 }
             }
