@@ -50,9 +50,9 @@ public static class ProductUtility
 
         htmlContent.Append("</body></html>");
 
-        // The builder always holds at least the html and body tags, so this test always passes and
-        // a memo is returned even when no item had a description.
-        if (!string.IsNullOrEmpty(htmlContent.ToString()))
+        // The builder always holds at least the html and body tags, so this test looks for more than
+        // those and a memo is returned only when an item had a description.
+        if (htmlContent.Length > "<html><body></body></html>".Length)
         {
             descriptionDocumentDto = new DescriptionDocumentDto();
             descriptionDocumentDto.Title = Resources.ToString("InternMemo");
