@@ -74,8 +74,9 @@ namespace Dorneno.Kcs.Documents.VelviVia
                     }
 
                     // Data.Id is what every outgoing request carries as UniqueId, and the
-                    // responses correlate back on it.
-                    Data.Id = Guid.NewGuid();
+                    // responses correlate back on it. It is the request's UniqueId (when a Guid),
+                    // so that a repeat of the request finds this saga.
+                    Data.Id = Guid.TryParse(message.UniqueId, out Guid uniqueId) ? uniqueId : Guid.NewGuid();
                     // The reply address is kept here because the final response is sent from a
                     // later handler, whose message context points elsewhere.
                     Data.ReturnAddress = MessageContext.Current.Headers["rbs2-return-address"];
@@ -126,8 +127,8 @@ namespace Dorneno.Kcs.Documents.VelviVia
                             Data.FileDocuments.AddRange(message.FileDocuments);
                         }
 
-                        // Not awaited, so a send failure is not caught by the handler below.
-                        SendFetchEmailAsFileRequestMessage(message.EmailId);
+                        // Awaited, so the request has gone out when the handler ends.
+                        await SendFetchEmailAsFileRequestMessage(message.EmailId);
                     }
                 }
             }
@@ -213,7 +214,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
             }
 
             // Sent to this endpoint's own queue; the response returns here correlated by UniqueId.
-            Bus.SendLocal(addNewDocumentRequestMessage);
+            Bus.SendLocal(addNewDocumentRequestMessage).GetAwaiter().GetResult();
         }
 
         public async Task Handle(AddNewDocumentResponse message)
@@ -245,20 +246,20 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 {
                     // The final response waits for ArchiveEmailResponse, which carries the
                     // archived email id.
-                    SendArchiveEmailRequest();
+                    await SendArchiveEmailRequest();
                 }
                 else
                 {
                     // No delete response is correlated, so success is reported straight away
                     // without waiting for the delete.
-                    SendDeleteEmailRequest();
+                    await SendDeleteEmailRequest();
                     // Completes with an empty ArchivedEmailId, since nothing was archived.
-                    SendFinalResponse(ActionResult.Success);
+                    await SendFinalResponse(ActionResult.Success);
                 }
             }
             else
             {
-                SendFinalResponse(ActionResult.Failed);
+                await SendFinalResponse(ActionResult.Failed);
             }
         }
 
@@ -302,10 +303,10 @@ namespace Dorneno.Kcs.Documents.VelviVia
         /// <param name="archiveEmailResponse">The archive email response.</param>
         public async Task Handle(ArchiveEmailResponse archiveEmailResponse)
         {
-            await Task.Run(() =>
+            await Task.Run(async () =>
             {
                 //Send the final response
-                SendFinalResponse(archiveEmailResponse.Result, archiveEmailResponse.EntityId);
+                await SendFinalResponse(archiveEmailResponse.Result, archiveEmailResponse.EntityId);
             });
         }
 
@@ -398,10 +399,10 @@ namespace Dorneno.Kcs.Documents.VelviVia
             }
             else
             {
-                await Task.Run(() =>
+                await Task.Run(async () =>
                 {
                     //In case of failure in fetching the email as file to toss the document out
-                    SendFinalResponse(ActionResult.Failed);
+                    await SendFinalResponse(ActionResult.Failed);
                 });
             }
         }
