@@ -87,7 +87,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
             {
                 // Rescheduled even when counting threw, so one failing run does not break the
                 // daily cycle.
-                Bus.DeferLocal(timeout.Value, new CacheLetterCountRequest());
+                await Bus.DeferLocal(timeout.Value, new CacheLetterCountRequest());
             }
         }
         #endregion
@@ -102,6 +102,8 @@ namespace Dorneno.Kcs.Documents.VelviVia
             Core.Resources.Resources.CultureLanguageId = "nl-NL";
             ConnectServiceConnection connection = new ConnectServiceConnection("Administrator", HandlerSettings.ConnectPassword, HandlerSettings.ConnectSystemCode, HandlerSettings.ConnectUrl, HandlerSettings.EnableHttpsOffloading, HandlerSettings.ConnectViaUrl);
             connection.InitConnection();
+            try
+            {
             if (connection.VelviViaClient != null)
             {
                 VelviViaService.Filter filter = GetFilter(searchDto);
@@ -178,10 +180,14 @@ namespace Dorneno.Kcs.Documents.VelviVia
             {
                 _logger.Error("Failed to initialize VelviVia Connection!!!");
             }
-            // Runs even when the client failed to start, so the connection is always closed on
-            // this path; an exception thrown earlier skips it.
+            }
+            finally
+            {
+            // Runs even when the client failed to start, so the connection is always closed,
+            // also when an exception is thrown earlier.
             connection.CloseConnection();
             connection = null;
+            }
         }
 
         /// <summary>
