@@ -55,7 +55,8 @@ namespace Dorneno.Kcs.Documents.VelviVia
             List<DocumentDto> letterList = new List<DocumentDto>();
             var klantCollectionService = new ConnectServiceConnection("Administrator", HandlerSettings.ConnectPassword, HandlerSettings.ConnectSystemCode, HandlerSettings.ConnectUrl,HandlerSettings.EnableHttpsOffloading, HandlerSettings.ConnectViaUrl);
             klantCollectionService.InitConnection();
-
+            try
+            {
             if (klantCollectionService.VelviViaClient != null)
             {
                 var helper = new Helper();
@@ -104,8 +105,12 @@ namespace Dorneno.Kcs.Documents.VelviVia
             {
                 _logger.Error("Failed to initialize VelviVia Connection!!!");
             }
-            klantCollectionService.CloseConnection();
-            klantCollectionService = null;
+            }
+            finally
+            {
+                klantCollectionService.CloseConnection();
+                klantCollectionService = null;
+            }
             return letterList;
         }
 
