@@ -59,7 +59,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
                     BusinessExceptionMessage reply = ExceptionTransmitter.GetMessageUsingException<DocumentBusinessExceptionMessage>(message, ex);
                     await AldevikBus.Send(Bus, message.ReturnAddress, reply);
                 }
-                SendResponseMessage(null, message);
+                await SendResponseMessage(null, message);
             }
         }
 
@@ -81,10 +81,16 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 // next request.
                 ConnectServiceConnection connection = new ConnectServiceConnection(requestMessage.LogOnName, HandlerSettings.ConnectPassword, HandlerSettings.ConnectSystemCode, HandlerSettings.ConnectUrl, HandlerSettings.EnableHttpsOffloading, HandlerSettings.ConnectViaUrl);
                 connection.InitConnection();
-                DownloadTicket downloadTicket = ServiceHelper.GetFileDocument(requestMessage.FileDocumentId, requestMessage.FileDocumentName, requestMessage.SessionId, string.Empty, connection);
-                SendResponseMessage(downloadTicket, requestMessage);
-                connection.CloseConnection();
-                connection = null;
+                try
+                {
+                    DownloadTicket downloadTicket = ServiceHelper.GetFileDocument(requestMessage.FileDocumentId, requestMessage.FileDocumentName, requestMessage.SessionId, string.Empty, connection);
+                    SendResponseMessage(downloadTicket, requestMessage).GetAwaiter().GetResult();
+                }
+                finally
+                {
+                    connection.CloseConnection();
+                    connection = null;
+                }
 
             }
         }
