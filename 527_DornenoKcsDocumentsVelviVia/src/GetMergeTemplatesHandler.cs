@@ -54,6 +54,8 @@ namespace Dorneno.Kcs.Documents.VelviVia
             Dictionary<string, string> mergeTemplates = null;
             ConnectServiceConnection connection = new ConnectServiceConnection(request.LogOnName, HandlerSettings.ConnectPassword, HandlerSettings.ConnectSystemCode, HandlerSettings.ConnectUrl, HandlerSettings.EnableHttpsOffloading,HandlerSettings.ConnectViaUrl);
             connection.InitConnection();
+            try
+            {
 
             // VelviViaClient is null when the connection could not be set up. The method then
             // returns null, not an empty dictionary.
@@ -72,9 +74,13 @@ namespace Dorneno.Kcs.Documents.VelviVia
 
             }
 
-            // The connection is closed on both paths, but not when GetPossibleTableValues throws.
+            }
+            finally
+            {
+            // The connection is closed on both paths, also when GetPossibleTableValues throws.
             connection.CloseConnection();
             connection = null;
+            }
 
             return mergeTemplates;
         }
