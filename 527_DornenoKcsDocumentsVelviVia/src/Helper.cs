@@ -191,11 +191,15 @@ namespace Dorneno.Kcs.Documents.VelviVia
                     catch (FaultException webEx)
                     {
                         // A fault with code "00004" is logged as a rights problem and the
-                        // collection is skipped. Any other FaultException is swallowed without
-                        // logging, because it does not reach the general Exception handler below.
+                        // collection is skipped. Any other FaultException is logged here, because
+                        // it does not reach the general Exception handler below.
                         if (webEx != null && !string.IsNullOrEmpty(webEx.Code.Name) && string.Compare(webEx.Code.Name, "00004", true) == 0)
                         {
                             _logger.Error("Insufficient rights issue from connect");
+                        }
+                        else
+                        {
+                            _logger.Error(webEx);
                         }
                     }
                     catch (Exception ex)
@@ -288,10 +292,9 @@ namespace Dorneno.Kcs.Documents.VelviVia
                                     documentDto.Stakeholders = new List<DocumentStakeholderDto>();
                                 }
 
-                                // Entries are not null-checked here, and a linked entity that is
-                                // not a Citizen comes back from GetRelatedPersons as null, so
-                                // person.Identification would throw.
-                                foreach (Person person in persons)
+                                // A linked entity that is not a Citizen comes back from
+                                // GetRelatedPersons as null, so null entries are skipped here.
+                                foreach (Person person in persons.Where(p => p != null))
                                 {
                                     DocumentStakeholderDto stakeholderDto = new DocumentStakeholderDto();
                                     stakeholderDto.StakeholderType = StakeholderType.Person;
@@ -340,9 +343,9 @@ namespace Dorneno.Kcs.Documents.VelviVia
                         _logger.Debug(string.Format("[CONNECT RELATIONSHIP] GetRelatedPersons toEntityType:[{0}], id:[{1}], collection:[{2}]", relatedToEntity.GetType().FullName, relatedToEntity.Identifier, col));
                         List<Entity> relatedEntities = velviViaClient.GetLinkedEntities(relatedToEntity, "CompanyNHR",
                             col);
-                        // Entities that are not CompanyNHR become null entries after the 'as'
-                        // cast, so callers must not assume every element is non-null.
-                        companies.AddRange(relatedEntities.Where(entity => entity != null).Select(entity => entity as CompanyNHR));
+                        // Entities that are not CompanyNHR become null after the 'as' cast and
+                        // are left out of the result.
+                        companies.AddRange(relatedEntities.Where(entity => entity != null).Select(entity => entity as CompanyNHR).Where(company => company != null));
                     }
                     catch (Exception ex)
                     {
@@ -604,6 +607,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                documentBody = null;
                if(fileStream!= null) fileStream.Close();
             }
 
