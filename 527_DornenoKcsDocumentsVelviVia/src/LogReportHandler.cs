@@ -78,6 +78,8 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 var serviceConnection = new ConnectServiceConnection(message.LogOnName, HandlerSettings.ConnectPassword, HandlerSettings.ConnectSystemCode, HandlerSettings.ConnectUrl, null, null, HandlerSettings.EnableHttpsOffloading,HandlerSettings.ConnectViaUrl);
                 serviceConnection.InitConnection();
 
+                try
+                {
                 if (serviceConnection.VelviViaClient != null)
                 {
                     var filter = GetFilter(message.NewDocumentDto.Id);
@@ -109,6 +111,11 @@ namespace Dorneno.Kcs.Documents.VelviVia
                             }
                         }
                     }
+                }
+                }
+                finally
+                {
+                    serviceConnection.CloseConnection();
                 }
 
                 // Only the first document found goes into the report, so duplicates or extra
