@@ -39,6 +39,8 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 {
                     var collectionService = new ConnectServiceConnection(requestMessage.LogOnName, HandlerSettings.ConnectPassword, HandlerSettings.ConnectSystemCode, HandlerSettings.ConnectUrl, HandlerSettings.EnableHttpsOffloading, HandlerSettings.ConnectViaUrl);
                     collectionService.InitConnection();
+                    try
+                    {
 
                     if (collectionService.VelviViaClient != null)
                     {
@@ -83,8 +85,12 @@ namespace Dorneno.Kcs.Documents.VelviVia
                         _logger.Error("Failed to initialize VelviVia Connection!!!");
                     }
 
-                    collectionService.CloseConnection();
-                    collectionService = null;
+                    }
+                    finally
+                    {
+                        collectionService.CloseConnection();
+                        collectionService = null;
+                    }
                 }
             }
             catch (Exception ex)
