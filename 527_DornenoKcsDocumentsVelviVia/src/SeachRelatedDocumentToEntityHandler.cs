@@ -99,6 +99,8 @@ namespace Dorneno.Kcs.Documents.VelviVia
 
             var serviceConnection = new ConnectServiceConnection(message.LogOnName, HandlerSettings.ConnectPassword, HandlerSettings.ConnectSystemCode, HandlerSettings.ConnectUrl, VelviViaClient, null, HandlerSettings.EnableHttpsOffloading,HandlerSettings.ConnectViaUrl);
             serviceConnection.InitConnection();
+            try
+            {
 
             if (serviceConnection.VelviViaClient != null)
             {
@@ -194,9 +196,13 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 _logger.Debug("No. of documents is 0 ");
             }
 
-            // This point is not reached when something throws outside the inner try blocks, so the
-            // connection is closed only on the normal path.
-            serviceConnection.CloseConnection();
+            }
+            finally
+            {
+                // The connection is closed on every path, including when something throws
+                // outside the inner try blocks.
+                serviceConnection.CloseConnection();
+            }
         }
 
         private async Task SendResponseMessage(List<BaseDto> documentDtoList, SearchRelatedDocumentToEntity requestMessage)
