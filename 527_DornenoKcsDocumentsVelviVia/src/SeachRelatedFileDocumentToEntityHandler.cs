@@ -92,6 +92,8 @@ namespace Dorneno.Kcs.Documents.VelviVia
 
                 var serviceConnection = new ConnectServiceConnection(message.LogOnName, HandlerSettings.ConnectPassword, HandlerSettings.ConnectSystemCode, HandlerSettings.ConnectUrl, VelviViaClient, null, HandlerSettings.EnableHttpsOffloading, HandlerSettings.ConnectViaUrl);
                 serviceConnection.InitConnection();
+                try
+                {
 
                 if (serviceConnection.VelviViaClient != null)
                 {
@@ -129,10 +131,13 @@ namespace Dorneno.Kcs.Documents.VelviVia
                     _logger.Debug("No. of documents is 0 ");
                 }
 
-                // This point is not reached when a lookup throws, because no local catch exists in
-                // this method.
+                }
+                finally
+                {
+                // This point is also reached when a lookup throws, so the connection is always closed.
                 serviceConnection.CloseConnection();
                 serviceConnection = null;
+                }
             }
         }
 
