@@ -66,20 +66,18 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 }
                 else if (Utility.IsAlternateSearchEnabled(message.AlternateSearchType, message.Handler, GetType().Namespace))
                 {
-                    // Not awaited, so this send may still be in flight when Handle returns, and a
-                    // failure in it never reaches the catch below.
-                    SendAlternateSearchResponse(message);
+                    // Awaited, so this send is finished when Handle returns.
+                    await SendAlternateSearchResponse(message);
                     isNotNative = false;
                 }
 
                 if (isNotNative)
                 {
-                    // These three calls are not awaited either, so the started notice, the results
-                    // and the completed notice are queued in that order, but delivery order and
-                    // errors from the async sends are not guaranteed.
-                    SendSearchStartedNotification(message);
+                    // The started notice, the results and the completed notice are each waited
+                    // for, so they go out in that order.
+                    await SendSearchStartedNotification(message);
                     SearchDocument(message);
-                    SendSearchCompletedNotification(message);
+                    await SendSearchCompletedNotification(message);
                 }
             }
             catch (Exception exception)
@@ -95,8 +93,8 @@ namespace Dorneno.Kcs.Documents.VelviVia
                     await AldevikBus.Send(Bus, HubQueueName.DOCUMENT, busMessage);
 
                     // Send blank response
-                    SendResponseMessage(new List<DocumentDto>(), message);
-                    SendSearchCompletedNotification(message);
+                    await SendResponseMessage(new List<DocumentDto>(), message);
+                    await SendSearchCompletedNotification(message);
                 }
             }
         }
@@ -152,7 +150,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
             // stops the search, so warnings still give results.
             if (searchValidationResultDto.Result != SearchValidationResult.Success)
             {
-                SendSearchValidationResponseMessage(searchValidationResultDto, searchDocumentRequest);
+                SendSearchValidationResponseMessage(searchValidationResultDto, searchDocumentRequest).GetAwaiter().GetResult();
             }
 
             if (searchValidationResultDto.Result != SearchValidationResult.Error)
@@ -165,6 +163,8 @@ namespace Dorneno.Kcs.Documents.VelviVia
                     HandlerSettings.EnableHttpsOffloading,
                     HandlerSettings.ConnectViaUrl);
 
+                try
+                {
                 connectServiceHelper.InitConnection();
 
                 if (connectServiceHelper.VelviViaClient != null)
@@ -213,9 +213,13 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 {
                     _logger.Error("Failed to initialize VelviVia Connection!!!");
                 }
-                // Closed on both branches, whether or not the client came up.
-                connectServiceHelper.CloseConnection();
-                connectServiceHelper = null;
+                }
+                finally
+                {
+                    // Closed on both branches, whether or not the client came up.
+                    connectServiceHelper.CloseConnection();
+                    connectServiceHelper = null;
+                }
             }
         }
 
@@ -310,13 +314,11 @@ namespace Dorneno.Kcs.Documents.VelviVia
                                 _logger.DebugFormat("[Filter] DateReceived: {0}", dateCriteria.Value);
                                 if (dateCriteria.Value != null)
                                 {
-                                    // Uses the current culture here, unlike the invariant format
-                                    // above.
-                                    filterCondition = ServiceHelper.GetFilterCondition("DateReceived", dateCriteria.Value.Value.ToString("yyyyMMdd000000"), dateCompareOperator);
+                                    // Uses the invariant format, as above.
+                                    filterCondition = ServiceHelper.GetFilterCondition("DateReceived", dateCriteria.Value.Value.ToString("yyyyMMdd000000", CultureInfo.InvariantCulture), dateCompareOperator);
+                                    filterConditions.Add(filterCondition);
                                 }
-                                // When Value is null this adds the previous condition again, or
-                                // null if there was none.
-                                filterConditions.Add(filterCondition);
+                                // When Value is null no condition is added.
                             }
                         }
                     }
@@ -373,13 +375,13 @@ namespace Dorneno.Kcs.Documents.VelviVia
 
                 foreach (var documents in documentDtoSplitList)
                 {
-                    SendResponseMessage(documents, message);
+                    SendResponseMessage(documents, message).GetAwaiter().GetResult();
                 }
             }
             else
             {
                 // An empty or null list still sends one response so the client sees a result.
-                SendResponseMessage(documentDtoList, message);
+                SendResponseMessage(documentDtoList, message).GetAwaiter().GetResult();
             }
         }
 
