@@ -50,9 +50,9 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 // even the start and finish notices.
                 if (!string.IsNullOrEmpty(HandlerSettings.DashboardCollectionIdentifiers))
                 {
-                    SendSearchStartedNotification(message);
+                    await SendSearchStartedNotification(message);
                     SearchPendingDocument(message);
-                    SendSearchCompletedNotification(message);
+                    await SendSearchCompletedNotification(message);
                 }
             }
             #region Exceptions
@@ -68,8 +68,8 @@ namespace Dorneno.Kcs.Documents.VelviVia
 
                     // After the error message, the requesting party still gets an empty result and
                     // a completion notice, the same sequence a successful search would end with.
-                    SendResponseMessage(new List<DocumentDto>(), message);
-                    SendSearchCompletedNotification(message);
+                    await SendResponseMessage(new List<DocumentDto>(), message);
+                    await SendSearchCompletedNotification(message);
                 }
             }
             #endregion
@@ -85,6 +85,8 @@ namespace Dorneno.Kcs.Documents.VelviVia
                     searchDocumentRequest.LogOnName, HandlerSettings.ConnectPassword, HandlerSettings.ConnectSystemCode,
                     HandlerSettings.ConnectUrl, HandlerSettings.EnableHttpsOffloading, HandlerSettings.ConnectViaUrl);
             connectServiceConnection.InitConnection();
+            try
+            {
 
             if (connectServiceConnection.VelviViaClient != null)
             {
@@ -126,7 +128,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
                     // documents is returned.
                     if (searchDocumentRequest.IsCountRequest)
                     {
-                        SendPendingDocumentCountResponse(documentDtoList, searchDocumentRequest);
+                        SendPendingDocumentCountResponse(documentDtoList, searchDocumentRequest).GetAwaiter().GetResult();
                     }
                     else
                     {
@@ -147,9 +149,13 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 _logger.Error("Failed to initialize VelviVia Connection!!!");
             }
 
-            // The connection is closed whether or not the client was created.
-            connectServiceConnection.CloseConnection();
-            connectServiceConnection = null;
+            }
+            finally
+            {
+                // The connection is closed whether or not the client was created.
+                connectServiceConnection.CloseConnection();
+                connectServiceConnection = null;
+            }
         }
 
         private VelviViaService.Filter GetFilter(SearchDto searchDto)
@@ -199,12 +205,12 @@ namespace Dorneno.Kcs.Documents.VelviVia
                     .Split(HandlerSettings.ResultPerResponse);
                 foreach (var chunk in documentDtoListInChunks)
                 {
-                    SendResponseMessage(chunk, message);
+                    SendResponseMessage(chunk, message).GetAwaiter().GetResult();
                 }
             }
             else
             {
-                SendResponseMessage(documentDtoList, message);
+                SendResponseMessage(documentDtoList, message).GetAwaiter().GetResult();
             }
         }
 
