@@ -97,6 +97,8 @@ namespace Dorneno.Kcs.Documents.VelviVia
                     HandlerSettings.ConnectViaUrl);
 
                 connectServiceHelper.InitConnection();
+                try
+                {
 
 
                 if (connectServiceHelper.VelviViaClient != null)
@@ -187,8 +189,12 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 {
                     _logger.Error("Failed to initialize VelviVia Connection!!!");
                 }
-                connectServiceHelper.CloseConnection();
-                connectServiceHelper = null;
+                }
+                finally
+                {
+                    connectServiceHelper.CloseConnection();
+                    connectServiceHelper = null;
+                }
             }
         }
 
