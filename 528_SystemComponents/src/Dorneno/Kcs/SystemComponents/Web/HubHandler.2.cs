@@ -19,7 +19,7 @@ namespace Dorneno.Kcs.SystemComponents.Web
     /// <summary>
     /// This class is used to handle the messages sent out from Agents, and will push out the information to the client
     /// </summary>
-    public class HubHandler :
+    public partial class HubHandler :
         IHandleMessages<LogMainEntityResponse>,
         IHandleMessages<TokenFailedResponse>,
         IHandleMessages<BusinessExceptionMessage>,
@@ -177,13 +177,13 @@ namespace Dorneno.Kcs.SystemComponents.Web
         public async Task Handle(SearchMostSelectedResponse message)
         {
             // Notify the client
-            this.NotifyClient(message);            
+            await this.NotifyClientAsync(message);
         }
 
         public async Task Handle(SearchFavouriteResponse message)
         {
             // Notify the client
-            this.NotifyClient(message);
+            await this.NotifyClientAsync(message);
         }
 
         public async Task Handle(FetchEmploeeWiseEntityStatisticResponse message)
@@ -193,10 +193,10 @@ namespace Dorneno.Kcs.SystemComponents.Web
 
         public async Task Handle(FetchEntityStatisticResponse message)
         {
-            // NotifyClient takes an ActionResponse, so this response type, like the most-selected,
+            // NotifyClientAsync takes an ActionResponse, so this response type, like the most-selected,
             // favourite and summarize responses, has to stay assignable to ActionResponse for
             // these calls to compile.
-            this.NotifyClient(message);
+            await this.NotifyClientAsync(message);
         }
 
         /// <summary>
@@ -208,13 +208,18 @@ namespace Dorneno.Kcs.SystemComponents.Web
             // Every response routed through here reaches the browser on the same actionResponse
             // callback, whatever its concrete type. The client can only tell the kinds apart from
             // the payload itself.
-            HubHelper.GetClient<KcsHub>().actionResponse(dto);
+            await this.NotifyClientAsync(dto);
+        }
+
+        private Task NotifyClientAsync(ActionResponse dto)
+        {
+            return HubHelper.GetClient<KcsHub>().actionResponse(dto);
         }
 
         public async Task Handle(SummarizeDocumentResponse message)
         {
             // Notify the client
-            this.NotifyClient(message);
+            await this.NotifyClientAsync(message);
         }
     }
 }
