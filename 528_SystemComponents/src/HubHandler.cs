@@ -22,7 +22,7 @@ using Dorneno.Kcs.News.Messages;
 /// a failed client call throws back into Rebus and the message is treated as failed by the bus's
 /// own retry handling.
 /// </summary>
-public class HubHandler : IHandleMessages<LogMainEntityResponse>, IHandleMessages<TokenFailedResponse>, IHandleMessages<BusinessExceptionMessage>,
+public partial class HubHandler : IHandleMessages<LogMainEntityResponse>, IHandleMessages<TokenFailedResponse>, IHandleMessages<BusinessExceptionMessage>,
     IHandleMessages<GetEntityLinksResponse>, IHandleMessages<CreateOrUpdateEntityLinkResponse>,
     IHandleMessages<SendEmailResponse>,
     IHandleMessages<GetLicenseSpecificFeatureResponse>,
