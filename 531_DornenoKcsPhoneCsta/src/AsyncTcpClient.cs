@@ -37,7 +37,12 @@ namespace Dorneno.Kcs.Phone.Csta {
         }
 
         private void WriteCallback(IAsyncResult result) {
-            tcpClient.GetStream().EndWrite(result);
+            try {
+                tcpClient.GetStream().EndWrite(result);
+            }
+            catch (Exception e) {
+                Trace.WriteLine(e.Message);
+            }
         }
 
         private void ConnectCallback(IAsyncResult result) {
@@ -78,7 +83,11 @@ namespace Dorneno.Kcs.Phone.Csta {
             }
             // A chunk may hold part of a message or several messages. The receiver must split and
             // reassemble them.
-            string data = Encoding.GetString(buffer, 0, bytesRead);
+            if (decoder == null)
+                decoder = Encoding.GetDecoder();
+            char[] chars = new char[decoder.GetCharCount(buffer, 0, bytesRead)];
+            int charCount = decoder.GetChars(buffer, 0, bytesRead, chars, 0);
+            string data = new string(chars, 0, charCount);
             if (DataReceivedCallback != null)
                 DataReceivedCallback(data);
             stream.BeginRead(buffer, 0, buffer.Length, ReadCallback, buffer);
@@ -124,6 +133,7 @@ namespace Dorneno.Kcs.Phone.Csta {
         private TcpClient tcpClient;
 
         private int failedConnectionCount;
+        private Decoder decoder;
 
         /// <summary>
         /// Creates a new TcpClient and resets the encoding to the system default, so this must run
@@ -153,6 +163,8 @@ namespace Dorneno.Kcs.Phone.Csta {
         }
 
         public void Dispose() {
+            if (tcpClient != null)
+                tcpClient.Close();
         }
     }
 }
