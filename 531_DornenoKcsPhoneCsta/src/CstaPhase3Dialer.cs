@@ -292,6 +292,19 @@ namespace Dorneno.Kcs.Phone.Csta
 
         public override void Dispose()
         {
+            try
+            {
+                GenericCSTAp3 worker = _unifyOpenscapeX5worker ?? _worker;
+                if (_session != null && _session.Connected && worker != null)
+                {
+                    worker.ReleaseACSEAssociation();
+                }
+            }
+            catch (Exception ex)
+            {
+                _logger.Error(ex);
+            }
+
             GC.SuppressFinalize(this);
         }
 
@@ -433,7 +446,7 @@ namespace Dorneno.Kcs.Phone.Csta
             catch (System.Net.Sockets.SocketException ex)
             {
                 _logger.Error(ex);
-                _logger.Error("PBX session connected: " + _session.Connected + ", Exiting application");
+                _logger.Error("PBX session connected: " + (_session != null && _session.Connected) + ", Exiting application");
                 Environment.Exit(0);
             }
             catch (Exception ex)
