@@ -149,7 +149,7 @@ namespace Dorneno.Kcs.Phone.Csta
             s = s.Replace("utf-8", "UTF-8");
 
             //Compose integer with totalLength 
-            int length = s.Length + 4;
+            int length = encoding.GetByteCount(s) + 4;
             byte[] intBytes = new byte[4];
             // Writes the length big-endian. Example: 300 gives bytes 00 00 01 2C.
             for (int index = 3; index > -1; index--)
