@@ -250,6 +250,7 @@ namespace Dorneno.Kcs.Phone.Global
                 if (WebClient != null)
                 {
                     WebClient.Dispose();
+                    _webClient = null;
                 }
             }
 
