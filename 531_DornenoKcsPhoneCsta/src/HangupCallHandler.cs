@@ -31,9 +31,17 @@ namespace Dorneno.Kcs.Phone.Csta
                 // message context.
                 var response = new HangupCallResponse { MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = message.UniqueId, Success = true, CallDto = message.CallDto };
                 HangupCallResponse hangupResponse = response.InstantiateFrom<HangupCallRequest, HangupCallResponse>(message);
-                // The reply is sent only if termination does not throw; on failure the sender gets
-                // no response, only a log entry.
-                CallManager.Dialer.TerminateCall(message.SessionId);
+                // If termination throws, the error is logged and the reply reports the hangup as
+                // unsuccessful.
+                try
+                {
+                    CallManager.Dialer.TerminateCall(message.SessionId);
+                }
+                catch (Exception ex)
+                {
+                    _logger.Error(ex);
+                    hangupResponse.Success = false;
+                }
                 await AldevikBus.Send(_bus, message.ReturnAddress, hangupResponse); 
             }
             catch (Exception ex)
