@@ -7,8 +7,8 @@ using Dorneno.Kcs.Core.Messages;
 namespace Dorneno.Kcs.Phone.Csta
 {
     /// <summary>
-    /// Reinitialises the dialer once a day; each run reschedules itself with DeferLocal, so the
-    /// chain stops if the deferral throws.
+    /// Reinitialises the dialer once a day; each run reschedules itself with DeferLocal, also
+    /// after a failed run.
     /// </summary>
     public sealed class HealthCheckHandler : Rebus.Handlers.IHandleMessages<HealthCheckRequest>
     {
@@ -44,6 +44,9 @@ namespace Dorneno.Kcs.Phone.Csta
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                //schedule the next check so the daily chain continues
+                TimeSpan retryDelay = GetScheduledTime();
+                await Bus.DeferLocal(retryDelay > TimeSpan.FromMinutes(2) ? retryDelay : TimeSpan.FromHours(24), new HealthCheckRequest(), null);
             }
         }
 
