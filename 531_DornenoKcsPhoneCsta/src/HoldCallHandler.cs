@@ -8,8 +8,8 @@ using Rebus.Pipeline;
 namespace Dorneno.Kcs.Phone.Csta
 {
     /// <summary>
-    /// Puts the session's call on hold and replies with Success always true, since the reply is
-    /// built before the dialer call.
+    /// Puts the session's call on hold and replies with Success true, or false when the hold
+    /// throws.
     /// </summary>
     public class HoldCallHandler : Rebus.Handlers.IHandleMessages<HoldCallRequest>
     {
@@ -28,14 +28,16 @@ namespace Dorneno.Kcs.Phone.Csta
             {
                 var response = new HoldCallResponse {MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId], UniqueId = message.UniqueId, Success = true, CallDto = message.CallDto };
                 HoldCallResponse holdResponse = response.InstantiateFrom<HoldCallRequest, HoldCallResponse>(message);
-                // If the hold throws, the prepared reply is never sent and the error is only
-                // logged.
+                // A success reply is sent only if the hold does not throw.
                 CallManager.Dialer.HoldCall(message.SessionId);
                 await AldevikBus.Send(_bus, message.ReturnAddress, holdResponse);
             }
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                var failure = new HoldCallResponse {MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId], UniqueId = message.UniqueId, Success = false, CallDto = message.CallDto };
+                HoldCallResponse failResponse = failure.InstantiateFrom<HoldCallRequest, HoldCallResponse>(message);
+                await AldevikBus.Send(_bus, message.ReturnAddress, failResponse);
             }
         }
     }
