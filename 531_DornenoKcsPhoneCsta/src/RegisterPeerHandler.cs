@@ -41,6 +41,10 @@ namespace Dorneno.Kcs.Phone.Csta
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                var failedResponse = new RegisterPeerResponse {MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId], UniqueId = message.UniqueId};
+                RegisterPeerResponse failedRegisterPeerResponse = failedResponse.InstantiateFrom<RegisterPeerRequest, RegisterPeerResponse>(message);
+                failedRegisterPeerResponse.Success = false;
+                await AldevikBus.Send(_bus, message.ReturnAddress, failedRegisterPeerResponse);
             }
         }      
     }
