@@ -27,7 +27,7 @@ namespace Dorneno.Kcs.Phone.Csta
             {
                 var response = new UnholdCallResponse {MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId], UniqueId = message.UniqueId, Success = true, CallDto = message.CallDto };
                 UnholdCallResponse holdResponse = response.InstantiateFrom<UnholdCallRequest, UnholdCallResponse>(message);
-                // Reply is sent only if the resume does not throw.
+                // A success reply is sent only if the resume does not throw.
                 CallManager.Dialer.ResumeCall(message.SessionId, false);
 
                 await AldevikBus.Send(Bus, message.ReturnAddress, holdResponse); 
@@ -35,6 +35,9 @@ namespace Dorneno.Kcs.Phone.Csta
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                var failure = new UnholdCallResponse {MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId], UniqueId = message.UniqueId, Success = false, CallDto = message.CallDto };
+                UnholdCallResponse failResponse = failure.InstantiateFrom<UnholdCallRequest, UnholdCallResponse>(message);
+                await AldevikBus.Send(Bus, message.ReturnAddress, failResponse);
             }
         }
     }
