@@ -27,12 +27,19 @@ namespace Dorneno.Kcs.Phone.Csta
         {
             try
             {
-                // Scheduler messages get no reply and reschedule themselves from SCHEDULETIME; an
-                // exception before the deferral ends the daily chain.
+                // Scheduler messages get no reply and reschedule themselves from SCHEDULETIME; a
+                // failure to release the extensions is logged and the chain goes on.
                 if(message.IsFromScheduler)
                 {
                     _logger.Debug(string.Format("Unregistering all extentions through scheduler at {0}", DateTime.Now));
-                    CallManager.UnregisterAll();
+                    try
+                    {
+                        CallManager.UnregisterAll();
+                    }
+                    catch (Exception ex)
+                    {
+                        _logger.Error(ex);
+                    }
                     await _bus.DeferLocal(AppConfigManager.GetScheduleTime(HandlerSettings.ScheduleTime), new UnregisterPeerRequest { IsFromScheduler = true }, null);
                     return;
                 }
@@ -48,6 +55,11 @@ namespace Dorneno.Kcs.Phone.Csta
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                if (!message.IsFromScheduler)
+                {
+                    var failure = new UnregisterPeerResponse {MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId], UniqueId = message.UniqueId, Success = false};
+                    await AldevikBus.Send(_bus, message.ReturnAddress, failure.InstantiateFrom<UnregisterPeerRequest, UnregisterPeerResponse>(message));
+                }
             }
         }
     }
