@@ -34,7 +34,7 @@ namespace Dorneno.Office.AddIn.Graph
                         var correctedSent = lr.Sent.Add(tsCorrectionOffset);
                         // The literal Z marks the value as UTC, so lr.Sent plus the offset must
                         // already be UTC for the filter to be correct.
-                        var filter = $"sentDateTime ge {correctedSent:yyyy-MM-ddTHH:mm:ss}Z";
+                        var filter = $"sentDateTime ge {correctedSent.ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)}Z";
                         messages = await client.Me.MailFolders.SentItems.Messages
                         .Request(Client.LocateRequestOptions).Filter(filter).GetAsync();
                     }
