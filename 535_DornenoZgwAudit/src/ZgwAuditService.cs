@@ -289,8 +289,8 @@ namespace Dorneno.Zgw.Audit
                 // another word.
                 if ("|PUT|PATCH|".IndexOf("|" + methodType + "|", 0, StringComparison.InvariantCultureIgnoreCase) > -1)
                 {
-                    // Blocks on .Result; the result is the stored state before the action runs.
-                    auditTrail.Wijzigingen.Oud = this.GetWijzigingenObject(actionContext, auditTrail).Result;
+                    // Awaited; the result is the stored state before the action runs.
+                    auditTrail.Wijzigingen.Oud = await this.GetWijzigingenObject(actionContext, auditTrail);
                 }
 
             }
@@ -413,7 +413,7 @@ namespace Dorneno.Zgw.Audit
                 // Nieuw unset.
                 if (actionContext.Response != null && actionContext.Response.IsSuccessStatusCode && "|POST|PUT|PATCH|".IndexOf("|" + methodType + "|", 0, StringComparison.InvariantCultureIgnoreCase) > -1)
                 {
-                    auditTrail.Wijzigingen.Nieuw = this.GetWijzigingenObject(actionContext, auditTrail).Result;
+                    auditTrail.Wijzigingen.Nieuw = await this.GetWijzigingenObject(actionContext, auditTrail);
                 }
 
                 var auditParameters = new ZgwAuditParameters();
