@@ -34,7 +34,7 @@ namespace Dorneno.Integrations.ExternalData.Install
 
                 if (string.IsNullOrWhiteSpace(integrationPath))
                 {
-                    throw new ArgumentException("'{0}' is not provided or not valid in parameters.", "INTEGRATIONPATH");
+                    throw new ArgumentException(string.Format("'{0}' is not provided or not valid in parameters.", "INTEGRATIONPATH"), "INTEGRATIONPATH");
                 }
 
                 string configurationPath = GetParameterValue(parameters, "CONFIGFILEPATH");
