@@ -168,7 +168,7 @@ namespace Dorneno.Integrations.ExternalData.Install
                 
                 
 
-                // The loop ends only when a fetch returns null or no records.
+                // The loop ends when a fetch returns null or no records, or when no record in it is changed.
                 if (citizenVelviVia == null || citizenVelviVia.Length == 0)
                 {
                     CustomInstallLogger.Debug("No more citizen found for given filter criateria.");
@@ -210,7 +210,7 @@ namespace Dorneno.Integrations.ExternalData.Install
                     {
                         CustomInstallLogger.Debug("All the citizens are up to date.");
                     }
-                    bContinue = true;
+                    bContinue = citizens.Count > 0;
                 }
 
                 // Adds only the records changed in this pass, not the number fetched.
@@ -275,8 +275,8 @@ namespace Dorneno.Integrations.ExternalData.Install
                         }
                         CustomInstallLogger.Debug("Successfully updated records.");
                     }
-                    // Any non-empty fetch leads to another fetch of the same first page.
-                    bContinue = true;
+                    // A fetch that changes any record leads to another fetch of the same first page.
+                    bContinue = companies.Count > 0;
                 }
 
                 totalCompanies += companies.Count;
