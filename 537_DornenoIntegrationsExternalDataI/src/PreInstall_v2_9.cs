@@ -361,6 +361,7 @@ namespace Dorneno.Integrations.ExternalData.Install
                 Filter filter = new Filter();
                 List<IFilterCondition> conditions = new List<IFilterCondition>();
                 conditions.Add(new FilterConditionSQL { PropertyName = "ChamberOfCommerceSubNumber", PropertyValue = "IS NOT NULL" });
+                conditions.Add(new FilterConditionSQL { PropertyName = "ChamberOfCommerceSubNumber", PropertyValue = "<> ''" });
                 // Companies whose identifier already starts with "V" are excluded, so converted
                 // rows drop out of the next query and the loop ends.
                 conditions.Add(new FilterConditionSQL { PropertyName = "Identifier", PropertyValue = "V%", Operator = "NOT LIKE" });
