@@ -113,7 +113,7 @@ namespace RebusHost
                 }
                 catch (Exception ex)
                 {
-                    _logger.Error("RebusInstaller.Install: " + ex.Message);
+                    _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
                     Environment.Exit(1);
                 }
             }

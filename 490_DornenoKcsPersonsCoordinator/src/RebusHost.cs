@@ -111,7 +111,7 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
                 Environment.Exit(1);
             }
         }

@@ -149,9 +149,8 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
-                // A bus setup failure exits with code 0 and logs only the message, without the
-                // stack trace.
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                // A bus setup failure exits with code 1 and logs the full exception.
                 Environment.Exit(1);
             }
         }
