@@ -220,9 +220,9 @@ namespace Dorneno.Kcs.Users.CloudSync
                     _log.Debug("successfully synced local data");
                     message.Complete();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    _log.Error("Indicates a problem, unlock message in subscription");
+                    _log.Error("Indicates a problem, unlock message in subscription", ex);
                     // A failure on any id abandons the whole message, so ids already handled are
                     // handled again on redelivery.
                     message.Abandon();

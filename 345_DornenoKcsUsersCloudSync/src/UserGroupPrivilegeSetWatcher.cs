@@ -115,10 +115,10 @@ namespace Dorneno.Kcs.Users.CloudSync
                         _log.Debug("successfully synced local data");
                         message.Complete();
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-                        // The exception is not logged; the message is abandoned for redelivery.
-                        _log.Error("Indicates a problem, unlock message in subscription");
+                        // The exception is logged; the message is abandoned for redelivery.
+                        _log.Error("Indicates a problem, unlock message in subscription", ex);
                         message.Abandon();
                     }
 

@@ -122,10 +122,9 @@ namespace Dorneno.Kcs.Users.CloudSync
                     _log.Debug($"successfully synced local data");
                     message.Complete();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    // The exception is not logged; only this message is written.
-                    _log.Error("Indicates a problem, unlock message in subscription");
+                    _log.Error("Indicates a problem, unlock message in subscription", ex);
                     message.Abandon();
                 }
             }, options);

@@ -140,11 +140,11 @@ namespace Dorneno.Kcs.Users.CloudSync
                     _log.Debug("successfully synced local data");
                     message.Complete();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
                     // Any failure abandons the message so it becomes visible again and is retried,
                     // up to the subscription's delivery limit.
-                    _log.Error("Indicates a problem, unlock message in subscription");
+                    _log.Error("Indicates a problem, unlock message in subscription", ex);
                     message.Abandon();
                 }
             }, onMessageOptions);

@@ -118,10 +118,10 @@ namespace Dorneno.Kcs.Users.CloudSync
                     _log.Debug($"successfully synced local data");
                     message.Complete();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    // The exception itself is not logged before the message is abandoned.
-                    _log.Error("Indicates a problem, unlock message in subscription");
+                    // The exception is logged before the message is abandoned.
+                    _log.Error("Indicates a problem, unlock message in subscription", ex);
                     message.Abandon();
                 }
             }, options);
