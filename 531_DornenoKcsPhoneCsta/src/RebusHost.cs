@@ -42,6 +42,7 @@ namespace RebusHost
             {
                 _logger.Error(ex);
                 Console.WriteLine(ex);
+                Environment.Exit(1);
             }
         }
     }
