@@ -25,7 +25,7 @@ using Dorneno.Kcs.News.Dtos;
 /// push, so a failure while sending to browsers surfaces to Rebus as a failed delivery instead of
 /// being lost. The class keeps no state between messages.
 /// </summary>
-public class HubHandler :
+public partial class HubHandler :
    IHandleMessages<LogMainEntityResponse>,
    IHandleMessages<TokenFailedResponse>,
    IHandleMessages<BusinessExceptionMessage>,
