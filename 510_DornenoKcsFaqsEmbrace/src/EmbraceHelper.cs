@@ -161,7 +161,7 @@ namespace Dorneno.Kcs.Faqs.Embrace
                 return null;
             }
 
-            QuestionAnswerDto document = new QuestionAnswerDto();
+            QuestionAnswerDto document = null;
 
             //ID format = SD-830-441 Het landschap?|<page url>
             string nummer = id.Split('|')[0];
@@ -173,7 +173,7 @@ namespace Dorneno.Kcs.Faqs.Embrace
 
             int totalItems = 0;
             List<QuestionAnswerDto> faqs = SearchFaqsByQuery(nummer, out totalItems);
-            // When the search finds nothing, an empty record is returned, not null.
+            // When the search finds nothing, null is returned.
             if (totalItems > 0)
             {
                 document = faqs.FirstOrDefault(x => x.Id == id);

@@ -490,6 +490,24 @@ namespace Kcs.Faqs.Tests
         }
 
         [Fact]
+        public async Task EmbraceDetailOfAFaqTheSiteNoLongerHoldsIsAnsweredWithoutAFaq()
+        {
+            var answered = new TaskCompletionSource<FetchFaqDetailResponse>();
+            using (var hub = _programs.StartHub(h => h.Handle<FetchFaqDetailResponse>(r =>
+            {
+                if (r.Handler == "Dorneno.Kcs.Faqs.Embrace.FetchFaqDetailHandler") answered.TrySetResult(r);
+                return Task.CompletedTask;
+            })))
+            {
+                // As the hub asks for a FAQ that an earlier search found and Embrace has since removed.
+                await hub.Bus.Publish(new FetchFaqDetailRequest { PartialDto = new Dorneno.Kcs.Faqs.Dtos.QuestionAnswerDto { Id = "Gone" + Guid.NewGuid().ToString("N").Substring(0, 8) + "|SD-404", ObjectSource = "Dorneno.Kcs.Faqs.Embrace" }, MessageId = "m-embrace-gone", ReturnAddress = HubQueueName.FAQ, SessionId = FaqPrograms.SessionId, UICulture = "nl-NL" });
+                Assert.True(await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(30))) == answered.Task, "No detail answer from Embrace");
+            }
+
+            Assert.Null(answered.Task.Result.DetailDto);
+        }
+
+        [Fact]
         public async Task Typo3SearchTextWithAnAmpersandReachesTheSiteWhole()
         {
             var word = "bed" + Guid.NewGuid().ToString("N").Substring(0, 8);
