@@ -40,10 +40,17 @@ namespace Dorneno.Kcs.Faqs.Embrace
         {
             try
             {
-                if (HandlerSettings.EnabledHealthCheck)
+                try
                 {
-                    this.CheckInternetConnection(message.UICulture);
-                    this.CheckConfigurationSetting(message.UICulture);
+                    if (HandlerSettings.EnabledHealthCheck)
+                    {
+                        this.CheckInternetConnection(message.UICulture);
+                        this.CheckConfigurationSetting(message.UICulture);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    _logger.Error(ex);
                 }
 
                 await _bus.DeferLocal(TimeSpan.FromMinutes(HandlerSettings.HealthCheckDeferTimeInMinutes), new HealthCheckRequest(), null);
