@@ -535,12 +535,16 @@ namespace Dorneno.Kcs.SupportClasses.Typo3
             // TLS 1.2 and 1.3 are OR-ed into the protocols already enabled, so protocols enabled
             // elsewhere in the process stay on.
             ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls12 | SecurityProtocolType.Tls13;
-            ServicePointManager.ServerCertificateValidationCallback += (se, cert, chain, sslerror) =>
-            {
-                // The callback accepts a server certificate only when the platform reports no
-                // policy errors.
-                return sslerror == SslPolicyErrors.None;
-            };
+            // The named callback is removed before it is added, so repeated calls keep one copy.
+            ServicePointManager.ServerCertificateValidationCallback -= ValidateServerCertificate;
+            ServicePointManager.ServerCertificateValidationCallback += ValidateServerCertificate;
+        }
+
+        internal static bool ValidateServerCertificate(object se, X509Certificate cert, X509Chain chain, SslPolicyErrors sslerror)
+        {
+            // The callback accepts a server certificate only when the platform reports no
+            // policy errors.
+            return sslerror == SslPolicyErrors.None;
         }
         
         public void Dispose()
@@ -578,6 +582,12 @@ namespace Dorneno.Kcs.SupportClasses.Typo3
             if (!string.IsNullOrEmpty(_handlerSettings.ClientCertificate))
             {
                 var certificateByteData = GetCertificate();
+                // A certificate that can't be loaded fails the request with an error that names
+                // the setting, rather than with the constructor's null argument error.
+                if (certificateByteData == null)
+                {
+                    throw new InvalidOperationException("Client certificate could not be loaded: " + _handlerSettings.ClientCertificate);
+                }
                 X509Certificate2 certificate;
                 // The password is set only by the repository path. A certificate loaded from a
                 // file is therefore opened without a password unless a repository load has already
@@ -599,10 +609,8 @@ namespace Dorneno.Kcs.SupportClasses.Typo3
         public void IgnoreCertification()
         {
             ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls12 | SecurityProtocolType.Tls13;
-            ServicePointManager.ServerCertificateValidationCallback += (se, cert, chain, sslerror) =>
-            {
-                return sslerror == SslPolicyErrors.None;
-            };
+            ServicePointManager.ServerCertificateValidationCallback -= Typo3Helper.ValidateServerCertificate;
+            ServicePointManager.ServerCertificateValidationCallback += Typo3Helper.ValidateServerCertificate;
         }
 
         private byte[] GetCertificate()
