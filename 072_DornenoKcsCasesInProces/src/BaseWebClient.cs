@@ -106,8 +106,14 @@ namespace Dorneno.Kcs.Cases.InProces
             // setting is process-wide.
             ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls12 | SecurityProtocolType.Tls13;
             // The callback accepts a server certificate only when there are no policy errors. It
-            // is added with +=, so every call adds another callback for the whole process.
-            ServicePointManager.ServerCertificateValidationCallback += (send, cert, chain, sslerror) => { return sslerror == SslPolicyErrors.None; };
+            // is removed before it is added, so repeated calls keep one callback for the process.
+            ServicePointManager.ServerCertificateValidationCallback -= ValidateServerCertificate;
+            ServicePointManager.ServerCertificateValidationCallback += ValidateServerCertificate;
+        }
+
+        private static bool ValidateServerCertificate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
+        {
+            return sslPolicyErrors == SslPolicyErrors.None;
         }
     }
 }

@@ -60,9 +60,10 @@ namespace Dorneno.Kcs.Phone.Cisco
              bool authenticated = false;
             try
             {
-                // The callback is added on every Init, so handlers pile up process-wide; each
-                // still accepts a certificate only when there are no policy errors.
-                ServicePointManager.ServerCertificateValidationCallback += (sender, cert, chain, sslPolicyErrors) => sslPolicyErrors == SslPolicyErrors.None;
+                // The callback is removed before it is added, so each Init keeps one copy; it
+                // accepts a certificate only when there are no policy errors.
+                ServicePointManager.ServerCertificateValidationCallback -= ValidateServerCertificate;
+                ServicePointManager.ServerCertificateValidationCallback += ValidateServerCertificate;
                 authenticated = InitFinesseHttpClient(sessionId);
             }
             catch (Exception ex)
@@ -76,6 +77,11 @@ namespace Dorneno.Kcs.Phone.Cisco
 
             return authenticated;
         }
+        private static bool ValidateServerCertificate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
+        {
+            return sslPolicyErrors == SslPolicyErrors.None;
+        }
+
         public bool InitFinesseHttpClient(string sessionId)
         {
             Logger.DebugFormat(">> InitFinesseHttpClient {0}", sessionId);

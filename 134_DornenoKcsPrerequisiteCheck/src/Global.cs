@@ -182,12 +182,17 @@ namespace Dorneno.Kcs.PrerequisiteCheck
                 ServicePointManager.SecurityProtocol = ServicePointManager.SecurityProtocol |
                                                        SecurityProtocolType.Tls12;
 
-                // += adds a new delegate on every call, so repeated checks build up handlers in
-                // the process-wide callback.
-                ServicePointManager.ServerCertificateValidationCallback += delegate (object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
-                { return sslPolicyErrors == SslPolicyErrors.None; };
+                // The named callback is removed before it is added, so repeated checks keep one
+                // copy in the process-wide callback.
+                ServicePointManager.ServerCertificateValidationCallback -= ValidateServerCertificate;
+                ServicePointManager.ServerCertificateValidationCallback += ValidateServerCertificate;
             }
             catch { }
+        }
+
+        private static bool ValidateServerCertificate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
+        {
+            return sslPolicyErrors == SslPolicyErrors.None;
         }
         #endregion
 

@@ -83,12 +83,14 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
         {
             //allow other protocols
             ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls12 | SecurityProtocolType.Tls13;
-            // Each call adds another handler to the process-wide callback, so the handlers pile up
-            // and affect every HTTPS request in the process.
-            ServicePointManager.ServerCertificateValidationCallback += (se, cert, chain, sslerror) =>
-            {
-                return sslerror == SslPolicyErrors.None;
-            };
+            // The named callback is removed before it is added, so repeated calls keep one copy.
+            ServicePointManager.ServerCertificateValidationCallback -= ValidateServerCertificate;
+            ServicePointManager.ServerCertificateValidationCallback += ValidateServerCertificate;
+        }
+
+        private static bool ValidateServerCertificate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
+        {
+            return sslPolicyErrors == SslPolicyErrors.None;
         }
 
         public void Dispose()

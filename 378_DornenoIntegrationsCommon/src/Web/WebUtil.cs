@@ -519,12 +519,12 @@ namespace Dorneno.Integrations.Common.Web
 
                     }
 
+                    // Each callback is removed before it is added, so repeated calls keep one copy.
+                    ServicePointManager.ServerCertificateValidationCallback -= AcceptServerCertificate;
+                    ServicePointManager.ServerCertificateValidationCallback -= AllowAksProxy;
                     if (serviceParams.SkipServerCertificateValidation)
                     {
-                        ServicePointManager.ServerCertificateValidationCallback += (se, certificate, chain, sslerror) =>
-                        {
-                            return true;
-                        };
+                        ServicePointManager.ServerCertificateValidationCallback += AcceptServerCertificate;
                     }
                     else
                     {
@@ -553,6 +553,11 @@ namespace Dorneno.Integrations.Common.Web
             }
 
             return retVal;
+        }
+
+        private static bool AcceptServerCertificate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
+        {
+            return true;
         }
 
         /// <summary>

@@ -1539,7 +1539,13 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
 
         private void IgnoreCertification()
         {
-            System.Net.ServicePointManager.ServerCertificateValidationCallback += (sender, certificate, chain, sslPolicyErrors) => sslPolicyErrors == SslPolicyErrors.None;
+            System.Net.ServicePointManager.ServerCertificateValidationCallback -= ValidateServerCertificate;
+            System.Net.ServicePointManager.ServerCertificateValidationCallback += ValidateServerCertificate;
+        }
+
+        private static bool ValidateServerCertificate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
+        {
+            return sslPolicyErrors == SslPolicyErrors.None;
         }
 
         /// <summary>

@@ -359,8 +359,14 @@ namespace Dorneno.Kcs.Employees.BraneRa
             // any.
             ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
             // Despite the name, this callback accepts a certificate only when there are no SSL
-            // policy errors.
-            ServicePointManager.ServerCertificateValidationCallback += (se, cert, chain, sslerror) => { return sslerror == SslPolicyErrors.None; };
+            // policy errors. It is removed before it is added, so repeated calls keep one copy.
+            ServicePointManager.ServerCertificateValidationCallback -= ValidateServerCertificate;
+            ServicePointManager.ServerCertificateValidationCallback += ValidateServerCertificate;
+        }
+
+        private static bool ValidateServerCertificate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
+        {
+            return sslPolicyErrors == SslPolicyErrors.None;
         }
     }
 }
