@@ -35,8 +35,8 @@ public static class ProductUtility
         DescriptionDocumentDto internalMemo = null;
 
         StringBuilder builder = new StringBuilder();
-        // Because of this wrapper the builder is never empty, so a memo is returned even when no
-        // document has a description.
+        // Because of this wrapper the builder is never empty, so the test below looks for more
+        // than the wrapper: a memo is returned only when a document has a description.
         builder.Append("<html><body>");
 
         foreach (DescriptionDocumentDto document in descriptionDocumentList)
@@ -57,7 +57,7 @@ public static class ProductUtility
             }
         }
         builder.Append("</body></html>");
-        if (!string.IsNullOrEmpty(builder.ToString()))
+        if (builder.Length > "<html><body></body></html>".Length)
         {
             internalMemo = new DescriptionDocumentDto();
             internalMemo.Title = Resources.ToString("InternMemo");

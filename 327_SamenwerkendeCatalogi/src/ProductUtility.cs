@@ -69,9 +69,9 @@ public static class ProductUtility
             }
         }
         internalMemo.Append("</body></html>");
-        // The builder always holds at least the html and body wrapper, so this branch always runs.
-        // A document is returned even when no entry had a description.
-        if (!string.IsNullOrEmpty(internalMemo.ToString()))
+        // The builder always holds at least the html and body wrapper, so this test looks for more
+        // than those: a document is returned only when an entry had a description.
+        if (internalMemo.Length > "<html><body></body></html>".Length)
         {
             internalDocument = new DescriptionDocumentDto();
             internalDocument.Title = Resources.ToString("InternMemo");

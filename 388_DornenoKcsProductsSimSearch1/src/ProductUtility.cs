@@ -48,8 +48,7 @@ namespace Dorneno.Kcs.Products.SimSearch1
         /// <returns>The merged values</returns>
         public static DescriptionDocumentDto MergeInternalDescriptionDocumentList(List<DescriptionDocumentDto> descriptionDocumentList, string query)
         {
-            // Stays null only if the builder were empty, which the fixed html wrapper never
-            // allows.
+            // Stays null when no item has a description.
             DescriptionDocumentDto descriptionDocumentDto = null;
 
             StringBuilder completeMergeHtml = new StringBuilder();
@@ -71,9 +70,8 @@ namespace Dorneno.Kcs.Products.SimSearch1
             }
             completeMergeHtml.Append("</body></html>");
 
-            // Always true because of the wrapper, so an empty or all-blank list still yields a
-            // memo holding only "<html><body></body></html>".
-            if (!string.IsNullOrEmpty(completeMergeHtml.ToString()))
+            // The wrapper is always there, so only more than the wrapper makes a memo.
+            if (completeMergeHtml.Length > "<html><body></body></html>".Length)
             {
                 descriptionDocumentDto = new DescriptionDocumentDto();
                 descriptionDocumentDto.Title = Resources.ToString("InternMemo");

@@ -35,14 +35,12 @@ public static class ProductUtility
     /// <returns></returns>
     public static DescriptionDocumentDto MergeInternalDescriptionDocumentList(List<DescriptionDocumentDto> descriptionDocumentList, string query)
     {
-        // Stays null only if description is empty, which cannot happen because the html wrapper is
-        // always appended.
+        // Stays null when no entry has a description: the html wrapper alone makes no memo.
         DescriptionDocumentDto mergedDescriptionDocument = null;
         StringBuilder description = new StringBuilder();
 
         description.Append("<html><body>");
-        // Entries with an empty Description are skipped, so an empty list still yields a document
-        // holding only the html and body tags.
+        // Entries with an empty Description are skipped.
         foreach (DescriptionDocumentDto internalDescriptionDocumentDto in descriptionDocumentList)
         {
         if (!string.IsNullOrEmpty(internalDescriptionDocumentDto.Description))
@@ -61,7 +59,7 @@ public static class ProductUtility
         }
         description.Append("</body></html>");
 
-        if (!string.IsNullOrEmpty(description.ToString()))
+        if (description.Length > "<html><body></body></html>".Length)
         {
             mergedDescriptionDocument = new DescriptionDocumentDto();
             mergedDescriptionDocument.Title = Resources.ToString("InternMemo");
