@@ -173,7 +173,7 @@ namespace Dorneno.Kcs.Faqs.Typo3
         /// <returns>FAQ detail</returns>
         public QuestionAnswerDto GetFaqDetailById(string faqId)
         {
-            QuestionAnswerDto result = new QuestionAnswerDto();
+            QuestionAnswerDto result = null;
             List<BaseDto> relatedFaqs = RelatedSearchFaq(faqId);
             if (relatedFaqs != null && relatedFaqs.Count > 0)
             {
