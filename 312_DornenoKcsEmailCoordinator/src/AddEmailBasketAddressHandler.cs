@@ -57,7 +57,7 @@ namespace Dorneno.Kcs.Email.Coordinator
             {
                 // Loads every stored address once, with no query timeout, and compares in memory.
                 var result = iManager.Session.CreateQuery(@"select emails from Dorneno.Kcs.Email.Entities.EmailBasketAddress emails");
-                result.SetTimeout(-1);
+                result.SetTimeout(0);
                 var emailBasketAddressList = result.List<EmailBasketAddress>();
                 iManager.Session.Flush();
                 // Clearing the session detaches the loaded entities before new ones are saved.

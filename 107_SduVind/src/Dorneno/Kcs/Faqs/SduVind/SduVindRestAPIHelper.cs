@@ -44,7 +44,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
                     using (IPersistenceManager sc = pm.CdrPersistenceManager())
                     {
                         var query = sc.Session.CreateQuery("select f from Dorneno.Kcs.Faqs.Entities.Faq f");
-                        query.SetTimeout(-1);
+                        query.SetTimeout(0);
                         // All Faq rows are loaded and sorted in memory, so the cost grows with the
                         // table. The newest LastUpdatedOn is formatted as four-digit year, month,
                         // day, a literal T, then hour, minute and second with no separators.
@@ -72,7 +72,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
                     using (IPersistenceManager sc = pm.CdrPersistenceManager())
                     {
                         var query = sc.Session.CreateQuery("select f from Dorneno.Kcs.Faqs.Entities.Faq f");
-                        query.SetTimeout(-1);
+                        query.SetTimeout(0);
                         var faqs = query.List<Faq>();
                         if (faqs != null && faqs.Any())
                         {
@@ -195,7 +195,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
                             var query = sc.Session.CreateQuery(queryText);
                             query.SetParameter("isDeleted", true);
                             query.SetParameterList("faqIds", faqIds);
-                            query.SetTimeout(-1);
+                            query.SetTimeout(0);
                             query.ExecuteUpdate();
                             // If the update throws, Commit is never reached and the transaction is
                             // disposed without committing.
