@@ -22,11 +22,11 @@ namespace Kcs.Areas.Tests
         public NewsPrograms()
             : base(new[] { ("Dorneno.Kcs.News.Coordinator.exe", CoordinatorQueue), ("Dorneno.Kcs.News.Rss.exe", RssQueue), ("Dorneno.Kcs.News.WordPress.exe", WordPressQueue) }, Settings())
         {
-            // The Rss and the WordPress connector are ready once their subscriptions to the
-            // coordinator's requests are stored.
+            // The Rss and the WordPress connector are ready once each of their subscriptions to the
+            // coordinator's requests is stored.
             var subscriptions = Path.Combine(Folder, "subscriptions.json");
             var watch = Stopwatch.StartNew();
-            while (watch.Elapsed < TimeSpan.FromSeconds(60) && Failure == null && !(File.Exists(subscriptions) && Read(subscriptions).Contains(RssQueue) && Read(subscriptions).Contains(WordPressQueue)))
+            while (watch.Elapsed < TimeSpan.FromSeconds(60) && Failure == null && !Kept(subscriptions))
             {
                 System.Threading.Thread.Sleep(200);
             }
@@ -34,6 +34,18 @@ namespace Kcs.Areas.Tests
         }
 
         public string WebUrl { get; }
+
+        internal static readonly (Type, string)[] Subscriptions =
+        {
+            (typeof(SearchNewsRequest), RssQueue), (typeof(GetNewsMessagesRequest), RssQueue),
+            (typeof(SearchNewsRequest), WordPressQueue), (typeof(FetchNewsDetailRequest), WordPressQueue), (typeof(SearchRelatedNewsToNative), WordPressQueue),
+        };
+
+        internal static bool Kept(string path)
+        {
+            var subscriptions = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, string[]>>(Read(path)) ?? new Dictionary<string, string[]>();
+            return Subscriptions.All(e => subscriptions.TryGetValue(e.Item1.FullName + ", " + e.Item1.Assembly.GetName().Name, out var subscribers) && subscribers.Contains(e.Item2));
+        }
 
         // The feed that the Rss reads and the WordPress site's publications API: a stand-in for
         // the news sites, serving the files of Feeds.
@@ -177,22 +189,14 @@ namespace Kcs.Areas.Tests
         [Fact]
         public async Task TheConnectorsStartedAtOnceKeepEachOfTheirSubscriptions()
         {
-            var expected = new[]
-            {
-                (typeof(SearchNewsRequest), NewsPrograms.RssQueue), (typeof(GetNewsMessagesRequest), NewsPrograms.RssQueue),
-                (typeof(SearchNewsRequest), NewsPrograms.WordPressQueue), (typeof(FetchNewsDetailRequest), NewsPrograms.WordPressQueue), (typeof(SearchRelatedNewsToNative), NewsPrograms.WordPressQueue),
-            };
             var path = Path.Combine(_programs.Folder, "subscriptions.json");
-            var subscriptions = new Dictionary<string, string[]>();
-            bool Kept() => expected.All(e => subscriptions.TryGetValue(e.Item1.FullName + ", " + e.Item1.Assembly.GetName().Name, out var subscribers) && subscribers.Contains(e.Item2));
             var watch = Stopwatch.StartNew();
-            while (!Kept() && watch.Elapsed < TimeSpan.FromSeconds(30))
+            while (!NewsPrograms.Kept(path) && watch.Elapsed < TimeSpan.FromSeconds(30))
             {
                 await Task.Delay(200);
-                subscriptions = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, string[]>>(NewsPrograms.Read(path)) ?? new Dictionary<string, string[]>();
             }
 
-            Assert.True(Kept(), NewsPrograms.Read(path));
+            Assert.True(NewsPrograms.Kept(path), NewsPrograms.Read(path));
         }
     }
 }
