@@ -135,9 +135,9 @@ namespace Dorneno.Kcs.Documents.InProces
             get
             {
                 var value = string.Empty;
-                // Reads _settings directly rather than AppSettings, so it is null unless another
-                // setting was read first. The same holds for the two properties below.
-                if (_settings.ContainsKey("CERTIFICATEAPICLIENTID"))
+                // Checks the key through AppSettings, which loads the settings on first access.
+                // The same holds for the two properties below.
+                if (AppSettings.ContainsKey("CERTIFICATEAPICLIENTID"))
                 {
                     value = _settings["CERTIFICATEAPICLIENTID"];
                 }
@@ -155,7 +155,7 @@ namespace Dorneno.Kcs.Documents.InProces
             get
             {
                 var value = string.Empty;
-                if (_settings.ContainsKey("CERTIFICATEAPICLIENTSECRET"))
+                if (AppSettings.ContainsKey("CERTIFICATEAPICLIENTSECRET"))
                 {
                     value = _settings["CERTIFICATEAPICLIENTSECRET"];
                 }
@@ -172,7 +172,7 @@ namespace Dorneno.Kcs.Documents.InProces
             get
             {
                 var value = string.Empty;
-                if (_settings.ContainsKey("CERTIFICATEAPICLIENTURL"))
+                if (AppSettings.ContainsKey("CERTIFICATEAPICLIENTURL"))
                 {
                     value = _settings["CERTIFICATEAPICLIENTURL"];
                 }
