@@ -112,5 +112,35 @@ namespace BackgroundServices.Tests
 				Assert.Equal("", app.Config.GetGlobalMemo("FILESLICE_" + sHash + "_0", true));
 			}
 		}
+
+		[Fact]
+		public void AMailUploadedAsPlainTextIsSavedWithItsAttachmentsSize()
+		{
+			const string sId = "AAMkAGI2TG94AAA=";
+			string sMime = "From: Ann Sender <ann@example.org>\r\nTo: admin@example.org\r\nSubject: Permit 43\r\nMIME-Version: 1.0\r\n" +
+				"Content-Type: multipart/mixed; boundary=\"b1\"\r\n\r\n--b1\r\nContent-Type: text/plain; charset=utf-8\r\n\r\nSee the plan.\r\n--b1\r\n" +
+				"Content-Type: text/plain; name=\"plan.txt\"\r\nContent-Disposition: attachment; filename=\"plan.txt\"\r\nContent-Transfer-Encoding: base64\r\n\r\n" +
+				Convert.ToBase64String(Encoding.ASCII.GetBytes("the plan")) + "\r\n--b1--\r\n";
+			string sHash = Dorneno.Office.AddIn.Config.Hash(sId);
+			using (var app = new App(m_sIni, null))
+			{
+				app.DataConn.UpgradeDbVersion();
+				app.Config.SetGlobalMemo("FILESLICE_" + sHash + "_0", sMime);
+			}
+
+			var job = (DornenoBackgroundProcess)Activator.CreateInstance(typeof(DornenoBackgroundProcess).Assembly
+				.GetType("Dorneno.BackgroundServices.DornenoBackgroundProcessMailRequest", true));
+			job.User = "ADMIN";
+			job.SetParameters(JsonConvert.SerializeObject(new MailRequest { Id = sId, Method = "Save", FileSliceCount = 1, Token = "t0ken" }));
+			job.Work();
+
+			Assert.Contains("Subject: Permit 43", File.ReadAllText(Directory.GetFiles(Path.Combine(m_sRoot, "common"), "*.eml").Single()));
+			using (var app = new App(m_sIni, null))
+			{
+				var metadata = JsonConvert.DeserializeObject<EmailMetaData>(app.Config.GetGlobalMemo("EMAILMETADATA_" + sHash, true));
+				Assert.Equal("plan.txt", metadata.Attachments.Single().Name);
+				Assert.Equal(8, metadata.Attachments.Single().Size);
+			}
+		}
 	}
 }
