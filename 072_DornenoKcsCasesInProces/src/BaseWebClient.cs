@@ -95,7 +95,8 @@ namespace Dorneno.Kcs.Cases.InProces
                     // again.
                     HandlerSettings.CachedCertificate = certificate;
                 }
-                request.ClientCertificates.Add(HandlerSettings.CachedCertificate);
+                if (HandlerSettings.CachedCertificate != null)
+                { request.ClientCertificates.Add(HandlerSettings.CachedCertificate); }
             }
             return request;
         }

@@ -178,9 +178,9 @@ namespace Dorneno.Kcs.Cases.InProces
             get
             {
                 string clientId = string.Empty;
-                // These three getters read _settings directly rather than through AppSettings, so
-                // they do not trigger the first load.
-                if (_settings.ContainsKey("CERTIFICATEAPICLIENTID"))
+                // These three getters check the key through AppSettings, which loads the settings
+                // on first access.
+                if (AppSettings.ContainsKey("CERTIFICATEAPICLIENTID"))
                 {
                     clientId = _settings["CERTIFICATEAPICLIENTID"];
                 }
@@ -198,7 +198,7 @@ namespace Dorneno.Kcs.Cases.InProces
             get
             {
                 string clientSecret = string.Empty;
-                if (_settings.ContainsKey("CERTIFICATEAPICLIENTSECRET"))
+                if (AppSettings.ContainsKey("CERTIFICATEAPICLIENTSECRET"))
                 {
                     clientSecret = _settings["CERTIFICATEAPICLIENTSECRET"];
                 }
@@ -215,7 +215,7 @@ namespace Dorneno.Kcs.Cases.InProces
             get
             {
                 string clientUrl = string.Empty;
-                if (_settings.ContainsKey("CERTIFICATEAPICLIENTURL"))
+                if (AppSettings.ContainsKey("CERTIFICATEAPICLIENTURL"))
                 {
                     clientUrl = _settings["CERTIFICATEAPICLIENTURL"];
                 }
