@@ -66,10 +66,13 @@ namespace Dorneno.Kcs.SupportClasses.DrupalCms
         {
             _logger.Debug("IgnoreCertification");
             ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls12 | SecurityProtocolType.Tls13;
-            ServicePointManager.ServerCertificateValidationCallback += (se, cert, chain, sslerror) =>
-            {
-                return true;
-            };
+            ServicePointManager.ServerCertificateValidationCallback -= AcceptServerCertificate;
+            ServicePointManager.ServerCertificateValidationCallback += AcceptServerCertificate;
+        }
+
+        private static bool AcceptServerCertificate(object sender, System.Security.Cryptography.X509Certificates.X509Certificate certificate, System.Security.Cryptography.X509Certificates.X509Chain chain, System.Net.Security.SslPolicyErrors sslPolicyErrors)
+        {
+            return true;
         }
         public void AddToProductList(string url, string objectSource)
         {

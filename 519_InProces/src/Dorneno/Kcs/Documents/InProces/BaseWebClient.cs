@@ -78,15 +78,18 @@ namespace Dorneno.Kcs.Documents.InProces
 
         /// <summary>
         /// Turns on TLS 1.2 and 1.3 for the whole process. It also adds a validation callback that
-        /// accepts only certificates with no policy errors. Each call adds another callback.
+        /// accepts only certificates with no policy errors. Repeated calls keep one callback.
         /// </summary>
         public void IgnoreCertification()
         {
             ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls12 | SecurityProtocolType.Tls13;
-            ServicePointManager.ServerCertificateValidationCallback += (se, cert, chain, sslerror) =>
-            {
-                return sslerror == SslPolicyErrors.None;
-            };
+            ServicePointManager.ServerCertificateValidationCallback -= ValidateServerCertificate;
+            ServicePointManager.ServerCertificateValidationCallback += ValidateServerCertificate;
+        }
+
+        private static bool ValidateServerCertificate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
+        {
+            return sslPolicyErrors == SslPolicyErrors.None;
         }
     }
 }
