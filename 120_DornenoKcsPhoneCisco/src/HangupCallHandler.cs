@@ -50,19 +50,21 @@ namespace Dorneno.Kcs.Phone.Cisco
         public async Task Handle(HangupCallRequest message)
         {
             try {
-                // This throws if the correlation header is absent. Errors are only logged, so no
-                // response is sent.
+                // This throws if the correlation header is absent. Other errors are logged and
+                // answered with Success false.
                 var response = new HangupCallResponse() { MessageId = MessageContextObj.Headers["rbs2-corr-id"].ToString(), UniqueId = message.UniqueId, Success = true, CallDto = message.CallDto };
 
               
 
-                // Success is set before the hangup is attempted. If TerminateCall throws, nothing
-                // is sent.
+                // Success is set before the hangup is attempted. If TerminateCall throws, this
+                // response is not sent; the catch sends one with Success false.
                 CallManager.Dialer.TerminateCall(message.SessionId);
 
                 await AldevikBus.Send(Bus, message.ReturnAddress, response);
             } catch (Exception exc) {
                 _logger.Error(exc);
+                var failure = new HangupCallResponse() { MessageId = MessageContextObj.Headers["rbs2-corr-id"].ToString(), UniqueId = message.UniqueId, Success = false, CallDto = message.CallDto };
+                await AldevikBus.Send(Bus, message.ReturnAddress, failure);
                 }
         }
     }

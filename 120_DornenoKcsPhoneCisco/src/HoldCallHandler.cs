@@ -32,12 +32,15 @@ namespace Dorneno.Kcs.Phone.Cisco
 
               
 
-                // If HoldCall throws, the response is not sent; the failure is only logged.
+                // If HoldCall throws, this response is not sent; the catch sends one with Success
+                // false.
                 CallManager.Dialer.HoldCall(message.SessionId);
 
                 await AldevikBus.Send(_bus, message.ReturnAddress, response);
             } catch (Exception exc) {
                 _logger.Error(exc);
+                var failure = new HoldCallResponse() { MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"].ToString(), UniqueId = message.UniqueId, Success = false, CallDto = message.CallDto };
+                await AldevikBus.Send(_bus, message.ReturnAddress, failure.InstantiateFrom<HoldCallRequest, HoldCallResponse>(message));
         }
     }
 }

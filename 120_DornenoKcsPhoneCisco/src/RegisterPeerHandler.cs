@@ -34,6 +34,8 @@ namespace Dorneno.Kcs.Phone.Cisco
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                var failure = new RegisterPeerResponse { MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId], UniqueId = message.UniqueId, Success = false };
+                await AldevikBus.Send(_bus, message.ReturnAddress, failure.InstantiateFrom<RegisterPeerRequest, RegisterPeerResponse>(message));
             }
         }
     }
@@ -62,6 +64,8 @@ namespace Dorneno.Kcs.Phone.Cisco
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                var failure = new UnregisterPeerResponse { MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId], UniqueId = message.UniqueId, Success = false };
+                await AldevikBus.Send(_bus, message.ReturnAddress, failure.InstantiateFrom<UnregisterPeerRequest, UnregisterPeerResponse>(message));
             }
         }
     }

@@ -48,6 +48,8 @@ namespace Dorneno.Kcs.Phone.Hps
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                HangupCallResponse failure = new HangupCallResponse { MessageId = MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = message.UniqueId, CallDto = message.CallDto, Success = false }.InstantiateFrom(message);
+                await AldevikBus.Send(Bus, message.ReturnAddress, failure);
             }
         }
     }

@@ -49,6 +49,8 @@ namespace Dorneno.Kcs.Phone.Hps
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                RegisterPeerResponse failure = new RegisterPeerResponse { MessageId = MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = message.UniqueId, Success = false }.InstantiateFrom(message);
+                await AldevikBus.Send(Bus, message.ReturnAddress, failure);
             }
         }
     }

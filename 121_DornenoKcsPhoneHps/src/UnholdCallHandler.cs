@@ -44,8 +44,7 @@ namespace Dorneno.Kcs.Phone.Hps
         #region Method
 
         /// <summary>
-        /// Exceptions are logged and swallowed, so a failure before the send leaves the requester
-        /// with no reply at all.
+        /// Exceptions are logged and answered with a reply with Success false.
         /// </summary>
         public async Task Handle(UnholdCallRequest message)
         {
@@ -65,6 +64,8 @@ namespace Dorneno.Kcs.Phone.Hps
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                UnholdCallResponse failure = new UnholdCallResponse { MessageId = MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = message.UniqueId, CallDto = message.CallDto, Success = false }.InstantiateFrom(message);
+                await AldevikBus.Send(Bus, message.ReturnAddress, failure);
             }
         }
 

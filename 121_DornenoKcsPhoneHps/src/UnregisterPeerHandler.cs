@@ -61,6 +61,8 @@ namespace Dorneno.Kcs.Phone.Hps
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                UnregisterPeerResponse failure = new UnregisterPeerResponse { MessageId = MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = message.UniqueId, Success = false }.InstantiateFrom(message);
+                await AldevikBus.Send(Bus, message.ReturnAddress, failure);
             }
         }
 

@@ -55,9 +55,8 @@ namespace Dorneno.Kcs.Phone.AvayaAES
         }
 
         /// <summary>
-        /// Reading rbs2-corr-id throws when the header is missing, before anything is held. Every
-        /// exception is logged and swallowed, so Rebus treats the message as handled and the sender
-        /// gets no reply.
+        /// Reading rbs2-corr-id throws when the header is missing, before anything is held. Any
+        /// other exception is logged and answered with a reply with Success false.
         /// </summary>
         public async Task Handle(HoldCallRequest message)
         {
@@ -72,8 +71,8 @@ namespace Dorneno.Kcs.Phone.AvayaAES
                     CallDto = message.CallDto
                 };
 
-                // Success is already true here. If HoldCall throws, no reply is sent, so any reply
-                // that does go out reports success.
+                // Success is already true here. If HoldCall throws, this reply is not sent; the
+                // catch below replies with Success false.
                 CallManager.Dialer.HoldCall(message.SessionId);
 
                 // Send the return message explictly to the queue
@@ -82,6 +81,8 @@ namespace Dorneno.Kcs.Phone.AvayaAES
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                HoldCallResponse failure = new HoldCallResponse() { MessageId = MessageContext.Current.Headers["rbs2-corr-id"].ToString(), UniqueId = message.UniqueId, Success = false, CallDto = message.CallDto };
+                await AldevikBus.Send(Bus, message.ReturnAddress, failure);
             }
         }
     }

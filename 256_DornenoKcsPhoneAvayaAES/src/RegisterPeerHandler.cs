@@ -98,6 +98,8 @@ namespace Dorneno.Kcs.Phone.AvayaAES
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                RegisterPeerResponse failure = new RegisterPeerResponse() { MessageId = MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = message.UniqueId, Success = false };
+                await AldevikBus.Send(Bus, message.ReturnAddress, failure.InstantiateFrom(message));
             }
         }
     }

@@ -54,8 +54,8 @@ namespace Dorneno.Kcs.Phone.AvayaAES
         }
 
         /// <summary>
-        /// A missing rbs2-corr-id header throws before the call is resumed. All exceptions are
-        /// logged and swallowed, so the sender then gets no reply.
+        /// A missing rbs2-corr-id header throws before the call is resumed. Any other exception is
+        /// logged and answered with a reply with Success false.
         /// </summary>
         public async Task Handle(UnholdCallRequest message)
         {
@@ -69,8 +69,8 @@ namespace Dorneno.Kcs.Phone.AvayaAES
                     Success = true,
                     CallDto = message.CallDto
                 };
-                // response has Success true. The reply goes out only if ResumeCall returns without
-                // throwing.
+                // response has Success true. It goes out only if ResumeCall returns without
+                // throwing; otherwise the catch replies with Success false.
                 UnholdCallResponse returnMessage = response.InstantiateFrom(message);
 
                 CallManager.Dialer.ResumeCall(message.SessionId);
@@ -82,6 +82,8 @@ namespace Dorneno.Kcs.Phone.AvayaAES
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                UnholdCallResponse failure = new UnholdCallResponse() { MessageId = MessageContext.Current.Headers["rbs2-corr-id"].ToString(), UniqueId = message.UniqueId, Success = false, CallDto = message.CallDto };
+                await AldevikBus.Send(Bus, message.ReturnAddress, failure.InstantiateFrom(message));
             }
         }
     }

@@ -82,6 +82,8 @@ namespace Dorneno.Kcs.Phone.AvayaAES
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                UnregisterPeerResponse failure = new UnregisterPeerResponse() { MessageId = MessageContext.Current.Headers["rbs2-corr-id"].ToString(), UniqueId = message.UniqueId, Success = false };
+                await AldevikBus.Send(Bus, message.ReturnAddress, failure.InstantiateFrom(message));
             }
         }
     }

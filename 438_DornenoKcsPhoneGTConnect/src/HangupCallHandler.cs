@@ -27,8 +27,8 @@ namespace Dorneno.Kcs.Phone.GTConnect
 
         /// <summary>
         /// Builds the reply before the hang-up is sent, so the reply is prepared from the request
-        /// alone. Any exception, including a missing correlation header, is only logged, and then
-        /// no reply is sent at all.
+        /// alone. Any exception is logged and, unless the correlation header is missing, answered
+        /// with a reply with Success false.
         /// </summary>
         public async Task Handle(HangupCallRequest message)
         {
@@ -54,6 +54,8 @@ namespace Dorneno.Kcs.Phone.GTConnect
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                var failureMessage = new HangupCallResponse { MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = message.UniqueId, Success = false, CallDto = message.CallDto };
+                await Bus.Advanced.Routing.Send(message.ReturnAddress, failureMessage.InstantiateFrom(message));
             }
         }
     }

@@ -27,7 +27,7 @@ namespace Dorneno.Kcs.Phone.GTConnect
 
         /// <summary>
         /// Same shape as the other call handlers: it replies with Success only when HoldCall
-        /// returns, and if anything throws it just logs and sends no reply.
+        /// returns, and if anything throws it logs and replies with Success false.
         /// </summary>
         public async Task Handle(HoldCallRequest message)
         {
@@ -51,6 +51,8 @@ namespace Dorneno.Kcs.Phone.GTConnect
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                var failureMessage = new HoldCallResponse { MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = message.UniqueId, Success = false, CallDto = message.CallDto };
+                await Bus.Advanced.Routing.Send(message.ReturnAddress, failureMessage.InstantiateFrom(message));
             }
         }
     }

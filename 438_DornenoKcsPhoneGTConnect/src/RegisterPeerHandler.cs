@@ -64,6 +64,8 @@ namespace Dorneno.Kcs.Phone.GTConnect
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                var failureMessage = new RegisterPeerResponse { MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = message.UniqueId, Success = false };
+                await Bus.Advanced.Routing.Send(message.ReturnAddress, failureMessage.InstantiateFrom(message));
             }
         }
     }

@@ -28,7 +28,7 @@ namespace Dorneno.Kcs.Phone.Unexus
 
 		/// <summary>
 		/// The reply is built before the provider call, so a throwing call skips the send; the
-		/// exception is only logged and the caller receives nothing.
+		/// exception is logged and the caller receives a reply with Success false.
 		/// </summary>
 		public async Task Handle(HangupCallRequest message)
 		{
@@ -44,8 +44,8 @@ namespace Dorneno.Kcs.Phone.Unexus
 
 				var response = hangupCallResponse.InstantiateFrom<HangupCallRequest, HangupCallResponse>(message);
 
-				// Success is already set to true here; it does not reflect whether the hangup
-				// reached the provider.
+				// Success is already set to true here; this reply is sent only if the hangup does
+				// not throw.
 				CallManager.UxDialer.Hangup(message.SessionId);
 
 				await AldevikBus.Send(Bus, message.ReturnAddress, response);
@@ -53,6 +53,8 @@ namespace Dorneno.Kcs.Phone.Unexus
 			catch (Exception ex)
 			{
 				_logger.Error(ex);
+				var failure = new HangupCallResponse { MessageId = MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = message.UniqueId, Success = false, CallDto = message.CallDto };
+				await AldevikBus.Send(Bus, message.ReturnAddress, failure.InstantiateFrom<HangupCallRequest, HangupCallResponse>(message));
 			}
 		}
 	}

@@ -27,8 +27,8 @@ namespace Dorneno.Kcs.Phone.Unexus
 		}
 
 		/// <summary>
-		/// The reply is built before the provider call; if the call throws, no reply is sent and
-		/// the error is only logged.
+		/// The reply is built before the provider call; if the call throws, the error is logged and
+		/// a reply with Success false is sent instead.
 		/// </summary>
 		public async Task Handle(HoldCallRequest message)
 		{
@@ -43,7 +43,7 @@ namespace Dorneno.Kcs.Phone.Unexus
 
 				var response = holdCallResponse.InstantiateFrom<HoldCallRequest, HoldCallResponse>(message);
 
-				// Success was set true beforehand and does not depend on this hold call.
+				// Success was set true beforehand; this reply is sent only if the hold does not throw.
 				CallManager.UxDialer.Hold(message.SessionId);
 
 				await AldevikBus.Send(Bus, message.ReturnAddress, response);
@@ -51,6 +51,8 @@ namespace Dorneno.Kcs.Phone.Unexus
 			catch (Exception ex)
 			{
 				_logger.Error(ex);
+				var failure = new HoldCallResponse { MessageId = MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = message.UniqueId, Success = false, CallDto = message.CallDto };
+				await AldevikBus.Send(Bus, message.ReturnAddress, failure.InstantiateFrom<HoldCallRequest, HoldCallResponse>(message));
 			}
 		}
 	}

@@ -49,6 +49,8 @@ namespace Dorneno.Kcs.Phone.Unexus
 			catch (Exception ex)
 			{
 				_logger.Error(ex);
+				var failure = new RegisterPeerResponse { MessageId = MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = message.UniqueId, Success = false };
+				await AldevikBus.Send(Bus, message.ReturnAddress, failure.InstantiateFrom<RegisterPeerRequest, RegisterPeerResponse>(message));
 			}
 		}
 	}

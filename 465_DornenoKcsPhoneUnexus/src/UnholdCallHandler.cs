@@ -27,8 +27,8 @@ namespace Dorneno.Kcs.Phone.Unexus
 		}
 
 		/// <summary>
-		/// The reply is built first, but a throw from Unhold skips the send, and the error is only
-		/// logged.
+		/// The reply is built first, but a throw from Unhold skips the send; the error is logged
+		/// and a reply with Success false is sent.
 		/// </summary>
 		public async Task Handle(UnholdCallRequest message)
 		{
@@ -43,8 +43,8 @@ namespace Dorneno.Kcs.Phone.Unexus
 
 				var response = unholdCallResponse.InstantiateFrom<UnholdCallRequest, UnholdCallResponse>(message);
 
-				// Success was already set true before this call and does not depend on its
-				// outcome.
+				// Success was already set true before this call; this reply is sent only if the
+				// unhold does not throw.
 				CallManager.UxDialer.Unhold(message.SessionId);
 
 				await AldevikBus.Send(Bus, message.ReturnAddress, response);
@@ -52,6 +52,8 @@ namespace Dorneno.Kcs.Phone.Unexus
 			catch (Exception ex)
 			{
 				_logger.Error(ex);
+				var failure = new UnholdCallResponse { MessageId = MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = message.UniqueId, Success = false, CallDto = message.CallDto };
+				await AldevikBus.Send(Bus, message.ReturnAddress, failure.InstantiateFrom<UnholdCallRequest, UnholdCallResponse>(message));
 			}
 		}
 	}

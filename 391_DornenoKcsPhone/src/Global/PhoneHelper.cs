@@ -188,8 +188,8 @@ namespace Dorneno.Kcs.Phone.Global
         }
 
         /// <summary>
-        /// Disposes the shared WebClient in the finally block even though the static property keeps
-        /// the same instance, so later calls reuse a disposed client.
+        /// Disposes the shared WebClient in the finally block and clears it, so the next call gets
+        /// a new client.
         /// </summary>
         public static EmployeeDto GetEmployeeById(string employeeId, string sessionTokenId)
         {
@@ -222,6 +222,7 @@ namespace Dorneno.Kcs.Phone.Global
                 if (null != WebClient)
                 {
                     WebClient.Dispose();
+                    _webClient = null;
                 }
             }
 

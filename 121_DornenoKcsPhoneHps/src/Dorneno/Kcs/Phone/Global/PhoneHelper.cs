@@ -230,10 +230,13 @@ namespace Dorneno.Kcs.Phone.Global
             }
             finally
             {
-                // The shared client is disposed after every call but stays assigned in _webClient,
-                // so the next call reuses that disposed instance.
+                // The shared client is disposed after every call and cleared, so the next call
+                // creates a new one.
                 if (WebClient != null)
+                {
                     WebClient.Dispose();
+                    _webClient = null;
+                }
             }
 
             return employeeDto;

@@ -234,9 +234,8 @@ namespace Dorneno.Kcs.Phone.Global
             try
             {
                 IList<EmployeeDto> employees = null;
-                // The shared WebClient carries the session header and is disposed in finally, so
-                // the next use of the WebClient property gets a disposed instance unless it is
-                // replaced.
+                // The shared WebClient carries the session header and is disposed and cleared in
+                // finally, so the next use of the WebClient property creates a new one.
                 WebClient.AddWebHeaderCollectionPart(sessionTokenId);
                 // The id is quoted and escaped so it stays a single OData string literal inside
                 // the $filter.
@@ -258,6 +257,7 @@ namespace Dorneno.Kcs.Phone.Global
                 if (WebClient != null)
                 {
                     WebClient.Dispose();
+                    _webClient = null;
                 }
             }
 

@@ -225,9 +225,10 @@ namespace Dorneno.Kcs.Phone.Global
             {
                 if (WebClient != null)
                 {
-                    // The shared client is disposed after every call, but the field still refers
-                    // to it, so later calls reuse the disposed instance.
+                    // The shared client is disposed after every call and cleared, so the next call
+                    // creates a new one.
                     WebClient.Dispose();
+                    _webClient = null;
                 }
             }
             

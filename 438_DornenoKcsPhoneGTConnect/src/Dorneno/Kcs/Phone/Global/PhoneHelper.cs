@@ -49,8 +49,8 @@ namespace Dorneno.Kcs.Phone.Global
         /// </summary>
         private static ApplicationSettings _AppSetting;
         /// <summary>
-        /// Shared by every caller of WebClient. Because GetEmployeeById disposes it after each
-        /// call, the next access works on that same disposed instance unless a setter replaced it.
+        /// Shared by every caller of WebClient. GetEmployeeById disposes it after each call and
+        /// clears it, so the next access creates a new one.
         /// </summary>
         private static IWebClient _webClient;
 
@@ -261,10 +261,11 @@ namespace Dorneno.Kcs.Phone.Global
             finally
             {
                 // WebClient is the lazy property and never returns null, so this always disposes
-                // the shared client, even when the download threw.
+                // the shared client, even when the download threw, and clears it.
                 if (WebClient != null)
                 {
                     WebClient.Dispose();
+                    _webClient = null;
                 }
             }
             return employee;
