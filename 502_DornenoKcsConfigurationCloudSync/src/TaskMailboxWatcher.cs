@@ -147,9 +147,9 @@ namespace Dorneno.Kcs.Configuration.CloudSync
                     // not lead to redelivery.
                     message.Complete();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    _log.Error("Indicates a problem, unlock message in subscription");
+                    _log.Error("Indicates a problem, unlock message in subscription", ex);
                     // Abandoning releases the lock, so the message can be delivered again, and
                     // each redelivery starts the delete-and-reload from scratch.
                     message.Abandon();
