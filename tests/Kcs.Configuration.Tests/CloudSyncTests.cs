@@ -86,5 +86,48 @@ namespace Kcs.Configuration.Tests
                 Directory.Delete(folder, true);
             }
         }
+
+        /// <summary>
+        /// A changed application setting too large for the change notice is fetched from the cloud
+        /// administration by its key, which reaches it whole when it holds an ampersand.
+        /// </summary>
+        [Fact]
+        public void ApplicationSettingWatcherFetchesAnOversizedSettingByItsWholeKey()
+        {
+            string id = Guid.NewGuid().ToString("N");
+            _db.Scalar("CREATE TEMPORARY TABLE setting SELECT * FROM ApplicationSettings WHERE SettingKey = 'KcsApplicationUrl'; UPDATE setting SET ApplicationSettingId = @p0, SettingKey = 'Terms&Conditions'; INSERT INTO ApplicationSettings SELECT * FROM setting", id);
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string folder = Path.Combine(Path.GetTempPath(), "kcstest-cloudsync-" + Guid.NewGuid().ToString("N"));
+            var admin = new HttpListener();
+            admin.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            admin.Start();
+            Environment.SetEnvironmentVariable("SERVICEBUS_ROOT", folder);
+            Environment.SetEnvironmentVariable("ALDEVIK_InstanceId", "kcstest");
+            Environment.SetEnvironmentVariable("ALDEVIK_CloudAdminUrl", "http://127.0.0.1:" + port);
+            try
+            {
+                new Dorneno.Kcs.Configuration.CloudSync.ApplicationSettingWatcher().WatchChangesOnline();
+                File.WriteAllText(Path.Combine(folder, "klantcontactbeheercloudupdate", "kcstest_1", "1.msg"), "[{\"Id\":\"" + id + "\",\"IsSizeExceeds\":true}]");
+
+                Task<HttpListenerContext> request = admin.GetContextAsync();
+                Assert.True(request.Wait(TimeSpan.FromSeconds(30)), "no fetch came");
+                var context = request.Result;
+                context.Response.Close();
+                Assert.Equal("/api/ApplicationSettings/GetApplicationSetting", context.Request.Url.AbsolutePath);
+                Assert.Equal("Terms&Conditions", context.Request.QueryString["key"]);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("SERVICEBUS_ROOT", null);
+                Environment.SetEnvironmentVariable("ALDEVIK_InstanceId", null);
+                Environment.SetEnvironmentVariable("ALDEVIK_CloudAdminUrl", null);
+                admin.Close();
+                _db.Scalar("DELETE FROM ApplicationSettings WHERE ApplicationSettingId = @p0", id);
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }
