@@ -19,15 +19,27 @@ namespace Dorneno.Kcs.Databases.Logger
         public void Write(string message, params object[] args)
         {
             StreamWriter sw = new StreamWriter(logFilePath, true);
-            sw.Write(message, args);
-            sw.Close();
+            try
+            {
+                sw.Write(message, args);
+            }
+            finally
+            {
+                sw.Close();
+            }
         }
 
         public void WriteLine(string message, params object[] args)
         {
             StreamWriter sw = new StreamWriter(logFilePath, true);
-            sw.WriteLine(message, args);
-            sw.Close();
+            try
+            {
+                sw.WriteLine(message, args);
+            }
+            finally
+            {
+                sw.Close();
+            }
         }
         #endregion
     }

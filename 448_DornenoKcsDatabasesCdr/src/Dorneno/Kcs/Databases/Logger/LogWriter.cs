@@ -30,11 +30,17 @@ namespace Dorneno.Kcs.Databases.Logger
         /// <param name="args">The args.</param>
         public void Write(string message, params object[] args)
         {
-            // Passing true appends to the file, or creates it if it is missing. If a write throws,
-            // the writer is not closed.
+            // Passing true appends to the file, or creates it if it is missing. The writer is
+            // closed even if the write throws.
             StreamWriter sw = new StreamWriter(logFilePath, true);
-            sw.Write(message, args);
-            sw.Close();
+            try
+            {
+                sw.Write(message, args);
+            }
+            finally
+            {
+                sw.Close();
+            }
         }
 
         /// <summary>
