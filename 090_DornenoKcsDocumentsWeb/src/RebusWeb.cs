@@ -98,6 +98,7 @@ namespace Dorneno.Kcs.Documents.Web
             {
                 _logger.Error(ex);
                 Console.WriteLine(ex.ToString());
+                throw;
             }
         }
 
@@ -106,7 +107,8 @@ namespace Dorneno.Kcs.Documents.Web
         /// Summary          
         protected virtual void Application_End(object sender, EventArgs e)
         {
-            _adapter.Dispose();
+            if (_adapter != null)
+                _adapter.Dispose();
         }
 
         /// <summary>

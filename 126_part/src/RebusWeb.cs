@@ -90,12 +90,14 @@ public class RebusWeb : HttpApplication
         {
             _logger.Error(ex);
             Console.WriteLine(ex);
+            throw;
         }
     }
 
     protected virtual void Application_End(object sender, EventArgs e)
     {
-        _adapter.Dispose();
+        if (_adapter != null)
+            _adapter.Dispose();
     }
 
     public static void SendMessageFromHub<THub>(string connectionId, object msg) where THub : Hub

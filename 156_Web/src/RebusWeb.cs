@@ -65,12 +65,14 @@ public class RebusWeb : System.Web.HttpApplication
         {
             _logger.Error(ex);
             Console.WriteLine(ex);
+            throw;
         }
     }
 
     protected virtual void Application_End(object sender, EventArgs e)
     {
-        _adapter.Dispose();
+        if (_adapter != null)
+            _adapter.Dispose();
     }
 
     public static void SendMessageFromHub(string connectionId, object msg)

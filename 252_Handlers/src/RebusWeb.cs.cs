@@ -85,11 +85,13 @@ catch(Exception ex)
 {
 _logger.Error(ex);
 System.Console.WriteLine(ex);
+throw;
 }
 }
 
 protected virtual void Application_End(Object sender, EventArgs e)
 {
+if (_adapter != null)
 _adapter.Dispose();
 }
 

@@ -96,13 +96,15 @@ namespace Dorneno.Kcs.Cases.Web
             {
                 _logger.Error(ex);
                 System.Console.WriteLine(ex);
+                throw;
             }
 
         }
 
         protected virtual void Application_End(object sender, EventArgs e)
         {
-            _adapter.Dispose();
+            if (_adapter != null)
+                _adapter.Dispose();
         }
 
         public static void SendMessageFromHub<THub>(string connectionId, object msg) where THub : Hub

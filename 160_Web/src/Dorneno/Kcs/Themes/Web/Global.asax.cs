@@ -119,12 +119,14 @@ namespace Dorneno.Kcs.Themes.Web
             {
                 _logger.Error(ex);
                 Console.WriteLine(ex);
+                throw;
             }
         }
 
         protected virtual void Application_End(object sender, EventArgs e)
         {
-            _adapter.Dispose();
+            if (_adapter != null)
+                _adapter.Dispose();
         }
 
         public static void SendMessageFromHub<THub>(string connectionId, Object msg) where THub : Hub

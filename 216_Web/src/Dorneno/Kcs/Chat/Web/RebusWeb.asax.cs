@@ -103,6 +103,7 @@ namespace Dorneno.Kcs.Chat.Web
             {
                 _logger.Error(ex);
                 Console.WriteLine(ex);
+                throw;
             }
         }
 
@@ -111,7 +112,8 @@ namespace Dorneno.Kcs.Chat.Web
         /// </summary>
         protected virtual void Application_End(object sender, EventArgs e)
         {
-            _adapter.Dispose();
+            if (_adapter != null)
+                _adapter.Dispose();
         }
 
         public static void SendMessageFromHub<THub>(string connectionId, object msg) where THub : Hub
