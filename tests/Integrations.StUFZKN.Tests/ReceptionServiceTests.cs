@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
@@ -566,7 +567,18 @@ namespace Integrations.StUFZKN.Tests
             }
         }
 
-        ZAKLk02ResponseWrapper Post(string caseNumber)
+        // A refused notification's documents, stored as files on their way to the handler, are all removed again.
+        [Fact]
+        public void ARefusedNotificationLeavesNoneOfItsDocumentsFiles()
+        {
+            var documents = new[] { "a.txt", "b.txt" }.Select(name => new ZAKEDCbasis { gerelateerde = new EDCbasis { inhoud = new BinaireInhoudbasis { bestandsnaam = name, Value = new byte[] { 1, 2, 3 } } } }).ToArray();
+
+            Assert.Throws<FaultException<Dorneno.Integrations.StUF.Fo02Bericht>>(() => Post("Z-1", documents));
+            var files = Path.Combine(_site.Root, "files");
+            Assert.Empty(Directory.Exists(files) ? Directory.GetFiles(files, "*", SearchOption.AllDirectories) : new string[0]);
+        }
+
+        ZAKLk02ResponseWrapper Post(string caseNumber, ZAKEDCbasis[] documents = null)
         {
             var factory = new ChannelFactory<IVerwerkSynchroneKennisgevingClient>(new BasicHttpBinding(), new EndpointAddress(_site.BaseUrl + "VerwerkSynchroneKennisgeving.svc"));
             try
@@ -575,7 +587,7 @@ namespace Integrations.StUFZKN.Tests
                 {
                     stuurgegevens = new Stuurgegevens { referentienummer = "REF-" + caseNumber },
                     parameters = new ParametersKennisgeving { mutatiesoort = Mutatiesoort.W },
-                    @object = new[] { new ZAKkennisgeving { entiteittype = "ZAK", identificatie = new ZaakIdentificatiee { Value = caseNumber } } },
+                    @object = new[] { new ZAKkennisgeving { entiteittype = "ZAK", identificatie = new ZaakIdentificatiee { Value = caseNumber }, heeftRelevant = documents } },
                 };
                 return factory.CreateChannel().zakLk02(new ZAKLk02RequestWrapper(notification));
             }
