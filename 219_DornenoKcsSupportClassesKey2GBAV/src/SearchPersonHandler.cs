@@ -83,7 +83,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
                 {
                     // Alternate search sends a redirect reply in place of results, so the normal
                     // search is skipped.
-                    SendAlternateSearchResponse(requestMessage);
+                    await SendAlternateSearchResponse(requestMessage);
                     performSearchingOperation = false;
                 }
 
@@ -95,9 +95,9 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
                     if (string.IsNullOrEmpty(requestMessage.SourceLocation) || string.IsNullOrEmpty(_handlerSettings.SourceLocation) ||
                         string.Compare(requestMessage.SourceLocation, _handlerSettings.SourceLocation, StringComparison.OrdinalIgnoreCase) == 0)
                     {
-                        SendSearchStartedNotification(requestMessage);
+                        await SendSearchStartedNotification(requestMessage);
                         SearchPerson(requestMessage);
-                        SendSearchCompletedNotification(requestMessage);
+                        await SendSearchCompletedNotification(requestMessage);
 
                     }
                 }
@@ -112,8 +112,8 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
                 {
                     BusinessExceptionMessage businessExceptionMessage = ExceptionTransmitter.GetMessageUsingException<PersonBusinessExceptionMessage>(requestMessage, ex);
                     await AldevikBus.Send(Bus, HubQueueName.PERSON, businessExceptionMessage);
-                    SendSearchPersonResponse(new List<PersonDto>(), requestMessage);
-                    SendSearchCompletedNotification(requestMessage);
+                    await SendSearchPersonResponse(new List<PersonDto>(), requestMessage);
+                    await SendSearchCompletedNotification(requestMessage);
                 }
             }
         }
@@ -163,14 +163,14 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
 
                     if (searchValidationResultDto.Result == SearchValidationResult.Error)
                     {
-                        SendSearchValidationResponseMessage(searchValidationResultDto, requestMessage);
+                        SendSearchValidationResponseMessage(searchValidationResultDto, requestMessage).GetAwaiter().GetResult();
                         return;
                     }
 
                     searchValidationResultDto = IsSufficentSearchableCriteria(requestMessage);
                     if (searchValidationResultDto.Result == SearchValidationResult.Error)
                     {
-                        SendSearchValidationResponseMessage(searchValidationResultDto, requestMessage);
+                        SendSearchValidationResponseMessage(searchValidationResultDto, requestMessage).GetAwaiter().GetResult();
                         return;
                     }
 
@@ -187,7 +187,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
                         {
                             SearchPrivateFieldValidationDto searchPrivateFieldValidationDto = new SearchPrivateFieldValidationDto();
                             searchPrivateFieldValidationDto.SearchedPrivateFields = requestMessage.SearchDto.SearchCriteriaFields;
-                            SendSearchPrivateFieldValidationResponse(searchPrivateFieldValidationDto, requestMessage);
+                            SendSearchPrivateFieldValidationResponse(searchPrivateFieldValidationDto, requestMessage).GetAwaiter().GetResult();
                             return;
                         }
                     }
@@ -226,7 +226,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
                 {
                     // Linked external data is merged into each page before that page is sent.
                     ExternalEntityDataManager.MergeExternalData(baseDtoList.ToList<BaseDto>());
-                    SendSearchPersonResponse(baseDtoList, message);
+                    SendSearchPersonResponse(baseDtoList, message).GetAwaiter().GetResult();
                 }
             }
         }
@@ -279,7 +279,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
             string validationMessageText = Dorneno.Kcs.Core.Resources.Resources.ToString("SearchValidationMessage_UnauthorizedUser")
                 .Replace("{SOURCE}", sourceName);
             SearchValidationResultDto searchValidationResultDto = SearchValidator.GetSearchValidationResultDto(SearchValidationResult.Error, validationMessageText);
-            SendSearchValidationResponseMessage(searchValidationResultDto, message);
+            SendSearchValidationResponseMessage(searchValidationResultDto, message).GetAwaiter().GetResult();
         }
 
         /// <summary>

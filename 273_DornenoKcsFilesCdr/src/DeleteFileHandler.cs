@@ -66,7 +66,7 @@ namespace Dorneno.Kcs.Files.Cdr
                                 _logger.Debug("File Successfully Deleted");
                                 // The reply is sent before the session is disposed, so a failing
                                 // commit can follow a Success reply.
-                                SendDeleteFileResponseMessage(ActionResult.Success, requestMessage);
+                                await SendDeleteFileResponseMessage(ActionResult.Success, requestMessage);
 
                             }
                         }
@@ -76,7 +76,7 @@ namespace Dorneno.Kcs.Files.Cdr
                 {
                     // A null request reaches here too and then throws inside the send, which the
                     // catch below logs.
-                    SendDeleteFileResponseMessage(ActionResult.Invalid, requestMessage);
+                    await SendDeleteFileResponseMessage(ActionResult.Invalid, requestMessage);
                 }
             }
             catch (Exception exception)
@@ -110,7 +110,7 @@ namespace Dorneno.Kcs.Files.Cdr
 
             if (response.Result == ActionResult.Success)
             {
-                SendRemovePopularItemRequest(response);
+                await SendRemovePopularItemRequest(response);
             }
         }
 

@@ -43,7 +43,7 @@ namespace Dorneno.Kcs.Files.Cdr
                     }
                     else
                     {
-                        SendResponseMessage(null, message);
+                        SendResponseMessage(null, message).GetAwaiter().GetResult();
                     }
                 });
             }
@@ -55,7 +55,7 @@ namespace Dorneno.Kcs.Files.Cdr
                     var messageToSend = ExceptionTransmitter.GetMessageUsingException<FileBusinessExceptionMessage>(message, ex);
                     await AldevikBus.Send(Bus, HubQueueName.DOCUMENT, messageToSend);
                 }
-                SendResponseMessage(null, message);
+                await SendResponseMessage(null, message);
             }
         }
 
@@ -74,7 +74,7 @@ namespace Dorneno.Kcs.Files.Cdr
                     if (filterFileEntity != null && filterFileEntity.Count > 0)
                     {
                         var downloadTicket = FileHelper.GetDownloadTicket(FileEntity.ToDto(filterFileEntity[0]), requestMessage.SessionId);
-                        SendResponseMessage(downloadTicket, requestMessage);
+                        SendResponseMessage(downloadTicket, requestMessage).GetAwaiter().GetResult();
                     }
                 }
             }

@@ -72,7 +72,7 @@ namespace Dorneno.Kcs.Files.Cdr
                 {
                     var messageToSend = ExceptionTransmitter.GetMessageUsingException<FileBusinessExceptionMessage>(message, ex);
                     await AldevikBus.Send(_bus, HubQueueName.FILE, messageToSend);
-                    SendSearchFileResponseMessage(new List<FileDto>(), message);
+                    await SendSearchFileResponseMessage(new List<FileDto>(), message);
                     SendSearchCompletedNotification();
                 }
             }
@@ -84,12 +84,12 @@ namespace Dorneno.Kcs.Files.Cdr
             {
                 foreach (var filteredFiles in fileDtoList.Split(HandlerSettings.ResultPerResponse))
                 {
-                    SendSearchFileResponseMessage(filteredFiles, message);
+                    SendSearchFileResponseMessage(filteredFiles, message).GetAwaiter().GetResult();
                 }
             }
             else
             {
-                SendSearchFileResponseMessage(fileDtoList, message);
+                SendSearchFileResponseMessage(fileDtoList, message).GetAwaiter().GetResult();
             }
         }
 
@@ -212,7 +212,7 @@ namespace Dorneno.Kcs.Files.Cdr
                 ActiveHandlers = new List<string> { GetType().Namespace }
             };
 
-            UpdateSearchStatus(searchStatus);
+            UpdateSearchStatus(searchStatus).GetAwaiter().GetResult();
         }
 
         private void SendSearchCompletedNotification()
@@ -222,7 +222,7 @@ namespace Dorneno.Kcs.Files.Cdr
                 ActiveHandlers = new List<string>()
             };
 
-            UpdateSearchStatus(searchStatus);
+            UpdateSearchStatus(searchStatus).GetAwaiter().GetResult();
         }
 
         private async Task UpdateSearchStatus(SearchStatusDto searchStatusDto)

@@ -57,9 +57,9 @@ namespace Dorneno.Kcs.Tasks.Qmatic
                                 _logger.Debug("Available Dates Found are " + _response.AvailableDateList.Count.ToString());
                             }
                             _response.QmaticAvailabilityType = QmaticAvailabilityType.Date;
-                            // This call is not awaited, so a failed send is not caught by the
+                            // This call is awaited, so a failed send is caught by the
                             // catch block below.
-                            SendFetchAvailableDateOrTimeResponse(request, _response);
+                            await SendFetchAvailableDateOrTimeResponse(request, _response);
                             break;
                         case QmaticAvailabilityType.Time:
                             DateTime selectedDateTime = DateTime.Now;
@@ -96,7 +96,7 @@ namespace Dorneno.Kcs.Tasks.Qmatic
                             _response.AvailabilityCollectionList.Add(_availableCollectionDto);
                             _response.QmaticAvailabilityType = QmaticAvailabilityType.Time;
                             
-                            SendFetchAvailableDateOrTimeResponse(request, _response);
+                            await SendFetchAvailableDateOrTimeResponse(request, _response);
                             break;
                         case QmaticAvailabilityType.Both:
                             string availableDateUrlString = string.Format(urlString+ "calendar-backend/public/api/v1/branches/{0}/services/{1}/dates", request.SelectedLocationPublicId, request.SelectedServicePublicId);
@@ -147,7 +147,7 @@ namespace Dorneno.Kcs.Tasks.Qmatic
                             }
                             _response.QmaticAvailabilityType = QmaticAvailabilityType.Both;
 
-                            SendFetchAvailableDateOrTimeResponse(request, _response);
+                            await SendFetchAvailableDateOrTimeResponse(request, _response);
                             break;
                     }
                 }

@@ -33,8 +33,8 @@ namespace Dorneno.Kcs.Tasks.Qmatic
                 if(request != null && HandlerSettings.IsHandlerEnabled)
                 {                    
                     List<QmaticLocationDto> qmaticLocationList = Helper.GetQmaticLocations(HandlerSettings.QmaticWebserviceUrl + "calendar-backend/public/api/v1/branches/");
-                    // The response is not awaited, so a send error escapes the catch block below.
-                    SendFetchAppointmentRelatedLocationResponse(request, qmaticLocationList);
+                    // The response is awaited, so a send error reaches the catch block below.
+                    await SendFetchAppointmentRelatedLocationResponse(request, qmaticLocationList);
                 }
             }
             catch (Exception ex)

@@ -56,9 +56,9 @@ namespace Dorneno.Kcs.Tasks.Qmatic
                     _logger.Debug("Service based Url " + fetchServiceBasedLocationTask);
                     List<QmaticServicesDto> qmaticAllService = Helper.GetQmaticServicesRelatedToSelectedLocation(fetchServiceBasedLocationTask);
 
-                    // This call is not awaited, so a failure while sending the response does not
-                    // reach the catch block below.
-                    SendFetchAppointmentRelatedLocationResponse(message, qmaticAllService);
+                    // This call is awaited, so a failure while sending the response reaches the
+                    // catch block below.
+                    await SendFetchAppointmentRelatedLocationResponse(message, qmaticAllService);
                 }
 
             }

@@ -91,7 +91,7 @@ namespace Dorneno.Kcs.Tasks.Qmatic
 
                     this.logger.Debug($"Appointment Id {appointmentId}");
                     this.logger.Debug($"Appointment Status {appointmentStatus}");
-                    this.SendMakeAppointmentExternalResponse(request, request.TaskDto, appointmentStatus);
+                    await this.SendMakeAppointmentExternalResponse(request, request.TaskDto, appointmentStatus);
                 }
             }
             catch (Exception ex)

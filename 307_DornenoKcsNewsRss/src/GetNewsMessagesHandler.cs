@@ -46,7 +46,7 @@ namespace Dorneno.Kcs.News.Rss
                 {
                     RssHandler rssHandler = new RssHandler(feedUrl, _logger);
                     List<ItemDto> itemDtoList = rssHandler.GetNews();
-                    SendNewsResponse(itemDtoList, message);
+                    await SendNewsResponse(itemDtoList, message);
                 }
             }
             catch (Exception e)

@@ -58,12 +58,11 @@ namespace Dorneno.Kcs.News.Rss
 
                 if (searchNewsEnabled)
                 {
-                    // The notification, response and completion sends return tasks that are not
-                    // awaited, so their order on the bus is not guaranteed and their send errors
-                    // never reach the catch below.
-                    SendSearchStartedNotification(message);
+                    // The notification, response and completion sends are awaited in turn, so they
+                    // go out in this order and an error in building them reaches the catch below.
+                    await SendSearchStartedNotification(message);
                     SearchNews(message);
-                    SendSearchCompletedNotification(message);
+                    await SendSearchCompletedNotification(message);
                 }
             }
             catch (Exception e)
@@ -156,12 +155,12 @@ namespace Dorneno.Kcs.News.Rss
                 var chunks = ExtensionMethods.Split<ItemDto>(itemDtoList, HandlerSettings.ResultPerResponse);
                 foreach (var chunk in chunks)
                 {
-                    SendSearchNewsResponse(chunk, message);
+                    SendSearchNewsResponse(chunk, message).GetAwaiter().GetResult();
                 }
             }
             else
             {
-                SendSearchNewsResponse(itemDtoList, message);
+                SendSearchNewsResponse(itemDtoList, message).GetAwaiter().GetResult();
             }
         }
 

@@ -41,9 +41,9 @@ namespace Dorneno.Kcs.Employees.Coordinator
                 if (linkedEntityList != null && linkedEntityList.Any())
                 {
                     var result = SearchRelatedEmployee(linkedEntityList, message.UserId);
-                    // Not awaited, so the reply may still be in flight when Handle returns and a
-                    // failure while sending it never reaches the catch below.
-                    SendResponseMessage(result, message);
+                    // Awaited, so the reply is sent before Handle returns and a failure while
+                    // sending it reaches the catch below.
+                    await SendResponseMessage(result, message);
                 }
             }
             catch (Exception ex)

@@ -60,8 +60,8 @@ namespace Dorneno.Kcs.Products.PHPKB
                 }
                 else if (Utility.IsAlternateSearchEnabled(message.AlternateSearchType, message.Handler, GetType().Namespace))
                 {
-                    // Not awaited; the alternate response is sent and no search follows.
-                    SendAlternateSearchResponse(message);
+                    // The alternate response is sent and no search follows.
+                    await SendAlternateSearchResponse(message);
                     shouldRequestContinue = false;
                 }
 
@@ -71,11 +71,10 @@ namespace Dorneno.Kcs.Products.PHPKB
                     // ignoring case; otherwise nothing at all is sent, not even notifications.
                     if (string.IsNullOrEmpty(message.SourceLocation) || string.IsNullOrEmpty(HandlerSettings.SourceLocation) || string.Compare(message.SourceLocation, HandlerSettings.SourceLocation, StringComparison.OrdinalIgnoreCase) == 0)
                     {
-                        // None of these sends is awaited, so their order on the bus is not
-                        // guaranteed and send failures are not caught below.
-                        SendSearchStartedNotification(message);
+                        // These sends are awaited, so they go out on the bus in this order.
+                        await SendSearchStartedNotification(message);
                         SearchProduct(message);
-                        SendSearchCompletedNotification(message);
+                        await SendSearchCompletedNotification(message);
                     }
                 }
             }
@@ -88,8 +87,8 @@ namespace Dorneno.Kcs.Products.PHPKB
                 {
                     var messsage = ExceptionTransmitter.GetMessageUsingException<ProductBusinessExceptionMessage>(message, exception);
                     await AldevikBus.Send(_bus, HubQueueName.PRODUCT, messsage);
-                    SendSearchProductResponse(new List<ProductDto>(), message);
-                    SendSearchCompletedNotification(message);
+                    await SendSearchProductResponse(new List<ProductDto>(), message);
+                    await SendSearchCompletedNotification(message);
                 }
             }
         }
@@ -142,7 +141,7 @@ namespace Dorneno.Kcs.Products.PHPKB
 
                 SendResponseInChunks(productDtoList, searchProductRequest);
                 // Suggestions go out after the results, whether or not anything was found.
-                SendSpellCheckResponse(searchProductRequest, query);
+                SendSpellCheckResponse(searchProductRequest, query).GetAwaiter().GetResult();
             }
         }
 
@@ -181,13 +180,13 @@ namespace Dorneno.Kcs.Products.PHPKB
                
                 foreach (var list in productList)
                 {
-                    SendSearchProductResponse(list, message);
+                    SendSearchProductResponse(list, message).GetAwaiter().GetResult();
                 }
             }
             else
             {
                 // An empty result still produces one response so the receiver gets an answer.
-                SendSearchProductResponse(productDtoList, message);
+                SendSearchProductResponse(productDtoList, message).GetAwaiter().GetResult();
             }
         }
 

@@ -44,9 +44,8 @@ namespace Dorneno.Kcs.Tasks.Exchange
                // GetAllMeetingRooms catches its own errors, so an Exchange failure usually shows
                // up here as an empty list and not as an exception.
                List<MeetingRoomDto> meetingRoomDtos= GetAllMeetingRoomList(requestMessage);
-                // Not awaited. A failure while sending faults the returned task, and the catch
-                // below does not see it.
-                SendGetAllMeetingRoomsResponse(meetingRoomDtos, requestMessage);
+                // Awaited, so a failure while sending reaches the catch below.
+                await SendGetAllMeetingRoomsResponse(meetingRoomDtos, requestMessage);
             }
             catch (Exception ex)
             {

@@ -82,7 +82,7 @@ namespace Dorneno.Kcs.Tasks.Exchange
             {
                 _logger.Debug("Number of Tasks found from Exchange : " + taskDtoList.Count.ToString());
             }
-            SendSearchTaskResponse(taskDtoList, searchTaskRequest);          
+            SendSearchTaskResponse(taskDtoList, searchTaskRequest).GetAwaiter().GetResult();          
         }
         #region Filtering 
         private List<TaskDto> FilterTaskListByCriterias(List<TaskDto> taskDtoList, SearchDto searchDto,SearchTaskRequest searchTaskRequest)

@@ -73,8 +73,8 @@ namespace Dorneno.Kcs.SupportClasses.OrganizationStUF
                     if (AuthorizationManager.HasRights(EntityFqdn.Organization, requestMessage.UserId,
                                                               GetType().Namespace, (requestMessage.Mode == RecordOperationMode.New) ? OperationType.Add : OperationType.Edit))
                     {
-                        // This call is not awaited, so the send and save run without the try block
-                        // watching them, and their exceptions never reach the catch below.
+                        // Its response is sent before it returns, so the try block watches the send
+                        // and its exceptions reach the catch below.
                         CreateOrganization(requestMessage);
                     }
                     else
@@ -113,12 +113,12 @@ namespace Dorneno.Kcs.SupportClasses.OrganizationStUF
                 {
                     // An Add that passed the checks is still answered with Reject and nothing is
                     // stored; only Edit leads to a save.
-                    SendCreateOrganizationResponse(requestMessage.OrganizationDto, ActionResult.Denied, requestMessage);
+                    SendCreateOrganizationResponse(requestMessage.OrganizationDto, ActionResult.Denied, requestMessage).GetAwaiter().GetResult();
 
                 }
                 else if (requestMessage.Mode == RecordOperationMode.Edit)
                 {
-                    SendCreateOrganizationResponse(requestMessage.OrganizationDto, ActionResult.Success, requestMessage);
+                    SendCreateOrganizationResponse(requestMessage.OrganizationDto, ActionResult.Success, requestMessage).GetAwaiter().GetResult();
                 }
             }
         }

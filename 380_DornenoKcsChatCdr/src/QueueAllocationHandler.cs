@@ -243,8 +243,8 @@ namespace Dorneno.Kcs.Chat.Cdr
                             // chats that were deleted here.
                             chatMessageQueueList.Remove(longWaitedQueue);
                             _logger.Debug("SendFailureMessage: Failure message, something went wrong");
-                            // Not awaited, so send errors here are not caught by this try.
-                            SendNotificationMessage(longWaitedQueue, HandlerSettings.FailureMessage, ChatMessageType.MaximumWaiting);
+                            // Waited on, so send errors here are caught by this try.
+                            SendNotificationMessage(longWaitedQueue, HandlerSettings.FailureMessage, ChatMessageType.MaximumWaiting).GetAwaiter().GetResult();
                         }
                     }
                 }

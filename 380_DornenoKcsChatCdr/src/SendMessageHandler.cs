@@ -91,7 +91,7 @@ namespace Dorneno.Kcs.Chat.Cdr
                                 VerifyCustomerDetail(requestMessage);
                             }
                                                             
-                            SendMessageResponse(requestMessage);
+                            await SendMessageResponse(requestMessage);
 
                             if (requestMessage.ChatDto.State == ChatState.Ended)
                             {

@@ -157,7 +157,7 @@ namespace Dorneno.Kcs.Organizations.Cdr
                 }
             }
 
-            SendCreateOrUpdateOrganizationResponse(requestMessage.OrganizationDto, result, requestMessage);
+            SendCreateOrUpdateOrganizationResponse(requestMessage.OrganizationDto, result, requestMessage).GetAwaiter().GetResult();
         }
 
         private string SaveOrUpdateOrganization(IPersistenceManager persistenceManager, OrganizationDto organizationDto)

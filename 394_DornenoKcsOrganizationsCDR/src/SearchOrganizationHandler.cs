@@ -144,7 +144,7 @@ namespace Dorneno.Kcs.Organizations.Cdr
 
                 if (totalCount <= resultPerResponse)
                 {
-                    SendSearchOrganizationResponse(organizationDtoList, message);
+                    SendSearchOrganizationResponse(organizationDtoList, message).GetAwaiter().GetResult();
                     return;
                 }
 
@@ -161,7 +161,7 @@ namespace Dorneno.Kcs.Organizations.Cdr
                     }
 
                     runningCount = runningCount + responseList.Count;
-                    SendSearchOrganizationResponse(responseList, message);
+                    SendSearchOrganizationResponse(responseList, message).GetAwaiter().GetResult();
                 }
             }
         }
@@ -212,7 +212,7 @@ namespace Dorneno.Kcs.Organizations.Cdr
                         SearchedPrivateFields = searchDto.SearchCriteriaFields
                     };
 
-                    SendSearchPrivateFieldValidationResponse(searchPrivateFieldValidationDto, message);
+                    SendSearchPrivateFieldValidationResponse(searchPrivateFieldValidationDto, message).GetAwaiter().GetResult();
                     return organizationDtoList;
                 }
             }

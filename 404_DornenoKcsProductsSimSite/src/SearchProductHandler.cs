@@ -70,9 +70,9 @@ namespace Dorneno.Kcs.Products.SimSite
                 }
                 else if (Utility.IsAlternateSearchEnabled(message.AlternateSearchType, message.Handler, this.GetType().Namespace))
                 {
-                    // Not awaited, so sending goes on after this line. The flag below makes an
+                    // Awaited, so it is sent before this handler goes on. The flag below makes an
                     // alternate search replace the normal search rather than add to it.
-                    SendAlternateSearchResponse(message);
+                    await SendAlternateSearchResponse(message);
                     allSourceRequest = false;
                 }
                 if (allSourceRequest)
@@ -82,11 +82,11 @@ namespace Dorneno.Kcs.Products.SimSite
                     // ignored and sends nothing.
                     if (string.IsNullOrEmpty(message.SourceLocation) || string.IsNullOrEmpty(HandlerSettings.SourceLocation) || String.Compare(message.SourceLocation, HandlerSettings.SourceLocation, StringComparison.OrdinalIgnoreCase) == 0)
                     {
-                        // The three sends below are not awaited. The order in which they are
-                        // issued does not guarantee the order in which they reach the bus.
-                        SendSearchStartedNotification(message);
+                        // The three sends below are awaited, so they reach the bus in the order
+                        // in which they are issued.
+                        await SendSearchStartedNotification(message);
                         SearchProduct(message);
-                        SendSearchCompletedNotification(message);
+                        await SendSearchCompletedNotification(message);
                     }
                 }
             }
@@ -99,8 +99,8 @@ namespace Dorneno.Kcs.Products.SimSite
                 {
                     BusinessExceptionMessage innerMessage = ExceptionTransmitter.GetMessageUsingException<ProductBusinessExceptionMessage>(message, exception);
                     await AldevikBus.Send(_bus, HubQueueName.PRODUCT, innerMessage);
-                    SendSearchProductResponse(new List<ProductDto>(), message);
-                    SendSearchCompletedNotification(message);
+                    await SendSearchProductResponse(new List<ProductDto>(), message);
+                    await SendSearchCompletedNotification(message);
                 }
             }
         }
@@ -160,7 +160,7 @@ namespace Dorneno.Kcs.Products.SimSite
                 // least one reply.
                 SendResponseInChunks(productDtoList, searchProductRequest);
                 // Suggestions are requested even when searchQuery is null or empty.
-                SendSpellCheckResponse(searchProductRequest, searchQuery);
+                SendSpellCheckResponse(searchProductRequest, searchQuery).GetAwaiter().GetResult();
             }
         }
 
@@ -201,14 +201,14 @@ namespace Dorneno.Kcs.Products.SimSite
                 IEnumerable<List<ProductDto>> lists = productDtoList.Split(HandlerSettings.ResultPerResponse);
                 foreach (List<ProductDto> dtoList in lists)
                 {
-                    SendSearchProductResponse(dtoList, message);
+                    SendSearchProductResponse(dtoList, message).GetAwaiter().GetResult();
                 }
             }
             else
             {
                 // An empty or null list still goes out as one response, so "no results" is
                 // reported explicitly.
-                SendSearchProductResponse(productDtoList, message);
+                SendSearchProductResponse(productDtoList, message).GetAwaiter().GetResult();
             }
         }
 

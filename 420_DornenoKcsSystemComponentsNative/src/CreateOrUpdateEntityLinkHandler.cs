@@ -149,9 +149,9 @@ namespace Dorneno.Kcs.SystemComponents.Native
 
                 if (requestMessage.AddToCase)
                 {
-                    // This call is not awaited, so any failure is only logged inside
+                    // This call is waited on; any failure is only logged inside
                     // SendAddDocumentAsContactHistory and does not change the result.
-                    SendAddDocumentAsContactHistory(requestMessage);
+                    SendAddDocumentAsContactHistory(requestMessage).GetAwaiter().GetResult();
                 }
             }
             catch (Exception ex)

@@ -52,7 +52,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                         objLicenseDetailDto = GetLicenseDetail(licenseManager);
                         // Both the feature list and the licence detail are read before the licence
                         // manager is disposed, so the reply carries no reference to it.
-                        await Task.Run(() => { SendLicenseSpecificResponse(message, licenseSpecificFeatureList, objLicenseDetailDto); });
+                        await Task.Run(async () => { await SendLicenseSpecificResponse(message, licenseSpecificFeatureList, objLicenseDetailDto); });
                     }
                 }
             }
@@ -61,7 +61,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                 _logger.Error(ex);
                 // On any failure a reply is still attempted, with a null feature list and null
                 // detail, so the requester gets an answer it can recognise as empty.
-                SendLicenseSpecificResponse(message, null, null);
+                await SendLicenseSpecificResponse(message, null, null);
             }
         }
 

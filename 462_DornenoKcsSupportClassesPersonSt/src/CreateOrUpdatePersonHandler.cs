@@ -66,8 +66,8 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
                 //CheckAuthorization to perform create or Update Operation
                if (AuthorizationManager.HasRights(EntityFqdn.Person, requestMessage.UserId, GetType().Namespace, requestMessage.Mode == RecordOperationMode.New ? OperationType.Add : OperationType.Edit))
                 {
-                    // The returned task is not awaited, so failures in sending or saving do not
-                    // reach the catch block above.
+                    // Its response is sent before it returns, so a failure in building or sending
+                    // it reaches the catch block below.
                     CreateOrUpdatePerson(requestMessage);
                 }
                 else
@@ -102,11 +102,11 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
             {
                 if (requestMessage.Mode == RecordOperationMode.New)
                 {
-                    SendCreateOrUpdatePersonResponse(requestMessage.PersonDto, ActionResult.Denied, requestMessage);
+                    SendCreateOrUpdatePersonResponse(requestMessage.PersonDto, ActionResult.Denied, requestMessage).GetAwaiter().GetResult();
                 }
                 else if (requestMessage.Mode == RecordOperationMode.Edit)
                 {
-                    SendCreateOrUpdatePersonResponse(requestMessage.PersonDto, ActionResult.Success, requestMessage);
+                    SendCreateOrUpdatePersonResponse(requestMessage.PersonDto, ActionResult.Success, requestMessage).GetAwaiter().GetResult();
                 }
             }
         }

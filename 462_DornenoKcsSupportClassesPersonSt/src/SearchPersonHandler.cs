@@ -95,9 +95,8 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
                 }
                 else if (Utility.IsAlternateSearchEnabled(message.AlternateSearchType, message.Handler, _objectSource))
                 {
-                    // This call is not awaited, so the response may still be in flight when the
-                    // handler returns.
-                    SendAlternateSearchResponse(message);
+                    // This call is awaited, so the response is sent before the handler goes on.
+                    await SendAlternateSearchResponse(message);
                     isSearchingAllowed = false;
                 }
 
@@ -108,9 +107,9 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
 					if ((string.IsNullOrEmpty(message.SourceLocation) || string.IsNullOrEmpty(_handlerSettings.SourceLocation))
 						|| string.Compare(message.SourceLocation, _handlerSettings.SourceLocation, StringComparison.OrdinalIgnoreCase) == 0)
 					{
-						SendSearchStartedNotification(message);
+						await SendSearchStartedNotification(message);
 						SearchPerson(message);
-						SendSearchCompletedNotification(message);
+						await SendSearchCompletedNotification(message);
 						// Returning here skips the "not searching" log below, which fires for both
 						// refusal reasons.
 						return;
@@ -129,10 +128,10 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
 				{
 					BusinessExceptionMessage dmsErrorMessage = ExceptionTransmitter.GetMessageUsingException<PersonBusinessExceptionMessage>(message, exception);
 					await AldevikBus.Send(Bus, HubQueueName.PERSON, dmsErrorMessage);
-					// The response and completion sends here are not awaited, so their order
-					// relative to the error message is not guaranteed.
-					SendSearchPersonResponse(new List<PersonDto>(), message);
-					SendSearchCompletedNotification(message);
+					// The response and completion sends here are awaited, so they follow the
+					// error message in this order.
+					await SendSearchPersonResponse(new List<PersonDto>(), message);
+					await SendSearchCompletedNotification(message);
 				}
 			}
 		}
@@ -194,7 +193,7 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
 			// unless the field is unsupported (see below).
 			if (searchValidationResultDto.Result != SearchValidationResult.Success)
 			{
-				SendSearchValidationResponseMessage(searchValidationResultDto, searchPersonRequest);
+				SendSearchValidationResponseMessage(searchValidationResultDto, searchPersonRequest).GetAwaiter().GetResult();
 			}
 
 			var privateFieldList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Person, searchPersonRequest.UserId, GetType().Namespace);
@@ -213,7 +212,7 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
 
 					searchPrivateFieldValidationDto.SearchedPrivateFields = searchPersonRequest.SearchDto.SearchCriteriaFields;
 
-					SendSearchPrivateFieldValidationResponse(searchPrivateFieldValidationDto, searchPersonRequest);
+					SendSearchPrivateFieldValidationResponse(searchPrivateFieldValidationDto, searchPersonRequest).GetAwaiter().GetResult();
 					_logger.Debug("Not searching, because private field validation");
 					return;
 				}
@@ -266,7 +265,7 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
 				{
 					// External data is merged into each chunk just before it is sent.
 					ExternalEntityDataManager.MergeExternalData(subList.ToList<BaseDto>());
-					SendSearchPersonResponse(subList, message);
+					SendSearchPersonResponse(subList, message).GetAwaiter().GetResult();
 				}
 			}
 		}

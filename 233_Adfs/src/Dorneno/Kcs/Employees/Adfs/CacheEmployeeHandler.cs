@@ -237,12 +237,12 @@ namespace Dorneno.Kcs.Employees.Adfs
                     // Blocks the handler thread before every chunk, including the first; 3 chunks
                     // at 500 ms hold the worker about 1.5 s.
                     Thread.Sleep(waitingTime);
-                    // The send is not awaited, so send failures are not observed here.
-                    _bus.Send(employeeResponse);
+                    // The send is waited on, so send failures surface to the caller.
+                    _bus.Send(employeeResponse).GetAwaiter().GetResult();
                 }  // foreach
 
                 //Send Employee Trigger
-                Bus.Advanced.Routing.Send(ComponentQueueName.REPORTS_TRIGGER_LISTENER, new LogEmployeeDataRequest());
+                Bus.Advanced.Routing.Send(ComponentQueueName.REPORTS_TRIGGER_LISTENER, new LogEmployeeDataRequest()).GetAwaiter().GetResult();
             }  // if 
 
         }

@@ -66,7 +66,7 @@ namespace Dorneno.Kcs.Phone.Coordinator
             try
             {
                 var statisticList = FetchStatisticList(request);
-                SendStatisticResponseMessage(statisticList, request);
+                SendStatisticResponseMessage(statisticList, request).GetAwaiter().GetResult();
             }
             catch (Exception e)
             {

@@ -73,7 +73,7 @@ namespace Dorneno.Kcs.SupportClasses.SamenwerkendeCatalogi
                 {
                     if (Utility.IsAlternateSearchEnabled(message.AlternateSearchType, message.Handler, _objectSource))
                     {
-                        SendAlternateSearchResponse(message);
+                        await SendAlternateSearchResponse(message);
                         continueSearching = false;
                     }
                 }
@@ -84,9 +84,9 @@ namespace Dorneno.Kcs.SupportClasses.SamenwerkendeCatalogi
                         || string.IsNullOrEmpty(_handlerSettings.SourceLocation)
                         || string.Compare(message.SourceLocation, _handlerSettings.SourceLocation, StringComparison.OrdinalIgnoreCase) == 0))
                 {
-                    SendSearchStartedNotification(message);
+                    await SendSearchStartedNotification(message);
                     SearchProduct(message);
-                    SendSearchCompletedNotification(message);
+                    await SendSearchCompletedNotification(message);
                 }
             }
             catch (Exception ex)
@@ -96,8 +96,8 @@ namespace Dorneno.Kcs.SupportClasses.SamenwerkendeCatalogi
                 {
                     var exceptionMessage = ExceptionTransmitter.GetMessageUsingException<ProductBusinessExceptionMessage>(message, ex);
                     await AldevikBus.Send(_bus, HubQueueName.PRODUCT, exceptionMessage);
-                    SendSearchProductResponse(new List<ProductDto>(), message);
-                    SendSearchCompletedNotification(message);
+                    await SendSearchProductResponse(new List<ProductDto>(), message);
+                    await SendSearchCompletedNotification(message);
                 }
             }
         }
@@ -156,7 +156,7 @@ namespace Dorneno.Kcs.SupportClasses.SamenwerkendeCatalogi
                     resultList = _handlerSettings.ShowFullScoreProducts ? ProductUtility.GetFullScroreProduct(resultList) : resultList;
                 }
                 SendResponseInChunks(resultList, searchProductRequest);
-                SendSpellCheckResponse(searchProductRequest, query);
+                SendSpellCheckResponse(searchProductRequest, query).GetAwaiter().GetResult();
             }
         }
         /// <summary>
@@ -198,12 +198,12 @@ namespace Dorneno.Kcs.SupportClasses.SamenwerkendeCatalogi
             {
                 foreach (List<ProductDto> innerList in productDtoList.Split(_handlerSettings.ResultPerResponse))
                 {
-                    SendSearchProductResponse(innerList, message);
+                    SendSearchProductResponse(innerList, message).GetAwaiter().GetResult();
                 }
             }
             else
             {
-                SendSearchProductResponse(productDtoList, message);
+                SendSearchProductResponse(productDtoList, message).GetAwaiter().GetResult();
             }
         }
 

@@ -129,9 +129,8 @@ namespace Dorneno.Kcs.Cases.VelviVia
             // other non-valid result still lets the search run after the report.
             if (searchValidationResultDto.Result != SearchValidationResult.Success)
             {
-                // This call is not awaited, so the validation reply may still be in flight while
-                // the search goes on.
-                SendSearchValidationResponseMessage(searchValidationResultDto, searchCaseRequest);
+                // This call is awaited, so the validation reply is sent before the search goes on.
+                await SendSearchValidationResponseMessage(searchValidationResultDto, searchCaseRequest);
             }
 
             if (searchValidationResultDto.Result != SearchValidationResult.Error)

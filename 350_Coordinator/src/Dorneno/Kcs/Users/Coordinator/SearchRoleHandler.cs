@@ -163,14 +163,14 @@ namespace Dorneno.Kcs.Users.Coordinator
                     // This is reached with an empty list when the role feature is unlicensed, when
                     // neither FetchAll nor a UserId is given, or when no role ids were found, so
                     // callers get an empty list in those cases rather than null.
-                    SendSearchRoleResponse(roleDtoList, requestMessage);
+                    SendSearchRoleResponse(roleDtoList, requestMessage).GetAwaiter().GetResult();
                 }
                 catch (Exception ex)
                 {
                     _logger.Error(ex);
                     // On any exception the response still goes out, but with a null list, which
                     // lets the receiver tell a failure apart from "no roles".
-                    SendSearchRoleResponse(null, requestMessage);
+                    SendSearchRoleResponse(null, requestMessage).GetAwaiter().GetResult();
                 }
                 
         }

@@ -50,10 +50,10 @@ namespace Dorneno.Kcs.News.WordPress
 
                 if (isAllSourcesSearchEnabled)
                 {
-                    SendSearchStartedNotification(message);
+                    await SendSearchStartedNotification(message);
                     SearchNews(message);
 
-                    SendSearchCompletedNotification(message);
+                    await SendSearchCompletedNotification(message);
                 }                
             }
             catch (Exception exception)
@@ -65,8 +65,8 @@ namespace Dorneno.Kcs.News.WordPress
                 {
                     var messageBusinessException = ExceptionTransmitter.GetMessageUsingException<NewsBusinessExceptionMessage>(message, exception);
                     await AldevikBus.Send(Bus, HubQueueName.SYSTEMCOMPONENT, messageBusinessException);
-                    SendSearchNewsResponse(new List<ItemDto>(), message);
-                    SendSearchCompletedNotification(message);
+                    await SendSearchNewsResponse(new List<ItemDto>(), message);
+                    await SendSearchCompletedNotification(message);
                 }
             }
         }
@@ -108,13 +108,13 @@ namespace Dorneno.Kcs.News.WordPress
                 // responses of 20, 20 and 5.
                 foreach (List<ItemDto> chunkOfnewsDtoList in newsDtoList.Split(HandlerSettings.ResultPerResponse))
                 {
-                    SendSearchNewsResponse(chunkOfnewsDtoList, message);
+                    SendSearchNewsResponse(chunkOfnewsDtoList, message).GetAwaiter().GetResult();
                 }
             }
             else
             {
                 // An empty result still sends one response with an empty list.
-                SendSearchNewsResponse(newsDtoList, message);
+                SendSearchNewsResponse(newsDtoList, message).GetAwaiter().GetResult();
             }
         }
 
