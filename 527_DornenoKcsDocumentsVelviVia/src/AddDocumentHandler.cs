@@ -49,8 +49,15 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 {
                     var connection = new ConnectServiceConnection(message.LogOnName, HandlerSettings.ConnectPassword, HandlerSettings.ConnectSystemCode, HandlerSettings.ConnectUrl, HandlerSettings.EnableHttpsOffloading, HandlerSettings.ConnectViaUrl);
                     connection.InitConnection();
-                    var document = AddDocument(message, connection);
-                    connection.CloseConnection();
+                    Document document;
+                    try
+                    {
+                        document = AddDocument(message, connection);
+                    }
+                    finally
+                    {
+                        connection.CloseConnection();
+                    }
                     await SendResponseMessage(document, message);
                 }
             }

@@ -37,6 +37,8 @@ namespace Dorneno.Kcs.Documents.VelviVia
             {
                 var connection = new ConnectServiceConnection(request.LogOnName, HandlerSettings.ConnectPassword, HandlerSettings.ConnectSystemCode, HandlerSettings.ConnectUrl, HandlerSettings.EnableHttpsOffloading, HandlerSettings.ConnectViaUrl);
                 connection.InitConnection();
+                try
+                {
                 if (connection.VelviViaClient != null)
                 {
                     var caseType = connection.VelviViaClient.GetCaseTypeFromCollection(request.EntityId.ParseIdentifier(), request.EntityId.ParseCollectionIdentifier());
@@ -45,7 +47,11 @@ namespace Dorneno.Kcs.Documents.VelviVia
                         documentTypes = connection.VelviViaClient.GetDocumentTypesFromCaseType(caseType).Select(t => t.Description).ToList();
                     }
                 }
-                connection.CloseConnection();
+                }
+                finally
+                {
+                    connection.CloseConnection();
+                }
             }
             catch (Exception ex)
             {
