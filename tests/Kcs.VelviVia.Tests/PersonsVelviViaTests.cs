@@ -487,6 +487,35 @@ namespace Kcs.Areas.Tests
             Assert.Equal("Subject: Bezwaar WOZ\r\n\r\nGeachte heer", File.ReadAllText(download.LocalFileName));
         }
 
+        /// <summary>
+        /// A mail's add request sent again with its UniqueId (as 334 sends its saga's id) finds
+        /// 527's saga of the first: the mail is fetched from the email component once, not filed
+        /// twice.
+        /// </summary>
+        [Fact]
+        public async Task ARepeatedAddOfAMailAsDocumentFetchesTheMailOnce()
+        {
+            var fetched = new List<string>();
+            var first = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+            using (_programs.StartHub("dorneno.kcs.email.coordinator", r => { }, h => h.Handle<Dorneno.Kcs.Email.Messages.FetchEmailAsFileRequest>(request =>
+            {
+                lock (fetched) fetched.Add(request.EmailId);
+                first.TrySetResult(true);
+                return Task.CompletedTask;
+            })))
+            using (var hub = _programs.StartHub(HubQueueName.CASE, r => r.Map<Dorneno.Kcs.Documents.Messages.AddDocumentAsEmailRequest>(PersonsVelviViaPrograms.DocumentsConnector), h => { }))
+            {
+                var request = new Dorneno.Kcs.Documents.Messages.AddDocumentAsEmailRequest { UniqueId = Guid.NewGuid().ToString(), MessageId = "add-mail-8", EmailId = "mail-8", SessionId = PersonsVelviViaPrograms.SessionId, UserId = PersonsVelviViaPrograms.UserId, Document = new Dorneno.Kcs.Documents.Dtos.DocumentDto() };
+                await hub.Bus.Send(request);
+                Assert.Same(first.Task, await Task.WhenAny(first.Task, Task.Delay(TimeSpan.FromSeconds(60))));
+                // The first saga is stored once its handler has ended.
+                await Task.Delay(1000);
+                await hub.Bus.Send(request);
+                await Task.Delay(3000);
+                lock (fetched) Assert.Equal(new[] { "mail-8" }, fetched);
+            }
+        }
+
         [Fact]
         public async Task AWordOfTheCasesSearchBoxFindsTheCaseOfConnectThatHoldsIt()
         {
