@@ -34,9 +34,8 @@ namespace Dorneno.Kcs.Documents.StUF
                 if (SettingManager.CanPerformAddOperation && null != SettingManager.NewHandlerSetting)
                 {
                     var newDocumentDto = AddDocument(message);
-                    // The task is not awaited, so a send failure inside it does not reach the
-                    // catch below.
-                    SendResponseMessage(newDocumentDto, message);
+                    // Awaited, so a send failure inside it reaches the catch below.
+                    await SendResponseMessage(newDocumentDto, message);
                 }
             }
             catch (Exception ex)
@@ -95,7 +94,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 // never carries it; only the log report sees it.
                 response.EntityId = response.NewDocumentDto.Id;
                 LogReportHandler logReportHandler = new LogReportHandler(Bus);
-                logReportHandler.Handle(response);
+                await logReportHandler.Handle(response);
             }
             
         }      

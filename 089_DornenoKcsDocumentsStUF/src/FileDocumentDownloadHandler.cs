@@ -30,8 +30,7 @@ namespace Dorneno.Kcs.Documents.StUF {
 
         public async Task Handle(FileDocumentDownloadRequest message) {
             try {
-                // Called without await, so exceptions thrown after the first await inside the
-                // response send do not reach this catch.
+                // The response send is waited for, so its failures reach this catch as well.
                 SearchFileDocument(message);
             }
             catch (Exception ex) {
@@ -44,7 +43,7 @@ namespace Dorneno.Kcs.Documents.StUF {
 
                 // Sent even when the bus is null, so the requester receives an empty response in
                 // every failure case.
-                SendResponseMessage(null, message);
+                await SendResponseMessage(null, message);
             }
         }
 
@@ -67,7 +66,7 @@ namespace Dorneno.Kcs.Documents.StUF {
                         // The ticket wraps the fetched bytes under the session of the request,
                         // keeping the original file name.
                         DownloadTicket downloadTicket = DownloadTicket.CreateFromByteArray(resultDocument.Content, requestMessage.SessionId, resultDocument.FileName, "");
-                        SendResponseMessage(downloadTicket, requestMessage);
+                        SendResponseMessage(downloadTicket, requestMessage).GetAwaiter().GetResult();
                     }
                 } else {
                     _logger.ErrorFormat("Failed to fetch handler setting by source: {0}", requestMessage.FileDocument.ObjectSource);

@@ -66,7 +66,7 @@ namespace Dorneno.Kcs.Email.EWS
         public async Task Handle(FetchStatisticRequest request)
         {
             // The count runs on a pool thread within the message's context, which its answer is
-            // sent from. HandleFetchStatistic catches its errors, so they never reach Rebus retries.
+            // sent from. HandleFetchStatistic catches its errors, so only a failed send of the null answer reaches Rebus retries.
             await Task.Run(() => HandleFetchStatistic(request));
         }
 
@@ -83,13 +83,13 @@ namespace Dorneno.Kcs.Email.EWS
             try
             {
                 List<EmailStatisticDto> statisticList = FetchStatisticList(request);
-                SendStatisticResponseMessage(statisticList, request);
+                SendStatisticResponseMessage(statisticList, request).GetAwaiter().GetResult();
             }
             catch (Exception ex)
             {
                 _logger.Error(ex);
                 // On failure a null list is still sent, so the requester always gets an answer.
-                SendStatisticResponseMessage(null, request);
+                SendStatisticResponseMessage(null, request).GetAwaiter().GetResult();
             }
         }
 

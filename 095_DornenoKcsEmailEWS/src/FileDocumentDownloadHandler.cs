@@ -52,7 +52,7 @@ namespace Dorneno.Kcs.Email.EWS
             DownloadTicket downloadTicket = DownloadTicket.CreateFromByteArray(requestMessage.FileDocument.Content, requestMessage.SessionId, requestMessage.FileDocumentName.ToUpperInvariant().Contains(".EML") ? "Email.eml" : requestMessage.FileDocumentName, string.Empty);
             if (downloadTicket != null)
             {
-                SendResponseMessage(downloadTicket, requestMessage);
+                SendResponseMessage(downloadTicket, requestMessage).GetAwaiter().GetResult();
             }
         }
 

@@ -31,8 +31,8 @@ namespace Dorneno.Kcs.Email.EWS
         }
 
         /// <summary>
-        /// The count runs on a thread-pool thread; the Task.Run task completes only after the
-        /// response send has been started, not after it finishes.
+        /// The count runs on a thread-pool thread; the Task.Run task completes after the response
+        /// has been sent.
         /// </summary>
         public async Task Handle(FetchPendingEmailCountRequest message)
         {
@@ -100,9 +100,8 @@ namespace Dorneno.Kcs.Email.EWS
                 _logger.Error(ex);
             }
 
-            // Not awaited, so this method returns before the send completes and a send failure is
-            // not caught here.
-            SendpendingTaskDtoListResponse(pendingItemsCountDtoList, totalCount);
+            // Waited for, so this method returns after the send and a send failure fails the message.
+            SendpendingTaskDtoListResponse(pendingItemsCountDtoList, totalCount).GetAwaiter().GetResult();
             _logger.Debug("FetchPendingEmailsCount Ended.");
         }
 

@@ -394,16 +394,16 @@ namespace Dorneno.Kcs.Email.Send
                     {
                         if (requestMessage.LoadedEmail.IsArchivable)
                         {
-                            ExchangePostProcess(emailMessage, requestMessage);
+                            ExchangePostProcess(emailMessage, requestMessage).GetAwaiter().GetResult();
                         }
                         else
                         {
-                            DeleteMail(requestMessage.LoadedEmail, requestMessage);
+                            DeleteMail(requestMessage.LoadedEmail, requestMessage).GetAwaiter().GetResult();
                         }
                     }
                     else
                     {
-                        SendResponseMessage(requestMessage, ActionResult.Success, requestMessage.EmailDetail);
+                        SendResponseMessage(requestMessage, ActionResult.Success, requestMessage.EmailDetail).GetAwaiter().GetResult();
                     }
                 }
             }
@@ -415,7 +415,7 @@ namespace Dorneno.Kcs.Email.Send
                     && ex is ServiceResponseException
                     && Convert.ToString(((ServiceResponseException)ex).ErrorCode) == "ErrorSendAsDenied")
                 {
-                    SendResponseMessage(requestMessage, ActionResult.SendAuthorizationFailed, requestMessage.EmailDetail);
+                    SendResponseMessage(requestMessage, ActionResult.SendAuthorizationFailed, requestMessage.EmailDetail).GetAwaiter().GetResult();
                 }
                 else
                 {
@@ -476,19 +476,19 @@ namespace Dorneno.Kcs.Email.Send
                             }
                             else
                             {
-                                DeleteMail(requestMessage.LoadedEmail, requestMessage);
+                                DeleteMail(requestMessage.LoadedEmail, requestMessage).GetAwaiter().GetResult();
                             }
                         }
                         else
                         {
-                            SendResponseMessage(requestMessage, ActionResult.Success, emailDto);
+                            SendResponseMessage(requestMessage, ActionResult.Success, emailDto).GetAwaiter().GetResult();
                         }
 
                     }
                 }
                 else
                 {
-                    SendResponseMessage(requestMessage, ActionResult.SmtpSettingsNotAvailable, emailDto);
+                    SendResponseMessage(requestMessage, ActionResult.SmtpSettingsNotAvailable, emailDto).GetAwaiter().GetResult();
                 }
             }
             catch (System.Net.Mail.SmtpException ex)
@@ -532,7 +532,7 @@ namespace Dorneno.Kcs.Email.Send
                 {
                     response.EntityId = emailDto.Id;
                     LogReportHandler logReportHandler = new LogReportHandler(Bus);
-                    logReportHandler.Handle(response);
+                    await logReportHandler.Handle(response);
                 }
             }
             else
@@ -713,7 +713,7 @@ namespace Dorneno.Kcs.Email.Send
                 {
                     SearchDto searchDto = GetSearchDtoForReplyMail(mailMessage.Subject, mailMessage.From.Address,
                                                         mailMessage.To[0].Address);
-                    SendLinkReplyEmailRequestMessage(searchDto, requestMessage);
+                    SendLinkReplyEmailRequestMessage(searchDto, requestMessage).GetAwaiter().GetResult();
 
                 }
                 AddToEmailBasketAddressTable(mailMessage, requestMessage);
@@ -849,7 +849,7 @@ namespace Dorneno.Kcs.Email.Send
                     emailData.Id = message.ArchievedMailId;
                     emailData.EmailType = EmailType.Inbox;
 
-                    await System.Threading.Tasks.Task.Run(() => { SendResponseMessage(message, ActionResult.Success, emailData); });
+                    await System.Threading.Tasks.Task.Run(async () => { await SendResponseMessage(message, ActionResult.Success, emailData); });
                 }
                 else
                 {
@@ -864,7 +864,7 @@ namespace Dorneno.Kcs.Email.Send
                     emailData.Header.EmailSource = EmailSource.SentBox;
 
                     emailData.EmailType = EmailType.Inbox;
-                    await System.Threading.Tasks.Task.Run(() => { SendResponseMessage(message, ActionResult.Success, emailData); });
+                    await System.Threading.Tasks.Task.Run(async () => { await SendResponseMessage(message, ActionResult.Success, emailData); });
                 }
             }
             catch (Exception ex)

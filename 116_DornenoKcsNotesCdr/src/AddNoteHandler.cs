@@ -159,7 +159,7 @@ namespace Dorneno.Kcs.Notes.Cdr
             };
             this._logger.Debug("Sending Add NotificationMessage request");
             // Sent locally, so the notification handler in this same endpoint picks it up.
-            Bus.SendLocal(addNotificationMessageRequest);
+            Bus.SendLocal(addNotificationMessageRequest).GetAwaiter().GetResult();
             this._logger.Debug("Sent Add NotificationMessage request");
         }
 

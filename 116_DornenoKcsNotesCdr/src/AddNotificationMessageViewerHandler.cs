@@ -78,21 +78,20 @@ namespace Dorneno.Kcs.Notes.Cdr
                                     }
                                 }
                             }
-                            // The reply task is started without waiting for it, so a failed send
-                            // does not reach the catch below.
-                            await Task.Run(() =>
+                            // The reply is awaited, so a failed send reaches the catch below.
+                            await Task.Run(async () =>
                             {
-                                SendAddNotificationMessageViewerResponse(ActionResult.Success, requestMessage);
+                                await SendAddNotificationMessageViewerResponse(ActionResult.Success, requestMessage);
                             });
                             
                             return;
                         }
                         // Error is replied when the DTO cannot be turned into an entity, or just
                         // below when no viewer DTO was sent. A null request gets no reply.
-                        SendAddNotificationMessageViewerResponse(ActionResult.Error, requestMessage);
+                        await SendAddNotificationMessageViewerResponse(ActionResult.Error, requestMessage);
                         return;
                     }
-                    SendAddNotificationMessageViewerResponse(ActionResult.Error, requestMessage);
+                    await SendAddNotificationMessageViewerResponse(ActionResult.Error, requestMessage);
                 }
             }
             catch (Exception ex)
@@ -102,7 +101,7 @@ namespace Dorneno.Kcs.Notes.Cdr
                 {
                     // Error reply on any failure, including one after the viewer row was already
                     // saved.
-                    SendAddNotificationMessageViewerResponse(ActionResult.Error, requestMessage);
+                    await SendAddNotificationMessageViewerResponse(ActionResult.Error, requestMessage);
                 }
             }
         }

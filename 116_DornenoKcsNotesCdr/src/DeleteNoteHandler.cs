@@ -60,15 +60,15 @@ namespace Dorneno.Kcs.Notes.Cdr
                     if (requestMessage.NoteEntityDto != null && !string.IsNullOrEmpty(requestMessage.NoteEntityDto.Id))
                     {
                         // The delete and the Success reply run on a thread-pool task. The reply
-                        // task is not awaited, so a failure while sending it is not caught here.
-                        await Task.Run(() =>
+                        // is awaited, so a failure while sending it is caught here.
+                        await Task.Run(async () =>
                         {
                             DeleteNoteEntity(requestMessage.NoteEntityDto.Id);
-                            SendDeleteNoteResponse(ActionResult.Success, requestMessage);
+                            await SendDeleteNoteResponse(ActionResult.Success, requestMessage);
                         });
                     }
                     else
-                        SendDeleteNoteResponse(ActionResult.Failure, requestMessage);
+                        await SendDeleteNoteResponse(ActionResult.Failure, requestMessage);
                 }
             }
             catch (System.Exception ex)
@@ -76,7 +76,7 @@ namespace Dorneno.Kcs.Notes.Cdr
                 _logger.Error(ex);
                 // The reply goes out even if requestMessage is null, in which case building the
                 // reply throws.
-                SendDeleteNoteResponse(ActionResult.Failure, requestMessage);
+                await SendDeleteNoteResponse(ActionResult.Failure, requestMessage);
             }
         }
         /// <summary>

@@ -143,7 +143,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
                 }
 
                 // A failed result is still answered, with a null DTO.
-                SendCreateOrganizationResponse(organizationDto, result, requestMessage);
+                SendCreateOrganizationResponse(organizationDto, result, requestMessage).GetAwaiter().GetResult();
             }
             else
             {

@@ -180,7 +180,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
             // invalid, so a warning yields both a validation message and results.
             if (searchValidationResultDto.Result != SearchValidationResult.Success)
             {
-                SendSearchValidationResponseMessage(searchValidationResultDto, searchOrganizationRequest);
+                SendSearchValidationResponseMessage(searchValidationResultDto, searchOrganizationRequest).GetAwaiter().GetResult();
             }
 
             if (searchValidationResultDto.Result != SearchValidationResult.Error)
@@ -197,7 +197,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
                     {
                         SearchPrivateFieldValidationDto privateFieldValidataion = new SearchPrivateFieldValidationDto();
                         privateFieldValidataion.SearchedPrivateFields = searchOrganizationRequest.SearchDto.SearchCriteriaFields;
-                        SendSearchPrivateFieldValidationResponse(privateFieldValidataion, searchOrganizationRequest);
+                        SendSearchPrivateFieldValidationResponse(privateFieldValidataion, searchOrganizationRequest).GetAwaiter().GetResult();
                         return;
                     }
                 }
@@ -389,12 +389,12 @@ namespace Dorneno.Kcs.Organizations.VelviVia
 
                 foreach (List<OrganizationDto> organizationList in organizationWithLimitedResultPerResponse)
                 {
-                    SendSearchOrganizationResponse(organizationList, message);
+                    SendSearchOrganizationResponse(organizationList, message).GetAwaiter().GetResult();
                 }
             }
             else
             {
-                SendSearchOrganizationResponse(organizationDtoList, message);
+                SendSearchOrganizationResponse(organizationDtoList, message).GetAwaiter().GetResult();
             }
         }
 

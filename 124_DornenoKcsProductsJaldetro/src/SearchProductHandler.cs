@@ -104,7 +104,7 @@ namespace Dorneno.Kcs.Products.Jaldetro
                 else if(Utility.IsAlternateSearchEnabled(message.AlternateSearchType, message.Handler, this.GetType().Namespace))
                 {
                     //force alternate search to return no result
-                    this.SendAlternateSearchResponse(message);
+                    await this.SendAlternateSearchResponse(message);
                     // Once the alternate search reply has been sent, no normal search runs for
                     // this request.
                     processSearch = false;
@@ -113,11 +113,10 @@ namespace Dorneno.Kcs.Products.Jaldetro
                 // ignoring case. So an empty value on either side accepts the request.
                 if (processSearch && (string.IsNullOrEmpty(message.SourceLocation) || string.IsNullOrEmpty(HandlerSettings.SourceLocation) || string.Compare(message.SourceLocation, HandlerSettings.SourceLocation, StringComparison.OrdinalIgnoreCase) == 0))   //Shouldn't process a request for different SourceLocation (multi jaldetro installation)
                 {
-                    this.SendSearchStartedNotification(message);
+                    await this.SendSearchStartedNotification(message);
                     // SearchProduct sends its result chunks before the completed notice is issued.
-                    // The send calls inside it are not awaited.
                     SearchProduct(message);
-                    this.SendSearchCompletedNotification(message);
+                    await this.SendSearchCompletedNotification(message);
                 }
             }
             catch (Exception ex)
@@ -131,8 +130,8 @@ namespace Dorneno.Kcs.Products.Jaldetro
                     // After the exception message, an empty result and a completed notice are sent
                     // so the hub still gets a final answer for the request.
                     await AldevikBus.Send(_bus, HubQueueName.PRODUCT, businessExceptionMessage);
-                    SendSearchProductResponse(new List<ProductDto>(), message);
-                    SendSearchCompletedNotification(message);
+                    await SendSearchProductResponse(new List<ProductDto>(), message);
+                    await SendSearchCompletedNotification(message);
                 }
             }
         }
@@ -192,7 +191,7 @@ namespace Dorneno.Kcs.Products.Jaldetro
             }
 
             SendResponseInChunks(productDtoList, searchProductRequest);
-            SendSpellCheckResponse(searchProductRequest, query);
+            SendSpellCheckResponse(searchProductRequest, query).GetAwaiter().GetResult();
         }
 
         /// <summary>
@@ -249,12 +248,12 @@ namespace Dorneno.Kcs.Products.Jaldetro
             {
                 foreach (var productChunk in productDtoList.Split(HandlerSettings.ResultPerResponse))
                 {
-                    SendSearchProductResponse(productChunk, message);
+                    SendSearchProductResponse(productChunk, message).GetAwaiter().GetResult();
                 }
             }
             else
             {
-                SendSearchProductResponse(productDtoList, message);
+                SendSearchProductResponse(productDtoList, message).GetAwaiter().GetResult();
             }
         }
 

@@ -36,12 +36,12 @@ namespace Dorneno.Kcs.Sessions.Native
         {
             try
             {
-                // The response send inside Task.Run is not awaited, so its errors skip this catch.
+                // The response send inside Task.Run is awaited, so its errors reach this catch.
                 // Errors are only logged, and no reply is sent.
-                await Task.Run(() =>
+                await Task.Run(async () =>
                 {
                     // The reply echoes the request's SessionId so the caller can match it.
-                    SendResponseMessage(HasPendingSession(message), message.SessionId);
+                    await SendResponseMessage(HasPendingSession(message), message.SessionId);
                 });
 
             }

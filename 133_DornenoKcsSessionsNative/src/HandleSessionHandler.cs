@@ -38,10 +38,9 @@ namespace Dorneno.Kcs.Sessions.Native
         {
             try
             {
-                // SendResponseMessage is not awaited, so send failures do not reach this catch.
                 ActionResult actionResult = HandleSession(requestMessage);
 
-                SendResponseMessage(actionResult, requestMessage);
+                await SendResponseMessage(actionResult, requestMessage);
             }
             catch (Exception ex)
             {
@@ -53,7 +52,7 @@ namespace Dorneno.Kcs.Sessions.Native
                 {
                     BusinessExceptionMessage message = ExceptionTransmitter.GetMessageUsingException<SessionBusinessExceptionMessage>(requestMessage, ex);
                     await AldevikBus.Send(Bus, HubQueueName.TASK, message);
-                    SendResponseMessage(ActionResult.FALIURE, requestMessage);
+                    await SendResponseMessage(ActionResult.FALIURE, requestMessage);
                 }
             }
         }

@@ -40,11 +40,11 @@ namespace Dorneno.Kcs.Sessions.Native
         {
             _logger.Debug("Received: PendingSessionsHandler > FetchPendingItemCountRequest message");
             var pendingTaskDtoList = GetPendingSessionsCount(message);
-            // The send is not awaited inside Task.Run, so send errors are not observed here and
-            // there is no catch.
-            await Task.Run(() =>
+            // The send is awaited inside Task.Run; there is no catch, so a send error fails the
+            // message.
+            await Task.Run(async () =>
             {
-                SendpendingTaskDtoListResponse(pendingTaskDtoList);
+                await SendpendingTaskDtoListResponse(pendingTaskDtoList);
             });
         }
 

@@ -47,11 +47,11 @@ namespace Dorneno.Kcs.Sessions.Native
                 // SessionId, UniqueId and the correlation id from it.
                 requestMessage = message;
 
-                SendSearchStartedNotification(requestMessage);
+                await SendSearchStartedNotification(requestMessage);
 
                 // false marks this handler as active; the matching true call below sends an empty
                 // list of active handlers.
-                UpdateSearchStatus(search: false);
+                await UpdateSearchStatus(search: false);
 
                 // Without read rights no response message is sent at all, only the status update
                 // and completed notification.
@@ -66,15 +66,15 @@ namespace Dorneno.Kcs.Sessions.Native
                     {
                         // An empty result still yields one response with an empty list, so the
                         // caller always gets a reply when it has read rights.
-                        SendSearchSessionResponseMessage(new List<SessionEntityDto>());
+                        await SendSearchSessionResponseMessage(new List<SessionEntityDto>());
                     }
                 }
 
                 // Skipped when an exception is thrown, so the status stays as set above in that
                 // case.
-                UpdateSearchStatus(search: true);
+                await UpdateSearchStatus(search: true);
 
-                SendSearchCompletedNotification(requestMessage);
+                await SendSearchCompletedNotification(requestMessage);
             }
             catch (Exception ex)
             {
@@ -85,7 +85,7 @@ namespace Dorneno.Kcs.Sessions.Native
                 {
                     var businessExceptionMessage = ExceptionTransmitter.GetMessageUsingException<SessionBusinessExceptionMessage>(requestMessage, ex);
                     await AldevikBus.Send(Bus, HubQueueName.TASK, businessExceptionMessage);
-                    SendSearchCompletedNotification(requestMessage);
+                    await SendSearchCompletedNotification(requestMessage);
                 }
             }
         }
@@ -101,7 +101,7 @@ namespace Dorneno.Kcs.Sessions.Native
                 var sessionDtoLists = (sessionDtoList).Split(HandlerSettings.ResultPerResponse);
                 foreach (var sessionDto in sessionDtoLists)
                 {
-                    SendSearchSessionResponseMessage(sessionDto);
+                    SendSearchSessionResponseMessage(sessionDto).GetAwaiter().GetResult();
                 }
             }
         }

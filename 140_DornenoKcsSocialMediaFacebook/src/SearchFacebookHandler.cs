@@ -48,9 +48,9 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
                 {
                     // The order is started, then results, then completed, so the receiver can
                     // treat the completed notice as the end of the result stream.
-                    SendSearchStartedNotification(message);
+                    await SendSearchStartedNotification(message);
                     SearchFacebook(message);
-                    SendSearchCompletedNotification(message);
+                    await SendSearchCompletedNotification(message);
                 }
             }
             catch (Exception ex)
@@ -63,8 +63,8 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
                 {
                     var busMessage = ExceptionTransmitter.GetMessageUsingException<SocialMediaBusinessExceptionMessage>(message, ex);
                     await AldevikBus.Send(Bus, HubQueueName.SOCIALMEDIA, busMessage);
-                    SendSearchFacebookResponse(new List<SocialMediaDto>(), message);
-                    SendSearchCompletedNotification(message);
+                    await SendSearchFacebookResponse(new List<SocialMediaDto>(), message);
+                    await SendSearchCompletedNotification(message);
                 }
             }
         }
@@ -111,7 +111,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
                 // 20 and 5.
                 foreach (var chargeInChunks in facebookDtoList.Split(HandlerSettings.ResultPerResponse))
                 {
-                    SendSearchFacebookResponse(chargeInChunks, message);
+                    SendSearchFacebookResponse(chargeInChunks, message).GetAwaiter().GetResult();
                 }
             }
         }

@@ -64,12 +64,11 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                 // types.
                 if (message.Type == SocialMediaType.Twitter || message.Type == SocialMediaType.All)
                 {
-                    // These calls are not awaited. Their tasks run without being observed, so
-                    // failures in them never reach the catch below. The ordering of started,
-                    // results and completed on the queue is not enforced here.
-                    SendSearchStartedNotification(message);
+                    // These calls are awaited, so failures in them reach the catch below, and
+                    // started, results and completed go out on the queue in that order.
+                    await SendSearchStartedNotification(message);
                     SearchTwitter(message);
-                    SendSearchCompletedNotification(message);
+                    await SendSearchCompletedNotification(message);
                 }
             }
             catch (Exception ex)
@@ -81,8 +80,8 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                     await AldevikBus.Send(Bus, HubQueueName.SOCIALMEDIA, businessExceptionMessage);
                     // After a failure an empty result is still sent, so the receiver gets a
                     // response for this handler.
-                    SendSearchTwitterResponse(new List<SocialMediaDto>(), message);
-                    SendSearchCompletedNotification(message);
+                    await SendSearchTwitterResponse(new List<SocialMediaDto>(), message);
+                    await SendSearchCompletedNotification(message);
                 }
             }
         }
@@ -136,8 +135,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                 // sends nothing.
                 foreach (var twitterDtos in twitterDtoList.Split(HandlerSettings.ResultPerResponse))
                 {
-                    // Not awaited, so the chunks may reach the queue in any order.
-                    SendSearchTwitterResponse(twitterDtos, message);
+                    SendSearchTwitterResponse(twitterDtos, message).GetAwaiter().GetResult();
                 }
             }
         }

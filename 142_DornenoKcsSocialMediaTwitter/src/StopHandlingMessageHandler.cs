@@ -138,7 +138,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
 
             // The reply goes to this endpoint's own queue, where it is handled as an ordinary
             // reply request.
-            Bus.SendLocal(replyMessageRequest);
+            Bus.SendLocal(replyMessageRequest).GetAwaiter().GetResult();
         }
 
         private async Task SendHandlingMessageResponse(SocialMediaContactDto socialMediaContactDto, Message message)

@@ -95,9 +95,7 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
 
                 foreach (var item in socialMediaListChunks)
                 {
-                    // The returned task is not awaited, so the chunks can still be in flight when
-                    // completed is sent.
-                    SendSearchWhatsAppResponse(item, message);
+                    SendSearchWhatsAppResponse(item, message).GetAwaiter().GetResult();
                 }
             }
         }

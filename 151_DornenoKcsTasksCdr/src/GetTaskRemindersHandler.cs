@@ -51,14 +51,12 @@ namespace Dorneno.Kcs.Tasks.Cdr
                         // chunks of 2, 2 and 1.
                         List<TaskReminderRunDto> chunkRecords = ((trackIndex + 2) > taskReminderRunDtoList.Count) ? GetPartialList(trackIndex, (taskReminderRunDtoList.Count - trackIndex), taskReminderRunDtoList) : GetPartialList(trackIndex, 2, taskReminderRunDtoList);
                         trackIndex = trackIndex + chunkRecords.Count;
-                        // Not awaited, so the chunks are sent without waiting for each other and
-                        // their arrival order is not enforced here.
-                        SendResponseMessage(chunkRecords, message);
+                        await SendResponseMessage(chunkRecords, message);
                     }
                 }
                 else
                 {
-                    SendResponseMessage(taskReminderRunDtoList, message);
+                    await SendResponseMessage(taskReminderRunDtoList, message);
                 }
             }
             catch (Exception exc)
@@ -70,7 +68,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                     await AldevikBus.Send(this._bus, HubQueueName.TASK, businessExceptionMessage);
                     // An empty response follows the exception message, so the requester still gets
                     // a reply.
-                    SendResponseMessage(new List<TaskReminderRunDto>(), message);
+                    await SendResponseMessage(new List<TaskReminderRunDto>(), message);
                 }
             }
         }

@@ -209,7 +209,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 						iQuery.SetTimeout(-1);
 						var taskTableList = iQuery.List<Task>().Distinct().ToList();
 						var taskDtoList = ConvertToMyTaskDtoList(taskTableList, message.UserId, taskHistoryQuery, taskMailboxes, employeeDtoList, myTaskHandlerIds, taskAuth, myDepartmentEmployeeList, myTeamEmployeeList, false, true);
-						SendTaskResponse(message, mailBoxPartialHandlers, taskDtoList);
+						await SendTaskResponse(message, mailBoxPartialHandlers, taskDtoList);
 						return;
 					}
 					else if (taskAuth.IsUserAuthorizeForCanHandleAnyTasks() && message.SearchDto.ObjectSource == "my")
@@ -230,7 +230,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 							foreach (var r in chunkedTaskList)
 							{
 								var taskDtoList = ConvertToMyTaskDtoList(r, message.UserId, taskHistoryQuery, taskMailboxes, employeeDtoList, myTaskHandlerIds, taskAuth, myDepartmentEmployeeList, myTeamEmployeeList, true, false);
-								SendTaskResponse(message, mailBoxPartialHandlers, taskDtoList);
+								await SendTaskResponse(message, mailBoxPartialHandlers, taskDtoList);
 							}
 							return;
 						}
@@ -288,12 +288,12 @@ namespace Dorneno.Kcs.Tasks.Cdr
 									{
 										var taskDtoList = ConvertToMyTaskDtoList(chunkedTask, message.UserId, taskHistoryQuery, taskMailboxes, employeeDtoList, myTaskHandlerIds, taskAuth, myDepartmentEmployeeList, myTeamEmployeeList, false, false);
 										_logger.DebugFormat("Filtered count: {0}", chunkedTask.Count);
-										SendTaskResponse(message, mailBoxPartialHandlers, taskDtoList);
+										await SendTaskResponse(message, mailBoxPartialHandlers, taskDtoList);
 									}
 								}
 								else
 								{
-									SendTaskResponse(message, mailBoxPartialHandlers, new List<TaskDto>());
+									await SendTaskResponse(message, mailBoxPartialHandlers, new List<TaskDto>());
 								}
 							}
 							return;
@@ -337,7 +337,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 
 								var taskDtoList = ConvertToTaskDtoList(t, taskHistoryList, myTaskHandlerIds, allTaskHandlerIds, handlerList, message.UserId, taskMailboxes, employeeDtoList, taskAuth, employeeWiseAllowDataPrivileges, privateFields, message.SearchDto.ObjectSource, nnpIds, message.RoleId);
 								_logger.DebugFormat("Count of my pending tasks : {0}", taskDtoList.Count);
-								SendTaskResponse(message, mailBoxPartialHandlers, taskDtoList);
+								await SendTaskResponse(message, mailBoxPartialHandlers, taskDtoList);
 								_logger.DebugFormat("Fetched task chunk count: {0}", item.Count);
 							}
 
@@ -350,7 +350,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 			}
 		}
 
-		private async void SendTaskResponse(SearchTaskRequest message, List<string> locationList, List<TaskDto> taskList)
+		private async System.Threading.Tasks.Task SendTaskResponse(SearchTaskRequest message, List<string> locationList, List<TaskDto> taskList)
 		{
 			if (taskList != null && taskList.Any())
 			{

@@ -141,7 +141,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                         GetEmailDetailsForTaskHandler(kcsSendEmailRequest, toHandlerEmailList, taskDtoForEmail, taskDto);
 
                         kcsSendEmailRequest.SendEmailRequestFrom = SendEmailRequestFrom.Task;
-                        SendEmailRequest(kcsSendEmailRequest, taskDto);
+                        SendEmailRequest(kcsSendEmailRequest, taskDto).GetAwaiter().GetResult();
                     }
                 }
             }
@@ -182,8 +182,8 @@ namespace Dorneno.Kcs.Tasks.Cdr
         }
 
         /// <summary>
-        /// SendEmail calls this async method without awaiting it, so a failure in AldevikBus.Send
-        /// surfaces on the returned task and not in SendEmail.
+        /// SendEmail waits for this async method, so a failure in AldevikBus.Send surfaces in
+        /// SendEmail and its caller.
         /// </summary>
         private async System.Threading.Tasks.Task SendEmailRequest(SendEmailRequest request, TaskDto taskDto)
         {

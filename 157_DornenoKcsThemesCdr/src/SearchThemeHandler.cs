@@ -50,11 +50,9 @@ namespace Dorneno.Kcs.Themes.Cdr
                 }
                 if (isSearched)
                 {
-                    // The start and completion notices are async void methods and are not awaited,
-                    // so their sends may finish out of order with the result messages.
-                    SendSearchStartedNotification();
+                    await SendSearchStartedNotification();
                     SearchTheme(message);
-                    SendSearchCompletedNotification();
+                    await SendSearchCompletedNotification();
                 }
             }
             catch (Exception exception)
@@ -67,7 +65,7 @@ namespace Dorneno.Kcs.Themes.Cdr
                     // After an error the caller still gets an empty result and a completion
                     // status, so it does not wait for results that will never arrive.
                     await SendSearchThemeResponseMessage(new List<ThemeDto>(), message);
-                    SendSearchCompletedNotification();
+                    await SendSearchCompletedNotification();
                 }
             }
         }
@@ -248,7 +246,7 @@ namespace Dorneno.Kcs.Themes.Cdr
                 }
             }
 
-            SendResponseInChunks(notAllowedList, message);
+            SendResponseInChunks(notAllowedList, message).GetAwaiter().GetResult();
         }
 
         private static string EscapeHqlStringLiteral(string value)
@@ -262,7 +260,7 @@ namespace Dorneno.Kcs.Themes.Cdr
         /// Sends one empty response when nothing matched, so the caller always gets at least one
         /// result message.
         /// </summary>
-        private async void SendResponseInChunks(List<ThemeDto> themeDtoList, Message message)
+        private async Task SendResponseInChunks(List<ThemeDto> themeDtoList, Message message)
         {
             if (themeDtoList != null && themeDtoList.Count > 0)
             {
@@ -288,13 +286,13 @@ namespace Dorneno.Kcs.Themes.Cdr
             await AldevikBus.Send(_bus, HubQueueName.THEME, responseMessage);
         }
 
-        private async void SendSearchStartedNotification()
+        private async Task SendSearchStartedNotification()
         {
             var searchStatusDto = new SearchStatusDto() { ActiveHandlers = new List<string> { GetType().Namespace } };
             await UpdateSearchStatus(searchStatusDto);
         }
 
-        private async void SendSearchCompletedNotification()
+        private async Task SendSearchCompletedNotification()
         {
             var searchStatusDto = new SearchStatusDto() { ActiveHandlers = new List<string>() };
             await UpdateSearchStatus(searchStatusDto);

@@ -53,15 +53,15 @@ namespace Dorneno.Kcs.Cases.StUF
                 }
                 else if (Utility.IsAlternateSearchEnabled(message.AlternateSearchType, message.Handler, GetType().Namespace))
                 {
-                    SendAlternateSearchResponse(message);
+                    await SendAlternateSearchResponse(message);
                     performSearch = false;
                 }
 
                 if (performSearch)
                 {
-                    SendSearchStartedNotification(message);
+                    await SendSearchStartedNotification(message);
                     SearchCase(message);
-                    SendSearchCompletedNotification(message);
+                    await SendSearchCompletedNotification(message);
                 }
             }
             catch (Exception ex)
@@ -79,7 +79,7 @@ namespace Dorneno.Kcs.Cases.StUF
                     // The error message goes to the CASE hub queue, and a completed notice follows
                     // it.
                     await AldevikBus.Send(Bus, HubQueueName.CASE, busExceptionMsg);
-                    SendSearchCompletedNotification(message);
+                    await SendSearchCompletedNotification(message);
                 }
 
             }
@@ -124,7 +124,7 @@ namespace Dorneno.Kcs.Cases.StUF
             // criteria are blank.
             if (validationDto.Result != SearchValidationResult.Success)
             {
-                SendSearchValidationResponseMessage(validationDto, searchCaseRequest);
+                SendSearchValidationResponseMessage(validationDto, searchCaseRequest).GetAwaiter().GetResult();
             }
 
             //We will not make the call to StUF webservice in case, search request has no criteria..
@@ -145,7 +145,7 @@ namespace Dorneno.Kcs.Cases.StUF
                         // source is asked.
                         var caseDtoList = stUFClient.SearchCase(searchCaseRequest.SearchDto);
                         _logger.DebugFormat("Found cases:{0}", (caseDtoList == null ? 0 : caseDtoList.Count));
-                        SendSearchCaseResponseMessage(caseDtoList, searchCaseRequest);
+                        SendSearchCaseResponseMessage(caseDtoList, searchCaseRequest).GetAwaiter().GetResult();
                     }
                 }
             }

@@ -201,7 +201,7 @@ namespace Dorneno.Kcs.Email.Receive
             var downloadTicket = DownloadTicket.CreateFromByteArray(requestMessage.FileDocument.Content, requestMessage.SessionId, requestMessage.FileDocumentName, "");
             if (downloadTicket != null)
             {
-                SendResponseMessage(downloadTicket, requestMessage);
+                SendResponseMessage(downloadTicket, requestMessage).GetAwaiter().GetResult();
             }
         }
 
@@ -311,7 +311,7 @@ namespace Dorneno.Kcs.Email.Receive
                     // This is static state on EmailHelper. It is set per request before any list
                     // call that reads it.
                     EmailHelper.ConfigureMailInformation = Global.CreateConfigureMailInformation(message.UserId, message.SessionId);
-                    SendSearchStartedNotification();
+                    await SendSearchStartedNotification();
                     //if receiving "MÍne E-mails" query only should give us the list of the current user mails
                     var emailList = (message.RetrieveMyEmails && !string.IsNullOrEmpty(message.UserId)) ? EmailHelper.GetMyEmailsList(message) : EmailHelper.GetEmailList(message);
 
@@ -321,7 +321,7 @@ namespace Dorneno.Kcs.Email.Receive
                     emailList = EmailHelper.FilterEmailList(emailList, out autoEmailList);
                     EmailHelper.AssignLookingOn(emailList);
                     SendFetchEmailResponseInChunks(emailList, message.SessionId);
-                    SendSearchCompletedNotification();
+                    await SendSearchCompletedNotification();
                     // Automatic replies are moved only after the results and the completion notice
                     // have gone out.
                     EmailHelper.MoveAutoEmail(autoEmailList);
@@ -336,7 +336,7 @@ namespace Dorneno.Kcs.Email.Receive
                     // ends.
                     var busMessage = ExceptionTransmitter.GetMessageUsingException<EmailBusinessExceptionMessage>(message, ex);
                     await AldevikBus.Send(Bus, busMessage);
-                    SendSearchCompletedNotification();
+                    await SendSearchCompletedNotification();
                 }
             }
         }
@@ -352,7 +352,7 @@ namespace Dorneno.Kcs.Email.Receive
                 // An empty search therefore still sends one message with an empty list.
                 if (totalCount <= responseWindowSize)
                 {
-                    SendFetchEmailResponse(emailList, sessionId);
+                    SendFetchEmailResponse(emailList, sessionId).GetAwaiter().GetResult();
                 }
                 else
                 {
@@ -363,7 +363,7 @@ namespace Dorneno.Kcs.Email.Receive
                         // reaches 25.
                         List<EmailDto> partialList = index + responseWindowSize > totalCount ? GetPartialList(index, totalCount - index, emailList) : GetPartialList(index, responseWindowSize, emailList);
                         index += partialList.Count;
-                        SendFetchEmailResponse(partialList, sessionId);
+                        SendFetchEmailResponse(partialList, sessionId).GetAwaiter().GetResult();
 
                     }
                 }
@@ -456,7 +456,7 @@ namespace Dorneno.Kcs.Email.Receive
                     configurationMailInformation = Global.CreateConfigureMailInformation(message.UserId, message.SessionId);
                     _mailboxName = configurationMailInformation.MailReceiverBox;
                     var emailDto = GetOldestPendingEmail(message.SessionId);
-                    SendEmailResponseMessage(emailDto, requestMessage.SessionId);
+                    await SendEmailResponseMessage(emailDto, requestMessage.SessionId);
                 }
             }
             catch (Exception ex)

@@ -61,7 +61,7 @@ namespace Dorneno.Kcs.Email.Receive
                     // ArchievedMailId, and no unlock, relationship entry or link follows.
                     if (!ArchiveEmail(globalClass, requestMessage.ArchiveEmail.Header.Uid, requestMessage.ArchiveEmail, out arhivedEmail))
                     {
-                        SendLinkEmailResponse(arhivedEmail, requestMessage);
+                        await SendLinkEmailResponse(arhivedEmail, requestMessage);
                         return;
                     }
 
@@ -87,7 +87,7 @@ namespace Dorneno.Kcs.Email.Receive
                     arhivedEmail.Header.HandlerId = requestMessage.UserId;
                     // The response is sent before the reply search, so the caller learns the
                     // archive result even if no reply is found or the search throws.
-                    SendLinkEmailResponse(arhivedEmail, requestMessage);
+                    await SendLinkEmailResponse(arhivedEmail, requestMessage);
 
                     string from;
                     List<string> to;
@@ -113,7 +113,7 @@ namespace Dorneno.Kcs.Email.Receive
                 // The error response carries no ArchievedMailId. The mail may still have been
                 // archived if the failure came after the archive step.
                 _logger.Error(ex);
-                SendLinkEmailResponse(null, requestMessage);
+                await SendLinkEmailResponse(null, requestMessage);
             }
         }
 
@@ -146,9 +146,9 @@ namespace Dorneno.Kcs.Email.Receive
             entityLinkDto.TargetObject.IsMarked = true;
             entityLinkDto.CreatedById = requestMessage.UserId;
             entityLinkDtoList.Add(entityLinkDto);
-            // Not awaited, so the debug line below can be logged before the send completes, and a
-            // send failure is not caught by Handle.
-            SendCreateOrUpdateEntityLinkRequestMessage(entityLinkDtoList, requestMessage);
+            // Waited for, so the debug line below is logged after the send, and a send failure is
+            // caught by Handle.
+            SendCreateOrUpdateEntityLinkRequestMessage(entityLinkDtoList, requestMessage).GetAwaiter().GetResult();
             _logger.Debug("Request sent for link between archive and reply mail.");
         }
 

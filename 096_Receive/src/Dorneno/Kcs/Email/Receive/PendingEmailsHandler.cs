@@ -57,8 +57,8 @@ namespace Dorneno.Kcs.Email.Receive
                 EmailHelper.ConfigureMailInformation = Global.CreateConfigureMailInformation(message.UserId, message.SessionId);
                 _logger.Debug("Received: PendingTaskHandler > FetchPendingEmailCountRequest message");
                 List<PendingItemsCountDto> pendingItemsCountDtoList = FetchPendingEmailsCount(message);
-                // Not awaited inside the task, so Handle can finish before the response is sent.
-                SendpendingTaskDtoListResponse(pendingItemsCountDtoList);
+                // Waited for inside the task, so Handle finishes after the response is sent.
+                SendpendingTaskDtoListResponse(pendingItemsCountDtoList).GetAwaiter().GetResult();
             });
         }
 

@@ -78,7 +78,7 @@ namespace Dorneno.Kcs.Prefill.Coordinator
                 {
                     // The forms are read before replying so the response carries the full list.
                     var eFormDtoList = FetchPrefillEFormLinks();
-                    await Task.Run(() => { SendFetchPrefillEFormLinkResponse(eFormDtoList, requestMessage); });
+                    await Task.Run(async () => { await SendFetchPrefillEFormLinkResponse(eFormDtoList, requestMessage); });
                 }
             }
             catch (Exception ex)
@@ -89,7 +89,7 @@ namespace Dorneno.Kcs.Prefill.Coordinator
                 {
                     // On failure a response with a null list is still sent, so the requester
                     // always gets a reply.
-                    SendFetchPrefillEFormLinkResponse(null, requestMessage);
+                    await SendFetchPrefillEFormLinkResponse(null, requestMessage);
                 }
             }
         }

@@ -90,14 +90,14 @@ namespace Dorneno.Kcs.Prefill.SimOAuth
                     }
                     // A reply is always sent, with an empty URL when the link or the DTO did not
                     // match.
-                    SendStartContentResponse(url, startContentRequest);
+                    await SendStartContentResponse(url, startContentRequest);
                 }
             }
             catch (Exception ex)
             {
                 this._logger.Error(ex);
                 // On failure the reply carries a null FormUrl, so the requester is still answered.
-                SendStartContentResponse(null, startContentRequest);
+                await SendStartContentResponse(null, startContentRequest);
             }
         }//Handle
 
@@ -132,7 +132,7 @@ namespace Dorneno.Kcs.Prefill.SimOAuth
             {
                 // you're an internal http caller? so, lets send the message back in the context of the caller
                 // so it will end up in the 'sub bus' where the caller started from
-                Bus.SendLocal(startContentResponse);
+                await Bus.SendLocal(startContentResponse);
             }
         }//SendStartContentResponse
     }//end

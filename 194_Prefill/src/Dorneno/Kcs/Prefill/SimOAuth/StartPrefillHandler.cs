@@ -68,7 +68,7 @@ namespace Dorneno.Kcs.Prefill.SimOAuth
 
                             // A reply goes out even when no object was created, carrying an empty
                             // list rather than null.
-                            SendStartPrefillResponse(baseDtoList, startPrefillRequest);
+                            await SendStartPrefillResponse(baseDtoList, startPrefillRequest);
                             _logger.Debug("Response Sent with BaseDto count - " + baseDtoList.Count.ToString(CultureInfo.InvariantCulture));
                             
                         }
@@ -82,7 +82,7 @@ namespace Dorneno.Kcs.Prefill.SimOAuth
                     {
                         _logger.Debug("URI is empty. Sending empty result");
                         // A missing address gives a reply with a null list, not an empty one.
-                        SendStartPrefillResponse(null, startPrefillRequest);
+                        await SendStartPrefillResponse(null, startPrefillRequest);
                     }
                 }
                 else
@@ -99,7 +99,7 @@ namespace Dorneno.Kcs.Prefill.SimOAuth
                     
                     // After any failure the reply also carries a null list, the same as for a
                     // missing address.
-                    SendStartPrefillResponse(null, startPrefillRequest);
+                    await SendStartPrefillResponse(null, startPrefillRequest);
 
                 }
             }
