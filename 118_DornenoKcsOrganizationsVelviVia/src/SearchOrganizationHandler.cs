@@ -281,7 +281,10 @@ namespace Dorneno.Kcs.Organizations.VelviVia
                             break;
                         case "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.REGISTRATIONADDRESS.ADDRESS.ZIPCODE":
                             _logger.Debug(string.Format("[Filter] MailingZipCode: {0}", stringCriteriaDto.Value));
-                            FilterCondition mailingZipCodeFilterCondition = ServiceHelper.GetFilterCondition("MailingZipCode", stringCriteriaDto.Value, comparisonOperator, "");
+                            // The value is the search text ("1234 AB 12"); the filter takes the postcode in it.
+                            string mailingZipCode;
+                            int mailingHouseNumber;
+                            FilterCondition mailingZipCodeFilterCondition = ServiceHelper.GetFilterCondition("MailingZipCode", RegularExpressionHelper.ParseZipcodeWithHouseNumber(stringCriteriaDto.Value, out mailingZipCode, out mailingHouseNumber) ? mailingZipCode : stringCriteriaDto.Value, comparisonOperator, "");
                             filterConditions.Add(mailingZipCodeFilterCondition);
                             break;
                         case "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.ID":
