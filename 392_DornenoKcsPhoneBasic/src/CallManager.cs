@@ -109,7 +109,7 @@ namespace Dorneno.Kcs.Phone.Basic
             // The phone is reported ready only to a session that has a registered extension.
             if (!String.IsNullOrEmpty(sessionId) && FindExtensionBySessionId(sessionId) != null)
             {
-                PublishPhoneStatus(message, PhoneStatusEnum.PhoneReady);
+                PublishPhoneStatus(message, PhoneStatusEnum.PhoneReady).GetAwaiter().GetResult();
             }
             _logger.Debug("[END]:Processing call established event");
         }

@@ -138,7 +138,7 @@ namespace Dorneno.Kcs.Phone.Anywhere365
 
                 if (extRegistered != null)
                 {
-                    PublishPhoneStatus(message, PhoneStatusEnum.Lined);                    
+                    PublishPhoneStatus(message, PhoneStatusEnum.Lined).GetAwaiter().GetResult();                    
                 }
             }
             _logger.Debug("[END]:Processing call established event");

@@ -52,9 +52,9 @@ namespace Dorneno.Kcs.Phone.Anywhere365
             {
                 // The publish runs on a pool thread and is awaited, so the handler still completes
                 // only after it finishes.
-                await Task.Run(() =>
+                await Task.Run(async () =>
                 {
-                    CallManager.PublishPhoneStatus(message, message.PhoneStatusEnum);
+                    await CallManager.PublishPhoneStatus(message, message.PhoneStatusEnum);
                 });
             }
             catch (Exception ex)

@@ -45,8 +45,7 @@ namespace Dorneno.Kcs.Phone.Coordinator
         
         public async Task Handle(RefuseCallRequest message)
         {
-            // This call is not awaited, so errors in publishing a refuse are not seen by the bus.
-            HandlePhoneMessage(message);
+            await HandlePhoneMessage(message);
         }
 
         public async Task Handle(CancelCallRequest message)
