@@ -281,17 +281,16 @@ namespace Dorneno.Kcs.Baskets.Native
 				// supplied EmailDetail also count, so they can make this fail.
 				if (this.EmailDetail.AttachmentList.Count == requestMessage.BasketDto.BasketItemList.Count)
 				{
-					// Not awaited, so a failure sending here is not seen by the catch in Handle.
-					this.SendEmailRequestMessage(this.EmailDetail, this.LoadedEmail, requestMessage);
+					this.SendEmailRequestMessage(this.EmailDetail, this.LoadedEmail, requestMessage).GetAwaiter().GetResult();
 				}
 				else
 				{
-					this.SendEmailBasketResponseMessage(null, ActionResult.Failed, requestMessage);
+					this.SendEmailBasketResponseMessage(null, ActionResult.Failed, requestMessage).GetAwaiter().GetResult();
 				}
 			}
 			else
 			{
-				this.SendEmailBasketResponseMessage(null, ActionResult.Failed, requestMessage);
+				this.SendEmailBasketResponseMessage(null, ActionResult.Failed, requestMessage).GetAwaiter().GetResult();
 			}
 		}
 

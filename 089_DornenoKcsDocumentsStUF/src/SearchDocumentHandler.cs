@@ -57,16 +57,14 @@ namespace Dorneno.Kcs.Documents.StUF
                 {
                     // When alternate search applies, the hub gets an alternate search response
                     // instead of results, and no started or completed notice is sent.
-                    this.SendAlternateSearchResponse(message);
+                    await this.SendAlternateSearchResponse(message);
                     flag = false;
                 }
                 if (flag)
                 {
-                    // These calls are not awaited, so the sends may still be running when the next
-                    // step begins and their order on the bus is not guaranteed by this method.
-                    this.SendSearchStartedNotification(message);
+                    await this.SendSearchStartedNotification(message);
                     this.SearchDocument(message);
-                    this.SendSearchCompletedNotification(message);
+                    await this.SendSearchCompletedNotification(message);
                 }
             }
             catch (Exception exception)
@@ -78,8 +76,8 @@ namespace Dorneno.Kcs.Documents.StUF
                     // notice, so the client sees the search end even on failure.
                     BusinessExceptionMessage messageUsingException = ExceptionTransmitter.GetMessageUsingException<DocumentBusinessExceptionMessage>(message, exception);
                     await AldevikBus.Send(this.Bus, HubQueueName.DOCUMENT, (Message)messageUsingException);
-                    this.SendResponseMessage(new List<DocumentDto>(), message);
-                    this.SendSearchCompletedNotification(message);
+                    await this.SendResponseMessage(new List<DocumentDto>(), message);
+                    await this.SendSearchCompletedNotification(message);
                 }
             }
         }
@@ -127,7 +125,7 @@ namespace Dorneno.Kcs.Documents.StUF
             {
                 // Any result other than Success is reported to the hub, but only
                 // NoSearchFieldFound stops the search, so a partly supported query still runs.
-                this.SendSearchValidationResponseMessage(searchValidationResultDto, searchDocumentRequest);
+                this.SendSearchValidationResponseMessage(searchValidationResultDto, searchDocumentRequest).GetAwaiter().GetResult();
             }
             if (searchValidationResultDto.Result != SearchValidationResult.Error)
             {
@@ -153,14 +151,14 @@ namespace Dorneno.Kcs.Documents.StUF
                 List<List<DocumentDto>> lists = documentDtoList.Split<DocumentDto>(SettingManager.ResultPerResponse);
                 foreach (List<DocumentDto> documentDtoLists in lists)
                 {
-                    this.SendResponseMessage(documentDtoLists, message);
+                    this.SendResponseMessage(documentDtoLists, message).GetAwaiter().GetResult();
                 }
             }
             else
             {
                 // An empty or null list still sends one response so the caller gets an answer for
                 // this source.
-                this.SendResponseMessage(documentDtoList, message);
+                this.SendResponseMessage(documentDtoList, message).GetAwaiter().GetResult();
             }
         }
         private async Task SendResponseMessage(List<DocumentDto> documentDtoList, Message message)

@@ -90,10 +90,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
                     connectServiceConnection.LinkItems(newPersonkey, requestMessage.OrganizationId, EntityFqdn.Person, EntityFqdn.Organization, true, null, false, false);
                 }
 
-                // The response is started without being awaited, so a send failure is not caught
-                // by the handler's catch block and the success reply may still be in flight when
-                // the connection closes.
-                this.SendCreateRepresentativeResponse(ActionResult.Success, requestMessage, newPersonkey);
+                this.SendCreateRepresentativeResponse(ActionResult.Success, requestMessage, newPersonkey).GetAwaiter().GetResult();
             }
             else
             {

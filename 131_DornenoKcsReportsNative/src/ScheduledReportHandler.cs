@@ -322,9 +322,9 @@ namespace Dorneno.Kcs.Reports.Native
                                     reportRequest.ReportValueType, reportSetting, false, true);
                         }
 
-                        // This call is not awaited, so sending errors are only logged inside
+                        // Sending errors are only logged inside
                         // SendReportByEmail and do not reach this catch.
-                        SendReportByEmail(rp, rp1, pdfFile, excelFile);
+                        SendReportByEmail(rp, rp1, pdfFile, excelFile).GetAwaiter().GetResult();
                     }
                     catch (Exception ex)
                     {

@@ -38,7 +38,7 @@ namespace Dorneno.Kcs.Sessions.Native
             {
                 string referenceNumber;
                 ActionResult result = CreateOrUpdateSession(requestMessage, out referenceNumber);
-                CreateOrUpdateSessionResponseMethod(result, referenceNumber, requestMessage);
+                await CreateOrUpdateSessionResponseMethod(result, referenceNumber, requestMessage);
             }
             catch(Exception ex)          
             {
@@ -48,7 +48,7 @@ namespace Dorneno.Kcs.Sessions.Native
                     BusinessExceptionMessage sessionBusinessExceptionMessage =
                         ExceptionTransmitter.GetMessageUsingException<SessionBusinessExceptionMessage>(requestMessage, ex);
                     await AldevikBus.Send(Bus, HubQueueName.TASK, sessionBusinessExceptionMessage);
-                    CreateOrUpdateSessionResponseMethod(ActionResult.InternalError, string.Empty, requestMessage);   
+                    await CreateOrUpdateSessionResponseMethod(ActionResult.InternalError, string.Empty, requestMessage);   
                 }
             }
         }

@@ -93,7 +93,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
             if (result == ActionResult.Success && !string.IsNullOrEmpty(response.EntityId))
             {
                 var logReportHandler = new LogReportHandler(_bus);
-                logReportHandler.Handle(response);
+                await logReportHandler.Handle(response);
             }
         }
     }

@@ -144,7 +144,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                         {
                             userId = Global.GetEmployeeIdByEmail(emailData.EmailAddress, requestMessage.SessionId);
                         }
-                        SaveTaskDetails(task, isFirstTimeRequest, cdrPersistenceManager, requestMessage, emailData, userId, handlerType);
+                        SaveTaskDetails(task, isFirstTimeRequest, cdrPersistenceManager, requestMessage, emailData, userId, handlerType).GetAwaiter().GetResult();
                         _logger.Debug("Sending HandleTaskResponse to report handler");
                         // MessageId is copied from the Rebus correlation header of the incoming
                         // message, so this needs an active message context.
@@ -163,7 +163,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                         LogReportHandler logReportHandler = new LogReportHandler(_bus);
                         // The success report goes through the log report handler using the same
                         // bus.
-                        logReportHandler.Handle(handleTaskResponse);
+                        logReportHandler.Handle(handleTaskResponse).GetAwaiter().GetResult();
                     }
                 }
             }
@@ -253,7 +253,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                             // before, so this path always counts as a first-time request. The
                             // handler id and type come from the sorted history rather than from
                             // looking up the sender's address.
-                            SaveTaskDetails(task, true, cdrPersistenceManager, requestMessage, emailData, taskHistoryDtoList[0].TaskHandlerList[0].HandlerId, taskHistoryDtoList[0].TaskHandlerList[0].HandlerType);
+                            SaveTaskDetails(task, true, cdrPersistenceManager, requestMessage, emailData, taskHistoryDtoList[0].TaskHandlerList[0].HandlerId, taskHistoryDtoList[0].TaskHandlerList[0].HandlerType).GetAwaiter().GetResult();
 
                             _logger.Debug("Sending HandleTaskResponse to report handler");
                             HandleTaskResponse response = new HandleTaskResponse()
@@ -269,7 +269,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 
                             HandleTaskResponse handleTaskResponse = response.InstantiateFrom<HandleTaskRelatedEmailRequest, HandleTaskResponse>(requestMessage);
                             LogReportHandler logReportHandler = new LogReportHandler(_bus);
-                            logReportHandler.Handle(handleTaskResponse);
+                            logReportHandler.Handle(handleTaskResponse).GetAwaiter().GetResult();
                         }
                     }
                 }
@@ -316,7 +316,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 
             if (isFirstTimeRequest)
             {
-                SaveContactHistory(taskEntity.Id, taskHistory, persistenceManager, requestMessage, userId);
+                await SaveContactHistory(taskEntity.Id, taskHistory, persistenceManager, requestMessage, userId);
             }
         }
 

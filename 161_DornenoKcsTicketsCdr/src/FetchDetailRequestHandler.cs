@@ -42,7 +42,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
 				}
 				await SendTicketResponse(ticketDto, requestMessage);
 
-				EntityHistoryHelper.SendEntityHistoryRequest(requestMessage, requestMessage.TicketId.ToString(), typeof(Ticket).FullName, typeof(FetchDetailRequestHandler).Namespace, EntityHistoryAction.EntityAccessed, _bus);
+				await EntityHistoryHelper.SendEntityHistoryRequest(requestMessage, requestMessage.TicketId.ToString(), typeof(Ticket).FullName, typeof(FetchDetailRequestHandler).Namespace, EntityHistoryAction.EntityAccessed, _bus);
 			}
 			catch (Exception e)
 			{

@@ -294,7 +294,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                     if (ticketEmailNotificationDto != null && ticketEmailNotificationDto.IsEnabled)
                     {
                         TemplateHelper.RenderTicketReminderEmail(sendEmailRequest, ticketEmailNotificationDto, listOfTickets, ticketGroupTile);
-                        SendReminderEmailRequest(sendEmailRequest, listOfTickets.Select(t => t.Id).ToList(), requestMessage);
+                        SendReminderEmailRequest(sendEmailRequest, listOfTickets.Select(t => t.Id).ToList(), requestMessage).GetAwaiter().GetResult();
                     }
                 }
 
@@ -307,7 +307,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                         // The same request object is rendered again for the second mail;
                         // SendReminderEmailRequest assigns a fresh MessageId to it.
                         TemplateHelper.RenderTicketReminderEmail(sendEmailRequest, ticketEmailNotificationDto, listOfTicketsWithReminders, ticketGroupTile);
-                        SendReminderEmailRequest(sendEmailRequest, listOfTicketsWithReminders.Select(t => t.Id).ToList(), requestMessage);
+                        SendReminderEmailRequest(sendEmailRequest, listOfTicketsWithReminders.Select(t => t.Id).ToList(), requestMessage).GetAwaiter().GetResult();
                     }
 
                 }
@@ -329,10 +329,8 @@ namespace Dorneno.Kcs.Tickets.Cdr
                         sendEmailRequest.FromHandler = "Dorneno.Kcs.Tickets.Cdr";
                         sendEmailRequest.UserId = requestMessage.UserId;
                         sendEmailRequest.SendEmailRequestFrom = SendEmailRequestFrom.Ticket;
-                        // The mapping is recorded before the send: the callers do not await this
-                        // method, so what follows the send may run after the saga is stored, and
-                        // ActionResponse looks up tickets by MessageId (a response that matches no
-                        // recorded id changes nothing).
+                        // The mapping is recorded before the send: ActionResponse looks up tickets
+                        // by MessageId (a response that matches no recorded id changes nothing).
                         Data.ProcessTicketList.Add(sendEmailRequest.MessageId, ticketIdList);
                         await AldevikBus.Send(_bus,
                               ComponentQueueName.EMAIL_COORDINATOR, sendEmailRequest);

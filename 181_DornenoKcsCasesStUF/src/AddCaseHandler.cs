@@ -93,7 +93,7 @@ namespace Dorneno.Kcs.Cases.StUF
                 response.EntityId = response.CaseDto.Id;
 
                 var logReportHandler = new LogReportHandler(this.Bus);
-                logReportHandler.Handle(response);
+                await logReportHandler.Handle(response);
             }
         }
     }

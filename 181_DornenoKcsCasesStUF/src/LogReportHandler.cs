@@ -40,7 +40,7 @@ namespace Dorneno.Kcs.Cases.StUF
                 Resources.CultureLanguageId = message.UICulture;
 
                 CaseEntityDto caseEntityDto = null;
-                SendLogReportDataRequest(caseEntityDto, message);
+                await SendLogReportDataRequest(caseEntityDto, message);
 
             }
             catch (Exception ex)

@@ -126,7 +126,7 @@ namespace Dorneno.Kcs.SocialMedia.Coordinator
 
         private void FinishSearch(bool completed)
         {
-            this.UpdateSearchStatus();
+            this.UpdateSearchStatus().GetAwaiter().GetResult();
             // MarkAsComplete ends the saga, so later messages carrying this UniqueId no longer
             // find its data.
             if (completed) MarkAsComplete();

@@ -85,7 +85,7 @@ namespace Dorneno.Kcs.SupportClasses.OrganizationStUF
                     // alternate-search response instead of results, and no search runs.
                     if (Utility.IsAlternateSearchEnabled(message.AlternateSearchType, message?.Handler, this._objectSource))
                     {
-                        this.SendAlternateSearchResponse(message);
+                        await this.SendAlternateSearchResponse(message);
                         isSearchingAllowed = false;
                     }
                 }
@@ -98,9 +98,9 @@ namespace Dorneno.Kcs.SupportClasses.OrganizationStUF
                     {
                         // Notifications bracket the search: started first, then the result chunks,
                         // then completed.
-                        this.SendSearchStartedNotification(message);
+                        await this.SendSearchStartedNotification(message);
                         this.SearchOrganization(message);
-                        this.SendSearchCompletedNotification(message);
+                        await this.SendSearchCompletedNotification(message);
                         return;
                     }
                 }
@@ -117,8 +117,8 @@ namespace Dorneno.Kcs.SupportClasses.OrganizationStUF
                     var businessExceptionMessage = (OrganizationBusinessExceptionMessage)ExceptionTransmitter.GetMessageUsingException<OrganizationBusinessExceptionMessage>(message, ex);
                     await AldevikBus.Send(this._bus, HubQueueName.ORGANIZATION, businessExceptionMessage);
 
-                    this.SendSearchOrganizationResponse(new List<OrganizationDto>(), message);
-                    this.SendSearchCompletedNotification(message);
+                    await this.SendSearchOrganizationResponse(new List<OrganizationDto>(), message);
+                    await this.SendSearchCompletedNotification(message);
                 }
             }
         }
@@ -177,7 +177,7 @@ namespace Dorneno.Kcs.SupportClasses.OrganizationStUF
             // request with no criteria still goes on to search without a validation message.
             if (searchValidationResultDto.Result != SearchValidationResult.Error)
             {
-                this.SendSearchValidationResponseMessage(searchValidationResultDto, searchOrganizationRequest);
+                this.SendSearchValidationResponseMessage(searchValidationResultDto, searchOrganizationRequest).GetAwaiter().GetResult();
             }
 
             // Only an Invalid result stops the search here.
@@ -197,7 +197,7 @@ namespace Dorneno.Kcs.SupportClasses.OrganizationStUF
                             SearchedPrivateFields = searchOrganizationRequest.SearchDto.SearchCriteriaFields
                         };
 
-                        this.SendSearchPrivateFieldValidationResponse(searchPrivateFieldValidationDto, searchOrganizationRequest);
+                        this.SendSearchPrivateFieldValidationResponse(searchPrivateFieldValidationDto, searchOrganizationRequest).GetAwaiter().GetResult();
                         this._logger.Debug("Not searching, because private field validation");
                         return;
                     }
@@ -255,12 +255,12 @@ namespace Dorneno.Kcs.SupportClasses.OrganizationStUF
             {
                 foreach (List<OrganizationDto> chunk in organizationDtoList.Split(this._handlerSettings.ResultPerResponse))
                 {
-                    this.SendSearchOrganizationResponse(chunk, message);
+                    this.SendSearchOrganizationResponse(chunk, message).GetAwaiter().GetResult();
                 }
             }
             else
             {
-                this.SendSearchOrganizationResponse(organizationDtoList, message);
+                this.SendSearchOrganizationResponse(organizationDtoList, message).GetAwaiter().GetResult();
             }
         }
 

@@ -383,7 +383,7 @@ namespace Dorneno.Kcs.Prefill.VelviVia
             }
             else
             {
-                Bus.SendLocal(startContentResponse);
+                await Bus.SendLocal(startContentResponse);
             }
         }
         #endregion

@@ -150,7 +150,7 @@ namespace Dorneno.Kcs.Prefill.VelviVia
             }
             else
             {
-                Bus.SendLocal(startPrefillResponse);
+                await Bus.SendLocal(startPrefillResponse);
             }
         }
         #endregion

@@ -60,7 +60,7 @@ namespace Dorneno.Kcs.Email.Schedule
 
             // This is outside the try block, so the next check is always deferred, even after a
             // failure, and the schedule keeps going; the delay is read in minutes at each run.
-            Bus.DeferLocal(TimeSpan.FromMinutes(HandlerSettings.HandlingEmailRelatedDeferTime),
+            await Bus.DeferLocal(TimeSpan.FromMinutes(HandlerSettings.HandlingEmailRelatedDeferTime),
                    new CheckEmailTaskRequest(), null);
         }
     }

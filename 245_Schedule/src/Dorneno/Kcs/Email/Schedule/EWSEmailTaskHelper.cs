@@ -317,7 +317,7 @@ namespace Dorneno.Kcs.Email.Schedule
                             emailCountDto.ReceivedInboxCount = dictEmailCount["RECEIVEDINBOXCOUNT"];
                             _logger.DebugFormat("Total mail found: {0}", emailCountDto.TotalCount);
                             LogReportHandler logReportHandler = new LogReportHandler(Bus);
-                            logReportHandler.LogEmailCount(emailCountDto, LogReportAction.Add);
+                            logReportHandler.LogEmailCount(emailCountDto, LogReportAction.Add).GetAwaiter().GetResult();
                         }
                     }
                 }

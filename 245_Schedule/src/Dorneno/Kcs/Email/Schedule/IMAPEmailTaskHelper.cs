@@ -561,7 +561,7 @@ namespace Dorneno.Kcs.Email.Schedule
 
                     _logger.Debug("Total mail found: " + emailCount.TotalCount);
                     LogReportHandler logReportHandler = new LogReportHandler(this._bus);
-                    logReportHandler.LogEmailCount(emailCount, LogReportAction.EmailCounts);
+                    logReportHandler.LogEmailCount(emailCount, LogReportAction.EmailCounts).GetAwaiter().GetResult();
                     // Disconnect only happens when nothing above threw. After an exception, the
                     // connection stays open until the next connect reuses the client.
                     this.DisconnectFromMailServer();

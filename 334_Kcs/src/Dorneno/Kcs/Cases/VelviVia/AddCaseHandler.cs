@@ -204,7 +204,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
             {
                 response.EntityId = response.CaseDto.Id;
                 LogReportHandler log = new LogReportHandler(this.Bus);
-                log.Handle(response);
+                await log.Handle(response);
             }
         }
 
