@@ -12,7 +12,11 @@ using Xunit;
 
 namespace Kcs.Areas.Tests
 {
-    public sealed class NewsPrograms : AreaPrograms
+    /// <summary>
+    /// The news components; the hub's answers come to the test's bus on the system components hub
+    /// queue, which the 528 web part reads too, so the part runs only in its own fixture.
+    /// </summary>
+    public class NewsPrograms : AreaPrograms
     {
         public const string CoordinatorQueue = "dorneno.kcs.news.coordinator";
         public const string RssQueue = "dorneno.kcs.news.rss";
@@ -20,6 +24,11 @@ namespace Kcs.Areas.Tests
         static HttpListener _feed;
 
         public NewsPrograms()
+            : this(false)
+        {
+        }
+
+        protected NewsPrograms(bool web)
             : base(new[] { ("Dorneno.Kcs.News.Coordinator.exe", CoordinatorQueue), ("Dorneno.Kcs.News.Rss.exe", RssQueue), ("Dorneno.Kcs.News.WordPress.exe", WordPressQueue) }, Settings())
         {
             // The Rss and the WordPress connector are ready once each of their subscriptions to the
@@ -30,7 +39,10 @@ namespace Kcs.Areas.Tests
             {
                 System.Threading.Thread.Sleep(200);
             }
-            WebUrl = StartWeb("528_SystemComponents");
+            if (web)
+            {
+                WebUrl = StartWeb("528_SystemComponents");
+            }
         }
 
         public string WebUrl { get; }
@@ -51,14 +63,17 @@ namespace Kcs.Areas.Tests
         // the news sites, serving the files of Feeds.
         static IList<ConfigurationVariableDto> Settings()
         {
-            _feed = new HttpListener();
-            var listener = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            _feed.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            _feed.Start();
-            _feed.BeginGetContext(Serve, null);
+            if (_feed == null)
+            {
+                _feed = new HttpListener();
+                var listener = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+                listener.Start();
+                _feed.Prefixes.Add("http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/");
+                listener.Stop();
+                _feed.Start();
+                _feed.BeginGetContext(Serve, null);
+            }
+            int port = new Uri(_feed.Prefixes.First()).Port;
             var settings = new Dorneno.Kcs.News.Rss.DefaultConfigurationSettings().GetSettingsList();
             // Kept encrypted, as the configuration manager imports this setting.
             settings.First(s => s.Name == "FEEDURLS").Value = Dorneno.Kcs.Core.Global.Cryptographer.Encrypt("http://127.0.0.1:" + port + "/news.rss");
@@ -172,6 +187,44 @@ namespace Kcs.Areas.Tests
         }
 
         [Fact]
+        public async Task TheConnectorsStartedAtOnceKeepEachOfTheirSubscriptions()
+        {
+            var path = Path.Combine(_programs.Folder, "subscriptions.json");
+            var watch = Stopwatch.StartNew();
+            while (!NewsPrograms.Kept(path) && watch.Elapsed < TimeSpan.FromSeconds(30))
+            {
+                await Task.Delay(200);
+            }
+
+            Assert.True(NewsPrograms.Kept(path), NewsPrograms.Read(path));
+        }
+    }
+
+    public sealed class NewsWebPrograms : NewsPrograms
+    {
+        public NewsWebPrograms()
+            : base(true)
+        {
+        }
+    }
+
+    /// <summary>
+    /// The 528 web part's news hub under the ASP.NET host, as the browser calls it over SignalR: its
+    /// search goes through the news coordinator to the connectors, whose answers the part pushes to
+    /// the caller.
+    /// </summary>
+    [Collection("Areas")]
+    public class NewsWebTests : IClassFixture<NewsWebPrograms>
+    {
+        readonly NewsWebPrograms _programs;
+
+        public NewsWebTests(NewsWebPrograms programs)
+        {
+            _programs = programs;
+            Assert.True(_programs.Failure == null, _programs.Failure);
+        }
+
+        [Fact]
         public async Task The528HubsAdvancedSearchFindsThePublicationsOfEachWord()
         {
             var found = new List<string[]>();
@@ -184,19 +237,6 @@ namespace Kcs.Areas.Tests
 
             Assert.Equal(new[] { "101", "103" }, found[0]);
             Assert.Empty(found[1]);
-        }
-
-        [Fact]
-        public async Task TheConnectorsStartedAtOnceKeepEachOfTheirSubscriptions()
-        {
-            var path = Path.Combine(_programs.Folder, "subscriptions.json");
-            var watch = Stopwatch.StartNew();
-            while (!NewsPrograms.Kept(path) && watch.Elapsed < TimeSpan.FromSeconds(30))
-            {
-                await Task.Delay(200);
-            }
-
-            Assert.True(NewsPrograms.Kept(path), NewsPrograms.Read(path));
         }
     }
 }
