@@ -15,7 +15,7 @@ namespace Dorneno.Integration.Admin.Web.Controller
     public class ConfigurationController : BaseController
     {
         private readonly ConfigurationService configurationService;
-        private static ILog logger = LogManager.GetLogger(typeof(IntegrationController));
+        private static ILog logger = LogManager.GetLogger(typeof(ConfigurationController));
 
         public ConfigurationController() : base()
         {
