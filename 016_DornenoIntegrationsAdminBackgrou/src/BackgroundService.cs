@@ -15,6 +15,9 @@ namespace Dorneno.Integrations.Admin.Background
         
         private StartBackgroundTasks _bgTasks;
 
+        private readonly object _bgTasksLock = new object();
+        private bool _stopping;
+
         public BackgroundService()
         {
             InitializeComponent();
@@ -52,7 +55,11 @@ namespace Dorneno.Integrations.Admin.Background
         {
             _logger.InfoFormat("Service stop");
             // Null while the worker is still processing old messages or upgrading the database.
-            _bgTasks?.Stop();
+            lock (_bgTasksLock)
+            {
+                _stopping = true;
+                _bgTasks?.Stop();
+            }
             // Waits up to 3 seconds for the worker, then aborts it.
             if (!this.worker.Join(3000))
                 this.worker.Abort();
@@ -60,17 +67,31 @@ namespace Dorneno.Integrations.Admin.Background
 
         private void DoWork()
         {
-            OldMessageProcessor oldMessageProcessor = new OldMessageProcessor();
-            oldMessageProcessor.Process();
-            // The upgrade runs after old messages are processed and before the background tasks
-            // start.
-            UpgradeDB upgradeDB = new UpgradeDB();
-            upgradeDB.UpgradeDatabase();
+            try
+            {
+                OldMessageProcessor oldMessageProcessor = new OldMessageProcessor();
+                oldMessageProcessor.Process();
+                // The upgrade runs after old messages are processed and before the background tasks
+                // start.
+                UpgradeDB upgradeDB = new UpgradeDB();
+                upgradeDB.UpgradeDatabase();
 
-            _bgTasks = new StartBackgroundTasks();
-            _bgTasks.Initialize();
+                lock (_bgTasksLock)
+                {
+                    if (_stopping)
+                        return;
 
-            _bgTasks.StartContinueBackgroundTasks();
+                    _bgTasks = new StartBackgroundTasks();
+                    _bgTasks.Initialize();
+
+                    _bgTasks.StartContinueBackgroundTasks();
+                }
+            }
+            catch (Exception ex)
+            {
+                _logger.Error("Worker startup failed", ex);
+                EventViewer.LogError(LogType.Assigned, "JIAWorker", ex.ToString());
+            }
         }
 
         protected override void Dispose(bool disposing)
