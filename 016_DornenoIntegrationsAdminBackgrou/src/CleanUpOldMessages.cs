@@ -6,7 +6,7 @@ namespace Dorneno.Integrations.Admin.Background
 {
     class CleanUpOldMessages : ContinuousBackgroundProcess
     {
-        private static readonly ILog logger = log4net.LogManager.GetLogger(typeof(InProgressMessagehandler));
+        private static readonly ILog logger = log4net.LogManager.GetLogger(typeof(CleanUpOldMessages));
 
         public CleanUpOldMessages()
         {
