@@ -60,7 +60,7 @@ namespace Dorneno.Integrations.Admin.Background
             ConfigurationService configService = new ConfigurationService(context);
             // Highest MessageLog id already handled; the default 0 starts from the lowest positive
             // id.
-            var lastProcessedMessageSeqNo = configService.GetIntegerSettingValue(LASTPROCESSEDMESSAGESEQUENCE, false, 0);
+            var lastProcessedMessageSeqNo = configService.GetIntegerSettingValue(LASTPROCESSEDMESSAGESEQUENCE, true, 0);
             var messageBatchSize = configService.GetIntegerSettingValue(PROCESSMESSAGEBATCHSIZE, false, 100);
             // Values below 10 are raised to 10; 5 becomes 10, 100 stays 100.
             messageBatchSize = messageBatchSize > 10 ? messageBatchSize : 10;
@@ -72,7 +72,16 @@ namespace Dorneno.Integrations.Admin.Background
             // Skip messageLogDetails preparation for DSO_SER module
             List<MessageLog> filteredLogs = unprocessedMessages.Where(m => m.ModuleId.Equals("DSO_SER") == false).ToList();
 
-            if (filteredLogs?.Any() != true) return;
+            if (filteredLogs?.Any() != true)
+            {
+                var lastSkippedId = unprocessedMessages.LastOrDefault()?.Id;
+                if (lastSkippedId != null)
+                {
+                    configService.SaveConfiguration(LASTPROCESSEDMESSAGESEQUENCE, lastSkippedId.ToString());
+                    logger.Debug($"Last processed message sequence is {lastSkippedId}");
+                }
+                return;
+            }
 
             // Progress is saved after every 10th message so an interrupted batch repeats at most
             // 10 of them. Failed messages still advance it, because ProcessMessageLogDetails
