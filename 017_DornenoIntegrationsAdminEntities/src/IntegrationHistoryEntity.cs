@@ -14,10 +14,10 @@ namespace Dorneno.Integrations.Admin.Entities
         {
             get
             {
-                // A blank stored ID yields a new GUID on each read, and the field itself stays
-                // blank.
+                // A blank stored ID is replaced by a new GUID on first read, and the field keeps
+                // it.
                 if (string.IsNullOrWhiteSpace(this.guid))
-                    return Guid.NewGuid().ToString();
+                    this.guid = Guid.NewGuid().ToString();
 
                 return this.guid;
 
