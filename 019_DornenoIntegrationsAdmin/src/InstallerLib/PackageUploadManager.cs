@@ -7,35 +7,42 @@ using System.IO;
 namespace Dorneno.Integrations.Admin.InstallerLib
 {
   /// <summary>
-  /// Uploads move through two static maps keyed by token: in progress, then finished. The
-  /// Dictionary instances are not synchronized across concurrent requests.
+  /// Uploads move through two static maps keyed by token: in progress, then finished. Access to
+  /// the Dictionary instances is synchronized across concurrent requests.
   /// </summary>
   public class PackageUploadManager
   {
     private static ILog logger = LogManager.GetLogger(typeof(PackageUploadManager));
     private static Dictionary<string, string> uploadingPackages = new Dictionary<string, string>();
     private static Dictionary<string, string> uploadedPackages = new Dictionary<string, string>();
+    private static readonly object syncRoot = new object();
 
     public static string GetUploadedPackagePath(string token)
     {
       string empty = string.Empty;
-      if (uploadedPackages.ContainsKey(token))
-        empty = uploadedPackages[token];
-      else
-        throw new ArgumentNullException(nameof (token), "Invalid token");
+      lock (syncRoot)
+      {
+        if (uploadedPackages.ContainsKey(token))
+          empty = uploadedPackages[token];
+        else
+          throw new ArgumentNullException(nameof (token), "Invalid token");
+      }
       return empty;
     }
 
     public static bool RemoveUploadedPackage(string token)
     {
       bool flag = false;
-      if (uploadedPackages.ContainsKey(token))
+      lock (syncRoot)
       {
-        PackageUploadManager.RemovePackage(uploadedPackages[token]);
-        uploadedPackages.Remove(token);
+        if (uploadedPackages.ContainsKey(token))
+        {
+          PackageUploadManager.RemovePackage(uploadedPackages[token]);
+          uploadedPackages.Remove(token);
+        }
+        else
+          throw new ArgumentNullException(nameof (token), "Invalid token");
       }
-      else
-        throw new ArgumentNullException(nameof (token), "Invalid token");
       // Always returns false; a bad token throws instead of returning false.
       return flag;
     }
@@ -57,7 +64,15 @@ namespace Dorneno.Integrations.Admin.InstallerLib
         if (PackageUploadManager.FinishUpload(token))
         {
           string uploadedPackagePath = PackageUploadManager.GetUploadedPackagePath(token);
-          System.IO.File.Copy(filePath, uploadedPackagePath, true);
+          try
+          {
+            System.IO.File.Copy(filePath, uploadedPackagePath, true);
+          }
+          catch
+          {
+            PackageUploadManager.RemoveUploadedPackage(token);
+            throw;
+          }
           str = token;
         }
       }
@@ -83,7 +98,8 @@ namespace Dorneno.Integrations.Admin.InstallerLib
         FileStream fileStream = System.IO.File.Create(path);
         fileStream.Close();
         fileStream.Dispose();
-        PackageUploadManager.uploadingPackages.Add(s, path);
+        lock (PackageUploadManager.syncRoot)
+          PackageUploadManager.uploadingPackages.Add(s, path);
         str = s;
       }
       catch (Exception ex)
@@ -102,9 +118,12 @@ namespace Dorneno.Integrations.Admin.InstallerLib
       bool Result = false;
       try
       {
-        if (!PackageUploadManager.uploadingPackages.ContainsKey(token))
-          throw new ArgumentNullException(nameof (token), "Invalid token");
-        Result = PackageUploadManager.WriteFileChunk(PackageUploadManager.uploadingPackages[token], chunk);
+        lock (PackageUploadManager.syncRoot)
+        {
+          if (!PackageUploadManager.uploadingPackages.ContainsKey(token))
+            throw new ArgumentNullException(nameof (token), "Invalid token");
+          Result = PackageUploadManager.WriteFileChunk(PackageUploadManager.uploadingPackages[token], chunk);
+        }
       }
       catch (Exception ex)
       {
@@ -121,10 +140,13 @@ namespace Dorneno.Integrations.Admin.InstallerLib
       bool flag = false;
       try
       {
-        if (!PackageUploadManager.uploadingPackages.ContainsKey(token))
-          throw new ArgumentNullException(nameof (token), "Invalid token");
-        PackageUploadManager.uploadedPackages.Add(token, PackageUploadManager.uploadingPackages[token]);
-        PackageUploadManager.uploadingPackages.Remove(token);
+        lock (PackageUploadManager.syncRoot)
+        {
+          if (!PackageUploadManager.uploadingPackages.ContainsKey(token))
+            throw new ArgumentNullException(nameof (token), "Invalid token");
+          PackageUploadManager.uploadedPackages.Add(token, PackageUploadManager.uploadingPackages[token]);
+          PackageUploadManager.uploadingPackages.Remove(token);
+        }
         flag = true;
       }
       catch (Exception ex)
@@ -143,10 +165,12 @@ namespace Dorneno.Integrations.Admin.InstallerLib
           throw new InvalidOperationException("Specified file doesn't exist");
         if (chunk == null || chunk.Length == 0)
           throw new ArgumentNullException(nameof (chunk), "Provided package is null or empty");
-        FileStream fileStream = System.IO.File.Open(packagePath, FileMode.Append);
-        fileStream.Write(chunk, 0, chunk.Length);
-        fileStream.Close();
-        fileStream.Dispose();
+        using (FileStream fileStream = System.IO.File.Open(packagePath, FileMode.Append))
+        {
+          fileStream.Write(chunk, 0, chunk.Length);
+          fileStream.Close();
+          fileStream.Dispose();
+        }
         Result = true;
       }
       catch (Exception ex)
