@@ -28,6 +28,11 @@ namespace Dorneno.Integrations.Admin.InstallerLib
         Persisting.logger.ErrorFormat("Failed to save registry setting   {0}", (object) ex.Message);
         Persisting.logger.Debug((object) ex);
       }
+      finally
+      {
+        if (settingKey != null)
+          settingKey.Close();
+      }
     }
 
     /// <summary>
@@ -48,6 +53,11 @@ namespace Dorneno.Integrations.Admin.InstallerLib
         Persisting.logger.ErrorFormat("Failed to get registry setting   {0}", (object) ex.Message);
         Persisting.logger.Debug((object) ex);
         return "";
+      }
+      finally
+      {
+        if (settingKey != null)
+          settingKey.Close();
       }
     }
 
@@ -70,6 +80,11 @@ namespace Dorneno.Integrations.Admin.InstallerLib
         Persisting.logger.ErrorFormat("Failed to clear registry setting   {0}", (object) ex.Message);
         Persisting.logger.Debug((object) ex);
       }
+      finally
+      {
+        if (settingKey != null)
+          settingKey.Close();
+      }
     }
 
     /// <summary>
@@ -90,6 +105,10 @@ namespace Dorneno.Integrations.Admin.InstallerLib
         RegistryKey registryKey3 = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Dorneno\\Integrations\\" + sApplicationKey, true);
         if (registryKey3 == null)
           registryKey3 = Registry.LocalMachine.CreateSubKey("SOFTWARE\\Dorneno\\Integrations\\" + sApplicationKey);
+        if (registryKey1 != null)
+          registryKey1.Close();
+        if (registryKey2 != null)
+          registryKey2.Close();
         logger.Debug((object) "GetSettingKey:End");
         return registryKey3;
       }
