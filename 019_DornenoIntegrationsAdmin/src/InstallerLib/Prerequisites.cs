@@ -14,8 +14,7 @@ namespace Dorneno.Integrations.Admin.InstallerLib
 
     /// <summary>
     /// Reads the IIS version from InetStp and returns 0.0 when it is absent. VersionString is read
-    /// but unused; if it is missing, ToString throws, so the result is 0.0 even when the major and
-    /// minor values exist.
+    /// but unused; if it is missing, the major and minor values are still returned.
     /// </summary>
     public Version GetIisversion()
     {
@@ -30,7 +29,7 @@ namespace Dorneno.Integrations.Admin.InstallerLib
             // through to 0.0.
             int num1 = (int) registryKey1.GetValue("MajorVersion", (object) -1);
             int num2 = (int) registryKey1.GetValue("MinorVersion", (object) -1);
-            string str = registryKey1.GetValue("VersionString").ToString();
+            string str = Convert.ToString(registryKey1.GetValue("VersionString"));
             if (num1 != -1 && num2 != -1)
             {
               Prerequisites.logger.Debug((object) "GetIisversion:End");
