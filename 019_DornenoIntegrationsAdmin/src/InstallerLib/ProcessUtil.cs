@@ -18,7 +18,8 @@ namespace Dorneno.Integrations.Admin.InstallerLib
       try
       {
         logger.DebugFormat("Executing process... [ExecutableFile='{0}' Arguments='{1}'", (object) executableFile, (object) args);
-        Process process = new Process();
+        using (Process process = new Process())
+        {
         process.StartInfo = new ProcessStartInfo(executableFile)
         {
           Arguments = args,
@@ -28,11 +29,11 @@ namespace Dorneno.Integrations.Admin.InstallerLib
           CreateNoWindow = true
         };
         process.Start();
-        // Output is read only after exit. A child that writes more than the pipe buffer can block,
-        // so WaitForExit never returns.
-        process.WaitForExit();
+        // Both streams are drained while the child runs, so a full pipe buffer cannot block it.
+        var errorTask = process.StandardError.ReadToEndAsync();
         string end = process.StandardOutput.ReadToEnd();
-        string end1 = process.StandardError.ReadToEnd();
+        process.WaitForExit();
+        string end1 = errorTask.Result;
         logger.DebugFormat("Process output {0}", (object) end);
         if (string.IsNullOrWhiteSpace(end1))
         {
@@ -42,6 +43,7 @@ namespace Dorneno.Integrations.Admin.InstallerLib
         else
         {
           logger.DebugFormat("Failed to execute request, details are as follows {0}{1}", (object) Environment.NewLine, (object) end1);
+        }
         }
       }
       catch (Exception ex)
