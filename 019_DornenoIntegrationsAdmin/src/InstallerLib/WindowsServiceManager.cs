@@ -18,11 +18,13 @@ namespace Dorneno.Integrations.Admin.InstallerLib
       try
       {
         WindowsServiceManager.logger.DebugFormat("Starting '{0}' service...", (object) serviceName);
-        ServiceController serviceController = new ServiceController(serviceName);
-        if (serviceController.Status != ServiceControllerStatus.Running)
+        using (ServiceController serviceController = new ServiceController(serviceName))
         {
-          serviceController.Start();
-          flag = true;
+          if (serviceController.Status != ServiceControllerStatus.Running)
+          {
+            serviceController.Start();
+            flag = true;
+          }
         }
         WindowsServiceManager.logger.DebugFormat("Service '{0}' started successfully.", (object) serviceName);
       }
@@ -43,16 +45,18 @@ namespace Dorneno.Integrations.Admin.InstallerLib
       try
       {
         logger.DebugFormat("Stopping '{0}' service...", (object) serviceName);
-        ServiceController serviceController = new ServiceController(serviceName);
-        if (serviceController.Status != ServiceControllerStatus.Stopped)
+        using (ServiceController serviceController = new ServiceController(serviceName))
         {
-          serviceController.Stop();
-          serviceController.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(15.0));
-          flag = serviceController.Status == ServiceControllerStatus.Stopped;
-          if (flag)
-            WindowsServiceManager.logger.DebugFormat("Service '{0}' stopped successfully.", (object) serviceName);
-          else
-            WindowsServiceManager.logger.WarnFormat("Failed to stop Service '{0}'.", (object) serviceName);
+          if (serviceController.Status != ServiceControllerStatus.Stopped)
+          {
+            serviceController.Stop();
+            serviceController.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(15.0));
+            flag = serviceController.Status == ServiceControllerStatus.Stopped;
+            if (flag)
+              WindowsServiceManager.logger.DebugFormat("Service '{0}' stopped successfully.", (object) serviceName);
+            else
+              WindowsServiceManager.logger.WarnFormat("Failed to stop Service '{0}'.", (object) serviceName);
+          }
         }
       }
       catch (Exception ex)
@@ -71,9 +75,11 @@ namespace Dorneno.Integrations.Admin.InstallerLib
       bool flag = false;
       try
       {
-        ServiceController serviceController = new ServiceController(serviceName);
-        ServiceControllerStatus status = serviceController.Status;
-        flag = true;
+        using (ServiceController serviceController = new ServiceController(serviceName))
+        {
+          ServiceControllerStatus status = serviceController.Status;
+          flag = true;
+        }
       }
       catch (InvalidOperationException)
       {
