@@ -44,6 +44,7 @@ namespace Dorneno.Integrations.Admin.Services
             // during GetTypes or step construction.
             CustomInstallPath = Path.GetDirectoryName(AssemblyPath);
             // Handle assembly conflicts
+            AppDomain.CurrentDomain.AssemblyResolve -= new ResolveEventHandler(this.CurrentDomain_AssemblyResolve);
             AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(this.CurrentDomain_AssemblyResolve);
 
             // Enable logging
@@ -113,6 +114,7 @@ namespace Dorneno.Integrations.Admin.Services
             catch (Exception ex)
             {
                 logger.Error(ex);
+                preInstallRet = false;
             }
             logger.Debug("Executed successfully.");
             return preInstallRet;
@@ -159,6 +161,7 @@ namespace Dorneno.Integrations.Admin.Services
             catch (Exception ex)
             {
                 logger.Error(ex);
+                ret = false;
             }
             logger.Debug("Validated successfully.");
 
