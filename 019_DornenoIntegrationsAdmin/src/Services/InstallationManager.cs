@@ -805,7 +805,7 @@ namespace Dorneno.Integrations.Admin.Services
                 // before the uninstall command runs, so files and the service entry are not held
                 // by a running host.
                 WindowsServiceManager.StopService(serviceName);
-                KillRunningProcess(Path.Combine(serviceInstallWorkingDir, executableFile));
+                KillRunningProcess(Path.Combine(serviceInstallWorkingDir, executableFile == "cmd.exe" ? FindExecutableFile(serviceInstallWorkingDir) : executableFile));
 
                 isSuccess = ProcessUtil.Execute(executableFile, uninstallArgs);
                 if (!isSuccess)
@@ -1155,6 +1155,7 @@ namespace Dorneno.Integrations.Admin.Services
             {
                 currentProgress = -1;
                 isRollingBack = true;
+                sendProgress = true;
                 ProgressChanged(string.Format("Rolling back..."), 0);
                 // The sequence is: remove what the failed install added, restore the files from
                 // the backup, reload the old metadata, then recreate and start the old components.
