@@ -73,8 +73,8 @@ namespace Dorneno.Integrations.Admin.Models.Extension
                 {
                     // Values longer than 4 keep their first 4 characters and shorter ones keep 2,
                     // so "12345678" becomes "1234****" and "ABC" becomes "AB*". A 1-character
-                    // value makes Substring throw.
-                    var visiblePart = value.Length > 4 ? value.Substring(0, 4) : value.Substring(0, 2);
+                    // value is fully masked.
+                    var visiblePart = value.Length > 4 ? value.Substring(0, 4) : value.Length > 1 ? value.Substring(0, 2) : "";
                     var maskedPart = new string('*', (value.Length - visiblePart.Length));
                     result = visiblePart + maskedPart;
                 }
