@@ -210,7 +210,7 @@ namespace Dorneno.Integrations.Admin.Services
                         System.Threading.Thread.Sleep(2000);
                     }
                 }
-                while (count <= noOfRetry);
+                while (true);
 
                 // Reached only after a successful save, since a failed last try rethrows.
                 ret = true;
