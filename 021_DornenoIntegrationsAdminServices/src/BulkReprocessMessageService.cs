@@ -142,6 +142,7 @@ namespace Dorneno.Integrations.Admin.Services
                     else
                     {
                         countFailed++;
+                        isAnyError = true;
                         ProgressChanged(new ProgressEventArgs(count, reprocessFailure.FailSessionIds.Count, ProgressAction.ReprocessFailure, startTime, ProgressStatus.InProgress, countFailed, null, isAnyError, 0));
                     }
                 }
