@@ -7,7 +7,7 @@ namespace Dorneno.Integrations.Admin.Services
 {
     /// <summary>
     /// Reads and writes MessageLog and MessageLogRel rows keyed by session id. Failures are only
-    /// logged as debug lines, so no caller ever learns that a write did not happen.
+    /// logged, so no caller ever learns that a write did not happen.
     /// </summary>
     public class DatabaseMessageLogService : ServiceBase, IDatabaseMessageLogService
     {
@@ -39,7 +39,7 @@ namespace Dorneno.Integrations.Admin.Services
 
         /// <summary>
         /// Passes the entity and its Id to MessageLogs.Edit. When Edit returns null, the error line
-        /// is logged and then the success line is logged as well.
+        /// is logged as an error and the success line is not logged.
         /// </summary>
         public void Update(MessageLog messageLog)
         {
@@ -48,7 +48,10 @@ namespace Dorneno.Integrations.Admin.Services
             var messageLogResult = MessageLogs.Edit(messageLog, messageLog.Id);
 
             if (messageLogResult == null)
-                Logger.DebugFormat("Error updating message log.");
+            {
+                Logger.ErrorFormat("Error updating message log [Id={0},SessionId={1}].", messageLog.Id, messageLog.SessionId);
+                return;
+            }
 
             Logger.DebugFormat("Successfully updated message log.");
         }
