@@ -70,7 +70,7 @@ namespace Dorneno.Integrations.Admin.Services
                                 {
                                     DirectoryInfo info = new DirectoryInfo(folderToDelete);
                                     var folders = info.GetDirectories()
-                                        .Where(x => String.Compare(x.Name, timeStamp.ToString("yyyy-MM-dd")) <= 0 && Regex.IsMatch(x.Name, @"^\d{4}-\d{2}-\d{2}$"))
+                                        .Where(x => String.Compare(x.Name, timeStamp.ToString("yyyy-MM-dd")) < 0 && Regex.IsMatch(x.Name, @"^\d{4}-\d{2}-\d{2}$"))
                                         .Select(x => x.FullName)
                                         .ToList();
 
