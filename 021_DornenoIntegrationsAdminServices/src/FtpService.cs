@@ -206,6 +206,7 @@ namespace Dorneno.Integrations.Admin.Services
             catch (WebException e)
             {
                 logger.ErrorFormat("Failed to download. Exception:{0}", e);
+                throw;
             }
 
             logger.Debug("Package downloaded successfully.");
