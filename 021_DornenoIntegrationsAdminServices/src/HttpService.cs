@@ -20,6 +20,7 @@ namespace Dorneno.Integrations.Admin.Services
 
         public virtual void SetOAuthHeader(string token)
         {
+            _client.DefaultRequestHeaders.Remove("Authorization");
             if (!_client.DefaultRequestHeaders.Any() || !_client.DefaultRequestHeaders.Where(x => x.Key == "Authorization").Any())
 
                 _client.DefaultRequestHeaders.Add("Authorization", "Bearer "+ token);
@@ -41,7 +42,7 @@ namespace Dorneno.Integrations.Admin.Services
             if (string.IsNullOrWhiteSpace(forwardedHost))
                 baseUrl = request.Url.GetLeftPart(UriPartial.Authority);
             else
-                baseUrl = request.Headers["X-Forwarded-Proto"] + "://" +request.Headers["X-Forwarded-Host"] + ":" + request.Headers["X-Forwarded-Port"] +"/";
+                baseUrl = request.Headers["X-Forwarded-Proto"] + "://" +request.Headers["X-Forwarded-Host"] + (string.IsNullOrWhiteSpace(request.Headers["X-Forwarded-Port"]) ? "" : ":" + request.Headers["X-Forwarded-Port"]);
             return baseUrl;
         }
     }
