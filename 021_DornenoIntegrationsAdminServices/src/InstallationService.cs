@@ -91,7 +91,7 @@ namespace Dorneno.Integrations.Admin.Services
                 // *.zip in TempPath\token.
                 DownloadPackage(package);
                 VerifyPackageAuthenticity(token);
-                Install(token, useInstanceName);
+                status = Install(token, useInstanceName);
             }
             catch (Exception ex)
             {
@@ -142,6 +142,7 @@ namespace Dorneno.Integrations.Admin.Services
                 InsertUpdateIntegration(newIntegration);
                 ProgressChanged("Installation completed.", 100);
                 progressService.EndInstallationAudit(Token, true, "Integration Installed Successfully.");
+                status = true;
             }
             catch (Exception ex)
             {
@@ -166,7 +167,7 @@ namespace Dorneno.Integrations.Admin.Services
                 Token = token;
                 DownloadPackage(package);
                 VerifyPackageAuthenticity(token);
-                Upgrade(token, instanceId);
+                status = Upgrade(token, instanceId);
             }
             catch (Exception ex)
             {
@@ -207,6 +208,7 @@ namespace Dorneno.Integrations.Admin.Services
                 InsertUpdateIntegration(newIntegration);
                 ProgressChanged("Upgrade completed.", 100);
                 progressService.EndInstallationAudit(token, true, "Integration upgraded successfully.");
+                status = true;
             }
             catch (Exception ex)
             {
@@ -249,6 +251,7 @@ namespace Dorneno.Integrations.Admin.Services
                 DeleteIntegration(integration);
                 ProgressChanged("Uninstall completed.", 100);
                 progressService.EndInstallationAudit(token, true, "Integration uninstalled successfully.");
+                status = true;
             }
             catch (Exception ex)
             {
