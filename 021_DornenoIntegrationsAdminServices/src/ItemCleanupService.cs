@@ -78,6 +78,7 @@ namespace Dorneno.Integrations.Admin.Services
             catch (Exception ex)
             {
                 logger.Error(ex);
+                throw;
             }
             return result;
         }
