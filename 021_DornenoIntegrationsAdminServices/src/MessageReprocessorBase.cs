@@ -166,6 +166,7 @@ namespace Dorneno.Integrations.Admin.Services
             {
                 MessageParams requestParams = BuildMessageParams(msg, msgContent, sessionId);
                 requestParams.ServiceUrl = GetServiceUrl(msg, msgContent);
+                requestParams.LogMessage = true;
 
                 result = SendMessage(requestParams);
                 if (result)
