@@ -95,8 +95,8 @@ namespace Dorneno.Integrations.Admin.Services
         {
             logger.InfoFormat("Progress: Status='{0}' Progress='{1}' Token='{2}'", status, percentage, token);
             Progress progress = null;
-            // Only with overwrite is an existing row reused, and then only its message and
-            // timestamp change; the percentage stays as it was. Otherwise a new row is always
+            // Only with overwrite is an existing row reused, and then its message, percentage
+            // and timestamp change. Otherwise a new row is always
             // added.
             if (overwrite) progress = Progress.GetAll().Where(p => p.ProcessId == token).FirstOrDefault();
 
@@ -113,6 +113,7 @@ namespace Dorneno.Integrations.Admin.Services
             else
             {
                 progress.Message = status;
+                progress.ProgressPercentage = percentage;
                 progress.timestamp = DateTime.Now.ToString("yyyyMMddHHmmssffff");
                 Progress.Edit(progress,progress.ID);
             }
