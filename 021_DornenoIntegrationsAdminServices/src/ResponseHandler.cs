@@ -67,14 +67,15 @@ namespace Dorneno.Integrations.Admin.Services
 
                 do
                 {
-                    // The timeout is measured from the start time, not reduced on each loop, so
-                    // each wait may run up to the full 90 seconds. The loop condition stops it
+                    // The timeout is measured from the start time and reduced on each loop, so
+                    // each wait runs only until the deadline. The loop condition stops it
                     // after the deadline.
-                    var wait = end - now;
+                    var wait = end - DateTime.Now;
                     lock (lockObject)
                     {
                         logger.DebugFormat("Waiting for {0}", wait);
-                        System.Threading.Monitor.Wait(lockObject, wait.Duration());
+                        if (!responses.Any(o => o.CorrelationId == id))
+                            System.Threading.Monitor.Wait(lockObject, wait.Duration());
                         logger.DebugFormat("Woke up!");
                     }
 
