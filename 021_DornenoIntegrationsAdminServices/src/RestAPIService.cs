@@ -321,6 +321,7 @@ namespace Dorneno.Integrations.Admin.Services
             // The method returns the result of the last delete it attempted, not whether all
             // deletes succeeded. It returns false when no citizen had an DornenoUniqueId.
             bool isRecordDeleted = false;
+            abortRequest = false;
             DateTime startDateTime = DateTime.Now;
             int deletedRecordCount = 0;
             int errorCount = 0;
@@ -379,6 +380,7 @@ namespace Dorneno.Integrations.Admin.Services
         public bool DeleteCompanies(IList<CompanyDto> companies)
         {
             bool isRecordDeleted = false;
+            abortRequest = false;
             DateTime startDateTime = DateTime.Now;
             int deletedRecordCount = 0;
             int errorCount = 0;
