@@ -25,7 +25,7 @@ namespace Dorneno.Integrations.Admin.Services
                     if (retryCount >= maxRetries)
                     {
                         logger.Error($"Action failed after {retryCount} retries: {ex.Message}");
-                        break; // Failed after max retries
+                        throw; // Failed after max retries
                     }
                     Thread.Sleep(delayMilliseconds); // Wait before retrying
                 }
