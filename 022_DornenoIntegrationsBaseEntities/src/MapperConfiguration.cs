@@ -18,12 +18,14 @@ namespace Dorneno.Integrations.Base.Entities
         /// The flag is set only after all maps are registered, so later calls skip the whole block.
         /// </summary>
         internal static bool mappingsInitialized = false;
+        private static readonly object mappingsLock = new object();
         /// <summary>
         /// Registers both directions for every pair. A new entity type needs both maps added here,
         /// or conversions of it, and of any parent that contains it, will not map it.
         /// </summary>
         internal static void InitializeMappings()
         {
+            lock (mappingsLock)
             if (!mappingsInitialized)
             {
                 // PersonDto to PersonEntity
