@@ -106,8 +106,9 @@ namespace Dorneno.Integrations.Configuration
 
                     // create and start the notification listener
                     notificationListener = new NotificationListener(updateConfigFile ? configurationSettingManager.SettingsFilePath : null);
-                    // The event is static, so every successful initialization adds another
-                    // handler.
+                    // The event is static, so any handler left from an earlier initialization
+                    // is removed before attaching.
+                    NotificationListener.ConfigurationModified -= OnConfigurationModified;
                     NotificationListener.ConfigurationModified += OnConfigurationModified;
 
                     notificationListener.Start(configMetadata, componentName);
