@@ -62,7 +62,10 @@ namespace Dorneno.Integrations.Configuration
         public Stream GetSettings(Guid instanceId, string version, string authSecret)
         {
             string token = GetToken(instanceId.ToString(), authSecret);
-            Service.Open();
+            if (Service.State == CommunicationState.Created)
+            {
+                configurationServiceClient.Open();
+            }
 
             // The header must be added inside this scope to attach to the call below. Service is
             // read again here but returns the same opened client.
