@@ -587,7 +587,7 @@ namespace Dorneno.Integrations.Configuration
                 return null;
             }
 
-            return Vendors.FirstOrDefault(x => x.Application.Equals(application, StringComparison.InvariantCultureIgnoreCase));
+            return Vendors?.FirstOrDefault(x => x.Application.Equals(application, StringComparison.InvariantCultureIgnoreCase));
         }
     }
 }
