@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Data.Common;
 using Dorneno.Integrations.Common;
 using Dorneno.Integrations.DataLayer;
 using log4net;
@@ -47,10 +48,21 @@ namespace Dorneno.Integrations.Configuration
                     case DBType.SQLite: //For SQLite
 
                         // get the DIAInstance\DIAAdmin\Database portion out
-                        string adminConnectionString = jiaDbConnectionString.Substring(0, jiaDbConnectionString.LastIndexOf("\\"));
+                        int separatorIndex = jiaDbConnectionString.LastIndexOfAny(new[] { '\\', '/' });
+                        if (separatorIndex >= 0)
+                        {
+                            string adminConnectionString = jiaDbConnectionString.Substring(0, separatorIndex);
 
-                        // add logfile name
-                        logConnectionstring = adminConnectionString + "\\ApplicationLog.s3db;";
+                            // add logfile name
+                            logConnectionstring = adminConnectionString + jiaDbConnectionString[separatorIndex] + "ApplicationLog.s3db;";
+                        }
+                        else
+                        {
+                            // bare file name: put the logfile beside it
+                            DbConnectionStringBuilder builder = new DbConnectionStringBuilder { ConnectionString = jiaDbConnectionString };
+                            builder[builder.ContainsKey("DataSource") ? "DataSource" : "Data Source"] = "ApplicationLog.s3db";
+                            logConnectionstring = builder.ConnectionString;
+                        }
 
                         break;
                     case DBType.SQLServer: //For SQL Server                        
