@@ -48,8 +48,8 @@ namespace Dorneno.Integrations.Configuration
                 if (dbContext != null)
                 {
                     string configuredValue = GetGlobalVariable(key, dbContext);
-                    // A failed query returns empty from GetGlobalVariable, so the default is
-                    // cached permanently.
+                    // A failed query throws from GetGlobalVariable and nothing is cached; an unset
+                    // value caches the default permanently.
                     valueReturned = string.IsNullOrEmpty(configuredValue) ? featureSwitch.DefaultValue : configuredValue.Equals("1") ? true : false;
                     // Set the value in cache infinitely to reduce number of DB calls.
                     CacheManager.SetWithoutExpiration($"{key}", valueReturned);
@@ -85,6 +85,7 @@ namespace Dorneno.Integrations.Configuration
             catch (Exception ex)
             {
                 logger.Error(ex, ex);
+                throw;
             }
             return systemProcessID;
         }
