@@ -69,8 +69,8 @@ namespace Dorneno.Integrations.Configuration
                         "componentName");
                 }
 
-                // Set before any Service Bus call, so if setup throws, IsRunning stays true and
-                // later Start calls do nothing.
+                // Set before any Service Bus call; reset below if setup throws, so a later Start
+                // call can try again.
                 listenNotification = true;
 
                 if (!string.IsNullOrEmpty(componentName))
@@ -118,6 +118,7 @@ namespace Dorneno.Integrations.Configuration
             catch (Exception e)
             {
                 Logger.Error(e, e);
+                listenNotification = false;
             }
         }
 
@@ -195,9 +196,8 @@ namespace Dorneno.Integrations.Configuration
                 catch (Exception ex)
                 {
                     Logger.Error(ex, ex);
-                    // Any failure, including a single bad message, ends the loop for good; nothing
-                    // restarts the listener.
-                    listenNotification = false;
+                    // A failure ends only this message; the listener keeps receiving until Stop
+                    // clears the flag.
                 }
             }
 
