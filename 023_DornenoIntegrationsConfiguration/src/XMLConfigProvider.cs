@@ -172,15 +172,31 @@ namespace Dorneno.Integrations.Configuration
             else if (!string.IsNullOrWhiteSpace(integrationName))
             {
                 var uriBuilder = new UriBuilder(Assembly.GetExecutingAssembly().CodeBase);
-                var codeBase = Uri.UnescapeDataString(uriBuilder.Path);
+                var codeBase = uriBuilder.Uri.LocalPath;
                 if (!codeBase.Contains(integrationName))
                 {
                     throw new ConfigurationErrorsException(string.Format("Failed to locate integration install directory. Provided 'IntegrationName={0}' is not valid or the integration installation folder structure is improper.", integrationName));
                 }
-                // Takes the first path segment containing the name, and the text before that
-                // segment, giving the directory path up to and including that folder.
-                var path = codeBase.Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries).ToList().Find(m => m.Contains(integrationName));
-                installationDirectoryPath = System.IO.Path.Combine(codeBase.Split(new[] { path }, StringSplitOptions.RemoveEmptyEntries)[0], path);
+                // Takes the nearest folder named exactly as the integration, otherwise the outermost
+                // folder containing the name, giving the directory path up to and including that folder.
+                DirectoryInfo match = null;
+                for (var current = new FileInfo(codeBase).Directory; current != null; current = current.Parent)
+                {
+                    if (string.Equals(current.Name, integrationName, StringComparison.OrdinalIgnoreCase))
+                    {
+                        match = current;
+                        break;
+                    }
+                    if (current.Name.Contains(integrationName))
+                    {
+                        match = current;
+                    }
+                }
+                if (match == null)
+                {
+                    throw new ConfigurationErrorsException(string.Format("Failed to locate integration install directory. Provided 'IntegrationName={0}' is not valid or the integration installation folder structure is improper.", integrationName));
+                }
+                installationDirectoryPath = match.FullName;
             }
             return installationDirectoryPath;
         }
