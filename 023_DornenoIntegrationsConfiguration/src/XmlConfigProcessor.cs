@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using System.Linq;
+using System.Security;
 using System.Xml;
 
 namespace Dorneno.Integrations.Configuration
@@ -72,7 +73,7 @@ namespace Dorneno.Integrations.Configuration
             if (settingProcessNode != null && settingCommonNode != null)
             {
                 configurationNode1 = AllowMerge
-                    ? Merge(settingProcessNode, settingCommonNode)
+                    ? Merge(settingProcessNode.CloneNode(true), settingCommonNode)
                     : Merge(settingProcessNode);
             }
             else if (settingProcessNode != null)
@@ -84,7 +85,7 @@ namespace Dorneno.Integrations.Configuration
                 configurationNode1 = settingCommonNode;
             }
 
-            var extendedConfigurationNode = ExtendConfigurationNode(configurationNode1);
+            var extendedConfigurationNode = ExtendConfigurationNode(configurationNode1.CloneNode(true));
 
             //Since submodule start populating "ProgramData" folder macro, we need to add the below pre-
             //defined macros(which are specific to Code Container).
@@ -246,10 +247,10 @@ namespace Dorneno.Integrations.Configuration
                         !string.IsNullOrWhiteSpace(macro.Attributes[MACRO_SETTING_VALUE].Value))
                     {
                         // This is a plain text replace over the whole serialized XML, in macro
-                        // order. A value containing XML special characters changes the markup, and
+                        // order. The value is escaped before insertion, and
                         // a later macro can rewrite text that an earlier one inserted.
                         retValue.InnerXml = retValue.InnerXml.Replace(macro.Attributes[MACRO_SETTING_KEY].Value,
-                            macro.Attributes[MACRO_SETTING_VALUE].Value);
+                            SecurityElement.Escape(macro.Attributes[MACRO_SETTING_VALUE].Value));
                     }
                 }
             }
