@@ -277,7 +277,7 @@ namespace Dorneno.Integrations.ConnectHandler
             {
                 logger.DebugFormat("System found in Dorneno with '{0}' ApplicationId, SystemId={1}.", system.Application, vendor.Id);
             }
-            return MapToConnectSystem(vendor);
+            return vendor != null ? MapToConnectSystem(vendor) : null;
         }
 
         /// <summary>
