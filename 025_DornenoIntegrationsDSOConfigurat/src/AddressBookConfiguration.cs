@@ -75,27 +75,27 @@ namespace Dorneno.Integrations.DSO.Configurations
             switch (verzoek.Type)
             {
                 case Entities.TypeVerzoek.AanvraagVergunning:
-                    // Throws NullReferenceException if this request type has no configured entry,
+                    // Yields an empty string if this request type has no configured entry,
                     // even though Validate accepted the configuration.
-                    caseTypeCode = this.AanvraagVergunning.Code;
+                    caseTypeCode = this.AanvraagVergunning?.Code ?? string.Empty;
                     break;
                 case Entities.TypeVerzoek.Melding:
-                    caseTypeCode = this.Melding.Code;
+                    caseTypeCode = this.Melding?.Code ?? string.Empty;
                     break;
                 case Entities.TypeVerzoek.Informatie:
-                    caseTypeCode = this.Informatie.Code;
+                    caseTypeCode = this.Informatie?.Code ?? string.Empty;
                     break;
                 case Entities.TypeVerzoek.InformatieOngewoonVoorval:
-                    caseTypeCode = this.InformatieOngewoonVoorval.Code;
+                    caseTypeCode = this.InformatieOngewoonVoorval?.Code ?? string.Empty;
                     break;
                 case Entities.TypeVerzoek.AanvraagMaatwerkvoorschrift:
-                    caseTypeCode = this.AanvraagMaatwerkvoorschrift.Code;
+                    caseTypeCode = this.AanvraagMaatwerkvoorschrift?.Code ?? string.Empty;
                     break;
                 case Entities.TypeVerzoek.MeldingGelijkwaardigeMaatregel:
-                    caseTypeCode = this.MeldingGelijkwaardigeMaatregel.Code;
+                    caseTypeCode = this.MeldingGelijkwaardigeMaatregel?.Code ?? string.Empty;
                     break;
                 case Entities.TypeVerzoek.AanvraagToestemmingGelijkwaardigeMaatregel:
-                    caseTypeCode = this.AanvraagToestemmingGelijkwaardigeMaatregel.Code;
+                    caseTypeCode = this.AanvraagToestemmingGelijkwaardigeMaatregel?.Code ?? string.Empty;
                     break;
 
             }
