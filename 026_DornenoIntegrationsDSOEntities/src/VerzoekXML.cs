@@ -256,12 +256,12 @@ namespace Dorneno.Integrations.DSO.Entities
     }
     /// <summary>
     /// The GML namespace only applies when this is the root. As the child of CoordinatenEtrs, "pos"
-    /// is resolved against the namespace in effect there.
+    /// names the GML namespace on its own member.
     /// </summary>
     [XmlRoot(Namespace = "http://www.opengis.net/gml")]
     public class PointType
     {
-        [XmlElement("pos")]
+        [XmlElement("pos", Namespace = "http://www.opengis.net/gml")]
         public Position Position { get; set; }
     }
     [XmlRoot(Namespace = "http://www.opengis.net/gml")]
