@@ -115,10 +115,10 @@ namespace Dorneno.Integrations.DSO.RequestProcessor.Mappers
                 _logger.Debug($"VisitCity:'{verblijfsadres.Woonplaatsnaam}'");
             }
 
-            // The combined line follows GetAddress order, which is street, letter, number,
-            // addition. For example, "Dorpsstraat", "A", "12" and an empty addition give
-            // "Dorpsstraat A 12".
-            var mailingAddress = GetAddress(verblijfsadres.Straatnaam, verblijfsadres.Huisletter, verblijfsadres.Huisnummer, verblijfsadres.HuisnummerToevoeging);
+            // The combined line follows GetAddress order, which is street, number, letter,
+            // addition. For example, "Dorpsstraat", "12", "A" and an empty addition give
+            // "Dorpsstraat 12 A".
+            var mailingAddress = GetAddress(verblijfsadres.Straatnaam, verblijfsadres.Huisnummer, verblijfsadres.Huisletter, verblijfsadres.HuisnummerToevoeging);
             if (!string.IsNullOrEmpty(mailingAddress))
             {
                 fields.Add("VisitMailAddress", mailingAddress);
@@ -144,7 +144,7 @@ namespace Dorneno.Integrations.DSO.RequestProcessor.Mappers
         /// <summary>
         /// The post address, location address and foreign location are each mapped when present.
         /// The post address and the location address both use "Mailing" keys and MailAddress. If a
-        /// branch has both kinds of domestic address, their keys meet in the same dictionary.
+        /// branch has both kinds of domestic address, only the post address is mapped.
         /// </summary>
         public void MapVestiging(Dictionary<string, object> fields, Vestiging vestiging)
         {
@@ -156,7 +156,7 @@ namespace Dorneno.Integrations.DSO.RequestProcessor.Mappers
                 MapCorrespondentieAdres(fields, vestiging.PostAdres, true);
             }
 
-            if (vestiging.LocatieAdresVestiging != null)
+            if (vestiging.LocatieAdresVestiging != null && vestiging.PostAdres?.BinnenlandsAdres == null && vestiging.PostAdres?.AfwijkendAdres == null)
             {
                 MapBinnenlandsAdress(fields, vestiging.LocatieAdresVestiging, true);
             }
@@ -228,7 +228,7 @@ namespace Dorneno.Integrations.DSO.RequestProcessor.Mappers
 
             // MailAddress has no prefix. It is written at most once per dictionary because of
             // Dictionary.Add.
-            var mailingAddress = GetAddress(binnenlandsAdres.Straatnaam, binnenlandsAdres.Huisletter, binnenlandsAdres.Huisnummer, binnenlandsAdres.HuisnummerToevoeging);
+            var mailingAddress = GetAddress(binnenlandsAdres.Straatnaam, binnenlandsAdres.Huisnummer, binnenlandsAdres.Huisletter, binnenlandsAdres.HuisnummerToevoeging);
             if (!string.IsNullOrEmpty(mailingAddress))
             {
                 retValue.Add("MailAddress", mailingAddress);
