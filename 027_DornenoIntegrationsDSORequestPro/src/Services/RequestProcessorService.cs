@@ -123,8 +123,8 @@ namespace Dorneno.Integrations.DSO.RequestProcessor.Services
 
         private async Task<bool> ProcessRequest(DSORequest dsoRequest, CancellationToken stoppingToken)
         {
-            // The result is taken from the last file upload, so it stays false when no
-            // specification has any document, even if the case was created.
+            // The result is only set once every step has succeeded, so it stays false when any
+            // step fails.
             bool retValue = false;
 
             try
@@ -213,11 +213,16 @@ namespace Dorneno.Integrations.DSO.RequestProcessor.Services
                         }
 
                         _logger.Debug("Uploading a file[Name:'" + fileName + "']...");
-                        // Each upload overwrites the result, so only the last file's outcome
-                        // decides success.
-                        retValue = await _restApiConnector.UploadNewFileAsync(docCreated.Key, fileDescription, fileName, filePath, stoppingToken).ConfigureAwait(false);
+                        // A failed upload throws, so every file must succeed for the request to
+                        // count as processed.
+                        if (!await _restApiConnector.UploadNewFileAsync(docCreated.Key, fileDescription, fileName, filePath, stoppingToken).ConfigureAwait(false))
+                        {
+                            throw new Exception("Failed to upload file. Filepath:'" + filePath + "'");
+                        }
                     }
                 }
+
+                retValue = true;
 
                 // The case number is only recorded when the created case returns an identifier
                 // field.
@@ -276,8 +281,7 @@ namespace Dorneno.Integrations.DSO.RequestProcessor.Services
                 return true;
             }
 
-            // Each branch overwrites the result, so only the last processed party decides it; an
-            // earlier failed link is hidden by a later success.
+            // A failed link returns false at once, so a later success cannot hide it.
             bool retValue = false;
 
             try
@@ -290,6 +294,10 @@ namespace Dorneno.Integrations.DSO.RequestProcessor.Services
                     _addressMapper.MapContactDetails(itemToMap.Fields, verzoek.Gemachtigde);
 
                     retValue = await ProcessCitizen(itemToMap, caseKey, "Gemachtigde", stoppingToken).ConfigureAwait(false);
+                    if (!retValue)
+                    {
+                        return false;
+                    }
                 }
 
                 if (verzoek.Gemachtigde?.NietNatuurlijkPersoon != null)
@@ -298,6 +306,10 @@ namespace Dorneno.Integrations.DSO.RequestProcessor.Services
                     _addressMapper.MapContactDetails(itemToMap.Fields, verzoek.Gemachtigde);
 
                     retValue = await ProcessCompany(itemToMap, caseKey, "Gemachtigde", stoppingToken);
+                    if (!retValue)
+                    {
+                        return false;
+                    }
                 }
 
                 if (verzoek.Initiatiefnemer?.NatuurlijkPersoon != null)
@@ -305,6 +317,10 @@ namespace Dorneno.Integrations.DSO.RequestProcessor.Services
                     var itemToMap = _personMapper.MapToRestApiItem(verzoek.Initiatiefnemer.NatuurlijkPersoon, _addressBookConfiguration.CurrentValue.CitizenBookKey);
                     _addressMapper.MapContactDetails(itemToMap.Fields, verzoek.Initiatiefnemer);
                     retValue = await ProcessCitizen(itemToMap, caseKey, "Initiator", stoppingToken);
+                    if (!retValue)
+                    {
+                        return false;
+                    }
                 }
 
                 if (verzoek.Initiatiefnemer?.NietNatuurlijkPersoon != null)
