@@ -176,14 +176,14 @@ namespace Dorneno.Integrations.DSO.Services
 
                 if (status == MessageStatus.Success)
                 {
-                    // On Success, TimeStamp is overwritten, which replaces the creation time set
-                    // in CreateMessageLog.
-                    msgLog.TimeStamp = DateTime.Now.ToString(DECOSDATEFORMAT);
+                    // On Success, ResponseTimeStamp is recorded; the creation time set in
+                    // CreateMessageLog is kept.
+                    msgLog.ResponseTimeStamp = DateTime.Now.ToString(DECOSDATEFORMAT);
                 }
 
                 if (status == MessageStatus.Error)
                 {
-                    // Only an Error status records ResponseTimeStamp; any other status leaves both
+                    // An Error status also records ResponseTimeStamp; any other status leaves both
                     // timestamps unchanged.
                     msgLog.ResponseTimeStamp = DateTime.Now.ToString(DECOSDATEFORMAT);
                 }
