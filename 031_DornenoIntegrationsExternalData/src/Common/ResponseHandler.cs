@@ -89,7 +89,8 @@ namespace Dorneno.Integrations.ExternalData.Common
                         Logger.DebugFormat("Waiting for {0}", maxWaitInterval);
                         // Duration() keeps the timeout non-negative if the deadline has already
                         // passed, giving a zero wait instead of an exception.
-                        Monitor.Wait(lockObject, maxWaitInterval.Duration());
+                        if (!Responses.Any(x => x != null && x.Id == id && (x is T || x is BusinessExceptionMessage)))
+                            Monitor.Wait(lockObject, maxWaitInterval.Duration());
                         Logger.DebugFormat("Woke up!");
 
                         // A BusinessExceptionMessage with the same id also ends the wait, so
