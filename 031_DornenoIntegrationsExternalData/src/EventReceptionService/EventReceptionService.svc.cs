@@ -85,7 +85,7 @@ namespace Dorneno.Integrations.ExternalData.EventReceptionService
                         ProcessCitizenEvent(itemEventData);
                     }
 
-                    if (itemEventData.Entity is CompanyNHR)
+                    else if (itemEventData.Entity is CompanyNHR)
                     {
                         ProcessCompanyEvent(itemEventData);
                     }
