@@ -23,8 +23,8 @@ namespace Dorneno.Integrations.ExternalData.Mappers.Common
         private const string REGEX_ZIPCODEPATTERN = @"^(?<zipcode>\d{4}\s*[a-zA-Z]{2})(?<housenumber>\d{0,5})(?<houseletter>[a-zA-Z]*)(?<seperator>[-]?)(?<houseaddition>\w*)$";
         private static Dictionary<string, string> countrylist;
         /// <summary>
-        /// Filled once from countrylist on the first lookup by name. Without a lock, two first
-        /// calls at the same time can both fill it.
+        /// Filled once from countrylist on the first lookup by name. Two first calls at the same
+        /// time may each build a complete map; the last one assigned is kept.
         /// </summary>
         private static Dictionary<string, string> countryNameToCodeMap = new Dictionary<string, string>();
         private static readonly ILog Logger = LogManager.GetLogger(typeof(AddressExtension));
@@ -166,10 +166,12 @@ namespace Dorneno.Integrations.ExternalData.Mappers.Common
                     LoadCountryList();
                     if (countrylist != null)
                     {
+                        var map = new Dictionary<string, string>();
                         foreach (var kvp in countrylist)
                         {
-                            countryNameToCodeMap[kvp.Value] = kvp.Key;
+                            map[kvp.Value] = kvp.Key;
                         }
+                        countryNameToCodeMap = map;
                     }
                 }
 
