@@ -142,16 +142,16 @@ namespace Dorneno.Integrations.ExternalData.Mappers.Common
                 sortedValue = System.Text.RegularExpressions.Regex.Replace(value, @"[|%]", string.Empty, System.Text.RegularExpressions.RegexOptions.CultureInvariant);
                 if (sortedValue.Contains("'") && sortedValue.Length > 1)
                 {
-                    int quoteIndexFirst = sortedValue.IndexOf('\'', 1);
-                    // The search starts at Length - 2, so this finds a quote only in the last two
-                    // positions.
-                    int quoteIndexSecond = sortedValue.IndexOf('\'', sortedValue.Length - 2);
+                    int quoteIndexFirst = sortedValue.IndexOf('\'');
+                    // This finds the last quote, which is kept only when it is in the last
+                    // position.
+                    int quoteIndexSecond = sortedValue.LastIndexOf('\'');
 
-                    if (quoteIndexFirst == 1)
+                    if (quoteIndexFirst == 0)
                     {
                         sortedValue = "'" + System.Text.RegularExpressions.Regex.Replace(sortedValue, @"'", string.Empty, System.Text.RegularExpressions.RegexOptions.CultureInvariant);
                     }
-                    else if (quoteIndexSecond == sortedValue.Length - 2)
+                    else if (quoteIndexSecond == sortedValue.Length - 1)
                     {
                         sortedValue = System.Text.RegularExpressions.Regex.Replace(sortedValue, @"'", string.Empty, System.Text.RegularExpressions.RegexOptions.CultureInvariant) + "'";
                     }
