@@ -22,15 +22,15 @@ namespace Dorneno.Integrations.ExternalData.Mappers.Common
         #region Public Method
 
         /// <summary>
-        /// Wraps the partner in a PartnerDto with no concatenated surname. A null partner still
-        /// gives a non-null wrapper, so partner.Person is dereferenced later.
+        /// Wraps the partner in a PartnerDto with no concatenated surname. A null partner is
+        /// passed on as a null wrapper.
         /// </summary>
         public static void ConstructMarriedPersonName(this PersonDto person, PersonDto partner)
         {
             PartnerDto partnerInformation = new PartnerDto();
             partnerInformation.Person = partner;
 
-            ConstructMarriedPersonName(person, partnerInformation, null);
+            ConstructMarriedPersonName(person, partner != null ? partnerInformation : null, null);
         }
 
         /// <summary>
