@@ -39,9 +39,9 @@ namespace Dorneno.Integrations.ExternalData.Mappers.ConnectEDI
                 var citizenSearchOperator = strictSearch ? Operator.Equals : Operator.Contains;
                 foreach (FilterCondition filterCondition in filter.FilterConditions)
                 {
-                    // A null PropertyName throws here and aborts the whole mapping. Names that
+                    // A null PropertyName matches no case and is skipped. Names that
                     // match no case are silently dropped.
-                    switch (filterCondition.PropertyName.ToUpperInvariant())
+                    switch ((filterCondition.PropertyName ?? string.Empty).ToUpperInvariant())
                     {
                         case "KEYSENDER":
                             AddFilterCondition(parsedFilter, FilterConditionType.Value, "KeySender",
@@ -241,9 +241,9 @@ namespace Dorneno.Integrations.ExternalData.Mappers.ConnectEDI
         {
             Logger.DebugFormat("Mapping Connect filter details to for Bag...");
             var parsedFilter = new Filter { Conditions = new List<Dtos.FilterCondition>() };
-            // This is set once an IDENTIFIER condition has been processed, and it stays set for
-            // the rest of the loop.
-            bool hasaddress = false;
+            // This is set when any IDENTIFIER condition is present, whatever its position, and it
+            // stays set for the whole loop.
+            bool hasaddress = filter.FilterConditions != null && filter.FilterConditions.Any(x => string.Equals(x.PropertyName, "IDENTIFIER", StringComparison.InvariantCultureIgnoreCase));
 
             #region Connect to Bag filter conditions
 
@@ -263,11 +263,9 @@ namespace Dorneno.Integrations.ExternalData.Mappers.ConnectEDI
                             case "IDENTIFIER":
                                 break;
                             case "ZIPCODE":
-                                // Once an IDENTIFIER has set hasaddress, later ZIPCODE and
-                                // HOUSENUMBER conditions are skipped, so the address parsed from
-                                // the identifier takes precedence. A ZIPCODE that comes before the
-                                // IDENTIFIER is still added, so condition order decides whether
-                                // "Zipcode" or "HouseNumber" can appear twice.
+                                // When an IDENTIFIER is present, ZIPCODE and HOUSENUMBER
+                                // conditions are skipped, so the address parsed from
+                                // the identifier takes precedence, whatever the condition order.
                                 if (hasaddress)
                                     continue;
                                 // This value is upper-cased but not passed through
@@ -357,9 +355,9 @@ namespace Dorneno.Integrations.ExternalData.Mappers.ConnectEDI
             if (!string.IsNullOrWhiteSpace(criateriaName))
             {
                 // Only the first matching condition is used. A condition with a null PropertyName
-                // throws here.
+                // matches no name.
                 filterCondition =
-                    conditions.FirstOrDefault(x => x.PropertyName.Equals(criateriaName,StringComparison.InvariantCultureIgnoreCase));
+                    conditions.FirstOrDefault(x => string.Equals(x.PropertyName, criateriaName,StringComparison.InvariantCultureIgnoreCase));
             }
             if (filterCondition != null)
             {
@@ -439,9 +437,8 @@ namespace Dorneno.Integrations.ExternalData.Mappers.ConnectEDI
         {
             bool retVal = false;
             bsn = "";
-            // PropertyName is not null-checked, so an IDENTIFIER search over a condition with a
-            // null name throws a NullReferenceException.
-            foreach (var filterCondition in conditions.Where(x => x.PropertyName.Equals("IDENTIFIER",StringComparison.InvariantCultureIgnoreCase)))
+            // A condition with a null PropertyName is not an IDENTIFIER and is skipped.
+            foreach (var filterCondition in conditions.Where(x => string.Equals(x.PropertyName, "IDENTIFIER",StringComparison.InvariantCultureIgnoreCase)))
             {
                 // The character class matches an apostrophe, a '%' or a literal '|', because '|'
                 // inside brackets is not alternation. A null PropertyValue throws here, and
