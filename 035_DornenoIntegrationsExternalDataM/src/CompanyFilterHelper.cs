@@ -46,7 +46,7 @@ namespace Dorneno.Integrations.ExternalData.Mappers.Kcs
             /////////////////////////////////////////////////////////////////////
             //////////////////////// Criterias for IntegrationDebug PO Logging
             /////////////////////////////////////////////////////////////////////
-            Logger.DebugFormat("Processing StringCriteria... {0}", string.Join("|", edpSearchDto.Criateria.StringCriteriaList.Select(x => string.Format("{0}'{1}'{2}",x.Name, x.CompareType, x.Value))));
+            Logger.DebugFormat("Processing StringCriteria... {0}", string.Join("|", edpSearchDto.Criateria.StringCriteriaList.Where(x => x != null).Select(x => string.Format("{0}'{1}'{2}",x.Name, x.CompareType, x.Value))));
             List<FilterCondition> filterConditions = new List<FilterCondition>();
             foreach (StringCriteriaDto stringCriterium in edpSearchDto.Criateria.StringCriteriaList)
             {
