@@ -38,7 +38,7 @@ namespace Dorneno.Integrations.ExternalData.Mappers.Kcs
 
             Logger.DebugFormat("Mapping citizen details to KCS dtos Starts...");
             // The instance created above is replaced here. MapPerson dereferences its argument, so
-            // a ParentDto, ChildrenDto or PartnerDto with a null Person will throw.
+            // a ParentDto, ChildrenDto or PartnerDto with a null Person is skipped.
             kcsPersonDto = MapPerson(edpPersonDto, settings);           
             Logger.DebugFormat("Mapping citizen details to KCS dtos End...");
 
@@ -48,7 +48,7 @@ namespace Dorneno.Integrations.ExternalData.Mappers.Kcs
             {
                 foreach (ParentDto edpfather in edpPersonDto.Parents)
                 {
-                    if (edpfather != null)
+                    if (edpfather != null && edpfather.Person != null)
                     {
                         KcsPersonDto father = MapPerson(edpfather.Person, settings);
                         if (father != null)
@@ -66,7 +66,7 @@ namespace Dorneno.Integrations.ExternalData.Mappers.Kcs
             {
                 foreach (ChildrenDto edpchild in edpPersonDto.Childrens)
                 {
-                    if (edpchild != null)
+                    if (edpchild != null && edpchild.Person != null)
                     {
                         KcsPersonDto child = MapPerson(edpchild.Person, settings);
                         if (child != null)
@@ -85,7 +85,7 @@ namespace Dorneno.Integrations.ExternalData.Mappers.Kcs
             {
                 foreach (PartnerDto edppartner in edpPersonDto.Partners)
                 {
-                    if (edppartner != null)
+                    if (edppartner != null && edppartner.Person != null)
                     {
                         KcsPersonDto partner = MapPerson(edppartner.Person, settings);
                         // DateTime.MinValue counts as no dissolution date.
