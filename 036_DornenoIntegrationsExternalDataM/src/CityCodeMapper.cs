@@ -15,6 +15,7 @@ namespace Dorneno.Integrations.ExternalData.Mappers.Key2GBAV
     {
         private static readonly ILog Logger = LogManager.GetLogger(typeof(CityCodeMapper));
         private static readonly Dictionary<string, string> CityCodeDictionary = new Dictionary<string, string>();
+        private static readonly object CityCodeLock = new object();
         public static string GetCityName(string cityCode)
         {
             Logger.DebugFormat("Finding city name from code[{0}]...", cityCode);
@@ -28,48 +29,51 @@ namespace Dorneno.Integrations.ExternalData.Mappers.Key2GBAV
                 cityCode = cityCode.Substring(1);
             }
 
-            // An empty table means not loaded yet. If the resource is missing, every later call
-            // tries to load it again and each one returns an empty string.
-            if (CityCodeDictionary.Count == 0)
+            lock (CityCodeLock)
             {
-                Logger.DebugFormat("Loading city code dictionary...");
-                var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream($"{nameof(Dorneno)}.{nameof(Integrations)}.{nameof(ExternalData)}.{nameof(Mappers)}.{nameof(Key2GBAV)}.CityNameCodes.csv");
-                if (stream != null)
+                // An empty table means not loaded yet. If the resource is missing, every later call
+                // tries to load it again and each one returns an empty string.
+                if (CityCodeDictionary.Count == 0)
                 {
-                    Logger.DebugFormat("Successfully loaded 'CityNameCodes.csv'.");
-                    using (var reader = new StreamReader(stream))
+                    Logger.DebugFormat("Loading city code dictionary...");
+                    var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream($"{nameof(Dorneno)}.{nameof(Integrations)}.{nameof(ExternalData)}.{nameof(Mappers)}.{nameof(Key2GBAV)}.CityNameCodes.csv");
+                    if (stream != null)
                     {
-                        while (reader.ReadLine() is { } line)
+                        Logger.DebugFormat("Successfully loaded 'CityNameCodes.csv'.");
+                        using (var reader = new StreamReader(stream))
                         {
-                            var splits = line.Split(';');
-                            // Column 5 holds the code and column 4 the name. A line with fewer
-                            // than six fields throws and stops the load partway.
-                            var code = RemoveSpecialCharacters(splits[5].Trim());
-                            var name = RemoveSpecialCharacters(splits[4].Trim());
-                            // For a duplicate code the first row wins, and later rows are ignored.
-                            if (!CityCodeDictionary.ContainsKey(code))
+                            while (reader.ReadLine() is { } line)
                             {
-                                CityCodeDictionary.Add(code, name);
+                                var splits = line.Split(';');
+                                // Column 5 holds the code and column 4 the name. A line with fewer
+                                // than six fields throws and stops the load partway.
+                                var code = RemoveSpecialCharacters(splits[5].Trim());
+                                var name = RemoveSpecialCharacters(splits[4].Trim());
+                                // For a duplicate code the first row wins, and later rows are ignored.
+                                if (!CityCodeDictionary.ContainsKey(code))
+                                {
+                                    CityCodeDictionary.Add(code, name);
+                                }
                             }
                         }
+                        stream.Close();
+                        stream.Dispose();
                     }
-                    stream.Close();
-                    stream.Dispose();
+                    else
+                    {
+                        Logger.ErrorFormat("Falied to load 'CityNameCodes.csv'.");
+                    }
+                }
+
+                if (CityCodeDictionary.ContainsKey(cityCode))
+                {
+                    cityName = CityCodeDictionary[cityCode];
+                    Logger.DebugFormat("CityName[{0}] found for code[{1}]...", cityName, cityCode);
                 }
                 else
                 {
-                    Logger.ErrorFormat("Falied to load 'CityNameCodes.csv'.");
+                    Logger.DebugFormat("No CityName found for code[{0}]...", cityCode);
                 }
-            }
-
-            if (CityCodeDictionary.ContainsKey(cityCode))
-            {
-                cityName = CityCodeDictionary[cityCode];
-                Logger.DebugFormat("CityName[{0}] found for code[{1}]...", cityName, cityCode);
-            }
-            else
-            {
-                Logger.DebugFormat("No CityName found for code[{0}]...", cityCode);
             }
 
             return cityName;
