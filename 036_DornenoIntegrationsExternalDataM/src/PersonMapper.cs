@@ -201,9 +201,9 @@ namespace Dorneno.Integrations.ExternalData.Mappers.Key2GBAV
             var personDto = new PersonDto();
             foreach (var occurance in categoriestapel.categorievoorkomens)
             {
-                if (occurance.categorienummer == category)
+                if (occurance.categorienummer == category && occurance.elementen != null)
                 {
-                    // Throws when elementen is null, unlike the checks in the caller.
+                    // Occurrences whose elementen is null are skipped, like the checks in the caller.
                     foreach (var element in occurance.elementen)
                     {
                         Logger.DebugFormat("element.nummer  {0}", element.nummer);
