@@ -303,7 +303,7 @@ namespace Dorneno.Integrations.ExternalData.Mappers.StUFBG.v204
 
                     // Always three lines, each ending in a newline, even when empty. For example,
                     // only line 1 "X" gives "X\n\n\n" with Environment.NewLine.
-                    addressDto.ForeignAddress = string.Format(addressDto.ForeignAddress1 + Environment.NewLine + addressDto.ForeignAddress2 + Environment.NewLine + addressDto.ForeignAddress3 + Environment.NewLine);
+                    addressDto.ForeignAddress = addressDto.ForeignAddress1 + Environment.NewLine + addressDto.ForeignAddress2 + Environment.NewLine + addressDto.ForeignAddress3 + Environment.NewLine;
                     Logger.DebugFormat("ForeignAddress = {0}", addressDto.ForeignAddress);
 
                     // Runs after CountryCode is set.
@@ -450,7 +450,7 @@ namespace Dorneno.Integrations.ExternalData.Mappers.StUFBG.v204
 
                 AddressExtension.ConstructMailAddress(addressDto);
 
-                addressDto.ForeignAddress = string.Format(addressDto.ForeignAddress1 + Environment.NewLine + addressDto.ForeignAddress2 + Environment.NewLine + addressDto.ForeignAddress3 + Environment.NewLine);
+                addressDto.ForeignAddress = addressDto.ForeignAddress1 + Environment.NewLine + addressDto.ForeignAddress2 + Environment.NewLine + addressDto.ForeignAddress3 + Environment.NewLine;
                 Logger.DebugFormat("ForeignAddress = {0}", addressDto.ForeignAddress);
 
                 AddressExtension.AssignCountryName(addressDto);
