@@ -304,25 +304,27 @@ namespace Dorneno.Integrations.ExternalData.Mappers.StUFBG.v204
             var myStream = typeof(PersonMapper).Assembly.GetManifestResourceStream("Dorneno.Integrations.ExternalData.Mappers.StUFBG.Tabel33_Gemeenten.csv");
             if (myStream != null)
             {
-                var reader = new StreamReader(myStream);
-                // Skip First Line
-                reader.ReadLine();
-
-                // The dictionary is assigned before the rows are read. If a later row throws, the
-                // partly filled table stays cached and is not reloaded.
-                gemeenten = new Dictionary<int, string>();
-                while (!reader.EndOfStream)
+                using (var reader = new StreamReader(myStream))
                 {
-                    var line = reader.ReadLine();
-                    if (line != null)
+                    // Skip First Line
+                    reader.ReadLine();
+
+                    // The dictionary is assigned before the rows are read. If a later row throws, the
+                    // partly filled table stays cached and is not reloaded.
+                    gemeenten = new Dictionary<int, string>();
+                    while (!reader.EndOfStream)
                     {
-                        var values = line.Split(',');
-                        // Each field is assumed to be wrapped in one character on each side, such
-                        // as quotes: "\"12\"" becomes "12", then 12.
-                        var code = values[0].Substring(1, values[0].Length - 2);
-                        var value = values[1].Substring(1, values[1].Length - 2);
-                        // A duplicate code makes Add throw. GetGemeente catches this and logs it.
-                        gemeenten.Add(int.Parse(code, CultureInfo.InvariantCulture), value);
+                        var line = reader.ReadLine();
+                        if (line != null)
+                        {
+                            var values = line.Split(',');
+                            // Each field is assumed to be wrapped in one character on each side, such
+                            // as quotes: "\"12\"" becomes "12", then 12.
+                            var code = values[0].Substring(1, values[0].Length - 2);
+                            var value = values[1].Substring(1, values[1].Length - 2);
+                            // A duplicate code makes Add throw. GetGemeente catches this and logs it.
+                            gemeenten.Add(int.Parse(code, CultureInfo.InvariantCulture), value);
+                        }
                     }
                 }
             }
