@@ -222,10 +222,9 @@ namespace Dorneno.Integrations.ExternalData.Mappers.StUFBG.v310
 
                 // The composed text always holds three line breaks, even when every foreign line
                 // is null or no foreign group was given, so a correspondence address never has an
-                // empty ForeignAddress; string.Format with a single argument treats the
-                // concatenation as a format string, so a brace in any foreign line throws
-                // FormatException.
-                address.ForeignAddress = string.Format(address.ForeignAddress1 + Environment.NewLine + address.ForeignAddress2 + Environment.NewLine + address.ForeignAddress3 + Environment.NewLine);
+                // empty ForeignAddress; the foreign lines are joined as plain text, so a brace in
+                // any foreign line is kept as it is.
+                address.ForeignAddress = address.ForeignAddress1 + Environment.NewLine + address.ForeignAddress2 + Environment.NewLine + address.ForeignAddress3 + Environment.NewLine;
                 if (!string.IsNullOrWhiteSpace(countryName))
                 {
                     Logger.DebugFormat("Appending country name to ForeignAddress");
@@ -329,10 +328,9 @@ namespace Dorneno.Integrations.ExternalData.Mappers.StUFBG.v310
                 address.ConstructMailAddress();                
 
                 // Same composition as for the correspondence address: three line breaks are always
-                // present, and a brace in a foreign line makes string.Format throw
-                // FormatException; the country name is appended as a fourth line only when a
-                // non-blank name was resolved.
-                address.ForeignAddress = string.Format(address.ForeignAddress1 + Environment.NewLine + address.ForeignAddress2 + Environment.NewLine + address.ForeignAddress3 + Environment.NewLine);
+                // present, and a brace in a foreign line is kept as plain text; the country name
+                // is appended as a fourth line only when a non-blank name was resolved.
+                address.ForeignAddress = address.ForeignAddress1 + Environment.NewLine + address.ForeignAddress2 + Environment.NewLine + address.ForeignAddress3 + Environment.NewLine;
                 if (!string.IsNullOrWhiteSpace(countryName1))
                 {
                     Logger.DebugFormat("Appending country name to ForeignAddress");                
