@@ -425,15 +425,15 @@ namespace Dorneno.Integrations.ExternalData.Mappers.StUFBG.v310
             // Without a main address, secondary addresses are not written either.
             if (mainAddress != null)
             {
-                // The main address goes inside gerelateerdeAdressen, but the secondary addresses
-                // are appended to the root element itself.
-                AppendAddressData(AppendChildElement(xe, "gerelateerdeAdressen", null), mainAddress, "hoofdadres", gemeenteCode, gemeenteNaam);
+                // The main address and the secondary addresses all go inside gerelateerdeAdressen.
+                XmlElement related = AppendChildElement(xe, "gerelateerdeAdressen", null);
+                AppendAddressData(related, mainAddress, "hoofdadres", gemeenteCode, gemeenteNaam);
 
                 if (secondaryAddresses != null && secondaryAddresses.Length > 0)
                 {
                     foreach (TGOAOANVNbasis secondaryAddress in secondaryAddresses)
                     {
-                        AppendAddressData(xe, secondaryAddress, "nevenadres");
+                        AppendAddressData(related, secondaryAddress, "nevenadres");
                     }
                 }
             }
@@ -731,10 +731,9 @@ namespace Dorneno.Integrations.ExternalData.Mappers.StUFBG.v310
                 string sLocationData = string.Empty;
                 string sGeometryData = string.Empty;
 
-                if (puntGeometrie != null)
+                if (puntGeometrie != null && puntGeometrie.Point != null)
                 {
-                    // A point geometry with a null Point throws here; the caller catches it and
-                    // the whole document is dropped.
+                    // A point geometry with a null Point is treated as having no point.
                     DirectPositionType type = puntGeometrie.Point.Item as DirectPositionType;
 
                     if ((type != null) && (!string.IsNullOrEmpty(type.Text)))
