@@ -286,7 +286,7 @@ namespace Dorneno.Integrations.ExternalData.Mappers.StUFBG.v310
                 // prefix keeps it apart from K-prefixed activity ids.
                 company.UniqueId = string.Format("V{0}", company.VestigingsNummer);
             }
-            else if (!string.IsNullOrEmpty(company.KeySender))
+            else if (!string.IsNullOrEmpty(companyObject.sleutelVerzendend))
             {
                 // Without an establishment number the sender key is used as is, with no prefix.
                 company.UniqueId = companyObject.sleutelVerzendend;
