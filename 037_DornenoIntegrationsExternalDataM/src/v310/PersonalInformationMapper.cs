@@ -362,23 +362,26 @@ namespace Dorneno.Integrations.ExternalData.Mappers.StUFBG.v310
             var resourceStream = compiledAssembly.GetManifestResourceStream("Dorneno.Integrations.ExternalData.Mappers.StUFBG.Tabel33_Gemeenten.csv");
             if (resourceStream != null)
             {
-                var reader = new StreamReader(resourceStream);
-                // The first line of the CSV is a header and is skipped.
-                reader.ReadLine();
-                gemeenten = new Dictionary<int, string>();
-                while (!reader.EndOfStream)
+                using (var reader = new StreamReader(resourceStream))
                 {
-                    var line = reader.ReadLine();
-                    if (line != null)
+                    // The first line of the CSV is a header and is skipped.
+                    reader.ReadLine();
+                    var loaded = new Dictionary<int, string>();
+                    while (!reader.EndOfStream)
                     {
-                        var data = line.Split(',');
-                        // Each field is expected to be wrapped in one quote character on both
-                        // sides, which is removed here. A comma inside a name, a non-numeric code
-                        // or a repeated code would throw here.
-                        var code = data[0].Substring(1, data[0].Length - 2);
-                        var plaats = data[1].Substring(1, data[1].Length - 2);
-                        gemeenten.Add(int.Parse(code, CultureInfo.InvariantCulture), plaats);
+                        var line = reader.ReadLine();
+                        if (line != null)
+                        {
+                            var data = line.Split(',');
+                            // Each field is expected to be wrapped in one quote character on both
+                            // sides, which is removed here. A comma inside a name, a non-numeric code
+                            // or a repeated code would throw here.
+                            var code = data[0].Substring(1, data[0].Length - 2);
+                            var plaats = data[1].Substring(1, data[1].Length - 2);
+                            loaded.Add(int.Parse(code, CultureInfo.InvariantCulture), plaats);
+                        }
                     }
+                    gemeenten = loaded;
                 }
             }
         }
