@@ -176,7 +176,10 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
             logger.Info($"BaseMessage received.");
             logger.DebugFormat($"NotificationResponse received  with ID={message.CorrelationId}");
             // Receive message from message pump and save it to static list.
-            responses.Add(message);
+            lock (responses)
+            {
+                responses.Add(message);
+            }
         }
 
         /// <summary>
@@ -256,8 +259,8 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
             logger.DebugFormat($"Error Code {stufExceptionDto.Code}");
 
             foutBericht.body.plek = FoutPlek.server;
-            // The request's ontvanger and zender are copied over unchanged here, without being
-            // swapped. This needs request.stuurgegevens to be non-null.
+            // The request's ontvanger and zender are swapped here so the fault goes back to the
+            // sender. This needs request.stuurgegevens to be non-null.
             foutBericht.stuurgegevens = new StUF.BG.NotificationReceptionServerProxy204.foutBerichtStuurgegevens()
             {
                 berichtsoort = FAILUREMESSAGE,
@@ -266,8 +269,8 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
                 tijdstipBericht = request.stuurgegevens.tijdstipBericht,
                 versieSectormodel = request.stuurgegevens.versieSectormodel,
                 versieStUF = request.stuurgegevens.versieStUF,
-                ontvanger = request.stuurgegevens.ontvanger,
-                zender = request.stuurgegevens.zender,
+                ontvanger = request.stuurgegevens.zender,
+                zender = request.stuurgegevens.ontvanger,
             };
 
             // One timestamp feeds both fields, so they always match. The format has 16 digits, for
@@ -388,12 +391,19 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
                 while (totalWaitTime <= Settings.MaxWaitPeriod)
                 {
                     // Find NotificationResponseMessage or BusinessExceptionMessage message from list with the same id.
-                    response = responses.Where(o => o.CorrelationId == id && o is NotificationResponseMessage)
-                        .FirstOrDefault();
-                    if (response == null)
+                    lock (responses)
                     {
-                        response = responses.Where(o => (o.CorrelationId == id) && o is BusinessExceptionMessage)
+                        response = responses.Where(o => o.CorrelationId == id && o is NotificationResponseMessage)
                             .FirstOrDefault();
+                        if (response == null)
+                        {
+                            response = responses.Where(o => (o.CorrelationId == id) && o is BusinessExceptionMessage)
+                                .FirstOrDefault();
+                        }
+                        if (response != null)
+                        {
+                            responses.Remove(response);
+                        }
                     }
 
                     // If the object is null, it means did not  found the object so wait;
