@@ -50,9 +50,8 @@ namespace Dorneno.Integrations.ExternalData.ProcessEventsUpdate
             }
             else if (exception.InnerException != null)
             {
-                // The recursive result is dropped; only outException is carried back up, and
-                // isSent stays false on this branch.
-                TryGetInnerException(exception.InnerException, out outException);
+                // The recursive result and outException are both carried back up.
+                isSent = TryGetInnerException(exception.InnerException, out outException);
             }
 
             return isSent;
