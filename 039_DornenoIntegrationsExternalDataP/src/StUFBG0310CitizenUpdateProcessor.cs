@@ -91,7 +91,7 @@ namespace Dorneno.Integrations.ExternalData.ProcessEventsUpdate
             }
             catch (Exception ex)
             {
-                Logger.ErrorFormat("Failed to process '{0}' request for Citizen [{1}].", action, entity.Identifier);
+                Logger.ErrorFormat("Failed to process '{0}' request for Citizen [{1}].", action, entity?.Identifier);
                 Logger.Error(ex);
             }
             return subscriptionResponse;
