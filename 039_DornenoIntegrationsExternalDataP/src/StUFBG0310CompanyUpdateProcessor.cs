@@ -102,11 +102,10 @@ namespace Dorneno.Integrations.ExternalData.ProcessEventsUpdate
             catch (Exception ex)
             {
                 Logger.Error($"Failed to process '{action}' request for Company [ID={entity?.Identifier}]. Exception:{ex}");
+                subscriptionResponse = GetErrorSubscriptionResponse(ex);
             }
 
-            // When an exception comes from the checks or from the audit write, this is the
-            // response from before the call, so a failed audit after a successful send is still
-            // lost.
+            // When an exception comes from the checks, this is an error response built from it.
             return subscriptionResponse;
         }
 
