@@ -59,7 +59,7 @@ namespace Dorneno.Integrations.ExternalData.ProcessEventsUpdate
 
             try
             {
-                Logger.DebugFormat("Processing Citizen subscription request... Id='{0}' Action='{1}'", entity.Identifier, action);
+                Logger.DebugFormat("Processing Citizen subscription request... Id='{0}' Action='{1}'", entity == null ? null : entity.Identifier, action);
                 // ConnectEntityService is configured through a static setter, so this must run
                 // before WriteAudit is called in Subscribe or UnSubscribe.
                 ConnectEntityService.Settings = Settings;
@@ -97,7 +97,7 @@ namespace Dorneno.Integrations.ExternalData.ProcessEventsUpdate
             }
             catch (Exception ex)
             {
-                Logger.ErrorFormat("Failed to process '{0}' request for Citizen [{1}].", action, entity.Identifier);
+                Logger.ErrorFormat("Failed to process '{0}' request for Citizen [{1}].", action, entity == null ? null : entity.Identifier);
                 Logger.Error(ex);
             }
             return subscriptionResponse;
