@@ -79,7 +79,7 @@ namespace Dorneno.Integrations.ExternalData.ProcessEventsUpdate
             }
             catch (Exception ex)
             {
-                Logger.ErrorFormat("Failed to process {0} request for Company [ID={1}].", action, entity.Identifier);
+                Logger.ErrorFormat("Failed to process {0} request for Company [ID={1}].", action, entity == null ? null : (object)entity.Identifier);
                 Logger.Error(ex);
             }
             return result;
