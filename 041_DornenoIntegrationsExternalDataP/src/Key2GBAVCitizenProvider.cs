@@ -291,8 +291,7 @@ namespace Dorneno.Integrations.ExternalData.Provider
             retValue.indicatieZoekenInHistorie = 0;
 
             // Any failure while building the parameters, such as a wrong condition type cast, is
-            // only logged. The Vraag then goes out with parameters unset, so the search runs
-            // without those criteria.
+            // logged and rethrown, so no Vraag goes out without the caller's criteria.
             try
             {
 
@@ -361,6 +360,7 @@ namespace Dorneno.Integrations.ExternalData.Provider
             catch (Exception ex)
             {
                 Logger.Error(ex);
+                throw;
             }
             return retValue;
         }
