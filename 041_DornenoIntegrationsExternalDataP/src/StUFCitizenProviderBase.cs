@@ -212,7 +212,7 @@ namespace Dorneno.Integrations.ExternalData.Provider
 
             // Invalid persons are dropped first, and then duplicates by BSN are removed, keeping
             // the first one found.
-            persons = persons.Where(x => IsValidPerson(x)).Distinct(x => x.BsnNumber).ToList();
+            persons = persons.Where(x => IsValidPerson(x)).Distinct(x => string.IsNullOrWhiteSpace(x.BsnNumber) ? (object)x : x.BsnNumber).ToList();
 
             foreach (var person in persons)
             {
