@@ -1070,7 +1070,7 @@ namespace Dorneno.Integrations.ExternalData.Provider
                     dateTo = new decimal(20990101);
                     break;
                 case Operator.GreatherThen:
-                    dateFrom = dateFilterCondition1.Value.ToDecimal();
+                    dateFrom = dateFilterCondition1.Value.AddDays(1).ToDecimal();
                     dateTo = new decimal(20990101);
                     break;
                 case Operator.LessThen:
