@@ -276,12 +276,12 @@ namespace Dorneno.Integrations.ExternalData.Provider
                 ?.Conditions
                 ?.Where(x => skipMacFilters.Contains(x.Name))
                 .ToList();
-            // When none of the allowed conditions is present, null is returned instead of an empty
-            // result, and callers receive that null.
+            // When none of the allowed conditions is present, an empty result is returned without
+            // a remote call.
             if (macConditions == null || !macConditions.Any())
             {
                 Logger.Debug("Skipping MAC query, filter conditions are not supported.");
-                return null;
+                return new CompanyQueryResultDto() { Companies = new List<CompanyDto>() };
             }
 
             // For 'MAC' request - commercial activity
