@@ -207,7 +207,7 @@ namespace Dorneno.Integrations.Logging.WebServiceAppender
 
                     WebServiceCommunicationInformation log = new WebServiceCommunicationInformation();
                     log.ApiKey = apiKey;
-                    if (loggingEvent.ExceptionObject != null) log.ExceptionSerializedAsString = SerializeToString(loggingEvent.ExceptionObject);
+                    if (loggingEvent.ExceptionObject != null) log.ExceptionSerializedAsString = loggingEvent.ExceptionObject.ToString();
                     log.Level = loggingEvent.Level.Name;
                     log.Message = message;
                     log.LoggerName = loggingEvent.LoggerName;
@@ -386,9 +386,9 @@ namespace Dorneno.Integrations.Logging.WebServiceAppender
             if (serializationSubject == null) throw new ArgumentNullException("serializationSubject");
             if (serializationStream == null) throw new ArgumentNullException("serializationStream");
 
-            // The serializer is built from the runtime type, so derived exception types are
+            // The serializer is built from the runtime type, so derived types are
             // written with their own members. A type that XmlSerializer cannot handle makes this
-            // throw, and Append then reports the event as a write failure.
+            // throw.
             XmlSerializer serializer = new XmlSerializer(serializationSubject.GetType());
             serializer.Serialize(serializationStream, serializationSubject);
         }
