@@ -87,15 +87,18 @@ namespace Dorneno.Integrations.Messaging.ResponseHandler
                     var remainder = endTime - DateTime.Now;
                     lock (lockObject)
                     {
-                        Logger.DebugFormat("Waiting for {0}", remainder);
-                        // Duration() keeps the wait non-negative if the deadline passed before
-                        // this line.
-                        Monitor.Wait(lockObject, remainder.Duration());
-                        Logger.DebugFormat("Woke up!");
-
-                        // The list is checked only after a wake-up or timeout, so a reply stored
-                        // before the wait starts is found on that pass.
+                        // The list is checked before waiting, so a reply stored before the wait
+                        // starts is found at once, and again after a wake-up or timeout.
                         response = Responses.FirstOrDefault(x => x != null && x.CorrelationId == id && (x is T || x is BusinessExceptionMessage));
+                        if (response == null)
+                        {
+                            Logger.DebugFormat("Waiting for {0}", remainder);
+                            // Duration() keeps the wait non-negative if the deadline passed before
+                            // this line.
+                            Monitor.Wait(lockObject, remainder.Duration());
+                            Logger.DebugFormat("Woke up!");
+                            response = Responses.FirstOrDefault(x => x != null && x.CorrelationId == id && (x is T || x is BusinessExceptionMessage));
+                        }
                        
                         if (response != null)
                         {
