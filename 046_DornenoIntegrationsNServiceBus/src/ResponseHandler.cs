@@ -100,13 +100,17 @@ namespace Dorneno.Integrations.NServiceBus
                     lock (lockObject)
                     {
                         Logger.DebugFormat("Waiting for {0}", waitTime);
-                        // Wait releases the lock while sleeping, letting Handle add messages, and
-                        // reacquires it before the list is searched.
-                        Monitor.Wait(lockObject, waitTime.Duration());
-                        Logger.DebugFormat("Woke up!");
                         // A BusinessExceptionMessage with the same id also ends the wait, so
                         // callers must check which type they got back.
                         response = Responses.FirstOrDefault(x => x != null && x.CorrelationId == id && (x is T || x is BusinessExceptionMessage));
+                        if (response == null)
+                        {
+                            // Wait releases the lock while sleeping, letting Handle add messages, and
+                            // reacquires it before the list is searched.
+                            Monitor.Wait(lockObject, waitTime.Duration());
+                            Logger.DebugFormat("Woke up!");
+                            response = Responses.FirstOrDefault(x => x != null && x.CorrelationId == id && (x is T || x is BusinessExceptionMessage));
+                        }
 
                         if (response != null)
                         { 
