@@ -97,7 +97,8 @@ namespace Dorneno.Integrations.Security
                 }
                 else
                 {
-                    isWhiteListed = true;
+                    Logger.Error("White-listed IP address setting is empty.");
+                    isWhiteListed = false;
                 }
             }
             catch (Exception exc)
