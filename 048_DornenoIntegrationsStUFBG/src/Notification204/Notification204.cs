@@ -646,7 +646,7 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
         [System.Xml.Serialization.XmlTextAttribute()]
         public string StringValue {
             get {
-                if ((this.noValue == NoValue.geenWaarde)) {
+                if ((this.noValueSpecified == true) || (this.noValue == NoValue.geenWaarde)) {
                     return null;
                 }
                 else {
