@@ -27,6 +27,7 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
         private string valueField;
 
         public ADRkerngegevensAdresBuitenland1() {
+            this.exactField = true;
         }
         
         [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil", Namespace="http://www.w3.org/2001/XMLSchema-instance")]
