@@ -193,7 +193,7 @@ namespace Dorneno.Integrations.StUF.BG.v0204
 			}
 		}
 
-		[XmlIgnore()]
+		[XmlAttribute()]
 		public string gegevengroep {
 			get {
 				return this.gegevengroepField;
