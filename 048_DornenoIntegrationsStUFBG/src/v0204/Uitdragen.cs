@@ -646,6 +646,7 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
             }
         }
         
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool noValueSpecified {
             get {
                 return this.noValueFieldSpecified;
