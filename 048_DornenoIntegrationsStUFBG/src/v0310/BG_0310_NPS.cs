@@ -1056,15 +1056,15 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
                     return;
                 }
                 string s = value.ToUpperInvariant();
-                if ((s == "1")) {
+                if ((s == "1") || (s == TyperingNPS.Nietingezetene.ToString().ToUpperInvariant())) {
                     this.valueField = TyperingNPS.Nietingezetene;
                     return;
                 }
-                if ((s == "2")) {
+                if ((s == "2") || (s == TyperingNPS.Andernatuurlijkpersoon.ToString().ToUpperInvariant())) {
                     this.valueField = TyperingNPS.Andernatuurlijkpersoon;
                     return;
                 }
-                if ((s == "0")) {
+                if ((s == "0") || (s == TyperingNPS.Ingezetene.ToString().ToUpperInvariant())) {
                     this.valueField = TyperingNPS.Ingezetene;
                     return;
                 }
