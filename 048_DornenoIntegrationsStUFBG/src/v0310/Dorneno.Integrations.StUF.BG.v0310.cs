@@ -709,6 +709,12 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
                 if ((this.noValue == NoValue.waardeOnbekend)) {
                     return null;
                 }
+                if ((valueField == TyperingNNP.Ingeschrevennietnatuurlijkpersoon)) {
+                    return "ingeschreven niet-natuurlijk persoon";
+                }
+                if ((valueField == TyperingNNP.Anderbuitenlandsnietnatuurlijkpersoon)) {
+                    return "ander buitenlands niet-natuurlijk persoon";
+                }
                 return valueField.ToString();
             }
             set {
