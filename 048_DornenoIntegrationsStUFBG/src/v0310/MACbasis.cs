@@ -86,7 +86,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310
             get; set;
         }
 
-        [System.Xml.Serialization.XmlAttributeAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName = "nil")]
+        [System.Xml.Serialization.XmlAttributeAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName = "nil", Namespace = System.Xml.Schema.XmlSchema.InstanceNamespace)]
         public string xsiNil
         {
             get
