@@ -105,7 +105,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310
 
         /// <summary>
         /// Serialized as the element text. The enum's default member is written if no value was
-        /// assigned.
+        /// assigned, unless the element is nil or carries noValue.
         /// </summary>
         [System.Xml.Serialization.XmlTextAttribute()]
         public StatusBelang Value
@@ -118,6 +118,11 @@ namespace Dorneno.Integrations.StUF.BG.v0310
             {
                 this.valueField = value;
             }
+        }
+
+        public bool ShouldSerializeValue()
+        {
+            return !(this.xsiNilSpecified || this.noValueFieldSpecified);
         }
     }
 }
