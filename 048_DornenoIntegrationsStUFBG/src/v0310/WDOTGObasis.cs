@@ -57,7 +57,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool xsiNilSpecified { get; set; }
         
-        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil")]
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil", Namespace=System.Xml.Schema.XmlSchema.InstanceNamespace)]
         public string xsiNil {
             get {
                 return "true";
