@@ -921,7 +921,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
         }
         
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        [System.Xml.Serialization.XmlTextAttribute()]
         public string StringValue {
             get {
                 if((this.noValue == NoValue.waardeOnbekend)) {
