@@ -26,7 +26,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         public bool xsiNilSpecified { get; set; }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil")]
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil", Namespace=System.Xml.Schema.XmlSchema.InstanceNamespace)]
         public string xsiNil {
             get
             {
