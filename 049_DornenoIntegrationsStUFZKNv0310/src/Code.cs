@@ -646,7 +646,7 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310 {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil")]
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil", Namespace="http://www.w3.org/2001/XMLSchema-instance")]
         public string xsiNil {
             get {
                 if ((this.noValueSpecified == true)) {
