@@ -1,5 +1,7 @@
 namespace Dorneno.Integrations.StUF.ZKN.v0310
 {
+    using System;
+    using System.ServiceModel;
     using Dorneno.Integrations.Base.Dtos;
     using Dorneno.Integrations.Base.WCFExtension;
     using Dorneno.Integrations.Common.Web;
@@ -9,7 +11,7 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310
     /// Wraps one client for a single subscriber; its endpoint, certificate and MTOM setting are
     /// fixed when the object is built, so a changed vendor needs a new instance.
     /// </summary>
-    public class OntvangAsynchroonService
+    public class OntvangAsynchroonService : IDisposable
     {
         private static readonly ILog Logger = LogManager.GetLogger(typeof(OntvangAsynchroonService));
 
@@ -37,5 +39,26 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310
         public Bv03Bericht zakLk01(ZAKLk01 zakLk011) => this.ontvangAsynchroonClient.zakLk01(zakLk011);
 
         public Bv03Bericht edcLk01(EDCLk01 edcLk011) => this.ontvangAsynchroonClient.edcLk01(edcLk011);
+
+        public void Dispose()
+        {
+            if (this.ontvangAsynchroonClient == null)
+            {
+                return;
+            }
+
+            try
+            {
+                this.ontvangAsynchroonClient.Close();
+            }
+            catch (CommunicationException)
+            {
+                this.ontvangAsynchroonClient.Abort();
+            }
+            catch (TimeoutException)
+            {
+                this.ontvangAsynchroonClient.Abort();
+            }
+        }
     }
 }
