@@ -562,7 +562,7 @@ namespace Dorneno.Integrations.StUFDCR.Common
             {
                 Logger.Debug("Trying to get document with identifier : " + documentIdentifier);
                 doc = EntityService.GetDocument(documentIdentifier);
-                Logger.Debug("Got document with unique id : " + doc.DornenoUniqueID);
+                Logger.Debug("Got document with unique id : " + doc?.DornenoUniqueID);
             }
 
             return doc;
