@@ -104,7 +104,8 @@ namespace Dorneno.Integrations.StUFDCR.DocumentMergeReceptionService
             {
                 logger.Error(e);
 
-                throw CreateUnknownException(request.VerstrekDocumentcreatieResultaatDi01.Stuurgegevens);
+                Stuurgegevens requestStuurgegevens = (request != null && request.VerstrekDocumentcreatieResultaatDi01 != null) ? request.VerstrekDocumentcreatieResultaatDi01.Stuurgegevens : null;
+                throw CreateUnknownException(requestStuurgegevens);
             }
 
             logger.Debug("OntvangDocumentcreatieResultaatDi01 : Ends");
@@ -134,11 +135,14 @@ namespace Dorneno.Integrations.StUFDCR.DocumentMergeReceptionService
 
             // voeg symmetrische gegevens toe aan het bericht
             Fo03BerichtStuurgegevens fo03BerichtStuurgegevens = new Fo03BerichtStuurgegevens();
-            fo03BerichtStuurgegevens.Zender = stuurgegevens.Ontvanger;
-            fo03BerichtStuurgegevens.Ontvanger = stuurgegevens.Zender;
+            if (stuurgegevens != null)
+            {
+                fo03BerichtStuurgegevens.Zender = stuurgegevens.Ontvanger;
+                fo03BerichtStuurgegevens.Ontvanger = stuurgegevens.Zender;
+                fo03BerichtStuurgegevens.CrossRefnummer = stuurgegevens.Referentienummer;
+            }
             fo03BerichtStuurgegevens.Berichtcode = Berichtcode.Fo03;
             fo03BerichtStuurgegevens.Referentienummer = Guid.NewGuid().ToString();
-            fo03BerichtStuurgegevens.CrossRefnummer = stuurgegevens.Referentienummer;
             fo03BerichtStuurgegevens.TijdstipBericht = DateTime.Now.ToString(DateTimeFormat);
             fo03Bericht.Stuurgegevens = fo03BerichtStuurgegevens;
 
