@@ -207,8 +207,8 @@ namespace Dorneno.Integrations.StUFLVO.Common.CaseTypeConfigurationParser
         }
 
         /// <summary>
-        /// Each operator folds the values it pops using itself. A non-final result goes back under
-        /// a '_' marker, and the next non-final operator stops at that marker. The final operator
+        /// Each operator folds the values it pops using itself. A non-final operator folds its two
+        /// values, skipping '_' markers, and its result goes back under a '_' marker. The final operator
         /// skips markers and folds the whole stack. Example: "A B &amp; C |" gives B &amp;&amp; A,
         /// then C || that.
         /// </summary>
@@ -229,7 +229,7 @@ namespace Dorneno.Integrations.StUFLVO.Common.CaseTypeConfigurationParser
                 }
                 else
                 {
-                    int itemcount = stack.Count;
+                    int itemcount = eachtokennumber != postFixString.Count ? 2 : stack.Count;
                     bool interimresult = false;
 
                     for (int i = 0; i < itemcount; i++)
@@ -247,7 +247,7 @@ namespace Dorneno.Integrations.StUFLVO.Common.CaseTypeConfigurationParser
                         {
                             if (eachtokennumber != postFixString.Count)
                             {
-                                break;
+                                i--;
                             }
                             else if (i == 0) i = -1;
 
