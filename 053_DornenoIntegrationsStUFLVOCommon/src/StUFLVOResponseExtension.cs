@@ -80,8 +80,8 @@ namespace Dorneno.Integrations.StUFLVO.Common
         }
 
         /// <summary>
-        /// Copies the serialized response to the wire, then reads it back, rewrites the namespace
-        /// and writes the result over it from position 0.
+        /// Reads the buffered response, rewrites the namespace and writes the result to the wire
+        /// once.
         /// </summary>
         private void ProcessOutput()
         {
@@ -89,19 +89,17 @@ namespace Dorneno.Integrations.StUFLVO.Common
             {
                 newStream.Position = 0;
                 //result
-                Copy(newStream, oldStream);
+                Stream newStream1 = Modify(newStream);
 
-                Stream newStream1 = Modify(oldStream);
-                // Position is reset so the rewritten text overwrites from the start; when it is
-                // shorter, bytes from the first copy remain after it.
-                oldStream.Position = 0;
-
-                // Modify returns null on any failure, in which case only the unmodified copy stays
-                // in the wire stream.
+                // Modify returns null on any failure, in which case the unmodified buffer is
+                // written to the wire stream instead.
                 if (newStream1 != null)
                     Copy(newStream1, oldStream);
-
-                oldStream.Position = 0;
+                else
+                {
+                    newStream.Position = 0;
+                    Copy(newStream, oldStream);
+                }
             }
             catch (Exception ex)
             {
