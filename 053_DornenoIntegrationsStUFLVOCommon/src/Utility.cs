@@ -26,19 +26,20 @@ namespace Dorneno.Integrations.StUFLVO.Common
                     Directory.CreateDirectory(filePath);
                 }
 
-                // ASCII encoding replaces any non-ASCII character with '?', so accented text is
-                // not kept in the saved file.
-                ASCIIEncoding encoding = new ASCIIEncoding();
+                // UTF-8 encoding without a byte order mark keeps accented and other non-ASCII text
+                // in the saved file.
+                UTF8Encoding encoding = new UTF8Encoding(false);
                 byte[] newMessage = encoding.GetBytes(CreateSoapMessage(xmlMessage, includeSoapEnvelope));
 
                 fullPath = Path.Combine(filePath, fileName);
                 Logger.DebugFormat("Saving message at {0}", fullPath);
                 // FileMode.CreateNew throws when the file already exists, so a duplicate file name
                 // is logged and yields null rather than overwriting.
-                FileStream fs = new FileStream(fullPath, FileMode.CreateNew, FileAccess.ReadWrite);
-                fs.Write(newMessage, 0, newMessage.Length);
-                fs.Close();
-                fs.Dispose();
+                using (FileStream fs = new FileStream(fullPath, FileMode.CreateNew, FileAccess.ReadWrite))
+                {
+                    fs.Write(newMessage, 0, newMessage.Length);
+                    fs.Close();
+                }
                 RemoveFileReadOnlyAttribute(fullPath);
                 Logger.Debug("File saved successfully");
 
