@@ -59,6 +59,7 @@ namespace Dorneno.Integrations.StUFLVO.Forwarder
 						maxRetryReached = true;
 						break;
 					}
+					retryCount++;
 				}
 				catch (SoapException soaEx)
 				{
