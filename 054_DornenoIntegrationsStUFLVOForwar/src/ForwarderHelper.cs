@@ -80,6 +80,8 @@ namespace Dorneno.Integrations.StUFLVO.Forwarder
 						return oloNumber;
 					}
 					oloNumber = GetOloNumber(item, ref oloNumber);
+					if (!string.IsNullOrWhiteSpace(oloNumber))
+						return oloNumber;
 				}
 			}
 			catch (Exception e)
