@@ -173,9 +173,10 @@ namespace Dorneno.Integrations.StUFLVO.Forwarder
             }
             catch (Exception e)
             {
-                // All exceptions are swallowed here, so the bus sees the message as handled and
-                // never redelivers or moves it to an error queue.
+                // Other exceptions are logged and rethrown, so the bus can redeliver the message
+                // or move it to an error queue.
                 Logger.Error(e);
+                throw;
             }
         }
 
@@ -390,12 +391,12 @@ namespace Dorneno.Integrations.StUFLVO.Forwarder
                 {
                     aanvraagnummer = new FRMAanvraagnummere()
                     {
-                        Value = oldCase.Key
+                        Value = oldCase == null ? newCase.Key : oldCase.Key
                     },
 
                     aanvraagStatus = new VRGAanvraagStatuse()
                     {
-                        Value = GetVrgAanvraagStatus(oldCase.Status.Description, true)
+                        Value = GetVrgAanvraagStatus(oldCase == null ? string.Empty : oldCase.Status.Description, true)
                     }
                 }
             };
