@@ -127,8 +127,7 @@ namespace Dorneno.Integrations.StUFLVO.Forwarder
                     // Use the current user certificate for ssl calls
                     try
                     {
-                        // A missing certificate is caught right below and only logged at debug
-                        // level.
+                        // A missing certificate is logged as an error right below and rethrown.
                         if (this.X509Certificate == null)
                         {
                             throw new Exception("Failed to load Certificate.");
@@ -140,7 +139,8 @@ namespace Dorneno.Integrations.StUFLVO.Forwarder
                     }
                     catch (Exception ex)
                     {
-                        Logger.Debug(ex);
+                        Logger.Error(ex);
+                        throw;
                     }
                 }
                 else
@@ -203,8 +203,7 @@ namespace Dorneno.Integrations.StUFLVO.Forwarder
         /// <param name="message">The message.</param>
         public Task Handle(ForwardToOloRequest message)
         {
-            // Errors, including failed client creation, are logged and swallowed, so the bus never
-            // retries this message.
+            // Errors that escape here are logged and rethrown, so the bus can retry this message.
             try
             {
                 Logger.Debug("Handle(ForwardToOloRequest):Start");
@@ -218,6 +217,7 @@ namespace Dorneno.Integrations.StUFLVO.Forwarder
             catch (Exception e)
             {
                 Logger.Error("Exception " + e);
+                throw;
             }
 
             return Task.Delay(0);
