@@ -31,8 +31,8 @@ namespace Dorneno.Integrations.StUFLVO.Forwarder
 
         /// <summary>
         /// Tries at most MaxRetry times; MaxRetry of 0 or less sends nothing and returns false. A
-        /// null response is not counted as a retry, so a service that keeps returning null loops
-        /// forever. Each failure sleeps before the next try, including after the last one. Example:
+        /// null response is counted as a failed try like the other failures.
+        /// Each failure sleeps before the next try, including after the last one. Example:
         /// MaxRetry 5 and RetryInterval 10 block for up to 50 seconds.
         /// </summary>
         public override bool ProcessMessage(ForwardToOloRequest forwardToOloRequest)
@@ -60,6 +60,11 @@ namespace Dorneno.Integrations.StUFLVO.Forwarder
                         isMessageProcessed = true;
                         break;
                     }
+                    else
+                    {
+                        retryCount++;
+                        Thread.Sleep(RetryInterval * 1000);
+                    }
                 }
                 catch (SoapException soapException)
                 {
@@ -67,8 +72,8 @@ namespace Dorneno.Integrations.StUFLVO.Forwarder
                     // RetryInterval is in seconds; this blocks the thread handling the message.
                     Thread.Sleep(RetryInterval * 1000);
                     Logger.ErrorFormat("SoapException code {0}", soapException.Code);
-                    // Detail can be null, which would throw here from inside the catch block.
-                    Logger.ErrorFormat("SoapException error details is {0}", soapException.Detail.InnerXml.Trim());
+                    // Detail can be null.
+                    Logger.ErrorFormat("SoapException error details is {0}", soapException.Detail != null ? soapException.Detail.InnerXml.Trim() : string.Empty);
                     Logger.ErrorFormat("SoapException InnerException {0}", soapException.InnerException);
                 }
                 catch (WebException webException)
