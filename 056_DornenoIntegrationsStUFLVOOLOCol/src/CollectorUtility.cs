@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text;
 using System.Xml;
 using Dorneno.Integrations.StUFLVO.Common;
 using log4net;
@@ -43,8 +44,8 @@ namespace Dorneno.Integrations.StUFLVO.OLOCollector
 		}
 
 		/// <summary>
-		/// Each later sibling overwrites the result of an earlier one, so the last child's result
-		/// wins, even when it is null.
+		/// Each later sibling overwrites the result of an earlier one, so the last non-null child
+		/// result wins.
 		/// </summary>
 		private static XmlNode ExtractSoapBody(XmlDocument document)
 		{
@@ -59,7 +60,7 @@ namespace Dorneno.Integrations.StUFLVO.OLOCollector
 				}
 				else
 				{
-					messageNode = ExtractSoapBody(node);
+					messageNode = ExtractSoapBody(node) ?? messageNode;
 				}
 			}
 
@@ -83,7 +84,7 @@ namespace Dorneno.Integrations.StUFLVO.OLOCollector
 			{
 				foreach (XmlNode childNode in node.ChildNodes)
 				{
-					messageNode = ExtractSoapBody(childNode);
+					messageNode = ExtractSoapBody(childNode) ?? messageNode;
 				}
 			}
 
@@ -96,7 +97,13 @@ namespace Dorneno.Integrations.StUFLVO.OLOCollector
 		/// </summary>
 		private static string AddXmlDeclaration(string filePath)
 		{
-			var content = File.ReadAllText(filePath);
+			Encoding encoding;
+			using (var reader = new XmlTextReader(filePath))
+			{
+				reader.Read();
+				encoding = reader.Encoding ?? Encoding.UTF8;
+			}
+			var content = File.ReadAllText(filePath, encoding);
 			if (content.StartsWith("<?xml"))
 			{
 				if (!content.StartsWith(DefaultXmlHeader))
