@@ -13,7 +13,7 @@ namespace Dorneno.Integrations.StUFLVO.OLOCollector
     /// </summary>
     public class ForwardToOloRequestComposer
     {
-        private static readonly ILog Logger = LogManager.GetLogger(typeof(StufLvoRequestComposer));
+        private static readonly ILog Logger = LogManager.GetLogger(typeof(ForwardToOloRequestComposer));
 
         #region Public Methods
 
