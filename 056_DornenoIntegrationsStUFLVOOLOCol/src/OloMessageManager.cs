@@ -226,6 +226,7 @@ namespace Dorneno.Integrations.StUFLVO.OLOCollector
 
 			Logger.InfoFormat("Initializing '{0}' DornenoFileSystemWatcher.", CRAWLERNAME_PROCESSEDFILE);
 
+			this.ProcessedMessageCrawl.Changed -= ProcessedMessageCrawlChanged;
 			this.ProcessedMessageCrawl.Changed += ProcessedMessageCrawlChanged;
 			Logger.InfoFormat("'{0}' DornenoFileSystemWatcher initialized successfully.", CRAWLERNAME_PROCESSEDFILE);
 
