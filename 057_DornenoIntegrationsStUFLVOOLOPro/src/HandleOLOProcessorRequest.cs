@@ -318,9 +318,9 @@ namespace Dorneno.Integrations.StUFLVO.OLOProcessor
             if (documentDtos != null)
             {
                 caseDto.DocumentList = new List<DocumentDto>();
-                // Documents are attached only if every entry is non-null. A single null leaves
-                // DocumentList empty, so the case is created without documents.
-                if (documentDtos.All(x => x != null))
+                // Documents are attached when at least one entry is non-null. Null entries are
+                // skipped, so the case is created with the valid documents only.
+                if (documentDtos.Any(x => x != null))
                 {
                     foreach (DocumentDto documentDto in documentDtos)
                     {
@@ -446,9 +446,9 @@ namespace Dorneno.Integrations.StUFLVO.OLOProcessor
                 string intakeIdPrefix = (Data.Case != null && !string.IsNullOrWhiteSpace(Data.Case.IntakeId)) ?
                     string.Format("{0}-", Data.Case.IntakeId) : string.Empty;
                 // For example, IntakeId "123" at 14:07:09.45 on 5 March 2024 gives
-                // "123-05032402070945.xml". "hh" is the 12-hour clock. For a failure with cause
-                // "Failed", this becomes "Failed-123-05032402070945.xml".
-                string fileName = string.Format("{0}{1}.xml", intakeIdPrefix, DateTime.Now.ToString("ddMMyyhhmmssff"));
+                // "123-05032414070945.xml". "HH" is the 24-hour clock. For a failure with cause
+                // "Failed", this becomes "Failed-123-05032414070945.xml".
+                string fileName = string.Format("{0}{1}.xml", intakeIdPrefix, DateTime.Now.ToString("ddMMyyHHmmssff"));
                 if (isPassed)
                 {
                     filePath = Common.Utility.SaveMessages(Common.Settings.Instance.PassedPath, fileName, message, true);
