@@ -103,6 +103,7 @@ namespace Dorneno.Integrations.StUFLVO.OLOProcessor
             {
                 logger.Error(ex.Message);
                 logger.Debug(ex);
+                throw;
             }
 
             logger.Debug("OLOProcessorSaga:End");
