@@ -191,14 +191,14 @@ namespace Dorneno.Integrations.StUFLVO.StUFEntities
             }
 
             // The settings are built before any validation step and read
-            // AanvraagGegevens.aanvraagnummer directly, so this line requires that member to be
-            // set when Validate is entered.
+            // AanvraagGegevens.aanvraagnummer when it is present; a missing number is reported by
+            // ValidateCaseDetails.
             StufLvoDocumentSettings documentSettings = new StufLvoDocumentSettings()
             {
                 CreateSeparateDocumentRecords = Settings.Instance.CreateSeparateDocumentRecords,
                 CreatedDate = DateTime.Now,
                 DocumentTypeDescription = this.DocumentTypeDescription,
-                ExternalReference = this.AanvraagGegevens.aanvraagnummer.Value,
+                ExternalReference = this.AanvraagGegevens != null && this.AanvraagGegevens.aanvraagnummer != null ? this.AanvraagGegevens.aanvraagnummer.Value : null,
                 DocumentDate = this.DocumentDate,
                 ForPublication = ForPublication,
                 IsProcessed = IsProcessed,
@@ -541,7 +541,7 @@ namespace Dorneno.Integrations.StUFLVO.StUFEntities
             Logger.DebugFormat("ReceiverOrganization in configuration setting is {0}", organization);
 
             if (string.IsNullOrWhiteSpace(this.Stuurgegevens.ontvanger.organisatie)
-                && this.Stuurgegevens.ontvanger.organisatie != organization)
+                || this.Stuurgegevens.ontvanger.organisatie != organization)
             {
                 throw new StUfLvoBusinessException("StUF0003", organization);
             }
