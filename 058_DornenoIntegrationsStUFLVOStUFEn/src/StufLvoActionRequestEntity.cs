@@ -55,6 +55,7 @@ namespace Dorneno.Integrations.StUFLVO.StUFEntities
             get { return verzoeker; }
             set
             {
+                verzoeker = value;
                 if (value != null && value.Items != null)
                 {
                     // Only the first matching item is taken; further notification entries in the
