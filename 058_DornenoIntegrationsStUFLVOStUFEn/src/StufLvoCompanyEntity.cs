@@ -58,7 +58,8 @@ namespace Dorneno.Integrations.StUFLVO.StUFEntities
                         Logger.DebugFormat("Assinged TradeRegistrationNumber : '{0}'", companyDto.TradeRegistrationNumber);
                     }
                     // With neither branch data nor a parseable number, companyDto is still null at
-                    // this point and this line throws.
+                    // this point, so an empty company is created to carry the role.
+                    companyDto = companyDto ?? new CompanyDto();
                     companyDto.Role = new RoleDto();
                     companyDto.Role.Type = roleName;
                     Logger.DebugFormat("Role of the Company : {0} ", companyDto.Role.Type);
