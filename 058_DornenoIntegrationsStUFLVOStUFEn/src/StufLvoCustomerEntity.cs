@@ -34,7 +34,7 @@ namespace Dorneno.Integrations.StUFLVO.StUFEntities
                 correspondenceAddress = new AddressDto
                 {
                     PostCode = correspondentieAdresGrpbasis.postcode.Value,
-                    City = correspondentieAdresGrpbasis.wplwoonplaatsNaam.Value
+                    City = correspondentieAdresGrpbasis.wplwoonplaatsNaam != null ? correspondentieAdresGrpbasis.wplwoonplaatsNaam.Value : null
                 };
 
                 //the typee houseLetter is a choice
