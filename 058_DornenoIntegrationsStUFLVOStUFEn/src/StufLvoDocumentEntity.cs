@@ -327,8 +327,8 @@ namespace Dorneno.Integrations.StUFLVO.StUFEntities
             document.Source = DocumentSettings.Source;
             Logger.DebugFormat("(Case) Document.Source = {0}", document.Source);
             bool forPublication;
-            // A value that is null or not parseable as a boolean leaves IsPublished false.
-            bool.TryParse(document.ForPublication, out forPublication);
+            // The publication flag is taken from the configured settings.
+            forPublication = DocumentSettings.ForPublication;
             document.IsPublished = forPublication;
             Logger.DebugFormat("(Case) Document.IsPublished = {0}", document.IsPublished);
 
@@ -371,10 +371,10 @@ namespace Dorneno.Integrations.StUFLVO.StUFEntities
             {
                 if (edcKennisgeving.valtOnderGeheimhouding != null && !string.IsNullOrWhiteSpace(edcKennisgeving.valtOnderGeheimhouding.Value))
                 {
-                    // IsPublished is set to true only when valtOnderGeheimhouding equals "ja",
-                    // compared without regard to case. Any other non-empty value sets it to false,
+                    // IsPublished is set to false when valtOnderGeheimhouding equals "ja",
+                    // compared without regard to case. Any other non-empty value sets it to true,
                     // and an empty value leaves the default.
-                    document.IsPublished = (string.Compare(edcKennisgeving.valtOnderGeheimhouding.Value, "ja", StringComparison.InvariantCultureIgnoreCase) == 0);
+                    document.IsPublished = (string.Compare(edcKennisgeving.valtOnderGeheimhouding.Value, "ja", StringComparison.InvariantCultureIgnoreCase) != 0);
                 }
                 Logger.DebugFormat("IsPublished={0}", document.IsPublished);
 
