@@ -75,14 +75,17 @@ namespace Dorneno.Integrations.StUFLVO.StUFEntities {
 
             List<CustomerDto> list = base.GetCustomers();
 
-            // With two or more customers, the first one's role is ended at the local current time
-            // and its start date cleared. With zero or one customer nothing changes.
+            // With two customers, the new and the old representative are of different kinds, and
+            // the list holds the person before the company. The old one's role, from object[1], is
+            // ended at the local current time and its start date cleared. With zero or one
+            // customer nothing changes.
             if (list.Count > 1) {
                 // Set the start and end date of the representator relation that must be closed...
-                list[0].Role.StartDate = null;
-                list[0].Role.EndDate = System.DateTime.Now;
+                CustomerDto oldCustomer = this.Representators[1] is NPSLVOkennisgeving ? list[0] : list[list.Count - 1];
+                oldCustomer.Role.StartDate = null;
+                oldCustomer.Role.EndDate = System.DateTime.Now;
 
-                Logger.DebugFormat("End date for old role : {0}", list[0].Role.EndDate);
+                Logger.DebugFormat("End date for old role : {0}", oldCustomer.Role.EndDate);
             }
 
             Logger.Debug("GetCustomers: End");
