@@ -132,8 +132,8 @@ namespace Dorneno.Integrations.StUFZKN.Common
             {
                 XmlDocument doc = new XmlDocument();
                 doc.LoadXml(xmlString);
-                return doc.FirstChild.Name.ToUpper().Equals("XMLDATA")
-                    ? doc.FirstChild.InnerXml
+                return doc.DocumentElement != null && doc.DocumentElement.Name.ToUpper().Equals("XMLDATA")
+                    ? doc.DocumentElement.InnerXml
                     : xmlString;
             }
 
@@ -142,19 +142,19 @@ namespace Dorneno.Integrations.StUFZKN.Common
 
         public static void DeleteFile(params string[] filePaths)
         {
-            try
+            foreach (string filePath in filePaths)
             {
-                foreach (string filePath in filePaths)
+                try
                 {
                     if (File.Exists(filePath))
                     {
                         File.Delete(filePath);
                     }
                 }
-            }
-            catch (System.Exception ex)
-            {
-                logger.Error(ex, ex);
+                catch (System.Exception ex)
+                {
+                    logger.Error(ex, ex);
+                }
             }
         }
 
@@ -321,9 +321,9 @@ namespace Dorneno.Integrations.StUFZKN.Common
 
                 return joinsamenVendor;
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
-                throw new System.Exception("Failed to read JOINSamen configuration");
+                throw new System.Exception("Failed to read JOINSamen configuration", ex);
             }
         }
 
