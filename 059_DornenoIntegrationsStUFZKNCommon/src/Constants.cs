@@ -82,7 +82,7 @@ namespace Dorneno.Integrations.StUFZKN.Common
         public const string KEY ="Key";
         public const string MAXIMUMENDDATE ="MaximumEndDate";
         public const string EXPLANATION ="Explanation";
-        public const string PAYMENTSTATUS ="betalingsIndicatie ";
+        public const string PAYMENTSTATUS ="betalingsIndicatie";
         public const string PAYMENTID ="betalingsIdentificatie";
         public const string GLOBALLOCATION ="globaleLocatie";
         public const string CASECOLLECTIONIDENTIFIER ="Case";
