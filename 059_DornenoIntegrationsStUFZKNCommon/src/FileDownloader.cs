@@ -78,6 +78,11 @@ namespace Dorneno.Integrations.StUFZKN.Common
                 if (fileContent.Length >= 6 && fileContent.Length <= 512 && Encoding.UTF8.GetString(fileContent, 0, 6) == TEMPDMSPREFIX)
                 {
                     filePath = Encoding.UTF8.GetString(fileContent, 0, fileContent.Length).Replace(TEMPDMSPREFIX, string.Empty);
+                    string tempRoot = Path.GetFullPath(configurationSettingManager.GetStringValue("TempFilePath", null, true)).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                    if (!Path.GetFullPath(filePath).StartsWith(tempRoot, StringComparison.OrdinalIgnoreCase))
+                    {
+                        throw new InvalidOperationException("Document path is outside the temporary file location.");
+                    }
                 }
 
                 if (string.IsNullOrEmpty(filePath))
