@@ -390,13 +390,12 @@ namespace Dorneno.Integrations.StUFZKN.Common.db
                     message = message.Replace("'", "''");
                     int response;
                     var queryString = "";
-                    // Existence is checked with the item type and event type, but the update
-                    // matches on identifier and instance only, so all event rows for that
-                    // identifier are overwritten.
+                    // Existence and the update both match on identifier, item type, event type
+                    // and instance, so only that one event row is overwritten.
                     if (GetEventDetails(externalId, itemType, eventType) != null)
                     {
                         Logger.DebugFormat("Updating Event entry for identifier {0}, eventtype {1}", externalId, eventType);
-                        queryString = string.Format("update Event set EventType='{0}',ItemType='{1}',Message='{2}' where Identifier= '{3}' and InstanceId ='{4}'", EscapeSqlValue(eventType), EscapeSqlValue(itemType), message, EscapeSqlValue(externalId), EscapeSqlValue(InstanceId));
+                        queryString = string.Format("update Event set EventType='{0}',ItemType='{1}',Message='{2}' where Identifier= '{3}' and ItemType='{1}' and EventType='{0}' and InstanceId ='{4}'", EscapeSqlValue(eventType), EscapeSqlValue(itemType), message, EscapeSqlValue(externalId), EscapeSqlValue(InstanceId));
                         response = dbContext.ExecuteNonQuery(queryString);
                     }
                     else
