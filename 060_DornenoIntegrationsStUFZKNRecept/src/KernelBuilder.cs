@@ -24,7 +24,7 @@ namespace Dorneno.Integrations.StUFZKN.ReceptionHandler
                 });
             // The adapter is bound after the modules load, so Rebus resolves handlers from this
             // same kernel.
-            kernel.Bind<IContainerAdapter>().To<NinjectContainerAdapter>().WithConstructorArgument(name, kernel);
+            kernel.Bind<IContainerAdapter>().To<NinjectContainerAdapter>().WithConstructorArgument("kernel", kernel);
             return kernel;
         }
     }
