@@ -246,8 +246,10 @@ namespace Dorneno.Integrations.StUFZKN.StUFMessageManager
                         caseDto.Status = new StatusDto();
                         // The code falls back to zktcode and the description to zktomschrijving,
                         // so a status can be identified by its description alone.
-                        caseDto.Status.Code = zakstatus.gerelateerde.code.GetValue(string.Empty) ?? zakstatus.gerelateerde.zktcode.GetValue(string.Empty);
-                        caseDto.Status.Description = zakstatus.gerelateerde.omschrijving.GetValue(string.Empty) ?? zakstatus.gerelateerde.zktomschrijving.GetValue(string.Empty);
+                        var statusCode = zakstatus.gerelateerde.code.GetValue(string.Empty);
+                        caseDto.Status.Code = string.IsNullOrEmpty(statusCode) ? zakstatus.gerelateerde.zktcode.GetValue(string.Empty) : statusCode;
+                        var statusDescription = zakstatus.gerelateerde.omschrijving.GetValue(string.Empty);
+                        caseDto.Status.Description = string.IsNullOrEmpty(statusDescription) ? zakstatus.gerelateerde.zktomschrijving.GetValue(string.Empty) : statusDescription;
                     }
                 }
 
