@@ -120,12 +120,11 @@ namespace Dorneno.Integrations.StUFZKN.StUFMessageManager
 
             if (fillAllInformation)
             {
-                // Only the first trade name is taken, and only when at least one entry is
-                // non-null; a null first entry with a later non-null one would still be
-                // dereferenced.
+                // Only the first non-null trade name is taken, and only when at least one entry is
+                // non-null.
                 if (veSbasis.handelsnaam != null && veSbasis.handelsnaam.Any(x => x != null))
                 {
-                    companyDto.TradeName = veSbasis.handelsnaam[0].Value;
+                    companyDto.TradeName = veSbasis.handelsnaam.First(x => x != null).Value;
                     logger.DebugFormat("TradeName={0}", companyDto.TradeName);
                 }
 
