@@ -102,7 +102,7 @@ namespace Dorneno.Integrations.StUFZKN.StUFMessageManager
                 {
                     if (bagConverter == null)
                     {
-                        bagConverter = new BAGConverter(LogManager.GetLogger(typeof(CaseConverter)));
+                        bagConverter = new BAGConverter(LogManager.GetLogger(typeof(BAGConverter)));
                     }
                     return bagConverter;
                 }
