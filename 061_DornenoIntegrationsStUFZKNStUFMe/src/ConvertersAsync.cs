@@ -131,16 +131,20 @@ namespace Dorneno.Integrations.StUFZKN.StUFMessageManager
                 // GetCustomer can return null for an unknown related type; those nulls stay in the
                 // list here and are only filtered out at the end.
                 List<CustomerDto> customersInitiator = initiators.SelectMany(x => x.gerelateerde.Items.Select(y => GetCustomer(y, x, fillAllInformation))).ToList();
+                List<ZAKBTRINIbasis> customerInitiators = initiators.SelectMany(x => x.gerelateerde.Items.Select(y => x)).ToList();
 
-                // Index i walks the flattened customer list but also indexes initiators, which
-                // holds one entry per initiator. The two only line up while every initiator
-                // carries exactly one related item; if any initiator has two or more, contact
-                // details land on the wrong customer.
+                // Index i walks the flattened customer list and customerInitiators, which holds
+                // the initiator of each customer at the same position.
                 for (int i = 0; i < customersInitiator.Count; i++)
                 {
+                    if (customersInitiator[i] == null)
+                    {
+                        continue;
+                    }
+
                     // Contact details come from the initiator's contact point (aanspreekpunt) and
                     // are copied onto the customer built from that same initiator.
-                    ZAKBTRCTPbasis person = initiators[i].heeftAlsAanspreekpunt;
+                    ZAKBTRCTPbasis person = customerInitiators[i].heeftAlsAanspreekpunt;
                     if (person != null)
                     {
                         if (person.gerelateerde != null)
@@ -442,12 +446,11 @@ namespace Dorneno.Integrations.StUFZKN.StUFMessageManager
                     {
                         caseDto.Status = new StatusDto();
 
-                        // The ?? fallback only acts when GetValue returns null, since
-                        // GetValue(string.Empty) returns the default passed in when nothing is
-                        // set.
-                        caseDto.Status.Code = status.gerelateerde.code.GetValue(string.Empty)
+                        // The case-type code and description are used when the status's own
+                        // values are not set.
+                        caseDto.Status.Code = status.gerelateerde.code.GetValue<string>()
                                               ?? status.gerelateerde.zktcode.GetValue(string.Empty);
-                        caseDto.Status.Description = status.gerelateerde.omschrijving.GetValue(string.Empty)
+                        caseDto.Status.Description = status.gerelateerde.omschrijving.GetValue<string>()
                                                      ?? status.gerelateerde.zktomschrijving.GetValue(string.Empty);
                     }
                 }
@@ -770,10 +773,9 @@ namespace Dorneno.Integrations.StUFZKN.StUFMessageManager
 
             if (documentDto.ExtendedProperties != null && documentDto.ExtendedProperties.Any())
             {
-                // The dictionary ignores case, but this lookup compares keys with ==, so only the
-                // exact spelling DocumentExternalId matches. When absent, FirstOrDefault returns a
-                // default pair whose Value is null.
-                var externalIdentifier = documentDto.ExtendedProperties.FirstOrDefault(x => x.Key == "DocumentExternalId");
+                // Like the dictionary, this lookup ignores case. When absent, FirstOrDefault
+                // returns a default pair whose Value is null.
+                var externalIdentifier = documentDto.ExtendedProperties.FirstOrDefault(x => string.Equals(x.Key, "DocumentExternalId", StringComparison.InvariantCultureIgnoreCase));
 
                 if (!string.IsNullOrWhiteSpace(externalIdentifier.Value))
                 {
@@ -1700,11 +1702,10 @@ namespace Dorneno.Integrations.StUFZKN.StUFMessageManager
             {
                 if (veSbasis.handelsnaam != null)
                 {
-                    // Checks that any trade name is non-null but reads the first one, which throws
-                    // if that first one is null.
+                    // Reads the first trade name that is non-null.
                     if (veSbasis.handelsnaam.Any(x => x != null))
                     {
-                        company.TradeName = veSbasis.handelsnaam[0].Value;
+                        company.TradeName = veSbasis.handelsnaam.First(x => x != null).Value;
                         Logger.DebugFormat("TradeName={0}", company.TradeName);
                     }
                 }
