@@ -72,13 +72,13 @@ namespace Dorneno.Integrations.StUFZKN.StUFMessageManager
                     .ToList();
                 var heeftAlsInitiatorCustomers = initiators.SelectMany(x =>
                         x.gerelateerde.Items.Select(y => ConvertFrom(y, x, fillAllInformation))).ToList();
+                var initiatorLinks = initiators.SelectMany(x => x.gerelateerde.Items.Select(y => x)).ToList();
 
-                // The contact point is taken from the link at the same position. Each initiator
-                // link is expected to carry exactly one related item for position i to match link
-                // i.
+                // The contact point is taken from the link that carried the related item at the
+                // same position.
                 for (var i = 0; i < heeftAlsInitiatorCustomers.Count; i++)
                 {
-                    var heeftAlsAanspreekpunt = initiators[i].heeftAlsAanspreekpunt;
+                    var heeftAlsAanspreekpunt = initiatorLinks[i].heeftAlsAanspreekpunt;
                     if (heeftAlsAanspreekpunt != null && heeftAlsInitiatorCustomers[i] != null)
                     {
                         if (heeftAlsAanspreekpunt.gerelateerde != null)
