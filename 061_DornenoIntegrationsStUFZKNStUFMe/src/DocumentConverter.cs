@@ -183,6 +183,12 @@ namespace Dorneno.Integrations.StUFZKN.StUFMessageManager
 
             }
 
+            if (documentDto == null)
+            {
+                logger.Debug("DocumentDto is empty.");
+                return document;
+            }
+
             // IsPublished true maps to Item7 and false to Item3. When it is unset, the element is
             // omitted.
             if (documentDto.IsPublished.HasValue)
