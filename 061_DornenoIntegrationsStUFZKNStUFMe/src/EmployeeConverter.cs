@@ -4,6 +4,7 @@ using Dorneno.Integrations.StUF.Extention;
 using Dorneno.Integrations.StUF.ZKN.v0310;
 using Dorneno.Integrations.StUFZKN.StUFMessageManager.Interfaces;
 using log4net;
+using System;
 using System.Linq;
 
 namespace Dorneno.Integrations.StUFZKN.StUFMessageManager
@@ -127,11 +128,11 @@ namespace Dorneno.Integrations.StUFZKN.StUFMessageManager
             }
             if (fillAllInformation)
             {
-                if (!string.IsNullOrEmpty(employee.Sex))
+                if (!string.IsNullOrEmpty(employee.Sex) && Enum.TryParse(employee.Sex, out Geslachtsaanduiding sex) && Enum.IsDefined(typeof(Geslachtsaanduiding), sex))
                 {
-                    // Any value other than the text of M is sent as V, so an unknown sex code
-                    // becomes V.
-                    medewerkerBasis.geslachtsaanduiding = new Geslachtsaanduidinge { Value = employee.Sex == Geslachtsaanduiding.M.ToString() ? Geslachtsaanduiding.M : Geslachtsaanduiding.V };
+                    // The text is parsed back to its Geslachtsaanduiding value; text that names no
+                    // value is left out of the message.
+                    medewerkerBasis.geslachtsaanduiding = new Geslachtsaanduidinge { Value = sex };
                     Logger.DebugFormat("geslachtsaanduiding:'{0}'", medewerkerBasis.geslachtsaanduiding.Value);
                 }
                 if (!string.IsNullOrEmpty(employee.PhoneNumber))
