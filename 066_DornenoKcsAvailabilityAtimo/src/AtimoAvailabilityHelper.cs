@@ -155,9 +155,10 @@ namespace Dorneno.Kcs.Availability.Atimo
                         }
                         catch (Exception e)
                         {
-                            // A failure while building results is only logged. Entries added
-                            // before the failure are still returned.
+                            // A failure while building results is logged and passed on to the
+                            // caller.
                             _logger.Error(e);
+                            throw;
                         }
                     }
                 }
