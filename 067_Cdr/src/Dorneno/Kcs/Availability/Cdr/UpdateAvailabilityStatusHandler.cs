@@ -107,7 +107,7 @@ namespace Dorneno.Kcs.Availability.Cdr
         public void Dispose()
         {
             // Dispose the other objects
-            if (PersistenceManager != null) PersistenceManager.Dispose();
+            if (_persistenceManager != null) _persistenceManager.Dispose();
 
             // take this object off the finalization queue and prevent finalization code for this object from executing a second time.
             GC.SuppressFinalize(this);
