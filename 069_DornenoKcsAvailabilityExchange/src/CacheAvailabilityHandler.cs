@@ -82,9 +82,9 @@ namespace Dorneno.Kcs.Availability.Exchange
 
                                 employeeAvailability.AvailabilityCollection[0].Availability = SelectCurrentTimeSlot(employeeAvailability.AvailabilityCollection[0].Availability);
                                 employeeAvailabilityListToSend.Add(employeeAvailability);
-                                // A batch is sent once it holds more than ResultPerResponse
-                                // entries, so a full batch has ResultPerResponse + 1 entries.
-                                if (employeeAvailabilityListToSend.Count > HandlerSettings.ResultPerResponse)
+                                // A batch is sent once it holds ResultPerResponse entries,
+                                // so a full batch has ResultPerResponse entries.
+                                if (employeeAvailabilityListToSend.Count >= HandlerSettings.ResultPerResponse)
                                 {
                                     var response = new CacheAvailabilityResponse
                                     {
@@ -153,9 +153,9 @@ namespace Dorneno.Kcs.Availability.Exchange
             {
                 foreach (var availabilityDto in availabilityDtos)
                 {
-                    // Only entries lying wholly inside the window are kept. An entry that overlaps
-                    // either edge is dropped.
-                    if (availabilityDto.StartDate >= fromDate && availabilityDto.EndDate <= toDate)
+                    // Entries that overlap the window are kept, including those that cross
+                    // either edge.
+                    if (availabilityDto.StartDate < toDate && availabilityDto.EndDate > fromDate)
                         availabiltyListDto.Add(availabilityDto);
                 }
             }
