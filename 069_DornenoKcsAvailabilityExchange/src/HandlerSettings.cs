@@ -26,8 +26,9 @@ namespace Dorneno.Kcs.Availability.Exchange
                 // The indexers below throw KeyNotFoundException for a key absent from this
                 // dictionary. The getters that wrap the read in try/catch swallow that exception
                 // and return their fallback.
-                if (_settings == null) FillSettings();
-                return _settings;
+                var settings = _settings;
+                if (settings == null) _settings = settings = ConfigurationSettings.GetSettingsForHandler("Dorneno.Kcs.Availability.Exchange");
+                return settings;
             }
         }
 
@@ -137,7 +138,7 @@ namespace Dorneno.Kcs.Availability.Exchange
                 var durationTimeToFetchAvailability = 60;
                 try
                 {
-                    int.TryParse(AppSettings["DurationTimeToFetchAvailability"], out durationTimeToFetchAvailability);
+                    if (!int.TryParse(AppSettings["DurationTimeToFetchAvailability"], out durationTimeToFetchAvailability)) durationTimeToFetchAvailability = 60;
                 }
                 catch { }
                 return durationTimeToFetchAvailability;
@@ -150,9 +151,9 @@ namespace Dorneno.Kcs.Availability.Exchange
                 var durationTimeToFetchEmployeeOutOfOffice = 24;
                 try
                 {
-                    // On a failed parse, TryParse writes 0 into the out parameter, replacing the
-                    // initial value.
-                    int.TryParse(AppSettings["DURATIONTOFETCHEMPLOYEEOUTOFOFFICE"], out durationTimeToFetchEmployeeOutOfOffice);
+                    // On a failed parse, TryParse writes 0 into the out parameter, so the
+                    // initial value is set again.
+                    if (!int.TryParse(AppSettings["DURATIONTOFETCHEMPLOYEEOUTOFOFFICE"], out durationTimeToFetchEmployeeOutOfOffice)) durationTimeToFetchEmployeeOutOfOffice = 24;
                 }
                 catch { }
                 return durationTimeToFetchEmployeeOutOfOffice;
