@@ -392,11 +392,12 @@ namespace Dorneno.Kcs.Availability.Exchange
         public List<Appointment> GetUserAppointmentDetails(string impersonateUserName, string userEmailAddress, DateTime startDate, DateTime endDate)
         {
             List<Appointment> appointments = new List<Appointment>();
+            ImpersonatedUserId previousImpersonatedUserId = _exchangeService.ImpersonatedUserId;
             try
             {
                 // Impersonation is set on the shared service, so it is reset on both the success
-                // and the failure path. Afterwards the service has no impersonated user, whatever
-                // the constructor set.
+                // and the failure path. Afterwards the service has the impersonated user it had
+                // before the call.
                 _exchangeService.ImpersonatedUserId = new ImpersonatedUserId(ConnectingIdType.SmtpAddress, impersonateUserName);
                 // A CalendarView expands recurring meetings into their single occurrences within
                 // the range.
@@ -407,11 +408,11 @@ namespace Dorneno.Kcs.Availability.Exchange
                 {
                     appointments.AddRange(foundAppointments);
                 }
-                _exchangeService.ImpersonatedUserId = null;
+                _exchangeService.ImpersonatedUserId = previousImpersonatedUserId;
             }
             catch(Exception ex)
             {
-                _exchangeService.ImpersonatedUserId = null;
+                _exchangeService.ImpersonatedUserId = previousImpersonatedUserId;
                 log.Error(ex);
             }
             return appointments;
