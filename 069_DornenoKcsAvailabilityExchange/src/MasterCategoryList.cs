@@ -124,6 +124,8 @@ namespace Dorneno.Kcs.Availability.Exchange
             // anything over the network or from disk.
             xr.XmlResolver = null;
 
+            this.categories.Clear();
+
             while (xr.Read())
             {
                 // look for any element ...  
@@ -159,11 +161,13 @@ namespace Dorneno.Kcs.Availability.Exchange
 
                         string key = xr.GetAttribute("name");
 
-                        // Dictionary.Add throws on a duplicate or null name, which aborts the
-                        // whole load; calling Load twice on one instance fails on the first
-                        // repeated name.
-                        this.categories.Add(
-                            key, new Category(key, CategoryColors[colorIndex]));
+                        // A category without a name is skipped, and for a repeated name the
+                        // first entry is kept; the list is cleared before each load.
+                        if (key != null && !this.categories.ContainsKey(key))
+                        {
+                            this.categories.Add(
+                                key, new Category(key, CategoryColors[colorIndex]));
+                        }
                     }
                 }
             }
