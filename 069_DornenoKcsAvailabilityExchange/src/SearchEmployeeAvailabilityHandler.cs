@@ -51,9 +51,9 @@ namespace Dorneno.Kcs.Availability.Exchange
             }
             catch (Exception ex)
             {
-                // Failures are only logged; no response is sent, so the requester gets nothing
-                // back in that case.
+                // Failures are logged and rethrown so the bus can retry the message.
                 _logger.Error(ex);
+                throw;
             }
         }
 
