@@ -104,7 +104,7 @@ namespace Dorneno.Kcs.Baskets.Native
             configurationVariableDto.Value = DocumentFormat.Pdf.ToString();
             configurationVariableDto.NamespaceFqdn = GetType().Namespace;
             configurationVariableDto.HelpContextKey = "HELP_TEMPLATEFORMATE_CONFIGURATION";
-            configurationVariableDto.ValueType = ConfigurationValueType.StringExistingFile;
+            configurationVariableDto.ValueType = ConfigurationValueType.String;
             configurationVariableDto.LastChangedDate = DateTime.Now;
             configurationVariableDto.IsEncrypted = false;
             configurationVariableDto.IsSettingVisible = true;
