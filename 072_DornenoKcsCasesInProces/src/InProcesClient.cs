@@ -403,7 +403,8 @@ namespace Dorneno.Kcs.Cases.InProces
                 }
 
                 if (caseObject["gemuteerddoor"] != null && caseObject["gemuteerddoor"].ToArray().Length != 0
-                    && caseObject["gemuteerdop"] != null && caseObject["gemuteerdop"].ToArray().Length != 0)
+                    && caseObject["gemuteerdop"] != null && caseObject["gemuteerdop"].ToArray().Length != 0
+                    && caseObject["logdatum"] != null && caseObject["loginitiator"] != null && caseObject["logtekst"] != null)
                 {
                     AdditionalInfoFieldusDto infoField = new AdditionalInfoFieldusDto();
                     infoField.Name = "Recente activiteit";
