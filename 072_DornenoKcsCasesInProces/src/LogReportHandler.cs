@@ -44,7 +44,7 @@ namespace Dorneno.Kcs.Cases.InProces
                     },
                     Action = LogReportAction.Create
                 };
-                Bus.Advanced.Routing.Send(ComponentQueueName.REPORTS_TRIGGER_LISTENER, logReportDataRequest);
+                Bus.Advanced.Routing.Send(ComponentQueueName.REPORTS_TRIGGER_LISTENER, logReportDataRequest).GetAwaiter().GetResult();
             }
             catch (Exception ex)
             {
