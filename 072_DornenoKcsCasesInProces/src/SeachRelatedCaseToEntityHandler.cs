@@ -64,8 +64,8 @@ namespace Dorneno.Kcs.Cases.InProces
         }
 
         /// <summary>
-        /// Exceptions are logged and swallowed here, so Handle still sends the normal completion
-        /// notice. Object types other than person and legal entity produce no results.
+        /// Exceptions are logged and rethrown here, so Handle sends the error message and then the
+        /// completion notice. Object types other than person and legal entity produce no results.
         /// </summary>
         private async Task SearchRelatedCase(SearchRelatedCaseToEntity message)
         {
@@ -95,6 +95,7 @@ namespace Dorneno.Kcs.Cases.InProces
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
         }
 
