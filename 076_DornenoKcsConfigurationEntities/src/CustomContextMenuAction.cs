@@ -62,8 +62,7 @@ namespace Dorneno.Kcs.Configuration.Entities
 
             if (entity != null)
             {
-                // Disabled and LastChangedDate go out to the dto, but FromDto below does not read
-                // them back.
+                // Disabled and LastChangedDate go out to the dto, and FromDto below reads them back.
                 dto = new Dtos.CustomContextMenuActionDto()
                 {
                     Id = entity.Id,
@@ -88,11 +87,12 @@ namespace Dorneno.Kcs.Configuration.Entities
 
             if (dto != null)
             {
-                // Only Id, ActionType and ActionValue are taken from the dto. Disabled and
-                // LastChangedDate keep their defaults.
+                // Id, LastChangedDate, Disabled, ActionType and ActionValue are taken from the dto.
                 entity = new CustomContextMenuAction()
                 {
                     Id = dto.Id,
+                    LastChangedDate = dto.LastChangedDate,
+                    Disabled = dto.Disabled,
                     ActionType = dto.ActionType,
                     ActionValue = dto.ActionValue
                 };

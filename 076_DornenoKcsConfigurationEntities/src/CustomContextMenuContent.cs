@@ -146,7 +146,7 @@ namespace Dorneno.Kcs.Configuration.Entities
 
             if (dto != null)
             {
-                // Unlike action conversion, this keeps LastChangedDate and Disabled from the dto.
+                // As the action conversion does, this keeps LastChangedDate and Disabled from the dto.
                 entity = new CustomContextMenuContent
                 {
                     Id = dto.Id,
