@@ -83,13 +83,13 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
         /// <param name="message">The bus message of type CreateReportRequest.</param>
         public async Task Handle(CreateReportRequest message)
         {
-            // Every exception in the handler is logged and swallowed, so a failure at any step
-            // sends no response and the message is not retried by the bus.
+            // Every exception in the handler is logged and a response without a ticket is sent,
+            // so the message is not retried by the bus.
             try
             {
                 Resources.CultureLanguageId = message.UICulture;
-                // Rows come back already masked for private fields and sorted newest first; null
-                // means the id list was empty.
+                // Rows come back already masked for private fields and sorted newest first; an
+                // empty id list gives an empty collection.
                 IEnumerable<ContactMoment> contactHistoryList = GetContactHistoryList(message.EntityIdList, message.UserId);
                 // This call also fills employeeDepartment as a side effect, so it must run before
                 // GetDataTable reads department names.
@@ -129,6 +129,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                await CreateReportResponse(null, message);
             }
         }
 
@@ -142,7 +143,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
         {
             // This throws on a null list, so the null check further down can never see null.
             contactHistoryIdList = contactHistoryIdList.Distinct().ToList();
-            List<ContactMoment> contactHistoryList = null;
+            List<ContactMoment> contactHistoryList = new List<ContactMoment>();
             using (PersistenceManager persistenceManager = new PersistenceManager())
             {
                 using (IPersistenceManager cdrPersistenceManager = persistenceManager.CdrPersistenceManager())
@@ -387,7 +388,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
         /// <summary>
         /// Get all employees from the OData service
         /// </summary>        
-        /// <returns>List of employees, or null when none were returned.</returns>
+        /// <returns>List of employees, empty when none were returned.</returns>
         private List<BaseDto> GetAllEmployees()
         {
             List<BaseDto> employees = new List<BaseDto>();
@@ -401,14 +402,13 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                 string payload = webClient.DownloadString(url);
                 if (string.IsNullOrEmpty(payload))
                 {
-                    // Returning null here makes GetDataTable fail on Find. Handle then logs the
-                    // error, and no response is sent.
-                    return null;
+                    // An empty list is returned, so the report is built without employee names.
+                    return employees;
                 }
                 jArray = JsonConvert.DeserializeObject<JArray>(payload.TrimStart(new char[] { '?', '(' }).TrimEnd(new char[] { ')', ';' }));
                 if (jArray == null || !jArray.Any())
                 {
-                    return null;
+                    return employees;
                 }
             }
             var employeeGrammer = string.Empty;
