@@ -80,9 +80,17 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             catch (Exception ex)
             {
 
-                // Failures are only logged. No response is sent, so the requester gets no reply
-                // for this request.
+                // Failures are logged and an empty list is sent, so the requester still gets a
+                // reply for this request.
                 _logger.Error(ex);
+                try
+                {
+                    await SendContactQuestionAnswerListResponse(new List<ContactQuestionAnswerDto>(), message);
+                }
+                catch (Exception sendEx)
+                {
+                    _logger.Error(sendEx);
+                }
             }
         }
 
