@@ -52,7 +52,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                         // Midnight of the current day in server local time. For example, a request
                         // at 14:30 uses 00:00 of that date, so contacts ended earlier today are
                         // included.
-                        query.SetParameter("EndDate", new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0,0,0));
+                        query.SetParameter("EndDate", DateTime.Today);
                         query.SetTimeout(-1);
                         var contactMomentList =  query.List<ContactMoment>();
                         var departmentMemberList = new List<string>();
@@ -74,10 +74,10 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             }
             catch (Exception ex)
             {
-                // The reply goes out before the error is logged, and it uses empty lists, so every
+                // The error is logged before the reply goes out, and the reply uses empty lists, so every
                 // count in it is zero.
-                await SendFetchStatisticResponse(new List<ContactMoment>(), new List<string>(), message); // send the response to the UI so that the UI won't hang forever
                 _logger.Error(ex);
+                await SendFetchStatisticResponse(new List<ContactMoment>(), new List<string>(), message); // send the response to the UI so that the UI won't hang forever
             }
         }
 
