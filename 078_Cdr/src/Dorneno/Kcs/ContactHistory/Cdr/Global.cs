@@ -148,7 +148,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
         public static int GetContactHistoryCount(string Id)
         {
             int contactCount = 0;
-            // Any failure, such as a database or connection error, is swallowed and the count
+            // Any failure, such as a database or connection error, is logged and the count
             // stays 0, so the caller cannot tell "no contacts" from "lookup failed".
             try
             {
@@ -166,9 +166,9 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                logger.Error("Failed to count contact history for object " + Id, ex);
             }
 
             return contactCount;
@@ -339,8 +339,10 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                     result = taskmailboxes.ToList();
                 }
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                logger.Error("Failed to load task mailboxes", ex);
+            }
             return result;
         }
 
@@ -375,9 +377,9 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    logger.Error("Failed to look up phone for call id " + callId, ex);
                 }
             }
             return phoneId;
