@@ -39,9 +39,13 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
 			// An edit and a new contact moment are reported with different actions so reporting
 			// can tell an update from a first entry.
 			LogReportAction action = (message.IsEditMode) ? LogReportAction.Update : LogReportAction.Insert;
-			// This returns null when the contact moment id no longer resolves, and the null
-			// request is still sent.
+			// This returns null when the contact moment id no longer resolves, and then nothing
+			// is sent.
 			LogReportDataRequest logReportDataRequest = CreateLogReportDataRequest (message.EntityId, message.UserId, action, message.CallId);
+			if (logReportDataRequest == null) {
+				_logger.Warn ("Contact moment not found: " + message.EntityId);
+				return;
+			}
 			
 			await AldevikBus.Send (Bus, ComponentQueueName.REPORTS_TRIGGER_LISTENER, logReportDataRequest);
 		}
