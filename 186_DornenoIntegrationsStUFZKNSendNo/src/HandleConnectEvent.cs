@@ -1600,7 +1600,7 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationService
                 logger.Debug(string.Format("Name='{0}' Value='{1}'.", "PAYMENTID", caseDto.PaymentID));
 
                 //PaymentStatus
-                if (GetExtendedPropertyStringValue(dcCase.ExtendedProperties, "betalingsIndicatie ", ref strVal))
+                if (GetExtendedPropertyStringValue(dcCase.ExtendedProperties, "betalingsIndicatie", ref strVal))
                 {
                     caseDto.PaymentStatus = strVal;
                 }
