@@ -433,11 +433,11 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310._0310LZ
             sTTkerngegevensCase.voorletters = new Voorletterse() { Value = citizen.FirstLetters };
             sTTkerngegevensCase.voornamen = new Voornamene() { Value = citizen.FirstNames };            
 
-            if (!string.IsNullOrEmpty(citizen.Sex))
+            if (!string.IsNullOrEmpty(citizen.Sex) && Enum.TryParse(citizen.Sex, out Geslachtsaanduiding sex) && Enum.IsDefined(typeof(Geslachtsaanduiding), sex))
             {
                 sTTkerngegevensCase.geslachtsaanduiding = new Geslachtsaanduidinge()
                 {
-                    Value = citizen.Sex == Geslachtsaanduiding.M.ToString() ? Geslachtsaanduiding.M : Geslachtsaanduiding.V
+                    Value = sex
                 };
             }
             sTTkerngegevensCase.entiteittype = "NPS";
