@@ -309,9 +309,8 @@ namespace Dorneno.Integrations.ExternalData.Mappers.StUFBG.v204
                     // Skip First Line
                     reader.ReadLine();
 
-                    // The dictionary is assigned before the rows are read. If a later row throws, the
-                    // partly filled table stays cached and is not reloaded.
-                    gemeenten = new Dictionary<int, string>();
+                    // The table is published only once every row is read, so a caller sees it whole.
+                    var loaded = new Dictionary<int, string>();
                     while (!reader.EndOfStream)
                     {
                         var line = reader.ReadLine();
@@ -323,9 +322,10 @@ namespace Dorneno.Integrations.ExternalData.Mappers.StUFBG.v204
                             var code = values[0].Substring(1, values[0].Length - 2);
                             var value = values[1].Substring(1, values[1].Length - 2);
                             // A duplicate code makes Add throw. GetGemeente catches this and logs it.
-                            gemeenten.Add(int.Parse(code, CultureInfo.InvariantCulture), value);
+                            loaded.Add(int.Parse(code, CultureInfo.InvariantCulture), value);
                         }
                     }
+                    gemeenten = loaded;
                 }
             }
         }
