@@ -142,9 +142,8 @@ namespace Dorneno.Integrations.ExternalData.Mappers.ConnectEDI
                 var companySearchOperator = strictSearch ? Operator.Equals : Operator.Contains;
                 foreach (FilterCondition filterCondition in filter.FilterConditions)
                 {
-                    // Unlike ToBagFilter, this switch has no guard against an empty PropertyName.
-                    // A null name throws.
-                    switch (filterCondition.PropertyName.ToUpperInvariant())
+                    // A null PropertyName matches no case and is skipped.
+                    switch ((filterCondition.PropertyName ?? string.Empty).ToUpperInvariant())
                     {
                         case "KEYSENDER":
                             AddFilterCondition(parsedFilter, FilterConditionType.Value, "KeySender",
