@@ -220,9 +220,9 @@ namespace Dorneno.Integrations.ExternalData.Provider
 
                 // Relations are checked with the same rules, and null relations or relations with
                 // a null person are dropped. A relation list that is null stays null.
-                person.Partners = person.Partners?.Where(x => IsValidPerson(x?.Person)).Distinct(p => p.Person.BsnNumber).ToList();
-                person.Parents = person.Parents?.Where(x => IsValidPerson(x?.Person)).Distinct(p => p.Person.BsnNumber).ToList();
-                person.Childrens = person.Childrens?.Where(x => IsValidPerson(x?.Person)).Distinct(p => p.Person.BsnNumber).ToList();
+                person.Partners = person.Partners?.Where(x => IsValidPerson(x?.Person)).Distinct(p => string.IsNullOrWhiteSpace(p.Person.BsnNumber) ? (object)p : p.Person.BsnNumber).ToList();
+                person.Parents = person.Parents?.Where(x => IsValidPerson(x?.Person)).Distinct(p => string.IsNullOrWhiteSpace(p.Person.BsnNumber) ? (object)p : p.Person.BsnNumber).ToList();
+                person.Childrens = person.Childrens?.Where(x => IsValidPerson(x?.Person)).Distinct(p => string.IsNullOrWhiteSpace(p.Person.BsnNumber) ? (object)p : p.Person.BsnNumber).ToList();
             }
 
             // This count covers both invalid and duplicate persons.
