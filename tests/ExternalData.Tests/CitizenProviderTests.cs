@@ -122,5 +122,24 @@ namespace ExternalData.Tests
             Assert.Equal("Bakker", persons[1].Surname);
             Assert.True(fixture.Register.Questions >= 3);
         }
+
+        // Persons without a BSN are kept when the setting that ignores them is off: each is its own person.
+        [Fact]
+        public void PersonsWithoutBsnFoundBySurnameAllComeBack()
+        {
+            fixture.Register.Add(new NPSantwoord { geslachtsnaam = new Geslachtsnaame { Value = "Visser" }, voornamen = new Voornamene { Value = "Kees" } });
+            fixture.Register.Add(new NPSantwoord { geslachtsnaam = new Geslachtsnaame { Value = "Visser" }, voornamen = new Voornamene { Value = "Truus" } });
+            var settings = Settings();
+            settings.Add(new SettingDto { Key = "IgnorePersonWithoutBsn", Value = "false" });
+            var request = new StructuredSearchDto
+            {
+                Filter = new Filter { Conditions = new List<FilterCondition> { new StringFilterCondition { Name = "LastName", Value = "Visser", Operator = Operator.Equals } } },
+                Settings = settings
+            };
+
+            var result = new CitizenProvider().Query(request).GetAwaiter().GetResult();
+
+            Assert.Equal(new[] { "Kees", "Truus" }, result.Result.Cast<PersonDto>().Select(p => p.FirstNames).OrderBy(n => n));
+        }
     }
 }

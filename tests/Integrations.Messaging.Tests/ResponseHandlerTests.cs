@@ -53,5 +53,18 @@ namespace Integrations.Messaging.Tests
                 try { Directory.Delete(storage, true); } catch (IOException) { }
             }
         }
+
+        // A response that is already in when the caller starts to wait is handed over at once.
+        [Fact]
+        public void AResponseReceivedBeforeTheWaitIsReturnedAtOnce()
+        {
+            new ResponseHandler(new Settings()).Handle(new BaseMessage { CorrelationId = "c-44" }, null).GetAwaiter().GetResult();
+
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            BaseMessage response = new ResponseHandler(new Settings()).WaitForResponse<BaseMessage>("c-44");
+
+            Assert.Equal("c-44", response?.CorrelationId);
+            Assert.True(watch.Elapsed < TimeSpan.FromSeconds(10), "waited " + watch.Elapsed);
+        }
     }
 }
