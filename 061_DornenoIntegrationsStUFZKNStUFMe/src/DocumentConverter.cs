@@ -118,7 +118,7 @@ namespace Dorneno.Integrations.StUFZKN.StUFMessageManager
             // above, in both branches.
             if (documentDto.ExtendedProperties != null && documentDto.ExtendedProperties.Any())
             {
-                var documentExternalId = documentDto.ExtendedProperties.FirstOrDefault(x => x.Key == "DocumentExternalId");
+                var documentExternalId = documentDto.ExtendedProperties.FirstOrDefault(x => string.Equals(x.Key, "DocumentExternalId", StringComparison.InvariantCultureIgnoreCase));
                 if (!string.IsNullOrWhiteSpace(documentExternalId.Value))
                 {
                     logger.DebugFormat("Document ExternalId found in request = {0}", documentExternalId.Value);
