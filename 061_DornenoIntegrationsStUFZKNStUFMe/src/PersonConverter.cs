@@ -4,6 +4,7 @@ using Dorneno.Integrations.StUF.Extention;
 using Dorneno.Integrations.StUF.ZKN.v0310;
 using Dorneno.Integrations.StUFZKN.StUFMessageManager.Interfaces;
 using log4net;
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -129,10 +130,11 @@ namespace Dorneno.Integrations.StUFZKN.StUFMessageManager
             {
                 citizenbasis.geboortedatum = new DatumMetIndicator { Value = citizen.BirthDay.Value.ToDecimal() };
             }
-            if (!string.IsNullOrEmpty(citizen.Sex))
+            if (!string.IsNullOrEmpty(citizen.Sex) && Enum.TryParse(citizen.Sex, out Geslachtsaanduiding sex) && Enum.IsDefined(typeof(Geslachtsaanduiding), sex))
             {
-                // Any sex value other than M is sent as V.
-                citizenbasis.geslachtsaanduiding = new Geslachtsaanduidinge { Value = citizen.Sex == Geslachtsaanduiding.M.ToString() ? Geslachtsaanduiding.M : Geslachtsaanduiding.V };
+                // The text is parsed back to its Geslachtsaanduiding value; text that names no
+                // value is left out of the message.
+                citizenbasis.geslachtsaanduiding = new Geslachtsaanduidinge { Value = sex };
             }
             citizenbasis.entiteittype = "NPS";
             citizenbasis.voornamen = new Voornamene { Value = citizen.FirstNames };
