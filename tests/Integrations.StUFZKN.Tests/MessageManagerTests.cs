@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Xml.Serialization;
 using Dorneno.Integrations.Base.Dtos;
 using Dorneno.Integrations.Configuration;
@@ -85,6 +86,38 @@ namespace Integrations.StUFZKN.Tests
             Assert.NotNull(sent.heeftAlsUitvoerende);
             Assert.Equal("MDW7", ((MDWbasis)sent.heeftAlsUitvoerende[0].gerelateerde.Items[0]).identificatie.Value);
             Assert.Contains("<ZAK-Lk02", caseDto.XmlMessage);
+        }
+
+        /// <summary>
+        /// An initiator link may carry more than one person (two applicants together); each person gets the contact
+        /// point of the link that carried it, as 436 takes the customers of a received case.
+        /// </summary>
+        [Fact]
+        public void EachInitiatorGetsTheContactPointOfItsOwnLink()
+        {
+            ConverterFactory.UnderTest = true;
+            var zaak = new ZAKkennisgeving
+            {
+                entiteittype = "ZAK",
+                identificatie = new ZaakIdentificatiee { Value = "Z-2026-10" },
+                heeftAlsInitiator = new[]
+                {
+                    new ZAKBTRINIbasis
+                    {
+                        gerelateerde = new BTRbasis { Items = new object[] { new NPSNININGbasis { geslachtsnaam = new Geslachtsnaame { Value = "Jansen" } }, new NPSNININGbasis { geslachtsnaam = new Geslachtsnaame { Value = "Bakker" } } } },
+                        heeftAlsAanspreekpunt = new ZAKBTRCTPbasis { gerelateerde = new CTPbasis { emailadres = new Emailadrese { Value = "jansen@example.org" } } }
+                    },
+                    new ZAKBTRINIbasis
+                    {
+                        gerelateerde = new BTRbasis { Items = new object[] { new NPSNININGbasis { geslachtsnaam = new Geslachtsnaame { Value = "Visser" } } } },
+                        heeftAlsAanspreekpunt = new ZAKBTRCTPbasis { gerelateerde = new CTPbasis { emailadres = new Emailadrese { Value = "visser@example.org" } } }
+                    }
+                }
+            };
+
+            var customers = ConverterFactory.CustomerConverter.ConvertFrom(new ZAKbasis[] { zaak });
+
+            Assert.Equal(new[] { "jansen@example.org", "jansen@example.org", "visser@example.org" }, customers.Select(c => c.EmailAddress));
         }
 
         [Fact]
