@@ -394,5 +394,25 @@ namespace Integrations.StUFZKN.Tests
             Assert.Equal("Graag de stukken", System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(content.Value)));
             Assert.Equal("FILE-82", (string)_program.CaseSystem.Documents.First(ofTheCase).Element(ZknRegister.ZKN + "identificatie"));
         }
+
+        /// <summary>
+        /// The handler keeps each pending case event (one a change type, each with its own timer) in 059's Event table;
+        /// a later event of one type replaces that row only, so the other pending event is still sent with its own type.
+        /// </summary>
+        [Fact]
+        public void APendingCaseEventKeepsItsTypeWhenAnotherEventOfTheCaseIsStored()
+        {
+            var events = new Dorneno.Integrations.StUFZKN.Common.db.DBUtility(new Dorneno.Integrations.DataLayer.SQLiteDBContext("Data Source=" + _program.Database))
+            {
+                InstanceId = SendNotificationHandlerProgram.InstanceId
+            };
+
+            events.SetEventDetails("ZK2026-000091", "UPDATE", "Case", "<first/>");
+            events.SetEventDetails("ZK2026-000091", "DELETE", "Case", "<deleted/>");
+            events.SetEventDetails("ZK2026-000091", "UPDATE", "Case", "<second/>");
+
+            Assert.Equal("<deleted/>", events.GetEventDetails("ZK2026-000091", "Case", "DELETE")?.Message);
+            Assert.Equal("<second/>", events.GetEventDetails("ZK2026-000091", "Case", "UPDATE")?.Message);
+        }
     }
 }
