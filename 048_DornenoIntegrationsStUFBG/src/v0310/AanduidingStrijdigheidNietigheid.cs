@@ -32,7 +32,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310
         private AanduidingStrijdigNietig valueField;
 
         /// <remarks/>
-        [System.Xml.Serialization.XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName = "nil")]
+        [System.Xml.Serialization.XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName = "nil", Namespace = "http://www.w3.org/2001/XMLSchema-instance")]
         public string xsiNil
         {
             get

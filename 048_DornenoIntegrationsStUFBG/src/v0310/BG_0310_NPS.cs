@@ -175,7 +175,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         public bool xsiNilSpecified {get; set;
         }
         
-        [System.Xml.Serialization.XmlAttributeAttribute(AttributeName="nil", Form=System.Xml.Schema.XmlSchemaForm.Qualified)]
+        [System.Xml.Serialization.XmlAttributeAttribute(AttributeName="nil", Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.w3.org/2001/XMLSchema-instance")]
         public string xsiNil {
             get {
                 return "true";
@@ -979,7 +979,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             this.exactField = true;
         }
         
-        [System.Xml.Serialization.XmlAttributeAttribute(AttributeName="nil", Form=System.Xml.Schema.XmlSchemaForm.Qualified)]
+        [System.Xml.Serialization.XmlAttributeAttribute(AttributeName="nil", Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.w3.org/2001/XMLSchema-instance")]
         public string xsiNil {
             get {
                 return "true";

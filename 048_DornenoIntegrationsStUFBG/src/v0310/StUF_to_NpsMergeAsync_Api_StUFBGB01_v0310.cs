@@ -70,7 +70,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         public bool xsiNilSpecified { get; set; }
 
         /// <remarks/>
-        [XmlAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil")]
+        [XmlAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil", Namespace="http://www.w3.org/2001/XMLSchema-instance")]
         public string xsiNil
         {
             get
@@ -373,7 +373,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         public bool xsiNilSpecified { get; set; }
 
         /// <remarks/>
-        [XmlAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil")]
+        [XmlAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil", Namespace="http://www.w3.org/2001/XMLSchema-instance")]
         public string xsiNil
         {
             get
@@ -469,7 +469,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         public bool xsiNilSpecified { get; set; }
 
         /// <remarks/>
-        [XmlAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil")]
+        [XmlAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil", Namespace="http://www.w3.org/2001/XMLSchema-instance")]
         public string xsiNil
         {
             get
@@ -565,7 +565,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         public bool xsiNilSpecified { get; set; }
 
         /// <remarks/>
-        [XmlAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil")]
+        [XmlAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil", Namespace="http://www.w3.org/2001/XMLSchema-instance")]
         public string xsiNil
         {
             get
@@ -661,7 +661,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         public bool xsiNilSpecified { get; set; }
 
         /// <remarks/>
-        [XmlAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil")]
+        [XmlAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil", Namespace="http://www.w3.org/2001/XMLSchema-instance")]
         public string xsiNil
         {
             get
@@ -757,7 +757,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         public bool xsiNilSpecified { get; set; }
 
         /// <remarks/>
-        [XmlAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil")]
+        [XmlAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil", Namespace="http://www.w3.org/2001/XMLSchema-instance")]
         public string xsiNil
         {
             get
@@ -884,7 +884,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         public bool xsiNilSpecified { get; set; }
 
         /// <remarks/>
-        [XmlAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil")]
+        [XmlAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil", Namespace="http://www.w3.org/2001/XMLSchema-instance")]
         public string xsiNil
         {
             get
@@ -980,7 +980,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         public bool xsiNilSpecified { get; set; }
 
         /// <remarks/>
-        [XmlAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil")]
+        [XmlAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil", Namespace="http://www.w3.org/2001/XMLSchema-instance")]
         public string xsiNil
         {
             get
@@ -1134,7 +1134,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         public bool xsiNilSpecified { get; set; }
 
         /// <remarks/>
-        [XmlAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil")]
+        [XmlAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil", Namespace="http://www.w3.org/2001/XMLSchema-instance")]
         public string xsiNil
         {
             get

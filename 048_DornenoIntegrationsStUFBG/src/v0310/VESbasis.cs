@@ -96,7 +96,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool xsiNilSpecified { get; set; }
 
-        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil")]
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil", Namespace="http://www.w3.org/2001/XMLSchema-instance")]
         public string xsiNil {
             get {
                 return "true";

@@ -76,7 +76,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             this.entiteittypeField = "WOZ";
         }
         
-        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil")]
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil", Namespace="http://www.w3.org/2001/XMLSchema-instance")]
         public string xsiNil {
             get {
                 return "true";
@@ -414,7 +414,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             this.exactField = true;
         }
         
-        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil")]
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil", Namespace="http://www.w3.org/2001/XMLSchema-instance")]
         public string xsiNil {
             get {
                 return "true";
@@ -497,7 +497,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             this.exactField = true;
         }
         
-        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil")]
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil", Namespace="http://www.w3.org/2001/XMLSchema-instance")]
         public string xsiNil {
             get {
                 return "true";
@@ -779,7 +779,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             this.exactField = true;
         }
         
-        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil")]
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil", Namespace="http://www.w3.org/2001/XMLSchema-instance")]
         public string xsiNil {
             get {
                 return "true";
@@ -861,7 +861,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             this.exactField = true;
         }
         
-        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil")]
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil", Namespace="http://www.w3.org/2001/XMLSchema-instance")]
         public string xsiNil {
             get {
                 return "true";

@@ -140,7 +140,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         public bool xsiNilSpecified { get; set; }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil")]
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil", Namespace="http://www.w3.org/2001/XMLSchema-instance")]
         public string xsiNil {
             get
             {
@@ -421,7 +421,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         public bool xsiNilSpecified { get; set; }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil")]
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil", Namespace="http://www.w3.org/2001/XMLSchema-instance")]
         public string xsiNil {
             get
             {
@@ -596,7 +596,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         public bool xsiNilSpecified { get; set; }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil")]
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil", Namespace="http://www.w3.org/2001/XMLSchema-instance")]
         public string xsiNil {
             get
             {
@@ -721,7 +721,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         public bool xsiNilSpecified { get; set; }
         
 		/// <remarks/>
-		[System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil")]
+		[System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil", Namespace="http://www.w3.org/2001/XMLSchema-instance")]
 		public string xsiNil {
 			get
 			{
