@@ -1042,7 +1042,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         [System.Xml.Serialization.XmlTextAttribute()]
         public string StringValue { 
             get {
-                if ((this.noValue == NoValue.waardeOnbekend)) {
+                if ((this.xsiNilSpecified || this.noValue == NoValue.waardeOnbekend)) {
                     return null;
                 }
                 else {

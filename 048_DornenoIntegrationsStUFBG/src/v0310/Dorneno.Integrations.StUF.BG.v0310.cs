@@ -706,7 +706,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         [System.Xml.Serialization.XmlTextAttribute()]
         public string StringValue {
             get {
-                if ((this.noValue == NoValue.waardeOnbekend)) {
+                if ((this.xsiNilSpecified || this.noValue == NoValue.waardeOnbekend)) {
                     return null;
                 }
                 if ((valueField == TyperingNNP.Ingeschrevennietnatuurlijkpersoon)) {

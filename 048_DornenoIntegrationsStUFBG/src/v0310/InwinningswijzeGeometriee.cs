@@ -96,7 +96,7 @@ public partial class InwinningswijzeGeometriee {
     [System.Xml.Serialization.XmlTextAttribute()]
     public string StringValue {
         get {
-            if ((this.noValue == NoValue.waardeOnbekend)) {
+            if ((this.xsiNilSpecified || this.noValue == NoValue.waardeOnbekend)) {
                 return null;
             }
             return this.valueField.ToString();

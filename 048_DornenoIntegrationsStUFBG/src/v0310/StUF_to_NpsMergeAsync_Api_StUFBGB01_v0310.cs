@@ -829,7 +829,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         [XmlText]
         public string StringValue {
             get {
-                if (this.noValue == NoValue.waardeOnbekend) {
+                if (this.xsiNilSpecified || this.noValue == NoValue.waardeOnbekend) {
                     return null;
                 }
                 return this.valueField.ToString();
@@ -1206,7 +1206,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         [XmlText]
         public string StringValue {
             get {
-                if (this.noValue == NoValue.waardeOnbekend) {
+                if (this.xsiNilSpecified || this.noValue == NoValue.waardeOnbekend) {
                     return null;
                 }
                 return this.valueField.ToString();

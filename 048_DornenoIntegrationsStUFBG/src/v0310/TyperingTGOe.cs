@@ -92,7 +92,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310
         public string StringValue {
             get
             {
-                if (this.noValue == NoValue.waardeOnbekend)
+                if (this.xsiNilSpecified || this.noValue == NoValue.waardeOnbekend)
                     return null;
                 if (!string.IsNullOrEmpty(this.stringValue))
                     return this.stringValue;
