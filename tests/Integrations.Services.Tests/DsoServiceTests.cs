@@ -281,5 +281,44 @@ namespace Integrations.Services.Tests
             Assert.Equal("drawing.pdf", attachment.FileName);
             Assert.Equal(drawing, attachment.Content);
         }
+
+        [Fact]
+        public void A_request_without_documents_becomes_one_case_and_is_removed_from_the_portal()
+        {
+            var request = new VerzoekXML
+            {
+                stuurgegevens = new Stuurgegevens { zender = new Systeem { organisatie = "DSO", applicatie = "Omgevingsloket" }, referentienummer = "R3", tijdstipBericht = DateTime.Now },
+                verzoek = new Verzoek
+                {
+                    Type = TypeVerzoek.AanvraagVergunning,
+                    Verzoeknummer = "2026-0044",
+                    Naam = "Fence",
+                    IndienDatum = DateTime.Today,
+                    Projectactiviteiten = new[] { new ProjectActiviteit { Specificaties = new[] { new Specificatie { VraagId = "Q1", Antwoord = "2 m" } } } },
+                },
+            };
+            _service.Portal.Requests["ORG7/REQ44"] = DsoService.Package(request, new Dictionary<string, byte[]>());
+            try
+            {
+                var watch = Stopwatch.StartNew();
+                while (watch.Elapsed < TimeSpan.FromSeconds(150) && !_service.Statuses("ORG7", "REQ44").Any(s => s == Processed || s == Error))
+                {
+                    System.Threading.Thread.Sleep(500);
+                }
+
+                Assert.Equal(new[] { Processed }, _service.Statuses("ORG7", "REQ44"));
+                Assert.False(_service.Portal.Requests.ContainsKey("ORG7/REQ44"));
+                Assert.Single(_service.Api.Items.Values, i => i.Type == "Folder" && (string)i.Fields["ExternalId"] == "2026-0044");
+            }
+            finally
+            {
+                // The other cases of this fixture look for their own case among the case type's folders.
+                _service.Portal.Requests.TryRemove("ORG7/REQ44", out _);
+                foreach (var @case in _service.Api.Items.Values.Where(i => i.Type == "Folder" && (string)i.Fields["ExternalId"] == "2026-0044").ToList())
+                {
+                    _service.Api.Items.TryRemove(@case.Key, out _);
+                }
+            }
+        }
     }
 }
