@@ -98,5 +98,18 @@ namespace Integrations.Admin.Tests
             }
             Directory.Delete(queues, true);
         }
+
+        /// <summary>A reply that arrives before its caller starts to wait is handed over at once.</summary>
+        [Fact]
+        public void ReplyReceivedBeforeTheWaitIsHandedOverAtOnce()
+        {
+            var id = Guid.NewGuid().ToString();
+            new ResponseHandler().Handle(new BaseMessage { CorrelationId = id }).Wait();
+
+            var waiting = Task.Run(() => new ResponseHandler().WaitForResponse(id));
+
+            Assert.True(waiting.Wait(TimeSpan.FromSeconds(30)));
+            Assert.Equal(id, waiting.Result.CorrelationId);
+        }
     }
 }
