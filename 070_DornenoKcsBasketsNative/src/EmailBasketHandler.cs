@@ -62,8 +62,9 @@ namespace Dorneno.Kcs.Baskets.Native
 				}
 
 				// The email coordinator's reply correlates on its UniqueId against this Id, which
-				// is passed on as OriginalSagaUniqueId.
-				this.Data.Id = Guid.NewGuid();
+				// is passed on as OriginalSagaUniqueId. It is the request's UniqueId (when a Guid),
+				// so that a repeat of the request finds this saga.
+				this.Data.Id = Guid.TryParse(requestMessage.UniqueId, out Guid uniqueId) ? uniqueId : Guid.NewGuid();
 				// Saved so the final response can carry the requester's message id even though it
 				// is sent from a later handler.
 				this.Data.OriginalMessageId = requestMessage.MessageId;
