@@ -17,6 +17,7 @@ using Rebus.Retry.Simple;
 using Rebus.Serialization.Json;
 using log4net;
 using System.IO;
+using System.Threading.Tasks;
 using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Web;
@@ -121,7 +122,7 @@ namespace Dorneno.Kcs.Cases.Web
             Dictionary<string, string> hdrs = new Dictionary<string, string>();
             hdrs.Add(Headers.CorrelationId, sessionId);
 
-            _adapter.Bus.Send(msg, hdrs);
+            Task.Run(() => _adapter.Bus.Send(msg, hdrs)).GetAwaiter().GetResult();
 
             if (EnvironmentVariablesManager.IsContainerEnvironment == false)
             {
