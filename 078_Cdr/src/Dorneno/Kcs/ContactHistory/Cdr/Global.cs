@@ -184,7 +184,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
         {
             // The range ends at 23:59:59 today in local time, so the whole of the current day is
             // included.
-            filterEndDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 23, 59, 59);
+            filterEndDate = DateTime.Today.Add(new TimeSpan(23, 59, 59));
             // For None, Custom, CustomV2 or any other value not listed below, start and end are
             // the same instant, today at 23:59:59.
             filterStartDate = filterEndDate;
