@@ -367,6 +367,33 @@ namespace Kcs.ContactHistory.Tests
             }
         }
 
+        /// <summary>
+        /// The Aspose stand-in accepts no licence, so no report file can be made here: the request
+        /// is answered without a ticket instead of being left waiting.
+        /// </summary>
+        [Fact]
+        public async Task AReportRequestIsAnsweredWhenTheReportCannotBeMade()
+        {
+            var created = await Create("Question about a parking report " + Guid.NewGuid().ToString("N"));
+            var answered = new TaskCompletionSource<CreateReportResponse>();
+            using (var hub = _programs.StartHub(h => h.Handle<CreateReportResponse>(r => { answered.TrySetResult(r); return Task.CompletedTask; })))
+            {
+                await hub.Bus.Advanced.Routing.Send(CdrPrograms.CdrQueue, new CreateReportRequest
+                {
+                    EntityIdList = new List<string> { created.EntityId },
+                    DocumentFormat = DocumentFormat.Pdf,
+                    SearchQuery = "parking",
+                    UserId = UserId,
+                    SessionId = SessionId,
+                    LogOnName = "tester",
+                    UICulture = "nl-NL",
+                });
+                var response = await WithTimeout(answered.Task);
+
+                Assert.Equal(SessionId, response.SessionId);
+            }
+        }
+
         async Task<CreateContactHistoryResponse> Create(string subject, string handlerUserId = UserId)
         {
             var answered = new TaskCompletionSource<CreateContactHistoryResponse>();
