@@ -128,5 +128,22 @@ namespace Integrations.StUFLVO.Tests
             Assert.Null(InstalledProgram.WaitForMessage(Path.Combine(_processor.Queues, ProcessorProgram.ReceptionQueue), "StufLvoResponse\",\"CorrelationId\":\"REF-2003", TimeSpan.FromSeconds(1)));
             Assert.Empty(Directory.GetFiles(_program.Incoming, "*.xml", SearchOption.AllDirectories));
         }
+
+        [Fact]
+        public void An_application_written_in_iso_8859_1_keeps_its_accented_text()
+        {
+            var application = "<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>"
+                + Application("2004", "<StUF:zender><StUF:organisatie>OLO</StUF:organisatie><StUF:applicatie>OLO</StUF:applicatie></StUF:zender>")
+                    .Replace("Dakkapel 2004", "Dakkapel 2004 café");
+            // Written beside the folder and moved in whole, so the collector does not read it half written.
+            var written = Path.Combine(_program.Root, "aanvraag-2004.xml");
+            File.WriteAllText(written, application, Encoding.GetEncoding("ISO-8859-1"));
+            File.Move(written, Path.Combine(_program.Incoming, "aanvraag-2004.xml"));
+
+            // Connect's channel is out of reach here, so the processor archives the application as failed (UTF-8).
+            var archived = InstalledProgram.WaitForFile(_processor.Failed, "Dakkapel 2004", TimeSpan.FromSeconds(90));
+            Assert.NotNull(archived);
+            Assert.Contains("Dakkapel 2004 café", archived);
+        }
     }
 }
