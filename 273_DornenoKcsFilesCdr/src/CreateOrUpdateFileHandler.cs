@@ -229,9 +229,8 @@ namespace Dorneno.Kcs.Files.Cdr
             {
                 string extention = Path.GetExtension(requestMessage.FileDto.Name);
                 // A time stamp is added so repeated uploads of the same name do not collide, for
-                // example "a.txt" becomes "a_20240101093000.txt"; "hh" is the 12-hour clock, so
-                // the same time morning and afternoon gives the same name.
-                string contentfilename = Path.GetFileNameWithoutExtension(requestMessage.FileDto.Name) + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + extention;
+                // example "a.txt" becomes "a_20240101093000.txt".
+                string contentfilename = Path.GetFileNameWithoutExtension(requestMessage.FileDto.Name) + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + extention;
 
                 string loadpath = requestMessage.FileDto.Path;
                 // In a container the upload folder is fixed and the configured FILEUPLOADPATH is

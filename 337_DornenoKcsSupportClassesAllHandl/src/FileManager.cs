@@ -27,10 +27,8 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
                     var fileExtension = Path.GetExtension(fileName);
                     var fileNameWithoutExtension = Path.GetFileNameWithoutExtension(fileName);
                     // A timestamp suffix keeps uploads apart, e.g. "report.pdf" becomes
-                    // "report_20240105031522.pdf". The "hh" format is 12-hour, so two uploads
-                    // twelve hours apart within the same second pattern can collide, and Copy
-                    // overwrites.
-                    var fileNameUpload = fileNameWithoutExtension + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + fileExtension;
+                    // "report_20240105031522.pdf".
+                    var fileNameUpload = fileNameWithoutExtension + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + fileExtension;
                     var targetPath = Dorneno.Kcs.Configuration.ConfigurationSettings.GetHandlerSettingByKey("Dorneno.Kcs.Files.Cdr", "FILEUPLOADPATH");
                     if (!string.IsNullOrEmpty(targetPath))
                     {

@@ -76,7 +76,7 @@ namespace Dorneno.Kcs.Web.ManagementConsole
                     {
 
                         string filenameWithoutExt = Path.GetFileNameWithoutExtension(fileName);
-                        string newfilename = filenameWithoutExt + '_' + DateTime.Now.ToString("yyyyMMddhhmmss") + extension;
+                        string newfilename = filenameWithoutExt + '_' + DateTime.Now.ToString("yyyyMMddHHmmss") + extension;
                         if (string.Compare(context.Request.QueryString["source"], "emailtemplate", true) == 0 || string.Compare(context.Request.QueryString["source"], "lettertemplate", true) == 0)
                         {
                             string cachedFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CachedData");
