@@ -590,9 +590,11 @@ namespace Dorneno.Integration.Admin.Web.Controller
             // single type.
             int maxRecords = entityTypeEnum == EntityType.All ? 5 : 10;
 
+            IList<CitizenDto> citizenDtos = null;
+
             if (entityTypeEnum == EntityType.Citizen || entityTypeEnum == EntityType.All)
             {
-                IList<CitizenDto> citizenDtos = GetCitizens(token, instanceId, recordType);
+                citizenDtos = GetCitizens(token, instanceId, recordType);
                 if (citizenDtos != null)
                 {
                     result.TotalCount += citizenDtos.Count;
@@ -604,6 +606,8 @@ namespace Dorneno.Integration.Admin.Web.Controller
             if (entityTypeEnum == EntityType.Company || entityTypeEnum == EntityType.All)
             {
                 IList<CompanyDto> companyDtos = GetCompanies(token, instanceId, recordType);
+                // GetCompanies clears the store, so citizen rows written above are added again.
+                if (citizenDtos != null) InitializeItemCleanupService().AddEntitiesToItemCleanUp(citizenDtos.MapCitizenDtoToEntity($"{token}_citizen"));
                 if (companyDtos != null)
                 {
                     result.TotalCount += companyDtos.Count;
@@ -641,8 +645,8 @@ namespace Dorneno.Integration.Admin.Web.Controller
             }
 
             // ClearRecords empties the store before adding. With EntityType All, GetCompanies runs
-            // after GetCitizens, so its clear may remove the citizen rows just written; any change
-            // to this order affects which rows the bulk actions find.
+            // after GetCitizens and its clear removes the citizen rows just written, so GetRecords
+            // adds them again.
             itemCleanupService.ClearRecords();
             string CITIZEN_CACHED_KEY = $"{token}_citizen";
             // Rows are tagged with "{token}_citizen" so that the bulk actions can read back only
