@@ -260,7 +260,7 @@ namespace Dorneno.Integration.Admin.Web.Controller
                 if (entityTypeEnum == EntityType.Citizen || entityTypeEnum == EntityType.All)
                 {
                     var cacheKey = $"{token}_citizen";
-                    IList<CitizenDto> citizenDtos = itemCleanupService.GetEntitiesFromItemCleanup(cacheKey, entityTypeEnum).MapEntityToCitizenDto();
+                    IList<CitizenDto> citizenDtos = itemCleanupService.GetEntitiesFromItemCleanup(cacheKey, EntityType.Citizen).MapEntityToCitizenDto();
                     if (citizenDtos == null) throw new Exception("No citizen records found in database.");
 
                     cleanupService.SubscribeCitizenEntities(instanceId, citizenDtos);
@@ -268,7 +268,7 @@ namespace Dorneno.Integration.Admin.Web.Controller
                 if (entityTypeEnum == EntityType.Company || entityTypeEnum == EntityType.All)
                 {
                     var cacheKey = $"{token}_company";
-                    IList<CompanyDto> companyDtos = itemCleanupService.GetEntitiesFromItemCleanup(cacheKey, entityTypeEnum).MapEntityToCompanyDto();
+                    IList<CompanyDto> companyDtos = itemCleanupService.GetEntitiesFromItemCleanup(cacheKey, EntityType.Company).MapEntityToCompanyDto();
                     if (companyDtos == null) throw new Exception("No company records found in database.");
 
                     cleanupService.SubscribeCompanyEntities(instanceId, companyDtos);
@@ -301,7 +301,7 @@ namespace Dorneno.Integration.Admin.Web.Controller
                 if (entityTypeEnum == EntityType.Citizen || entityTypeEnum == EntityType.All)
                 {
                     var cacheKey = $"{token}_citizen";
-                    IList<CitizenDto> citizenDtos = itemCleanupService.GetEntitiesFromItemCleanup(cacheKey, entityTypeEnum).MapEntityToCitizenDto();
+                    IList<CitizenDto> citizenDtos = itemCleanupService.GetEntitiesFromItemCleanup(cacheKey, EntityType.Citizen).MapEntityToCitizenDto();
                     if (citizenDtos == null) throw new Exception("No citizens data found.");
 
                     cleanupService.UnsubscribeCitizenEntities(instanceId, citizenDtos);
@@ -309,7 +309,7 @@ namespace Dorneno.Integration.Admin.Web.Controller
                 if (entityTypeEnum == EntityType.Company || entityTypeEnum == EntityType.All)
                 {
                     var cacheKey = $"{token}_company";
-                    IList<CompanyDto> companyDtos = itemCleanupService.GetEntitiesFromItemCleanup(cacheKey, entityTypeEnum).MapEntityToCompanyDto();
+                    IList<CompanyDto> companyDtos = itemCleanupService.GetEntitiesFromItemCleanup(cacheKey, EntityType.Company).MapEntityToCompanyDto();
                     if (companyDtos == null) throw new Exception("No companies data found.");
 
                     cleanupService.UnsubscribeCompanyEntities(instanceId, companyDtos);
@@ -477,7 +477,7 @@ namespace Dorneno.Integration.Admin.Web.Controller
             if (entityTypeEnum == EntityType.Citizen || entityTypeEnum == EntityType.All)
             {
                 var cacheKey = $"{token}_citizen";
-                var citizenDtos = itemCleanupService.GetEntitiesFromItemCleanup(cacheKey, entityTypeEnum).MapEntityToCitizenDto();
+                var citizenDtos = itemCleanupService.GetEntitiesFromItemCleanup(cacheKey, EntityType.Citizen).MapEntityToCitizenDto();
 
                 if (citizenDtos != null)
                 {
@@ -490,7 +490,7 @@ namespace Dorneno.Integration.Admin.Web.Controller
             if (entityTypeEnum == EntityType.Company || entityTypeEnum == EntityType.All)
             {
                 var cacheKey = $"{token}_company";
-                var companyDtos = itemCleanupService.GetEntitiesFromItemCleanup(cacheKey, entityTypeEnum).MapEntityToCompanyDto();
+                var companyDtos = itemCleanupService.GetEntitiesFromItemCleanup(cacheKey, EntityType.Company).MapEntityToCompanyDto();
 
                 if (companyDtos != null)
                 {
