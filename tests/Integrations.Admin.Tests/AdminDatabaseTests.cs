@@ -94,6 +94,30 @@ namespace Integrations.Admin.Tests
             Assert.Equal("21", _database.Execute("SELECT SessionValue FROM GlobalVar WHERE sessionVariable = 'BG_LAST_PROCESSED_MESSAGE_SEQUENCE'"));
         }
 
+        /// <summary>
+        /// A whole batch of DSO_SER message logs (whose details are not prepared) is passed over, so
+        /// the message log after it gets its details on the next run.
+        /// </summary>
+        [Fact]
+        public void MessageLogDetailsTaskPassesOverABatchOfDsoMessages()
+        {
+            _database.Execute("DELETE FROM MessageLogDetail; DELETE FROM MessageLog; DELETE FROM GlobalVar WHERE sessionVariable = 'BG_LAST_PROCESSED_MESSAGE_SEQUENCE';");
+            _database.Execute("WITH RECURSIVE n(i) AS (SELECT 31 UNION ALL SELECT i + 1 FROM n WHERE i < 40) INSERT INTO MessageLog (Id, SessionId, ModuleId, TimeStamp, Status, Operation) SELECT i, 's' || i, 'DSO_SER', @p0, 1, 'creeerZaak_ZakLk01' FROM n", DateTime.Now.ToDornenoDateString());
+            _database.Execute("INSERT INTO MessageLog (Id, SessionId, ModuleId, TimeStamp, Status, Operation) VALUES (41, 's41', 'ZKN_SER', @p0, 1, 'creeerZaak_ZakLk01')", DateTime.Now.ToDornenoDateString());
+            Environment.SetEnvironmentVariable("BG_PROCESS_MESSAGE_BATCH_SIZE", "10");
+            try
+            {
+                Create("PrepareMessageLogDetails").DoWork();
+                Create("PrepareMessageLogDetails").DoWork();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("BG_PROCESS_MESSAGE_BATCH_SIZE", null);
+            }
+
+            Assert.Equal("creeerZaak_ZakLk01", _database.Execute("SELECT StUFMessageType FROM MessageLogDetail WHERE MessageLogId = 41"));
+        }
+
         /// <summary>Two citizens listed for a clean-up are both kept under the listing's key, as the clean-up actions read them back.</summary>
         [Fact]
         public void CitizensListedForACleanUpAreBothKept()
