@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using System.Web;
 
 using Microsoft.AspNet.SignalR;
@@ -139,7 +140,7 @@ namespace Dorneno.Kcs.Documents.Web
             Dictionary<string, string> dictHeadder = new Dictionary<string, string>();
 
             dictHeadder.Add(Headers.CorrelationId, sessionId);
-            _adapter.Bus.Send(msg, dictHeadder);
+            Task.Run(() => _adapter.Bus.Send(msg, dictHeadder)).GetAwaiter().GetResult();
 
             if (EnvironmentVariablesManager.IsContainerEnvironment == false)
             {

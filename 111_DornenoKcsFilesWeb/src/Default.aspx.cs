@@ -15,6 +15,7 @@ using Rebus.Logging;
 using Rebus.Bus;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
 using Microsoft.CSharp.RuntimeBinder;
 
 namespace Dorneno.Kcs.Files.Web
@@ -101,7 +102,7 @@ namespace Dorneno.Kcs.Files.Web
             //used to identify which session the response must be sent
             var headers = new Dictionary<string, string>();
             headers.Add("rbs2-corr-id", sessionId);
-            _adapter.Bus.Send(msg, headers);
+            Task.Run(() => _adapter.Bus.Send(msg, headers)).GetAwaiter().GetResult();
 
             if(EnvironmentVariablesManager.IsContainerEnvironment == false)
             {

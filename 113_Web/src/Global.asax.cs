@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using System.Web;
 using Microsoft.AspNet.SignalR;
 using Newtonsoft.Json;
@@ -111,7 +112,7 @@ public class RebusWeb : HttpApplication
 
             var headers = new Dictionary<string, string>();
             headers.Add(Headers.CorrelationId, sessionId);
-            _adapter.Bus.Send(msg, headers);
+            Task.Run(() => _adapter.Bus.Send(msg, headers)).GetAwaiter().GetResult();
             if (EnvironmentVariablesManager.IsContainerEnvironment == false) //for single instance mode.
             {
                 HubHelper.IsDeploymentServiceRunning(GlobalHost.ConnectionManager.GetHubContext<THub>().Clients.Group(groupName));

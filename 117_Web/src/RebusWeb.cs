@@ -17,6 +17,7 @@ using Rebus.Transport;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Web;
 using Core = Dorneno.Kcs.Core;
 using Messages = Dorneno.Kcs.Notes.Messages;
@@ -118,7 +119,7 @@ public class RebusWeb : HttpApplication
 
 		var headers = new Dictionary<string, string>();
 		headers.Add("rbs2-corr-id", sessionId);
-		_adapter.Bus.Send(msg, headers);
+		Task.Run(() => _adapter.Bus.Send(msg, headers)).GetAwaiter().GetResult();
 
 		if (EnvironmentVariablesManager.IsContainerEnvironment == false)
 		{

@@ -17,6 +17,7 @@ using Rebus.Serialization.Json;
 using Dorneno.Kcs.Organizations.Web;
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using System.Web;
 
 public class RebusWeb : HttpApplication
@@ -101,7 +102,7 @@ public class RebusWeb : HttpApplication
     {
         var srSessionId = sessionId.Split('|')[0];
         GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, srSessionId);
-        _adapter.Bus.Send(msg, new Dictionary<string, string>() { { Headers.CorrelationId, sessionId } });
+        Task.Run(() => _adapter.Bus.Send(msg, new Dictionary<string, string>() { { Headers.CorrelationId, sessionId } })).GetAwaiter().GetResult();
 
         var deploymentServiceRunning = EnvironmentVariablesManager.IsContainerEnvironment;
         if (deploymentServiceRunning == false)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using System.Web;
 using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Core.Dtos;
@@ -113,7 +114,7 @@ public class RebusWeb : HttpApplication
        
         var headers = new Dictionary<string, string> { { "rbs2-corr-id", sessionId } };
        
-        _adapter.Bus.Send(msg, headers);
+        Task.Run(() => _adapter.Bus.Send(msg, headers)).GetAwaiter().GetResult();
         
         var runningInContainer = EnvironmentVariablesManager.IsContainerEnvironment;
         if (runningInContainer == false)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Web;
@@ -85,7 +86,7 @@ public class RebusWeb : System.Web.HttpApplication
         var groupId = sessionId.Split('|')[0];
         var context = GlobalHost.ConnectionManager.GetHubContext<KcsHub>();
         context.Groups.Add(connectionId, groupId);
-        _adapter.Bus.Send(msg, new Dictionary<string, string> { { Headers.CorrelationId, sessionId } });
+        Task.Run(() => _adapter.Bus.Send(msg, new Dictionary<string, string> { { Headers.CorrelationId, sessionId } })).GetAwaiter().GetResult();
         if (EnvironmentVariablesManager.IsContainerEnvironment == false)
         {
             HubHelper.IsDeploymentServiceRunning(context.Clients.Group(groupId));

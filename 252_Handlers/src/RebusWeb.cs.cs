@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using Microsoft.AspNet.SignalR;
 using Microsoft.AspNet.SignalR.Hubs;
 using Rebus.Activation;
@@ -110,7 +111,7 @@ Microsoft.AspNet.SignalR.GlobalHost.ConnectionManager.GetHubContext<THub>().Grou
 sessionIdWithNoAdditionalInfo);
 var headers = new Dictionary<string, string>();
 headers.Add("rbs2-corr-id", sessionId);
-_adapter.Bus.Send(msg, headers);
+Task.Run(() => _adapter.Bus.Send(msg, headers)).GetAwaiter().GetResult();
 if (!EnvironmentVariablesManager.IsContainerEnvironment??false)
 {
 HubHelper.IsDeploymentServiceRunning(GlobalHost.ConnectionManager.GetHubContext<THub>().Clients.Group(sessionIdWithNoAdditionalInfo));

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using System.Web;
 using System.Web.Http;
 using System.Web.Routing;
@@ -109,7 +110,7 @@ public class RebusWeb : HttpApplication
 
 		Dictionary<string, string> headers = new Dictionary<string, string>();
 		headers.Add(Headers.CorrelationId, sessionId);
-		_adapter.Bus.Send(msg, headers);
+		Task.Run(() => _adapter.Bus.Send(msg, headers)).GetAwaiter().GetResult();
 
 		if (EnvironmentVariablesManager.IsContainerEnvironment == false)
 		{

@@ -121,7 +121,7 @@ namespace Dorneno.Kcs.Phone.Web
             {
                 {"rbs2-corr-id", sessionId}
             };
-            _adapter.Bus.Send(msg, headers);
+            Task.Run(() => _adapter.Bus.Send(msg, headers)).GetAwaiter().GetResult();
 
             if (EnvironmentVariablesManager.IsContainerEnvironment == false)
             {

@@ -273,7 +273,7 @@ namespace Dorneno.Kcs.Core.Web
                             {
                                 { Rebus.Messages.Headers.CorrelationId, correlationId },
                             };
-            bus.Send(msg, headers);
+            Task.Run(() => bus.Send(msg, headers)).GetAwaiter().GetResult();
         }
 
         /// <summary>
@@ -294,7 +294,7 @@ namespace Dorneno.Kcs.Core.Web
                             {
                                 { Rebus.Messages.Headers.CorrelationId, sessionId },
                             };
-            bus.Send(msg, headers);
+            Task.Run(() => bus.Send(msg, headers)).GetAwaiter().GetResult();
         }
 
         /// <summary>

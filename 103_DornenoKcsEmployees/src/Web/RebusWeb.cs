@@ -19,6 +19,7 @@ using Dorneno.Kcs.Core.Web;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Messages;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using Dorneno.Kcs.Availability.Messages;
 
 namespace Dorneno.Kcs.Employees.Web
@@ -115,7 +116,7 @@ namespace Dorneno.Kcs.Employees.Web
 
             Dictionary<string, string> headers = new Dictionary<string, string>();
             headers.Add("rbs2-corr-id", sessionId);
-            _adapter.Bus.Send(msg, headers);
+            Task.Run(() => _adapter.Bus.Send(msg, headers)).GetAwaiter().GetResult();
 
             if (EnvironmentVariablesManager.IsContainerEnvironment == false)
             {

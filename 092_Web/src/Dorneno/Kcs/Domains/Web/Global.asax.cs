@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using log4net;
 using Microsoft.AspNet.SignalR;
 using Microsoft.AspNet.SignalR.Hubs;
@@ -116,7 +117,7 @@ namespace Dorneno.Kcs.Domains.Web
             context.Groups.Add(connectionId, groupId);
 
             var headers = new Dictionary<string, string> { { Headers.CorrelationId, sessionId } };
-            _adapter.Bus.Send(msg, headers);
+            Task.Run(() => _adapter.Bus.Send(msg, headers)).GetAwaiter().GetResult();
 
             if (EnvironmentVariablesManager.IsContainerEnvironment == false)
             {

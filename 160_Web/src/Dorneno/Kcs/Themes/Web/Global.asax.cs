@@ -4,6 +4,7 @@ namespace Dorneno.Kcs.Themes.Web
     using System.Web;
     using System.Collections.Generic;
     using System.Configuration;
+    using System.Threading.Tasks;
     using Dorneno.Kcs.Core.Global;
     using Dorneno.Kcs.Core.Web;
     using log4net;
@@ -141,7 +142,7 @@ namespace Dorneno.Kcs.Themes.Web
             GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, sessionIdPart);
 
             var headers = new Dictionary<string, string> { { Headers.CorrelationId, sessionId } };
-            _adapter.Bus.Send(msg, headers);
+            Task.Run(() => _adapter.Bus.Send(msg, headers)).GetAwaiter().GetResult();
 
             if (EnvironmentVariablesManager.IsContainerEnvironment == false)
             {

@@ -13,6 +13,7 @@ using Rebus.Retry.Simple;
 using Rebus.Serialization.Json;
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using System.Web;
 
 namespace Dorneno.Kcs.Persons.Web
@@ -112,10 +113,10 @@ namespace Dorneno.Kcs.Persons.Web
 
       // When different sessions are supported, attach the session id to send on response :
       // https://docs.particular.net/nservicebus/messages/return-address
-      _adapter.Bus.Send(msg, new Dictionary<string, string>
+      Task.Run(() => _adapter.Bus.Send(msg, new Dictionary<string, string>
       {
         { Rebus.Messages.Headers.CorrelationId, sessionId }
-      });
+      })).GetAwaiter().GetResult();
 
       if (EnvironmentVariablesManager.IsContainerEnvironment == false)
       {

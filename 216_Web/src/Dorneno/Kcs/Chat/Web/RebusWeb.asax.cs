@@ -13,6 +13,7 @@ using Rebus.Retry.Simple;
 using Rebus.Log4Net;
 using Rebus.Msmq;
 using System;
+using System.Threading.Tasks;
 using System.Web;
 using System.Web.Http;
 
@@ -131,7 +132,7 @@ namespace Dorneno.Kcs.Chat.Web
             var headers = new System.Collections.Generic.Dictionary<string, string>();
             headers.Add("rbs2-corr-id", sessionId);
 
-            _adapter.Bus.Send(msg, headers);
+            Task.Run(() => _adapter.Bus.Send(msg, headers)).GetAwaiter().GetResult();
 
             if (EnvironmentVariablesManager.IsContainerEnvironment == false)
             {

@@ -123,7 +123,7 @@ namespace Dorneno.Kcs.Baskets.Web
                           {
                               {Headers.CorrelationId, sessionId},
                           };
-            _adapter.Bus.Send(msg, headers);
+            Task.Run(() => _adapter.Bus.Send(msg, headers)).GetAwaiter().GetResult();
             
             if (EnvironmentVariablesManager.IsContainerEnvironment == false)
             {

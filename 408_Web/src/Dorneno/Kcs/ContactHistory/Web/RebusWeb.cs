@@ -119,7 +119,7 @@ namespace Dorneno.Kcs.ContactHistory.Web
             GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, sessionOrRequestId);
             var headers = new Dictionary<string, string> { { "rbs2-corr-id", sessionId } };
 
-            _adapter.Bus.Send(msg, headers);
+            Task.Run(() => _adapter.Bus.Send(msg, headers)).GetAwaiter().GetResult();
 
             // For debugging in docker containers, for other offices else (current office) NULL-Pointer Exception
 

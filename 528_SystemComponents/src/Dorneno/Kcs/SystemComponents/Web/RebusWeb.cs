@@ -6,6 +6,7 @@ namespace Dorneno.Kcs.SystemComponents.Web
   using System.Runtime.CompilerServices;
   using System.Web;
   using System.Configuration;
+  using System.Threading.Tasks;
   using log4net;
   using Microsoft.AspNet.SignalR;
   using Rebus;
@@ -120,7 +121,7 @@ namespace Dorneno.Kcs.SystemComponents.Web
       var headers = new Dictionary<string, string>();
       headers.Add(Headers.CorrelationId, sessionId);
 
-      _adapter.Bus.Send(msg, headers);
+      Task.Run(() => _adapter.Bus.Send(msg, headers)).GetAwaiter().GetResult();
       if (Dorneno.Kcs.Core.Global.EnvironmentVariablesManager.IsContainerEnvironment== false)
       {      
         dynamic client = hubContext.Clients.Group(buddy); Dorneno.Kcs.Core.Web.HubHelper.IsDeploymentServiceRunning(client);
