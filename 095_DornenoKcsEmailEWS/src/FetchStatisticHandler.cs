@@ -361,7 +361,7 @@ namespace Dorneno.Kcs.Email.EWS
                     IQuery query = persistenceManager.Session.CreateQuery(@"select cm from Dorneno.Kcs.ContactHistory.Entities.ContactMoment cm WHERE cm.EndDate >= :EndDate AND cm.ContactType= :ContactType");
                     // The cut-off is local midnight today, so only contact moments that ended
                     // today count.
-                    query.SetParameter<DateTime>("EndDate", new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0));
+                    query.SetParameter<DateTime>("EndDate", DateTime.Today);
                     query.SetParameter<ContactTypeOption>("ContactType", ContactTypeOption.Email);
                     query.SetTimeout(-1);
                     var contactMoment = query.List<ContactMoment>();

@@ -93,8 +93,8 @@ namespace Dorneno.Kcs.Reports.Native
             {
                 // The window covers today's local date, 00:00:00 to 23:59:00, and the same bounds
                 // are used on both databases.
-                var startDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0);
-                var endDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 23, 59, 00);
+                var startDate = DateTime.Today;
+                var endDate = startDate.Add(new TimeSpan(23, 59, 0));
 
                 List<TaskData> cdrData = new List<TaskData>();
                 List<TaskData> reportData = new List<TaskData>();
@@ -309,8 +309,8 @@ namespace Dorneno.Kcs.Reports.Native
 
             using (var pm = new PersistenceManager())
             {
-                var startDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0);
-                var endDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 23, 59, 00);
+                var startDate = DateTime.Today;
+                var endDate = startDate.Add(new TimeSpan(23, 59, 0));
                 int cdrData = 0;
                 int reportData = 0;
                 using (var cdrpm = pm.CdrPersistenceManager())
@@ -359,8 +359,8 @@ namespace Dorneno.Kcs.Reports.Native
         {
             using (var pm = new PersistenceManager())
             {
-                var startDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0);
-                var endDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 23, 59, 00);
+                var startDate = DateTime.Today;
+                var endDate = startDate.Add(new TimeSpan(23, 59, 0));
                 List<ContactMoment> cdrData = new List<ContactMoment>();
 
                 using (var cdrpm = pm.CdrPersistenceManager())

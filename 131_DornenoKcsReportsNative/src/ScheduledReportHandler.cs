@@ -227,7 +227,7 @@ namespace Dorneno.Kcs.Reports.Native
             var emailRecipients = FetchReportSchedulars(reportParam.Id);
             DateTime from = DateTime.MinValue;
             // Every range ends today at 23:59:59. The start date depends on the report type.
-            DateTime to = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 23, 59, 59);
+            DateTime to = DateTime.Today.Add(new TimeSpan(23, 59, 59));
             switch (reportFormat)
             {
                 case ReportType.Weekly:
@@ -251,7 +251,7 @@ namespace Dorneno.Kcs.Reports.Native
                     from = new DateTime(DateTime.Now.Year, (DateTime.Now.Month - 2), 1).Date; //Quarter starts 2 months back 
                     break;
                 case ReportType.Daily:
-                    from = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day).Date; //Daily report day start data
+                    from = DateTime.Today; //Daily report day start data
                     break;
             }
 

@@ -111,7 +111,7 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
             {
                 // The fallback is today at 09:00. A parsed time also lands on today's date,
                 // because ParseExact with a time-only format uses the current date.
-                DateTime result = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 9, 0, 0);
+                DateTime result = DateTime.Today.Add(new TimeSpan(9, 0, 0));
                 try
                 {
                     result = DateTime.ParseExact(AppSettings["WORKINGHOURSTARTTIME"], "HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
@@ -126,7 +126,7 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
         {
             get
             {
-                DateTime result = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 18, 0, 0);
+                DateTime result = DateTime.Today.Add(new TimeSpan(18, 0, 0));
                 try
                 {
                     result = DateTime.ParseExact(AppSettings["WORKINGHOURENDTIME"], "HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);

@@ -108,7 +108,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                         .CreateQuery("select t from Dorneno.Kcs.Tasks.Entities.Task t where t.CreatedDate >= :CreatedDate");
                     // Midnight of the current local day, so only tasks created today count, by
                     // server clock.
-                    createdTaskQuery.SetParameter("CreatedDate", new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day,0,0,0));
+                    createdTaskQuery.SetParameter("CreatedDate", DateTime.Today);
                     createdTaskQuery.SetTimeout(-1);
                     // This set is not limited to the user's handler ids; the per-figure filters
                     // narrow it later.

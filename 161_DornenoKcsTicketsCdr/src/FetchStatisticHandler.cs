@@ -60,7 +60,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
 
                         // Midnight today in local time; a ticket counts if it was created or
                         // closed from this moment on.
-                        var todayDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0);
+                        var todayDate = DateTime.Today;
                         // This query is not limited to the department; the per-user and
                         // per-department filters are applied in memory afterwards.
                         var handledCreatedOrClosedQ = iPerManager.Session.CreateQuery(
@@ -173,7 +173,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
             {
                 // Today's start is recomputed here; a request running past midnight can use a
                 // different day boundary than the query.
-                var todayDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0);
+                var todayDate = DateTime.Today;
                 // Only tickets created today are kept; tickets in the list solely because they
                 // were closed today are dropped.
                 ticketList = ticketList.Where(c => (c.CreatedBy == userId) && (c.CreatedDate >= todayDate)).ToList();
@@ -185,7 +185,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
         {
             if ((ticketList != null) && ticketList.Any())
             {
-                var todayDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0);
+                var todayDate = DateTime.Today;
                 // Counts tickets created today by any department member, whatever their handler.
                 ticketList = ticketList.Where(c => departmentMemberList.Contains(c.CreatedBy) && (c.CreatedDate >= todayDate)).ToList();
             }

@@ -392,7 +392,8 @@ namespace Dorneno.PelroRen
 
 			// The hour must be 0–23 and the minutes 0–59, otherwise the DateTime constructor
 			// throws.
-			DateTime dtUntil = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, nHour, nMinutes, 0);
+			DateTime dtToday = DateTime.Today;
+			DateTime dtUntil = new DateTime(dtToday.Year, dtToday.Month, dtToday.Day, nHour, nMinutes, 0);
 			// Example: at 23:10, "22" means 22:00 tomorrow, while "23:30" means 23:30 today.
 			if (dtUntil < DateTime.Now) dtUntil = dtUntil.AddDays(1);
 

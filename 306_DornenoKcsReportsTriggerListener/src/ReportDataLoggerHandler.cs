@@ -383,8 +383,8 @@ namespace Dorneno.Kcs.Reports.TriggerListener
                     // The day window runs from 00:00:00 to 23:59:59 local time. A view stamped
                     // during the final second (23:59:59.5, for example) falls outside it and
                     // starts a new row.
-                    DateTime startDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0);
-                    DateTime endDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 23, 59, 59);
+                    DateTime startDate = DateTime.Today;
+                    DateTime endDate = startDate.Add(new TimeSpan(23, 59, 59));
                     if (entity is Product)
                     {
                         Product product = entity as Product;
@@ -461,8 +461,8 @@ namespace Dorneno.Kcs.Reports.TriggerListener
             {
                 if (action == LogReportAction.Insert || action == LogReportAction.Update)
                 {
-                    DateTime startDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0);
-                    DateTime endDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 23, 59, 59);
+                    DateTime startDate = DateTime.Today;
+                    DateTime endDate = startDate.Add(new TimeSpan(23, 59, 59));
                     Themepage themepage = entity as Themepage;
                     Themepage foundThemepage = persistenceManager.StatelessSession.QueryOver<Themepage>()
                                                     .Where(p => p.ThemepageId == themepage.ThemepageId && p.UserId == themepage.UserId

@@ -95,7 +95,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                             IQuery query = manager.Session.CreateQuery("delete from Dorneno.Kcs.Core.Entities.SessionToken s where s.Expires <:todayDate");
                             query.SetTimeout(-1);
                             // Today's date at 00:00 local time.
-                            DateTime dtTodayDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0, 0);
+                            DateTime dtTodayDate = DateTime.Today;
                             query.SetParameter<DateTime>("todayDate", dtTodayDate);
                             int rows = query.ExecuteUpdate();
                             manager.Session.Transaction.Commit();
@@ -126,7 +126,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                             // Same midnight rule as session tokens, applied to ExpiredOn.
                             IQuery query = manager.Session.CreateQuery("delete from Dorneno.Kcs.Core.Entities.ExternalSessionToken s where s.ExpiredOn <:todayDate");
                             query.SetTimeout(-1);
-                            DateTime dtTodayDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0, 0);
+                            DateTime dtTodayDate = DateTime.Today;
                             query.SetParameter<DateTime>("todayDate", dtTodayDate);
                             int rows = query.ExecuteUpdate();
                             manager.Session.Transaction.Commit();

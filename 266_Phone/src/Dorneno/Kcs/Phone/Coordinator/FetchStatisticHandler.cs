@@ -187,7 +187,7 @@ namespace Dorneno.Kcs.Phone.Coordinator
                         // Only statuses changed since local midnight are read, and status 2 is
                         // excluded.
                         var query = iPMgr.Session.CreateQuery("select t from Dorneno.Kcs.Employees.Entities.EmployeeStatus t where t.PhoneChangeTime >=:PhoneChangeTime and t.PhoneStatus!=2");
-                        query.SetParameter("PhoneChangeTime", new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0));
+                        query.SetParameter("PhoneChangeTime", DateTime.Today);
                         // A timeout of -1 is passed so the query carries no command timeout of its
                         // own.
                         query.SetTimeout(-1);
@@ -261,7 +261,7 @@ namespace Dorneno.Kcs.Phone.Coordinator
                     var query =
                         iPMgr.Session.CreateQuery(
                             "select cm from Dorneno.Kcs.ContactHistory.Entities.ContactMoment cm WHERE cm.EndDate >= :EndDate AND cm.ContactType= :ContactType");
-                    query.SetParameter("EndDate", new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0));
+                    query.SetParameter("EndDate", DateTime.Today);
                     query.SetParameter("ContactType", ContactTypeOption.Phone);
                     query.SetTimeout(-1);
                     var lstCM = query.List<ContactMoment>();
