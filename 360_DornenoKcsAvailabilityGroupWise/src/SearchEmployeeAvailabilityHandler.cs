@@ -38,7 +38,7 @@ namespace Dorneno.Kcs.Availability.GroupWise
 
         /// <summary>
         /// Always replies, even with an empty list when no employees were requested. Exceptions are
-        /// only logged, and then no reply is sent.
+        /// logged and rethrown so the bus can retry the message.
         /// </summary>
         public async Task Handle(SearchEmployeePresenceRequest requestMessage)
         {
@@ -56,6 +56,7 @@ namespace Dorneno.Kcs.Availability.GroupWise
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
         }
 
