@@ -91,12 +91,12 @@ namespace Dorneno.Kcs.Availability.GroupWise
         {
             get
             {
-                // The default of 60 is overwritten with 0 by TryParse when the value does not
-                // parse, so 60 is returned only if reading the setting throws.
+                // TryParse writes 0 when the value does not parse, so the default of 60 is set
+                // again; 60 is returned too if reading the setting throws.
                 int time = 60;
                 try
                 {
-                    Int32.TryParse(AppSettings["DurationTimeToFetchAvailability"], out time);
+                    if (!Int32.TryParse(AppSettings["DurationTimeToFetchAvailability"], out time)) time = 60;
                 }
                 catch
                 {

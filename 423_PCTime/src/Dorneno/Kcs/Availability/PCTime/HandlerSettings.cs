@@ -115,11 +115,11 @@ namespace Dorneno.Kcs.Availability.PCTime
             get
             {
                 int timeDuration = 60;
-                // If the value does not parse, the result is 0, because TryParse clears the out
-                // value. Only an exception from the lookup keeps 60.
+                // If the value does not parse, TryParse clears the out value, so 60 is set
+                // again; an exception from the lookup keeps 60 too.
                 try
                 {
-                    int.TryParse(AppSettings["DurationTimeToFetchAvailability"], out timeDuration);
+                    if (!int.TryParse(AppSettings["DurationTimeToFetchAvailability"], out timeDuration)) timeDuration = 60;
                 }
                 catch
                 {
