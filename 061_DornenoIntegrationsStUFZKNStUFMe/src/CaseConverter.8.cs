@@ -14,6 +14,7 @@ namespace Dorneno.Integrations.StUFZKN.StUFMessageManager
         internal class MapperConfiguration
         {
             internal static bool mappingsInitialized = false;
+            private static readonly object mappingsLock = new object();
 
             private MapperConfiguration()
             {
@@ -22,8 +23,9 @@ namespace Dorneno.Integrations.StUFZKN.StUFMessageManager
 
             internal static void InitializeMappings()
             {
-                // The flag is a plain static bool with no lock, so a second call only skips the
-                // maps once the first call has finished.
+                // The flag is checked under a lock, so a second call waits for the first to
+                // finish and then skips the maps.
+                lock (mappingsLock)
                 if (!mappingsInitialized)
                 {
                     // Mapping for CreeerZAK

@@ -8,13 +8,15 @@ namespace Dorneno.Integrations.StUFZKN.StUFMessageManager
     internal class MapperConfiguration
     {
         /// <summary>
-        /// Set only after all three maps are registered; the check-then-set has no lock, so
-        /// concurrent first calls can both register the maps.
+        /// Set only after all three maps are registered; the check-then-set runs under a lock, so
+        /// concurrent first calls register the maps once.
         /// </summary>
         internal static bool mappingsInitialized = false;
+        private static readonly object mappingsLock = new object();
         private MapperConfiguration() { }
         internal static void InitializeMappings()
         {
+            lock (mappingsLock)
             if (!mappingsInitialized)
             {
                 // Maps are registered on AutoMapper's static Mapper, so every caller in the

@@ -17,12 +17,14 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         #region Internal Methods
 
         /// <summary>
-        /// Unsynchronised flag, so two threads entering together can both run the CreateMap calls.
+        /// Checked and set under a lock, so two threads entering together run the CreateMap calls once.
         /// </summary>
         internal static bool mappingsInitialized = false;
+        private static readonly object mappingsLock = new object();
 
         internal static void InitializeMappings()
         {
+            lock (mappingsLock)
             if (!mappingsInitialized)
             {
                 Mapper.CreateMap<ZAKantwoord, GeefLijstZaakDocumentenZAKantwoord>();

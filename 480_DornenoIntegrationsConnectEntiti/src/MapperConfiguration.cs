@@ -12,6 +12,7 @@ namespace Dorneno.Integrations.Connect.Entities
         /// Value true for mappings are initialized
         /// </summary>
         internal static bool MappingsInitialized = false;
+        private static readonly object mappingsLock = new object();
         #endregion
         #region Methods
 
@@ -20,8 +21,9 @@ namespace Dorneno.Integrations.Connect.Entities
         /// </summary>
         internal static void InitializeMappings()
         {
-            // The flag is checked without a lock, so concurrent first calls can both run the
-            // registrations.
+            // The flag is checked under a lock, so concurrent first calls run the
+            // registrations once.
+            lock (mappingsLock)
             if (!MappingsInitialized)
             {
                 Mapper.CreateMap<PersonDto, PersonEntity>();
