@@ -21,9 +21,7 @@ namespace Dorneno.Integrations.Admin.Services
         public virtual void SetOAuthHeader(string token)
         {
             _client.DefaultRequestHeaders.Remove("Authorization");
-            if (!_client.DefaultRequestHeaders.Any() || !_client.DefaultRequestHeaders.Where(x => x.Key == "Authorization").Any())
-
-                _client.DefaultRequestHeaders.Add("Authorization", "Bearer "+ token);
+            _client.DefaultRequestHeaders.Add("Authorization", "Bearer "+ token);
         }
         public virtual void SetBasicAuthorization(string credentials)
         {

@@ -168,8 +168,6 @@ namespace Dorneno.Integrations.Admin.InstallerLib
         using (FileStream fileStream = System.IO.File.Open(packagePath, FileMode.Append))
         {
           fileStream.Write(chunk, 0, chunk.Length);
-          fileStream.Close();
-          fileStream.Dispose();
         }
         Result = true;
       }
