@@ -216,7 +216,9 @@ namespace Kcs.Areas.Tests
             var reminded = await _programs.SendAndWait(HubQueueName.TASK, TasksPrograms.Queue, new CheckTaskDueRequest(),
                 _programs.CdrDatabase, "select TaskId from TaskReminder where TaskId = @id", late.TaskId);
 
-            Assert.Equal(new[] { late.TaskId }, reminded);
+            // The check reminds on working days only: on a Saturday or Sunday no task is reminded.
+            bool weekend = DateTime.Now.DayOfWeek == DayOfWeek.Saturday || DateTime.Now.DayOfWeek == DayOfWeek.Sunday;
+            Assert.Equal(weekend ? new string[0] : new[] { late.TaskId }, reminded);
             Assert.Empty(_programs.Column(_programs.CdrDatabase, "select TaskId from TaskReminder where TaskId = @id", notDue.TaskId));
         }
 
