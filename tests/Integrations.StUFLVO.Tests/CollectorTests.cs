@@ -102,15 +102,26 @@ namespace Integrations.StUFLVO.Tests
                 + "</omvDi01AanbiedenAanvraag>";
         }
 
+        /// <summary>
+        /// Written beside the folder and moved in whole, as the portal delivers, so the collector
+        /// does not read a file half written.
+        /// </summary>
+        void Deliver(string name, string text)
+        {
+            var written = Path.Combine(_program.Root, name);
+            File.WriteAllText(written, text);
+            File.Move(written, Path.Combine(_program.Incoming, name));
+        }
+
         [Fact]
         public void A_permit_application_from_the_portal_is_processed_and_malformed_ones_are_refused()
         {
-            File.WriteAllText(Path.Combine(_program.Incoming, "aanvraag-2001.xml"),
+            Deliver("aanvraag-2001.xml",
                 Application("2001", "<StUF:zender><StUF:organisatie>OLO</StUF:organisatie><StUF:applicatie>OLO</StUF:applicatie></StUF:zender>"));
             // No sender: the processor refuses it (StUF0002) before acknowledging it.
-            File.WriteAllText(Path.Combine(_program.Incoming, "aanvraag-2003.xml"), Application("2003", ""));
+            Deliver("aanvraag-2003.xml", Application("2003", ""));
             // Not even XML: the collector refuses it.
-            File.WriteAllText(Path.Combine(_program.Incoming, "aanvraag-2002.xml"),
+            Deliver("aanvraag-2002.xml",
                 "<omvDi01AanbiedenAanvraag xmlns=\"http://www.egem.nl/StUF/sector/lvo/0312\"><stuurgegevens>");
 
             Assert.NotNull(InstalledProgram.WaitForFile(_program.Failed, "<stuurgegevens>", TimeSpan.FromSeconds(30)));
