@@ -106,10 +106,10 @@ namespace Integrations.StUFLVO.Tests
         /// Written beside the folder and moved in whole, as the portal delivers, so the collector
         /// does not read a file half written.
         /// </summary>
-        void Deliver(string name, string text)
+        void Deliver(string name, string text, Encoding encoding = null)
         {
             var written = Path.Combine(_program.Root, name);
-            File.WriteAllText(written, text);
+            File.WriteAllText(written, text, encoding ?? new UTF8Encoding(false));
             File.Move(written, Path.Combine(_program.Incoming, name));
         }
 
@@ -146,10 +146,7 @@ namespace Integrations.StUFLVO.Tests
             var application = "<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>"
                 + Application("2004", "<StUF:zender><StUF:organisatie>OLO</StUF:organisatie><StUF:applicatie>OLO</StUF:applicatie></StUF:zender>")
                     .Replace("Dakkapel 2004", "Dakkapel 2004 café");
-            // Written beside the folder and moved in whole, so the collector does not read it half written.
-            var written = Path.Combine(_program.Root, "aanvraag-2004.xml");
-            File.WriteAllText(written, application, Encoding.GetEncoding("ISO-8859-1"));
-            File.Move(written, Path.Combine(_program.Incoming, "aanvraag-2004.xml"));
+            Deliver("aanvraag-2004.xml", application, Encoding.GetEncoding("ISO-8859-1"));
 
             // Connect's channel is out of reach here, so the processor archives the application as failed (UTF-8).
             var archived = InstalledProgram.WaitForFile(_processor.Failed, "Dakkapel 2004", TimeSpan.FromSeconds(90));
