@@ -133,7 +133,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                         builder.Append(@"<link>" + HtmlParser.ToHtmlEncodedText(uiBaseUrl + contactHistoryDto.Id) + "</link>");
                         builder.Append(@"<description>" + HtmlParser.ToHtmlEncodedText(contactHistoryDto.Memo) + "</description>");
                         builder.Append(@"<answerremark>" + HtmlParser.ToHtmlEncodedText(contactHistoryDto.MemoFreeText) + "</answerremark>");
-                        builder.Append(@"<kcsItem:note>" + note + "</kcsItem:note>");
+                        builder.Append(@"<kcsItem:note>" + HtmlParser.ToHtmlEncodedText(note) + "</kcsItem:note>");
                         builder.Append(@"<kcsItem:contactHistoryType>" + contactHistoryDto.ContactHistoryType.ToString() + "</kcsItem:contactHistoryType>");
                         builder.Append(@"<kcsItem:contactType>" + contactHistoryDto.ContactType.ToString() + "</kcsItem:contactType>");
                         builder.Append(@"<kcsItem:contactSource>" + contactHistoryDto.ContactSource.ToString() + "</kcsItem:contactSource>");
