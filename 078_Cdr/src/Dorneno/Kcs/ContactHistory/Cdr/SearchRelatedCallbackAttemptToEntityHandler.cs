@@ -101,11 +101,11 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                         using (IPersistenceManager manager = persistenceManager.CdrPersistenceManager())
                         {
                             // HQL query get the CallbackAttempt record
-                            var query = manager.Session.CreateQuery(@"select ch from Dorneno.Kcs.ContactHistory.Entities.CallbackAttempt ch where ch.Id IN (:ContactHistoryId)");
+                            var query = manager.Session.CreateQuery(@"select ch from Dorneno.Kcs.ContactHistory.Entities.CallbackAttempt ch where ch.Id IN (:ContactHistoryId) order by ch.StartDate desc");
                             query.SetTimeout(-1);
                             query.SetParameterList("ContactHistoryId", callbackAttemptIdsList);
-                            // This IN query carries no ORDER BY, so these rows need not follow the
-                            // StartDate order of the first query; the responses are built in the
+                            // This IN query orders by StartDate descending, following the order
+                            // of the first query; the responses are built in the
                             // order returned here.
                             callbackAttemptList = query.List<CallbackAttempt>();
                         }
