@@ -87,9 +87,9 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                     {
                         // Email sources from the receive and EWS channels are looked up by
                         // ExtendedId, and every other source by ObjectId. ObjectSource is lowered
-                        // before the ignore-case compare, so a null ObjectSource throws here when
-                        // ExtendedId is set.
-                        if (!string.IsNullOrEmpty(requestMessage.SearchRelatedObject.ExtendedId) && (string.Equals(requestMessage.SearchRelatedObject.ObjectSource.ToLowerInvariant(),"Dorneno.Kcs.Email.Receive",StringComparison.OrdinalIgnoreCase)||string.Equals(requestMessage.SearchRelatedObject.ObjectSource.ToLowerInvariant(),"Dorneno.Kcs.Email.EWS",StringComparison.OrdinalIgnoreCase)))
+                        // before the ignore-case compare, and a null ObjectSource falls back to
+                        // ObjectId.
+                        if (!string.IsNullOrEmpty(requestMessage.SearchRelatedObject.ExtendedId) && (string.Equals(requestMessage.SearchRelatedObject.ObjectSource?.ToLowerInvariant(),"Dorneno.Kcs.Email.Receive",StringComparison.OrdinalIgnoreCase)||string.Equals(requestMessage.SearchRelatedObject.ObjectSource?.ToLowerInvariant(),"Dorneno.Kcs.Email.EWS",StringComparison.OrdinalIgnoreCase)))
                         {tid = requestMessage.SearchRelatedObject.ExtendedId;}
                         else
                         {tid = requestMessage.SearchRelatedObject.ObjectId;}
@@ -166,14 +166,14 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             {
                 var tempCounter = 0;
                 var filterCheck = Global.ApplySearchFilterOption();
-                string query = @"select cm from Dorneno.Kcs.ContactHistory.Entities.ContactMoment cm WHERE cm.Id in (:Ids) order by cm.StartDate desc";
+                string query = @"select cm from Dorneno.Kcs.ContactHistory.Entities.ContactMoment cm WHERE cm.Id in (:Ids) and cm.ContactHistoryType = :ChType order by cm.StartDate desc";
                 var countQuery = cdrPersistenceManager.Session.CreateQuery(query);
                 // When the filter option is on, the query is rebuilt with a StartDate range. The
                 // query created above is then replaced, and the range parameters are set once and
                 // reused for every batch.
                 if (filterCheck)
                 {
-                    query = @"select cm from Dorneno.Kcs.ContactHistory.Entities.ContactMoment cm WHERE cm.Id in (:Ids) and cm.StartDate between :FilterStartDate and :FilterEndDate order by cm.StartDate desc";
+                    query = @"select cm from Dorneno.Kcs.ContactHistory.Entities.ContactMoment cm WHERE cm.Id in (:Ids) and cm.ContactHistoryType = :ChType and cm.StartDate between :FilterStartDate and :FilterEndDate order by cm.StartDate desc";
                     countQuery = cdrPersistenceManager.Session.CreateQuery(query);
                     Global.GetSearchFilterDate(HandlerSettings.SearchFilterOption, out DateTime FilterStartDate, out DateTime FilterEndDate);
                     countQuery.SetParameter<DateTime>("FilterStartDate", FilterStartDate);
@@ -187,10 +187,10 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                 {
                     countQuery.SetTimeout(-1);
                     // SetMaxResults(5) applies per batch of 500 ids, so each loop pass returns at
-                    // most the five newest rows of that batch before the Ch_Method filter. A batch
-                    // can therefore yield fewer than five matches even when older Ch_Method
-                    // moments exist in it.
+                    // most the five newest ContactHistory rows of that batch, as the type is filtered
+                    // in the query.
                     countQuery.SetMaxResults(5);
+                    countQuery.SetParameter("ChType", Dtos.ContactHistoryType.ContactHistory);
                     countQuery.SetParameterList("Ids", relatedEntitiesIds.Skip(tempCounter).Take(500).ToList());
                     
                     List<ContactMoment> returnList = countQuery.List<ContactMoment>().Where(c => c.ContactHistoryType == Dtos.ContactHistoryType.ContactHistory).ToList();
