@@ -223,10 +223,10 @@ private string GetValueFromEntityLinkAttribute(List<EntityLinkDto> entityLinkDto
     }
 
     output = entityLinkText.ToString();
-    if (!string.IsNullOrEmpty(output))
+    if (!string.IsNullOrEmpty(output) && output.EndsWith(", ", StringComparison.Ordinal))
     {        
-        // Removes the last comma and everything after it. When output is not empty it always holds
-        // a comma, because every appended target ends in ", ".
+        // Removes the last comma and everything after it. A source without any appended target
+        // does not end in ", " and is kept as it is.
         output = output.Substring(0, output.LastIndexOf(",", StringComparison.OrdinalIgnoreCase));
     }
     return output;
