@@ -79,6 +79,7 @@ namespace Dorneno.Kcs.Core.Dtos
             clone.ToolTip = this.ToolTip;
             clone.Value = this.Value;
             clone.ToDate = this.ToDate;
+            clone.Query = this.Query;
             return clone;
         }
     }
