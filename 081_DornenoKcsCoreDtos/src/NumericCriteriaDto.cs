@@ -85,8 +85,9 @@ namespace Dorneno.Kcs.Core.Dtos
             clone.IsInUse = this.IsInUse;
             clone.Name = this.Name;
             clone.ToolTip = this.ToolTip;
-            clone.Value = this.Value;
+            clone.ValueText = this.ValueText;
             clone.ToValue = this.ToValue;
+            clone.ToValueText = this.ToValueText;
             return clone;
         }
     }
