@@ -68,6 +68,10 @@ namespace Dorneno.Kcs.Core.Dtos
             // objects. Adding, removing or editing criteria on the clone leaves this search
             // unchanged. All five lists on this instance must be non-null when this runs.
             SearchDto clone = new SearchDto();
+            clone.EntityFullQualifiedName = this.EntityFullQualifiedName;
+            clone.ObjectSource = this.ObjectSource;
+            clone.Operation = this.Operation;
+            clone.SearchCriteriaFields = this.SearchCriteriaFields;
 
             // Each list is copied in its original order, so code that reads a list by position
             // sees the same order in the clone.
