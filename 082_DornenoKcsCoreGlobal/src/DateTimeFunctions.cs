@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Dorneno.Kcs.Core.Global;
 
@@ -118,6 +119,6 @@ public class DateTimeFunctions
 			return DateTime.MinValue;
 		}
 		TimeZoneInfo destinationTimeZone = TimeZoneInfo.FindSystemTimeZoneById(TimeZoneInfo.Local.Id);
-		return TimeZoneInfo.ConvertTimeFromUtc(DateTime.Parse(utcTime), destinationTimeZone);
+		return TimeZoneInfo.ConvertTimeFromUtc(DateTime.Parse(utcTime, null, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal), destinationTimeZone);
 	}
 }
