@@ -37,7 +37,7 @@ namespace Dorneno.Kcs.Core.Global
 						// Removing the number's text leaves the suffix. For example, "12b" gives
 						// "b". This also removes every other occurrence of the same digits in that
 						// word.
-						result.HouseLetter = array[num].Replace(result.HouseNumber.ToString(System.Globalization.CultureInfo.InvariantCulture), "");
+						result.HouseLetter = array[num].Replace(System.Text.RegularExpressions.Regex.Match(array[num], "\\d+").Value, "");
 						// A suffix longer than one character is treated as an addition and not as
 						// a letter. For example, "12bis" gives the addition "bis".
 						if (result.HouseLetter.Length > 1)
