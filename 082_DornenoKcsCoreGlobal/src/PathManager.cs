@@ -37,7 +37,9 @@ namespace Dorneno.Kcs.Core.Global
                         }
                     }
                     catch
-                    { }
+                    {
+                        importToCloudPath = string.Empty;
+                    }
                 }
 
                 return importToCloudPath;
@@ -70,7 +72,9 @@ namespace Dorneno.Kcs.Core.Global
                         }
                     }
                     catch
-                    { }
+                    {
+                        exportedFromCloudPath = string.Empty;
+                    }
                 }
 
                 return exportedFromCloudPath;
