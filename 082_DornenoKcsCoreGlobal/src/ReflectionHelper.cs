@@ -16,9 +16,9 @@ namespace Dorneno.Kcs.Core.Global
         private static ILog logger = LogManager.GetLogger(typeof(ReflectionHelper));
 
         /// <summary>
-        /// Holds the value of the most recent exact leaf match made by GetObjectFieldValueWithList.
+        /// Holds the value of the most recent exact leaf match or list lookup made by GetObjectFieldValueWithList.
         /// Because it is static, the value outlives the call that set it. The list branches there
-        /// return it instead of their recursive call's result.
+        /// store their recursive call's result in it and return that.
         /// </summary>
         private static object globalValue = null;
 
@@ -64,7 +64,8 @@ namespace Dorneno.Kcs.Core.Global
 
                 // This is a case-insensitive prefix test, so a member whose name begins another
                 // member's name also passes. Only the exact comparison below reads a value.
-                // Anything else descends only into Dorneno types.
+                // Anything else descends only into Dorneno types, and only when a "." follows the
+                // member name.
                 if (targetProperty.StartsWith(matchingStringCompleteField, StringComparison.OrdinalIgnoreCase))
                 {
                     if (string.Compare(matchingStringCompleteField, targetProperty, StringComparison.OrdinalIgnoreCase) == 0)
@@ -76,7 +77,7 @@ namespace Dorneno.Kcs.Core.Global
                     // other types are leaves.
                     if (fieldProp.PropertyType.FullName.StartsWith(
                                 "Dorneno",
-                                StringComparison.OrdinalIgnoreCase))
+                                StringComparison.OrdinalIgnoreCase) && targetProperty.StartsWith(matchingStringCompleteField + ".", StringComparison.OrdinalIgnoreCase))
                     {
                         return GetObjectPropertyValue(
                             sourceType.GetProperty(fieldProp.Name).GetValue(
@@ -126,7 +127,7 @@ namespace Dorneno.Kcs.Core.Global
                             return sourceType.GetField(fieldInfo.Name).GetValue(source);
                         }
 
-                        // Unlike the property version, this descends only when a "." follows the
+                        // As in the property version, this descends only when a "." follows the
                         // member name. A null nested value ends the search with null.
                         if (fieldInfo.FieldType.FullName.StartsWith(
                                 "Dorneno",
@@ -211,7 +212,7 @@ namespace Dorneno.Kcs.Core.Global
                     matchingStringCompleteField = matchType + "." + fieldInfo.Name + itteratorString;
                 }
 
-                if (targetField.StartsWith(matchingStringCompleteField, StringComparison.OrdinalIgnoreCase))
+                if (itterator >= 0 && targetField.StartsWith(matchingStringCompleteField, StringComparison.OrdinalIgnoreCase))
                 {
                     if (!fieldInfo.FieldType.Name.Contains("Nullable"))
                     {
@@ -253,13 +254,13 @@ namespace Dorneno.Kcs.Core.Global
                                 }
                                 else
                                 {
-                                    return globalValue;
+                                    return null;
                                 }
                             }
 
-                            // The result of this call is discarded. The leaf it reaches is passed
-                            // back through globalValue.
-                            GetObjectFieldValueWithList(
+                            // The result of this call is stored in globalValue and
+                            // returned.
+                            globalValue = GetObjectFieldValueWithList(
                                 genericItem,
                                 matchingStringCompleteField,
                                 targetField);
@@ -275,7 +276,7 @@ namespace Dorneno.Kcs.Core.Global
 
                     if (fieldInfo.FieldType.FullName.StartsWith(
                                 "Dorneno",
-                                StringComparison.OrdinalIgnoreCase))
+                                StringComparison.OrdinalIgnoreCase) && targetField.StartsWith(matchingStringCompleteField + ".", StringComparison.OrdinalIgnoreCase))
                     {
                         return GetObjectFieldValueWithList(
                             sourceType.GetField(fieldInfo.Name).GetValue(source),
@@ -319,13 +320,13 @@ namespace Dorneno.Kcs.Core.Global
         private static int GetIndexForGenericList(string fieldName, string targetField)
         {
             // Reads the bracketed index that follows the field name. For example, fieldName
-            // "A.Items" and targetField "A.Items[2].Name" leave "[2].Name" after the Replace,
-            // which gives 2. Returns -1 when the target is not under this field. A matching target
-            // needs brackets after the name, and the index must fit Convert.ToInt16.
+            // "A.Items" and targetField "A.Items[2].Name" leave "[2].Name" after the prefix is removed,
+            // which gives 2. Returns -1 unless a bracket directly follows the field name. The index
+            // must fit Convert.ToInt16.
             int index = 0;
-            if (targetField.StartsWith(fieldName, StringComparison.OrdinalIgnoreCase))
+            if (targetField.StartsWith(fieldName + "[", StringComparison.OrdinalIgnoreCase))
             {
-                targetField = targetField.Replace(fieldName, string.Empty);
+                targetField = targetField.Substring(fieldName.Length);
                 int sqCote1 = targetField.IndexOf("[", StringComparison.OrdinalIgnoreCase);
                 int sqCote2 = targetField.IndexOf("]", StringComparison.OrdinalIgnoreCase);
                 index = Convert.ToInt16(targetField.Substring(sqCote1 + 1, sqCote2 - sqCote1 - 1), System.Globalization.CultureInfo.InvariantCulture);
@@ -452,7 +453,7 @@ namespace Dorneno.Kcs.Core.Global
                             matchingStringCompleteField = matchTypeString + "." + fieldDto.Name + itteratorString;
                         }
 
-                        if (targetField.StartsWith(matchingStringCompleteField, StringComparison.OrdinalIgnoreCase))
+                        if (itterator >= 0 && targetField.StartsWith(matchingStringCompleteField, StringComparison.OrdinalIgnoreCase))
                         {
                             if (!fieldDto.FieldType.Name.Contains("Nullable"))
                             {
@@ -560,7 +561,7 @@ namespace Dorneno.Kcs.Core.Global
                             }
 
                             //// Recurrsive funtion
-                            if (fieldDto.FieldType.FullName.StartsWith("Dorneno", StringComparison.OrdinalIgnoreCase))
+                            if (fieldDto.FieldType.FullName.StartsWith("Dorneno", StringComparison.OrdinalIgnoreCase) && targetField.StartsWith(matchingStringCompleteField + ".", StringComparison.OrdinalIgnoreCase))
                             {
                                 var sourceValue = fieldDto.GetValue(sourceDto);
 
@@ -657,10 +658,9 @@ namespace Dorneno.Kcs.Core.Global
         private static decimal Normalize(decimal value)
         {
             // Scales up until no fraction is left, then divides back to drop trailing zeros. For
-            // example, 12.3400 becomes 1234.00 with factor 100, and (long)1234 / 100 gives 12.34.
+            // example, 12.3400 becomes 1234.00 with factor 100, and 1234 / 100 gives 12.34.
             // A value with no fractional part, such as 5.000, skips the loop and keeps its scale.
-            // The scaled value must fit in a long.
-            long factor = 1;
+            decimal factor = 1;
             while (value - decimal.Truncate(value) != 0)
             {
                 factor *= 10;
@@ -669,7 +669,7 @@ namespace Dorneno.Kcs.Core.Global
 
             if (factor != 1)
             {
-                value = (decimal)(long)value / factor;
+                value = decimal.Truncate(value) / factor;
             }
 
             return value;
