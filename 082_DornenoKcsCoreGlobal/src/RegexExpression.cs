@@ -6,5 +6,5 @@ namespace Dorneno.Kcs.Core.Global;
 /// </summary>
 public class RegexExpression
 {
-    public const string ALPHA_NUMERIC_DIACRITICS = @"=[a-zA-Z0-9._^%$#!~&ëáàäéèêëíîïóôöúûüç@\\- ]*";
+    public const string ALPHA_NUMERIC_DIACRITICS = @"=[a-zA-Z0-9._^%$#!~&ëáàäéèêëíîïóôöúûüç@\\\- ]*";
 }
