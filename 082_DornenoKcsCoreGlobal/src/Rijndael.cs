@@ -228,14 +228,30 @@ namespace Dorneno.Kcs.Core.Global
 			// The decrypted data is never longer than the ciphertext.
 			byte[] plainTextBytes = new byte[cipherTextBytes.Length];
 
-			// Start decrypting.
-			int decryptedByteCount = cryptoStream.Read(plainTextBytes,
-													   0,
-													   plainTextBytes.Length);
-
-			// Close both streams.
-			memoryStream.Close();
-			cryptoStream.Close();
+			int decryptedByteCount = 0;
+			try
+			{
+				// Start decrypting.
+				int readCount;
+				while ((readCount = cryptoStream.Read(plainTextBytes,
+													   decryptedByteCount,
+													   plainTextBytes.Length - decryptedByteCount)) > 0)
+					decryptedByteCount += readCount;
+			}
+			finally
+			{
+				// Close both streams.
+				memoryStream.Close();
+				try
+				{
+					cryptoStream.Close();
+				}
+				finally
+				{
+					decryptor.Dispose();
+					((IDisposable)symmetricKey).Dispose();
+				}
+			}
 			#endregion
 
 			// Convert decrypted data into a string.
