@@ -31,13 +31,15 @@ namespace Dorneno.Kcs.Core.Global
 				//Create a stream to request the service.
 				if (req != null)
 				{
-					var sr = new StreamReader(((HttpWebResponse)req.GetResponse()).GetResponseStream());
+					using (var resp = (HttpWebResponse)req.GetResponse())
+					using (var sr = new StreamReader(resp.GetResponseStream()))
+					{
+						//Read the results of the SOAP request. 
+						searchResult = sr.ReadToEnd();
 
-					//Read the results of the SOAP request. 
-					searchResult = sr.ReadToEnd();
-
-					//Clean up.
-					sr.Close();
+						//Clean up.
+						sr.Close();
+					}
 				}
 			}
 
