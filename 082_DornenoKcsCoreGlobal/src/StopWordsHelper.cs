@@ -26,7 +26,10 @@ namespace Dorneno.Kcs.Core.Global
 					list.AddRange(stopWords);
 				}
 			}
-			catch {
+			catch (Exception ex)
+			{
+				logger.Error(ex);
+				return null;
 			}
 			return list;
 		}
