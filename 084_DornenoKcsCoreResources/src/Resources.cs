@@ -49,8 +49,8 @@ namespace Dorneno.Kcs.Core.Resources
 
             if (cultureStringDictionary == null)
             {
-                // Loading happens on first use only; after a failed load the dictionary may stay
-                // empty and is never reloaded.
+                // Loading happens on first use; after a failed load the dictionary is left null
+                // so that the next lookup tries to load it again.
                 InitCultureStringDicttionary();
             }
 
@@ -73,8 +73,8 @@ namespace Dorneno.Kcs.Core.Resources
                     PersistenceManager = new PersistenceManager().NativePersistenceManager();
                 }
 
-                // The dictionary is assigned before the query runs, so an exception leaves it
-                // empty rather than null.
+                // The dictionary is assigned before the query runs; an exception resets it to
+                // null so a later lookup retries the load.
                 cultureStringDictionary = new Dictionary<string, string>();
 
                 var query = PersistenceManager.Session.CreateQuery("select c from Dorneno.Kcs.Core.Entities.CultureString c");
@@ -99,6 +99,7 @@ namespace Dorneno.Kcs.Core.Resources
             }
             catch
             {
+                cultureStringDictionary = null;
             }
         }
 
