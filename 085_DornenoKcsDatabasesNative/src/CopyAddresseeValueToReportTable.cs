@@ -19,6 +19,7 @@ namespace Dorneno.Kcs.Databases.Native
         public override void Up()
         {
             DataSet dataSet = null;
+            bool transactionOpen = false;
 
             try
             {
@@ -33,6 +34,7 @@ namespace Dorneno.Kcs.Databases.Native
                     && dataSet.Tables[0].Rows.Count > 0)
                 {
                     Database.BeginTransaction();
+                    transactionOpen = true;
 
                     Dictionary<string, string> dictionary = new Dictionary<string, string>();
                     // Rows with the same ReportId are joined with ";", e.g. "a@x" then "b@x" gives
@@ -57,8 +59,8 @@ namespace Dorneno.Kcs.Databases.Native
                             // Single quotes are doubled so the id stays a literal inside the
                             // filter.
                             string queryFilter = "ReportId='" + keyValuePair.Key.Replace( "'", "''" ) + "'";
-                            // A joined list longer than the column size may fail; the catch only
-                            // logs the error.
+                            // A joined list longer than the column size may fail; the catch logs
+                            // the error, rolls back and rethrows.
                             Database.Update("Report", new string[] { "Addressees" }, new string[] { keyValuePair.Value }, queryFilter );
                         }
                     }
@@ -68,9 +70,15 @@ namespace Dorneno.Kcs.Databases.Native
             }
             catch (Exception ex)
             {
-                // On failure the error is logged and the migration still counts as applied.
+                // On failure the error is logged; a failed update rolls back the open transaction and
+                // is rethrown. A failed read (no ReportAddressee table, as on a new database) is only logged.
                 Database.Logger = NativeDBLogger.NewNativeDBLogger;
                 Database.Logger.Exception( ex.Message, ex );
+                if (transactionOpen)
+                {
+                    Database.Rollback();
+                    throw;
+                }
             }
             finally
             {
