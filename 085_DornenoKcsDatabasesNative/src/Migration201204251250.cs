@@ -64,12 +64,12 @@ namespace Dorneno.Kcs.Databases.Native
 			}
 			catch (System.Exception e)
 			{
-				// A failure is logged, not rethrown, and any rows not yet reached keep a null
-				// ReferenceNumber.
+				// A failure rolls back the updates, is logged and is rethrown.
+				Database.Rollback();
 				Database.Logger = NativeDBLogger.NewNativeDBLogger;
 
 				Database.Logger.Exception(e.Message, e);
-				
+				throw;
 			}
 			finally
 			{
@@ -126,10 +126,11 @@ namespace Dorneno.Kcs.Databases.Native
 			}
 			catch (System.Exception e)
 			{
+				Database.Rollback();
 				Database.Logger = NativeDBLogger.NewNativeDBLogger;
 
 				Database.Logger.Exception(e.Message, e);
-
+				throw;
 			}
 			finally
 			{
