@@ -122,11 +122,13 @@ namespace Dorneno.Kcs.Databases.Native
             }
             catch (System.Exception e)
             {
-                // A failure anywhere is logged, not rethrown, and the migration still counts as
-                // applied.
+                // A failure anywhere is logged, rolled back and rethrown, so the migration does
+                // not count as applied.
                 Database.Logger = NativeDBLogger.NewNativeDBLogger;
 
                 Database.Logger.Exception(e.Message, e);
+                Database.Rollback();
+                throw;
             }
             finally
             {
@@ -243,6 +245,8 @@ namespace Dorneno.Kcs.Databases.Native
                 Database.Logger = NativeDBLogger.NewNativeDBLogger;
 
                 Database.Logger.Exception(e.Message, e);
+                Database.Rollback();
+                throw;
             }
             finally
             {
@@ -343,8 +347,8 @@ namespace Dorneno.Kcs.Databases.Native
 		/// </summary>
 		public override void Up()
 		{
-			// Errors are swallowed with no log and no rethrow, so a failed rename leaves the old
-			// names in place silently.
+			// Errors roll back the transaction and are rethrown, so a failed rename is not
+			// recorded as applied.
 			try
 			{
 				Database.BeginTransaction();
@@ -403,7 +407,7 @@ namespace Dorneno.Kcs.Databases.Native
 				Database.Commit();
 
 			}
-			catch { }
+			catch { Database.Rollback(); throw; }
 		}
 
 		#endregion
@@ -437,7 +441,7 @@ namespace Dorneno.Kcs.Databases.Native
 
 				Database.Commit();
 			}
-			catch { }
+			catch { Database.Rollback(); throw; }
 		}
 
 		#endregion
@@ -462,7 +466,7 @@ namespace Dorneno.Kcs.Databases.Native
 		/// </summary>
 		public override void Up()
 		{
-			// As with the configuration renames, failures are silently ignored.
+			// As with the configuration renames, failures are rolled back and rethrown.
 			try
 			{
 				Database.BeginTransaction();
@@ -519,7 +523,7 @@ namespace Dorneno.Kcs.Databases.Native
 				Database.Commit();
 
 			}
-			catch { }
+			catch { Database.Rollback(); throw; }
 		}
 
 		#endregion
@@ -553,7 +557,7 @@ namespace Dorneno.Kcs.Databases.Native
 
 				Database.Commit();
 			}
-			catch { }
+			catch { Database.Rollback(); throw; }
 		}
 
 		#endregion
