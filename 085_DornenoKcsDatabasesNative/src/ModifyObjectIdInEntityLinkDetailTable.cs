@@ -14,15 +14,15 @@ namespace Dorneno.Kcs.Databases.Native
         }
 
         /// <summary>
-        /// Widens ObjectId to 800. This Column has no NotNull property, unlike the change to 255.
+        /// Widens ObjectId to 800. This Column keeps the NotNull property of the change to 255.
         /// </summary>
         public override void Up()
         {
             Database.Logger = NativeDBLogger.NewNativeDBLogger;
 
-            ScriptExecuter.Try(() => Database["MySql"].ChangeColumn("EntityLinkDetail", new Column("ObjectId", DbType.String, 800)));
+            ScriptExecuter.Try(() => Database["MySql"].ChangeColumn("EntityLinkDetail", new Column("ObjectId", DbType.String, 800, ColumnProperty.NotNull)));
 
-            ScriptExecuter.Try(() => Database["SqlServer"].ChangeColumn("EntityLinkDetail", new Column("ObjectId", DbType.String, 800)));
+            ScriptExecuter.Try(() => Database["SqlServer"].ChangeColumn("EntityLinkDetail", new Column("ObjectId", DbType.String, 800, ColumnProperty.NotNull)));
 
             ScriptExecuter.Try(() => Database["Oracle"].ExecuteNonQuery("ALTER TABLE EntityLinkDetail MODIFY ObjectId NVARCHAR2(800)"));
             
