@@ -103,8 +103,15 @@ namespace Dorneno.Kcs.Documents.Coordinator
                         IList<UserDocumentRelationship> list = query.List<UserDocumentRelationship>();
                         if (list != null && list.Count > 0)
                         {                           
-                            list[0].UserId = message.UserId;
-                            nativePersistence.Save(list[0]);
+                            if (!Equals(list[0].UserId, message.UserId))
+                            {
+                                businessException = new BusinessException("The document is already locked by another user.");
+                            }
+                            else
+                            {
+                                list[0].UserId = message.UserId;
+                                nativePersistence.Save(list[0]);
+                            }
                         }
                         else
                         {
