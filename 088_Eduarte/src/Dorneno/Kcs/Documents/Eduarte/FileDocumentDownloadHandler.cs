@@ -45,21 +45,27 @@ namespace Dorneno.Kcs.Documents.Eduarte
                 {
 
                     var serviceConnection = new DeelnemerConnection(HandlerSettings.ApiUrl, message.LogOnName);
-                    serviceConnection.InitConnection();
-
-                    // A reply is sent only when the client connected; otherwise nothing is
-                    // returned to the sender.
-                    if (serviceConnection.ConnectClient != null)
+                    try
                     {
-                        // The ticket stays null, so the reply carries no ticket or file names.
-                        DownloadTicket downloadTicket = null;
+                        serviceConnection.InitConnection();
 
-                        await SendResponseMessage(downloadTicket, message);
+                        // A reply is sent only when the client connected; otherwise nothing is
+                        // returned to the sender.
+                        if (serviceConnection.ConnectClient != null)
+                        {
+                            // The ticket stays null, so the reply carries no ticket or file names.
+                            DownloadTicket downloadTicket = null;
+
+                            await SendResponseMessage(downloadTicket, message);
+                        }
                     }
-                    // Not reached when an exception is thrown above, so the connection is then
-                    // left open.
-                    serviceConnection.CloseConnection();
-                    serviceConnection = null;
+                    finally
+                    {
+                        // Also reached when an exception is thrown above, so the connection is
+                        // always closed.
+                        serviceConnection.CloseConnection();
+                        serviceConnection = null;
+                    }
                 }
 
             }
