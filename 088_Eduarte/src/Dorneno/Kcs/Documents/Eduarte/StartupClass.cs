@@ -21,10 +21,10 @@ namespace Dorneno.Kcs.Documents.Eduarte
 		public void Start()
 		{
 			// This endpoint receives published messages only of the types subscribed here.
-			_bus.Subscribe<Dorneno.Kcs.Documents.Messages.SearchRelatedDocumentToEntity>();
-			_bus.Subscribe<Dorneno.Kcs.Documents.Messages.SearchRelatedDocumentToNative>();
-			_bus.Subscribe<Dorneno.Kcs.Documents.Messages.SearchRelatedFileDocumentToEntity>();
-			_bus.Subscribe<Dorneno.Kcs.Documents.Messages.FileDocumentDownloadRequest>();
+			_bus.Subscribe<Dorneno.Kcs.Documents.Messages.SearchRelatedDocumentToEntity>().GetAwaiter().GetResult();
+			_bus.Subscribe<Dorneno.Kcs.Documents.Messages.SearchRelatedDocumentToNative>().GetAwaiter().GetResult();
+			_bus.Subscribe<Dorneno.Kcs.Documents.Messages.SearchRelatedFileDocumentToEntity>().GetAwaiter().GetResult();
+			_bus.Subscribe<Dorneno.Kcs.Documents.Messages.FileDocumentDownloadRequest>().GetAwaiter().GetResult();
 		}
 	}
 }
