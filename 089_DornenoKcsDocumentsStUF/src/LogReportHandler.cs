@@ -12,7 +12,7 @@ namespace Dorneno.Kcs.Documents.StUF{
     /// <summary>
     /// LogReportHandler
     /// </summary>
-    public sealed class LogReportHandler {
+    public sealed class LogReportHandler : IHandleMessages<AddNewDocumentResponse> {
         #region Private variables and Properties
         private readonly IBus _bus;
         private log4net.ILog _logger;
