@@ -72,7 +72,7 @@ namespace Dorneno.Kcs.Documents.StUF{
         /// <returns></returns>
         private async Task SearchRelatedDocument(SearchRelatedDocumentToEntity message) {
             if (message != null && message.SearchRelatedObject != null && !string.IsNullOrEmpty(message.SearchRelatedObject.ObjectType) &&
-                    EntityFqdn.CASE == message.SearchRelatedObject.ObjectType.ToEntityFqdn() && message.SearchRelatedObject.ObjectSource.ToUpperInvariant().Contains(".STUF")) {
+                    EntityFqdn.CASE == message.SearchRelatedObject.ObjectType.ToEntityFqdn() && message.SearchRelatedObject.ObjectSource != null && message.SearchRelatedObject.ObjectSource.ToUpperInvariant().Contains(".STUF")) {
                 
                 // Every configured handler setting is queried, not only the one matching the
                 // source, so one case may yield a result batch per setting.
