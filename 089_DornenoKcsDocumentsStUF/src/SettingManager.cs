@@ -79,8 +79,9 @@ namespace Dorneno.Kcs.Documents.StUF
             get
             {
                 bool result;
+                string value;
                 // A missing or unparsable value counts as false.
-                if (!bool.TryParse(AppSettings["IAMRESPONSIBLEFORADDOPERATION"], out result))
+                if (!AppSettings.TryGetValue("IAMRESPONSIBLEFORADDOPERATION", out value) || !bool.TryParse(value, out result))
                 {
                     result = false;
                 }
