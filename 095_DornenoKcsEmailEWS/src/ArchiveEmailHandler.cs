@@ -164,7 +164,10 @@ namespace Dorneno.Kcs.Email.EWS
                     using (EWSClient client = new EWSClient(Helper.GetMailbox(emailId)))
                     {
                         //get mail a property set with mimecontent
-                        var fmail = client.GetEmailById("", emailId);
+                        string fileMailbox = string.Empty;
+                        string fileType = string.Empty;
+                        string rawEmailId = Helper.ParseId(emailId, out fileType, out fileMailbox);
+                        var fmail = client.GetEmailById("", rawEmailId);
                         // MIME content is not loaded by default and must be requested explicitly.
                         fmail.Load(new PropertySet(ItemSchema.MimeContent, ItemSchema.Subject));
 
