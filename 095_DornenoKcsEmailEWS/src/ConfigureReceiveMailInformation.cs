@@ -41,9 +41,8 @@ public class ConfigureReceiveMailInformation
         bool useDefaultConfiguration = true; //the value false can be changed in case the configuration xml is setup for an employee
         if (!string.IsNullOrEmpty(configuredXmlvalue) && !string.IsNullOrEmpty(location))
         {
-            // ASCII encoding turns non-ASCII characters into '?', so names and values using them
-            // will not match or will be changed.
-            using (var stream = new MemoryStream(Encoding.ASCII.GetBytes(configuredXmlvalue)))
+            // The XML string is read as text, so non-ASCII names and values are kept as they are.
+            using (var stream = new StringReader(configuredXmlvalue))
             {
                 XPathDocument xDoc = new XPathDocument(stream);
                 XPathNavigator navigator = xDoc.CreateNavigator();
