@@ -46,8 +46,7 @@ namespace Dorneno.Kcs.Email.EWS
                     message.EmailUniqueNumberList.Add(message.EntityId);
                 }
 
-                // The result reflects only the last item deleted, because each iteration
-                // overwrites the flag.
+                // The result is a success only when every item was deleted.
                 var isSuccess = DeleteMailRecords(message.EmailUniqueNumberList);
 
                 response.MessageId = message.MessageId;
@@ -59,20 +58,22 @@ namespace Dorneno.Kcs.Email.EWS
                 {
                     // Unlock email on email coordinnator.
                     var dbManager = new ExternalEntityDataManager();
-                    // Cleanup, unlock and task notification use only the first id, even when
-                    // several were deleted.
-                    dbManager.DeleteExternalEntity(message.EmailUniqueNumberList[0], GetType().Namespace, StringFunctions.ToString(EntityFqdn.Email));
+                    // Cleanup, unlock and task notification run for every deleted id.
+                    foreach (var emailId in message.EmailUniqueNumberList)
+                    {
+                        dbManager.DeleteExternalEntity(emailId, GetType().Namespace, StringFunctions.ToString(EntityFqdn.Email));
 
-                    var unlockEmailRequest = new UnlockEmailRequest { EmailUniqueId = message.EmailUniqueNumberList[0] };
-                    unlockEmailRequest.SessionId = message.SessionId;
-                    unlockEmailRequest.LogOnName = message.LogOnName;
-                    unlockEmailRequest.FromHandler = "Dorneno.Kcs.Email.EWS";
+                        var unlockEmailRequest = new UnlockEmailRequest { EmailUniqueId = emailId };
+                        unlockEmailRequest.SessionId = message.SessionId;
+                        unlockEmailRequest.LogOnName = message.LogOnName;
+                        unlockEmailRequest.FromHandler = "Dorneno.Kcs.Email.EWS";
 
-                    await AldevikBus.Send(this.Bus, ComponentQueueName.EMAIL_COORDINATOR, unlockEmailRequest);
+                        await AldevikBus.Send(this.Bus, ComponentQueueName.EMAIL_COORDINATOR, unlockEmailRequest);
 
-                    //sent message to tasks to update related data (delete email)
-                    var taskRequest = Helper.GetEmailTaskRequest(message, message.EmailUniqueNumberList[0], "", "");
-                    await AldevikBus.Send(this.Bus, ComponentQueueName.TASKS_CDR, taskRequest);
+                        //sent message to tasks to update related data (delete email)
+                        var taskRequest = Helper.GetEmailTaskRequest(message, emailId, "", "");
+                        await AldevikBus.Send(this.Bus, ComponentQueueName.TASKS_CDR, taskRequest);
+                    }
                 }
             }
             catch (Exception ex)
@@ -93,7 +94,7 @@ namespace Dorneno.Kcs.Email.EWS
         }
 
         /// <summary>
-        /// Returns false for a null or empty list, or when the last delete failed or its id was
+        /// Returns false for a null or empty list, or when any delete failed or any id was
         /// null.
         /// </summary>
         public bool DeleteMailRecords(List<string> emailUniqueList)
@@ -101,6 +102,7 @@ namespace Dorneno.Kcs.Email.EWS
             var isDeletedSuccess = false;
             if (emailUniqueList != null && emailUniqueList.Count > 0)
             {
+                isDeletedSuccess = true;
                 emailUniqueList.ForEach(m =>
                 {
                     // The mailbox is looked up before the null check on m, so a null id still
@@ -109,7 +111,11 @@ namespace Dorneno.Kcs.Email.EWS
                     {
                         if (ewsHelper != null && m != null)
                         {
-                            isDeletedSuccess = ewsHelper.DeleteEmail(Helper.ParseId(m));
+                            isDeletedSuccess = ewsHelper.DeleteEmail(Helper.ParseId(m)) && isDeletedSuccess;
+                        }
+                        else
+                        {
+                            isDeletedSuccess = false;
                         }
                     }
                 });
