@@ -157,7 +157,7 @@ namespace Dorneno.Kcs.Email.EWS
                         emailDto = GetMailDto(emailMessage, request.SessionId, _mailbox);
 
                         SetHandlerId(emailDto, request);
-                        emailDto.Mailbox = string.IsNullOrEmpty(_mailbox) ? emailDto.Header.To[0] : _mailbox;
+                        emailDto.Mailbox = string.IsNullOrEmpty(_mailbox) ? emailDto.Header.To.FirstOrDefault() : _mailbox;
                         emailDto.Body = new EmailBodyDto();
                         emailDto.Body.Body = emailMessage.Body.Text;
                         emailDto.Body.AssociatedEmails = HtmlParser.GetEmailList(emailDto.Body.Body);
