@@ -90,6 +90,7 @@ namespace Dorneno.Kcs.Email.EWS
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                entityStatistic = null;
             }
             finally
             {
