@@ -60,7 +60,14 @@ namespace Dorneno.Kcs.Email.EWS
 
                     await SendSearchCompletedNotification();
 
-                    Helper.MoveAutoEmail(autoEmailDtoList);
+                    try
+                    {
+                        Helper.MoveAutoEmail(autoEmailDtoList);
+                    }
+                    catch (Exception moveEx)
+                    {
+                        _logger.Error(moveEx);
+                    }
                 }
                 else
                 {
