@@ -718,7 +718,7 @@ namespace Dorneno.Kcs.Email.EWS
                                         List<UserSettings> userSettings = list.ToList();
 
                                         //keep only the settings that contain this mailbox.
-                                        userSettings = userSettings.FindAll(delegate (UserSettings us) { return us.Value.Contains(mailboxToDelete); });
+                                        userSettings = userSettings.FindAll(delegate (UserSettings us) { return us.Value.Split('|')[0].Split(';').Any(m => string.Compare(m, mailboxToDelete, StringComparison.OrdinalIgnoreCase) == 0); });
                                         if (userSettings.Any())
                                         {
                                             List<UserSettings> userSettingsToDelete = new List<UserSettings>(); //setting that has only one mailbox, so should be deleted
@@ -741,7 +741,7 @@ namespace Dorneno.Kcs.Email.EWS
                                                     }
                                                     else
                                                     {
-                                                        mailboxesInSetting.Remove(mailboxToDelete);
+                                                        mailboxesInSetting.RemoveAt(mailboxesInSetting.FindIndex(m => string.Compare(m, mailboxToDelete, StringComparison.OrdinalIgnoreCase) == 0));
                                                         // The new value keeps the remaining mailboxes joined
                                                         // by ';' and then '|' and the default. If the
                                                         // default was the removed mailbox, the first
