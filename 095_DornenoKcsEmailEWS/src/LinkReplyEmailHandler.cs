@@ -203,9 +203,9 @@ namespace Dorneno.Kcs.Email.EWS
                 string id = emailMessage.Id.UniqueId;
                 if(!string.IsNullOrEmpty(emailSource.ToString()))
                 {
-                    // The id becomes "uid|ARCHIVE"; the encrypted mailbox is passed as a third
-                    // argument but the format has only two placeholders.
-                    id = HandlerSettings.IsMailboxWiseAccessEnabled ? string.Format("{0}|{1}",id, emailSource.ToString(), Cryptographer.Encrypt(mailbox)) :  string.Format("{0}|{1}",id, emailSource.ToString());
+                    // The id becomes "uid|ARCHIVE", followed by the encrypted mailbox when
+                    // mailbox-wise access is enabled.
+                    id = HandlerSettings.IsMailboxWiseAccessEnabled ? string.Format("{0}|{1}|{2}",id, emailSource.ToString(), Cryptographer.Encrypt(mailbox)) :  string.Format("{0}|{1}",id, emailSource.ToString());
                 }
 
                 ed.Header.Uid = id;
@@ -246,7 +246,7 @@ namespace Dorneno.Kcs.Email.EWS
                     replyText = HtmlParser.ToPlaintext(replyText);
                     // Keeps only the text before the quoted original, so the task gets just the
                     // reply; for example "Thanks--- Original message ---Hi" gives "Thanks".
-                    replyText = replyText.Split(new[] { "--- Original message ---" }, StringSplitOptions.RemoveEmptyEntries)[0];
+                    replyText = replyText.Split(new[] { "--- Original message ---" }, StringSplitOptions.None)[0];
                 }
 
                 HandleTaskRelatedEmailRequest htrer = Helper.GetEmailTaskRequest(requestMessage, requestMessage.ArchiveEmail.Header.Uid, archiveMail.Id, replyText);
