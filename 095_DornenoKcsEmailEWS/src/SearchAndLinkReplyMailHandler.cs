@@ -65,9 +65,9 @@ namespace Dorneno.Kcs.Email.EWS
                         foreach (EmailMessage email in emailList)
                         {
                             // Addresses compare case-insensitively against the first To recipient
-                            // only; a mail without To recipients throws, and the exception is
-                            // reported as the error message.
+                            // only; a mail without To recipients is skipped.
                             if (string.Compare(email.From.Address, from, true) == 0
+                                && email.ToRecipients.Any()
                                 && string.Compare(email.ToRecipients[0].Address, to, true) == 0)
                             {
                                 // The first matching mail wins; later matches are ignored.
@@ -85,7 +85,7 @@ namespace Dorneno.Kcs.Email.EWS
                     }
                     
                     // isLinked means a link request was handed over, not that the link exists;
-                    // LinkMails logs its own failures and still returns normally.
+                    // LinkMails logs its own failures and rethrows them.
                     if (replyEmailDto != null && requestMessage.ArchiveEmail != null)
                     {
                         _logger.Debug("Found reply mail with uid:" +  replyEmailDto.Id);
@@ -162,15 +162,15 @@ namespace Dorneno.Kcs.Email.EWS
                 emailDto.Header.Sender = emailMessage.From.Address;
                 emailDto.Header.Subject = emailMessage.Subject;
                 emailDto.Header.To = emailMessage.ToRecipients.Any() ? emailMessage.ToRecipients.Select(recipient => recipient.Address).ToList() : new List<string>();
-                // The id becomes "uniqueId|source".
+                // The id becomes "uniqueId|source", plus the encrypted mailbox when mailbox-wise access is enabled.
                 string id = emailMessage.Id.UniqueId;
 
                 if (!string.IsNullOrEmpty(emailSource.ToString()))
                 {
-                    // Both branches produce the same "uniqueId|source" string; the encrypted
-                    // mailbox is a surplus format argument and never appears in the id.
+                    // With mailbox-wise access the encrypted mailbox is appended as a third part;
+                    // otherwise the id is "uniqueId|source".
                     id = (HandlerSettings.IsMailboxWiseAccessEnabled) ?
-                        string.Format("{0}|{1}", id, emailSource.ToString(), Cryptographer.Encrypt(mailbox))
+                        string.Format("{0}|{1}|{2}", id, emailSource.ToString(), Cryptographer.Encrypt(mailbox))
                         : string.Format("{0}|{1}", id, emailSource.ToString());
                 }
                 emailDto.Header.Uid = id;
@@ -184,7 +184,7 @@ namespace Dorneno.Kcs.Email.EWS
 
         /// <summary>
         /// The archived mail is the link source and the reply the marked target; any failure is
-        /// logged and not rethrown.
+        /// logged and rethrown.
         /// </summary>
         private async Task LinkMails(EmailDto archiveMail, EmailDto replyMail, Message requestMessage)
         {            
@@ -212,6 +212,7 @@ namespace Dorneno.Kcs.Email.EWS
             catch (Exception ex)
             {
                 _logger.Error("LinkMails - Failed to link archive and reply mail.", ex);
+                throw;
             }
         }
         private async Task SendCreateOrUpdateEntityLinkRequestMessage(List<EntityLinkDto> entityLinkDtoList, Message requestMessage)
