@@ -41,6 +41,7 @@ namespace Dorneno.Kcs.Email.EWS
         #region Methods
         public async Task Handle(SearchRelatedAttachmentToEmailRequest message)
         {
+            bool resultsSent = false;
             try
             {
                 await Task.Run(() =>
@@ -49,6 +50,7 @@ namespace Dorneno.Kcs.Email.EWS
                     // an AggregateException caught below.
                     SendSearchStartedNotification(message).Wait();
                     SearchAttachments(message.EmailDto, message).Wait();
+                    resultsSent = true;
                     SendSearchCompletedNotification(message).Wait();
                 });
 
@@ -56,9 +58,12 @@ namespace Dorneno.Kcs.Email.EWS
             catch (Exception exc)
             {
                 _logger.Error(exc);
-                // On failure a null result list is still sent so the searcher is not left waiting,
-                // then completed is sent if started was.
-                await SendResponseMessage(null, message);
+                // On failure before results were sent a null result list is sent so the searcher is
+                // not left waiting, then completed is sent if started was.
+                if (!resultsSent)
+                {
+                    await SendResponseMessage(null, message);
+                }
                 await SendSearchCompletedNotification(message);
             }
         }
@@ -153,9 +158,9 @@ namespace Dorneno.Kcs.Email.EWS
                     MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                     UniqueId = requestMessage.UniqueId
                 }.InstantiateFrom(requestMessage);
-                // Cleared before sending so a repeated call cannot send completed twice.
-                isSearchStartedMessageSent = false;
+                // Cleared after a successful send so a repeated call cannot send completed twice.
                 await AldevikBus.Send(_bus, HubQueueName.EMAIL, searchCompleted);
+                isSearchStartedMessageSent = false;
             }
         }
         #endregion
