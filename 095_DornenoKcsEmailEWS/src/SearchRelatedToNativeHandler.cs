@@ -191,9 +191,8 @@ namespace Dorneno.Kcs.Email.EWS
             emailDto.Header.Cc = emailMessage.CcRecipients.Any() ? emailMessage.CcRecipients.Select(recipient => recipient.Address).ToList() : new List<string>();
 
             emailDto.Header.Date = emailMessage.DateTimeReceived;
-            // Mailbox is the first To recipient, which throws when the message has no To
-            // recipient.
-            emailDto.Mailbox = emailMessage.ToRecipients[0].Address;
+            // Mailbox is the mailbox the message was fetched from.
+            emailDto.Mailbox = mailbox;
             emailDto.Header.ReplyTo = emailMessage.ReplyTo.Any() ? emailMessage.ReplyTo.First().Address : string.Empty;
             emailDto.Header.Subject = emailMessage.Subject;
 
