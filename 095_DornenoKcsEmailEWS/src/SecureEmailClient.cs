@@ -71,11 +71,20 @@ namespace Dorneno.Kcs.Email.EWS
                         }
                         else
                         {
-                            Attachment attachment = new Attachment(attachmentDto.FileName)
+                            string uploadPath = ConfigurationSettings.GetHandlerSettingByKey("Dorneno.Kcs.Files.Cdr", "FILEUPLOADPATH");
+                            string physicalPath = StringFunctions.GetPhysicalFileName(attachmentDto.FileName, uploadPath);
+                            // The file must lie in the upload folder or in the application's temp folder,
+                            // where download tickets (merged documents) are kept.
+                            if (!string.IsNullOrEmpty(physicalPath)
+                                && new[] { uploadPath, StringFunctions.GetApplicationTempFolderPath() }.Any(folder => !string.IsNullOrEmpty(folder)
+                                    && ToAbsoluteUri(folder.Replace("\\", "/").TrimEnd('/') + "/").IsBaseOf(ToAbsoluteUri(physicalPath.Replace("\\", "/")))))
                             {
-                                Name = attachmentDto.Name
-                            };
-                            outMail.Attachments.Add(attachment);
+                                Attachment attachment = new Attachment(physicalPath)
+                                {
+                                    Name = attachmentDto.Name
+                                };
+                                outMail.Attachments.Add(attachment);
+                            }
                         }
                     }
                 }
@@ -265,8 +274,11 @@ namespace Dorneno.Kcs.Email.EWS
                                                 Logger.Error("Image Url is not permitted " + imgUrl);
                                                 continue;
                                             }
-                                            var clientWeb = new WebClient();
-                                            byte[] imgContent = clientWeb.DownloadData(imgUri);
+                                            byte[] imgContent;
+                                            using (var clientWeb = new WebClient())
+                                            {
+                                                imgContent = clientWeb.DownloadData(imgUri);
+                                            }
                                             string imageExtension = Path.GetExtension(imgUrl);
                                             if (!string.IsNullOrEmpty(imageExtension))
                                             {
