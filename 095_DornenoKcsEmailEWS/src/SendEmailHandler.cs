@@ -70,6 +70,7 @@ namespace Dorneno.Kcs.Email.EWS
                     if (requestMessage.SendAsAppointment)
                     {
                         SendAppointment(requestMessage);
+                        await SendResponseMessage(string.IsNullOrEmpty(requestMessage.UserId) ? ActionResult.Error : ActionResult.Success, requestMessage, requestMessage.EmailDetail, requestMessage.OriginalSagaUniqueId);
                     }
                     else
                     {
@@ -146,7 +147,8 @@ namespace Dorneno.Kcs.Email.EWS
                     using (SecureEmailClient emailClient = new SecureEmailClient())
                     {
                         MailMessage mailMessage = emailClient.SendSecureEmailThroughSmtp(requestMessage);
-                        ProcessMailMessage(mailMessage, requestMessage);
+                        if (mailMessage != null)
+                            ProcessMailMessage(mailMessage, requestMessage);
                         await SendResponseMessage(mailMessage != null ? ActionResult.Success : ActionResult.Error, requestMessage, emailData, requestMessage.OriginalSagaUniqueId);
                     }
                 }
@@ -212,6 +214,7 @@ namespace Dorneno.Kcs.Email.EWS
 
                         string emailContent = requestMessage.EmailDetail.Body.Body;
                         mailMessage.Body = ReplaceImgSrcWithContentId(mailMessage, emailContent, requestMessage.SendEmailRequestFrom);
+                        mailMessage.Body.BodyType = requestMessage.EmailDetail.Body.IsBodyHtml ? BodyType.HTML : BodyType.Text;
 
                         if (requestMessage.EmailDetail.AttachmentList != null)
                         {
@@ -234,7 +237,11 @@ namespace Dorneno.Kcs.Email.EWS
                                     }
                                     else
                                     {
-                                        mailMessage.Attachments.AddFileAttachment(attachmentDto.Name, attachmentDto.FileName);
+                                        string forwardFilePath = StringFunctions.GetPhysicalFileName(attachmentDto.FileName, ConfigurationSettings.GetHandlerSettingByKey("Dorneno.Kcs.Files.Cdr", "FILEUPLOADPATH"));
+                                        if (!string.IsNullOrEmpty(forwardFilePath))
+                                        {
+                                            mailMessage.Attachments.AddFileAttachment(attachmentDto.Name, forwardFilePath);
+                                        }
                                     }
                                 }
                             }
@@ -263,6 +270,7 @@ namespace Dorneno.Kcs.Email.EWS
                         {
                             _logger.Error(ex.InnerException);
                         }
+                        await SendResponseMessage(ActionResult.Error, requestMessage, emailData, requestMessage.OriginalSagaUniqueId);
                     }
                 }
             }
@@ -299,7 +307,7 @@ namespace Dorneno.Kcs.Email.EWS
                 archiveMessage.UserId = requestMessage.UserId;
                 archiveMessage.SessionId = requestMessage.SessionId;
                 archiveMessage.EntityId = emailData.Id;
-                Bus.SendLocal(archiveMessage);
+                Bus.SendLocal(archiveMessage).GetAwaiter().GetResult();
             }
         }
 
@@ -321,6 +329,7 @@ namespace Dorneno.Kcs.Email.EWS
                         {
                             mailMessage.Attachments.AddFileAttachment($"image{preIndex.ToString()}", imageContent.Content);
                             mailMessage.Attachments[preIndex - 1].IsInline=true;
+                            mailMessage.Attachments[preIndex - 1].ContentId = $"image{preIndex.ToString()}";
                             preIndex++;
                         }
                     }
@@ -374,9 +383,15 @@ namespace Dorneno.Kcs.Email.EWS
                                                         imagePathUrl = StringFunctions.GetPhysicalPathForWeb() + "/" + imagePathUrl;
                                                     }
                                                     imagePathUrl = imagePathUrl.Replace("\\", "/");
-                                                    WebClient myWebClient = new WebClient();
                                                     Uri imageUri = ResolveImageUri(imagePathUrl);
-                                                    byte[] imageBytes = imageUri != null ? myWebClient.DownloadData(imageUri) : null;
+                                                    byte[] imageBytes = null;
+                                                    if (imageUri != null)
+                                                    {
+                                                        using (WebClient myWebClient = new WebClient())
+                                                        {
+                                                            imageBytes = myWebClient.DownloadData(imageUri);
+                                                        }
+                                                    }
                                                     string extension = Path.GetExtension(imagePathUrl);
                                                     if (!string.IsNullOrEmpty(extension))
                                                     {
@@ -518,7 +533,7 @@ namespace Dorneno.Kcs.Email.EWS
                 {
                     requestMessage.LoadedEmail.ObjectSource = this.GetType().Namespace;
                     // Create search dto to find the archived sent reply email's stringrepresentation in ContactHistory
-                    SearchDto searchDto = GetSearchDtoForReplyMail(mailMessage.Subject, mailMessage.From.Address, mailMessage.ToRecipients[0].Address);
+                    SearchDto searchDto = GetSearchDtoForReplyMail(mailMessage.Subject, mailMessage.From.Address, mailMessage.ToRecipients.Count > 0 ? mailMessage.ToRecipients[0].Address : string.Empty);
                     await SendLinkReplyEmailRequestMessage(searchDto, requestMessage, mailMessage);
                 }
 
@@ -652,7 +667,7 @@ namespace Dorneno.Kcs.Email.EWS
                 deleteMessage.UserId = requestMessage.UserId;
                 deleteMessage.EmailUniqueNumberList =listOfEmailUids;
                 deleteMessage.SessionId = requestMessage.SessionId;
-                Bus.SendLocal(deleteMessage);
+                Bus.SendLocal(deleteMessage).GetAwaiter().GetResult();
             }
         }
 
@@ -765,6 +780,7 @@ namespace Dorneno.Kcs.Email.EWS
 
                 SendEmailResponse response = m.InstantiateFrom<DeleteEmailResponse, SendEmailResponse>(message);
                 await AldevikBus.Send(Bus, ComponentQueueName.BASKET_NATIVE, response);
+                this.MarkAsComplete();
             }
             catch (Exception ex)
             {
