@@ -94,16 +94,16 @@ public class ConfigureReceiveMailInformation
         bool useDefaultConfiguration = true;
         if (!string.IsNullOrEmpty(configurationXml) && !string.IsNullOrEmpty(location))
         {
-            // The XML is encoded as ASCII, so any non-ASCII character becomes '?' before parsing.
-            using (MemoryStream configurationMemoryStream = new MemoryStream(Encoding.ASCII.GetBytes(configurationXml)))
+            // The XML string is read directly, so every character is kept as it is.
+            using (StringReader configurationMemoryStream = new StringReader(configurationXml))
             {
                 XPathDocument configurationXmlDocument = new XPathDocument(configurationMemoryStream);
                 XPathNavigator configurationXmlNavigator = configurationXmlDocument.CreateNavigator();
                 // The location is upper-cased and compared against the NAME attribute after
                 // whitespace is trimmed. NAME values in the XML must therefore be upper case to
-                // match. The location is inserted into the expression as it is, so a location that
-                // contains an apostrophe makes the expression invalid and Compile throws.
-                XPathExpression locationConfigurationXpathInformation = configurationXmlNavigator.Compile("EMAILCONFIGURATIONS/LOCATION[normalize-space(@NAME)='" + location.ToUpperInvariant() + "']");
+                // match. The location is inserted into the expression as a quoted XPath literal, so
+                // quote characters in it are matched as text.
+                XPathExpression locationConfigurationXpathInformation = configurationXmlNavigator.Compile("EMAILCONFIGURATIONS/LOCATION[normalize-space(@NAME)=" + toXPathLiteral(location.ToUpperInvariant()) + "]");
                 XPathNodeIterator configurationInformationNodeIterator = configurationXmlNavigator.Select(locationConfigurationXpathInformation);
                 if ((null != configurationInformationNodeIterator) && (configurationInformationNodeIterator.Count > 0))
                 {
@@ -193,6 +193,22 @@ public class ConfigureReceiveMailInformation
         }
 
         return useDefaultConfiguration;
+    }
+
+    /// <summary>
+    /// Returns the value as an XPath string literal.
+    /// </summary>
+    private static string toXPathLiteral(string value)
+    {
+        if (!value.Contains("'"))
+        {
+            return "'" + value + "'";
+        }
+        if (!value.Contains("\""))
+        {
+            return "\"" + value + "\"";
+        }
+        return "concat('" + value.Replace("'", "',\"'\",'") + "')";
     }
     #endregion [Private Methods]
 
