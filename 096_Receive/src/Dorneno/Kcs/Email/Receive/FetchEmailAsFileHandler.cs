@@ -79,10 +79,10 @@ namespace Dorneno.Kcs.Email.Receive
 
                     // Save email to file.
                     filePath = Path.Combine(StringFunctions.GetApplicationTempFolderPath(), Guid.NewGuid().ToString() + ".eml");
-                    bool success = mail.SaveEml(filePath);
+                    bool success = mail != null && mail.SaveEml(filePath);
                 }
 				// Create download ticket.
-				ticket = DownloadTicket.CreateFromFile(filePath, message.SessionId, Path.GetDirectoryName(filePath));
+				ticket = mail != null ? DownloadTicket.CreateFromFile(filePath, message.SessionId, Path.GetDirectoryName(filePath)) : null;
 				if (ticket != null)
 				{
 					response.DownloadTicketId = ticket.TicketId;
