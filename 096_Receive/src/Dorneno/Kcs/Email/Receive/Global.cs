@@ -175,6 +175,7 @@ namespace Dorneno.Kcs.Email.Receive
         public bool DeleteEmailWithUniqueEmailId(List<string> emailUniqueIdList)
         {
             bool isDeleted = false;
+            bool anyDeleteTried = false;
             ConnectToMailServer();
 
             Authenticate();
@@ -202,10 +203,11 @@ namespace Dorneno.Kcs.Email.Receive
                             {
                                 // Deleting the mail permanently from its folder
                                 SelectMailbox(mailBoxName, emailSource);
-                                // The result reflects only the last id that reached this line. Ids
-                                // without a source part, or whose source maps to no folder name,
-                                // are skipped silently.
-                                isDeleted = _client.DeleteEmailPermanently(ParseId(emailId));
+                                // The result is true only when every id that reached this line was
+                                // deleted. Ids without a source part, or whose source maps to no
+                                // folder name, are skipped silently.
+                                isDeleted = _client.DeleteEmailPermanently(ParseId(emailId)) && (isDeleted || !anyDeleteTried);
+                                anyDeleteTried = true;
                             }
 
                         }
@@ -388,6 +390,7 @@ namespace Dorneno.Kcs.Email.Receive
 
                 foreach (var uid in emailIdList)
                 {
+                    newMail = string.Empty;
                     if (!string.IsNullOrEmpty(uid))
                     {
                         _client.ArchiveEmail(uid, configureMailInformation.ArchiveFolderName, out newMail);
@@ -463,27 +466,34 @@ namespace Dorneno.Kcs.Email.Receive
                 ConnectToMailServer();
                 Authenticate();
 
-                switch (emailSource)
+                try
                 {
-                    case EmailSource.EmailInBox:
-                        mailBox = configureMailInformation.MailReceiverBox;
-                        break;
-                    case EmailSource.EmailSentBox:
-                        mailBox = configureMailInformation.SentBoxFolderName;
-                        break;
-                    case EmailSource.ArchiveEmail:
-                        mailBox = configureMailInformation.ArchiveFolderName;
-                        break;
-                    case EmailSource.CallbackNoteEmail:
-                        mailBox = configureMailInformation.CallbackNoteFolderName;
-                        break;
-                }
+                    switch (emailSource)
+                    {
+                        case EmailSource.EmailInBox:
+                            mailBox = configureMailInformation.MailReceiverBox;
+                            break;
+                        case EmailSource.EmailSentBox:
+                            mailBox = configureMailInformation.SentBoxFolderName;
+                            break;
+                        case EmailSource.ArchiveEmail:
+                            mailBox = configureMailInformation.ArchiveFolderName;
+                            break;
+                        case EmailSource.CallbackNoteEmail:
+                            mailBox = configureMailInformation.CallbackNoteFolderName;
+                            break;
+                    }
 
-                // An unmatched source leaves the mailbox empty, and nothing is fetched.
-                if (!string.IsNullOrEmpty(mailBox))
+                    // An unmatched source leaves the mailbox empty, and nothing is fetched.
+                    if (!string.IsNullOrEmpty(mailBox))
+                    {
+                        SelectMailbox(mailBox, emailSource);
+                        requestedMail = FetchMail(uid);
+                    }
+                }
+                finally
                 {
-                    SelectMailbox(mailBox, emailSource);
-                    requestedMail = FetchMail(uid);
+                    Disconnect();
                 }
 
             }
