@@ -381,10 +381,11 @@ namespace Dorneno.Kcs.Email.Receive
             get
             {
                 bool showReplyTask = false;
+                string showReplyValue;
 
                 // Both operands are evaluated. An unparsable value makes TryParse return false, so
                 // the result is false.
-                return (bool.TryParse(AppSettings["SHOWREPLIEDTASKEMAIL"] , out showReplyTask) & showReplyTask);
+                return (AppSettings.TryGetValue("SHOWREPLIEDTASKEMAIL" , out showReplyValue) & bool.TryParse(showReplyValue , out showReplyTask) & showReplyTask);
             }
         }
 
@@ -419,14 +420,6 @@ namespace Dorneno.Kcs.Email.Receive
 
         public static void RefreshAppSettings()
         {
-            #region get current logginglevel
-
-            // The old level must be read before the settings are reloaded, so a change can be
-            // detected afterwards.
-            var oldLoggingLevel = LoggingLevel;
-
-            #endregion get current logginglevel
-
             //Check that we've already read the configuration values.
             if (_settings == null)
             {
@@ -434,6 +427,14 @@ namespace Dorneno.Kcs.Email.Receive
                 // compare.
                 return; //If the settings are not initialized, there is no need to reload them.
             }
+
+            #region get current logginglevel
+
+            // The old level must be read before the settings are reloaded, so a change can be
+            // detected afterwards.
+            var oldLoggingLevel = LoggingLevel;
+
+            #endregion get current logginglevel
 
             FillSettings(); //Re-read configuration values.
 
