@@ -37,9 +37,8 @@ namespace Dorneno.Kcs.Email.Send
                 icalendar.AppendLine(string.Format(CultureInfo.InvariantCulture, "DTEND:{0:yyyyMMddTHHmmssZ}", requestMessage.AppointmentEnd.ToUniversalTime()));
                 icalendar.AppendLine("LOCATION:");
                 icalendar.AppendLine(string.Format(CultureInfo.InvariantCulture, "UID:{0}@calendar.example", Guid.NewGuid()));
-                // The body is inserted unescaped, so commas, semicolons or line breaks in it are
-                // not escaped as the summary is.
-                icalendar.AppendLine(string.Format(CultureInfo.InvariantCulture, "DESCRIPTION:{0}", mailMessage.Body));
+                // The body is escaped in the same way as the summary.
+                icalendar.AppendLine(string.Format(CultureInfo.InvariantCulture, "DESCRIPTION:{0}", EncodeSummary(mailMessage.Body)));
                 icalendar.AppendLine(string.Format(CultureInfo.InvariantCulture, "SUMMARY:{0}", EncodeSummary(mailMessage.Subject)));
                 icalendar.AppendLine(string.Format(CultureInfo.InvariantCulture, "ORGANIZER:MAILTO:{0}", mailMessage.From.Address));
                 icalendar.AppendLine(string.Format(CultureInfo.InvariantCulture, "ATTENDEE;CN=\"{0}\";RSVP=TRUE:mailto:{1}", mailMessage.To[0].DisplayName, mailMessage.To[0].Address));
@@ -83,7 +82,7 @@ namespace Dorneno.Kcs.Email.Send
             // characters would be doubled again. Example: "a,b" becomes "a\,b".
             summary = summary.Replace("\\", "\\\\");
             summary = summary.Replace(",", "\\,");
-            summary = summary.Replace(":", "\\:");
+            summary = summary.Replace("\r\n", "\\n").Replace("\n", "\\n").Replace("\r", "\\n");
             summary = summary.Replace(";", "\\;");
             return summary;
         }
