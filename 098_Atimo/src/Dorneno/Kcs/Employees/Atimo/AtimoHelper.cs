@@ -55,9 +55,9 @@ namespace Dorneno.Kcs.Employees.Atimo
                 // Employees without an email address cannot be matched and are left unchanged.
                 if (!string.IsNullOrEmpty(dto.EmailAddress))
                 {
-                    // Keys are upper-cased with the invariant culture to match how InitCache
-                    // stores them.
-                    string key = dto.EmailAddress.ToUpperInvariant();
+                    // Keys are trimmed and upper-cased with the invariant culture to match how
+                    // InitCache stores them.
+                    string key = dto.EmailAddress.Trim().ToUpperInvariant();
 
                     if (AtimoCache.ContainsKey(key))
                     {
@@ -72,13 +72,13 @@ namespace Dorneno.Kcs.Employees.Atimo
                                 dto.Skills = new List<SkillDto>();
                             }
 
-                            // Skills from the database are trimmed and added only if no existing
+                            // Skills from the database are trimmed and added only if non-empty and no existing
                             // skill has the same name ignoring case; existing skills are never
                             // removed.
                             foreach (var item in AtimoCache[key].Expertises)
                             {
                                 var employeeSkill = new SkillDto { Name = item.Trim(), Description = item.Trim(), EmployeeId = dto.Id };
-                                if (!dto.Skills.Exists(s => string.Compare(s.Name, employeeSkill.Name, StringComparison.OrdinalIgnoreCase) == 0))
+                                if (!string.IsNullOrEmpty(employeeSkill.Name) && !dto.Skills.Exists(s => string.Compare(s.Name, employeeSkill.Name, StringComparison.OrdinalIgnoreCase) == 0))
                                 {
                                     dto.Skills.Add(employeeSkill);
                                 }
@@ -171,8 +171,8 @@ namespace Dorneno.Kcs.Employees.Atimo
                                     if (reader["EMPLOYEE_SKILLS"] != null && reader["EMPLOYEE_SKILLS"] != DBNull.Value && !string.IsNullOrEmpty(reader["EMPLOYEE_SKILLS"].ToString()))
                                     {
                                         // Skills are stored as one semicolon-separated column;
-                                        // entries are trimmed later in SetAtimoData, and empty
-                                        // entries are kept.
+                                        // entries are trimmed later in SetAtimoData, where empty
+                                        // entries are skipped.
                                         var values = reader["EMPLOYEE_SKILLS"].ToString().Split(';');
                                         acr.Expertises = values;
                                     }
