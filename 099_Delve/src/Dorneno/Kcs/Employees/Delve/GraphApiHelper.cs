@@ -126,7 +126,10 @@ namespace Dorneno.Kcs.Employees.Delve
 							}
 							if (HandlerSettings.SyncFields.ToUpperInvariant().Contains("PHONENUMBER"))
 							{
-								result.PhoneNumber = GetStringValue(jobject, "businessPhones");
+								JArray businessPhones = jobject["businessPhones"] as JArray;
+								result.PhoneNumber = businessPhones != null
+									? (businessPhones.Count > 0 ? businessPhones[0].ToString() : string.Empty)
+									: GetStringValue(jobject, "businessPhones");
 							}
 							if (HandlerSettings.SyncFields.ToUpperInvariant().Contains("PROXY"))
 							{
