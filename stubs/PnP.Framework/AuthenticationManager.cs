@@ -7,7 +7,7 @@ using System.Text;
 
 namespace PnP.Framework
 {
-    public class AuthenticationManager
+    public class AuthenticationManager : IDisposable
     {
         readonly string _clientId;
         readonly string _tenantId;
@@ -30,6 +30,11 @@ namespace PnP.Framework
             var payload = Encode("{\"aud\":\"" + audience + "\",\"appid\":\"" + _clientId + "\",\"tid\":\"" + _tenantId +
                 "\",\"iat\":" + now + ",\"exp\":" + (now + 3600) + "}");
             return header + "." + payload + ".";
+        }
+
+        public void Dispose()
+        {
+            // The stand-in holds nothing open: the certificate is closed in the constructor.
         }
 
         static string Encode(string json)

@@ -86,15 +86,16 @@ namespace Dorneno.Kcs.Employees.Delve
 
             try
             {
-                AuthenticationManager authenticationManager = new AuthenticationManager(
+                using (AuthenticationManager authenticationManager = new AuthenticationManager(
                                                                     HandlerSettings.ClientId,
                                                                     HandlerSettings.ClientCertificate,
                                                                     HandlerSettings.ClientCertificatePassword,
-                                                                    HandlerSettings.TenantId);
-
-                // The token is requested for ApiUrl as configured, before any address is formatted
-                // into it.
-                token = authenticationManager.GetAccessToken(HandlerSettings.ApiUrl);
+                                                                    HandlerSettings.TenantId))
+                {
+                    // The token is requested for ApiUrl as configured, before any address is formatted
+                    // into it.
+                    token = authenticationManager.GetAccessToken(HandlerSettings.ApiUrl);
+                }
             }
             catch (Exception ex)
             {
