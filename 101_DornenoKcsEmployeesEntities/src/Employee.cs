@@ -473,6 +473,7 @@ namespace Dorneno.Kcs.Employees.Entities
                 employeeDto = new Employees.Dtos.EmployeeDto(); 
 
                 employeeDto.Id = employeeEntity.Id;
+                employeeDto.DepartmentId = employeeEntity.DepartmentId;
                 employeeDto.Department = Department.ToDto(employeeEntity.Department);
                 employeeDto.LogOnUserId = employeeEntity.LogOnUserId;
                 employeeDto.PictureData = employeeEntity.PictureData;
