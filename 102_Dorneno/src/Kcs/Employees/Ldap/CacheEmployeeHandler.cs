@@ -233,7 +233,7 @@ namespace Dorneno.Kcs.Employees.Ldap
                                 // A department counts as deleted when no LDAP employee refers to
                                 // it, compared case-insensitively; departments with no current
                                 // members are therefore marked deleted too.
-                                var deletedDeptList = departmentList.Where(e => !ldapEmployeeList.Any(l => l.DepartmentId.ToLower() == e.Id.ToLower())).ToList<DepartmentDto>();
+                                var deletedDeptList = departmentList.Where(e => !ldapEmployeeList.Any(l => string.Equals(l.DepartmentId, e.Id, StringComparison.OrdinalIgnoreCase))).ToList<DepartmentDto>();
                                 _logger.Debug("Deleted dept list " + deletedDeptList.Count);
                                 if (deletedDeptList != null && deletedDeptList.Count > 0)
                                 {
@@ -464,9 +464,10 @@ namespace Dorneno.Kcs.Employees.Ldap
                             EmployeeDto emp = helper.GetEmployeeFrom(entry);
                             if (emp != null)
                             {
-                                // A substring test on the raw setting: any root text found
-                                // anywhere in LDAPNNPQUERYROOT counts as NNP.
-                                emp.IsNNP = HandlerSettings.AppSettings["LDAPNNPQUERYROOT"].Contains(queryRoot);
+                                // The root counts as NNP only when it equals the root part of
+                                // an LDAPNNPQUERYROOT entry.
+                                emp.IsNNP = !string.IsNullOrEmpty(HandlerSettings.AppSettings["LDAPNNPQUERYROOT"])
+                                    && HandlerSettings.AppSettings["LDAPNNPQUERYROOT"].Split(';').Any(r => string.Equals(r.Split('|')[0], queryRoot, StringComparison.Ordinal));
                                 if (emp.IsNNP)
                                 {
                                     emp.EnabledNotification = IsEnabledNotification(queryRoot);
