@@ -29,16 +29,16 @@ namespace Dorneno.Kcs.Employees.Ldap
                     // so the raw setting can contain characters XML would reject.
                     clusterDepartmentConfiguration = Utility.EncodeSpecialCharacters(clusterDepartmentConfiguration);
                     var csvItems = from clusterDepartment in XDocument.Parse(clusterDepartmentConfiguration).Descendants("ClusterDepartment")
-                                   where clusterDepartment.HasAttributes && (!string.IsNullOrEmpty(clusterDepartment.Attribute("ClusterAbbr").Value) || !string.IsNullOrEmpty(clusterDepartment.Attribute("DepartmentAbbr").Value))
+                                   where clusterDepartment.HasAttributes && (!string.IsNullOrEmpty((string)clusterDepartment.Attribute("ClusterAbbr")) || !string.IsNullOrEmpty((string)clusterDepartment.Attribute("DepartmentAbbr")))
                                    select new
                                    {
                                        // Keys are lowercased here to match the lowercased
                                        // department name in SetClusterDepartment; the first entry
                                        // for each key wins and later duplicates are ignored.
-                                       clusterAbbr = clusterDepartment.Attribute("ClusterAbbr").Value.ToLowerInvariant(),
-                                       clusterName = Utility.DecodeSpecialCharacters(clusterDepartment.Attribute("ClusterName").Value),
-                                       departmentAbbr = clusterDepartment.Attribute("DepartmentAbbr").Value.ToLowerInvariant(),
-                                       departmentName = Utility.DecodeSpecialCharacters(clusterDepartment.Attribute("DepartmentName").Value)
+                                       clusterAbbr = ((string)clusterDepartment.Attribute("ClusterAbbr") ?? string.Empty).ToLowerInvariant(),
+                                       clusterName = Utility.DecodeSpecialCharacters((string)clusterDepartment.Attribute("ClusterName") ?? string.Empty),
+                                       departmentAbbr = ((string)clusterDepartment.Attribute("DepartmentAbbr") ?? string.Empty).ToLowerInvariant(),
+                                       departmentName = Utility.DecodeSpecialCharacters((string)clusterDepartment.Attribute("DepartmentName") ?? string.Empty)
                                    };
 
                     _clusterList = new Dictionary<string, string>();
