@@ -2,6 +2,7 @@ using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Configuration.Dtos;
 using Dorneno.Kcs.Core.Global;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Dorneno.Kcs.Employees.Ldap
 {
@@ -594,7 +595,7 @@ namespace Dorneno.Kcs.Employees.Ldap
             configuration.Name = "LDAPFIELDPICTURE";
             configuration.Value = @"";
             configuration.NamespaceFqdn = this.GetType().Namespace;
-            configuration.HelpContextKey = "HELP_LDAPFIELDMOBILE_CONFIGURATION";
+            configuration.HelpContextKey = "HELP_LDAPFIELDPICTURE_CONFIGURATION";
             configuration.ValueType = ConfigurationValueType.String;
             configuration.LastChangedDate = System.DateTime.Now;
             configuration.IsEncrypted = false;
@@ -778,8 +779,8 @@ namespace Dorneno.Kcs.Employees.Ldap
             settingsList.Add(configuration);
 
             configuration = new ConfigurationVariableDto();
-            // A second entry with this same Name is added further down with DisplayOrder 12.
-            // Nothing here removes duplicates, so the returned list holds both.
+            // A second block with this same Name follows further down with DisplayOrder 12. It is
+            // only added when no entry of that name is already in the list.
             configuration.Name = "REQUESTDELAYTIME";
             configuration.Value = "0";
             configuration.NamespaceFqdn = this.GetType().Namespace;
@@ -842,7 +843,8 @@ namespace Dorneno.Kcs.Employees.Ldap
             configuration.NameKey = "HANDLERSETTINGNAME_REQUESTDELAYTIME";
             configuration.DisplayOrder = 12;
             configuration.IsEnvironmentDependant = EnvironmentDependancyStatus.NotDependant;
-            settingsList.Add(configuration);
+            if (!settingsList.Any(s => s.Name == configuration.Name))
+                settingsList.Add(configuration);
 
             configuration = new ConfigurationVariableDto();
             configuration.Name = "SEARCHSCOPE";
