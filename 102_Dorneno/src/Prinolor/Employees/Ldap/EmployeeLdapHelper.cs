@@ -283,7 +283,8 @@ namespace Dorneno.Kcs.Employees.Ldap
             string imageExt = ".jpg";
             try
             {
-                System.Drawing.Image picture = System.Drawing.Image.FromStream(new System.IO.MemoryStream(imageContent));
+                using (var pictureStream = new System.IO.MemoryStream(imageContent))
+                using (System.Drawing.Image picture = System.Drawing.Image.FromStream(pictureStream))
                 if (System.Drawing.Imaging.ImageFormat.Jpeg.Equals(picture.RawFormat))
                     imageExt = ".jpg";
                 else if (System.Drawing.Imaging.ImageFormat.Png.Equals(picture.RawFormat))
