@@ -40,8 +40,8 @@ namespace Dorneno.Kcs.Faqs.SduVind
                 if (HandlerSettings.SearchMethod == SearchMethod.Cache)
                 {
                     TimeSpan deferDuration;
-                    // A request sent at startup only schedules the first run; caching starts an
-                    // hour later.
+                    // A request sent at startup only schedules the first run; caching starts at
+                    // the next full hour.
                     if (!message.CalledFromStartup)
                     {
                         string serverDateTime = SduVindRestAPIHelper.GetServerDateTime();
@@ -55,9 +55,9 @@ namespace Dorneno.Kcs.Faqs.SduVind
                         sduVindRestAPIHelper.CacheFaqs(serverDateTime, isWeeklyUpdateRequest);
                         this._logger.Debug("Caching is completed");
                     }
-                    // Always one hour, for example 10:15 gives the next run at 11:15.
-                    deferDuration = DateTime.Now.AddHours(1) - DateTime.Now;
-                    // If CacheFaqs throws, this line is skipped and no further run is queued.
+                    // Next run at the start of the next hour, for example 10:15 gives the next run at 11:00.
+                    deferDuration = TimeSpan.FromHours(1) - TimeSpan.FromTicks(DateTime.Now.TimeOfDay.Ticks % TimeSpan.TicksPerHour);
+                    // If CacheFaqs throws, this line is skipped and the catch block queues the next run.
                     await this._bus.DeferLocal(deferDuration, new CacheFaqDataRequest());
                 }
                 else
@@ -71,6 +71,10 @@ namespace Dorneno.Kcs.Faqs.SduVind
             catch (Exception ex)
             {
                 this._logger.Error(ex);
+                if (HandlerSettings.SearchMethod == SearchMethod.Cache)
+                {
+                    await this._bus.DeferLocal(TimeSpan.FromHours(1) - TimeSpan.FromTicks(DateTime.Now.TimeOfDay.Ticks % TimeSpan.TicksPerHour), new CacheFaqDataRequest());
+                }
             }
 
             this._logger.Debug("Faq Startup Done with Caching Faq Data ......");
