@@ -163,11 +163,12 @@ namespace Dorneno.Kcs.Faqs.SduVind
                 // With a null resolver the loaded document does not fetch external DTDs or
                 // entities.
                 doc.XmlResolver = null;
-                // The response is not disposed here, so its stream stays open until it is
-                // collected.
-                WebResponse webResponse = req.GetResponse();
-
-                doc.Load(webResponse.GetResponseStream());
+                // The response is disposed once the document has been loaded, which also
+                // closes its stream.
+                using (WebResponse webResponse = req.GetResponse())
+                {
+                    doc.Load(webResponse.GetResponseStream());
+                }
                 _logger.Debug("Done downloading FAQ XML, processing...");
 
                 XmlNamespaceManager namespaceManager = new XmlNamespaceManager(doc.NameTable);
@@ -234,7 +235,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
                             Language = GetString(nodeOwmsKern, "dcterms:language", namespaceManager),
                             InformationType = new InformationTypeDto { Label = GetString(nodeOwmsKern, "dcterms:type", namespaceManager) },
                             Authority = new AuthorityDto { Name = GetString(nodeOwmsKern, "overheid:authority", namespaceManager) },
-                            Creator = new AuthorityDto { Name = GetString(nodeOwmsKern, "overheid:authority", namespaceManager) },
+                            Creator = new AuthorityDto { Name = GetString(nodeOwmsKern, "dcterms:creator", namespaceManager) },
                             Modified = GetDate(nodeOwmsKern, "dcterms:modified", namespaceManager),
                             Temporal = new PeriodDto
                             {
