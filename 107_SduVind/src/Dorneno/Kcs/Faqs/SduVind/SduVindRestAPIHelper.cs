@@ -81,7 +81,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
                     }
                 }
             }
-            catch { }
+            catch { throw; }
             return listFaqs;
         }
 
@@ -485,14 +485,13 @@ namespace Dorneno.Kcs.Faqs.SduVind
                 qa.Meta.Supplier = GetString(faqNode, "vac:meta/vac:vacmeta/vac:leverancierSysteem", nsm);
 
                 XmlNode owmsCoreNode = faqNode.SelectSingleNode("vac:meta/vac:owmskern", nsm);
-                // Creator and Authority are both filled from overheid:authority.
                 qa.Meta.OwmsCore = new OwmsCoreDto()
                 {
                     Title = GetString(owmsCoreNode, "dcterms:title", nsm),
                     Language = GetString(owmsCoreNode, "dcterms:language", nsm),
                     InformationType = new InformationTypeDto() { Label = GetString(owmsCoreNode, "dcterms:type", nsm) },
                     Authority = new AuthorityDto() { Name = GetString(owmsCoreNode, "overheid:authority", nsm) },
-                    Creator = new AuthorityDto() { Name = GetString(owmsCoreNode, "overheid:authority", nsm) },
+                    Creator = new AuthorityDto() { Name = GetString(owmsCoreNode, "dcterms:creator", nsm) },
                     Modified = GetDate(owmsCoreNode, "dcterms:modified", nsm),
                     Temporal = new PeriodDto()
                     {
