@@ -183,7 +183,7 @@ public sealed class LogMessageHandler : IHandleMessages<Message>
             }
         }
         string output = builder.ToString();
-        if (!string.IsNullOrEmpty(output))
+        if (!string.IsNullOrEmpty(output) && output.EndsWith(", "))
         {
             // Drops the trailing ", " left after the last target, e.g. "A => B, C, " becomes "A =>
             // B, C".
