@@ -67,8 +67,12 @@ namespace Dorneno.Kcs.Notes.Cdr
             }
             catch (Exception ex)
             {
-                // Errors are only logged, so no response is sent and a waiting saga gets no reply.
+                // Errors are logged and answered with an Error response so a waiting saga gets a reply.
                 this._logger.Error(ex);
+                if (requestMessage != null)
+                {
+                    await SendAddNotificationMessageResponse(ActionResult.Error, requestMessage);
+                }
             }
         }
 
@@ -106,9 +110,9 @@ namespace Dorneno.Kcs.Notes.Cdr
                 Handler = GetType().FullName,
                 UniqueId = requestMessage.UniqueId,
             };
-            // An empty FromHandler takes the queue-name branch and any other value goes back on
+            // A set FromHandler takes the queue-name branch and an empty one goes back on
             // the local queue, which is how replies to AddNoteHandler reach it.
-            if (String.IsNullOrEmpty(requestMessage.FromHandler))
+            if (!String.IsNullOrEmpty(requestMessage.FromHandler))
             {
                 //send to handler
                 await AldevikBus.Send(Bus, ComponentQueueName.GetName(requestMessage.FromHandler), response);
