@@ -136,14 +136,14 @@ namespace Dorneno.Kcs.Notes.Cdr
             };
             settingsList.Add(loggingLevel);
 
-            // The value "20" is stored with the Time value type, as written here.
+            // The value "20" is stored with the Number value type, as written here.
             ConfigurationVariableDto createNoticationInChunk = new ConfigurationVariableDto
             {
                 Name = "NOTIFICATIONINCHUNK",
                 Value = "20",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_NOTIFICATIONINCHUNK_CONFIGURATION",
-                ValueType = ConfigurationValueType.Time,
+                ValueType = ConfigurationValueType.Number,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
