@@ -64,7 +64,8 @@ namespace Dorneno.Kcs.Notes.Cdr
                             "select n from Dorneno.Kcs.Notes.Entities.NoteEntity n where n.EndDateTime <= :EndDateTime");
                             // Notes are compared against local server time, so an EndDateTime
                             // equal to now counts as expired.
-                            iquery.SetParameter("EndDateTime", DateTime.Now);
+                            DateTime endDateTime = DateTime.Now;
+                            iquery.SetParameter("EndDateTime", endDateTime);
                             iquery.SetTimeout(-1);
                             IList<NoteEntity> noteEntityList = iquery.List<NoteEntity>();
                             if (noteEntityList != null && noteEntityList.Count > 0)
@@ -73,11 +74,10 @@ namespace Dorneno.Kcs.Notes.Cdr
                                 // the notes themselves.
                                 IQuery deleteiquery = pm1.Session.CreateQuery(
                                     "select nm from Dorneno.Kcs.Notes.Entities.NotificationMessageEntity nm " +
-                                    "where nm.NoteEntity.Id in (:NoteEntityId)");
-                                // Every expired id goes into a single IN list. This is not
-                                // chunked, unlike the bulk handler, so a very large backlog
-                                // produces a very long list.
-                                deleteiquery.SetParameterList("NoteEntityId", noteEntityList.Select((NoteEntity x) => x.Id).ToList());
+                                    "where nm.NoteEntity.EndDateTime <= :EndDateTime");
+                                // The same cutoff selects the messages, so no id list is built
+                                // and a large backlog adds no parameters.
+                                deleteiquery.SetParameter("EndDateTime", endDateTime);
                                 deleteiquery.SetTimeout(-1);
                                 IList<NotificationMessageEntity> notificationMessageEntityList = deleteiquery.List<NotificationMessageEntity>();
                                 if (notificationMessageEntityList != null)
