@@ -203,10 +203,9 @@ namespace Dorneno.Kcs.Notes.Cdr
                             {
                                 foreach (string userGroupPrivilege in userGroupPrivileges)
                                 {
-                                    // A prefix match on the section id, so an entry for "s1" also
-                                    // matches a section with id "s1x" or the reverse, whichever
-                                    // entry comes first.
-                                    if (!string.IsNullOrEmpty(userGroupPrivilege) && !string.IsNullOrEmpty(sectionNote.Id) && userGroupPrivilege.IndexOf(sectionNote.Id) == 0)
+                                    // The entry's section id, up to the '|', must equal the
+                                    // section's id exactly.
+                                    if (!string.IsNullOrEmpty(userGroupPrivilege) && !string.IsNullOrEmpty(sectionNote.Id) && userGroupPrivilege.StartsWith(sectionNote.Id + "|", StringComparison.Ordinal))
                                     {
                                         string[] sectionIdAndGroups = userGroupPrivilege.Split('|');
                                         // A malformed entry for the section ends the search,
