@@ -91,6 +91,8 @@ namespace Dorneno.Kcs.Organizations.VelviVia
             // system applies that user's own permissions.
             ConnectServiceConnection velviViaState = new ConnectServiceConnection(requestMessage.LogOnName, HandlerSettings.ConnectPassword, HandlerSettings.ConnectSystemCode, HandlerSettings.ConnectUrl, HandlerSettings.EnableHttpsOffloading, HandlerSettings.ConnectViaUrl);
             velviViaState.InitConnection();
+            try
+            {
             if (velviViaState.VelviViaClient != null && requestMessage.OrganizationDto != null)
             {
                 OrganizationDto organizationDto = null;
@@ -99,7 +101,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
                 // GetUniqueId.
                 if (String.IsNullOrEmpty(requestMessage.OrganizationDto.Id))
                 {
-                    organizationDto = AddItem(velviViaState, requestMessage.OrganizationDto, HandlerSettings.NewOrganizationCollectionIdentifier);
+                    organizationDto = requestMessage.Mode == RecordOperationMode.New ? AddItem(velviViaState, requestMessage.OrganizationDto, HandlerSettings.NewOrganizationCollectionIdentifier) : null;
                     result = organizationDto != null ? ActionResult.Success : ActionResult.Failed;
                 }
                 else
@@ -150,10 +152,13 @@ namespace Dorneno.Kcs.Organizations.VelviVia
                 _logger.Error("Failed to initialize VelviVia Connection!!!");
             }
 
-            // The connection is closed on every path that gets this far; an exception thrown
-            // earlier skips this close.
-            velviViaState.CloseConnection();
-            velviViaState = null;
+            }
+            finally
+            {
+                // The connection is closed on every path once it has been initialized.
+                velviViaState.CloseConnection();
+                velviViaState = null;
+            }
         }
 
         private async Task SendCreateOrganizationResponse(OrganizationDto organizationDto, ActionResult result, CreateOrganizationRequest requestMessage)
