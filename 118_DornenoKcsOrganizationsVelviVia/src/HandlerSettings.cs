@@ -25,11 +25,13 @@ namespace Dorneno.Kcs.Organizations.VelviVia
             {
                 // Threads that check at the same moment may each load the settings; the last one
                 // assigned wins.
-                if (_settings == null) 
+                IDictionary<string, string> settings = _settings;
+                if (settings == null) 
                 {
-                    FillSettings();
+                    settings = ConfigurationSettings.GetSettingsForHandler("Dorneno.Kcs.Organizations.VelviVia");
+                    _settings = settings;
                 } 
-                return _settings; 
+                return settings; 
             }
         }
         public static void FillSettings()
