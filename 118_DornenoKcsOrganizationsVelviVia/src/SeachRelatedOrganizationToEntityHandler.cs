@@ -132,6 +132,8 @@ namespace Dorneno.Kcs.Organizations.VelviVia
             // This must run before VelviViaClient is checked; a null client afterwards means
             // initialization failed.
             connectServiceHelper.InitConnection();
+            try
+            {
 
             if (connectServiceHelper.VelviViaClient != null)
             {
@@ -180,8 +182,12 @@ namespace Dorneno.Kcs.Organizations.VelviVia
             {
                 _logger.Debug("No. of organization is 0 ");
             }
-            // Reached only when no exception is thrown; an exception skips the close.
-            connectServiceHelper.CloseConnection();
+            }
+            finally
+            {
+                // Runs whether or not an exception is thrown after the connection was opened.
+                connectServiceHelper.CloseConnection();
+            }
         }
 
         /// <summary>
