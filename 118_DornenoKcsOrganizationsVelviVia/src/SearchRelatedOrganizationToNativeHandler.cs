@@ -108,6 +108,8 @@ namespace Dorneno.Kcs.Organizations.VelviVia
                                             HandlerSettings.EnableHttpsOffloading,
                                             HandlerSettings.ConnectViaUrl);
 
+                try
+                {
                 connectServiceHelper.InitConnection();
 
                 if (connectServiceHelper.VelviViaClient != null)
@@ -173,9 +175,13 @@ namespace Dorneno.Kcs.Organizations.VelviVia
                     _logger.Error("Failed to initialize VelviVia Connection!!!");
                 }
 
-                // Connection cleanup
-                connectServiceHelper.CloseConnection();
-                connectServiceHelper = null;
+                }
+                finally
+                {
+                    // Connection cleanup
+                    connectServiceHelper.CloseConnection();
+                    connectServiceHelper = null;
+                }
             }
         }
 
