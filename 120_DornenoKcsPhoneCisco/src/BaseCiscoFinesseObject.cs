@@ -49,9 +49,8 @@ namespace Dorneno.Kcs.Phone.Cisco
         protected override bool TryComputeLength(out long length)
         {
 
-            // This reports the character count, not the encoded byte count, so the two only agree
-            // while Command stays within single-byte characters.
-            length = this.Command.Length ;
+            // This reports the UTF-8 byte count, matching the encoding the StreamWriter uses.
+            length = Encoding.UTF8.GetByteCount(this.Command);
 
 
             return true;
@@ -110,9 +109,9 @@ namespace Dorneno.Kcs.Phone.Cisco
             XmlNode node = xmlDocument.SelectSingleNode(xpathQuery);
             if (node != null)
             {
-                // The "//" makes this search the whole document rather than only below the matched
-                // node.
-                XmlNodeList xnParticipantList = node.SelectNodes("//Participant");
+                // The ".//" makes this search only below the matched node rather than the whole
+                // document.
+                XmlNodeList xnParticipantList = node.SelectNodes(".//Participant");
                 if (xnParticipantList != null && xnParticipantList.Count > 0)
                 {
                     returnValue = new List<Participant>();
