@@ -117,9 +117,9 @@ namespace Dorneno.Kcs.Phone.Cisco
             Participant participant = null;
             if (agentExtension != null)
             {
-                // This throws if Participants is null, which happens when the dialog had no
-                // participants.
-                participant = Participants.FirstOrDefault(p => p.MediaAddressType.Equals(Participant.AGENT_DEVICE, StringComparison.OrdinalIgnoreCase) &&
+                // Participants is null when the dialog had no participants, which gives no
+                // match.
+                participant = Participants?.FirstOrDefault(p => p.MediaAddressType.Equals(Participant.AGENT_DEVICE, StringComparison.OrdinalIgnoreCase) &&
                                                                 p.MediaAddress == InvolvedExtension.Id);
             }
 
