@@ -36,6 +36,7 @@ namespace Dorneno.Kcs.Phone.Cisco
                 await AldevikBus.Send(_bus, message.ReturnAddress, response);
             } catch (Exception exc) {
                 _logger.Error(exc);
+                throw;
                 }
         }
     }
