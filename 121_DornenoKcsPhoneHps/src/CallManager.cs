@@ -338,7 +338,7 @@ namespace Dorneno.Kcs.Phone.Hps
                     call.Status = CallStatusEnum.Transferred;
                     // The change is published and reported before removal because both walk the
                     // call's involved extensions.
-                    PublishCallChange(call);
+                    PublishCallChange(call).ContinueWith(t => logger.Error(t.Exception), TaskContinuationOptions.OnlyOnFaulted);
                     LogReportData(call, true);
                     calls.Remove(call);
                 }
@@ -361,7 +361,7 @@ namespace Dorneno.Kcs.Phone.Hps
                 {
                     // Hangup publishes the end event, then drops the call; a hangup for an unknown
                     // extension is ignored.
-                    PublishCallEnd(call);
+                    PublishCallEnd(call).ContinueWith(t => logger.Error(t.Exception), TaskContinuationOptions.OnlyOnFaulted);
                     LogReportData(call);
                     calls.Remove(call);
                 }
@@ -411,7 +411,7 @@ namespace Dorneno.Kcs.Phone.Hps
                 if (call != null)
                 {
                     call.Status = CallStatusEnum.Established;
-                    PublishCallChange(call);
+                    PublishCallChange(call).ContinueWith(t => logger.Error(t.Exception), TaskContinuationOptions.OnlyOnFaulted);
                 }
             }
         }
@@ -448,16 +448,16 @@ namespace Dorneno.Kcs.Phone.Hps
                 }
 
                 // create new call
-                callDto = CreateCallDto(extensionNumber, callerId, CallStatusEnum.Dialing);
+                callDto = CreateCallDto(extensionNumber, callerId, CallStatusEnum.Ringing);
                 // The call is added before the database lookup, so a later hangup or transfer can
                 // find it even if the lookup is slow.
                 calls.Add(callDto);
 
                 // try to resolve call
                 this.ResolveCallerId(callDto);
-                // Publish methods return a Task that is not awaited here, so send failures are not
-                // seen by the caller and the handler continues at once.
-                this.PublishNewCall(callDto);
+                // Publish methods return a Task that is not awaited here, so the handler continues
+                // at once; send failures are logged by the continuation.
+                this.PublishNewCall(callDto).ContinueWith(t => logger.Error(t.Exception), TaskContinuationOptions.OnlyOnFaulted);
             }
         }
 
@@ -473,7 +473,7 @@ namespace Dorneno.Kcs.Phone.Hps
                 {
                     // A failed, busy or unreachable call stays in the list; only a later hangup,
                     // transfer, new ringing or unregistration removes it.
-                    this.PublishCallFailed(callDto, callStatus);
+                    this.PublishCallFailed(callDto, callStatus).ContinueWith(t => logger.Error(t.Exception), TaskContinuationOptions.OnlyOnFaulted);
                 }
             }
         }
@@ -491,7 +491,7 @@ namespace Dorneno.Kcs.Phone.Hps
                     // Before going ringing for a recall we must be in a state of ringing
                     if (callDto.Status == CallStatusEnum.Ringing)
                     {
-                        this.PublishRecall(callDto);
+                        this.PublishRecall(callDto).ContinueWith(t => logger.Error(t.Exception), TaskContinuationOptions.OnlyOnFaulted);
                     }
                 }
             }
@@ -578,7 +578,7 @@ namespace Dorneno.Kcs.Phone.Hps
                     call.CallerId = callDto.CallerId;
                     call.CallerId.Resolved = true;
 
-                    this.PublishCallChange(call);
+                    this.PublishCallChange(call).ContinueWith(t => logger.Error(t.Exception), TaskContinuationOptions.OnlyOnFaulted);
                 }
             }
         }
@@ -1060,9 +1060,9 @@ namespace Dorneno.Kcs.Phone.Hps
                 Success = true
             };
 
-            // The send is not awaited, so the file may be cleared before delivery and send errors
-            // are not caught here.
-            AldevikBus.Send(Bus, HubQueueName.PHONE, message, GetHeaders(clientId));
+            // The send is not awaited, so the file may be cleared before delivery; send errors
+            // are logged by the continuation.
+            AldevikBus.Send(Bus, HubQueueName.PHONE, message, GetHeaders(clientId)).ContinueWith(t => logger.Error(t.Exception), TaskContinuationOptions.OnlyOnFaulted);
         }
     }
 }
