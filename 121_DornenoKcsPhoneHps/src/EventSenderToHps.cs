@@ -12,7 +12,8 @@ namespace Dorneno.Kcs.Phone.Hps
     /// <summary>
     /// Turns call actions into XML messages posted to the phone integration server and keeps
     /// CallManager's call list in step with them. Each public method returns false, and sends
-    /// nothing, when the session has no monitored extension.
+    /// nothing, when the session has no monitored extension, and returns false, leaving the call
+    /// as it is, when the send fails.
     /// </summary>
     public class EventSenderToHps
     {
@@ -20,9 +21,9 @@ namespace Dorneno.Kcs.Phone.Hps
 
         /// <summary>
         /// Nothing is sent when the action is empty or there are no parameters. Send failures are
-        /// logged and never thrown.
+        /// logged and never thrown; they return false.
         /// </summary>
-        private void SendMessage(string action, Dictionary<string, string> parameters)
+        private bool SendMessage(string action, Dictionary<string, string> parameters)
         {
             try
             {
@@ -67,9 +68,9 @@ namespace Dorneno.Kcs.Phone.Hps
                     {
                         client.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
 
-                        // The upload starts asynchronously and its result is not awaited, so the
-                        // success log below only means the request was started.
-                        client.UploadDataAsync(new Uri(hpsIntegrationServer), array);
+                        // The upload completes before the success log below; a failure throws and is
+                        // logged by the catch block.
+                        client.UploadData(new Uri(hpsIntegrationServer), array);
                     }
 
                     logger.InfoFormat("Message has been sent successfully to Hps:{0}", build);
@@ -78,7 +79,9 @@ namespace Dorneno.Kcs.Phone.Hps
             catch (Exception ex)
             {
                 logger.Error(ex);
+                return false;
             }
+            return true;
         }
 
         /// <summary>
@@ -97,7 +100,7 @@ namespace Dorneno.Kcs.Phone.Hps
                 parameters.Add("AGENT", remoteExtension.Id);
                 parameters.Add("DIGITS", target);
 
-                SendMessage("transfer", parameters);
+                if (!SendMessage("transfer", parameters)) return result;
 
                 result = true;
             }
@@ -127,7 +130,7 @@ namespace Dorneno.Kcs.Phone.Hps
                 parameters.Add("AGENT", remoteExtension.Id);
                 parameters.Add("DIGITS", target);
 
-                SendMessage("dial", parameters);
+                if (!SendMessage("dial", parameters)) return result;
 
                 // Only one call per extension is tracked, so the old entry is dropped before the
                 // new one is added.
@@ -159,7 +162,7 @@ namespace Dorneno.Kcs.Phone.Hps
 
                 parameters.Add("AGENT", remoteExtension.Id);
 
-                SendMessage("disconnect", parameters);
+                if (!SendMessage("disconnect", parameters)) return result;
 
                 CallDto call = CallManager.FindCall(remoteExtension.Id);
                 if (call != null)
@@ -184,7 +187,7 @@ namespace Dorneno.Kcs.Phone.Hps
 
                 parameters.Add("AGENT", remoteExtension.Id);
 
-                SendMessage("hold", parameters);
+                if (!SendMessage("hold", parameters)) return result;
 
                 CallDto call = CallManager.FindCall(remoteExtension.Id);
                 if (call != null)
@@ -207,17 +210,17 @@ namespace Dorneno.Kcs.Phone.Hps
             {
                 ExtensionDto remoteExtension = CallManager.MonitoredExtensions[sessionId];
 
+                Dictionary<string, string> parameters = new Dictionary<string, string>();
+
+                parameters.Add("AGENT", remoteExtension.Id);
+
+                if (!SendMessage("unhold", parameters)) return result;
+
                 CallDto call = CallManager.FindCall(remoteExtension.Id);
                 if (call != null && call.Status == CallStatusEnum.Hold)
                 {
                     call.Status = CallStatusEnum.Ringing;
                 }
-                
-                Dictionary<string, string> parameters = new Dictionary<string, string>();
-
-                parameters.Add("AGENT", remoteExtension.Id);
-
-                SendMessage("unhold", parameters);
 
                 result = true;
             }
@@ -235,7 +238,7 @@ namespace Dorneno.Kcs.Phone.Hps
 
                 parameters.Add("AGENT", remoteExtension.Id);
 
-                SendMessage("offhook", parameters);
+                if (!SendMessage("offhook", parameters)) return result;
 
                 result = true;
             }
@@ -253,7 +256,7 @@ namespace Dorneno.Kcs.Phone.Hps
 
                 parameters.Add("AGENT", remoteExtension.Id);
 
-                SendMessage("cancel", parameters);
+                if (!SendMessage("cancel", parameters)) return result;
 
                 result = true;
             }
