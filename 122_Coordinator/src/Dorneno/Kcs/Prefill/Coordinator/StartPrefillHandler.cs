@@ -156,7 +156,7 @@ namespace Dorneno.Kcs.Prefill.Coordinator
             startPrefilRequest.MessageId = startPrefillSagaRequest.MessageId;
             startPrefilRequest.UICulture = startPrefillSagaRequest.UICulture;
 
-            Bus.Publish(startPrefilRequest);
+            Bus.Publish(startPrefilRequest).GetAwaiter().GetResult();
         }
 
         /// <summary>
