@@ -253,11 +253,11 @@ public sealed class LogMessageHandler : IHandleMessages<Message>
         }
 
         customRepresentation = entityRepresentation.ToString();
-        if (!string.IsNullOrEmpty(customRepresentation))
+        if (!string.IsNullOrEmpty(customRepresentation) && customRepresentation.LastIndexOf(",", StringComparison.OrdinalIgnoreCase) >= 0)
         {
             // A non-empty result always ends in ", " or contains a comma only if a target was
-            // appended; with a source but no targets there is no comma and LastIndexOf returns -1,
-            // which makes Substring throw.
+            // appended; with a source but no targets there is no comma and the text is kept as it
+            // is.
             customRepresentation = customRepresentation.Substring(0, customRepresentation.LastIndexOf(",", StringComparison.OrdinalIgnoreCase));
         }
 
