@@ -267,7 +267,7 @@ namespace Dorneno.Kcs.Products.Jaldetro
 
                 try
                 {
-                    retVal = _settings["SOURCELOCATION"];
+                    retVal = AppSettings["SOURCELOCATION"];
                 }
                 catch { }
 
