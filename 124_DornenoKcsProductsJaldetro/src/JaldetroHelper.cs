@@ -151,6 +151,10 @@ namespace Dorneno.Kcs.Products.Jaldetro
                                     // One service call per linked entity; each link found costs a
                                     // round trip.
                                     var linkEntityTO = ServiceSingleton.GetEntity(item.ToString());
+                                    if (linkEntityTO == null)
+                                    {
+                                        continue;
+                                    }
 
                                     foreach (var nestedUrlPropertyValue in linkEntityTO.PropertyValues)
                                     {
