@@ -33,7 +33,7 @@ namespace Dorneno.Kcs.Products.Ixperion
             var products = new List<ProductDto>();
 
             var searchUrl = HandlerSettings.OpenSearchUrl;
-            searchUrl = searchUrl.Replace("%Q%", query);
+            searchUrl = searchUrl.Replace("%Q%", Uri.EscapeDataString(query));
             int index = 0;
             totalResults = -1;
 
@@ -109,7 +109,7 @@ namespace Dorneno.Kcs.Products.Ixperion
                             // startIndex 1 with itemsPerPage 10 requests start=11. Invariant
                             // culture keeps the number free of culture-specific formatting.
                             searchUrl = HandlerSettings.OpenSearchUrl;
-                            searchUrl = searchUrl.Replace("%Q%", query);
+                            searchUrl = searchUrl.Replace("%Q%", Uri.EscapeDataString(query));
                             searchUrl = searchUrl + "&start=" + Convert.ToString((startIndexValue + itemsPerPageValue), CultureInfo.InvariantCulture);
                         }
                     }
@@ -143,7 +143,7 @@ namespace Dorneno.Kcs.Products.Ixperion
                     // The raw text is patched before LoadXml because an "&nbsp" entity would make
                     // the XML parser throw. The patched text is also what both XSLT transforms
                     // receive.
-                    result = result.Replace("&nbsp", " ");
+                    result = result.Replace("&nbsp;", " ").Replace("&nbsp", " ");
                     xdDetails.LoadXml(result);
                     SetProductDetails(xdDetails, partialDto);
 
@@ -264,7 +264,7 @@ namespace Dorneno.Kcs.Products.Ixperion
                 }
                 catch (Exception ex)
                 {
-                    _logger.Error(ex.InnerException.Message);
+                    _logger.Error(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
                     partialDto.Links = null;
                 }
             }
@@ -320,13 +320,13 @@ namespace Dorneno.Kcs.Products.Ixperion
                 dto.Id = !String.IsNullOrEmpty(nvc["item"]) ? nvc["item"] : nvc["id"];
             }
 
-            // Fallback scan for "?id=" when query parsing gave nothing. If "?id=" is absent, i is
-            // -1, the substring starts at offset 3, and the Id becomes the URL without its first
-            // three characters.
+            // Fallback scan for "?id=" when query parsing gave nothing. If "?id=" is absent, the
+            // Id stays the full URL.
             if (!String.IsNullOrEmpty(dto.Id)) return;
 
             dto.Id = url;
             int i = dto.Id.IndexOf("?id=", StringComparison.OrdinalIgnoreCase);
+            if (i == -1) return;
             int j = dto.Id.IndexOf("&", i + 4, StringComparison.OrdinalIgnoreCase);
             if (j == -1) j = dto.Id.Length;
             dto.Id = dto.Id.Substring(i + 4, j - (i + 4));
