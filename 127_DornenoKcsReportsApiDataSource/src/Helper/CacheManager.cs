@@ -224,6 +224,7 @@ namespace Dorneno.Kcs.Reports.ApiDataSource.Helper
                         cachedDepartmentList = (from e in cachedEmployeeList
                                                 where e.Department != null && !string.IsNullOrEmpty(e.Department.Id)
                                                 select e.Department).GroupBy(d => d.Id).Select(d => d.First()).ToList();
+                        cachedLocationList = GetLocations();
 
                         // Mailboxes are refreshed only when at least one employee was read.
                         // Otherwise every list keeps its previous contents.
@@ -243,9 +244,9 @@ namespace Dorneno.Kcs.Reports.ApiDataSource.Helper
         {
             try
             {
-                // The field is replaced before the query and then filled in place, so after a
-                // failed query it stays empty and the next read retries.
-                cachedTaskmailboxList = new List<ApiTaskMailboxDto>();
+                // The list is built locally and assigned in one step, so readers see either the
+                // old list or the complete new one.
+                var taskMailboxList = new List<ApiTaskMailboxDto>();
                 using (var persistenceManager = new PersistenceManager())
                 using (var np = persistenceManager.NativePersistenceManager())
                 {
@@ -256,9 +257,10 @@ namespace Dorneno.Kcs.Reports.ApiDataSource.Helper
                     {
                         foreach (var taskMailbox in taskMailboxes)
                         {
-                            cachedTaskmailboxList.Add(new ApiTaskMailboxDto() { Id = taskMailbox.Id, Name = taskMailbox.Name });
+                            taskMailboxList.Add(new ApiTaskMailboxDto() { Id = taskMailbox.Id, Name = taskMailbox.Name });
                         }
                     }
+                    cachedTaskmailboxList = taskMailboxList;
                 }
             }
             catch (Exception)
@@ -281,13 +283,14 @@ namespace Dorneno.Kcs.Reports.ApiDataSource.Helper
                     var roles = query.GetList<Role>();
                     if (roles != null && roles.Any())
                     {
-                        // The field is assigned a List so the cast below holds. When no roles come
-                        // back, the previous roles stay cached.
-                        cachedUserRoles = new List<ApiRoleDto>();
+                        // The list is built locally and assigned in one step, as the mailboxes.
+                        // When no roles come back, the previous roles stay cached.
+                        var userRoles = new List<ApiRoleDto>();
                         foreach (var role in roles)
                         {
-                            ((List<ApiRoleDto>)cachedUserRoles).Add(new ApiRoleDto() { Name = role.Name, Description = role.Description });
+                            userRoles.Add(new ApiRoleDto() { Name = role.Name, Description = role.Description });
                         }
+                        cachedUserRoles = userRoles;
                     }
                 }
             }
@@ -303,10 +306,10 @@ namespace Dorneno.Kcs.Reports.ApiDataSource.Helper
         {
             try
             {
-                // Both collections are reset together, so group names and member ids always come
-                // from the same load.
-                cachedLocalgroupList = new List<ApiLocalGroupDto>();
-                localgroupWithEmployeeIds = new Dictionary<string, List<string>>();
+                // Both collections are built locally and assigned together, so group names and
+                // member ids always come from the same load.
+                var localGroupList = new List<ApiLocalGroupDto>();
+                var localGroupEmployeeIds = new Dictionary<string, List<string>>();
                 using (var persistenceManager = new PersistenceManager())
                 using (var cpm = persistenceManager.CachePersistenceManager())
                 {
@@ -320,7 +323,7 @@ namespace Dorneno.Kcs.Reports.ApiDataSource.Helper
                     {
                         foreach (var ug in userGroups)
                         {
-                            cachedLocalgroupList.Add(new ApiLocalGroupDto() { Id = ug.Id, Name = ug.Name });
+                            localGroupList.Add(new ApiLocalGroupDto() { Id = ug.Id, Name = ug.Name });
 
                             var uglrQuery = cpm.Session.CreateQuery("select nugr from Dorneno.Kcs.Users.Entities.NativeUserGroupRelationship nugr where nugr.NativeUserGroupId=:NativeUserGroupId");
                             uglrQuery.SetParameter("NativeUserGroupId", ug.Id);
@@ -328,7 +331,7 @@ namespace Dorneno.Kcs.Reports.ApiDataSource.Helper
                             var ugs = uglrQuery.GetList<NativeUserGroupRelationship>();
                             if (!ugs.Any())
                             {
-                                localgroupWithEmployeeIds.Add(ug.Id, new List<string>());
+                                localGroupEmployeeIds.Add(ug.Id, new List<string>());
                                 continue;
                             }
 
@@ -351,9 +354,11 @@ namespace Dorneno.Kcs.Reports.ApiDataSource.Helper
                                 }
                             }
                             //add in dictionary
-                            localgroupWithEmployeeIds.Add(ug.Id, ugEmployees);
+                            localGroupEmployeeIds.Add(ug.Id, ugEmployees);
                         }
                     }
+                    cachedLocalgroupList = localGroupList;
+                    localgroupWithEmployeeIds = localGroupEmployeeIds;
                 }
             }
             catch (Exception)
