@@ -179,11 +179,12 @@ namespace Dorneno.Kcs.Reports.ApiDataSource.Services
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception exception)
             {
+                _logger.Error("Error in GetContactHistories: ", exception);
             }
 
-            // Exceptions inside the try are swallowed without logging. Callers get an empty or
+            // Exceptions inside the try are logged and swallowed. Callers get an empty or
             // partly filled list and no error.
             return contactHistoryDtos;
         }
@@ -291,9 +292,9 @@ namespace Dorneno.Kcs.Reports.ApiDataSource.Services
                 if (!string.IsNullOrEmpty(options.LocalGroupId))
                 {
                     var localgroupWithEmployeeIds = CacheManager.Instance.LocalgroupWithEmployeeIds[options.LocalGroupId];
-                    // A local group whose list is null or empty adds no restriction at all, so the
-                    // query is not narrowed by it.
-                    if(localgroupWithEmployeeIds != null && localgroupWithEmployeeIds.Any())
+                    // A local group whose list is null adds no restriction at all, so the
+                    // query is not narrowed by it. An empty list matches no creators.
+                    if(localgroupWithEmployeeIds != null)
                     {
                         query.Add(Restrictions.In("CreatedById", localgroupWithEmployeeIds));
                     }
