@@ -119,7 +119,7 @@ namespace Dorneno.Kcs.Reports.ApiDataSource.Services
                 using (var reportPersistenceManager = persistenceManager.ReportPersistenceManager())
                 {
                     var query = reportPersistenceManager.Session.CreateCriteria<ReportTask>()
-                        .CreateAlias("TaskHandlerList", "TaskHandlerList", JoinType.LeftOuterJoin)
+                        .SetFetchMode("TaskHandlerList", FetchMode.Select)
                         .SetTimeout(-1);
 
                     // This changes the caller's options object. Only StartDate and EndDate map to
@@ -245,7 +245,8 @@ namespace Dorneno.Kcs.Reports.ApiDataSource.Services
                 createdByExternalIdList.AddRange(employeeExternalIds);
             }
 
-            if(createdByExternalIdList.Any())
+            // A filter that matches no employee gives an empty In, which matches no task.
+            if(!string.IsNullOrEmpty(options.DepartmentId) || !string.IsNullOrEmpty(options.Location) || !string.IsNullOrEmpty(options.LocalGroupId))
             {
                 query.Add(Restrictions.In("CreatedById", createdByExternalIdList));
             }
