@@ -90,9 +90,9 @@ namespace Dorneno.Kcs.Reports.Entities
                 phoneDto.HandlerId = phone.HandlerId;
                 phoneDto.CallType = phone.CallType;
                 phoneDto.OnDateTime = phone.OnDateTime;
-                // ToList on a null PhoneActivities throws, so ToDto needs the set to be loaded or
-                // assigned before it is called.
-                phoneDto.PhoneActivities = PhoneActivity.ToDto(phone.PhoneActivities.ToList());
+                // A null PhoneActivities is treated as an empty set, giving an empty
+                // activity list.
+                phoneDto.PhoneActivities = PhoneActivity.ToDto((phone.PhoneActivities ?? Enumerable.Empty<PhoneActivity>()).ToList());
             }
             return phoneDto;
         }
