@@ -266,10 +266,10 @@ namespace Dorneno.Kcs.Reports.Native
             var callbackNotesPerDay = weeklyReportDataSource.CallbackNotePerDay;
             callbacknotes_sheet.Cells.ImportCustomObjects(callbackNotesPerDay, new string[] { "Period", "Total", "Percentage" }, false, rowNumber, 0,
                 callbackNotesPerDay.Count, true, "dd/mm/yyyy", false);
+            totalCountCellNumber = rowNumber + callbackNotesPerDay.Count + 2;
             totalCountText = ReportResources.TotalCallbackNotes + ":" + weeklyReportDataSource.TotalCallbackNotesCreated;
             // This total is written to the cell address held in totalCountCellNumber when this
-            // line runs. In separate-tab mode that is A15. In summary mode it is the value left by
-            // the previous section.
+            // line runs. That address is set just above, one blank row below the last notes row.
             callbacknotes_sheet.Cells["A" + totalCountCellNumber].PutValue(totalCountText);
             rowNumber = rowNumber + callbackNotesPerDay.Count + 6;
             // Handling time is a single object, wrapped in a list so it imports as one row.
@@ -314,6 +314,7 @@ namespace Dorneno.Kcs.Reports.Native
             }
             // The same TotalContactHistories figure follows the per-day, per-channel, per-handling
             // and per-answer blocks.
+            totalCountCellNumber = rowNumber + contactsPerDay.Count + 2;
             totalCountText = ReportResources.TotalContactHistories + ":" + weeklyReportDataSource.TotalContactHistories;
             contacts_sheet.Cells["A" + totalCountCellNumber].PutValue(totalCountText);
             rowNumber = rowNumber + contactsPerDay.Count + 6;
@@ -344,7 +345,7 @@ namespace Dorneno.Kcs.Reports.Native
             // The phone handling-norm data is collapsed into a single row: Value and Value1 are
             // the first two entries, and Value2 is their sum. For example, 12 and 3 give 15.
             var contactsPerHandlingTimeNormForPhoneNew = new List<ContactsPerPeriod>();
-            if (contactsPerHandlingTimeNormForPhone != null && contactsPerHandlingTimeNormForPhone.Count > 0)
+            if (contactsPerHandlingTimeNormForPhone != null && contactsPerHandlingTimeNormForPhone.Count > 1)
             {
                 var obj = new ContactsPerPeriod
                 {
@@ -377,7 +378,7 @@ namespace Dorneno.Kcs.Reports.Native
             var contactsPerHandlingTimeNormForEmail = weeklyReportDataSource.ContactsPerHandlingTimeNormForEmail;
             // Same single-row collapse as for phone, using the e-mail figures.
             var contactsPerHandlingTimeNormForEmailNew = new List<ContactsPerPeriod>();
-            if (contactsPerHandlingTimeNormForEmail != null && contactsPerHandlingTimeNormForEmail.Any())
+            if (contactsPerHandlingTimeNormForEmail != null && contactsPerHandlingTimeNormForEmail.Count > 1)
             {
                 var obj = new ContactsPerPeriod
                 {
@@ -450,6 +451,9 @@ namespace Dorneno.Kcs.Reports.Native
             var tempFilePath = System.IO.Path.Combine(StringFunctions.GetApplicationTempFolderPath(), System.Guid.NewGuid().ToString() + ".xlsx");
             reportStrm = tempFilePath;
             var dateRangeString = startDate.ToString("dd-MM-yyyy") + " - " + endDate.ToString("dd-MM-yyyy");
+            // The culture is set before data is built and sheets are filled, so every
+            // ReportResources text in the totals and default title uses the requested language.
+            ReportResources.Culture = new System.Globalization.CultureInfo(uiCulture);
             var reportTypeString = ReportResources.DailyReport;
             if (!string.IsNullOrEmpty(reportTitle))
             {
@@ -462,9 +466,6 @@ namespace Dorneno.Kcs.Reports.Native
             var emailAnswers = EmailHandler.GetEmailAnswers(emailControlValuesList);
             var letterControlValuesList = reportSettingsObj.SectionSettings["LETTERMETRIC"];
             var letterAnswers = LetterHandler.GetAnswers(letterControlValuesList);
-            // The culture is set before data is built and sheets are filled, so every
-            // ReportResources text in the totals and default title uses the requested language.
-            ReportResources.Culture = new System.Globalization.CultureInfo(uiCulture);
             var dataBuilder = new ReportDataBuilder();
             var dailyReportDataSource = dataBuilder.GetDailyData(startDate, endDate, departmentName, reportSettings, location,
                 HandlerSettings.IncludeWeekend, role, localGroup, userRole);
