@@ -69,11 +69,11 @@ namespace Dorneno.Kcs.Reports.Native
                     // Put the column header answers dynamically.
                     if (emailAnswers != null && emailAnswers.Any())
                     {
-                        // The columns are processed strictly left to right, and each deletion
-                        // shifts the cells to its right one column left. A column already handled
-                        // is never touched again, but a later case writes to a letter that now
-                        // holds what used to be the next column.
-                        for (int i = 1; i <= 5; i++)
+                        // The columns are processed right to left, and each deletion shifts the
+                        // cells to its right one column left. Columns already handled move along
+                        // with their headers, while columns still to be handled keep their
+                        // letters.
+                        for (int i = 5; i >= 1; i--)
                         {
                             switch (i)
                             {
@@ -96,10 +96,10 @@ namespace Dorneno.Kcs.Reports.Native
                                         // cells on its right leftwards. Cells outside those rows
                                         // keep their columns.
                                         email_sheet.Cells.DeleteRange(rowNumber - 1, 2, rowNumber + emailContactSummary.Count, 2, ShiftType.Left);
-                                        // Writes a whitespace-only value in place of the header.
-                                        // Each column gets a different number of spaces, so the
-                                        // placeholders are never equal strings.
-                                        email_sheet.Cells["C" + rowNumber.ToString()].PutValue("     ");
+                                        // Writes a whitespace-only header into G, the column the
+                                        // shift has emptied. Each column gets a different number
+                                        // of spaces, so the placeholders are never equal strings.
+                                        email_sheet.Cells["G" + rowNumber.ToString()].PutValue("     ");
                                     }
                                     break;
                                 case 2:
@@ -110,7 +110,7 @@ namespace Dorneno.Kcs.Reports.Native
                                     else
                                     {
                                         email_sheet.Cells.DeleteRange(rowNumber - 1, 3, rowNumber + emailContactSummary.Count, 3, ShiftType.Left);
-                                        email_sheet.Cells["D" + rowNumber.ToString()].PutValue("    ");
+                                        email_sheet.Cells["G" + rowNumber.ToString()].PutValue("    ");
                                     }
                                     break;
                                 case 3:
@@ -121,7 +121,7 @@ namespace Dorneno.Kcs.Reports.Native
                                     else
                                     {
                                         email_sheet.Cells.DeleteRange(rowNumber - 1, 4, rowNumber + emailContactSummary.Count, 4, ShiftType.Left);
-                                        email_sheet.Cells["E" + rowNumber.ToString()].PutValue("   ");
+                                        email_sheet.Cells["G" + rowNumber.ToString()].PutValue("   ");
                                     }
                                     break;
                                 case 4:
@@ -132,7 +132,7 @@ namespace Dorneno.Kcs.Reports.Native
                                     else
                                     {
                                         email_sheet.Cells.DeleteRange(rowNumber - 1, 5, rowNumber + emailContactSummary.Count, 5, ShiftType.Left);
-                                        email_sheet.Cells["F" + rowNumber.ToString()].PutValue("  ");
+                                        email_sheet.Cells["G" + rowNumber.ToString()].PutValue("  ");
                                     }
                                     break;
                                 case 5:
@@ -304,7 +304,7 @@ namespace Dorneno.Kcs.Reports.Native
                     {
                         var totalStatusColumns = statusList.Count;
                         // Put the column header answers dynamically.                 
-                        for (int i = 1; i <= 5; i++)
+                        for (int i = 5; i >= 1; i--)
                         {
                             switch (i)
                             {
@@ -374,7 +374,7 @@ namespace Dorneno.Kcs.Reports.Native
                         }
                     }
                 }
-                rowNumber += employeeStatusWiseSummary.Count + 6;
+                rowNumber += (employeeStatusWiseSummary != null ? employeeStatusWiseSummary.Count : 0) + 6;
                 var employeeChannelWiseSummary = dailyReportDataSource.EmployeeChannelWiseSummary;
                 // The list variable is reused for the channel table. Five fixed columns come
                 // first, so the channel columns Column1 to Column5 fall in F to J.
@@ -390,7 +390,7 @@ namespace Dorneno.Kcs.Reports.Native
                     {
                         var totalChannelColumns = channelList.Count;
                         // Put the column header answers dynamically.                 
-                        for (int i = 1; i <= 5; i++)
+                        for (int i = 5; i >= 1; i--)
                         {
                             switch (i)
                             {
@@ -456,7 +456,7 @@ namespace Dorneno.Kcs.Reports.Native
                         }
                     }
                 }
-                rowNumber += employeeChannelWiseSummary.Count + 6;
+                rowNumber += (employeeChannelWiseSummary != null ? employeeChannelWiseSummary.Count : 0) + 6;
                 var employeeEmailWiseSummary = dailyReportDataSource.EmployeeEmailWiseSummary;
                 if (employeeEmailWiseSummary != null && employeeEmailWiseSummary.Any())
                 {
