@@ -272,6 +272,9 @@ namespace Dorneno.Kcs.Reports.Native
 
             // The dates always use the dd-MM-yyyy pattern, whatever the culture.
             string dateString = startDate.ToString("dd-MM-yyyy") + " - " + endDate.ToString("dd-MM-yyyy");
+            // The resource culture is set here so that the section titles and total labels written
+            // by the Place methods use the requested language.
+            ReportResources.Culture = new CultureInfo(uiCulture);
             string reportTypeString = ReportResources.MonthlyReport;
             if (!string.IsNullOrEmpty(reportTitle))
             {
@@ -281,9 +284,6 @@ namespace Dorneno.Kcs.Reports.Native
             var EmailMetricAnswers = EmailHandler.GetEmailAnswers(inSettings.SectionSettings["EMAILMETRIC"]);
 
             var LetterMetricAnswers = LetterHandler.GetAnswers(inSettings.SectionSettings["LETTERMETRIC"]);
-            // The resource culture is set here so that the section titles and total labels written
-            // by the Place methods use the requested language.
-            ReportResources.Culture = new CultureInfo(uiCulture);
 
             var excelBuilder = new ReportDataBuilder();
             MonthlyReportDataSource monthlyReportDataSource = excelBuilder.GetMonthlyData(startDate, endDate,
@@ -384,7 +384,7 @@ namespace Dorneno.Kcs.Reports.Native
                     if (StatusLableTextList != null && StatusLableTextList.Any())
                     {
                         int StatusLableTextListCount = StatusLableTextList.Count;
-                        for (int colNumber = 1; colNumber <= 5; colNumber = colNumber + 1)
+                        for (int colNumber = 5; colNumber >= 1; colNumber = colNumber - 1)
                         {
                             if (colNumber==1)
                             {
@@ -464,7 +464,7 @@ namespace Dorneno.Kcs.Reports.Native
 
                 }
 
-                rowNumber = rowNumber + employeeSummary.Count + 6;
+                rowNumber = rowNumber + (employeeSummary?.Count ?? 0) + 6;
                 var channelWiseSummary = monthlyReportDataSource.EmployeeChannelWiseSummary;
 
                  // Here Column1 to Column5 come after five fixed fields, so the channel labels go
@@ -485,7 +485,7 @@ namespace Dorneno.Kcs.Reports.Native
                     if (ChannelLableListText != null && ChannelLableListText.Any())
                     {
                         int ChannelLableListTextListCount = ChannelLableListText.Count;
-                        for (int colNumber = 1; colNumber <= 5; colNumber = colNumber + 1)
+                        for (int colNumber = 5; colNumber >= 1; colNumber = colNumber - 1)
                         {
                             if (colNumber==1)
                             {
@@ -564,7 +564,7 @@ namespace Dorneno.Kcs.Reports.Native
 
 
 
-                rowNumber = rowNumber + channelWiseSummary.Count + 6;
+                rowNumber = rowNumber + (channelWiseSummary?.Count ?? 0) + 6;
                 var emailWiseSummary = monthlyReportDataSource.EmployeeEmailWiseSummary;
 
                 if (emailWiseSummary != null && emailWiseSummary.Any())
