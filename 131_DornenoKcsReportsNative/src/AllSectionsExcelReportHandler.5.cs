@@ -136,7 +136,7 @@ namespace Dorneno.Kcs.Reports.Native
             if (emailWorkSummary != null && emailWorkSummary.Any())
                 email_sheet.Cells.ImportCustomObjects(emailWorkSummary, new string[] { "Mailbox", "TotalInbox", "TotalParked" }, false, rowNumber, 0, emailWorkSummary.Count, true, "dd/mm/yyyy", false);
 
-            rowNumber = rowNumber + emailWorkSummary.Count + 6;
+            rowNumber = rowNumber + (emailWorkSummary?.Count ?? 0) + 6;
 
 
             List<EmailCompletedInDurationData> completedData = monthlyReportDataSource.EmailCompletedInDurationTableData;
@@ -236,8 +236,8 @@ namespace Dorneno.Kcs.Reports.Native
             }
 
             // When emailResponseStatistics is null this line throws a NullReferenceException. The
-            // null check only guards the import above. The same applies to emailWorkSummary,
-            // completedData and emailTimeDurationStatistics at their offset lines.
+            // null check only guards the import above. The same applies to completedData and
+            // emailTimeDurationStatistics at their offset lines.
             rowNumber = rowNumber + emailResponseStatistics.Count + 6;
 
             var emailTimeDurationStatistics = monthlyReportDataSource.EmailMailboxSummary;
@@ -378,11 +378,11 @@ namespace Dorneno.Kcs.Reports.Native
             List<ContactsPerPeriod> contactPerWeekList = monthlyReportDataSource.ContactsPerWeek;
             if (contactPerWeekList != null && contactPerWeekList.Any())
                 contacts_sheet.Cells.ImportCustomObjects(contactPerWeekList, new string[] { "Period", "Value"}, false, rowNumber, 0, contactPerWeekList.Count, true, "dd/mm/yyyy", false);
-            // When the list is null, Count throws here even though the import above was skipped.
-            totalCountCellNumber = rowNumber + contactPerWeekList.Count + 2;
+            // When the list is null, a count of zero is used here, as the import above was skipped.
+            totalCountCellNumber = rowNumber + (contactPerWeekList?.Count ?? 0) + 2;
             totalCountText = (ReportResources.TotalContactHistories + ":" + monthlyReportDataSource.TotalContactHistories);
             contacts_sheet.Cells["A" + totalCountCellNumber].PutValue(totalCountText);
-            rowNumber = rowNumber + contactPerWeekList.Count + 6;  
+            rowNumber = rowNumber + (contactPerWeekList?.Count ?? 0) + 6;  
 
             List<ContactsPerChannel> contactPerChannelList = monthlyReportDataSource.ContactsPerChannel;
             if (contactPerChannelList != null && contactPerChannelList.Any())
