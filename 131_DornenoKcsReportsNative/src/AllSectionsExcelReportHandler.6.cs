@@ -26,12 +26,14 @@ namespace Dorneno.Kcs.Reports.Native
             // A GUID file name keeps concurrent report runs from overwriting each other in the
             // shared temp folder.
             String filePath = Path.Combine(StringFunctions.GetApplicationTempFolderPath(), Guid.NewGuid().ToString() + ".xlsx");
-            reportFilePath = filePath;
 
             string dateRange = startDate.ToString("dd-MM-yyyy") + " - " + endDate.ToString("dd-MM-yyyy");
 
-            // This default title is read before ReportResources.Culture is set below, so it uses
-            // whatever culture was in effect at that moment.
+            DataSource.ReportResources.Culture =
+                new CultureInfo(uiCulture);
+
+            // This default title is read after ReportResources.Culture is set to the requested
+            // culture.
             String reportTypeString = DataSource.ReportResources.QuarterReport;
 
             if (!string.IsNullOrEmpty(reportTitle))
@@ -245,7 +247,7 @@ namespace Dorneno.Kcs.Reports.Native
                 }
 
                 // The next table starts after this table's rows plus a six-row gap.
-                rowNumber = rowNumber + statusWiseProductivity.Count + 6;
+                rowNumber = rowNumber + (statusWiseProductivity?.Count ?? 0) + 6;
                 
                 List<ChannelsWiseEmployeeSummary> channelsProductivity = quarterlyReportDataSource.EmployeeChannelWiseSummary;
 
@@ -341,7 +343,7 @@ namespace Dorneno.Kcs.Reports.Native
                     }
                 }
 
-                rowNumber = rowNumber + channelsProductivity.Count + 6;
+                rowNumber = rowNumber + (channelsProductivity?.Count ?? 0) + 6;
 
                 List<ChannelWiseEmployeeSummary> emailData = quarterlyReportDataSource.EmployeeEmailWiseSummary;
 
@@ -354,7 +356,7 @@ namespace Dorneno.Kcs.Reports.Native
                         "dd/mm/yyyy", false);
                 }
 
-                rowNumber = rowNumber + emailData.Count + 6;
+                rowNumber = rowNumber + (emailData?.Count ?? 0) + 6;
 
                 List<ChannelWiseEmployeeSummary> phoneData = quarterlyReportDataSource.EmployeePhoneWiseSummary;
 
@@ -365,7 +367,7 @@ namespace Dorneno.Kcs.Reports.Native
                         "dd/mm/yyyy", false);
                 }
 
-                rowNumber = rowNumber + phoneData.Count + 6;
+                rowNumber = rowNumber + (phoneData?.Count ?? 0) + 6;
 
                 List<ChannelWiseEmployeeSummary> letterData = quarterlyReportDataSource.EmployeeLetterWiseSummary;
 
@@ -376,7 +378,7 @@ namespace Dorneno.Kcs.Reports.Native
                         "dd/mm/yyyy", false);
                 }
 
-                rowNumber = rowNumber + letterData.Count + 6;
+                rowNumber = rowNumber + (letterData?.Count ?? 0) + 6;
 
                 List<DataSource.EmployeeWiseEmailHandlingSummary> emailHandlingCountData = quarterlyReportDataSource.EmployeeWiseEmailHandlingData;
 
@@ -392,7 +394,7 @@ namespace Dorneno.Kcs.Reports.Native
                 // itself.
                 if (showSingleSummaryTab)
                 {
-                    this.rowNumber = this.rowNumber + emailHandlingCountData.Count + 6;
+                    this.rowNumber = this.rowNumber + (emailHandlingCountData?.Count ?? 0) + 6;
                 }
             }
             catch (Exception ex)
