@@ -57,7 +57,7 @@ namespace Dorneno.Kcs.Reports.Native
                 }
 
                 //Email Completed in duration
-                rowNumber = rowNumber + EmailWorkingTable.Count + 6;
+                rowNumber = rowNumber + (EmailWorkingTable?.Count ?? 0) + 6;
                 var EmailCompletedInDuration = quarterlyReportDataSource.EmailCompletedInDurationTableData;
                 if (EmailCompletedInDuration != null && EmailCompletedInDuration.Any())
                 {
@@ -102,10 +102,10 @@ namespace Dorneno.Kcs.Reports.Native
                                         // row span is 0-based rowNumber - 1 through rowNumber +
                                         // EmailContactSummary.Count.
                                         email_sheet.Cells.DeleteRange(rowNumber - 1, 2, rowNumber + EmailContactSummary.Count, 2, ShiftType.Left);
-                                        // After the shift, the next column has moved into C. This
-                                        // cell then gets a value made only of spaces, so no title
-                                        // is shown.
-                                        email_sheet.Cells["C" + rowNumber].PutValue("     ");
+                                        // After the shift, the next column has moved into C and G
+                                        // is empty. G then gets a value made only of spaces, so no
+                                        // title is shown over it.
+                                        email_sheet.Cells["G" + rowNumber].PutValue("     ");
                                     }
                                     break;
                                 case 2:
@@ -116,7 +116,7 @@ namespace Dorneno.Kcs.Reports.Native
                                     else
                                     {
                                         email_sheet.Cells.DeleteRange(rowNumber - 1, 3, rowNumber + EmailContactSummary.Count, 3, ShiftType.Left);
-                                        email_sheet.Cells["D" + rowNumber].PutValue("    ");
+                                        email_sheet.Cells["G" + rowNumber].PutValue("    ");
                                     }
                                     break;
                                 case 3:
@@ -127,7 +127,7 @@ namespace Dorneno.Kcs.Reports.Native
                                     else
                                     {
                                         email_sheet.Cells.DeleteRange(rowNumber - 1, 4, rowNumber + EmailContactSummary.Count, 4, ShiftType.Left);
-                                        email_sheet.Cells["E" + rowNumber].PutValue("   ");
+                                        email_sheet.Cells["G" + rowNumber].PutValue("   ");
                                     }
                                     break;
                                 case 4:
@@ -138,7 +138,7 @@ namespace Dorneno.Kcs.Reports.Native
                                     else
                                     {
                                         email_sheet.Cells.DeleteRange(rowNumber - 1, 5, rowNumber + EmailContactSummary.Count, 5, ShiftType.Left);
-                                        email_sheet.Cells["F" + rowNumber].PutValue("  ");
+                                        email_sheet.Cells["G" + rowNumber].PutValue("  ");
                                     }
                                     break;
                                 case 5:
@@ -344,12 +344,12 @@ namespace Dorneno.Kcs.Reports.Native
             }
             // The total line goes under the table position even when the table was skipped for
             // being empty.
-            totalCountCellNumber = rowNumber + ContactPeriodTable.Count + 2;
+            totalCountCellNumber = rowNumber + (ContactPeriodTable?.Count ?? 0) + 2;
             totalCountText = ReportResources.TotalContactHistories + ":" + quarterlyReportDataSource.TotalContactHistories;
             contacts_sheet.Cells["A" + totalCountCellNumber].PutValue(totalCountText);
 
             //Contact Per Channel
-            rowNumber = rowNumber + ContactPeriodTable.Count + 6;
+            rowNumber = rowNumber + (ContactPeriodTable?.Count ?? 0) + 6;
             var ContactPerChannelTable = quarterlyReportDataSource.ContactsPerChannel;
             if (ContactPerChannelTable != null && ContactPerChannelTable.Any())
             {
