@@ -35,6 +35,7 @@ namespace Dorneno.Kcs.Reports.Native
             {                
                 var contactHistoryHandler = reportDataBuilder.ContactHistoryHandler;
                 List<ContactHistoryDto> contactHistoryList = null;
+                List<string> originalTags = null;
                 if (contactHistoryHandler != null)
                 {
                     // This list is kept outside the handler check because the contact history tag
@@ -42,6 +43,7 @@ namespace Dorneno.Kcs.Reports.Native
                     contactHistoryList = contactHistoryHandler.cachedContactHistoryDtoList;                    
                     if (contactHistoryList != null && contactHistoryList.Any())
                     {
+                        originalTags = contactHistoryList.Select(x => x.Tags).ToList();
                         //Replace tag IDs with tag names 
                         SetTagName(contactHistoryList);
                         // FirstRow 1 leaves row 0 of the sheet for the header row; the property
@@ -183,7 +185,7 @@ namespace Dorneno.Kcs.Reports.Native
                     if (contactHistoryList != null && contactHistoryList.Any())
                     {
                         // Entries with no tags are dropped so they get no rows on the tag sheet.
-                        List<ContactHistoryDto> filteredList = contactHistoryList.Where(x => !string.IsNullOrEmpty(x.Tags)).ToList();
+                        var filteredList = contactHistoryList.Zip(originalTags, (x, tags) => new { x.ContactHistoryId, Tags = tags }).Where(x => !string.IsNullOrEmpty(x.Tags)).ToList();
                         if (filteredList != null && filteredList.Count > 0)
                         {
                             List<ContactHistoryTagObject> contactHistoryTagObjectsList = new List<ContactHistoryTagObject>();
@@ -198,9 +200,7 @@ namespace Dorneno.Kcs.Reports.Native
                                     var contactHistoryTagObject = new ContactHistoryTagObject();
                                     contactHistoryTagObject.ContactHistoryId = item.ContactHistoryId;
                                     contactHistoryTagObject.TagId = tag;
-                                    // TagName stays unset when the piece is not a dictionary key,
-                                    // for example after SetTagName has already turned it into a
-                                    // name.
+                                    // TagName stays unset when the piece is not a dictionary key.
                                     if (categoryDictionary.ContainsKey(tag))
                                     {
                                         contactHistoryTagObject.TagName = "#" + categoryDictionary[tag];
