@@ -125,6 +125,9 @@ namespace Dorneno.Kcs.Reports.Native
             // Dates always use dd-MM-yyyy, whatever the UI culture. For example, 3 March 2024 to 9
             // March 2024 gives "03-03-2024 - 09-03-2024".
             string dateRange = startDate.ToString("dd-MM-yyyy") + " - " + endDate.ToString("dd-MM-yyyy");
+            // The resource culture must be set before any ReportResources text is read for the
+            // sheets below.
+            ReportResources.Culture = new CultureInfo(uiCulture);
             string reportTypeString = ReportResources.WeeklyReport;
 
             // A non-empty custom title replaces the localized "weekly report" label in the header.
@@ -135,9 +138,6 @@ namespace Dorneno.Kcs.Reports.Native
             ReportSettings reportSettingsAsObject = new ReportSettings(reportSettings);
             List<EmailAnswer> emailAnswers = EmailHandler.GetEmailAnswers(reportSettingsAsObject.SectionSettings["EMAILMETRIC"]);
             List<EmailAnswer> letterAnswers = LetterHandler.GetAnswers(reportSettingsAsObject.SectionSettings["LETTERMETRIC"]);
-            // The resource culture must be set before any ReportResources text is read for the
-            // sheets below.
-            ReportResources.Culture = new CultureInfo(uiCulture);
             //Fetch Dataset
 
             ReportDataBuilder reportDataBuilder = new ReportDataBuilder();
@@ -462,7 +462,7 @@ namespace Dorneno.Kcs.Reports.Native
                 }
                 // The final advance happens only in single-tab mode, where the next section
                 // continues on this same sheet.
-                if (showSingleSummaryTab)
+                if (showSingleSummaryTab && employeeEmailHandlingSummary != null)
                 {
                     rowNumber = rowNumber + employeeEmailHandlingSummary.Count() + 6;
                 }
