@@ -247,6 +247,10 @@ namespace Dorneno.Kcs.Reports.Native
             persistenceManager.Save(reportTaskEntity);
 
             var taskHistories = taskEntity.TaskHistoryList.ToList();
+            if (!taskHistories.Any())
+            {
+                return;
+            }
             // The assignee comes from the first handler of the last history entry. Handler ids
             // come from the first history entry, so every added handler row shares the same
             // assignee.
@@ -637,10 +641,10 @@ namespace Dorneno.Kcs.Reports.Native
                     deferTime = targetTime - DateTime.Now;
 
                     // A negative component means 16:55 has already passed today. For example, at
-                    // 18:00 the difference is -1h05m, so a full 24 hours is used instead.
+                    // 18:00 the difference is -1h05m, so the wait runs to tomorrow's 16:55 instead.
                     if (deferTime.Value.Hours < 0 || deferTime.Value.Minutes < 0 || deferTime.Value.Seconds < 0)
                     {
-                        deferTime = targetTime.AddHours(24) - targetTime;
+                        deferTime = targetTime.AddHours(24) - DateTime.Now;
                     }
                 }
                 else
