@@ -140,6 +140,11 @@ namespace Dorneno.Kcs.Reports.Native
                 detailHeight -= this.panelHandlingTimeEmail.Height;
             }
 
+            if (this.panelHandlingTimeCounter.Visible == false)
+            {
+                detailHeight -= this.panelHandlingTimeCounter.Height;
+            }
+
             if (this.panelContactsPerQuestionAnswer.Visible == false)
             {
                 detailHeight -= this.panelContactsPerQuestionAnswer.Height;
@@ -190,16 +195,16 @@ namespace Dorneno.Kcs.Reports.Native
             }
 
             // panelPhone is the container set hidden above when both phone settings are off. Its
-            // height is subtracted here separately from the heights of the panels it was switched
-            // off with.
+            // inner panels, switched off with it and already subtracted, are added back so they
+            // are not counted twice. The same holds for panelEmail.
             if (this.panelPhone.Visible == false)
             {
-                detailHeight -= this.panelPhone.Height;
+                detailHeight = detailHeight - this.panelPhone.Height + this.panelHandlingTimePhone.Height + this.panelPhoneMetric.Height;
             }
 
             if (this.panelEmail.Visible == false)
             {
-                detailHeight -= this.panelEmail.Height;
+                detailHeight = detailHeight - this.panelEmail.Height + this.panelHandlingTimeEmail.Height + this.panelEmailWorking.Height + this.panelCompletedEmail.Height + this.panelEmailHandlingSummary.Height + this.panelEmailContactSummary.Height;
             }
 
             if (this.panelEmployeeSummary.Visible == false)
