@@ -392,6 +392,8 @@ namespace Dorneno.Kcs.Reports.Native
             // 
             // textBox370
             // 
+            this.textBox370.ConditionalFormatting.AddRange(new Telerik.Reporting.Drawing.FormattingRule[] {
+            formattingRule10});
             this.textBox370.Name = "textBox370";
             this.textBox370.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.010833740234375D), Telerik.Reporting.Drawing.Unit.Cm(0.6826252937316895D));
             this.textBox370.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
