@@ -201,8 +201,8 @@ namespace Dorneno.Kcs.Reports.Native
             this.txtLetterHandlingSummaryDescription.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.050003051757810D), Telerik.Reporting.Drawing.Unit.Cm(1.0160002708435060D));
             this.txtLetterHandlingSummaryDescription.Style.Font.Name = "Century Gothic";
             this.txtLetterHandlingSummaryDescription.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
-            this.txtLetterHandlingSummaryDescription.Value = "<span style=\"font-size: 13px\"><span style=\"font-size: 9pt\">Email section descript" +
-    "ion</span></span>";
+            this.txtLetterHandlingSummaryDescription.Value = "<span style=\"font-size: 13px\"><span style=\"font-size: 9pt\">Letter section descrip" +
+    "tion</span></span>";
             this.txtLetterHandlingSummaryTitle.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Inch(0.09375D), Telerik.Reporting.Drawing.Unit.Inch(0.08333333581686020D));
             this.txtLetterHandlingSummaryTitle.Name = "txtLetterHandlingSummaryTitle";
             this.txtLetterHandlingSummaryTitle.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(7.4750390052795410D), Telerik.Reporting.Drawing.Unit.Inch(0.20000021159648900D));
