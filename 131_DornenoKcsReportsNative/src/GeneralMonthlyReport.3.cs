@@ -118,6 +118,10 @@ namespace Dorneno.Kcs.Reports.Native
             {
                 height -= this.panelHandlingTimeEmail.Height;
             }
+            if (!this.panelHandlingTimeCounter.Visible)
+            {
+                height -= this.panelHandlingTimeCounter.Height;
+            }
             if (!this.panelContactsPerQuestionAnswer.Visible)
             {
                 height -= this.panelContactsPerQuestionAnswer.Height;
@@ -162,13 +166,19 @@ namespace Dorneno.Kcs.Reports.Native
             {
                 height -= this.panelEmailMetric.Height;
             }
+            // The inner panels of a hidden phone or e-mail container were subtracted above, so
+            // they are added back and not counted twice.
             if (!this.panelPhone.Visible)
             {
-                height -= this.panelPhone.Height;
+                height = height - this.panelPhone.Height + this.panelHandlingTimePhone.Height + this.panelPhoneMetric.Height;
             }
             if (!this.panelEmail.Visible)
             {
-                height -= this.panelEmail.Height;
+                height = height - this.panelEmail.Height + this.panelHandlingTimeEmail.Height + this.panelEmailMetric.Height + this.panelEmailWorking.Height + this.panelCompletedEmail.Height + this.panelEmailHandlingSummary.Height + this.panelEmailContactSummary.Height;
+            }
+            if (!this.panelSocialMedia.Visible)
+            {
+                height -= this.panelSocialMedia.Height;
             }
             if (!this.panelEmployeeSummary.Visible)
             {
