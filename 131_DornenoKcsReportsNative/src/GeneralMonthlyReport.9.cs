@@ -101,6 +101,8 @@ namespace Dorneno.Kcs.Reports.Native
             this.textBox218.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
             this.textBox218.StyleName = "Normal.TableBody";
             this.textBox218.Value = "= Fields.TotalHandled";
+            this.textBox221.ConditionalFormatting.AddRange(new Telerik.Reporting.Drawing.FormattingRule[] {
+            formattingRule16});
             this.textBox221.Name = "textBox221";
             this.textBox221.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(2.486830711364746), Telerik.Reporting.Drawing.Unit.Cm(0.6826255917549133));
             this.textBox221.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
