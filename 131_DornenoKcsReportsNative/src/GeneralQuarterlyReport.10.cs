@@ -91,6 +91,8 @@ namespace Dorneno.Kcs.Reports.Native
 			this.textBox218.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
 			this.textBox218.StyleName = "Normal.TableBody";
 			this.textBox218.Value = "= Fields.TotalHandled";
+			this.textBox221.ConditionalFormatting.AddRange(new Telerik.Reporting.Drawing.FormattingRule[] {
+            formattingRule36});
 			this.textBox221.Name = "textBox221";
 			this.textBox221.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(2.634999990463257D), Telerik.Reporting.Drawing.Unit.Cm(0.68262541294097900D));
 			this.textBox221.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
