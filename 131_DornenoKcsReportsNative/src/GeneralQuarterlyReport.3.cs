@@ -127,6 +127,11 @@ public partial class GeneralQuarterlyReport : Telerik.Reporting.Report
             height -= panelHandlingTimeEmail.Height;
         }
 
+        if (!panelHandlingTimeCounter.Visible)
+        {
+            height -= panelHandlingTimeCounter.Height;
+        }
+
         if (!panelContactsPerQuestionAnswer.Visible)
         {
             height -= panelContactsPerQuestionAnswer.Height;
@@ -181,14 +186,21 @@ public partial class GeneralQuarterlyReport : Telerik.Reporting.Report
             height -= panelEmailMetric.Height;
         }
 
+        // The inner panels of a hidden phone or e-mail container were subtracted above, so they
+        // are added back and not counted twice.
         if (!panelPhone.Visible)
         {
-            height -= panelPhone.Height;
+            height = height - panelPhone.Height + panelHandlingTimePhone.Height + panelPhoneMetric.Height;
         }
 
         if (!panelEmail.Visible)
         {
-            height -= panelEmail.Height;
+            height = height - panelEmail.Height + panelHandlingTimeEmail.Height + panelEmailMetric.Height + panelEmailWorking.Height + panelCompletedEmail.Height + panelEmailHandlingSummary.Height + panelEmailContactSummary.Height;
+        }
+
+        if (!panelSocialMedia.Visible)
+        {
+            height -= panelSocialMedia.Height;
         }
         if (!panelEmailWorking.Visible)
         {
