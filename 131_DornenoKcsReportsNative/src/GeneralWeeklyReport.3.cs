@@ -134,6 +134,11 @@ namespace Dorneno.Kcs.Reports.Native
                 reportHeight = reportHeight - panelHandlingTimeEmail.Height;
             }
 
+            if (!panelHandlingTimeCounter.Visible)
+            {
+                reportHeight = reportHeight - panelHandlingTimeCounter.Height;
+            }
+
             if (!panelContactsPerQuestionAnswer.Visible)
             {
                 reportHeight = reportHeight - panelContactsPerQuestionAnswer.Height;
@@ -182,16 +187,21 @@ namespace Dorneno.Kcs.Reports.Native
                 reportHeight = reportHeight - panelEmailMetric.Height;
             }
 
-            // panelPhone and panelEmail are subtracted here as whole panels, on top of any of
-            // their inner panels subtracted above.
+            // panelPhone and panelEmail are subtracted here as whole panels; their inner panels,
+            // already subtracted above, are added back so they are not counted twice.
             if (!panelPhone.Visible)
             {
-                reportHeight = reportHeight - panelPhone.Height;
+                reportHeight = reportHeight - panelPhone.Height + panelHandlingTimePhone.Height + panelPhoneMetric.Height;
             }
 
             if (!panelEmail.Visible)
             {
-                reportHeight = reportHeight - panelEmail.Height;
+                reportHeight = reportHeight - panelEmail.Height + panelHandlingTimeEmail.Height + panelEmailMetric.Height + panelEmailWorking.Height + panelCompletedEmail.Height + panelEmailHandlingSummary.Height + panelEmailContactSummary.Height;
+            }
+
+            if (!panelSocialMedia.Visible)
+            {
+                reportHeight = reportHeight - panelSocialMedia.Height;
             }
 
             if (!panelEmployeeSummary.Visible)
