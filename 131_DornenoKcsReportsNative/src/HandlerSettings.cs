@@ -179,15 +179,13 @@ namespace Dorneno.Kcs.Reports.Native
                                 if (item.Attribute("Name") != null && item.Attribute("IsEnabled") != null)
                                 {
                                     string fieldName = item.Attribute("Name").Value;
-                                    // An IsEnabled value that is not a boolean throws. The catch
-                                    // then stops the loop, keeping only the fields added so far.
-                                    bool exportField = bool.Parse(item.Attribute("IsEnabled").Value);
-                                    if (exportField == false)
+                                    // An IsEnabled value that is not a boolean skips only this
+                                    // element.
+                                    bool exportField;
+                                    if (bool.TryParse(item.Attribute("IsEnabled").Value, out exportField) && exportField == false)
                                     {
-                                        // Dictionary.Add throws on a repeated Name. As above, the
-                                        // entries added before it are kept and the rest are
-                                        // dropped.
-                                        retValue.Add(fieldName, GetOrder(fieldName));
+                                        // A repeated Name keeps a single entry.
+                                        retValue[fieldName] = GetOrder(fieldName);
                                     }
                                 }
                             }
