@@ -65,6 +65,7 @@ namespace Dorneno.Kcs.Reports.Native
         public void Write(string webRoot, string targetPath, string fileName)
         {
             var imageFiles = new List<string>();
+            File.Delete(Path.Combine(webRoot, fileName));
             foreach (var labelsStream in this)
             {
                 byte[] bytes = new byte[labelsStream.Length];
@@ -77,7 +78,7 @@ namespace Dorneno.Kcs.Reports.Native
                     // Image files are named from the name and extension Telerik supplied, so
                     // AdjustImagePath can later find that name inside the HTML text.
                     var imgFile = labelsStream.Name + "." + labelsStream.Extension;
-                    WriteToFile(labelsStream.ToArray(), Path.Combine(webRoot, imgFile));
+                    File.WriteAllBytes(Path.Combine(webRoot, imgFile), labelsStream.ToArray());
                     imageFiles.Add(imgFile);
                 }
                 else
@@ -92,7 +93,7 @@ namespace Dorneno.Kcs.Reports.Native
             {
                 // Stripping the web root turns an absolute target folder into a path relative to
                 // the site, so it can be joined onto the base URL.
-                if (!string.IsNullOrEmpty(webRoot)) targetPath = targetPath.Replace(webRoot, string.Empty);
+                if (!string.IsNullOrEmpty(webRoot)) targetPath = targetPath.Replace(webRoot, string.Empty).TrimStart(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
                 // Image links are rewritten only after all parts are on disk, because the HTML
                 // file is read back from the path it was just written to.
                 AdjustImagePath(Path.Combine(webRoot, fileName), targetPath, imageFiles);
