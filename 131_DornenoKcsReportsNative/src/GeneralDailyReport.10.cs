@@ -330,6 +330,8 @@ namespace Dorneno.Kcs.Reports.Native
             // 
             // textBox221
             // 
+            this.textBox221.ConditionalFormatting.AddRange(new Telerik.Reporting.Drawing.FormattingRule[] {
+            formattingRule82});
             this.textBox221.Name = "textBox221";
             this.textBox221.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(2.422832727432251D), Telerik.Reporting.Drawing.Unit.Cm(0.68300020694732666D));
             this.textBox221.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
