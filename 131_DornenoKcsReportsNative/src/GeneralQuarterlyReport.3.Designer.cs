@@ -471,6 +471,8 @@ namespace Dorneno.Kcs.Reports.Native
             // 
             // textBox370
             // 
+            this.textBox370.ConditionalFormatting.AddRange(new Telerik.Reporting.Drawing.FormattingRule[] {
+            formattingRule119});
             this.textBox370.Name = "textBox370";
             this.textBox370.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.1166667938232422), Telerik.Reporting.Drawing.Unit.Cm(0.682625412940979));
             this.textBox370.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
