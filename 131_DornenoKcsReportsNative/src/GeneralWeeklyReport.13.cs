@@ -84,6 +84,8 @@ namespace Dorneno.Kcs.Reports.Native
             this.textBox218.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
             this.textBox218.StyleName = "Normal.TableBody";
             this.textBox218.Value = "= Fields.TotalHandled";
+            this.textBox221.ConditionalFormatting.AddRange(new Telerik.Reporting.Drawing.FormattingRule[] {
+            formattingRule4});
             this.textBox221.Name = "textBox221";
             this.textBox221.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(2.486833333969116D), Telerik.Reporting.Drawing.Unit.Cm(0.68262553215026855D));
             this.textBox221.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
