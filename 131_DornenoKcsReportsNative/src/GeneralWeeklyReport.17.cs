@@ -427,6 +427,8 @@ namespace Dorneno.Kcs.Reports.Native
             this.textBox346.StyleName = "Normal.TableBody";
             this.textBox346.Value = "= Fields.HandlingPerHour";
 
+            this.textBox370.ConditionalFormatting.AddRange(new Telerik.Reporting.Drawing.FormattingRule[] {
+            formattingRule34});
             this.textBox370.Name = "textBox370";
             this.textBox370.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.0319995880126953D), Telerik.Reporting.Drawing.Unit.Cm(0.6826254725456238D));
             this.textBox370.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
