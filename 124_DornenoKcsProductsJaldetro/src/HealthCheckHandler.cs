@@ -49,7 +49,11 @@ namespace Dorneno.Kcs.Products.Jaldetro
                         CheckInternetConnection(message.UICulture);
 
                         // check configuration setting
-                        CheckConfigurationSetting(message.UICulture);
+                        var configResult = CheckConfigurationSetting(message.UICulture);
+                        if (configResult.CheckResult == HealthCheckResultType.Unknown)
+                        {
+                            _logger.Warn(configResult.ResultDescription);
+                        }
                     }
                 }
                 catch (Exception ex)
