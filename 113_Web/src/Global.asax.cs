@@ -108,7 +108,7 @@ public class RebusWeb : HttpApplication
         {
             // sessionId = first part of messageId
             string groupName = sessionId.Split('|')[0];
-            GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, groupName);
+            GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, groupName).Wait();
 
             var headers = new Dictionary<string, string>();
             headers.Add(Headers.CorrelationId, sessionId);
