@@ -112,7 +112,7 @@ namespace Dorneno.Kcs.Employees.Web
             string sessionIdGUID = sessionId.Split('|')[0];
 
             var hub = GlobalHost.ConnectionManager.GetHubContext<THub>();
-            hub.Groups.Add(connectionId, sessionIdGUID);
+            hub.Groups.Add(connectionId, sessionIdGUID).Wait();
 
             Dictionary<string, string> headers = new Dictionary<string, string>();
             headers.Add("rbs2-corr-id", sessionId);
