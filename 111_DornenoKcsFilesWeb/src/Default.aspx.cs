@@ -98,7 +98,7 @@ namespace Dorneno.Kcs.Files.Web
         public static void SendMessageFromHub<THub>(string connectionId, string sessionId, object msg) where THub : Microsoft.AspNet.SignalR.Hub
         {
             var messageId = sessionId.Split('|')[0];
-            Microsoft.AspNet.SignalR.GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, messageId);
+            Microsoft.AspNet.SignalR.GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, messageId).Wait();
             //used to identify which session the response must be sent
             var headers = new Dictionary<string, string>();
             headers.Add("rbs2-corr-id", sessionId);
