@@ -142,8 +142,8 @@ namespace Dorneno.Kcs.Faqs.Coordinator
 
         /// <summary>
         /// Called with the completion flag from SearchEventTracker; always sends a final status
-        /// before the saga may be marked complete. The status task is not awaited, so the send can
-        /// still be in flight when MarkAsComplete runs.
+        /// before the saga may be marked complete. The status send is waited on, so it has finished
+        /// before MarkAsComplete runs.
         /// </summary>
         private void FinishSearch(bool completed)
         {
