@@ -77,27 +77,32 @@ namespace Dorneno.Kcs.Documents.Eduarte
 
 			// The connection is made per request and uses the caller's log-on name.
 			var serviceConnection = new DeelnemerConnection(HandlerSettings.ApiUrl, message.LogOnName);
-			serviceConnection.InitConnection();
-			if (serviceConnection.ConnectClient == null)
+			try
 			{
-				// A failed connection is only logged. The search still ends normally, with started
-				// and completed notices but no error reply.
-				_logger.Error("Failed to initialize Dorneno Connect Connection!!!");
-			}
+				serviceConnection.InitConnection();
+				if (serviceConnection.ConnectClient == null)
+				{
+					// A failed connection is only logged. The search still ends normally, with started
+					// and completed notices but no error reply.
+					_logger.Error("Failed to initialize Dorneno Connect Connection!!!");
+				}
 
-			if (documentDtoList != null && documentDtoList.Count > 0)
-			{
-				_logger.Debug("No. of documents " + documentDtoList.Count);
-				await SendResponseMessage(documentDtoList.ToList<BaseDto>(), message);
+				if (documentDtoList != null && documentDtoList.Count > 0)
+				{
+					_logger.Debug("No. of documents " + documentDtoList.Count);
+					await SendResponseMessage(documentDtoList.ToList<BaseDto>(), message);
+				}
+				else
+				{
+					_logger.Debug("No. of documents is 0 ");
+				}
 			}
-			else
+			finally
 			{
-				_logger.Debug("No. of documents is 0 ");
+				// Also reached when an exception is thrown above, so the connection is always
+				// closed.
+				serviceConnection.CloseConnection();
 			}
-
-			// This is skipped when an exception is thrown above; the catch in Handle does not
-			// close the connection.
-			serviceConnection.CloseConnection();
 		}
 		#region Send Messages
 		/// <summary>
