@@ -69,38 +69,43 @@ namespace Dorneno.Kcs.Documents.Eduarte
 		/// </summary>
 		private async Task SearchRelatedFileDocument(SearchRelatedFileDocumentToEntity message)
 		{
-			// All of these conditions must hold. ObjectSource is not null-checked, so a null
-			// source throws here and the caller gets the error reply instead of an empty result.
+			// All of these conditions must hold; an object without a source gets an empty result.
 			if (message != null &&
 				message.SearchRelatedObject != null &&
 				!string.IsNullOrEmpty(message.SearchRelatedObject.ObjectType) &&
 				EntityFqdn.Document == StringFunctions.ToEntityFqdn(message.SearchRelatedObject.ObjectType) &&
+				message.SearchRelatedObject.ObjectSource != null &&
 				message.SearchRelatedObject.ObjectSource.ToUpperInvariant().Contains(".VELVIVIA"))
 			{
 				var fileDocumentDtoList = new List<FileDocumentDto>();
 
 				var serviceConnection = new DeelnemerConnection(HandlerSettings.ApiUrl, message.LogOnName);
-				serviceConnection.InitConnection();
-				if (serviceConnection.ConnectClient == null)
+				try
 				{
-					// A failed connection is only logged, and the request still finishes with a
-					// normal completed notice.
-					_logger.Error("Failed to initialize Dorneno Connect Connection!!!");
-				}
+					serviceConnection.InitConnection();
+					if (serviceConnection.ConnectClient == null)
+					{
+						// A failed connection is only logged, and the request still finishes with a
+						// normal completed notice.
+						_logger.Error("Failed to initialize Dorneno Connect Connection!!!");
+					}
 
-				if (fileDocumentDtoList != null && fileDocumentDtoList.Count > 0)
-				{
-					_logger.Debug("No. of documents " + fileDocumentDtoList.Count);
-					await SendResponseMessage(fileDocumentDtoList.ToList<BaseDto>(), message);
+					if (fileDocumentDtoList != null && fileDocumentDtoList.Count > 0)
+					{
+						_logger.Debug("No. of documents " + fileDocumentDtoList.Count);
+						await SendResponseMessage(fileDocumentDtoList.ToList<BaseDto>(), message);
+					}
+					else
+					{
+						_logger.Debug("No. of documents is 0 ");
+					}
 				}
-				else
+				finally
 				{
-					_logger.Debug("No. of documents is 0 ");
+					// Also reached when an exception is thrown above.
+					serviceConnection.CloseConnection();
+					serviceConnection = null;
 				}
-
-				// This is not reached if an exception is thrown above.
-				serviceConnection.CloseConnection();
-				serviceConnection = null;
 			}
 		}
 		#region Send Messages
