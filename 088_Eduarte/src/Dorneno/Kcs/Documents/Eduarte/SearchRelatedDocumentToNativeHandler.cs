@@ -71,39 +71,45 @@ namespace Dorneno.Kcs.Documents.Eduarte
         {
 
             var serviceConnection = new DeelnemerConnection(HandlerSettings.ApiUrl, message.LogOnName);
-            serviceConnection.InitConnection();
-
-            // Unlike the entity handlers, the search here runs only when the connection client
-            // exists. Otherwise the failure is only logged, and the caller still gets a normal
-            // completed notice without an error reply.
-            if (serviceConnection.ConnectClient != null)
+            try
             {
-                var documentDtoList = new List<DocumentDto>();
-                // Each object in the list is checked on its own. Objects with an empty type, an
-                // empty source, or a type that does not map to a document are passed over.
-                message.SearchRelatedObjectList.ForEach(m =>
+                serviceConnection.InitConnection();
+
+                // Unlike the entity handlers, the search here runs only when the connection client
+                // exists. Otherwise the failure is only logged, and the caller still gets a normal
+                // completed notice without an error reply.
+                if (serviceConnection.ConnectClient != null)
                 {
-                    if (!string.IsNullOrEmpty(m.ObjectType) && EntityFqdn.Document == m.ObjectType.ToEntityFqdn() &&
-                        !string.IsNullOrEmpty(m.ObjectSource))
+                    var documentDtoList = new List<DocumentDto>();
+                    // Each object in the list is checked on its own. Objects with an empty type, an
+                    // empty source, or a type that does not map to a document are passed over.
+                    message.SearchRelatedObjectList.ForEach(m =>
                     {
-                        // The result of this comparison is not used, so it does not affect which
-                        // objects are processed.
-                        string.Compare(m.ObjectSource, this.GetType().Namespace, StringComparison.OrdinalIgnoreCase);
+                        if (!string.IsNullOrEmpty(m.ObjectType) && EntityFqdn.Document == m.ObjectType.ToEntityFqdn() &&
+                            !string.IsNullOrEmpty(m.ObjectSource))
+                        {
+                            // The result of this comparison is not used, so it does not affect which
+                            // objects are processed.
+                            string.Compare(m.ObjectSource, this.GetType().Namespace, StringComparison.OrdinalIgnoreCase);
+                        }
+                    });
+
+                    if (documentDtoList != null && documentDtoList.Count > 0)
+                    {
+                        await SendResponseMessage(documentDtoList.ToList<BaseDto>(), message);
                     }
-                });
 
-                if (documentDtoList != null && documentDtoList.Count > 0)
-                {
-                    await SendResponseMessage(documentDtoList.ToList<BaseDto>(), message);
                 }
-
+                else
+                {
+                    _logger.Error("Failed to initialize Dorneno Connect Connection!!!");
+                }
             }
-            else
+            finally
             {
-                _logger.Error("Failed to initialize Dorneno Connect Connection!!!");
+                // The connection is closed on both paths, also when an exception was thrown above.
+                serviceConnection.CloseConnection();
             }
-            // The connection is closed on both paths, but not when an exception was thrown above.
-            serviceConnection.CloseConnection();
         }
         #region Send Messages
         /// <summary>
