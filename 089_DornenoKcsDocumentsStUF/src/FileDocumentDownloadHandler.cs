@@ -70,6 +70,7 @@ namespace Dorneno.Kcs.Documents.StUF {
                     }
                 } else {
                     _logger.ErrorFormat("Failed to fetch handler setting by source: {0}", requestMessage.FileDocument.ObjectSource);
+                    throw new InvalidOperationException("Failed to fetch handler setting by source: " + requestMessage.FileDocument.ObjectSource);
                 }
             }
         }
