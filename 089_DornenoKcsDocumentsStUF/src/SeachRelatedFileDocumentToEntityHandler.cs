@@ -73,6 +73,7 @@ namespace Dorneno.Kcs.Documents.StUF {
                     && message.SearchRelatedObject != null
                     && !string.IsNullOrEmpty(message.SearchRelatedObject.ObjectType)
                     && message.SearchRelatedObject.ObjectType.ToEntityFqdn() == EntityFqdn.DOCUMENT
+                    && message.SearchRelatedObject.ObjectSource != null
                     && message.SearchRelatedObject.ObjectSource.ToUpperInvariant().Contains(".STUF")) {
                 
                 _logger.DebugFormat("Searching handler setting by object source:{0}",message.SearchRelatedObject.ObjectSource);
