@@ -134,9 +134,12 @@ namespace Dorneno.Kcs.Documents.StUF
                 foreach (HandlerSetting setting in SettingManager.HandlerSettings)
                 {
                     _logger.DebugFormat("Searching document in {0}", setting.SourceName);
-                    List<DocumentDto> dtoList = new StUFZKNClient(setting, true).SearchDocument(searchDocumentRequest.SearchDto);
-                    _logger.DebugFormat("Found documents: {0}", dtoList == null ? 0 : dtoList.Count);
-                    this.SendResponseInChunks(dtoList, searchDocumentRequest);
+                    using (StUFZKNClient client = new StUFZKNClient(setting, true))
+                    {
+                        List<DocumentDto> dtoList = client.SearchDocument(searchDocumentRequest.SearchDto);
+                        _logger.DebugFormat("Found documents: {0}", dtoList == null ? 0 : dtoList.Count);
+                        this.SendResponseInChunks(dtoList, searchDocumentRequest);
+                    }
                 }
             }
         }
