@@ -19,13 +19,13 @@ namespace Dorneno.Kcs.Documents.StUF
         }
         public void Start()
         {
-            _bus.Subscribe<SearchDocumentRequest>();
-            _bus.Subscribe<AddNewDocumentRequest>();
-            _bus.Subscribe<SearchRelatedDocumentToEntity>();
-            _bus.Subscribe<SearchRelatedDocumentToNative>();
-            _bus.Subscribe<SearchRelatedFileDocumentToEntity>();
-            _bus.Subscribe<SearchPendingDocumentRequest>();
-            _bus.Subscribe<FileDocumentDownloadRequest>();
+            _bus.Subscribe<SearchDocumentRequest>().GetAwaiter().GetResult();
+            _bus.Subscribe<AddNewDocumentRequest>().GetAwaiter().GetResult();
+            _bus.Subscribe<SearchRelatedDocumentToEntity>().GetAwaiter().GetResult();
+            _bus.Subscribe<SearchRelatedDocumentToNative>().GetAwaiter().GetResult();
+            _bus.Subscribe<SearchRelatedFileDocumentToEntity>().GetAwaiter().GetResult();
+            _bus.Subscribe<SearchPendingDocumentRequest>().GetAwaiter().GetResult();
+            _bus.Subscribe<FileDocumentDownloadRequest>().GetAwaiter().GetResult();
             // Inside a container, the certificate for this namespace is installed at startup.
             if (EnvironmentVariablesManager.IsContainerEnvironment == true)
             {
