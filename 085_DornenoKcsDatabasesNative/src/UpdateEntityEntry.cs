@@ -23,8 +23,8 @@ namespace Dorneno.Kcs.Databases.Native
                 //SQLServer, MySql
                 Database.BeginTransaction();
 
-                // Any failure is swallowed by the empty catch, so this step never stops the
-                // migration run.
+                // A failure is rolled back and rethrown, so the migration does not count as
+                // applied.
                 Database.ExecuteNonQuery("Delete From Entity Where IsPrimaryEntity=0");
 
                 Database.Commit();
@@ -33,6 +33,8 @@ namespace Dorneno.Kcs.Databases.Native
             }
             catch
             {
+                Database.Rollback();
+                throw;
             }
         }
     }
