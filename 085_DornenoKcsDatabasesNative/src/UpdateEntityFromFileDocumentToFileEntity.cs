@@ -33,6 +33,8 @@ namespace Dorneno.Kcs.Databases.Native
             }
             catch
             {
+                Database.Rollback();
+                throw;
             }
         }
     }
