@@ -82,8 +82,8 @@ namespace Dorneno.Kcs.Notes.Cdr
 
                     if (result)
                     {
-                        // Only these announcement types create a notification message; other note
-                        // types fall through with no reply from this block.
+                        // Only these announcement types create a notification message; other new
+                        // notes are answered at once.
                         if (RequestMessage.NoteEntityDto.NoteType == Dtos.NoteType.InterneMededeling ||
                             RequestMessage.NoteEntityDto.NoteType == Dtos.NoteType.InterneMededelingFaseOverschrijdend ||
                             RequestMessage.NoteEntityDto.NoteType == Dtos.NoteType.ExterneMededeling ||
@@ -105,6 +105,10 @@ namespace Dorneno.Kcs.Notes.Cdr
                                 await SendAddNoteResponseMessage(NoteActionResult.Success, RequestMessage.NoteEntityDto);
                             }
 
+                        }
+                        else if (!this._isEntityUpdated)
+                        {
+                            await SendAddNoteResponseMessage(NoteActionResult.Success, RequestMessage.NoteEntityDto);
                         }
 
                         // New notes stop here. An updated note goes on to refresh its link
