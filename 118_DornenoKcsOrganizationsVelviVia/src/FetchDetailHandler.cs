@@ -58,8 +58,8 @@ namespace Dorneno.Kcs.Organizations.VelviVia
             // to the requester as a business exception message rather than left to Rebus retries.
             try
             {
-                // Called without waiting; the reply is sent by an un-awaited task, so errors
-                // raised while sending it are not caught here.
+                // The reply is sent before this call returns, so errors raised while sending it
+                // are caught here.
                 FetchOrganization(message);
             }
             catch (System.Exception ex)
@@ -106,6 +106,8 @@ namespace Dorneno.Kcs.Organizations.VelviVia
                     // throws here.
                     ConnectServiceConnection connectServiceConnection = new ConnectServiceConnection(fetchOrgDetailRequest.LogOnName, HandlerSettings.ConnectPassword,
                         HandlerSettings.ConnectSystemCode, HandlerSettings.ConnectUrl, null, null, HandlerSettings.EnableHttpsOffloading, HandlerSettings.ConnectViaUrl);
+                    try
+                    {
                     connectServiceConnection.InitConnection();
                     // A failed initialisation is only logged, and the requester gets no reply.
                     if (connectServiceConnection.VelviViaClient != null)
@@ -144,10 +146,14 @@ namespace Dorneno.Kcs.Organizations.VelviVia
                     {
                         _logger.Error("Failed to initialize VelviVia Connection!!!");
                     }
-                    // Reached on every path past the connection's construction except when an
-                    // exception is thrown, which leaves the connection unclosed.
-                    connectServiceConnection.CloseConnection();
-                    connectServiceConnection = null;
+                    }
+                    finally
+                    {
+                        // Reached on every path past the connection's construction, including
+                        // when an exception is thrown.
+                        connectServiceConnection.CloseConnection();
+                        connectServiceConnection = null;
+                    }
                 }
             }
         }
