@@ -205,6 +205,8 @@ namespace Dorneno.Kcs.Organizations.VelviVia
                 var connectServiceHelper = new ConnectServiceConnection(searchOrganizationRequest.LogOnName, HandlerSettings.ConnectPassword,
                 HandlerSettings.ConnectSystemCode, HandlerSettings.ConnectUrl, _velviViaClient, null, HandlerSettings.EnableHttpsOffloading, HandlerSettings.ConnectViaUrl);
 
+                try
+                {
                 connectServiceHelper.InitConnection();
 
                 if (connectServiceHelper.VelviViaClient != null)
@@ -233,8 +235,12 @@ namespace Dorneno.Kcs.Organizations.VelviVia
                     _logger.Error("Failed to initialize VelviVia Connection!!!");
                 }
 
-                // Reached only when no exception is thrown; an exception skips the close.
-                connectServiceHelper.CloseConnection();
+                }
+                finally
+                {
+                    // Runs whether or not an exception is thrown.
+                    connectServiceHelper.CloseConnection();
+                }
 
                 connectServiceHelper = null;
             }
