@@ -79,6 +79,8 @@ namespace Dorneno.Kcs.Organizations.VelviVia
                             HandlerSettings.ConnectViaUrl);
 
             connectServiceConnection.InitConnection();
+            try
+            {
             if (connectServiceConnection.VelviViaClient != null)
             {
                 string newPersonkey = this.AddOrUpdateItem(connectServiceConnection, requestMessage.PersonDto, HandlerSettings.NewContactPersonCollectionIdentifier, requestMessage.Mode);
@@ -98,9 +100,13 @@ namespace Dorneno.Kcs.Organizations.VelviVia
                 // neither success nor error.
                 this._logger.Error("Failed to initialize VelviVia Connection!!!");
             }
-            // Not in a finally block: if saving or linking throws, the connection is left open.
-            connectServiceConnection.CloseConnection();
-            connectServiceConnection = null;
+            }
+            finally
+            {
+                // The connection is closed on every path once it has been initialized.
+                connectServiceConnection.CloseConnection();
+                connectServiceConnection = null;
+            }
         }
 
 
