@@ -163,7 +163,7 @@ namespace Dorneno.Kcs.Phone.Cisco
             var statusString = response.StatusCode.ToString();
             var successfull = statusString.StartsWith("OK", StringComparison.OrdinalIgnoreCase) || statusString.StartsWith("200", StringComparison.OrdinalIgnoreCase) || statusString.StartsWith("202", StringComparison.OrdinalIgnoreCase);
             // A 503 also tells the call manager that the server connection is down.
-            if (!successfull && statusString.StartsWith("503", StringComparison.OrdinalIgnoreCase))
+            if (!successfull && response.StatusCode == HttpStatusCode.ServiceUnavailable)
             {
                 Logger.ErrorFormat("Server Connection Down");
                 _callManager.PublishServerConnectionDown();
@@ -203,7 +203,7 @@ namespace Dorneno.Kcs.Phone.Cisco
             var resource = @"DornenoKcsOn" + Environment.MachineName;
             Jid jid = new Jid(userName, server, resource);
             // The lock serialises logins and also keeps KeepLive from iterating the dictionary
-            // while a connection is added here. Logout removes entries without this lock.
+            // while a connection is added here. Logout removes entries under the same lock.
             lock (_xmppConnections)
             {
                 XmppClientConnection connection = new XmppClientConnection(jid.Server);
@@ -211,13 +211,10 @@ namespace Dorneno.Kcs.Phone.Cisco
                 // point.
                 _xmppLoggedIn = false;
 
+                connection.OnLogin += _xcc_OnLogin;
                 connection.Open(jid.User, password, resource);
                 DateTime dt = DateTime.Now;
                 
-                // The handler is attached after Open, so a login completing before this line is
-                // not seen by the flag and the loop runs the full 10 seconds before Authenticated
-                // is checked.
-                connection.OnLogin += _xcc_OnLogin;
                 // Busy-waits in 50 ms steps for at most 10 seconds until _xcc_OnLogin sets the
                 // flag. The flag is shared by all sessions, so a login on another connection can
                 // end this wait early; Authenticated below is the value that decides success.
@@ -240,12 +237,15 @@ namespace Dorneno.Kcs.Phone.Cisco
                     connection.Send(presence);
                     
                     Logger.Debug("XmppClient authenticated and presence set");
-                    // A connection is stored only when authenticated; a failed one is dropped
-                    // here, and Logout and KeepLive never see it.
+                    // A connection is stored only when authenticated; a failed one is closed
+                    // and dropped here, and Logout and KeepLive never see it.
                     _xmppConnections[sessionId] = connection;
                 }
                 else
+                {
                     Logger.Debug("XmppClient not authenticated after init");
+                    connection.Close();
+                }
             }
             Logger.Debug("<< InitXmppClient");
         }
@@ -1075,15 +1075,18 @@ namespace Dorneno.Kcs.Phone.Cisco
         {
             Logger.Debug(">>Logout");
 
-            // Handlers are detached and the entry removed, but the connection itself is not closed
-            // here.
-            if (!string.IsNullOrEmpty(sessionId) && _xmppConnections.ContainsKey(sessionId))
+            // Handlers are detached, the connection is closed and the entry removed.
+            lock (_xmppConnections)
             {
-                _xmppConnections[sessionId].OnMessage -= _xmppConnection_OnMessage;
-                _xmppConnections[sessionId].OnError -= _xmppConnection_OnError;
-                _xmppConnections[sessionId].OnXmppConnectionStateChanged -= _xmppConnection_OnXmppConnectionStateChanged;
-                _xmppConnections[sessionId].OnPresence -= _xmppConnection_OnXmppPresenceChanged;
-                _xmppConnections.Remove(sessionId);
+                if (!string.IsNullOrEmpty(sessionId) && _xmppConnections.ContainsKey(sessionId))
+                {
+                    _xmppConnections[sessionId].OnMessage -= _xmppConnection_OnMessage;
+                    _xmppConnections[sessionId].OnError -= _xmppConnection_OnError;
+                    _xmppConnections[sessionId].OnXmppConnectionStateChanged -= _xmppConnection_OnXmppConnectionStateChanged;
+                    _xmppConnections[sessionId].OnPresence -= _xmppConnection_OnXmppPresenceChanged;
+                    _xmppConnections[sessionId].Close();
+                    _xmppConnections.Remove(sessionId);
+                }
             }
             Logger.Debug("<<Logout");
         }
