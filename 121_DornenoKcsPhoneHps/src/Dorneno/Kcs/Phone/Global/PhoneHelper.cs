@@ -52,6 +52,7 @@ namespace Dorneno.Kcs.Phone.Global
         }
 
         private static IWebClient _webClient;
+        private static readonly object _webClientLock = new object();
 
         #endregion Variable
         #region Properties
@@ -200,6 +201,8 @@ namespace Dorneno.Kcs.Phone.Global
             // return employeeDto
             EmployeeDto employeeDto = null;
 
+            // One request at a time uses the shared client and its session header.
+            lock (_webClientLock)
             try
             {
 
