@@ -39,8 +39,8 @@ namespace Dorneno.Kcs.Phone.Hps
             response.CallDto = message.CallDto;
 
             EventSenderToHps sender = new EventSenderToHps();
-            // Success means only that a request was issued; the server's own result is not
-            // checked.
+            // Success means that the integration server took the request; a failed send gives
+            // false.
             response.Success = sender.SendHoldCall(message.SessionId);
 
             await AldevikBus.Send(Bus, message.ReturnAddress, response);
