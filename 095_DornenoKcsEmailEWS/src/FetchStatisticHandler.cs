@@ -23,6 +23,7 @@ using Dorneno.Kcs.Core.Repository;
 using Dorneno.Kcs.Core.Interfaces.Repository;
 using NHibernate;
 using System.Threading.Tasks;
+using System.Text.RegularExpressions;
 using Task = System.Threading.Tasks.Task;
 
 namespace Dorneno.Kcs.Email.EWS
@@ -126,7 +127,7 @@ namespace Dorneno.Kcs.Email.EWS
                 //For Filter, if provided
                 foreach (var mailbox in allMailboxAccounts)
                 {
-                    if (string.IsNullOrEmpty(condition) || condition.Contains(mailbox.EmailAddress.ToLowerInvariant()))
+                    if (string.IsNullOrEmpty(condition) || Regex.IsMatch(condition, @"(?<![\w.@+-])" + Regex.Escape(mailbox.EmailAddress.ToLowerInvariant()) + @"(?![\w.@+-])"))
                     {
                         using (EWSClient ewsClient = new EWSClient(mailbox.EmailAddress))
                         {
@@ -305,10 +306,10 @@ namespace Dorneno.Kcs.Email.EWS
             string longestInParked = "-";
             if (parkedList != null && parkedList.Any())
             {
-                // Despite its name, this picks the most recently created parked session, so the
-                // time shown is the shortest time in parked, not the longest.
-                var latestParkedSession = parkedList.OrderByDescending(p => p.CreatedOn).ToList()[0];
-                var longestInParkedPeriod = DateTime.Now - latestParkedSession.CreatedOn;
+                // This picks the earliest created parked session, so the time shown is the
+                // longest time in parked.
+                var earliestParkedSession = parkedList.OrderBy(p => p.CreatedOn).ToList()[0];
+                var longestInParkedPeriod = DateTime.Now - earliestParkedSession.CreatedOn;
                 longestInParked = DateTimeFunctions.GetDDHHMMFromMinutes(longestInParkedPeriod.Value.TotalMinutes);
             }
             return longestInParked;
