@@ -49,13 +49,13 @@ namespace Dorneno.Kcs.Email.EWS
         /// </summary>
         public static void RefreshAppSettings()
         {
-            // The level is read before reloading so the logging configuration can be switched from
-            // the old level to the new one.
-            var iLoggingLevel = LoggingLevel;
             // Does nothing when settings were never loaded; the next read of AppSettings loads
             // them fresh anyway.
             if (_settings != null)
             {
+                // The level is read before reloading so the logging configuration can be switched
+                // from the old level to the new one.
+                var iLoggingLevel = LoggingLevel;
                 FillSettings();
                 XmlFunctions.ChangeLoggingLevel(iLoggingLevel, LoggingLevel, "logging.config", "");
             }
@@ -406,8 +406,9 @@ namespace Dorneno.Kcs.Email.EWS
         internal static bool ShowRepliedTaskEmail {
             get {
                 bool showRepliedTaskEmail = false;
-                // Same rule as above: only a parsable true enables it, and a missing key throws.
-                return (bool.TryParse(AppSettings["SHOWREPLIEDTASKEMAIL"], out showRepliedTaskEmail) && showRepliedTaskEmail);
+                string showRepliedTaskEmailValue;
+                // Only a parsable true enables it; a missing key yields false.
+                return (AppSettings.TryGetValue("SHOWREPLIEDTASKEMAIL", out showRepliedTaskEmailValue) && bool.TryParse(showRepliedTaskEmailValue, out showRepliedTaskEmail) && showRepliedTaskEmail);
             }
         }
         #endregion
