@@ -62,18 +62,20 @@ namespace Dorneno.Kcs.Email.Receive
 				// Send the message to unlock the email.
 				if (result)
 				{
-					// Only the first id is unlocked, even when several were deleted. The list is
-					// non-empty here, because a successful delete got at least one id.
-					var _unlockEmailRequest = new UnlockEmailRequest()
+					// Every deleted id is unlocked.
+					foreach (var emailId in message.EmailUniqueNumberList)
 					{
-						EmailUniqueId = message.EmailUniqueNumberList[0]
-					};
+						var _unlockEmailRequest = new UnlockEmailRequest()
+						{
+							EmailUniqueId = emailId
+						};
 
-					_unlockEmailRequest.SessionId = message.SessionId;
-					_unlockEmailRequest.LogOnName = message.LogOnName;
-					_unlockEmailRequest.FromHandler = "Dorneno.Kcs.Email.Receive";
+						_unlockEmailRequest.SessionId = message.SessionId;
+						_unlockEmailRequest.LogOnName = message.LogOnName;
+						_unlockEmailRequest.FromHandler = "Dorneno.Kcs.Email.Receive";
 
-					await AldevikBus.Send(Bus, ComponentQueueName.EMAIL_COORDINATOR, _unlockEmailRequest);
+						await AldevikBus.Send(Bus, ComponentQueueName.EMAIL_COORDINATOR, _unlockEmailRequest);
+					}
 				}
 			}
 			catch (Exception ex)
