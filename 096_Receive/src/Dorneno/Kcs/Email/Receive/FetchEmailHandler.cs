@@ -578,11 +578,12 @@ namespace Dorneno.Kcs.Email.Receive
             // A port value that is not numeric throws here. Handle catches it and reports a
             // business exception.
             int portNumber = Convert.ToInt32(configurationMailInformation.MailReceiverPortNumber, System.Globalization.CultureInfo.InvariantCulture);
-            // A failed connect is only logged. The client is still returned, and later calls run
-            // against it.
+            // A failed connect is logged and raised, so Handle reports a business exception.
             if (!imapMailClient.Connect(mailServerAddress, portNumber, configurationMailInformation.MailReceiverLogin, configurationMailInformation.MailReceiverPassword, configurationMailInformation.EnableSsl))
             {
                 _logger.Debug("Could not connect to mail server on this port number: ");
+                imapMailClient.Dispose();
+                throw new InvalidOperationException("Could not connect to mail server.");
             }
 
             return imapMailClient;
@@ -596,6 +597,7 @@ namespace Dorneno.Kcs.Email.Receive
             if (!imapClient.Login(username, password, loginMethod))
             {
                 _logger.Debug("Login failed for the user: ");
+                throw new InvalidOperationException("Login to mail server failed.");
             }
         }
 
