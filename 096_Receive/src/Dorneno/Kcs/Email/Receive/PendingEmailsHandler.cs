@@ -35,6 +35,7 @@ namespace Dorneno.Kcs.Email.Receive
         private int _inboxCount = 0;
         private int _archiveCount = 0;
         private List<string> _AllMailUids;
+        private static readonly object _mailConfigLock = new object();
         #endregion
 
         #region Constructor
@@ -54,9 +55,15 @@ namespace Dorneno.Kcs.Email.Receive
         {
             await Task.Run(() =>
             {
-                EmailHelper.ConfigureMailInformation = Global.CreateConfigureMailInformation(message.UserId, message.SessionId);
-                _logger.Debug("Received: PendingTaskHandler > FetchPendingEmailCountRequest message");
-                List<PendingItemsCountDto> pendingItemsCountDtoList = FetchPendingEmailsCount(message);
+                List<PendingItemsCountDto> pendingItemsCountDtoList;
+                // The mail configuration is static, so it is set and used under a lock that keeps
+                // another request from replacing it meanwhile.
+                lock (_mailConfigLock)
+                {
+                    EmailHelper.ConfigureMailInformation = Global.CreateConfigureMailInformation(message.UserId, message.SessionId);
+                    _logger.Debug("Received: PendingTaskHandler > FetchPendingEmailCountRequest message");
+                    pendingItemsCountDtoList = FetchPendingEmailsCount(message);
+                }
                 // Waited for inside the task, so Handle finishes after the response is sent.
                 SendpendingTaskDtoListResponse(pendingItemsCountDtoList).GetAwaiter().GetResult();
             });
