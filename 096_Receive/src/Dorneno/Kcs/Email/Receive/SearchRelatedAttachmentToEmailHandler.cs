@@ -36,6 +36,7 @@ namespace Dorneno.Kcs.Email.Receive
         public async Task Handle(SearchRelatedAttachmentToEmailRequest message)
         {
             //Load Email with body content + attachments content
+            bool resultsSent = false;
             try
             {
                 await Task.Run(() =>
@@ -45,6 +46,7 @@ namespace Dorneno.Kcs.Email.Receive
                     SendSearchStartedNotification(message).Wait();
 
                     SearchAttachments(message.EmailDto, message).Wait();
+                    resultsSent = true;
 
                     SendSearchCompletedNotification(message).Wait();
                 });
@@ -52,9 +54,13 @@ namespace Dorneno.Kcs.Email.Receive
             catch (Exception ex)
             {
                 _logger.Error(ex);
-                // After an error, an empty result (null DtoList) is still sent, and the completed
-                // notification is sent only if the started notification went out.
-                await SendResponseMessage(null, message);
+                // After an error before the results were sent, an empty result (null DtoList) is
+                // still sent, and the completed notification is sent only if the started
+                // notification went out.
+                if (!resultsSent)
+                {
+                    await SendResponseMessage(null, message);
+                }
                 await SendSearchCompletedNotification(message);
             }
         }
@@ -160,8 +166,9 @@ namespace Dorneno.Kcs.Email.Receive
                 searchSaveLookupResponse.MessageId = MessageContext.Current.Headers["rbs2-corr-id"];
                 searchSaveLookupResponse.UniqueId = requestMessage.UniqueId;
                 var createResponse = searchSaveLookupResponse.InstantiateFrom<SearchRelatedAttachmentToEmailRequest, SearchCompleted>(requestMessage);
-                isSearchStartedMessageSent = false;
+                // Cleared after a successful send so a repeated call cannot send completed twice.
                 await AldevikBus.Send(_bus, HubQueueName.EMAIL, createResponse);
+                isSearchStartedMessageSent = false;
             }
         }
     }
