@@ -41,16 +41,16 @@ namespace Dorneno.Kcs.Email.Send
 
         public static void RefreshAppSettings()
         {
-            // The old level is read before the reload so the logging config can be changed from
-            // the old to the new value.
-            var currentLoggingLevel = LoggingLevel;
-
             // If nothing was ever loaded there is nothing to refresh; the next access loads fresh
             // values.
             if (_settings == null)
             {
                 return;
             }
+
+            // The old level is read before the reload so the logging config can be changed from
+            // the old to the new value.
+            var currentLoggingLevel = LoggingLevel;
 
             FillSettings();
 
