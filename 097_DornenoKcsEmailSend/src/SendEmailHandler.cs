@@ -388,7 +388,7 @@ namespace Dorneno.Kcs.Email.Send
                         exchangeService.SaveEmailMessage(emailMessage);
                     }
 
-                    _logger.Debug("Successfully sent e-mail on " + emailMessage.ToRecipients[0]);
+                    _logger.Debug("Successfully sent e-mail on " + emailMessage.ToRecipients.FirstOrDefault());
 
                     if (requestMessage.LoadedEmail != null)
                     {
@@ -467,7 +467,7 @@ namespace Dorneno.Kcs.Email.Send
 
                         bool enableSsl = useSsl;
                         smtpClient.Send(mailMessage, useDefaultCredentials, networkCredential, SmtpDeliveryMethod.Network, enableSsl);
-                        _logger.DebugFormat("Successfully sent e-mail on {0}", mailMessage.To[0]);
+                        _logger.DebugFormat("Successfully sent e-mail on {0}", mailMessage.To.FirstOrDefault());
                         if (requestMessage.LoadedEmail != null)
                         {
                             if (requestMessage.LoadedEmail.IsArchivable)
@@ -661,8 +661,11 @@ namespace Dorneno.Kcs.Email.Send
                                                 imageUrl = StringFunctions.GetPhysicalPathForWeb() + "/" + imageUrl;
                                             }
                                             imageUrl = imageUrl.Replace("\\", "/");
-                                            WebClient webClient = new WebClient();
-                                            byte[] imageBytes = webClient.DownloadData(imageUrl);
+                                            byte[] imageBytes;
+                                            using (WebClient webClient = new WebClient())
+                                            {
+                                                imageBytes = webClient.DownloadData(imageUrl);
+                                            }
                                             string imageExtension = Path.GetExtension(imageUrl);
                                             if (!string.IsNullOrEmpty(imageExtension))
                                             {
@@ -712,7 +715,7 @@ namespace Dorneno.Kcs.Email.Send
                 if (requestMessage.LoadedEmail != null && requestMessage.LoadedEmail.IsArchivable)
                 {
                     SearchDto searchDto = GetSearchDtoForReplyMail(mailMessage.Subject, mailMessage.From.Address,
-                                                        mailMessage.To[0].Address);
+                                                        mailMessage.To.Count > 0 ? mailMessage.To[0].Address : string.Empty);
                     SendLinkReplyEmailRequestMessage(searchDto, requestMessage).GetAwaiter().GetResult();
 
                 }
@@ -732,7 +735,7 @@ namespace Dorneno.Kcs.Email.Send
                 {
 
                     SearchDto searchDto = GetSearchDtoForReplyMail(message.Subject, message.From.Address,
-                                                        message.ToRecipients[0].Address);
+                                                        message.ToRecipients.Count > 0 ? message.ToRecipients[0].Address : string.Empty);
                     LinkReplyEmailRequest linkReplyEmailRequestMessage = new LinkReplyEmailRequest()
                     {
                         FromHandler = "Dorneno.Kcs.Email.Send",
