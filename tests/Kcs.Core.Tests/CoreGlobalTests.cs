@@ -42,5 +42,14 @@ namespace Kcs.Core.Tests
         {
             Assert.Equal("Jan Berg", StopWordsHelper.GetFilteredQuery("Jan van den Berg").Trim());
         }
+
+        [Fact]
+        public void ExternalDataReadsAPersonFieldWhoseNameBeginsWithAListField()
+        {
+            // Configured paths are upper-cased, as the external data settings are read.
+            var person = new Dorneno.Kcs.Persons.Dtos.PersonDto { ChildrenAuthority = Dorneno.Kcs.Persons.Dtos.ChildrenAuthority.Item1 };
+
+            Assert.Equal(Dorneno.Kcs.Persons.Dtos.ChildrenAuthority.Item1, ReflectionHelper.GetObjectFieldValueWithList(person, "", "DORNENO.KCS.PERSONS.DTOS.PERSONDTO.CHILDRENAUTHORITY"));
+        }
     }
 }
