@@ -93,7 +93,7 @@ namespace Kcs.Faqs.Tests
             {
                 // The whole collection as a VAC feed, which the SduVind connector loads at its start.
                 body = "<vacs xmlns:vac=\"http://standaarden.overheid.nl/vac/\" xmlns:dcterms=\"http://purl.org/dc/terms/\">" + string.Concat(SduVind.Select(f =>
-                    "<vac:vac><vac:meta><vac:owmskern><dcterms:identifier>" + f.Key + "</dcterms:identifier><dcterms:title>" + SecurityElement.Escape(f.Value) + "</dcterms:title></vac:owmskern></vac:meta>"
+                    "<vac:vac><vac:meta><vac:owmskern><dcterms:identifier>" + f.Key + "</dcterms:identifier><dcterms:title>" + SecurityElement.Escape(f.Value) + "</dcterms:title><dcterms:creator>Gemeente Sduvind</dcterms:creator></vac:owmskern></vac:meta>"
                     + "<vac:body><vac:kanaal type=\"website\"><vac:vraag>" + SecurityElement.Escape(f.Value) + "</vac:vraag><vac:antwoord>Answer to " + SecurityElement.Escape(f.Value) + "</vac:antwoord></vac:kanaal></vac:body></vac:vac>"))
                     + "</vacs>";
                 SduVindFeedServed.TrySetResult(true);
@@ -555,6 +555,30 @@ namespace Kcs.Faqs.Tests
             var faq = Assert.Single(found.QuestionAnswerDtoList);
             Assert.Equal("sdu-1", faq.Id);
             Assert.Equal(_programs.KnowledgeBases.SduVind["sdu-1"], faq.ChannelQuestionAnswers[0].Question);
+        }
+
+        /// <summary>A FAQ that the SduVind connector loaded keeps the creator its feed names (issue 96).</summary>
+        [Fact]
+        public async Task TheSduVindConnectorKeepsTheCreatorOfAFaq()
+        {
+            Assert.True(await Task.WhenAny(_programs.KnowledgeBases.SduVindFeedServed.Task, Task.Delay(TimeSpan.FromSeconds(60))) == _programs.KnowledgeBases.SduVindFeedServed.Task, "The SduVind connector never loaded its feed");
+            var answered = new TaskCompletionSource<Dorneno.Kcs.Faqs.Dtos.QuestionAnswerDto>();
+            using (var hub = _programs.StartHub(h => h.Handle<SearchFaqResponse>(r =>
+            {
+                if (r.Handler == "Dorneno.Kcs.Faqs.SduVind.SearchFaqHandler" && r.QuestionAnswerDtoList != null && r.QuestionAnswerDtoList.Count > 0)
+                    answered.TrySetResult(r.QuestionAnswerDtoList[0]);
+                return Task.CompletedTask;
+            })))
+            {
+                for (int attempt = 0; attempt < 20 && !answered.Task.IsCompleted; attempt++)
+                {
+                    await hub.Bus.Send(new FullTextSearchFaqRequest { Query = _programs.SduVindWord, MessageId = "m-sducreator-" + attempt, SessionId = FaqPrograms.SessionId, UICulture = "nl-NL" });
+                    await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(3)));
+                }
+            }
+
+            Assert.True(answered.Task.IsCompleted, "No SduVind answer");
+            Assert.Equal("Gemeente Sduvind", answered.Task.Result.Meta.OwmsCore.Creator.Name);
         }
 
         [Fact]
