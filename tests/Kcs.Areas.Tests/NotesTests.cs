@@ -49,10 +49,18 @@ namespace Kcs.Areas.Tests
         }
 
         [Fact]
+        public async Task AddAnswersAPersonalNote()
+        {
+            var response = await Add("Personal " + Guid.NewGuid().ToString("N"), "E-3", NoteType.Personal);
+
+            Assert.Equal(NoteActionResult.Success, response.Result);
+        }
+
+        [Fact]
         public async Task SearchRelatedFindsThePersonalNotesOfTheEntity()
         {
             var entity = "E-" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            // A personal note is stored without an answer to the hub.
+            // The personal note is waited for by its stored row.
             var title = "Birthday " + entity;
             var id = Assert.Single(await _programs.SendAndWait(HubQueueName.NOTE, NotesPrograms.Queue, AddRequest(title, entity, NoteType.Personal), _programs.CdrDatabase, "select NoteEntityId from NoteEntity where Title = @id", title));
             await Add("Other note", entity, NoteType.InterneMededeling);
