@@ -394,7 +394,36 @@ namespace Kcs.ContactHistory.Tests
             }
         }
 
-        async Task<CreateContactHistoryResponse> Create(string subject, string handlerUserId = UserId)
+        /// <summary>
+        /// The related search of a person (as its detail screen asks for it) shows its contact
+        /// history, also when newer callback attempts are linked to the person.
+        /// </summary>
+        [Fact]
+        public async Task RelatedSearchFindsTheContactHistoryBehindNewerCallbackAttempts()
+        {
+            var objectId = "P-" + Guid.NewGuid().ToString("N");
+            var created = await Create("Question about a building permit", objectId: objectId, minutesAgo: 30);
+            for (int i = 0; i < 5; i++)
+            {
+                await Create("Called back " + i, type: ContactHistoryType.CallbackAttempt, objectId: objectId);
+            }
+            var found = new TaskCompletionSource<SearchRelatedResponse>();
+            using (var hub = _programs.StartHub(h => h.Handle<SearchRelatedResponse>(r => { found.TrySetResult(r); return Task.CompletedTask; })))
+            {
+                await hub.Bus.Advanced.Routing.Send(CdrPrograms.CdrQueue, new SearchRelatedContactHistoryToEntity
+                {
+                    SearchRelatedObject = new Dorneno.Kcs.Core.Dtos.SearchRelatedObject { ObjectId = objectId, ObjectType = "Dorneno.Kcs.Persons.Entities.Person" },
+                    ReturnAddress = HubQueueName.CONTACTHISTORY,
+                    UserId = UserId,
+                    SessionId = SessionId,
+                    UICulture = "nl-NL",
+                });
+
+                Assert.Equal(created.EntityId, Assert.Single((await WithTimeout(found.Task)).DtoList).Id);
+            }
+        }
+
+        async Task<CreateContactHistoryResponse> Create(string subject, string handlerUserId = UserId, ContactHistoryType type = ContactHistoryType.ContactHistory, string objectId = "P-42", int minutesAgo = 5)
         {
             var answered = new TaskCompletionSource<CreateContactHistoryResponse>();
             using (var hub = _programs.StartHub(h => h.Handle<CreateContactHistoryResponse>(r => { answered.TrySetResult(r); return Task.CompletedTask; })))
@@ -403,14 +432,14 @@ namespace Kcs.ContactHistory.Tests
                 {
                     ContactType = ContactTypeOption.Phone,
                     ContactSource = ContactSourceOption.Manual,
-                    ContactHistoryType = ContactHistoryType.ContactHistory,
+                    ContactHistoryType = type,
                     Subject = subject,
                     Memo = "Answered on the phone",
-                    StartDate = DateTime.Now.AddMinutes(-5),
+                    StartDate = DateTime.Now.AddMinutes(-minutesAgo),
                     EndDate = DateTime.Now,
                     LastChangedDate = DateTime.Now,
                     HandlerDto = new ContactHandlerDto { UserId = handlerUserId },
-                    ObjectDtos = new List<ContactObjectDto> { new ContactObjectDto { ObjectId = "P-42", ObjectType = "Dorneno.Kcs.Persons.Entities.Person" } },
+                    ObjectDtos = new List<ContactObjectDto> { new ContactObjectDto { ObjectId = objectId, ObjectType = "Dorneno.Kcs.Persons.Entities.Person" } },
                 };
                 await hub.Bus.Send(new CreateContactHistoryRequest(moment) { MessageId = "m-create", UserId = UserId, SessionId = SessionId, UICulture = "nl-NL" });
                 return await WithTimeout(answered.Task);
