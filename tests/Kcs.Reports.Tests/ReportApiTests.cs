@@ -143,9 +143,9 @@ namespace Kcs.Reports.Tests
         }
 
         /// <summary>A page of a list call with the reader client's token.</summary>
-        JToken Items(string path)
+        JToken Items(string path, string filter = "")
         {
-            var request = new HttpRequestMessage(HttpMethod.Get, _api.Url + path + "?PageNumber=1&PageSize=10");
+            var request = new HttpRequestMessage(HttpMethod.Get, _api.Url + path + "?" + filter + "PageNumber=1&PageSize=10");
             request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", Token("task.read|handler.read", ReportApiHost.ReaderId));
             return JObject.Parse(_api.Send(request).Content.ReadAsStringAsync().Result)["Items"];
         }
@@ -171,6 +171,18 @@ namespace Kcs.Reports.Tests
             _databases.Execute("Cache", "INSERT INTO Role (RoleId, Name, Description) VALUES ('r1', 'Frontoffice', 'Balie'), ('r2', 'Backoffice', NULL)");
 
             Assert.Equal(new[] { "Backoffice", "Frontoffice" }, Items("api/Handlers/Roles").Select(r => (string)r["Name"]).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void ATaskWithTwoHandlersIsListedOnceAndADepartmentOfNoEmployeeListsNone()
+        {
+            _databases.Execute("Report", "INSERT INTO Report_Task (Id, TaskId, TaskType, CreatedDate, CreatedById, CurrentStatus, MainEntityType) VALUES ('t1', 't1', 1, @created, @handler, 0, 0)",
+                ("@created", new DateTime(2024, 5, 8, 10, 0, 0)), ("@handler", ReportDatabases.HandlerId));
+            _databases.Execute("Report", "INSERT INTO Report_TaskHandler (Id, TaskId, HandlerId, HandlerType, AssignedToType) VALUES ('th1', 't1', 'h1', 0, 0), ('th2', 't1', 'h2', 0, 0)");
+
+            var task = Assert.Single(Items("api/Tasks", "StartDate=2024-05-01&EndDate=2024-05-31&IsWeekendIncluded=true&"));
+            Assert.Equal(2, task["TaskHandlerList"].Count());
+            Assert.Empty(Items("api/Tasks", "StartDate=2024-05-01&EndDate=2024-05-31&IsWeekendIncluded=true&DepartmentId=d2&"));
         }
 
         [Fact]
