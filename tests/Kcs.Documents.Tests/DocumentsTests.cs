@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Documents.Messages;
 using Kcs.Areas.Tests;
+using MySql.Data.MySqlClient;
 using Xunit;
 
 namespace Kcs.Documents.Tests
@@ -44,6 +45,27 @@ namespace Kcs.Documents.Tests
 
             await _programs.Ask<UnlockDocumentResponse>(HubQueueName.DOCUMENT, DocumentsPrograms.Queue, new UnlockDocumentRequest(documentId));
             Assert.Empty(_programs.Column(_programs.NativeDatabase, sql, documentId));
+        }
+
+        [Fact]
+        public async Task LockOfADocumentThatAnotherUserHoldsLeavesTheLockWithThatUser()
+        {
+            var documentId = "DOC-" + Guid.NewGuid().ToString("N");
+            const string sql = "select UserId from UserDocumentRelationship where DocumentId = @id";
+            using (var connection = new MySqlConnection((Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs") + ";database=" + _programs.NativeDatabase))
+            {
+                connection.Open();
+                var insert = new MySqlCommand("insert into UserDocumentRelationship (UserDocumentRelationshipId, UserId, DocumentId) values (@key, @user, @id)", connection);
+                insert.Parameters.AddWithValue("@key", Guid.NewGuid().ToString("N"));
+                insert.Parameters.AddWithValue("@user", AreaPrograms.ViewerId);
+                insert.Parameters.AddWithValue("@id", documentId);
+                insert.ExecuteNonQuery();
+            }
+
+            await _programs.SendAndWait(HubQueueName.DOCUMENT, DocumentsPrograms.Queue, new LockDocumentRequest(documentId), _programs.NativeDatabase, sql, documentId);
+            // The coordinator has one worker: once a later lock is answered, this one was handled.
+            await _programs.Ask<LockDocumentResponse>(HubQueueName.DOCUMENT, DocumentsPrograms.Queue, new LockDocumentRequest("DOC-" + Guid.NewGuid().ToString("N")));
+            Assert.Equal(new[] { AreaPrograms.ViewerId }, _programs.Column(_programs.NativeDatabase, sql, documentId));
         }
     }
 }
