@@ -173,6 +173,24 @@ namespace Kcs.Email.Tests
         }
 
         [Fact]
+        public async Task MailsDeletedTogetherAreAllUnlocked()
+        {
+            const string owner = "select UserId from UserMailRelationship where EmailUniqueId = @id";
+            var first = await DeliverAndFind("Spam " + Guid.NewGuid().ToString("N"), "Buy now.");
+            var second = await DeliverAndFind("Spam " + Guid.NewGuid().ToString("N"), "Buy more.");
+            foreach (var mail in new[] { first, second })
+            {
+                await _programs.Ask<LockEmailResponse>(HubQueueName.EMAIL, EmailPrograms.CoordinatorQueue, new LockEmailRequest(mail.Id));
+                Assert.Equal(new[] { AreaPrograms.UserId }, _programs.ColumnOnceEqual(_programs.NativeDatabase, owner, mail.Id, AreaPrograms.UserId));
+            }
+
+            var deleted = await _programs.Ask<DeleteEmailResponse>(HubQueueName.EMAIL, EwsPrograms.Queue, new DeleteEmailRequest { EmailUniqueNumberList = new List<string> { first.Id, second.Id } });
+            Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Success, deleted.Result);
+            Assert.Empty(_programs.ColumnOnceEqual(_programs.NativeDatabase, owner, first.Id));
+            Assert.Empty(_programs.ColumnOnceEqual(_programs.NativeDatabase, owner, second.Id));
+        }
+
+        [Fact]
         public async Task OldestPendingMailIsHandedOutAndLocked()
         {
             await DeliverAndFind("Oldest " + Guid.NewGuid().ToString("N"), "First come, first served.");
@@ -334,12 +352,9 @@ namespace Kcs.Email.Tests
                 Header = new Dorneno.Kcs.Email.Dtos.EmailHeaderDto { To = new List<string> { "citizen@kcs.test" }, Subject = subject },
                 Body = new Dorneno.Kcs.Email.Dtos.EmailBodyDto { Body = "Your appointment at the desk.", IsBodyHtml = false },
             }, null) { UniqueId = Guid.NewGuid().ToString(), SendAsAppointment = true, AppointmentStart = start, AppointmentEnd = start.AddMinutes(30), SessionId = AreaPrograms.SessionId, UserId = AreaPrograms.UserId };
-            using (var hub = _programs.StartHub(HubQueueName.EMAIL, r => r.Map<SendEmailRequest>(EwsPrograms.Queue), h => { }))
-            {
-                await hub.Bus.Send(invitation);
-            }
-
-            // The invitation answers nothing: it stands in the citizen's calendar, from the desk's.
+            // The invitation is answered as a mail is, and stands in the citizen's calendar, from the desk's.
+            var sent = await _programs.Ask<SendEmailResponse>(EmailPrograms.BasketsQueue, EwsPrograms.Queue, invitation);
+            Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Success, sent.Result);
             Appointment appointment = null;
             var watch = System.Diagnostics.Stopwatch.StartNew();
             while (appointment == null && watch.Elapsed < TimeSpan.FromSeconds(60))
