@@ -229,10 +229,9 @@ public sealed class LogMessageHandler : IHandleMessages<Message>
             }
         }
         string content = builder.ToString();
-        // Cuts at the last comma to drop the trailing ", ". When only a source was written, there
-        // is no comma, LastIndexOf returns -1 and Substring throws. The handler's catch then drops
-        // the log entry.
-        if (!string.IsNullOrEmpty(content))
+        // Cuts at the last comma to drop the trailing ", ". When only a source was written, the
+        // text is kept as it is.
+        if (!string.IsNullOrEmpty(content) && content.EndsWith(", ", StringComparison.Ordinal))
         {
             content = content.Substring(0, content.LastIndexOf(",", StringComparison.OrdinalIgnoreCase));
         }
