@@ -211,7 +211,7 @@ namespace Dorneno.Kcs.Email.Coordinator
                 }
             }
             string content = sb.ToString();
-            if (!string.IsNullOrEmpty(content))
+            if (!string.IsNullOrEmpty(content) && content.EndsWith(", ", StringComparison.Ordinal))
             {
                 //Remove last comma
                 content = content.Substring(0, content.LastIndexOf(",", StringComparison.OrdinalIgnoreCase));
