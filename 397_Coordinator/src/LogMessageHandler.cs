@@ -201,10 +201,9 @@ public sealed class LogMessageHandler : IHandleMessages<Message>
         }
 
         var retVal = sb.ToString();
-        if (!string.IsNullOrEmpty(retVal))
+        if (!string.IsNullOrEmpty(retVal) && retVal.EndsWith(", ", StringComparison.Ordinal))
         {
-            // The text is only non-empty after something containing a comma was added, so
-            // LastIndexOf does not return -1 here.
+            // A source without any appended target does not end in ", " and is kept as it is.
             retVal = retVal.Substring(0, retVal.LastIndexOf(",", StringComparison.OrdinalIgnoreCase));
         }
         return retVal;
