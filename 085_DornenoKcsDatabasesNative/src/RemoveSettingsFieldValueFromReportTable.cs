@@ -29,8 +29,11 @@ namespace Dorneno.Kcs.Databases.Native
             catch (Exception ex)
             {
                 Database.Logger = NativeDBLogger.NewNativeDBLogger;
-                // A failure is only logged; the migration still counts as applied.
+                // A failure is logged, rolled back and rethrown, so the migration does not count
+                // as applied.
                 Database.Logger.Exception( ex.Message, ex );
+                Database.Rollback();
+                throw;
             }
         }
     }
