@@ -135,7 +135,7 @@ namespace Dorneno.Kcs.Documents.Web
         public static void SendMessageFromHub<THub>(string connectionId, string sessionId, object msg) where THub : Hub
         {
             var sessionIdWithoutOperatorId = sessionId.Split('|')[0];//since with concept changes, sessionId is contatenated with operatorId
-            GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, sessionIdWithoutOperatorId);
+            GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, sessionIdWithoutOperatorId).Wait();
 
             Dictionary<string, string> dictHeadder = new Dictionary<string, string>();
 

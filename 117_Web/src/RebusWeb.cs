@@ -115,7 +115,7 @@ public class RebusWeb : HttpApplication
 	{
 		var sessionIdWithoutToken = sessionId.Split('|')[0];
 
-		GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, sessionIdWithoutToken);
+		GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, sessionIdWithoutToken).Wait();
 
 		var headers = new Dictionary<string, string>();
 		headers.Add("rbs2-corr-id", sessionId);

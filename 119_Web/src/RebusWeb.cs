@@ -101,7 +101,7 @@ public class RebusWeb : HttpApplication
     public static void SendMessageFromHub<THub>(string connectionId, string sessionId, object msg) where THub : Hub
     {
         var srSessionId = sessionId.Split('|')[0];
-        GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, srSessionId);
+        GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, srSessionId).Wait();
         Task.Run(() => _adapter.Bus.Send(msg, new Dictionary<string, string>() { { Headers.CorrelationId, sessionId } })).GetAwaiter().GetResult();
 
         var deploymentServiceRunning = EnvironmentVariablesManager.IsContainerEnvironment;

@@ -110,7 +110,7 @@ public class RebusWeb : HttpApplication
     public static void SendMessageFromHub<THub>(string connectionId, string sessionId, object msg) where THub : Hub
     {
         string group = (sessionId.Split('|'))[0];
-        GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, group);
+        GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, group).Wait();
        
         var headers = new Dictionary<string, string> { { "rbs2-corr-id", sessionId } };
        

@@ -108,7 +108,7 @@ where THub : Hub
 {
 var sessionIdWithNoAdditionalInfo = sessionId.Split('|')[0];
 Microsoft.AspNet.SignalR.GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId,
-sessionIdWithNoAdditionalInfo);
+sessionIdWithNoAdditionalInfo).Wait();
 var headers = new Dictionary<string, string>();
 headers.Add("rbs2-corr-id", sessionId);
 Task.Run(() => _adapter.Bus.Send(msg, headers)).GetAwaiter().GetResult();

@@ -85,7 +85,7 @@ public class RebusWeb : System.Web.HttpApplication
     {
         var groupId = sessionId.Split('|')[0];
         var context = GlobalHost.ConnectionManager.GetHubContext<THub>();
-        context.Groups.Add(connectionId, groupId);
+        context.Groups.Add(connectionId, groupId).Wait();
         Task.Run(() => _adapter.Bus.Send(msg, new Dictionary<string, string> { { Headers.CorrelationId, sessionId } })).GetAwaiter().GetResult();
         if (EnvironmentVariablesManager.IsContainerEnvironment == false)
         {

@@ -106,7 +106,7 @@ public class RebusWeb : HttpApplication
 	{
 		var groupName = sessionId.Split(new[] { '|' })[0];
 
-		GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, groupName);
+		GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, groupName).Wait();
 
 		Dictionary<string, string> headers = new Dictionary<string, string>();
 		headers.Add(Headers.CorrelationId, sessionId);

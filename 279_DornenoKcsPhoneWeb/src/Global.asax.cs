@@ -115,7 +115,7 @@ namespace Dorneno.Kcs.Phone.Web
             where THub : Hub
         {
             string group = sessionId.Split('|')[0];
-            GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, group);
+            GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, group).Wait();
 
             var headers = new Dictionary<string, string>
             {

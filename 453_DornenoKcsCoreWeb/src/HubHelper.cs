@@ -267,7 +267,7 @@ namespace Dorneno.Kcs.Core.Web
             where THub : Hub
         {
             var correlationId = Guid.NewGuid().ToString();
-            GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, correlationId);
+            GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, correlationId).Wait();
 
             var headers = new Dictionary<string, string>
                             {
@@ -288,7 +288,7 @@ namespace Dorneno.Kcs.Core.Web
             where THub : Hub
         {
             var correlationId = sessionId.Split('|')[0];
-            GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, correlationId);
+            GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, correlationId).Wait();
 
             var headers = new Dictionary<string, string>
                             {
@@ -306,7 +306,7 @@ namespace Dorneno.Kcs.Core.Web
         public static void AddConnection<THub>(string connectionId, string sessionId)
            where THub : Hub
         {
-            GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, sessionId);
+            GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, sessionId).Wait();
         }
 
         /// <summary>

@@ -117,7 +117,7 @@ namespace Dorneno.Kcs.Cases.Web
         public static void SendMessageFromHub<THub>(string connectionId, string sessionId, object msg) where THub : Hub
         {
             var targetHubClientId = sessionId.Split('|')[0]; // Split the first part of the sessionId, which contains the hubClientId
-            GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, targetHubClientId);
+            GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, targetHubClientId).Wait();
 
             Dictionary<string, string> hdrs = new Dictionary<string, string>();
             hdrs.Add(Headers.CorrelationId, sessionId);

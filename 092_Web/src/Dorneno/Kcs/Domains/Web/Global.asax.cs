@@ -114,7 +114,7 @@ namespace Dorneno.Kcs.Domains.Web
 
             var context = GlobalHost.ConnectionManager.GetHubContext<THub>();
 
-            context.Groups.Add(connectionId, groupId);
+            context.Groups.Add(connectionId, groupId).Wait();
 
             var headers = new Dictionary<string, string> { { Headers.CorrelationId, sessionId } };
             Task.Run(() => _adapter.Bus.Send(msg, headers)).GetAwaiter().GetResult();

@@ -108,7 +108,7 @@ namespace Dorneno.Kcs.SocialMedia.Web
         public static void SendMessageFromHub<THub>(string connectionId, string sessionId, object msg) where THub : Hub
         {
             string group = (sessionId.Split('|'))[0];
-            GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, group);
+            GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, group).Wait();
            
             var headers = new Dictionary<string, string> { { "rbs2-corr-id", sessionId } };
            

@@ -139,7 +139,7 @@ namespace Dorneno.Kcs.Themes.Web
         public static void SendMessageFromHub<THub>(string connectionId, string sessionId, Object msg) where THub : Hub
         {
             string sessionIdPart = sessionId.Split('|')[0];
-            GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, sessionIdPart);
+            GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, sessionIdPart).Wait();
 
             var headers = new Dictionary<string, string> { { Headers.CorrelationId, sessionId } };
             Task.Run(() => _adapter.Bus.Send(msg, headers)).GetAwaiter().GetResult();

@@ -109,7 +109,7 @@ namespace Dorneno.Kcs.Persons.Web
     {
       // Create session to all recipient messages from one request by sessionId
       string group = sessionId.Split('|')[0];
-      GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, group);
+      GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, group).Wait();
 
       // When different sessions are supported, attach the session id to send on response :
       // https://docs.particular.net/nservicebus/messages/return-address

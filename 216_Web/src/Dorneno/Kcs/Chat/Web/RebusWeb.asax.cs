@@ -127,7 +127,7 @@ namespace Dorneno.Kcs.Chat.Web
         {
             string sessionSenderId = sessionId.Split('|')[0];
             var connManager = GlobalHost.ConnectionManager.GetHubContext<THub>();
-            connManager.Groups.Add(connectionId, sessionSenderId);
+            connManager.Groups.Add(connectionId, sessionSenderId).Wait();
 
             var headers = new System.Collections.Generic.Dictionary<string, string>();
             headers.Add("rbs2-corr-id", sessionId);

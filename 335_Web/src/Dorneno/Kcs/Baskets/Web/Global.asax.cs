@@ -118,7 +118,7 @@ namespace Dorneno.Kcs.Baskets.Web
         public static void SendMessageFromHub<THub>(string connectionId, string sessionId, object msg) where THub : Hub
         {
             var groupName = sessionId.Split('|')[0];
-            GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, groupName);
+            GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, groupName).Wait();
             var headers = new Dictionary<string, string>
                           {
                               {Headers.CorrelationId, sessionId},

@@ -116,7 +116,7 @@ namespace Dorneno.Kcs.ContactHistory.Web
         {
             var sessionOrRequestId = sessionId.Split('|')[0];
 
-            GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, sessionOrRequestId);
+            GlobalHost.ConnectionManager.GetHubContext<THub>().Groups.Add(connectionId, sessionOrRequestId).Wait();
             var headers = new Dictionary<string, string> { { "rbs2-corr-id", sessionId } };
 
             Task.Run(() => _adapter.Bus.Send(msg, headers)).GetAwaiter().GetResult();

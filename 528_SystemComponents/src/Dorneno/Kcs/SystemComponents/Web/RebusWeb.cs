@@ -116,7 +116,7 @@ namespace Dorneno.Kcs.SystemComponents.Web
     {
       var buddy = sessionId.Split('|')[0];
       var hubContext = GlobalHost.ConnectionManager.GetHubContext<THub>();
-      hubContext.Groups.Add(connectionId, buddy);
+      hubContext.Groups.Add(connectionId, buddy).Wait();
 
       var headers = new Dictionary<string, string>();
       headers.Add(Headers.CorrelationId, sessionId);
