@@ -338,7 +338,7 @@ namespace Dorneno.Kcs.Phone.Hps
                     call.Status = CallStatusEnum.Transferred;
                     // The change is published and reported before removal because both walk the
                     // call's involved extensions.
-                    PublishCallChange(call).ContinueWith(t => logger.Error(t.Exception), TaskContinuationOptions.OnlyOnFaulted);
+                    LogIfFaulted(PublishCallChange(call));
                     LogReportData(call, true);
                     calls.Remove(call);
                 }
@@ -361,7 +361,7 @@ namespace Dorneno.Kcs.Phone.Hps
                 {
                     // Hangup publishes the end event, then drops the call; a hangup for an unknown
                     // extension is ignored.
-                    PublishCallEnd(call).ContinueWith(t => logger.Error(t.Exception), TaskContinuationOptions.OnlyOnFaulted);
+                    LogIfFaulted(PublishCallEnd(call));
                     LogReportData(call);
                     calls.Remove(call);
                 }
@@ -411,7 +411,7 @@ namespace Dorneno.Kcs.Phone.Hps
                 if (call != null)
                 {
                     call.Status = CallStatusEnum.Established;
-                    PublishCallChange(call).ContinueWith(t => logger.Error(t.Exception), TaskContinuationOptions.OnlyOnFaulted);
+                    LogIfFaulted(PublishCallChange(call));
                 }
             }
         }
@@ -456,8 +456,8 @@ namespace Dorneno.Kcs.Phone.Hps
                 // try to resolve call
                 this.ResolveCallerId(callDto);
                 // Publish methods return a Task that is not awaited here, so the handler continues
-                // at once; send failures are logged by the continuation.
-                this.PublishNewCall(callDto).ContinueWith(t => logger.Error(t.Exception), TaskContinuationOptions.OnlyOnFaulted);
+                // at once; send failures are logged by LogIfFaulted.
+                LogIfFaulted(this.PublishNewCall(callDto));
             }
         }
 
@@ -473,7 +473,7 @@ namespace Dorneno.Kcs.Phone.Hps
                 {
                     // A failed, busy or unreachable call stays in the list; only a later hangup,
                     // transfer, new ringing or unregistration removes it.
-                    this.PublishCallFailed(callDto, callStatus).ContinueWith(t => logger.Error(t.Exception), TaskContinuationOptions.OnlyOnFaulted);
+                    LogIfFaulted(this.PublishCallFailed(callDto, callStatus));
                 }
             }
         }
@@ -491,7 +491,7 @@ namespace Dorneno.Kcs.Phone.Hps
                     // Before going ringing for a recall we must be in a state of ringing
                     if (callDto.Status == CallStatusEnum.Ringing)
                     {
-                        this.PublishRecall(callDto).ContinueWith(t => logger.Error(t.Exception), TaskContinuationOptions.OnlyOnFaulted);
+                        LogIfFaulted(this.PublishRecall(callDto));
                     }
                 }
             }
@@ -578,9 +578,17 @@ namespace Dorneno.Kcs.Phone.Hps
                     call.CallerId = callDto.CallerId;
                     call.CallerId.Resolved = true;
 
-                    this.PublishCallChange(call).ContinueWith(t => logger.Error(t.Exception), TaskContinuationOptions.OnlyOnFaulted);
+                    LogIfFaulted(this.PublishCallChange(call));
                 }
             }
+        }
+
+        /// <summary>
+        /// Logs the failure of a publish or send that is not awaited.
+        /// </summary>
+        private static void LogIfFaulted(Task task)
+        {
+            task.ContinueWith(t => logger.Error(t.Exception), TaskContinuationOptions.OnlyOnFaulted);
         }
 
         /// <summary>
@@ -1061,8 +1069,8 @@ namespace Dorneno.Kcs.Phone.Hps
             };
 
             // The send is not awaited, so the file may be cleared before delivery; send errors
-            // are logged by the continuation.
-            AldevikBus.Send(Bus, HubQueueName.PHONE, message, GetHeaders(clientId)).ContinueWith(t => logger.Error(t.Exception), TaskContinuationOptions.OnlyOnFaulted);
+            // are logged by LogIfFaulted.
+            LogIfFaulted(AldevikBus.Send(Bus, HubQueueName.PHONE, message, GetHeaders(clientId)));
         }
     }
 }
