@@ -32,6 +32,14 @@ namespace Dorneno.Kcs.Faqs.SduVind
             this._logger = LogManager.GetLogger(typeof(CacheFaqDataHandler));
         }
 
+        /// <summary>
+        /// The time until the start of the next hour, when the next cache run is due.
+        /// </summary>
+        private static TimeSpan UntilNextFullHour()
+        {
+            return TimeSpan.FromHours(1) - TimeSpan.FromTicks(DateTime.Now.TimeOfDay.Ticks % TimeSpan.TicksPerHour);
+        }
+
         public async Task Handle(CacheFaqDataRequest message)
         {
             this._logger.DebugFormat("Faq Startup Caching Faq Data with searchmethod ...... {0}", HandlerSettings.SearchMethod);
@@ -56,7 +64,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
                         this._logger.Debug("Caching is completed");
                     }
                     // Next run at the start of the next hour, for example 10:15 gives the next run at 11:00.
-                    deferDuration = TimeSpan.FromHours(1) - TimeSpan.FromTicks(DateTime.Now.TimeOfDay.Ticks % TimeSpan.TicksPerHour);
+                    deferDuration = UntilNextFullHour();
                     // If CacheFaqs throws, this line is skipped and the catch block queues the next run.
                     await this._bus.DeferLocal(deferDuration, new CacheFaqDataRequest());
                 }
@@ -73,7 +81,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
                 this._logger.Error(ex);
                 if (HandlerSettings.SearchMethod == SearchMethod.Cache)
                 {
-                    await this._bus.DeferLocal(TimeSpan.FromHours(1) - TimeSpan.FromTicks(DateTime.Now.TimeOfDay.Ticks % TimeSpan.TicksPerHour), new CacheFaqDataRequest());
+                    await this._bus.DeferLocal(UntilNextFullHour(), new CacheFaqDataRequest());
                 }
             }
 
