@@ -36,9 +36,6 @@ namespace Dorneno.Kcs.Core.Global
 					{
 						//Read the results of the SOAP request. 
 						searchResult = sr.ReadToEnd();
-
-						//Clean up.
-						sr.Close();
 					}
 				}
 			}
