@@ -166,7 +166,7 @@ namespace Dorneno.Kcs.Reports.Native
                                                                                                         reportSettings.SectionSettings["CONTACTSPERWHATSAPPCHANNEL"].TimeUnitType);
                 // This runs after the earlier assignment to the same chart title, so this text is
                 // the one the chart shows.
-                grphHandlingTimeSocialMedia1.Titles[0].Text = ReportResources.AverageHandlingTimeTitle;
+                grphHandlingTimeSocialMedia1.Titles[0].Text = ReportResources.AverageHandlingTimeSocialMediaTitle;
                 txtSocialMediaMetricTitle.Value = ReportResources.SocialMediaMetricsTitle;
                 txtSocialMediaMetricDescription.Value = ReportResources.SocialMediaMetricsDescription;
                 textBox2.Value = ReportResources.Location;
