@@ -151,6 +151,11 @@ namespace Dorneno.Kcs.Reports.Native
                 detailHeight = detailHeight - this.panelPopularFaq.Height;
             }
 
+            if (!this.panelPopularThemepage.Visible)
+            {
+                detailHeight = detailHeight - this.panelPopularThemepage.Height;
+            }
+
             if (!this.panelPhoneMetric.Visible)
             {
                 detailHeight = detailHeight - this.panelPhoneMetric.Height;
