@@ -568,7 +568,7 @@ namespace Dorneno.Kcs.Reports.Native
             this.textBox174.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
             this.textBox174.Style.Font.Name = "Century Gothic";
             this.textBox174.Style.Padding.Left = Telerik.Reporting.Drawing.Unit.Inch(0.10000000149011612D);
-            this.textBox174.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox174.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Left;
             this.textBox174.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
             this.textBox174.StyleName = "Normal.TableBody";
             this.textBox174.Value = "= Fields.QuestionAnswer";
