@@ -77,23 +77,26 @@ namespace Dorneno.Kcs.Reports.Native
             if (!panelContactsPerDay.Visible) newHeight = newHeight - panelContactsPerDay.Height;
             if (!panelContactsPerHandling.Visible) newHeight = newHeight - panelContactsPerHandling.Height;
             if (!panelContactsPerChannel.Visible) newHeight = newHeight - panelContactsPerChannel.Height;
-            if (!panelHandlingTimePhone.Visible) newHeight = newHeight - panelHandlingTimePhone.Height;
-            if (!panelHandlingTimeEmail.Visible) newHeight = newHeight - panelHandlingTimeEmail.Height;
+            if (panelPhone.Visible && !panelHandlingTimePhone.Visible) newHeight = newHeight - panelHandlingTimePhone.Height;
+            if (panelEmail.Visible && !panelHandlingTimeEmail.Visible) newHeight = newHeight - panelHandlingTimeEmail.Height;
             if (!panelContactsPerQuestionAnswer.Visible) newHeight = newHeight - panelContactsPerQuestionAnswer.Height;
             if (!panelCallbackNotes.Visible) newHeight = newHeight - panelCallbackNotes.Height;
             if (!panelCallbackNotesAverageHandlingTime.Visible) newHeight = newHeight - panelCallbackNotesAverageHandlingTime.Height;
             if (!panelCallbackFailedAttempts.Visible) newHeight = newHeight - panelCallbackFailedAttempts.Height;
             if (!panelTotalCreatedCasesDocuments.Visible) newHeight = newHeight - panelTotalCreatedCasesDocuments.Height;
-            // panelUnsuccessfulProductAttempts and panelPopularThemepage are not subtracted, so
-            // hiding them does not shrink the page.
+            // panelUnsuccessfulProductAttempts and panelPopularThemepage are subtracted as well, so
+            // hiding them shrinks the page.
             if (!panelPopularProducts.Visible) newHeight = newHeight - panelPopularProducts.Height;
+            if (!panelUnsuccessfulProductAttempts.Visible) newHeight = newHeight - panelUnsuccessfulProductAttempts.Height;
             if (!panelPopularFaq.Visible) newHeight = newHeight - panelPopularFaq.Height;
-            if (!panelPhoneMetric.Visible) newHeight = newHeight - panelPhoneMetric.Height;
-            if (!panelEmailMetric.Visible) newHeight = newHeight - panelEmailMetric.Height;
+            if (!panelPopularThemepage.Visible) newHeight = newHeight - panelPopularThemepage.Height;
+            if (panelPhone.Visible && !panelPhoneMetric.Visible) newHeight = newHeight - panelPhoneMetric.Height;
+            if (panelEmail.Visible && !panelEmailMetric.Visible) newHeight = newHeight - panelEmailMetric.Height;
             // panelPhone and panelEmail may be hidden together with their inner panels, in which
-            // case both the container and the children are subtracted from the height.
+            // case only the container is subtracted from the height.
             if (!panelPhone.Visible) newHeight = newHeight - panelPhone.Height;
             if (!panelEmail.Visible) newHeight = newHeight - panelEmail.Height;
+            if (!panelSocialMedia.Visible) newHeight = newHeight - panelSocialMedia.Height;
             if (!panelEmployeeSummary.Visible) newHeight = newHeight - panelEmployeeSummary.Height;
 
             detail.Height = newHeight;
