@@ -271,7 +271,7 @@ namespace Dorneno.Kcs.Reports.Native
                 grphHandlingTimeSocialMedia1.Titles[0].Text = grphHandlingTimeSocialMedia1TitleTextValue;
                 txtHandlingTimeSocialMediaTitle.Value = txtHandlingTimeSocialMediaTitleValue;
                 txtHandlingTimeSocialMediaDescription.Value = txtHandlingTimeSocialMediaDescriptionValue;
-                grphHandlingTimeSocialMedia1.Titles[0].Text = grphHandlingTimeSocialMedia2TitleTextValue;
+                grphHandlingTimeSocialMedia.Titles[0].Text = grphHandlingTimeSocialMedia2TitleTextValue;
                 txtSocialMediaMetricTitle.Value = txtSocialMediaMetricTitleValue;
                 txtSocialMediaMetricDescription.Value = txtSocialMediaMetricDescriptionValue;
                 // Column headers for the per-location tables are set here. The numbered text boxes
