@@ -95,8 +95,11 @@ namespace Dorneno.Kcs.Reports.Native
                 height -= panelCallbackFailedAttempts.Height;
             if (!panelTotalCreatedCasesDocuments.Visible)
                 height -= panelTotalCreatedCasesDocuments.Height;
-            // The popular theme page and unsuccessful product panels are not subtracted here, so
-            // hiding them leaves their space in the detail section.
+            // The popular theme page and unsuccessful product panels are subtracted like the rest.
+            if (!panelPopularThemepage.Visible)
+                height -= panelPopularThemepage.Height;
+            if (!panelUnsuccessfulProductAttempts.Visible)
+                height -= panelUnsuccessfulProductAttempts.Height;
             if (!panelPopularProducts.Visible)
                 height -= panelPopularProducts.Height;
             if (!panelPopularFaq.Visible)
