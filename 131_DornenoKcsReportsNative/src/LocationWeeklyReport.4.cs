@@ -66,9 +66,9 @@ namespace Dorneno.Kcs.Reports.Native
                         Name = "tg" + column.Name,
                     };
                     tblTotalCreatedCasesDocuments.ColumnGroups.Add(tg);
-                    // Every body column is 1 inch wide; the width given to the header textbox only
-                    // sizes the textbox itself.
-                    tblTotalCreatedCasesDocuments.Body.Columns.Add(new TableBodyColumn(Unit.Inch(1)));
+                    // Each body column takes the width given for its column, the same width the
+                    // header textbox is sized to.
+                    tblTotalCreatedCasesDocuments.Body.Columns.Add(new TableBodyColumn(Unit.Inch(column.Width)));
                     // Each header call takes the next pooled header textbox, so the pool must hold
                     // at least as many entries as there are columns.
                     tg.ReportItem = GetTextboxForHeader(column.Name, column.Width);
