@@ -383,9 +383,13 @@ namespace Dorneno.Kcs.Reports.Native
         {
             taskEntityList = new List<Task>();
             isCreateSummaryReport = false;
+            PersistenceManager persManager = null;
+            IPersistenceManager mgr = null;
             try
             {
-                IQuery query = new PersistenceManager().ReportPersistenceManager().Session.CreateQuery(
+                persManager = new PersistenceManager();
+                mgr = persManager.ReportPersistenceManager();
+                IQuery query = mgr.Session.CreateQuery(
                     @"select t from Dorneno.Kcs.Reports.Entities.ReportTask as t left join fetch t.TaskHandlerList "
                     + @" where ((t.CreatedDate >= :StartDate and t.CreatedDate <= :EndDate) or (t.HandleDate >= :StartDate and t.HandleDate <= :EndDate)) and " +
                     @" t.TaskType = :TaskType and t.CreatedById <> :CreatedById");
@@ -432,9 +436,8 @@ namespace Dorneno.Kcs.Reports.Native
                         List<string> handlerIds = (from x in empList select x.Id).ToList();
                         handlerIds.AddRange((from x in depList select x.Id).ToList());
                         // This filter is used for the department-based report. It reads
-                        // TaskHandlerList[0]; a task without handler entries throws, and the catch
-                        // then returns the tasks collected so far, which is none at this point.
-                        reportTaskList = reportTaskList.Where(x => handlerIds.Contains(x.TaskHandlerList[0].HandlerId)).ToList();
+                        // TaskHandlerList[0]; a task without handler entries is left out.
+                        reportTaskList = reportTaskList.Where(x => x.TaskHandlerList != null && x.TaskHandlerList.Count > 0 && handlerIds.Contains(x.TaskHandlerList[0].HandlerId)).ToList();
                     }
 
                     var taskTypeName = Resources.ToString("TaskType_" + TaskType.CallbackNote.ToString());
@@ -701,6 +704,18 @@ namespace Dorneno.Kcs.Reports.Native
                 if (Logger != null)
                     Logger.Error(ex);
             }
+            finally
+            {
+                if (mgr != null)
+                {
+                    mgr.Dispose();
+                }
+
+                if (persManager != null)
+                {
+                    persManager.Dispose();
+                }
+            }
 
             // When an exception occurs, this returns whatever was gathered before the error and
             // does not rethrow. The report is then built from partial or empty data.
@@ -814,7 +829,7 @@ namespace Dorneno.Kcs.Reports.Native
                     }
                 }
 
-                if (tags.LastIndexOf(";") == tags.Length - 1)
+                if (tags.EndsWith(";", StringComparison.Ordinal))
                 {
                     tags = tags.Remove(tags.Length - 1, 1);
                 }
@@ -1422,9 +1437,13 @@ namespace Dorneno.Kcs.Reports.Native
             string taskMailbox)
         {
             var custObject = new CustomObjects();
+            PersistenceManager persManager = null;
+            IPersistenceManager mgr = null;
             try
             {
-                IQuery query = new PersistenceManager().ReportPersistenceManager().Session.CreateQuery(@"select t from Dorneno.Kcs.Reports.Entities.ReportTask t where "
+                persManager = new PersistenceManager();
+                mgr = persManager.ReportPersistenceManager();
+                IQuery query = mgr.Session.CreateQuery(@"select t from Dorneno.Kcs.Reports.Entities.ReportTask t where "
                     + @" ((t.CreatedDate >= :StartDate and t.CreatedDate <= :EndDate) or (t.HandleDate >= :StartDate and t.HandleDate <= :EndDate)) "
                     + @" and t.TaskType = :TaskType and t.CreatedById <> :CreatedById");
                 query.SetParameter("StartDate", startDate.Value);
@@ -1454,12 +1473,12 @@ namespace Dorneno.Kcs.Reports.Native
                         if (taskMailbox == "")
                         {
                             // This filter reads TaskHandlerList[0]. A task with no handler entries
-                            // throws, and the employee summary then comes out empty.
-                            reportTaskList = reportTaskList.Where(x => x.TaskHandlerList[0].AssignedToType == ForwardToEntityType.Mailbox).ToList();
+                            // is left out.
+                            reportTaskList = reportTaskList.Where(x => x.TaskHandlerList != null && x.TaskHandlerList.Count > 0 && x.TaskHandlerList[0].AssignedToType == ForwardToEntityType.Mailbox).ToList();
                         }
                         else
                         {
-                            reportTaskList = reportTaskList.Where(x => x.TaskHandlerList[0].AssignedToType == ForwardToEntityType.Mailbox
+                            reportTaskList = reportTaskList.Where(x => x.TaskHandlerList != null && x.TaskHandlerList.Count > 0 && x.TaskHandlerList[0].AssignedToType == ForwardToEntityType.Mailbox
                             && x.TaskHandlerList[0].AssignedToId == taskMailbox).ToList();
                         }
                     }
@@ -1472,9 +1491,8 @@ namespace Dorneno.Kcs.Reports.Native
                     foreach (Employee emp in empList)
                     {
                         // Only the first handler entry of each task decides which employee it
-                        // belongs to. A task without handler entries throws here, and the catch
-                        // below then leaves the whole summary empty.
-                        var taskList = reportTaskList.Where(c => c.TaskHandlerList[0].HandlerId == emp.Id).ToList();
+                        // belongs to. A task without handler entries belongs to no employee.
+                        var taskList = reportTaskList.Where(c => c.TaskHandlerList != null && c.TaskHandlerList.Count > 0 && c.TaskHandlerList[0].HandlerId == emp.Id).ToList();
                         if (taskList != null && taskList.Any())
                         {
                             EmployeeCallbackNoteSummary objSummary = new EmployeeCallbackNoteSummary();
@@ -1558,6 +1576,18 @@ namespace Dorneno.Kcs.Reports.Native
                 if (Logger != null)
                     Logger.Error(ex);
             }
+            finally
+            {
+                if (mgr != null)
+                {
+                    mgr.Dispose();
+                }
+
+                if (persManager != null)
+                {
+                    persManager.Dispose();
+                }
+            }
 
             custObject.FirstRow = 1;
             custObject.FirstColumn = 0;
@@ -1594,9 +1624,13 @@ namespace Dorneno.Kcs.Reports.Native
             ReportSettings reportSettings)
         {
             var custObject = new CustomObjects();
+            PersistenceManager persManager = null;
+            IPersistenceManager mgr = null;
             try
             {
-                IQuery query = new PersistenceManager().ReportPersistenceManager().Session.CreateQuery(@"select t from Dorneno.Kcs.Reports.Entities.ReportTask t where "
+                persManager = new PersistenceManager();
+                mgr = persManager.ReportPersistenceManager();
+                IQuery query = mgr.Session.CreateQuery(@"select t from Dorneno.Kcs.Reports.Entities.ReportTask t where "
                     + @" ((t.CreatedDate >= :StartDate and t.CreatedDate <= :EndDate) or (t.HandleDate >= :StartDate and t.HandleDate <= :EndDate))" +
                     @" and t.TaskType = :TaskType and t.CreatedById <> :CreatedById");
                 query.SetParameter("StartDate", startDate.Value);
@@ -1683,6 +1717,18 @@ namespace Dorneno.Kcs.Reports.Native
             {
                 if (Logger != null)
                     Logger.Error(ex);
+            }
+            finally
+            {
+                if (mgr != null)
+                {
+                    mgr.Dispose();
+                }
+
+                if (persManager != null)
+                {
+                    persManager.Dispose();
+                }
             }
 
             custObject.FirstRow = 1;
