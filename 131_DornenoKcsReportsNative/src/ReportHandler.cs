@@ -16,7 +16,7 @@ namespace Dorneno.Kcs.Reports.Native
 {
     /// <summary>
     /// Handles a report request from the bus: builds the report and sends the response to the
-    /// system-component hub queue. Any failure is logged and swallowed, so no response is sent.
+    /// system-component hub queue. Any failure is logged and rethrown, so the bus can retry or dead-letter the message.
     /// </summary>
     public class ReportHandler : IHandleMessages<CreateReportRequest>
     {
@@ -54,6 +54,7 @@ namespace Dorneno.Kcs.Reports.Native
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
         }
     }

@@ -146,7 +146,7 @@ namespace Kcs.Reports.Tests
 
         /// <summary>
         /// A contact report request reads its rows from the Report database and stops where the
-        /// export asks Aspose for its licence; the handler logs that and answers nothing.
+        /// export asks Aspose for its licence; the handler logs and rethrows that, and answers nothing.
         /// </summary>
         [Fact]
         public async Task ContactReportRequestComputesItsRowsAndStopsAtTheAsposeLicence()
@@ -176,7 +176,7 @@ namespace Kcs.Reports.Tests
             {
                 activator.Handle<CreateReportResponse>(r => { sent.Add(r); return Task.CompletedTask; });
                 var bus = StartBus(activator, HubQueueName.SYSTEMCOMPONENT);
-                await new ReportHandler(bus).Handle(new CreateReportRequest
+                await Assert.ThrowsAsync<FileNotFoundException>(() => new ReportHandler(bus).Handle(new CreateReportRequest
                 {
                     ReportType = ReportType.Weekly,
                     ReportValueType = ReportValueType.Contact,
@@ -185,7 +185,7 @@ namespace Kcs.Reports.Tests
                     EndDate = week.AddDays(4),
                     UICulture = "nl-NL",
                     SessionId = SessionTokenManager.StaticSystemSessionId,
-                });
+                }));
                 await Task.Delay(500);
             }
             log4net.LogManager.GetRepository().ResetConfiguration();
