@@ -400,6 +400,7 @@ namespace Dorneno.Kcs.Reports.Native
                             // Captured before the thread starts, so the lambda does not touch
                             // report.
                             var groupByType = report.GroupByType;
+                            Exception renderError = null;
 
                             //Add another thread to avoid report processor
                             //http://docs.telerik.com/reporting/implementing-aspnet-pages-on-server
@@ -429,11 +430,16 @@ namespace Dorneno.Kcs.Reports.Native
                                 catch (Exception ex)
                                 {
                                     Logger.Error(ex);
+                                    renderError = ex;
                                 }
                             }) { CurrentCulture = new System.Globalization.CultureInfo(message.UICulture) };
                             t.SetApartmentState(ApartmentState.STA);
                             t.Start();
                             t.Join();
+                            if (renderError != null)
+                            {
+                                throw new InvalidOperationException("PDF report rendering failed.", renderError);
+                            }
                             break;
                     }
 
