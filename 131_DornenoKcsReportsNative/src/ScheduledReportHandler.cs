@@ -88,7 +88,7 @@ namespace Dorneno.Kcs.Reports.Native
                                 CreateReport(ReportType.Weekly, weeklyReportSchedule);
                             }
                             //Initiate same event for next day
-                            await Bus.DeferLocal(TimeSpan.FromHours(24), new ScheduledReportMessage { ReportType = ReportType.Weekly });
+                            await Bus.DeferLocal(DateTime.Today.AddDays(1).Add(_scheduledTime) - DateTime.Now, new ScheduledReportMessage { ReportType = ReportType.Weekly });
                             return;
                         }
                         //Retry few seconds later as time has not come yet
@@ -107,7 +107,7 @@ namespace Dorneno.Kcs.Reports.Native
                                 CreateReport(ReportType.Monthly, monthlyReportSchedule);
                             }
                             //Initiate same event for next day
-                            await Bus.DeferLocal(TimeSpan.FromHours(24), new ScheduledReportMessage { ReportType = ReportType.Monthly });
+                            await Bus.DeferLocal(DateTime.Today.AddDays(1).Add(_scheduledTime) - DateTime.Now, new ScheduledReportMessage { ReportType = ReportType.Monthly });
                             return;
                         }
                         //Retry few seconds later as time has not come yet
@@ -126,7 +126,7 @@ namespace Dorneno.Kcs.Reports.Native
                                 CreateReport(ReportType.Quarterly, quarterlyReportSchedule);
                             }
                             //Initiate same event for next day
-                            await Bus.DeferLocal(TimeSpan.FromHours(24), new ScheduledReportMessage { ReportType = ReportType.Quarterly });
+                            await Bus.DeferLocal(DateTime.Today.AddDays(1).Add(_scheduledTime) - DateTime.Now, new ScheduledReportMessage { ReportType = ReportType.Quarterly });
                             return;
                         }
                         //Retry few seconds later as time has not come yet
@@ -147,7 +147,7 @@ namespace Dorneno.Kcs.Reports.Native
                                 CreateReport(ReportType.Daily, dailyReportSchedule);
                             }
                             //Initiate same event for next day
-                            await Bus.DeferLocal(TimeSpan.FromHours(24), new ScheduledReportMessage { ReportType = ReportType.Daily });
+                            await Bus.DeferLocal(DateTime.Today.AddDays(1).Add(_scheduledTime) - DateTime.Now, new ScheduledReportMessage { ReportType = ReportType.Daily });
                             return;
                         }
                         //Retry few seconds later as time has not come yet
