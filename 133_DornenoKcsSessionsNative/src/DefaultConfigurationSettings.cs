@@ -85,7 +85,7 @@ namespace Dorneno.Kcs.Sessions.Native
             dto.Value = "10";
             dto.NamespaceFqdn = this.GetType().Namespace;
             dto.HelpContextKey = "HELP_RESULTPERRESPONSE_CONFIGURATION";
-            dto.ValueType = ConfigurationValueType.NegativeDecimalNumber;
+            dto.ValueType = ConfigurationValueType.Integer;
             dto.LastChangedDate = DateTime.Now;
             dto.IsEncrypted = false;
             dto.IsSettingVisible = true;
