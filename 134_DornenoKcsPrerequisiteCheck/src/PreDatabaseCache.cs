@@ -73,9 +73,10 @@ namespace Dorneno.Kcs.PrerequisiteCheck
                 connectionString.Write(this.Settings["cachesqlPassword"]);
             }
 
+            bool connected;
             try
             {
-                result.Success = Global.CheckSqlConnection(connectionString.ToString());
+                connected = Global.CheckSqlConnection(connectionString.ToString());
             }
             catch (Exception exc)
             {
@@ -84,9 +85,9 @@ namespace Dorneno.Kcs.PrerequisiteCheck
                 return;
             }
 
-            // This overrides the return value of CheckSqlConnection. Only a thrown exception
+            // Success follows the return value of CheckSqlConnection. A thrown exception
             // produces failure.
-            result.Success = true;
+            result.Success = connected;
         }
 
         public void CheckOracle(InstallationCheckresult result)
@@ -158,10 +159,11 @@ namespace Dorneno.Kcs.PrerequisiteCheck
 
             connectionString.Write(";");
 
+            bool connected;
             try
             {
                 // Builds only the factory, so a wrong password may not be detected here.
-                result.Success = Global.CheckMySqlConnection(connectionString.ToString());
+                connected = Global.CheckMySqlConnection(connectionString.ToString());
             }
             catch (Exception exc)
             {
@@ -169,7 +171,7 @@ namespace Dorneno.Kcs.PrerequisiteCheck
                 return;
             }
 
-            result.Success = true;
+            result.Success = connected;
         }
 
         private bool IsWindowsAuthenticateEnabled()
