@@ -84,9 +84,12 @@ namespace Dorneno.Kcs.PrerequisiteCheck
             }
             try
             {
-                // An exception keeps Success false; otherwise the line after the try sets Success
-                // true even when this call returns false.
+                // An exception or a false result keeps Success false.
                 result.Success = Global.CheckSqlConnection(sb.ToString());
+                if (!result.Success)
+                {
+                    return;
+                }
             }
             catch (Exception e)
             {
@@ -134,6 +137,10 @@ namespace Dorneno.Kcs.PrerequisiteCheck
             try
             {
                 result.Success = Global.CheckOracleConnection(sb.ToString());
+                if (!result.Success)
+                {
+                    return;
+                }
             }
             catch (Exception e)
             {
@@ -179,6 +186,10 @@ namespace Dorneno.Kcs.PrerequisiteCheck
 			try
 			{
 				result.Success = Global.CheckMySqlConnection(sb.ToString());
+				if (!result.Success)
+				{
+					return;
+				}
 			}
 			catch (Exception e)
 			{
