@@ -80,8 +80,7 @@ namespace Dorneno.Kcs.PrerequisiteCheck
             }
             try
             {
-                // An exception keeps Success false; otherwise the line after the try sets Success
-                // true even when this call returns false.
+                // An exception keeps Success false; otherwise Success is the result of this call.
                 result.Success = Global.CheckSqlConnection(sb.ToString());
             }
             catch (Exception e)
@@ -90,7 +89,6 @@ namespace Dorneno.Kcs.PrerequisiteCheck
                 result.Details = e.Message + "<br/>" + MaskPassword(sb.ToString(), passwordStart, passwordLength);
                 return;
             }
-            result.Success = true;
         }
 
         /// <summary>
@@ -135,7 +133,6 @@ namespace Dorneno.Kcs.PrerequisiteCheck
                 result.Details = e.Message + "<br/>" + MaskPassword(sb.ToString(), passwordStart, passwordLength);
                 return;
             }
-            result.Success = true;
         }
 
 		/// <summary>
@@ -180,7 +177,6 @@ namespace Dorneno.Kcs.PrerequisiteCheck
 				result.Details = e.Message + "<br/>" + MaskPassword(sb.ToString(), passwordStart, passwordLength);
 				return;
 			}
-			result.Success = true;
 		}
 
 		/// <summary>
