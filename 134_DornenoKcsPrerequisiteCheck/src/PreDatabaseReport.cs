@@ -80,17 +80,19 @@ namespace Dorneno.Kcs.PrerequisiteCheck
             try
             {
                 result.Success = Global.CheckSqlConnection(connectionString.ToString());
+                if (!result.Success)
+                {
+                    return;
+                }
             }
             catch (Exception exc)
             {
-                // Details includes the full connection string, which contains the password when
-                // SQL authentication is used.
-                result.Details = exc.Message + "<br/>" + connectionString.ToString();
+                // Details includes the connection string with the password masked.
+                result.Details = exc.Message + "<br/>" + HidePassword(connectionString.ToString(), this.Settings["reportsqlPassword"]);
                 return;
             }
 
-            // Reached only when CheckSqlConnection returned without throwing, and it overwrites
-            // the value that call returned.
+            // Reached only when CheckSqlConnection returned true without throwing.
             result.Success = true;
         }
 
@@ -123,10 +125,14 @@ namespace Dorneno.Kcs.PrerequisiteCheck
             {
                 // Unlike the other two, the Oracle path actually opens a session.
                 result.Success = Global.CheckOracleConnection(connectionString.ToString());
+                if (!result.Success)
+                {
+                    return;
+                }
             }
             catch (Exception exc)
             {
-                result.Details = exc.Message + "<br/>" + connectionString.ToString();
+                result.Details = exc.Message + "<br/>" + HidePassword(connectionString.ToString(), this.Settings["reportoraPassword"]);
                 return;
             }
 
@@ -165,14 +171,23 @@ namespace Dorneno.Kcs.PrerequisiteCheck
             try
             {
                 result.Success = Global.CheckMySqlConnection(connectionString.ToString());
+                if (!result.Success)
+                {
+                    return;
+                }
             }
             catch (Exception exc)
             {
-                result.Details = exc.Message + "<br/>" + connectionString.ToString();
+                result.Details = exc.Message + "<br/>" + HidePassword(connectionString.ToString(), this.Settings["reportmysPassword"]);
                 return;
             }
 
             result.Success = true;
+        }
+
+        private static string HidePassword(string connectionString, string password)
+        {
+            return string.IsNullOrEmpty(password) ? connectionString : connectionString.Replace(password, "*****");
         }
 
         private bool IsWindowsAuthenticateEnabled()
