@@ -33,6 +33,10 @@ namespace Dorneno.Kcs.PrerequisiteCheck
                 {
                     result.Success = false;
                 }
+                else
+                {
+                    iis.Close();
+                }
             }
             catch (Exception)
             {
