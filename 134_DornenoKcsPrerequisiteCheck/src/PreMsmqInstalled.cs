@@ -23,7 +23,7 @@ namespace Dorneno.Kcs.PrerequisiteCheck
             try
             {
                 // Passes only when the MSMQ service key exists and has an ImagePath value.
-                RegistryKey sub = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\services\MSMQ");
+                using (RegistryKey sub = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\services\MSMQ"))
                 if (sub != null)
                 {
                     // The "DEFAULT" sentinel separates a missing ImagePath from a present one; a
