@@ -30,20 +30,21 @@ namespace Dorneno.Kcs.PrerequisiteCheck
             // Starts as failed. A missing key or a registry exception leaves it failed.
             checkResult.Success = false;
             String registerWow6432 = string.Empty;
+            RegistryKey registryKeyWow6432 = null;
 
             //  for x64
             try
             {
                 // OpenSubKey returns null when the key is absent, and that moves on to the x86
                 // path.
-                RegistryKey registryKeyWow6432 = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\Microsoft\VisualStudio\10.0\VC\VCRedist\x64");
+                registryKeyWow6432 = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\Microsoft\VisualStudio\10.0\VC\VCRedist\x64");
 
                 if (registryKeyWow6432 != null )
                 {
                     // When the value is absent, the default "1" is returned. A REG_DWORD comes
-                    // back as a boxed int, so it never Equals the string "1".
+                    // back as a boxed int, so it is compared as text.
                     var installed = registryKeyWow6432.GetValue("Installed", "1");
-                    if (!installed.Equals("1"))
+                    if (Convert.ToString(installed) == "1")
                     {
                         checkResult.Success = true;
 
@@ -57,7 +58,7 @@ namespace Dorneno.Kcs.PrerequisiteCheck
                     if (registryKeyWow6432  != null)
                     {
                         var installed = registryKeyWow6432.GetValue("Installed", "1");
-                        if (!installed.Equals("1"))
+                        if (Convert.ToString(installed) == "1")
                         {
                             checkResult.Success = true;
                         }
@@ -68,6 +69,13 @@ namespace Dorneno.Kcs.PrerequisiteCheck
             {
                 // Access-denied or security exceptions from the registry count as not installed.
                 checkResult.Success = false;
+            }
+            finally
+            {
+                if (registryKeyWow6432 != null)
+                {
+                    registryKeyWow6432.Close();
+                }
             }
 
             if (!checkResult.Success)
