@@ -100,9 +100,13 @@ namespace Dorneno.Kcs.Setup.Common
                     {
                         using (CryptoStream cryptoStream = new CryptoStream(memStream, decryptor, CryptoStreamMode.Read))
                         {
-                            // A single Read; temp holds the bytes actually returned, and only
-                            // those are decoded below, which drops the unused tail of the buffer.
-                            temp = cryptoStream.Read(plainTextBytes, 0, plainTextBytes.Length);
+                            // Read until the stream is exhausted; temp holds the total bytes
+                            // returned, and only those are decoded below, which drops the unused tail of the buffer.
+                            int read;
+                            while ((read = cryptoStream.Read(plainTextBytes, temp, plainTextBytes.Length - temp)) > 0)
+                            {
+                                temp += read;
+                            }
                         }
                     }
                 }
