@@ -32,9 +32,8 @@ namespace Dorneno.Kcs.Setup.Installer
         }
 
         /// <summary>
-        /// ignoreExtensions is matched as a substring of one string, so ".dll;.config" keeps both.
-        /// A file with no extension gives "", which every string contains, so such files are never
-        /// deleted once any ignore list is given. Failures on one file are logged and the loop goes
+        /// ignoreExtensions is searched for whole extensions in one string, so ".dll;.config" keeps both.
+        /// A file with no extension is never ignored. Failures on one file are logged and the loop goes
         /// on.
         /// </summary>
         public static void DeleteFiles(string folder, string pattern, string ignoreExtensions = "")
@@ -53,7 +52,7 @@ namespace Dorneno.Kcs.Setup.Installer
                     else
                     {
                         string extension = Path.GetExtension(files[i]);
-                        if (!ignoreExtensions.ToUpperInvariant().Contains(extension.ToUpperInvariant()))
+                        if (!IsIgnored(ignoreExtensions, extension))
                         {
                             File.Delete(files[i]);
                         }
@@ -89,7 +88,7 @@ namespace Dorneno.Kcs.Setup.Installer
                         else
                         {
                             string extension = Path.GetExtension(files[i]);
-                            if (!ignoreExtensions.ToUpperInvariant().Contains(extension.ToUpperInvariant()))
+                            if (!IsIgnored(ignoreExtensions, extension))
                             {
                                 File.Delete(files[i]);
                             }
@@ -128,8 +127,8 @@ namespace Dorneno.Kcs.Setup.Installer
         /// <summary>
         /// Copies files matching pattern, overwriting existing ones, and then recurses into every
         /// subfolder. Subfolders are always created even if no file in them matches.
-        /// ignoreExtensions is matched as a substring here as well, so a file with no extension is
-        /// never copied once an ignore list is given.
+        /// ignoreExtensions is matched as in DeleteFiles, so a file with no extension is always
+        /// copied.
         /// </summary>
         public static void CopyRecursive(string sourceFolder, string targetFolder, string pattern, string ignoreExtensions = "")
         {
@@ -152,7 +151,7 @@ namespace Dorneno.Kcs.Setup.Installer
                 if (!string.IsNullOrEmpty(ignoreExtensions))
                 {
                     string extension = Path.GetExtension(files[i]);
-                    if (ignoreExtensions.ToUpperInvariant().Contains(extension.ToUpperInvariant()))
+                    if (IsIgnored(ignoreExtensions, extension))
                     {
                         copy = false; //File is not copied
                     }
@@ -217,6 +216,27 @@ namespace Dorneno.Kcs.Setup.Installer
             {
                 logger.Error(ex);
             }
+        }
+
+        private static bool IsIgnored(string ignoreExtensions, string extension)
+        {
+            if (string.IsNullOrEmpty(extension))
+            {
+                return false;
+            }
+            string list = ignoreExtensions.ToUpperInvariant();
+            string ext = extension.ToUpperInvariant();
+            int index = list.IndexOf(ext, StringComparison.Ordinal);
+            while (index >= 0)
+            {
+                int end = index + ext.Length;
+                if (end == list.Length || !char.IsLetterOrDigit(list[end]))
+                {
+                    return true;
+                }
+                index = list.IndexOf(ext, index + 1, StringComparison.Ordinal);
+            }
+            return false;
         }
 
         private static ILog logger = log4net.LogManager.GetLogger(typeof(FileManager));
