@@ -16,8 +16,8 @@ namespace Dorneno.Kcs.Setup.Installer
         /// <summary>
         /// Copies each .ttf file into the Windows Fonts folder and registers it under HKLM, keyed
         /// by the file name without extension. A font whose file already exists there is neither
-        /// copied nor registered again. Any failure ends the loop for the remaining fonts and logs
-        /// only the message.
+        /// copied nor registered again. A font that fails to install is logged with its exception
+        /// and the remaining fonts are still processed.
         /// </summary>
         public static void InstallFont(string fontPath)
         {
@@ -35,6 +35,8 @@ namespace Dorneno.Kcs.Setup.Installer
                         foreach (var fontFilePath in fontFiles)
                         {
                             logger.DebugFormat("Installing font: {0}", fontFilePath);
+                            try
+                            {
                             var fileName = Path.GetFileName(fontFilePath);
                             var fontName = Path.GetFileNameWithoutExtension(fontFilePath);
 
@@ -51,6 +53,11 @@ namespace Dorneno.Kcs.Setup.Installer
                             {
                                 logger.Debug("Font is already installed");
                             }
+                            }
+                            catch (Exception ex)
+                            {
+                                logger.Error(string.Format("Font installation failed: {0}", fontFilePath), ex);
+                            }
                         }
                     }
                 }
@@ -58,7 +65,7 @@ namespace Dorneno.Kcs.Setup.Installer
             }
             catch (Exception ex)
             {
-                logger.Error(ex.Message);
+                logger.Error(ex.Message, ex);
             }
         }
 
