@@ -177,9 +177,9 @@ namespace Dorneno.Kcs.Setup.Installer
 
 		public bool IsAppPoolExists(string appPool)
 		{
-			// Starts as true, so a lookup failure reports the pool as existing and callers skip
-			// creating it.
-			Boolean appPoolFound = true;
+			// Starts as false, so a lookup failure reports the pool as missing and callers go on
+			// to create it.
+			Boolean appPoolFound = false;
 			try
 			{
 				// Pool operations always target localhost, whatever the server name is.
@@ -235,7 +235,8 @@ namespace Dorneno.Kcs.Setup.Installer
 			}
 			catch(Exception exception)
 			{
-				logger.DebugFormat("ERROR: IISManager->SetDotVersionAppPool: {0}", exception.Message);
+				logger.ErrorFormat("IISManager->SetPropertiesToAppPool: {0}", exception.Message);
+				throw;
 			}
 		}
 
