@@ -45,7 +45,15 @@ namespace Dorneno.Kcs.Setup.Installer
                         // WMI reports ProcessId as uint, so it is unboxed as uint before the cast.
                         // A stopping service can report 0.
                         int serviceProceessId = (int)(uint)_mngService.GetPropertyValue("ProcessId");
-                        var process = Process.GetProcessById(serviceProceessId);
+                        _mngService.Dispose();
+                        Process process = null;
+                        try
+                        {
+                            process = Process.GetProcessById(serviceProceessId);
+                        }
+                        catch (ArgumentException)
+                        {
+                        }
 
                         if (process != null && serviceProceessId != 0)
                         {
@@ -90,10 +98,17 @@ namespace Dorneno.Kcs.Setup.Installer
                     foreach (var process in processes)
                     {
                         // MainModule can throw for processes of another bitness or without access.
-                        // The shared catch then ends the whole pass.
-                        if (process.MainModule.FileName.ToUpperInvariant().Contains("JOINKLANTCONTACT"))
+                        // Such a process is logged and skipped.
+                        try
                         {
-                            process.Kill();
+                            if (process.MainModule.FileName.ToUpperInvariant().Contains("JOINKLANTCONTACT"))
+                            {
+                                process.Kill();
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            logger.Error(ex);
                         }
 
                     }
