@@ -329,7 +329,7 @@ namespace Dorneno.Kcs.Setup.Installer
             // Each argument is wrapped in double quotes so that values containing spaces, such as
             // the connection string or folder paths, stay one argument each. A quote inside a
             // value is not escaped.
-            dornenoConfigApp.StartInfo = new ProcessStartInfo(Path.Combine(ConfigurationsFolder, "Dorneno.Kcs.Configuration.Manager"), "\"" + string.Join("\" \"", cmdArgs) + "\"");
+            dornenoConfigApp.StartInfo = new ProcessStartInfo(Path.Combine(ConfigurationsFolder, "Dorneno.Kcs.Configuration.Manager.exe"), "\"" + string.Join("\" \"", cmdArgs) + "\"");
             dornenoConfigApp.StartInfo.CreateNoWindow = true;
             dornenoConfigApp.StartInfo.UseShellExecute = false;
             dornenoConfigApp.StartInfo.RedirectStandardError = true;
@@ -338,10 +338,11 @@ namespace Dorneno.Kcs.Setup.Installer
             DateTime startTime = DateTime.Now;
             while (!dornenoConfigApp.HasExited)
             {
-                // ReadToEnd returns only once the child closes that stream, so stdout is drained
-                // fully before stderr is read.
+                // stderr is read in the background while stdout is drained, so neither pipe
+                // can fill up and block the child.
+                var errorTask = dornenoConfigApp.StandardError.ReadToEndAsync();
                 string output = dornenoConfigApp.StandardOutput.ReadToEnd();
-                string error = dornenoConfigApp.StandardError.ReadToEnd();
+                string error = errorTask.Result;
                 if (output.Length > 0)
                 {
                     logger.Debug(output);
@@ -584,8 +585,9 @@ namespace Dorneno.Kcs.Setup.Installer
             DateTime startTime = DateTime.Now;
             while (!dornenoConfigApp.HasExited)
             {
+                var errorTask = dornenoConfigApp.StandardError.ReadToEndAsync();
                 string output = dornenoConfigApp.StandardOutput.ReadToEnd();
-                string error = dornenoConfigApp.StandardError.ReadToEnd();
+                string error = errorTask.Result;
                 if (output.Length > 0)
                 {
                     logger.Debug(output);
