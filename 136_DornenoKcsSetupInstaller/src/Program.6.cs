@@ -232,30 +232,19 @@ namespace Dorneno.Kcs.Setup.Installer
             process.StartInfo.UseShellExecute = false;
             process.StartInfo.RedirectStandardError = true;
             process.StartInfo.RedirectStandardOutput = true;
+            process.OutputDataReceived += (sender, e) => { if (!string.IsNullOrEmpty(e.Data)) { logger.Debug(e.Data); } };
+            process.ErrorDataReceived += (sender, e) => { if (!string.IsNullOrEmpty(e.Data)) { logger.Error(e.Data); } };
 
             process.Start();
+            process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
 
             var startTime = DateTime.Now;
 
-            // Both pipes are read with ReadToEnd, and that call blocks until the child closes the
-            // pipe. In practice this loop runs once, after the process has finished, and the 500
-            // second check only applies between passes.
+            // Both pipes are read asynchronously and each line is logged as it arrives. The loop
+            // polls once a second, and the 500 second check applies on every pass.
             while (!process.HasExited)
             {
-                var output = process.StandardOutput.ReadToEnd();
-
-                var error = process.StandardError.ReadToEnd();
-
-                if (output.Length > 0)
-                {
-                    logger.Debug(output);
-                }
-
-                if (error.Length > 0)
-                {
-                    logger.Error(error);
-                }
-
                 Thread.Sleep(1000);
 
                 // The timeout only ends the wait. The child process is never killed and keeps
@@ -267,9 +256,23 @@ namespace Dorneno.Kcs.Setup.Installer
                 }
             }
 
+            if (process.HasExited)
+            {
+                process.WaitForExit();
+            }
+
             logger.Debug("Config has exited");
 
             process.Close();
+
+            try
+            {
+                File.Delete(tempFile);
+            }
+            catch (IOException ex)
+            {
+                logger.Warn(ex);
+            }
         }
 
         private static void CommitUserSettings()
@@ -298,27 +301,17 @@ namespace Dorneno.Kcs.Setup.Installer
                 process.StartInfo.UseShellExecute = false;
                 process.StartInfo.RedirectStandardError = true;
                 process.StartInfo.RedirectStandardOutput = true;
+                process.OutputDataReceived += (sender, e) => { if (!string.IsNullOrEmpty(e.Data)) { logger.Debug(e.Data); } };
+                process.ErrorDataReceived += (sender, e) => { if (!string.IsNullOrEmpty(e.Data)) { logger.Error(e.Data); } };
 
                 process.Start();
+                process.BeginOutputReadLine();
+                process.BeginErrorReadLine();
 
                 var startTime = DateTime.Now;
 
                 while (!process.HasExited)
                 {
-                    var output = process.StandardOutput.ReadToEnd();
-
-                    var error = process.StandardError.ReadToEnd();
-
-                    if (output.Length > 0)
-                    {
-                        logger.Debug(output);
-                    }
-
-                    if (error.Length > 0)
-                    {
-                        logger.Error(error);
-                    }
-
                     Thread.Sleep(1000);
 
                     // The user update waits up to 300 seconds, while the configuration commit
@@ -328,6 +321,11 @@ namespace Dorneno.Kcs.Setup.Installer
                         logger.Error("Config execution timed out");
                         break;
                     }
+                }
+
+                if (process.HasExited)
+                {
+                    process.WaitForExit();
                 }
 
                 logger.Debug("Config has exited");
@@ -728,29 +726,19 @@ namespace Dorneno.Kcs.Setup.Installer
                 process.StartInfo.UseShellExecute = false;
                 process.StartInfo.RedirectStandardError = true;
                 process.StartInfo.RedirectStandardOutput = true;
+                process.OutputDataReceived += (sender, e) => { if (!string.IsNullOrEmpty(e.Data)) { logger.Debug(e.Data); } };
+                process.ErrorDataReceived += (sender, e) => { if (!string.IsNullOrEmpty(e.Data)) { logger.Error(e.Data); } };
 
                 process.Start();
+                process.BeginOutputReadLine();
+                process.BeginErrorReadLine();
 
                 var startTime = DateTime.Now;
 
-                // The loop has the same blocking reads and the same unkilled-on-timeout behaviour
-                // as in CommitSettings, with a 300 second limit.
+                // The loop has the same asynchronous reads and the same unkilled-on-timeout
+                // behaviour as in CommitSettings, with a 300 second limit.
                 while (!process.HasExited)
                 {
-                    var output = process.StandardOutput.ReadToEnd();
-
-                    var error = process.StandardError.ReadToEnd();
-
-                    if (output.Length > 0)
-                    {
-                        logger.Debug(output);
-                    }
-
-                    if (error.Length > 0)
-                    {
-                        logger.Error(error);
-                    }
-
                     Thread.Sleep(1000);
 
                     if (DateTime.Now.Subtract(startTime).TotalSeconds > 300)
@@ -759,6 +747,13 @@ namespace Dorneno.Kcs.Setup.Installer
                         break;
                     }
                 }
+
+                if (process.HasExited)
+                {
+                    process.WaitForExit();
+                }
+
+                process.Close();
             }
             else
             {
