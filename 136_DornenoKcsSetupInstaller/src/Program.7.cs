@@ -747,9 +747,8 @@ namespace Dorneno.Kcs.Setup.Installer
 
         /// <summary>
         /// Downloads the archive named by args[1] to a unique temp .zip, polling once a second to
-        /// report progress. Returns "" only when starting the download throws a WebException. A
-        /// failure during the async download still sets the completion flag, and the path is
-        /// returned even though the file may be incomplete.
+        /// report progress. Returns "" when starting the download throws a WebException, or when
+        /// the async download fails or is cancelled.
         /// </summary>
         private static string GetArchive()
         {
@@ -783,15 +782,33 @@ namespace Dorneno.Kcs.Setup.Installer
                 logger.Error(webEx);
                 return @"";
             }
+            finally
+            {
+                wc.Dispose();
+            }
+            lock (syncRoot)
+            {
+                if (downloadFailed)
+                {
+                    return @"";
+                }
+            }
             logger.DebugFormat("Zip archive downloaded to {0}", archivePath);
 
             return archivePath;
         }
 
+        private static bool downloadFailed;
+
         static void wc_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                logger.Error(e.Error);
+            }
             lock (syncRoot)
             {
+                downloadFailed = e.Error != null || e.Cancelled;
                 DownloadComplete = true;
             }
         }
