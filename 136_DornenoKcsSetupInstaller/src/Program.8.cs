@@ -141,7 +141,7 @@ namespace Dorneno.Kcs.Setup.Installer
                         // ".PDB|.XML|.SNK|.CONFIG" also matches any extension contained in it,
                         // such as ".CON". The && binds tighter than ||, so logging.config passes
                         // on its own regardless of whether it exists.
-                        if (string.IsNullOrEmpty(ignoredExtensions) || !ignoredExtensions.Contains(flinfo.Extension.ToUpper()) || (flinfo.Extension.ToUpper().Contains(".CONFIG") && !File.Exists(destinationFile) || flinfo.Name.ToUpper() == "LOGGING.CONFIG"))
+                        if (string.IsNullOrEmpty(ignoredExtensions) || flinfo.Extension.Length == 0 || !ignoredExtensions.Contains(flinfo.Extension.ToUpper()) || (flinfo.Extension.ToUpper().Contains(".CONFIG") && !File.Exists(destinationFile) || flinfo.Name.ToUpper() == "LOGGING.CONFIG"))
                         {
                             // Existing files are only replaced when overwriteexisting is true; the
                             // following File.Copy uses the same flag, so it does not throw for a
@@ -588,9 +588,9 @@ namespace Dorneno.Kcs.Setup.Installer
 
                 WriteStatus("Stopping services", 4);
 
-                // Not awaited: stopping services runs in parallel with download and unpacking, and
-                // nothing waits for it before files are copied.
-                Task.Run(() => StopServices());
+                // Stopping services runs in parallel with download and unpacking, and is waited
+                // for before processes are closed and files are copied.
+                var stopServicesTask = Task.Run(() => StopServices());
 
                 WriteStatus("Downloading binary distribution", 6);
 
@@ -601,6 +601,7 @@ namespace Dorneno.Kcs.Setup.Installer
                 // A new GUID-named folder at the root of C: per run, so runs never share unpacked
                 // files.
                 localFolder = Path.Combine("C:\\", Guid.NewGuid().ToString());
+                unpackRootFolder = localFolder;
 
                 logger.DebugFormat("Using local folder [{0}]", localFolder);
 
@@ -622,6 +623,17 @@ namespace Dorneno.Kcs.Setup.Installer
                         break;
                     }
                     localFolder = Path.Combine(localFolder, directories[0]);
+                }
+
+                try
+                {
+                    stopServicesTask.Wait();
+                }
+                catch (AggregateException ex)
+                {
+                    // A failure while stopping services was never fatal; it is logged and the
+                    // installation goes on.
+                    logger.Error(ex);
                 }
 
                 WriteStatus("Closing all ALDEVIK processes", 15);
@@ -760,17 +772,22 @@ namespace Dorneno.Kcs.Setup.Installer
             }
             finally
             {
-                // Runs even after a failure. If an exception occurred before localFolder was
-                // assigned, Directory.Delete throws from finally.
+                // Runs even after a failure. If no unpack folder was created, nothing is
+                // deleted.
                 CleanUp();
             }
         }
 
+        // The GUID folder created for the current run; null until it is assigned.
+        private static string unpackRootFolder;
+
         private static void CleanUp()
         {
-            // Deletes the whole unpacked tree, including the parent GUID folder only when
-            // localFolder was not moved down by the unwrap loop.
-            Directory.Delete(localFolder, true);
+            // Deletes the whole unpacked tree, including the parent GUID folder, when it exists.
+            if (Directory.Exists(unpackRootFolder))
+            {
+                Directory.Delete(unpackRootFolder, true);
+            }
         }
 
         /// <summary>
@@ -970,24 +987,13 @@ namespace Dorneno.Kcs.Setup.Installer
 
                 var timeout = DateTime.Now;
 
-                // ReadToEnd blocks until the child closes its streams, so this loop normally runs
-                // once and the 120-second check is reached only afterwards. Reading stdout fully
-                // before stderr can stall if the child fills the stderr buffer first.
+                // Both streams are read in the background, so the loop only polls for exit and
+                // the 120-second check applies.
+                var outputTask = process.StandardOutput.ReadToEndAsync();
+                var errorTask = process.StandardError.ReadToEndAsync();
+
                 while (!process.HasExited)
                 {
-                    var output = process.StandardOutput.ReadToEnd();
-                    var error = process.StandardError.ReadToEnd();
-
-                    if (output.Length > 0)
-                    {
-                        logger.Debug(output);
-                    }
-
-                    if (error.Length > 0)
-                    {
-                        logger.Error(error);
-                    }
-
                     Thread.Sleep(1000);
 
                     if (DateTime.Now.Subtract(timeout).TotalSeconds > 120)
@@ -997,10 +1003,10 @@ namespace Dorneno.Kcs.Setup.Installer
                     }
                 }
 
-                // After a normal exit the streams are already drained, so these reads are empty;
-                // they only collect output when the loop broke on timeout.
-                var mainOutput = process.StandardOutput.ReadToEnd();
-                var mainError = process.StandardError.ReadToEnd();
+                // After a normal exit the background reads hold all output; after a timeout they
+                // are not waited for.
+                var mainOutput = process.HasExited ? outputTask.Result : string.Empty;
+                var mainError = process.HasExited ? errorTask.Result : string.Empty;
 
                 if (mainOutput.Length > 0)
                 {
