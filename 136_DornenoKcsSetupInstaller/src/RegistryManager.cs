@@ -36,10 +36,12 @@ namespace Dorneno.Kcs.Setup.Installer
                         string val = kcsReg.GetValue("InstallFolder", "") as string;
                         EnvironmentVariableManager.SetEnvironmentVariable("ALDEVIK_Folder", val);
 
+                        kcsReg.Close();
                         kcsReg = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Dorneno\KCS\KcsInstance");
                         if(kcsReg != null) {
                             val = kcsReg.GetValue("KcsInstanceId", "") as string;
                             EnvironmentVariableManager.SetEnvironmentVariable("ALDEVIK_InstanceId", val);
+                            kcsReg.Close();
                         }
                         
                         // These values have no registry source and are set empty so that the
@@ -137,6 +139,7 @@ namespace Dorneno.Kcs.Setup.Installer
                 if (registryDB != null)
                 {
                     srcConnectionString = registryDB.GetValue("ConnectionString", "") as string;
+                    registryDB.Close();
                     // The registry value is stored encrypted and is decrypted before parsing.
                     srcConnectionString = Cryptographer.Decrypt(srcConnectionString);
 
@@ -160,9 +163,9 @@ namespace Dorneno.Kcs.Setup.Installer
                             else
                             {
                                 user = usernameValue[1];
-                                string[] passwordValue = array[3].Split(new[] { '=' }, StringSplitOptions.RemoveEmptyEntries);
+                                string[] passwordValue = array[3].Split(new[] { '=' }, StringSplitOptions.None);
                                 // Passwords may contain '='; the parts after the key are joined
-                                // back together. An empty password, as in "Password=", has no
+                                // back together. An empty password, as in "Password=", has an empty
                                 // second part, so password stays "".
                                 password = string.Join("=", passwordValue, 1, passwordValue.Length - 1);
                             }
