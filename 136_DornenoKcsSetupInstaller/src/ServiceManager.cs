@@ -25,7 +25,8 @@ namespace Dorneno.Kcs.Setup.Installer
         private static void RunNetExe(string parameter, string serviceName)
         {
             string safeServiceName = (serviceName ?? string.Empty).Replace("\"", string.Empty);
-            Process process = new Process();
+            using (Process process = new Process())
+            {
             process.StartInfo = new ProcessStartInfo(
                 Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.System), "net.exe"),
                  parameter.ToUpper() + " \"" + safeServiceName + "\"");
@@ -48,6 +49,7 @@ namespace Dorneno.Kcs.Setup.Installer
             if (errs.Length > 0)
             {
                 logger.Error(errs);
+            }
             }
             return ;
         }
