@@ -342,7 +342,7 @@ namespace Dorneno.Kcs.Setup.LicenseCheck
             string path = EnvironmentVariablesManager.GetEnvironmentVariable("ALDEVIK_Folder");
             if (string.IsNullOrEmpty(path))
             {
-                RegistryKey localKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Dorneno\KCS");
+                using (RegistryKey localKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Dorneno\KCS"))
                 if (localKey != null)
                 {
                     path = localKey.GetValue("InstallFolder", string.Empty) as string;
