@@ -36,7 +36,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook {
                 // Requests for another social media type are ignored and get no response.
                 if (message != null && (message.SocialMediaType == SocialMediaType.Facebook || message.SocialMediaType == SocialMediaType.All)) {
                     // Starts as ErrorInResource; it turns Successful only after a post returns an
-                    // id, and it is never reset between pages.
+                    // id, and it is reset for each page.
                     ActionResult actionResult = ActionResult.ErrorInResource;
                     if (message.SocialMediaMessageDto != null && !string.IsNullOrEmpty(message.SocialMediaMessageDto.Message)) {
                         foreach (FacebookSetting facebookSetting in HandlerSettings.FacebookSettings.FacebookSettingList) {
@@ -44,6 +44,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook {
                                 // The page filter is an exact, case-sensitive match against the
                                 // literal "all" or a page id.
                                 if (message.FacebookPage == "all" || message.FacebookPage==facebookSetting.PageId) {
+                                    actionResult = ActionResult.ErrorInResource;
                                     using (FacebookHelper facebookHelper = new FacebookHelper(facebookSetting)) {
                                         FacebookDto facebookDto = facebookHelper.PostMessageToFacebook(message.SocialMediaMessageDto);
                                         if (facebookDto.Message.Id != null) {
