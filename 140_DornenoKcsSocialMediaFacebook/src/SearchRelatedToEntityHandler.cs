@@ -97,10 +97,12 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
                 {
                     foreach (SocialMediaContact entity in queryResult)
                     {
-                        // Dictionary.Add throws when two processing contacts share a
-                        // MessageParentId. The exception reaches Handle's catch and ends the whole
-                        // search.
-                        returnValue.Add(entity.MessageParentId, entity.IsPrivate);
+                        // Contacts with no MessageParentId, or whose MessageParentId is already
+                        // present, are skipped so the rest of the search still runs.
+                        if (entity.MessageParentId != null && !returnValue.ContainsKey(entity.MessageParentId))
+                        {
+                            returnValue.Add(entity.MessageParentId, entity.IsPrivate);
+                        }
                     }
                 }
             }
@@ -128,10 +130,12 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
                             {
                                 foreach (var item in result)
                                 {
-                                    // Add also throws here when two linked entries return the same
-                                    // parent message id. That fails the whole search instead of
-                                    // skipping the duplicate.
-                                    parentMessageIds.Add(item.Key, item.Value);
+                                    // A parent message id already returned for an earlier linked
+                                    // entry is skipped.
+                                    if (!parentMessageIds.ContainsKey(item.Key))
+                                    {
+                                        parentMessageIds.Add(item.Key, item.Value);
+                                    }
                                 }
                             }
                         }
