@@ -57,8 +57,8 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
                                         query.SetParameter<string>("SociaMediaContactId", message.SocialMediaMessageDto.Id);
                                         query.SetTimeout(-1);
                                         var queryResult = query.List<SocialMediaContact>();
-                                        // An id that matches no contact sends nothing back, not
-                                        // even a failure response.
+                                        // An id that matches no contact sends back a failure
+                                        // response with a null DTO.
                                         if (queryResult != null && queryResult.Count > 0)
                                         {
                                             SocialMediaContact socialMediaContact = queryResult[0];
@@ -70,11 +70,9 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
                                             if (!string.IsNullOrEmpty(socialMediaContact.Id))
                                             {
                                                 SocialMediaContactDto sociMediaMessageDto = SocialMediaContact.ToDto(socialMediaContact);
-                                                // The response is sent before the history is stored.
+                                                // The response is sent after the history is stored.
                                                 // A failure while saving history therefore produces
-                                                // a second response with a null DTO after the
-                                                // successful one.
-                                                await this.SendHandlingMessageResponse(sociMediaMessageDto, message);
+                                                // only a response with a null DTO.
                                                 // History rows already stored under this contact are
                                                 // loaded so that messages the reply handler has
                                                 // already saved are not inserted again.
@@ -97,6 +95,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
                                                         cdrPersistenceManager.Save<SocialMediaContactHistory>(contactHistory);
                                                     }
                                                 }
+                                                await this.SendHandlingMessageResponse(sociMediaMessageDto, message);
                                                 // The closing reply is sent only when a
                                                 // ChatEndMessage is configured.
                                                 if (!string.IsNullOrEmpty(HandlerSettings.ChatEndMessage))
@@ -104,6 +103,10 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
                                                     this.SendReplyMessage(sociMediaMessageDto, message);
                                                 }
                                             }
+                                        }
+                                        else
+                                        {
+                                            await this.SendHandlingMessageResponse(null, message);
                                         }
                                     }
                                 }
