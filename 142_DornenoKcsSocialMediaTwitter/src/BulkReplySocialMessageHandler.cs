@@ -68,10 +68,16 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                                     var updateTask = Task.Run(async () => await downloadTask);
                                     // Blocks until the post finishes so that its result can be
                                     // read before anything is saved.
-                                    updateTask.Wait();
+                                    try
+                                    {
+                                        updateTask.Wait();
+                                    }
+                                    catch (AggregateException)
+                                    {
+                                    }
                                     // A failed post for one item is logged under the request id,
                                     // and the loop moves on to the next item.
-                                    if (updateTask.Exception != null)
+                                    if (updateTask.Status != TaskStatus.RanToCompletion)
                                     {
                                         _logger.Error("Error while replying tweet " + message.MessageId);
                                         continue;
