@@ -87,6 +87,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                             catch (Exception ex)
                             {
                                 _logger.Error(ex);
+                                break;
                             }
 
                         } while (!string.IsNullOrEmpty(nextCursor));
