@@ -39,6 +39,8 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
 
         public async Task Handle(CreateSocialMediaMessageRequest requestMessage)
         {
+            bool anyPosted = false;
+            bool anyFailed = false;
             try
             {                
                     // A request without a message text is dropped silently: no response, no log
@@ -67,24 +69,25 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                                     using (var twitterHelper = new TwitterHelper(twitterSetting))
                                     {
                                         Task<string> downloadTask = twitterHelper.PostTweet(requestMessage.SocialMediaMessageDto);
-                                        // The Ok response goes out once per selected account,
-                                        // before that account's post has finished, so the sender
-                                        // can get several Ok results and an Ok even when the post
-                                        // later fails.
-                                        await SendCreateSocialMediaPostResponse(requestMessage, ActionResult.Ok);
                                         // Waiting on the post task through Task.Run blocks this
                                         // handler thread until the post has completed.
                                         Task<string> task = Task.Run(async () => { return await downloadTask; });
-                                        task.Wait();
-                                        // A faulted post throws from Wait, so this check is
-                                        // normally skipped and the exception falls through to the
-                                        // catch block, which ends the loop for all remaining
-                                        // accounts.
+                                        try
+                                        {
+                                            task.Wait();
+                                        }
+                                        catch (AggregateException)
+                                        {
+                                        }
+                                        // A faulted post is logged and the loop goes on with the
+                                        // remaining accounts.
                                         if (task.Exception != null)
                                         {
                                             _logger.Error("Error while replying tweet " + requestMessage.MessageId);
+                                            anyFailed = true;
                                             continue;
                                         }
+                                        anyPosted = true;
                                         if (downloadTask.Result != null)
                                         {
                                             dynamic tweet = JsonConvert.DeserializeObject(downloadTask.Result);
@@ -95,8 +98,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                                                 TwitterDto twitterDto = new TwitterDto();
                                                 twitterDto = twitterHelper.PublicPostToDto(tweet);
                                                 // Posts whose mapped message has no Id are not
-                                                // stored, though the Ok result has already been
-                                                // sent.
+                                                // stored.
                                                 if (twitterDto.Message.Id != null)
                                                 {
                                                     SavePublisedMessage(twitterDto, twitterHelper, requestMessage);
@@ -109,6 +111,14 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                         }
                     }
                 }                         
+                if (anyFailed)
+                {
+                    await SendCreateSocialMediaPostResponse(requestMessage, ActionResult.Fail);
+                }
+                else if (anyPosted)
+                {
+                    await SendCreateSocialMediaPostResponse(requestMessage, ActionResult.Ok);
+                }
             }
             catch (Exception ex)
             {
@@ -122,8 +132,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                     // leads to a new exception here.
                     var message = ExceptionTransmitter.GetMessageUsingException<SocialMediaBusinessExceptionMessage>(requestMessage, ex);
                     await AldevikBus.Send(Bus, requestMessage.ReturnAddress, message);
-                    // The Fail result comes after the error notice and can follow Ok results
-                    // already sent for earlier accounts in the same request.
+                    // The Fail result comes after the error notice.
                     await SendCreateSocialMediaPostResponse(requestMessage, ActionResult.Fail);
                 }
             }
