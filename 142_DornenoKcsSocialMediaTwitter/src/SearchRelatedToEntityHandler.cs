@@ -172,9 +172,19 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                             {
                                 foreach (var item in socialMediaIds)
                                 {
-                                    // Add throws if two accounts yield the same key. The whole
-                                    // search then ends in the catch, and no response is sent.
-                                    twitterSocialMediaIds.Add(item.Key, item.Value);
+                                    // When two accounts yield the same key, their message ids are
+                                    // merged into one group.
+                                    if (twitterSocialMediaIds.ContainsKey(item.Key))
+                                    {
+                                        foreach (var messageId in item.Value)
+                                        {
+                                            twitterSocialMediaIds[item.Key][messageId.Key] = messageId.Value;
+                                        }
+                                    }
+                                    else
+                                    {
+                                        twitterSocialMediaIds.Add(item.Key, item.Value);
+                                    }
                                 }
                             }
                         }
