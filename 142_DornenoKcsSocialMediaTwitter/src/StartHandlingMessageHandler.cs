@@ -58,9 +58,9 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
         {
             try
             {
-                // SocialMediaMessageDto.Type is read before the null check on the next line. A
-                // null dto therefore throws here and is handled by the catch.
-                if (message != null && message.SocialMediaMessageDto.Type == SocialMediaType.Twitter)
+                // SocialMediaMessageDto is checked for null before its Type is read, so a
+                // request without a dto falls through without a response.
+                if (message != null && message.SocialMediaMessageDto != null && message.SocialMediaMessageDto.Type == SocialMediaType.Twitter)
                 {
                     if (message.SocialMediaMessageDto != null)
                     {
