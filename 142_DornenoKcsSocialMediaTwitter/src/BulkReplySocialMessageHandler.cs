@@ -92,7 +92,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                                         // success.
                                         if (jsonObject != null && jsonObject.id_str != null && Convert.ToString(jsonObject.id_str) != string.Empty)
                                         {
-                                            messageReplyId = TwitterHelper.ToFormattedId(Convert.ToString(jsonObject.id_str));
+                                            messageReplyId = twitterFeed.ToFormattedId(Convert.ToString(jsonObject.id_str));
                                             using (PersistenceManager pm = new PersistenceManager())
                                             {
                                                 using (var cdrPersistanceManager = pm.CdrPersistenceManager())

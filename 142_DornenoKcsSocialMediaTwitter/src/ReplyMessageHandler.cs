@@ -175,7 +175,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                                 messageId = Convert.ToString(data.id_str);
                             }
                             replyMessage = new SocialMediaMessageDto();
-                            replyMessage.Id = TwitterHelper.ToFormattedId(messageId);
+                            replyMessage.Id = helper.ToFormattedId(messageId);
                             replyMessage.Message = message.ReplyMessage.Message;
                             replyMessage.MediaType = message.ReplyMessage.MediaType;
                             replyMessage.MediaList = message.ReplyMessage.MediaList;

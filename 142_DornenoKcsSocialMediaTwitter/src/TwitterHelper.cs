@@ -23,10 +23,9 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
     public partial class TwitterHelper : IDisposable
     {
         /// <summary>
-        /// Static, so every instance shares one setting; constructing a new helper replaces the
-        /// setting for all existing instances.
+        /// Per instance, so each helper keeps the setting of the account it was built for.
         /// </summary>
-        private static TwitterSetting _twitterSetting;
+        private TwitterSetting _twitterSetting;
         private readonly ILog _logger = LogManager.GetLogger(typeof(TwitterHelper));
         private Task<string> task = null;
 
@@ -664,7 +663,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
         /// A post's id as the connector gives it out: the account's screen name, '|' and the
         /// Twitter id, so that GetSettingByMessageId finds the account again.
         /// </summary>
-        internal static string ToFormattedId(string id)
+        internal string ToFormattedId(string id)
         {
             return _twitterSetting.ScreenName + "|" + id;
         }
