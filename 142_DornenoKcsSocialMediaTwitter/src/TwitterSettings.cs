@@ -214,8 +214,9 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
             try
             {
               
-                var httpClient = new HttpClient();
-                var httpRequestMessage = new HttpRequestMessage(HttpMethod.Post, oAuthUrl);
+                using (var httpClient = new HttpClient())
+                using (var httpRequestMessage = new HttpRequestMessage(HttpMethod.Post, oAuthUrl))
+                {
                 
                 // Basic credentials are Base64 of UTF-8 "key:secret", e.g. key "k" and secret "s"
                 // give "k:s", which encodes to "azpz".
@@ -227,7 +228,8 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                 // SendAsync to apply to this request.
                 ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls12|SecurityProtocolType.Tls13;
                
-                var httpResponseMessage = await httpClient.SendAsync(httpRequestMessage);
+                using (var httpResponseMessage = await httpClient.SendAsync(httpRequestMessage))
+                {
                 var jsonData = await httpResponseMessage.Content.ReadAsStringAsync();
                 JavaScriptSerializer oSerializer = new JavaScriptSerializer();
                 // JavaScriptSerializer yields a dictionary for a JSON object. A missing
@@ -240,6 +242,8 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                     AccessToken = data["access_token"],
                     TokenType = data["token_type"]
                 };
+                }
+                }
             }
             catch (Exception ex)
             {
