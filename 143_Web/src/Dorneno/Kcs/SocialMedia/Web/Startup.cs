@@ -32,7 +32,7 @@ namespace Dorneno.Kcs.SocialMedia.Web
             {
                 var hubConfiguration = new HubConfiguration()
                 {
-                    EnableJSONP = true
+                    EnableJSONP = false
                 };
 
                 map.RunSignalR(hubConfiguration);
