@@ -13,7 +13,7 @@ using System.Threading.Tasks;
 /// forwards the message to browser clients through the KcsHub SignalR hub, named by a camel-case
 /// client method.
 /// </summary>
-public class HubHandler :
+public partial class HubHandler :
                         IHandleMessages<SearchStatusUpdated>,
                         IHandleMessages<SearchStarted>,
                         IHandleMessages<SearchCompleted>,
