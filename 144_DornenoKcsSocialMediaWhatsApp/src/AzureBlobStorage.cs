@@ -41,9 +41,10 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
             }
             catch (Exception ex)
             {
-                // Failures are only logged; the caller gets no signal that the upload did not
+                // Failures are logged and passed on, so the caller knows the upload did not
                 // happen.
                 _logger.Error(ex);
+                throw;
             }
         }
         public void Delete(string path)
