@@ -48,10 +48,12 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
                     var whatsAppSetting = HandlerSettings.WhatsAppSettings.GetSettingByMessageId(message.PartialDto.Id);
                     if (whatsAppSetting != null)
                     {
-                        // Unlike the other handlers, this helper is not disposed here.
-                        var whatsAppApiHelper = new WhatsAppApiHelper(whatsAppSetting);
-                        whatsAppDto = whatsAppApiHelper.FetchDetail(whatsAppDto);
-                        await SendFetchWhatsAppDetailResponse(whatsAppDto, message);
+                        // Like the other handlers, this helper is disposed here.
+                        using (var whatsAppApiHelper = new WhatsAppApiHelper(whatsAppSetting))
+                        {
+                            whatsAppDto = whatsAppApiHelper.FetchDetail(whatsAppDto);
+                            await SendFetchWhatsAppDetailResponse(whatsAppDto, message);
+                        }
                     }
                 }
             }
