@@ -96,6 +96,10 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
                                 }
                             }
                         }
+                        else
+                        {
+                            await SendReplyMessageResponse(null, message, ActionResult.Exception);
+                        }
                         
                         _logger.Debug("<< ReplyMessageRequest");
                         return;
