@@ -161,7 +161,7 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
                                 foreach (var whatsAppMessage in chatMessage.List)
                                 {
                                     var msgId = whatsAppHelper.ToFormattedId(whatsAppMessage.ChatId);
-                                    if (!string.IsNullOrEmpty(msgId))
+                                    if (!string.IsNullOrEmpty(msgId) && !relatedSocialMediaIds.Contains(msgId))
                                     {
                                        relatedSocialMediaIds.Add(msgId);
                                     }
