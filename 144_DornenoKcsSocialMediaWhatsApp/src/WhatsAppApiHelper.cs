@@ -391,12 +391,12 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
                     {
                         // All whitespace runs, line breaks included, collapse to one space,
                         // because the text is pasted straight into a hand-built JSON string.
-                        // Quotes are then escaped for the same reason. The unescaped copy in
+                        // Backslashes and quotes are then escaped for the same reason. The unescaped copy in
                         // messageText is restored after sending so the stored reply reads
                         // normally.
                         message.ReplyMessage.Message = Regex.Replace(message.ReplyMessage.Message, @"\s+", " ");
                         messageText = message.ReplyMessage.Message;
-                        message.ReplyMessage.Message = message.ReplyMessage.Message.Replace("\"", "\\\"");
+                        message.ReplyMessage.Message = message.ReplyMessage.Message.Replace("\\", "\\\\").Replace("\"", "\\\"");
                     }
                     string url = _whatsAppSetting.ApiUrl;
                     _logger.DebugFormat("Url: {0}, From: {1}, Type: {2}", url, _whatsAppSetting.MobileNumber, message.ReplyMessage.MediaType.ToString());
@@ -542,7 +542,7 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
                               "\"richContent\": {\"conversation\": [";
             if (!string.IsNullOrEmpty(message))
             {
-                json += "{\"text\": \"" + message + "\"},";
+                json += "{\"text\": \"" + message + "\"}" + (string.IsNullOrEmpty(mediaUri) ? "" : ",");
             }
             if (!string.IsNullOrEmpty(mediaUri))
             {
@@ -711,7 +711,7 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
                     FromMe = false,
                     Time = DateTime.Now,
                     ChatId = item["from"] != null && item["from"]["number"] != null ? item["from"]["number"].ToString() : string.Empty,
-                    ParentMessageId = item["messageContext"].ToString(),
+                    ParentMessageId = item["messageContext"] != null ? item["messageContext"].ToString() : string.Empty,
                     Type = item["message"] != null && item["message"]["media"] != null && item["message"]["media"]["contentType"] != null ? item["message"]["media"]["contentType"].ToString() : string.Empty,
                     SenderName = item["from"] != null && item["from"]["name"] != null ? item["from"]["name"].ToString() : string.Empty,
                     Author = item["from"] != null && item["from"]["number"] != null ? item["from"]["number"].ToString() : string.Empty,
@@ -766,7 +766,7 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
                         Author = from,
                         SenderName = message.UserName,
                         ParentMessageId = "",
-                        Type = message.MediaType.ToString(),
+                        Type = message.MediaType == MessageMediaType.NONE ? "text" : message.MediaType.ToString(),
                     };
                     // A reply whose gateway reference is already stored is not saved a second
                     // time.
