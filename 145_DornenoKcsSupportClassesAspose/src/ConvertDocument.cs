@@ -459,12 +459,15 @@ namespace Dorneno.Kcs.SupportClasses.Aspose
                     styleIndexEnd = inputHtml.IndexOf("/>", styleIndex, StringComparison.OrdinalIgnoreCase);
                     // For a self-closing style tag, the text from "<style" up to and including
                     // "/>" is cut; the offset 2 skips the "/>".
-                    inputHtml = inputHtml.Substring(0, styleIndex) + inputHtml.Substring(styleIndexEnd + 2);
+                    if (styleIndexEnd >= 0)
+                    {
+                        inputHtml = inputHtml.Substring(0, styleIndex) + inputHtml.Substring(styleIndexEnd + 2);
+                    }
                 }
                 else
                 {
                     // found close tag at same line
-                    inputHtml = inputHtml.Substring(0, styleIndex) + inputHtml.Substring(styleIndexEnd + 7);
+                    inputHtml = inputHtml.Substring(0, styleIndex) + inputHtml.Substring(styleIndexEnd + 8);
                 }
             }
 
