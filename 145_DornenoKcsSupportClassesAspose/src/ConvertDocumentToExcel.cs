@@ -702,10 +702,10 @@ namespace Dorneno.Kcs.SupportClasses.Aspose
                 pivotTable6.AddFieldToArea(PivotFieldType.Data, 19);
                 pivotTable6.DataFields[1].Function = ConsolidationFunction.Sum;
                 pivotTable6.DataFields[1].DisplayName = "Binnen norm";
-                // RowFields[2] here is the data-field header created by adding two data fields.
+                // RowFields[3] here is the data-field header created by adding two data fields.
                 // Moving it to the columns shows both measures across. This relies on exactly
-                // three row entries, two of them real fields.
-                pivotTable6.ColumnFields.Add(pivotTable6.RowFields[2]);
+                // four row entries, three of them real fields.
+                pivotTable6.ColumnFields.Add(pivotTable6.RowFields[3]);
                 string dataField1 = pivotTable6.DataFields[1].Name;
                 // The formula refers to the pivot's summed data field by name. "Optelling" has to
                 // resolve to a field of the source table, or Excel reports a formula error. A
@@ -729,9 +729,9 @@ namespace Dorneno.Kcs.SupportClasses.Aspose
             else
             {
                 Style noRecordFoundStyle = CreateNoRecordHeaderStyle(workbook);
-                // The red no-data line goes 2 rows under the first table. The tables that come
-                // after it are never built in this branch.
-                startRow = pivotTable4.RowRange.EndRow + 2;
+                // The red no-data line goes 2 rows under the last table built above. The summary
+                // tables are never built in this branch.
+                startRow = openPivotTable.RowRange.EndRow + 2;
                 sheetObject.Cells[startRow, 0].PutValue("Geen terugbelnotities afgehandeld per lokale groep in " + customObjects.SummaryTitle);
                 sheetObject.Cells[startRow, 0].SetStyle(noRecordFoundStyle);
             }
@@ -882,9 +882,10 @@ namespace Dorneno.Kcs.SupportClasses.Aspose
             else
             {
                 Style noRecordFoundStyle = CreateNoRecordHeaderStyle(workbook);
-                // This notice always says 2 workdays, while the summary titles use
-                // CallbackNoteAverageHandlingTime.
-                sheetObject.Cells[startRow, 0].PutValue("Geen terugbelnotities dat is afgehandeld binnen servicenorm van 2 werkdagen in " + customObjects.SummaryTitle + " PER TEAM");
+                // This notice uses CallbackNoteAverageHandlingTime, like the summary titles.
+                sheetObject.Cells[startRow, 0].PutValue(
+                    string.Format("Geen terugbelnotities dat is afgehandeld binnen servicenorm van {0} werkdagen in {1}",
+                                     customObjects.CallbackNoteAverageHandlingTime, customObjects.SummaryTitle + " PER TEAM"));
                 sheetObject.Cells[startRow, 0].SetStyle(noRecordFoundStyle);
             }
         }
@@ -1331,9 +1332,9 @@ namespace Dorneno.Kcs.SupportClasses.Aspose
                 }
                 else
                 {
-                    // Adding 7 instead of 8 (the length of "</style>") leaves the final ">" in the
+                    // Adding 8 (the length of "</style>") removes the whole closing tag from the
                     // output.
-                    inputHtml = inputHtml.Substring(0, styleStartPosition) + inputHtml.Substring(styleEndPosition + 7);
+                    inputHtml = inputHtml.Substring(0, styleStartPosition) + inputHtml.Substring(styleEndPosition + 8);
                 }
             }
 
