@@ -161,11 +161,14 @@ namespace Dorneno.Kcs.SupportClasses.Aspose
                         case EntityFqdn.Cor_Job:
                             // The first description document replaces the '[filename]'
                             // placeholder; the rest are appended after the main content. An empty
-                            // list makes the index access throw.
+                            // list adds nothing.
                             var jobExternaldescriptionDocumentList = ToDescriptionDocumentList(basketItemDto.JsonItemList, clientId);
-                            MergeDocumentContents(doc, clientId, jobExternaldescriptionDocumentList[0].DownloadTicketId);
-                            jobExternaldescriptionDocumentList.RemoveAt(0);
-                            MergeDescriptionDocuments(doc, clientId, jobExternaldescriptionDocumentList);
+                            if (jobExternaldescriptionDocumentList != null && jobExternaldescriptionDocumentList.Any())
+                            {
+                                MergeDocumentContents(doc, clientId, jobExternaldescriptionDocumentList[0].DownloadTicketId);
+                                jobExternaldescriptionDocumentList.RemoveAt(0);
+                                MergeDescriptionDocuments(doc, clientId, jobExternaldescriptionDocumentList);
+                            }
                             break;
                         case EntityFqdn.Cor_JobAlert:
                             var jobAlertexternaldescriptionDocumentList = ToDescriptionDocumentList(basketItemDto.JsonItemList, clientId);
@@ -216,8 +219,8 @@ namespace Dorneno.Kcs.SupportClasses.Aspose
                                     if (contactMomentDtos.Any())
                                     {
                                         // Each contact moment adds one row with five cells: type,
-                                        // start, end, subject and memo. Start and end dates must
-                                        // have a value or Value throws.
+                                        // start, end, subject and memo. The start date must
+                                        // have a value or Value throws; a missing end date is left empty.
                                         global::Aspose.Words.Tables.Table table = (global::Aspose.Words.Tables.Table)doc.GetChild(NodeType.Table, 1, true);
                                         foreach (var contactMoment in contactMomentDtos)
                                         {
@@ -233,7 +236,7 @@ namespace Dorneno.Kcs.SupportClasses.Aspose
 
                                             newRow.Cells[2].RemoveAllChildren();
                                             newRow.Cells[2].EnsureMinimum();
-                                            newRow.Cells[2].FirstParagraph.Runs.Add(new global::Aspose.Words.Run(doc, contactMoment.EndDate.Value.ToString("dd-MMM-yyyy HH:mm")));
+                                            newRow.Cells[2].FirstParagraph.Runs.Add(new global::Aspose.Words.Run(doc, contactMoment.EndDate.HasValue ? contactMoment.EndDate.Value.ToString("dd-MMM-yyyy HH:mm") : ""));
 
                                             newRow.Cells[3].RemoveAllChildren();
                                             newRow.Cells[3].EnsureMinimum();
@@ -309,6 +312,7 @@ namespace Dorneno.Kcs.SupportClasses.Aspose
 
             var convert = new ConvertDocument();
             var convertFile = convert.ConvertToDownloadTicket(convertFileRequest, null);
+            RemoveTemporaryFiles(inputFile);
             if (convertFile != null)
             {
                 downloadTicketId = convertFile.TicketId;
