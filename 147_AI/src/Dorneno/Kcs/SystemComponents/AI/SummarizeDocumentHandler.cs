@@ -89,8 +89,8 @@ namespace Dorneno.Kcs.SystemComponents.AI
                     var responseBody = await response.Content.ReadAsStringAsync();
                     _logger.Debug($"Received response in {stopwatch.ElapsedMilliseconds} ms");
 
-                    // A success status whose body cannot be parsed still sends Success=true, with
-                    // null content. A body that parses but has no "summary" field does the same.
+                    // A success status whose body cannot be parsed, or that has no "summary" field,
+                    // is reported to the sender as a Success=false response.
                     if (response.IsSuccessStatusCode)
                     {
                         _logger.Debug("Summarization successful.");
@@ -102,6 +102,10 @@ namespace Dorneno.Kcs.SystemComponents.AI
                         catch (JsonException jsonEx)
                         {
                             _logger.Error("Failed to parse summary from responseBody", jsonEx);
+                        }
+                        if (parsedContent == null)
+                        {
+                            throw new InvalidOperationException("Summarization API response did not contain a readable summary.");
                         }
                         await SendSearchResponseMessage(message, parsedContent, true);
                     }
