@@ -79,9 +79,13 @@ namespace Dorneno.Kcs.SystemComponents.WebApi.Models
             }
             set
             {
-                // Only the bool field changes. ACTIVE is not updated, so this write is visible
-                // only while ACTIVE is -1.
+                // The bool field always changes. ACTIVE is updated too once it holds a stored
+                // value (anything other than -1).
                 isActive = value;
+                if(ACTIVE != -1)
+                {
+                    ACTIVE = value ? 1 : 0;
+                }
             }
         }
 
