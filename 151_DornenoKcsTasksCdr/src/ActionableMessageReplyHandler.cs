@@ -40,8 +40,8 @@ namespace Dorneno.Kcs.Tasks.Cdr
 			{
                 if (HandlerSettings.ActionableMessagesEnabled)
                 {
-                    // A setting that is not a valid GUID throws here. The outer catch handles it,
-                    // and no next run is scheduled.
+                    // A setting that is not a valid GUID throws here. The outer catch handles it
+                    // and schedules the next run.
                     System.Guid instanceIdGuid = new Guid(HandlerSettings.KcsInstanceId);
                     var actionableMessageReplies = await GetActionableMessageReplies(instanceIdGuid);
                     _logger.Debug($"Received: actionableMessageReplies {actionableMessageReplies?.Count ?? 0}");
@@ -114,15 +114,18 @@ namespace Dorneno.Kcs.Tasks.Cdr
                     // in any other state stay pending for the next run.
                     _actionableMessageRepliesCollector.SetProcessed(handledReplyIdList, testEnvironmentEnabled);
                     TimeSpan actionableMessageHandleTime = TimeSpan.FromMinutes(HandlerSettings.ActionableMessageHandleTime);
-                    // The next run is deferred only here, so it is scheduled only when the feature
-                    // is enabled and nothing before this point throws. An exception reaching the
-                    // outer catch leaves no follow-up message.
+                    // The next run is deferred here, or in the outer catch when an exception occurs,
+                    // so it is scheduled only when the feature is enabled.
                     await _bus.DeferLocal(actionableMessageHandleTime, new CheckActionableMessagesRequest());
                 }
             }
 			catch (Exception ex)
 			{
 				_logger.Error(ex);
+				if (HandlerSettings.ActionableMessagesEnabled)
+				{
+					await _bus.DeferLocal(TimeSpan.FromMinutes(HandlerSettings.ActionableMessageHandleTime), new CheckActionableMessagesRequest());
+				}
 			}
 		}
 
