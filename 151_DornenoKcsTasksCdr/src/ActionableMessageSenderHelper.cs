@@ -6,6 +6,7 @@ using log4net;
 using MessageType = Dorneno.ActionableMessages.Model.MessageType;
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Email.Dtos;
 using Dorneno.Kcs.Tasks.Dtos;
@@ -69,8 +70,9 @@ namespace Dorneno.Kcs.Tasks.Cdr
                };
 
                // The returned task is not awaited, so errors that happen asynchronously are not
-               // caught by this try block.
-               _actionableMessageSender.ProcessAsync(actionableMessage, isUatEnvironment);
+               // caught by this try block; they are logged when the task faults.
+               _actionableMessageSender.ProcessAsync(actionableMessage, isUatEnvironment)
+                  .ContinueWith(t => _logger.Error(t.Exception), TaskContinuationOptions.OnlyOnFaulted);
             }
          }
          catch (Exception exception)
