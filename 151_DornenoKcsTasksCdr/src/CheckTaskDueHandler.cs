@@ -89,8 +89,8 @@ namespace Dorneno.Kcs.Tasks.Cdr
                         }
                     }
                     // Rescheduling sits outside the weekday check, so the loop survives weekends
-                    // and errors in the reminder step; an exception before this point stops the
-                    // loop.
+                    // and errors in the reminder step; after an exception before this point the
+                    // next check is deferred in the catch block.
                     if (requestMessage.IsFromScheduler)
                     {
                         //Reschedule handler for next task due check
@@ -101,6 +101,18 @@ namespace Dorneno.Kcs.Tasks.Cdr
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                if (requestMessage.IsFromScheduler)
+                {
+                    try
+                    {
+                        //Reschedule handler for next task due check
+                        await _bus.DeferLocal(Global.GetScheduleTime(), new CheckTaskDueRequest { IsFromScheduler = true });
+                    }
+                    catch (Exception deferEx)
+                    {
+                        _logger.Error(deferEx);
+                    }
+                }
             }
         }
         /// <summary>
