@@ -112,9 +112,17 @@ namespace Dorneno.Kcs.Tasks.Cdr
             }
             catch (Exception exe)
             {
-                // Any failure is only logged, so no response is sent and the requester gets no
-                // reply for this request.
+                // Any failure is logged, and a response without file or ticket details is sent
+                // so the requester still gets a reply for this request.
                 _logger.Error(exe);
+                try
+                {
+                    await CreateReportResponse(null, message);
+                }
+                catch (Exception responseException)
+                {
+                    _logger.Error(responseException);
+                }
             }
         }
 
@@ -390,7 +398,8 @@ namespace Dorneno.Kcs.Tasks.Cdr
                             if (departmentDtoList != null && departmentDtoList.Any())
                             {
                                 // SingleOrDefault throws if two departments share an id. That
-                                // exception ends in the log in Handle, and no response is sent.
+                                // exception ends in the log in Handle, and a response without
+                                // file details is sent.
                                 DepartmentDto department = departmentDtoList.SingleOrDefault(d => d.Id == employee.DepartmentId);
                                 if (department != null)
                                 {
