@@ -212,13 +212,12 @@ namespace Dorneno.Kcs.Tasks.Cdr
                                 HandlerObject = baseDto,
                             };
                             taskHistoryDto.TaskHandlerList.Add(taskHandler);
-                            // When a handler has no surname, the previous handler's surname is
-                            // reused. If none came before, an empty string is used, which can give
-                            // text like ", Smith".
-                            if (!string.IsNullOrEmpty(loggedInEmployeeSurname))
+                            // A handler with no surname is left out of the handler text.
+                            if (string.IsNullOrEmpty(loggedInEmployeeSurname))
                             {
-                                handler = loggedInEmployeeSurname;
+                                continue;
                             }
+                            handler = loggedInEmployeeSurname;
                             if (string.IsNullOrEmpty(allHandlers))
                             {
                                 allHandlers = handler;
@@ -386,7 +385,8 @@ namespace Dorneno.Kcs.Tasks.Cdr
                             taskEntity.RelatedEntityList = null;
 
                             // This only runs when Id is null. An empty-string Id still gets a
-                            // reference number above, but it is saved with the empty Id.
+                            // reference number above, and the mapping's uuid.hex generator gives
+                            // it an Id of its own on save.
                             if (taskEntity.Id == null)
                             {
                                 // The id is a 32-character hex GUID with the dashes removed.
