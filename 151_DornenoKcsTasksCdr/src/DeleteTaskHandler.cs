@@ -44,13 +44,17 @@ namespace Dorneno.Kcs.Tasks.Cdr
                             // A timeout of -1 removes the query time limit for this lookup.
                             query.SetTimeout(-1);
                             IList<Task> tasks = query.List<Task>();
-                            // When no task matches the id, nothing is deleted and no response is
-                            // sent at all.
+                            // When no task matches the id, nothing is deleted and a Failed
+                            // response is sent.
                             if (tasks != null && tasks.Count > 0)
                             {
                                 var foundTask = tasks[0];
                                 pm.Delete<Task>(foundTask);
                                 await SendDeleteTaskResponseMessage(ActionResult.Success, requestMessage);
+                            }
+                            else
+                            {
+                                await SendDeleteTaskResponseMessage(ActionResult.Failed, requestMessage);
                             }
                         }
                     }
