@@ -96,9 +96,9 @@ namespace Dorneno.Kcs.Tasks.Cdr
                                 }
                             }
 
-                            // A task found in more than one slice is added once per slice, so it
-                            // can be counted more than once.
-                            openedTaskList.AddRange(openedTasks); 
+                            // A task found in more than one slice is added only once, so it is
+                            // counted once.
+                            openedTaskList.AddRange(openedTasks.Where(t => !openedTaskList.Any(o => o.Id == t.Id)).ToList());
                         }
 
                         skipVariable += 100;
