@@ -29,6 +29,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 
         public async Task Handle(FetchDetailRequest message)
         {
+            bool responseSent = false;
             try
             {
                 Resources.CultureLanguageId = message.UICulture;
@@ -121,6 +122,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                 {
                     UpdateTaskHistory(taskDataClone);
                     await SendFetchTaskDetailResponse(taskDataClone, taskActionResult, message);
+                    responseSent = true;
                     // Log User history
                     EntityHistoryHelper.LogFetchDetailHistory(message, taskDataClone, _bus);
                 }
@@ -132,6 +134,17 @@ namespace Dorneno.Kcs.Tasks.Cdr
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                if (!responseSent)
+                {
+                    try
+                    {
+                        await SendFetchTaskDetailResponse(null, ActionResult.Error, message);
+                    }
+                    catch (Exception sendEx)
+                    {
+                        _logger.Error(sendEx);
+                    }
+                }
             }
         }
 
