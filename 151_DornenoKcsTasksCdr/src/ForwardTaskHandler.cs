@@ -79,8 +79,11 @@ namespace Dorneno.Kcs.Tasks.Cdr
                             {
                                 case ForwardTaskType.SendTo:
                                 case ForwardTaskType.Reassign:
-                                    taskHandlerType = requestMessage.TaskDto.TaskHistoryList[0].TaskHandlerList[0].HandlerType;
-                                    taskHandlerId = requestMessage.TaskDto.TaskHistoryList[0].TaskHandlerList[0].HandlerId;
+                                    if (requestMessage.TaskDto.TaskHistoryList != null && requestMessage.TaskDto.TaskHistoryList.Count > 0)
+                                    {
+                                        taskHandlerType = requestMessage.TaskDto.TaskHistoryList[0].TaskHandlerList[0].HandlerType;
+                                        taskHandlerId = requestMessage.TaskDto.TaskHistoryList[0].TaskHandlerList[0].HandlerId;
+                                    }
                                     break;
                                 case ForwardTaskType.NotForMe:
                                     taskHandlerType = HandlerSettings.DefaultTaskHandlerType;
