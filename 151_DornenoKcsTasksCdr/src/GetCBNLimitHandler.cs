@@ -86,11 +86,12 @@ namespace Dorneno.Kcs.Tasks.Cdr
                         {
                             // A task counts against the slot when its call-between start or end
                             // falls inside the slot. A task that spans the whole slot, with both
-                            // ends outside it, is not counted.
+                            // ends outside it, is counted too.
                             var orCriterion = NHibernate.Criterion.Restrictions.Or
                                                 (NHibernate.Criterion.Restrictions.And(NHibernate.Criterion.Restrictions.Ge("Task.CallBetweenStartDate", startTime), NHibernate.Criterion.Restrictions.Le("Task.CallBetweenStartDate", endtime)),
 
-                                                NHibernate.Criterion.Restrictions.And(NHibernate.Criterion.Restrictions.Ge("Task.CallBetweenEndDate", startTime), NHibernate.Criterion.Restrictions.Le("Task.CallBetweenEndDate", endtime)));
+                                                NHibernate.Criterion.Restrictions.Or(NHibernate.Criterion.Restrictions.And(NHibernate.Criterion.Restrictions.Ge("Task.CallBetweenEndDate", startTime), NHibernate.Criterion.Restrictions.Le("Task.CallBetweenEndDate", endtime)),
+                                                NHibernate.Criterion.Restrictions.And(NHibernate.Criterion.Restrictions.Le("Task.CallBetweenStartDate", startTime), NHibernate.Criterion.Restrictions.Ge("Task.CallBetweenEndDate", endtime))));
                             var criteria = pm.Session.CreateCriteria(typeof(Entities.Task), "Task")
                                             .CreateAlias("Task.TaskHistoryList", "TaskHistory", NHibernate.SqlCommand.JoinType.InnerJoin)
                                             .CreateAlias("TaskHistory.TaskHandlerList", "TaskHandler", NHibernate.SqlCommand.JoinType.InnerJoin)
@@ -277,6 +278,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                             else
                             {
                                 _logger.Debug("Time slots not found for handler id");
+                                startTime = requestedTime;
                                 // A matching handler with no time slots ends the search. Any later
                                 // entry for the same handler id is not looked at.
                                 break;
