@@ -95,7 +95,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                         : @"select t from Dorneno.Kcs.Tasks.Entities.Task t where t.CurrentStatus = 1 and (t.ContactEmail=:phoneEmailValue or t.ContactPhoneNumber LIKE '%' || :phoneEmailValue || '%') and t.RoleId=:roleId order by t.CreatedDate desc";
                     // A left join fetch loads each history's handlers in the same query, so
                     // converting to DTOs does not load them one at a time.
-                    var history = @"select th from Dorneno.Kcs.Tasks.Entities.TaskHistory th left join fetch th.TaskHandlerList thand where th.TaskId in (:taskIds)";
+                    var history = @"select th from Dorneno.Kcs.Tasks.Entities.TaskHistory th left join fetch th.TaskHandlerList thand left join th.TaskHandlerList thfilter where th.TaskId in (:taskIds)";
 
                     if (!IsUserAuthorizeForAllTasks(message))
                     {
@@ -115,7 +115,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                             // is kept if the user created it, or if one of its handlers is the
                             // user or the user's department. Parameters for it are bound further
                             // down, under the same non-empty list test.
-                            history += " and (th.CreatedById=:createdById or thand.HandlerId in (:handlerIds))";
+                            history += " and (th.CreatedById=:createdById or thfilter.HandlerId in (:handlerIds))";
                         }
                     }
                     else
@@ -163,7 +163,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                             recentHistoryQuery.SetParameter("createdById", message.UserId);
                         }
 
-                        var taskHistoryList = recentHistoryQuery.List<TaskHistory>().ToList();
+                        var taskHistoryList = recentHistoryQuery.List<TaskHistory>().Distinct().ToList();
 
                         var sortedTaskList = taskList.OrderByDescending(x => x.CreatedDate).ToList();
 
