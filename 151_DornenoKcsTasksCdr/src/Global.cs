@@ -550,9 +550,8 @@ namespace Dorneno.Kcs.Tasks.Cdr
 
             if (taskMailboxes != null && taskMailboxes.Any())
             {
-                // Contains works on the joined handler string, so a user id that is a substring of
-                // another handler id also matches.
-                taskMailboxes = taskMailboxes.Where(t => t.Handlers.Contains(userId)).ToList();
+                // The joined handler string is split on ';', so only whole handler ids match.
+                taskMailboxes = taskMailboxes.Where(t => t.Handlers.Split(';').Contains(userId)).ToList();
             }
 
             return taskMailboxes;
@@ -597,6 +596,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                taskMailboxList = null;
             }
 
             return taskMailboxList;
@@ -1087,10 +1087,9 @@ namespace Dorneno.Kcs.Tasks.Cdr
                     DateTime scheduledDateTime = DateTime.ParseExact(scheduledTime, "HH:mm:ss", CultureInfo.InvariantCulture);
 
                     ts = scheduledDateTime - DateTime.Now;
-                    // Only the hour and minute parts are checked, so a negative gap of under a
-                    // minute (e.g. -30 seconds) is kept as is instead of being moved to the next
-                    // day.
-                    if (ts.Hours <= 0 && ts.Minutes <= 0)
+                    // A gap that is zero or negative means the time has passed today, so it is
+                    // moved to the next day.
+                    if (ts <= TimeSpan.Zero)
                     {
                         ts = scheduledDateTime.AddHours(24) - DateTime.Now;
                     }
