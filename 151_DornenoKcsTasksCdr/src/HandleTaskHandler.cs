@@ -145,12 +145,19 @@ namespace Dorneno.Kcs.Tasks.Cdr
         /// <param name="contactEmail"></param>
         private async void SendAutoHandleEmail(Message requestMessage, TaskDto taskDto, string contactEmail)
         {
-            var emailHelper = new SendEmailHelper(requestMessage, _bus);
-            // An invalid address sends nothing and raises no error.
-            if (StringFunctions.IsValidEmail(contactEmail))
+            try
             {
-                SendEmailRequest sendEmailRequest = emailHelper.GetEmailDtoForAutoHandle(taskDto, contactEmail);
-                await SendEmailRequest(sendEmailRequest, requestMessage.SessionId);
+                var emailHelper = new SendEmailHelper(requestMessage, _bus);
+                // An invalid address sends nothing and raises no error.
+                if (StringFunctions.IsValidEmail(contactEmail))
+                {
+                    SendEmailRequest sendEmailRequest = emailHelper.GetEmailDtoForAutoHandle(taskDto, contactEmail);
+                    await SendEmailRequest(sendEmailRequest, requestMessage.SessionId);
+                }
+            }
+            catch (Exception e)
+            {
+                _logger.Error(e);
             }
         }
 
