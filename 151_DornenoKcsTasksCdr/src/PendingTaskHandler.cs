@@ -143,8 +143,8 @@ namespace Dorneno.Kcs.Tasks.Cdr
                                             allTasks.AddRange(taskList);
                                             skip += take;
                                         }
-                                        myTaskCount = allTasks.Count();
-                                        myUnReplyCount += allTasks.Count(t => t.CurrentStatus == Dtos.TaskStatus.Replied);
+                                        myTaskCount = allTasks.Distinct().Count();
+                                        myUnReplyCount += allTasks.Distinct().Count(t => t.CurrentStatus == Dtos.TaskStatus.Replied);
                                     }
                                 }
                                 else
@@ -186,6 +186,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                             {
                                 // Handler ids are sent to the IN clause in slices of 200, so 450
                                 // ids give three queries covering ids 0-199, 200-399 and 400-449.
+                                HashSet<object> seenTaskIds = new HashSet<object>();
                                 for (int skipCount = 0; skipCount < (myTaskHandlerIds.Count); skipCount = skipCount + 200)
                                 {
                                     //HQL
@@ -212,6 +213,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                                     }
                                     query.SetTimeout(-1);
                                     List<Task> taskList = query.List<Task>().Distinct().ToList();
+                                    taskList = taskList.Where(x => seenTaskIds.Add(x.Id)).ToList();
 
                                     if (taskList != null && taskList.Count > 0)
                                     {
@@ -227,14 +229,13 @@ namespace Dorneno.Kcs.Tasks.Cdr
                                             taskHistoryListQuery.SetTimeout(-1);
                                             List<TaskHistory> taskHistryList = taskHistoryListQuery.List<TaskHistory>().ToList();
 
-                                            // Counts from every slice and chunk are summed, so a
-                                            // task matched in more than one slice of handler ids
-                                            // can be counted more than once.
+                                            // Counts from every slice and chunk are summed; tasks
+                                            // already seen in an earlier slice of handler ids are
+                                            // skipped.
                                             myTaskCount = myTaskCount + this.GetMyTaskCount(currentList, taskHistryList, myTaskHandlerIds, message.UserId, taskAuthorization, myDepartmentEmployeeList, myTeamEmployeeList);
-                                            // The unreplied count takes every fetched task with
-                                            // Replied status, before GetMyTaskCount filters, so it
-                                            // can exceed Count.
-                                            myUnReplyCount += currentList.Count(t => t.CurrentStatus == Dtos.TaskStatus.Replied);
+                                            // The unreplied count takes the fetched tasks with
+                                            // Replied status that GetMyTaskCount keeps.
+                                            myUnReplyCount += this.GetMyTaskCount(currentList.Where(t => t.CurrentStatus == Dtos.TaskStatus.Replied).ToList(), taskHistryList, myTaskHandlerIds, message.UserId, taskAuthorization, myDepartmentEmployeeList, myTeamEmployeeList);
                                         }
                                     }
                                 }
@@ -284,9 +285,8 @@ namespace Dorneno.Kcs.Tasks.Cdr
                         taskMailbxHandlerLocationList.Add(handler.Id, handler.Name.Remove(handler.Name.IndexOf(')')).Substring(handler.Name.IndexOf('(') + 1).ToLowerInvariant());
                     }
                 }
-                // Mailbox entries are matched as written while the location is lower-case, so a
-                // mailbox name in upper or mixed case will not match here, unlike the employee
-                // check below, which lower-cases both sides.
+                // GetMailboxesForUser returns the mailbox names lower-cased, so they match the
+                // lower-case location as they are.
                 var taskMailboxHandlers = taskMailbxHandlerLocationList.Where(x => selectedEWSMailboxByUser.Exists(t => t.Contains(x.Value))).Select(x => x.Key);
                 handlerList.AddRange(taskMailboxHandlers);
             }
