@@ -86,16 +86,19 @@ namespace Dorneno.Kcs.Tasks.Cdr
                             TaskHistory taskHistory = SaveTaskHistory(message.TaskDto, CdrPersistenceManager);
 
                             // Save the attachments if not exists
-                            SaveTaskAttachments(message.TaskDto, taskHistory.CreatedById, CdrPersistenceManager);
+                            SaveTaskAttachments(message.TaskDto, taskHistory != null ? taskHistory.CreatedById : null, CdrPersistenceManager);
 
                             // Save the RelatedEntities
-                            SaveRelatedEntities(message.TaskDto, taskHistory.Id, CdrPersistenceManager);
+                            SaveRelatedEntities(message.TaskDto, taskHistory != null ? taskHistory.Id : null, CdrPersistenceManager);
 
                             // The success response is sent before contact history and
                             // notification, so a later failure here still triggers an exception
                             // message after the success.
                             await SendReplyIRResponseMessage(ActionResult.Success, taskEntity.Id, message);
-                            await SaveContactHistory(taskEntity, taskHistory, message);
+                            if (taskHistory != null)
+                            {
+                                await SaveContactHistory(taskEntity, taskHistory, message);
+                            }
 
                             //send notification
                             SendNotificationMessage(taskEntity, message);
