@@ -167,9 +167,9 @@ namespace Dorneno.Kcs.Tasks.Cdr
                         {
                             using (IPersistenceManager cdrPm = pm.CdrPersistenceManager())
                             {
-                                // The IN query returns rows in database order, not the
-                                // created-date order of the first query.
-                                var query = cdrPm.Session.CreateQuery("select cn from Dorneno.Kcs.Tasks.Entities.Task cn where cn.Id IN (:TaskId)");
+                                // The IN query orders rows by created date, as the first
+                                // query does.
+                                var query = cdrPm.Session.CreateQuery("select cn from Dorneno.Kcs.Tasks.Entities.Task cn where cn.Id IN (:TaskId) order by cn.CreatedDate desc");
                                 query.SetTimeout(-1);
                                 query.SetParameterList("TaskId", taskIds);
                                 taskList1 = query.List<Entities.Task>();
