@@ -565,6 +565,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                     {
                         NumberOfReminders--;
                         await SaveTaskReminderDetail(SentEmailHandlerDictionary[message.MessageId], message.Result);
+                        SentEmailHandlerDictionary.Remove(message.MessageId);
                     }
                 }
 
