@@ -15,7 +15,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
     internal class TaskAuthorization
     {        
         private Dictionary<TaskType, Dictionary<OperationType, bool>> _rightsDictionary;
-        private static ILog _logger;
+        private static ILog _logger = LogManager.GetLogger(typeof(TaskAuthorization));
         private Message _message;
         private const string deniedRightsKey = "2";  
         private const string partialRightsAccessType = "1";
@@ -578,9 +578,8 @@ namespace Dorneno.Kcs.Tasks.Cdr
         {
             // Combines two local-group access levels into one. The first non-empty level is taken
             // as is. After that, "3" always wins, "0" replaces "1" or "2", and "1" replaces "2".
-            // Every other pair takes the newer value. For example, "2" then "1" gives "1", "1"
-            // then "0" gives "0", but "3" then "2" gives "2", because that pair falls through to
-            // the last branch.
+            // Every other pair keeps the level held. For example, "2" then "1" gives "1", "1"
+            // then "0" gives "0", and "3" then "2" stays "3", so the order does not matter.
             if (string.IsNullOrEmpty(accessLevel))
             {
                 accessLevel = newLevel;
@@ -598,10 +597,6 @@ namespace Dorneno.Kcs.Tasks.Cdr
                 else if (newLevel == "1" && accessLevel == "2")
                 {
                     accessLevel = "1";
-                }
-                else
-                {
-                    accessLevel = newLevel;
                 }
             }
             return accessLevel;
