@@ -68,8 +68,7 @@ namespace Dorneno.Kcs.Tasks.Entities
                 returnCallbackNote.CreatedBy = new Dorneno.Kcs.Core.Dtos.BaseDto() {Id = callbackNote.CreatedById };
                 returnCallbackNote.MainEntityId = callbackNote.MainEntityId;
                 returnCallbackNote.MainEntityType = callbackNote.MainEntityType;
-                // MainEntitySource is copied out, but FromDto does not read it back, so it is lost
-                // on a round trip.
+                // MainEntitySource is copied out, and FromDto reads it back on a round trip.
                 returnCallbackNote.MainEntitySource = callbackNote.MainEntitySource;
                 returnCallbackNote.RequiredCallbackDate = callbackNote.RequiredCallbackDate;
                 returnCallbackNote.CallBetweenStartDate = callbackNote.CallBetweenStartDate;
@@ -118,6 +117,7 @@ namespace Dorneno.Kcs.Tasks.Entities
                 returnCallbackNote.CreatedById = callbackNoteDto.CreatedById;
                 returnCallbackNote.MainEntityId = callbackNoteDto.MainEntityId;
                 returnCallbackNote.MainEntityType = callbackNoteDto.MainEntityType;
+                returnCallbackNote.MainEntitySource = callbackNoteDto.MainEntitySource;
                 returnCallbackNote.RequiredCallbackDate = callbackNoteDto.RequiredCallbackDate;
                 returnCallbackNote.CallBetweenStartDate = callbackNoteDto.CallBetweenStartDate;
                 returnCallbackNote.CallBetweenEndDate = callbackNoteDto.CallBetweenEndDate;

@@ -113,8 +113,7 @@ namespace Dorneno.Kcs.Tasks.Entities
                 callbackNote.CreatedById = reportImprovementDto.CreatedById;
                 callbackNote.MainEntityId = reportImprovementDto.MainEntityId;
                 callbackNote.MainEntityType = reportImprovementDto.MainEntityType;
-                // Unlike CallbackNote, MainEntitySource is read back here, so it survives a round
-                // trip for reports.
+                // MainEntitySource is read back here, so it survives a round trip for reports.
                 callbackNote.MainEntitySource = reportImprovementDto.MainEntitySource;
                 callbackNote.RequiredCallbackDate = reportImprovementDto.RequiredCallbackDate;
                 callbackNote.CallBetweenStartDate = reportImprovementDto.CallBetweenStartDate;
