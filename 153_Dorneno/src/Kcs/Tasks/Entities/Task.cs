@@ -207,7 +207,7 @@ namespace Dorneno.Kcs.Tasks.Entities
                     case TaskType.Assignment: taskDto = new AssignmentDto { TaskType = Dtos.TaskType.Assignment }; break;
                     case TaskType.ReportImprovement: taskDto = new ReportImprovementDto { TaskType = Dtos.TaskType.ReportImprovement }; break;
                     case TaskType.InformationRequest: taskDto = new InformationRequestDto { TaskType = Dtos.TaskType.InformationRequest }; break;
-                    default: taskDto = new TaskDto(); break;
+                    default: taskDto = new TaskDto { TaskType = task.TaskType }; break;
                 }
 
                 taskDto.Id = task.Id;
@@ -223,8 +223,8 @@ namespace Dorneno.Kcs.Tasks.Entities
                 taskDto.ReasonForForward = task.ReasonForForward;
                 taskDto.Priority = task.Priority;
                 taskDto.CustomerQuestion = task.CustomerQuestion;
-                // Plaintext is taken from the full question before any blanking, so it still holds
-                // the text when CUSTOMERQUESTION is private; only CustomerQuestion itself is
+                // Plaintext is taken from the full question before any blanking; when
+                // CUSTOMERQUESTION is private it is cleared as well as CustomerQuestion being
                 // replaced.
                 taskDto.CustomerQuestionPlaintext = HtmlParser.ToPlaintext(task.CustomerQuestion);
                 taskDto.Result = task.Result;
@@ -456,6 +456,7 @@ namespace Dorneno.Kcs.Tasks.Entities
                 // The question is replaced with the text for the task type rather than blanked.
                 // The key is the upper-cased type name, for example "TASKTYPE_APPOINTMENT".
                 taskDto.CustomerQuestion = privateFields.Contains("|CUSTOMERQUESTION|") ? Resources.ToString("TASKTYPE_" + taskDto.TaskType.ToString().ToUpper() ) : taskDto.CustomerQuestion;
+                taskDto.CustomerQuestionPlaintext = privateFields.Contains("|CUSTOMERQUESTION|") ? "" : taskDto.CustomerQuestionPlaintext;
                 taskDto.Result = privateFields.Contains("|ANSWER|") ? "" : taskDto.Result;
                 taskDto.ResultFreeText = privateFields.Contains("|ANSWER|") ? "" : taskDto.ResultFreeText;
                 taskDto.ContactAddress = privateFields.Contains("|ADDRESS|") ? "" : taskDto.ContactAddress;
