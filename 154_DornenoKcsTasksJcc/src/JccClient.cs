@@ -142,10 +142,11 @@ namespace Dorneno.Kcs.Tasks.Jcc
                     if (!tokenResponse.IsSuccessStatusCode)
                     {
                         _logger.ErrorFormat("Token request failed. Status: {0}, Body: {1}", tokenResponse.StatusCode, tokenResponseContent);
+                        return;
                     }
 
-                    // Parsing runs even when the status is not a success. A non-JSON error body
-                    // throws here and ends in the catch. A JSON error body without access_token
+                    // Parsing runs only when the status is a success. A non-JSON body
+                    // throws here and ends in the catch. A JSON body without access_token
                     // leaves _token null, and without expires_in the expiry becomes now minus five
                     // minutes.
                     var tokenData = JObject.Parse(tokenResponseContent);
@@ -376,7 +377,7 @@ namespace Dorneno.Kcs.Tasks.Jcc
                         // When the caller already has the local row, the database lookup is
                         // skipped. Otherwise the first row matching the id is used. If no row
                         // matches, ConvertToTaskDto throws on relatedEntity, logs the error and
-                        // returns a partly filled task.
+                        // returns null.
                         var relatedEntity = externalAppointment == null ? GetRelatedEntity(id) : externalAppointment;
                         taskDto = ConvertToTaskDto(apiResponseContent, relatedEntity);
                     }
@@ -824,7 +825,7 @@ namespace Dorneno.Kcs.Tasks.Jcc
                 // The id comes from the local row, not from the JSON response.
                 taskDto.Id = relatedEntity.ExternalAppointmentId;
                 // DateTime.Parse uses the current culture and local time zone handling. Any
-                // unparseable date throws, and a partly filled task is returned.
+                // unparseable date throws, and null is returned.
                 taskDto.CallBetweenStartDate = jsonObject["startDateTime"] != null ? (DateTime?)DateTime.Parse(jsonObject["startDateTime"].ToString()) : null;
                 taskDto.CallBetweenEndDate = jsonObject["endDateTime"] != null ? (DateTime?)DateTime.Parse(jsonObject["endDateTime"].ToString()) : null;
                 taskDto.RequiredCallbackDate = taskDto.CallBetweenStartDate;
@@ -863,6 +864,7 @@ namespace Dorneno.Kcs.Tasks.Jcc
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                taskDto = null;
             }
             return taskDto;
         }
