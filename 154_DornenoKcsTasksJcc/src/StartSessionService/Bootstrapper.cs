@@ -30,11 +30,11 @@ namespace Dorneno.Kcs.Tasks.Jcc.StartSessionService
         {
             try
             {
-                _bus.Subscribe<MakeAppointmentExternalRequest>();
-                _bus.Subscribe<SearchRelatedTaskToEntity>();
-                _bus.Subscribe<SearchRelatedTaskToNative>();
+                _bus.Subscribe<MakeAppointmentExternalRequest>().ConfigureAwait(false).GetAwaiter().GetResult();
+                _bus.Subscribe<SearchRelatedTaskToEntity>().ConfigureAwait(false).GetAwaiter().GetResult();
+                _bus.Subscribe<SearchRelatedTaskToNative>().ConfigureAwait(false).GetAwaiter().GetResult();
 
-                _bus.Subscribe<FetchDetailRequest>();
+                _bus.Subscribe<FetchDetailRequest>().ConfigureAwait(false).GetAwaiter().GetResult();
 
                 // Get Token on startup
                 JccClient.Instance.GenerateToken().ConfigureAwait(false).GetAwaiter().GetResult();
