@@ -155,9 +155,8 @@ namespace Dorneno.Kcs.Tasks.Web
         }
 
         // Only this message type is wrapped in a try block. If Deliver throws here, the exception
-        // stops at this point and Rebus treats the message as handled, so it is neither retried
-        // nor moved to an error queue. The exception message is written to the console rather than
-        // to _logger, so it does not appear in the log4net output.
+        // is written to _logger and then rethrown, so Rebus's retry and error-queue handling
+        // still applies.
         public async Task Handle(FetchAvailableDateOrTimeResponse message)
         {
             try
@@ -166,7 +165,7 @@ namespace Dorneno.Kcs.Tasks.Web
                 // below sees any exception Deliver throws.
                 await Task.FromResult(ComplexHubDispatcher.Deliver(message));
             }
-            catch(Exception ex) { Console.WriteLine(ex.Message); }
+            catch(Exception ex) { _logger.Error(ex.Message, ex); throw; }
         }
 
         public async Task Handle(FetchAppointmentRelatedLocationResponse message)
