@@ -24,10 +24,10 @@ namespace Dorneno.Kcs.Tasks.Web
             app.UseCors(option);
             app.Map("/signalr", map =>
             {
-                // JSONP lets clients that cannot use CORS connect by script requests.
+                // JSONP stays off so cross-origin clients go through the CORS policy.
                 var hubConfiguration = new HubConfiguration
                 {
-                    EnableJSONP = true
+                    EnableJSONP = false
                 };
                 // Run the SignalR pipeline. We're not using MapSignalR
                 // since this branch is already runs under the "/signalr"
