@@ -368,6 +368,11 @@ public class KcsHub : Hub
 
     public void BookAppointment(BookSmartCJMAppointmentRequest request)
     {
+        if (request == null)
+        {
+            return;
+        }
+        request.SessionId = base.Context.QueryString["SessionId"];
         RebusWeb.SendMessageFromHub(Context.ConnectionId, request);
     }
 
