@@ -127,7 +127,7 @@ namespace Dorneno.Kcs.Themes.Cdr
                                 foreach (string themeGroupPrivilege in themeGroupPrivileges)
                                 {
                                     if (!string.IsNullOrEmpty(themeGroupPrivilege) && !string.IsNullOrEmpty(blockNode.Id)
-                                        && themeGroupPrivilege.IndexOf(blockNode.Id) == 0)
+                                        && themeGroupPrivilege.StartsWith(blockNode.Id + "|", StringComparison.Ordinal))
                                     {
                                         string[] blockGroupPrivileges = themeGroupPrivilege.Split('|');
                                         // only continue when we have the group ids
@@ -142,7 +142,7 @@ namespace Dorneno.Kcs.Themes.Cdr
                                         // if so, the block should be shown
                                         foreach (string groupId in groupIds)
                                         {
-                                            if (userGroupIds.IndexOf(groupId) != -1)
+                                            if (userGroupIds.Split(',').Contains(groupId))
                                             {
                                                 blocksFound--;
                                                 hasPrivilege = true;
