@@ -96,9 +96,8 @@ namespace Dorneno.Kcs.Themes.Cdr
                         query.SetTimeout(-1);
                         query.SetParameterList("ThemeIds", searchNativeRelatedObjectListIds);
                         var queryResultList = query.List<Theme>().ToList();
-                        // One fixed user id skips the publish filter and sees unpublished themes
-                        // too; for everyone else, unpublished themes stay only for their creator.
-                        if (queryResultList != null && string.Compare(requestMessage.UserId, "ac47b52f48d749168362245833f47307", StringComparison.OrdinalIgnoreCase) != 0)
+                        // Unpublished themes stay only for their creator.
+                        if (queryResultList != null)
                         {
                             queryResultList.RemoveAll(t => !t.IsPublished && t.CreatedBy != requestMessage.UserId);
                         }
