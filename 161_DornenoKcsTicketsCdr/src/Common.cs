@@ -414,7 +414,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                 // A time already past today gives a negative span, and the run is moved to the
                 // same time tomorrow. Example: at 20:00 with 19:00 configured, the wait is 23
                 // hours.
-                if (result.Hours <= 0 && result.Minutes <= 0)
+                if (result <= TimeSpan.Zero)
                 {
                     result = d.AddHours(24) - DateTime.Now;
                 }
@@ -746,14 +746,13 @@ namespace Dorneno.Kcs.Tickets.Cdr
                 foreach (TaskMailboxDto taskMailbox in taskMailboxes)
                 {
                     // Handlers are replaced in place by a ";"-joined list of plain user ids with
-                    // groups expanded, so the Contains below matches whole user ids only as
-                    // substrings of that string.
+                    // groups expanded, which the Contains below splits again to match whole user
+                    // ids.
                     taskMailbox.Handlers = Common.GetTaskMailboxHandlers(taskMailbox.Handlers);
                 }
 
-                // Contains runs on the joined string, so one user id that is part of a longer id
-                // also matches.
-                taskMailboxIds = taskMailboxes.Where(t => t.Handlers.Contains(userId)).Select(m => m.Id).Distinct().ToList();
+                // Contains runs on the split entries, so only a whole user id matches.
+                taskMailboxIds = taskMailboxes.Where(t => t.Handlers.Split(';').Contains(userId)).Select(m => m.Id).Distinct().ToList();
             }
 
             return taskMailboxIds;
