@@ -50,8 +50,8 @@ namespace Dorneno.Kcs.Tickets.Cdr
                 // If the format is neither Pdf, Xls nor Xlsx, this empty ticket is what gets sent,
                 // so the response carries whatever its default file name and id are.
                 var ticket = new Kcs.Core.Global.DownloadTicket();
-                // Any exception in loading, conversion or sending is only logged, so the requester
-                // gets no response at all in that case, unlike the statistic handler.
+                // Any exception in loading, conversion or sending is logged, and the requester then
+                // gets a response without a download reference.
                 var tableData = GetDataTable(message, ticketList, message.DocumentFormat);
                 var convertInfo = new ConvertDocumentInfo
                 {
@@ -94,6 +94,14 @@ namespace Dorneno.Kcs.Tickets.Cdr
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                try
+                {
+                    await CreateReportResponse(null, message);
+                }
+                catch (Exception sendEx)
+                {
+                    _logger.Error(sendEx);
+                }
             }
         }
 
