@@ -56,6 +56,10 @@ namespace Dorneno.Kcs.Tickets.Cdr
 								await EntityHistoryHelper.SendEntityHistoryRequest(requestMessage, requestMessage.TicketId, typeof(Ticket).FullName, typeof(DeleteTicketHandler).Namespace, EntityHistoryAction.EntityDeleted, _bus);
 								await SendDeleteTicketResponseMessage(ActionResult.Success, requestMessage);
 							}
+							else
+							{
+								await SendDeleteTicketResponseMessage(ActionResult.Failure, requestMessage);
+							}
 						}
 					}
 				}
