@@ -47,6 +47,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
 			catch (Exception e)
 			{
 				_logger.Error(e);
+				throw;
 			}
 		}
 
