@@ -41,11 +41,12 @@ namespace Dorneno.Kcs.Tickets.Cdr
                     {
                         var ticketTypeIdList = Common.GetTicketTypeIdListWithViewRight(HandlerSettings.TicketsConfigurationDto, message.UserId, message.UICulture);
                         var departmentMemberList = GetMemberOfDepartment(message.UserId);
-                        // The WHERE on th turns the left join into an inner join, so only tickets
-                        // with an active handler from the department are fetched.
+                        // The WHERE on th keeps only tickets with an active handler from the
+                        // department; the separately fetched handler list stays complete.
                         var query = iPerManager.Session.CreateQuery(
                             @"SELECT t FROM Dorneno.Kcs.Tickets.Entities.Ticket t
-                                LEFT JOIN FETCH t.HandlerList th 
+                                LEFT JOIN FETCH t.HandlerList 
+                                INNER JOIN t.HandlerList th 
                                 WHERE th.HandlerId IN (:HandlerList) AND th.IsActive =:IsActive AND t.State !=:State AND t.TicketTypeId IN (:TicketTypIdList)");
                         // An empty department or empty type list makes an empty IN clause; the
                         // resulting failure falls into the catch below.
