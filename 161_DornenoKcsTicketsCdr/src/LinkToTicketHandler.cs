@@ -60,9 +60,10 @@ namespace Dorneno.Kcs.Tickets.Cdr
                 {
                     return;
                 }
-                // Data.Id is a fresh Guid, and it is sent as UniqueId on the outgoing document and
-                // e-mail requests; replies correlate on it, not on the caller's UniqueId.
-                Data.Id = Guid.NewGuid();
+                // Data.Id is taken from the caller's UniqueId (a fresh Guid when the caller sends
+                // none, as the tickets hub does), and it is sent as UniqueId on the outgoing
+                // document and e-mail requests; replies correlate on it.
+                Data.Id = Guid.TryParse(message.UniqueId, out var uniqueId) ? uniqueId : Guid.NewGuid();
                 Data.ReturnAddress = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-return-address"];
                 Data.RequestMessage = new CoreMessages.Message
                 {
@@ -105,7 +106,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
         }
         
         /// <summary>
-        /// Exceptions here are only logged; no Failed response is sent and the saga stays open.
+        /// Exceptions here are logged and rethrown, so the caller sends a Failed response.
         /// </summary>
         private async Task ProcessLinkedItems(LinkEntityRequest requestMessage)
         {
@@ -169,6 +170,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
         }
         
@@ -311,8 +313,9 @@ namespace Dorneno.Kcs.Tickets.Cdr
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                await SendLinkEntityResponse(ActionResult.Failed, string.Empty);
             }
-            // Also reached after an exception, so a failed fetch ends the saga without a response.
+            // Also reached after an exception, once the Failed response has been sent.
             this.MarkAsComplete();
             _logger.Debug("<< Handle FetchEmailAsFileResponse");
         }
