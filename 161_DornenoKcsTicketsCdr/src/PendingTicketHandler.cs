@@ -67,15 +67,18 @@ namespace Dorneno.Kcs.Tickets.Cdr
                         if (typetekstListAfdelingsRecht != null && typetekstListAfdelingsRecht.Any())
                         {
                             List<string> handlerIdList = Common.GetMyDepartmentHandlerIds(message.UserId);
-                            var Query = cdrPm.Session.CreateQuery("SELECT COUNT(t.Id) FROM Dorneno.Kcs.Tickets.Entities.Ticket t LEFT JOIN t.HandlerList th WHERE (th.HandlerId IN (:HandlerIdList) " +
-                                "AND th.IsActive =:IsActive) " +
-                                "AND t.State != 'afgesloten' " +
-                                "AND t.TicketTypeId IN (:TicketTypeIdList)");
-                            Query.SetParameterList("HandlerIdList", handlerIdList);
-                            Query.SetParameter("IsActive", true);
-                            Query.SetParameterList("TicketTypeIdList", typetekstListAfdelingsRecht);
-                            Query.SetTimeout(-1);
-                            count = Convert.ToInt32(Query.UniqueResult()) + count;
+                            if (handlerIdList.Any())
+                            {
+                                var Query = cdrPm.Session.CreateQuery("SELECT COUNT(t.Id) FROM Dorneno.Kcs.Tickets.Entities.Ticket t LEFT JOIN t.HandlerList th WHERE (th.HandlerId IN (:HandlerIdList) " +
+                                    "AND th.IsActive =:IsActive) " +
+                                    "AND t.State != 'afgesloten' " +
+                                    "AND t.TicketTypeId IN (:TicketTypeIdList)");
+                                Query.SetParameterList("HandlerIdList", handlerIdList);
+                                Query.SetParameter("IsActive", true);
+                                Query.SetParameterList("TicketTypeIdList", typetekstListAfdelingsRecht);
+                                Query.SetTimeout(-1);
+                                count = Convert.ToInt32(Query.UniqueResult()) + count;
+                            }
                         }
 
                         pendingTicketDtoList.Add(new PendingItemsCountDto { ItemType = PendingItemType.Ticket, UserID = message.UserId, Count = count });
@@ -86,6 +89,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
             catch (Exception e)
             {
                 _logger.Error(e);
+                throw;
             }
 
             return pendingTicketDtoList;
