@@ -150,7 +150,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                         queryTicketByHandler.SetParameter("IsActive", true);
                         queryTicketByHandler.SetParameterList("TicketTypeIdList", ticketTypeWithIngebagedByMeRight);
                         queryTicketByHandler.SetTimeout(-1);
-                        var ticketListWithEngagbyRight = queryTicketByHandler.List<Ticket>().Distinct().ToList();
+                        var ticketListWithEngagbyRight = queryTicketByHandler.List<Ticket>().Distinct().Except(ticketList).ToList();
                         if (ticketListWithEngagbyRight != null && ticketListWithEngagbyRight.Any())
                         {
                             //Get Ticket by Ticket type with given angagedbyme rights
@@ -200,7 +200,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                                         whereQuery += " (";
                                         foreach (var currentdescription in description)
                                         {
-                                            whereQuery += (databaseType == DatabaseType.SQLLite ? "UPPER(t.Description) " : "t.Description ") + HqlQueryFunctions.GetOperatorWithValue(Enum.GetName(typeof(StringCompareType), stringCriterias.CompareType == 0 ? StringCompareType.Contains : stringCriterias.CompareType), currentdescription) + " AND ";
+                                            whereQuery += (databaseType == DatabaseType.SQLLite ? "UPPER(t.Description) " : "t.Description ") + GetOperatorWithParameter(queryParameters, Enum.GetName(typeof(StringCompareType), stringCriterias.CompareType == 0 ? StringCompareType.Contains : stringCriterias.CompareType), currentdescription) + " AND ";
                                         }
                                         whereQuery = whereQuery.TrimEnd(Array.Empty<char>()).TrimEnd("AND".ToArray()) + ") " + operation + " ";
                                         break;
@@ -211,7 +211,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                                         whereQuery += " (";
                                         foreach (var currentresult in result)
                                         {
-                                            whereQuery += (databaseType == DatabaseType.SQLLite ? "UPPER(t.Result) " : "t.Result ") + HqlQueryFunctions.GetOperatorWithValue(Enum.GetName(typeof(StringCompareType), stringCriterias.CompareType == 0 ? StringCompareType.Contains : stringCriterias.CompareType), currentresult) + " AND ";
+                                            whereQuery += (databaseType == DatabaseType.SQLLite ? "UPPER(t.Result) " : "t.Result ") + GetOperatorWithParameter(queryParameters, Enum.GetName(typeof(StringCompareType), stringCriterias.CompareType == 0 ? StringCompareType.Contains : stringCriterias.CompareType), currentresult) + " AND ";
                                         }
                                         whereQuery = whereQuery.TrimEnd(Array.Empty<char>()).TrimEnd("AND".ToArray()) + ") " + operation + " ";
                                         break;
@@ -222,7 +222,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                                         whereQuery += " (";
                                         foreach (var currentCustomerName in customerName)
                                         {
-                                            whereQuery += "UPPER(t.CustomerName) " + HqlQueryFunctions.GetOperatorWithValue(Enum.GetName(typeof(StringCompareType), stringCriterias.CompareType == 0 ? StringCompareType.Contains : stringCriterias.CompareType), currentCustomerName) + " AND ";
+                                            whereQuery += "UPPER(t.CustomerName) " + GetOperatorWithParameter(queryParameters, Enum.GetName(typeof(StringCompareType), stringCriterias.CompareType == 0 ? StringCompareType.Contains : stringCriterias.CompareType), currentCustomerName) + " AND ";
                                         }
                                         whereQuery = whereQuery.TrimEnd(Array.Empty<char>()).TrimEnd("AND".ToArray()) + ") " + operation + " ";
                                         break;
@@ -297,7 +297,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                                         whereQuery = whereQuery + " (tfd.FieldId =" + AddQueryParameter(queryParameters, stringCriterias.DisplayName) + " AND (";
                                         foreach (var filter in filters)
                                         {
-                                            whereQuery = whereQuery + "tfd.Data " + HqlQueryFunctions.GetOperatorWithValue(Enum.GetName(typeof(StringCompareType), StringCompareType.Equals), filter) + " OR ";
+                                            whereQuery = whereQuery + "tfd.Data " + GetOperatorWithParameter(queryParameters, Enum.GetName(typeof(StringCompareType), StringCompareType.Equals), filter) + " OR ";
                                         }
                                         whereQuery = whereQuery.TrimEnd(Array.Empty<char>()).TrimEnd("OR".ToArray()) + ")) " + operation + " ";
                                         break;
@@ -307,7 +307,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                                     baseQuery += "LEFT JOIN FETCH t.ThirdParties ttp ";
                                     //AssingedThirdParty Search
                                     var compareOperator = stringCriterias.CompareType != StringCompareType.None ? stringCriterias.CompareType.ToString() : StringCompareType.Contains.ToString();
-                                    var searchQuery = HqlQueryFunctions.GetOperatorWithValue(compareOperator, stringCriterias.Value);
+                                    var searchQuery = GetOperatorWithParameter(queryParameters, compareOperator, stringCriterias.Value?.ToUpperInvariant());
                                     whereQuery += "UPPER(ttp.Name) " + searchQuery + " " + operation + " ";
                                     break;
                                 case "DORNENO.KCS.TICKETS.DTOS.TICKETDTO.CREATEDBYID":
@@ -412,6 +412,23 @@ namespace Dorneno.Kcs.Tickets.Cdr
             var parameterName = "criteriaValue" + queryParameters.Count;
             queryParameters.Add(parameterName, value);
             return ":" + parameterName;
+        }
+
+        /// <summary>
+        /// HqlQueryFunctions.GetOperatorWithValue's operator, with the value it would write into the
+        /// query text (its quotes and wildcards included) bound as a parameter instead.
+        /// </summary>
+        private static string GetOperatorWithParameter(Dictionary<string, object> queryParameters, string compareType, string value)
+        {
+            const string marker = "\u0001";
+            var operatorWithValue = HqlQueryFunctions.GetOperatorWithValue(compareType, marker);
+            if (string.IsNullOrEmpty(value) || !operatorWithValue.Contains(marker))
+            {
+                return HqlQueryFunctions.GetOperatorWithValue(compareType, value);
+            }
+            var start = operatorWithValue.IndexOf('\'');
+            var literal = start < 0 ? marker : operatorWithValue.Substring(start, operatorWithValue.LastIndexOf('\'') - start + 1);
+            return operatorWithValue.Replace(literal, AddQueryParameter(queryParameters, literal.Trim('\'').Replace(marker, value.Trim())));
         }
 
         private async Task SendSearchTicketResponseMessage(List<TicketDto> ticketDtoList, Message message)
