@@ -317,12 +317,15 @@ namespace Dorneno.Kcs.Tickets.Cdr
             if (!string.IsNullOrEmpty(handlerId))
             {
                 var handlerType = HandlerType.Employee;
-                // Only the first handler of the first ticket decides the handler type for the
-                // whole lookup; with no handlers the type stays Employee. An empty ticketDtoList
-                // throws here, and a null HandlerList on that ticket throws as well.
+                TicketHandlerDto matchedHandler = null;
+                // The handler of the first ticket whose id equals handlerId decides the handler
+                // type; when none matches, the first handler decides it. With no handlers the type
+                // stays Employee. An empty ticketDtoList throws here, and a null HandlerList on
+                // that ticket throws as well.
                 if (ticketDtoList[0].HandlerList.Count > 0 && ticketDtoList[0].HandlerList.Any())
                 {
-                    handlerType = ticketDtoList[0].HandlerList[0].HandlerType;
+                    matchedHandler = ticketDtoList[0].HandlerList.FirstOrDefault(h => h.HandlerId == handlerId);
+                    handlerType = (matchedHandler ?? ticketDtoList[0].HandlerList[0]).HandlerType;
                 }
 
                 using (KcsWebClient webClient = new KcsWebClient())
@@ -334,10 +337,13 @@ namespace Dorneno.Kcs.Tickets.Cdr
                             emailAddress = GetEmailFromEmpId(webClient, handlerId);
                             break;
                         case HandlerType.Department:
-                            // For the Department type handlerId is treated as an employee id. The
-                            // employee's department is looked up first, then that department's
-                            // email, so this path makes two requests.
-                            emailAddress = GetDepartmentEmailFromEmpId(webClient, handlerId);
+                            // When handlerId names a department handler of the ticket, that
+                            // department's email is looked up directly. Otherwise handlerId is
+                            // treated as an employee id. The employee's department is looked up
+                            // first, then that department's email, so this path makes two requests.
+                            emailAddress = matchedHandler != null
+                                ? GetDepartmentEmailFromDeptId(webClient, handlerId)
+                                : GetDepartmentEmailFromEmpId(webClient, handlerId);
                             break;
                         case HandlerType.Mailbox:
                             emailAddress = GetMailboxEmailFromMailboxId(webClient, handlerId);
