@@ -107,7 +107,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
 								if(!string.IsNullOrEmpty(ticketDto.MainEntitySource) && ticketDto.MainEntitySource.ToLowerInvariant().Contains("velvivia")){									
 									var role = new Role { 
 										Name = "Indiener",
-										StartDate = DateTime.Today.AddDays(20), 
+										StartDate = DateTime.Today, 
 										EndDate = DateTime.Today.AddDays(10)
 									};
 
@@ -134,7 +134,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
 									var trole = new Role
 									{
 										Name = "Betrokkene",
-										StartDate = DateTime.Today.AddDays(20),
+										StartDate = DateTime.Today,
 										EndDate = DateTime.Today.AddDays(10)
 									};
 
@@ -626,7 +626,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
 								// criterion can list several accepted keys.
 								case FieldDataType.List:
 									_logger.Debug(string.Format("IsValidCriteria: Comparing criteria with LIST field type [TicketFieldName:{0}, TicketFieldValue:{1}], [CriteriaFieldName:{2}, CriteriaFieldValue:{3}]", 
-												ticketFieldDataDto.Field.Title,
+												ticketFieldDataDto.Field != null ? ticketFieldDataDto.Field.Title : null,
 												ticketFieldDataDto.Data,
 												ticketSyncCriteriaDto.FieldName,
 												ticketSyncCriteriaDto.FieldValue));
@@ -641,7 +641,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
 									break;
 								case FieldDataType.ListMultiSelect:
 									_logger.Debug(string.Format("IsValidCriteria: Comparing criteria with MULTILIST field type [TicketFieldName:{0}, TicketFieldValue:{1}], [CriteriaFieldName:{2}, CriteriaFieldValue:{3}]",
-											ticketFieldDataDto.Field.Title,
+											ticketFieldDataDto.Field != null ? ticketFieldDataDto.Field.Title : null,
 											ticketFieldDataDto.Data,
 											ticketSyncCriteriaDto.FieldName,
 											ticketSyncCriteriaDto.FieldValue));
