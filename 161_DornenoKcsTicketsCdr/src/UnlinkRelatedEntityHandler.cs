@@ -72,9 +72,10 @@ namespace Dorneno.Kcs.Tickets.Cdr
             }
             catch (Exception ex)
             {
-                // Exceptions are logged and swallowed, so Rebus sees the message as handled and
-                // will not retry it; the sender then gets no response at all.
+                // Exceptions are logged and rethrown, so Rebus sees the message as failed and
+                // retries it under its own retry policy.
                 _logger.Error(ex);
+                throw;
             }
         }
 
