@@ -327,6 +327,7 @@ namespace Dorneno.Kcs.Users.Authentication.Coordinator
             SessionToken sessionToken = null;
             UserPrivilegeData userPrivilegeData = null;
             IPersistenceManager cachePersistenceManager = null;
+            PersistenceManager pm2 = null;
             if (user != null && IsUserExistInEmployeeCache(user.Id))
             {
                 if (user.UserInfo != null && user.UserInfo.LogOnType != LogOnTypeOption.None)
@@ -391,7 +392,7 @@ namespace Dorneno.Kcs.Users.Authentication.Coordinator
 
                 if (responseMessage.Result == AuthenticationResult.Successful)
                 {
-                    PersistenceManager pm2 = new PersistenceManager();
+                    pm2 = new PersistenceManager();
                     {
                         cachePersistenceManager = pm2.CachePersistenceManager();
                         sessionToken = SaveSessionInformation(user.Id,
@@ -418,6 +419,8 @@ namespace Dorneno.Kcs.Users.Authentication.Coordinator
                         }
                         else
                         {
+                            cachePersistenceManager.Dispose();
+                            pm2.Dispose();
                             await SendAuthentcationFailedResponse();
                             return;
                         }
@@ -450,6 +453,9 @@ namespace Dorneno.Kcs.Users.Authentication.Coordinator
                 SetLastLogon(user.Id, responseMessage.LogOnType);
                 _logger.Debug("Set SetLastLogon");
             }
+
+            cachePersistenceManager?.Dispose();
+            pm2?.Dispose();
         }
 
         private async Task SendAuthentcationFailedResponse()
