@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
@@ -31,7 +32,7 @@ namespace Dorneno.Kcs.Users.Authentication.Coordinator
 
         private ILog _logger;
 
-        private static IDictionary<string, OtpInfo> _sessions = new Dictionary<string, OtpInfo>();
+        private static IDictionary<string, OtpInfo> _sessions = new ConcurrentDictionary<string, OtpInfo>();
   
 
         public TwoFactorAuthenticationHandler(IBus bus)
@@ -71,14 +72,7 @@ namespace Dorneno.Kcs.Users.Authentication.Coordinator
                     ExpiredOn = DateTime.Now.AddMinutes(5) 
                 };
 
-                if(_sessions.ContainsKey(otpKey))
-                {
-                    _sessions[otpKey] = otp;
-                }
-                else
-                {
-                    _sessions.Add(otpKey, otp);
-                }               
+                _sessions[otpKey] = otp;
 
                 await SendEmailRequest(requestMessage, otp);
                 result = ActionResult.Success;
@@ -102,7 +96,7 @@ namespace Dorneno.Kcs.Users.Authentication.Coordinator
         private bool IsValidEmailAddress(string emailAddress)
         {
             return !string.IsNullOrEmpty(emailAddress) && 
-                   (emailAddress.ToLowerInvariant().Contains("@dorneno.com") || emailAddress.ToLowerInvariant().Contains("@fendalin.nl"));
+                   emailAddress.Split(';').All(a => a.Trim().ToLowerInvariant().EndsWith("@dorneno.com") || a.Trim().ToLowerInvariant().EndsWith("@fendalin.nl"));
         }
 
 
@@ -143,12 +137,13 @@ namespace Dorneno.Kcs.Users.Authentication.Coordinator
                 var result = VerifyOtp(message);
 
                 response.Result = result;               
-                await AldevikBus.Send(_bus, HubQueueName.USER, response);
 
                 if (result== ActionResult.Success)
                 {
                     UpdateSessionToken(message);
                 }
+
+                await AldevikBus.Send(_bus, HubQueueName.USER, response);
             }
             catch (Exception ex)
             {
@@ -207,6 +202,7 @@ namespace Dorneno.Kcs.Users.Authentication.Coordinator
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
         }
 
