@@ -94,7 +94,15 @@ namespace Dorneno.Kcs.Web
             context.Response.Write("Code passed: " + HttpUtility.HtmlEncode(context.Request.QueryString["code"]) + " ");
 
             // Try to pass the code to the IIS config
-            context.Response.StatusCode = Convert.ToInt32(context.Request.QueryString["code"]);
+            int code;
+            if (int.TryParse(context.Request.QueryString["code"], out code) && code >= 100 && code <= 999)
+            {
+                context.Response.StatusCode = code;
+            }
+            else
+            {
+                context.Response.StatusCode = 400;
+            }
 
             // Print to the console to check if you re-direct the call to the IIS url
             Console.WriteLine("Code passed: " + context.Request.QueryString["code"]);
