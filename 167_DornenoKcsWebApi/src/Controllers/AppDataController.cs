@@ -28,7 +28,7 @@ namespace Dorneno.Kcs.Web.Api.Controllers
                 {
                     resultValue = Core.Global.ALDEVIKAuthenticationMode.SSO + "|" + base.User.Identity.Name;
                 }
-                else if (cookieValues != null && cookieValues["IsAdmin"] == null)
+                else if (cookieValues != null && !cookieValues.Cookies.Any(c => string.Equals(c.Name, "IsAdmin", StringComparison.OrdinalIgnoreCase)))
                 {
                     if (EnvironmentVariablesManager.ALDEVIKAuthenticationMode == ALDEVIKAuthenticationMode.ADFS)
                     {
