@@ -28,14 +28,14 @@ namespace Dorneno.Kcs.Web.Api.Helper
                 {
                     // Read once and cached for the process lifetime; config changes need an app
                     // restart.
-                    m_sAllowedDomains = ConfigurationManager.AppSettings["PROXYALLOWEDDOMAINS"];
-                    if (m_sAllowedDomains == null)
+                    string sAllowedDomains = ConfigurationManager.AppSettings["PROXYALLOWEDDOMAINS"];
+                    if (sAllowedDomains == null)
                     {
-                        m_sAllowedDomains = DEFAULTALLOWEDDOMAINS;
+                        sAllowedDomains = DEFAULTALLOWEDDOMAINS;
                     }
                     // Wrapped in '|' on both sides so "|host|" lookups cannot match part of a
                     // longer name.
-                    m_sAllowedDomains = "|" + m_sAllowedDomains.Trim('|').ToLower() + "|";
+                    m_sAllowedDomains = "|" + sAllowedDomains.Trim('|').ToLower() + "|";
                 }
                 Uri uri = new Uri(sUrl);
                 // Uri.Host is lower-case for standard schemes, so comparing with the lower-cased
@@ -142,7 +142,8 @@ namespace Dorneno.Kcs.Web.Api.Helper
                         {
                             if (String.Compare(sHeader, "CONTENT-LENGTH", true) == 0)
                             {
-                                bContentLengthInHeaders = true;
+                                // Not copied; the length is recomputed from the body written below.
+                                continue;
                             }
                             // Transfer-Encoding is dropped because the body is re-encoded here and
                             // its length changes.
