@@ -17,6 +17,6 @@ public class Startup
         }
 
         app.UseCors(corsOption);
-        app.Map("/signalr", map => map.RunSignalR(new HubConfiguration { EnableJSONP = true }));
+        app.Map("/signalr", map => map.RunSignalR(new HubConfiguration { EnableJSONP = false }));
     }
 }

@@ -26,7 +26,7 @@ namespace Dorneno.Kcs.Issues.Web
             app.Map("/signalr", map =>
             {
                 var hubConfiguration = new HubConfiguration();
-                hubConfiguration.EnableJSONP = true;
+                hubConfiguration.EnableJSONP = false;
                 hubConfiguration.EnableDetailedErrors = true;
                 map.RunSignalR(hubConfiguration);
             });

@@ -25,7 +25,7 @@ namespace Dorneno.Kcs.Phone.Web
             app.Map("/signalr", map => {
                 var hubConfiguration = new HubConfiguration
                 {
-                    EnableJSONP = true
+                    EnableJSONP = false
                 };
                 map.RunSignalR(hubConfiguration);
             });

@@ -24,7 +24,7 @@ namespace Dorneno.Kcs.Tickets.Web
 
             app.Map("/signalr", map =>
             {
-                var hubConfiguration = new HubConfiguration { EnableJSONP = true };
+                var hubConfiguration = new HubConfiguration { EnableJSONP = false };
                 hubConfiguration.EnableDetailedErrors = true;
                 map.RunSignalR(hubConfiguration);
             });

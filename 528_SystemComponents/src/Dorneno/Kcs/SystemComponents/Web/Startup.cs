@@ -23,8 +23,8 @@ namespace Dorneno.Kcs.SystemComponents.Web
 
             app.Map("/signalr", map =>
             {
-                // JSONP lets older browsers connect cross-origin without CORS support.
-                var hubConfiguration = new HubConfiguration { EnableJSONP = true };
+                // JSONP stays off so cross-origin clients go through the CORS policy.
+                var hubConfiguration = new HubConfiguration { EnableJSONP = false };
                 map.RunSignalR(hubConfiguration);
             });
         }
