@@ -214,9 +214,7 @@ namespace Dorneno.Kcs.Notes.Cdr
                                         string[] userGroups = sectionIdAndGroups[1].Split(',');
                                         foreach (var userGroup in userGroups)
                                         {
-                                            // Substring test on the user's group id string, so a
-                                            // group id contained inside a longer one also matches.
-                                            if (userGroupIds.IndexOf(userGroup) != -1)
+                                            if (userGroupIds.Split(',').Contains(userGroup))
                                             {
                                                 totalNotes--;
                                                 isAccessible = true;
