@@ -60,8 +60,8 @@ namespace Dorneno.Kcs.PrerequisiteCheck
                 // Connect resolves the host name and blocks until the connection succeeds or the
                 // OS times out. No timeout of its own is set here.
                 socket.Connect(server, port);
-                // Disconnect(true) allows the socket to be reused, but the socket is never
-                // disposed in this method.
+                // Disconnect(true) allows the socket to be reused; the socket is closed in the
+                // finally block below.
                 socket.Disconnect(true);
             }
             catch (Exception exc)
@@ -74,6 +74,10 @@ namespace Dorneno.Kcs.PrerequisiteCheck
                 {
                     connectErrors.WriteLine(exc.Message);
                 }
+            }
+            finally
+            {
+                socket.Close();
             }
 
             return connectionSuccess;
