@@ -80,8 +80,8 @@ namespace Dorneno.Kcs.PrerequisiteCheck
             }
             catch (Exception exc)
             {
-                // The connection string, including any password, is shown in Details.
-                result.Details = exc.Message + "<br/>" + connectionString.ToString();
+                // The connection string is shown in Details with the password masked.
+                result.Details = exc.Message + "<br/>" + HidePassword(connectionString.ToString(), this.Settings["cachesqlPassword"]);
                 return;
             }
 
@@ -122,12 +122,9 @@ namespace Dorneno.Kcs.PrerequisiteCheck
             }
             catch (Exception exc)
             {
-                result.Details = exc.Message + "<br/>" + connectionString.ToString();
+                result.Details = exc.Message + "<br/>" + HidePassword(connectionString.ToString(), this.Settings["cacheoraPassword"]);
                 return;
             }
-
-            // Reached only when no exception was thrown.
-            result.Success = true;
         }
 
         public void CheckMySql(InstallationCheckresult result)
@@ -167,11 +164,16 @@ namespace Dorneno.Kcs.PrerequisiteCheck
             }
             catch (Exception exc)
             {
-                result.Details = exc.Message + "<br/>" + connectionString.ToString();
+                result.Details = exc.Message + "<br/>" + HidePassword(connectionString.ToString(), this.Settings["cachemysPassword"]);
                 return;
             }
 
             result.Success = connected;
+        }
+
+        private static string HidePassword(string connectionString, string password)
+        {
+            return string.IsNullOrEmpty(password) ? connectionString : connectionString.Replace(password, "*****");
         }
 
         private bool IsWindowsAuthenticateEnabled()
