@@ -227,7 +227,7 @@ namespace Dorneno.Kcs.Setup.Installer
 
             Process process = new Process();
 
-            process.StartInfo = new ProcessStartInfo(Path.Combine(ConfigurationsFolder, "Dorneno.Kcs.Configuration.Manager"), QuoteArguments(args));
+            process.StartInfo = new ProcessStartInfo(Path.Combine(ConfigurationsFolder, "Dorneno.Kcs.Configuration.Manager.exe"), QuoteArguments(args));
             process.StartInfo.CreateNoWindow = true;
             process.StartInfo.UseShellExecute = false;
             process.StartInfo.RedirectStandardError = true;
@@ -296,7 +296,7 @@ namespace Dorneno.Kcs.Setup.Installer
 
                 Process process = new Process();
 
-                process.StartInfo = new ProcessStartInfo(Path.Combine(ConfigurationsFolder, "Dorneno.Kcs.Configuration.Manager"), QuoteArguments(args));
+                process.StartInfo = new ProcessStartInfo(Path.Combine(ConfigurationsFolder, "Dorneno.Kcs.Configuration.Manager.exe"), QuoteArguments(args));
                 process.StartInfo.CreateNoWindow = true;
                 process.StartInfo.UseShellExecute = false;
                 process.StartInfo.RedirectStandardError = true;
