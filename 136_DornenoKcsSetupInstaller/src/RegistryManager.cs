@@ -184,7 +184,7 @@ namespace Dorneno.Kcs.Setup.Installer
                             else
                             {
                                 user = usernameValueOracle[1];
-                                string[] passwordValue = array[2].Split(new[] { '=' }, StringSplitOptions.RemoveEmptyEntries);
+                                string[] passwordValue = array[2].Split(new[] { '=' }, StringSplitOptions.None);
                                 password = string.Join("=", passwordValue, 1, passwordValue.Length - 1);
                             }
                             break;
@@ -203,7 +203,7 @@ namespace Dorneno.Kcs.Setup.Installer
                             else
                             {
                                 user = usernameMysqlValue[1];
-                                string[] passwordValue = arrayMysql[3].Split(new[] { '=' }, StringSplitOptions.RemoveEmptyEntries);
+                                string[] passwordValue = arrayMysql[3].Split(new[] { '=' }, StringSplitOptions.None);
                                 password = string.Join("=", passwordValue, 1, passwordValue.Length - 1);
                             }
                             break;
