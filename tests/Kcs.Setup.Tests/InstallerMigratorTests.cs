@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using MySql.Data.MySqlClient;
@@ -49,6 +50,38 @@ namespace Kcs.Setup.Tests
             {
                 Execute(Server, "DROP DATABASE IF EXISTS " + name);
                 Directory.Delete(root, true);
+            }
+        }
+
+        /// <summary>
+        /// Started without its six arguments, the installer stops at once and leaves the folder it
+        /// runs from in place.
+        /// </summary>
+        [Fact]
+        public void InstallerWithoutArgumentsKeepsItsFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "kcstest_" + Guid.NewGuid().ToString("N").Substring(0, 16));
+            Directory.CreateDirectory(folder);
+            foreach (var file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+            {
+                File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
+            }
+            string exe = Path.Combine(folder, "Dorneno.Kcs.Setup.Installer.exe");
+            try
+            {
+                bool mono = Type.GetType("Mono.Runtime") != null;
+                using (var process = Process.Start(new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\"" : "") { UseShellExecute = false }))
+                {
+                    Assert.True(process.WaitForExit(120000));
+                }
+                Assert.True(File.Exists(exe));
+            }
+            finally
+            {
+                if (Directory.Exists(folder))
+                {
+                    Directory.Delete(folder, true);
+                }
             }
         }
 
