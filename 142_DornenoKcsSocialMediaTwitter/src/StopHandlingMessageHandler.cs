@@ -56,7 +56,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                             query.SetTimeout(-1);
                             var socialMedias = query.List<SocialMediaContact>();
                             // Only the first matching contact is closed; when none matches,
-                            // nothing is saved and no response is sent.
+                            // nothing is saved and a response with a null DTO is sent.
                             if (socialMedias != null && socialMedias.Count > 0)
                             {
                                 SocialMediaContact snMessage = socialMedias[0];
@@ -71,11 +71,9 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                                     // The screen name is taken from the request because the stored
                                     // contact's DTO is not used as its source here.
                                     sociMediaMessageDto.UserScreenName = message.SocialMediaMessageDto.UserScreenName;
-                                    // The caller gets its response before history is saved and
-                                    // before the closing reply is queued, so a later failure here
-                                    // also produces a second, null response from the catch block.
-                                    await SendHandlingMessageResponse(sociMediaMessageDto, message);
-
+                                    // The caller gets its response after history is saved, so a
+                                    // failure here produces only the null response of the catch
+                                    // block.
                                     var contactHistoryQuery = sm.Session.CreateQuery($"select smch from  {typeof(SocialMediaContactHistory).FullName} smch where smch.SocialMediaContactId =:SociaMediaContactId");
                                     contactHistoryQuery.SetParameter("SociaMediaContactId", message.SocialMediaMessageDto.Id);
                                     contactHistoryQuery.SetTimeout(-1);
@@ -92,6 +90,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                                             sm.Save(contactHistory);
                                         }
                                     }
+                                    await SendHandlingMessageResponse(sociMediaMessageDto, message);
 
                                     // An empty or missing closing text turns off the closing
                                     // reply.
@@ -100,6 +99,10 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                                         SendReplyMessage(sociMediaMessageDto, message);
                                     }
                                 }
+                            }
+                            else
+                            {
+                                await SendHandlingMessageResponse(null, message);
                             }
                         }
                     }
