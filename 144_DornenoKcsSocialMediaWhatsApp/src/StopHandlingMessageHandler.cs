@@ -71,11 +71,9 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
                                         if (!string.IsNullOrEmpty(socialMediaMessage.Id))
                                         {
                                             var dto = SocialMediaContact.ToDto(socialMediaMessage);
-                                            // The closed contact is reported before its history is
-                                            // stored, so a later failure also leads to a null-DTO
-                                            // response from the catch block.
-                                            await SendHandlingMessageResponse(dto, message);
-
+                                            // The closed contact is reported after its history is
+                                            // stored, so a failure leads only to the null-DTO
+                                            // response of the catch block.
                                             var queryHistory = cdrPersistenceManager.Session.CreateQuery("select smch from  Dorneno.Kcs.SocialMedia.Entities.SocialMediaContactHistory smch where smch.SocialMediaContactId =:SociaMediaContactId");
                                             queryHistory.SetParameter("SociaMediaContactId", message.SocialMediaMessageDto.Id);
                                             queryHistory.SetTimeout(-1);
@@ -101,6 +99,7 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
                                                     cdrPersistenceManager.Save(causesToProcess);
                                                 }
                                             }
+                                            await SendHandlingMessageResponse(dto, message);
 
                                             // The closing text is sent only if ChatEndMessage is
                                             // set for this account; it is sent under the name
@@ -123,6 +122,10 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
                                             // leaves the cached entry in place.
                                             whatsAppApiHelper.DeleteFromCachedMessages(socialMediaMessage);
                                         }
+                                    }
+                                    else
+                                    {
+                                        await SendHandlingMessageResponse(null, message);
                                     }
                                 }
                             }
