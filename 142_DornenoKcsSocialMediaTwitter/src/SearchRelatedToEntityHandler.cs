@@ -126,9 +126,9 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
 
                             if (socialMediaIds.ContainsKey(key))
                             {
-                                // Dictionary.Add throws if the same MessageParentId turns up twice
-                                // under one key. That exception reaches the catch in Handle.
-                                socialMediaIds[key].Add(socialMediaContact.MessageParentId, socialMediaContact.IsPrivate);
+                                // A MessageParentId that turns up twice under one key is kept
+                                // once, so the rest of the search still runs.
+                                socialMediaIds[key][socialMediaContact.MessageParentId] = socialMediaContact.IsPrivate;
                             }
                             else
                             {
