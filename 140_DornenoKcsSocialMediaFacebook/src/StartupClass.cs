@@ -21,19 +21,19 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
             // Each Subscribe makes published messages of that type reach this endpoint. If a type
             // is removed here, its published messages stop arriving, even if a handler for it
             // remains.
-            _bus.Subscribe<SearchSocialMediaRequest>();
-            _bus.Subscribe<FetchSocialMediaDetailRequest>();
-            _bus.Subscribe<ReplyMessageRequest>();
-            _bus.Subscribe<CreateSocialMediaMessageRequest>();
-            _bus.Subscribe<BulkReplyMessageRequest>();
-            _bus.Subscribe<FetchSocialMediaMessageCountRequest>();
-            _bus.Subscribe<DeleteSocialMediaMessageRequest>();
-            _bus.Subscribe<SearchRelatedSocialMediaToNative>();
-            _bus.Subscribe<SearchRelatedSocialMediaToEntity>();
-            _bus.Subscribe<StartHandlingMessageRequest>();
-            _bus.Subscribe<StopHandlingMessageRequest>();
-            _bus.Subscribe<ArchiveSocialMediaMessageRequest>();
-            _bus.Subscribe<FetchEntityStatisticRequest>();
+            _bus.Subscribe<SearchSocialMediaRequest>().GetAwaiter().GetResult();
+            _bus.Subscribe<FetchSocialMediaDetailRequest>().GetAwaiter().GetResult();
+            _bus.Subscribe<ReplyMessageRequest>().GetAwaiter().GetResult();
+            _bus.Subscribe<CreateSocialMediaMessageRequest>().GetAwaiter().GetResult();
+            _bus.Subscribe<BulkReplyMessageRequest>().GetAwaiter().GetResult();
+            _bus.Subscribe<FetchSocialMediaMessageCountRequest>().GetAwaiter().GetResult();
+            _bus.Subscribe<DeleteSocialMediaMessageRequest>().GetAwaiter().GetResult();
+            _bus.Subscribe<SearchRelatedSocialMediaToNative>().GetAwaiter().GetResult();
+            _bus.Subscribe<SearchRelatedSocialMediaToEntity>().GetAwaiter().GetResult();
+            _bus.Subscribe<StartHandlingMessageRequest>().GetAwaiter().GetResult();
+            _bus.Subscribe<StopHandlingMessageRequest>().GetAwaiter().GetResult();
+            _bus.Subscribe<ArchiveSocialMediaMessageRequest>().GetAwaiter().GetResult();
+            _bus.Subscribe<FetchEntityStatisticRequest>().GetAwaiter().GetResult();
         }
     }
 }

@@ -19,18 +19,18 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
         {
         // Subscribing registers this endpoint for every listed request type, so a request type
         // left out here is never delivered to this service.
-        _bus.Subscribe<SearchSocialMediaRequest>();
-        _bus.Subscribe<FetchSocialMediaDetailRequest>();
-        _bus.Subscribe<ReplyMessageRequest>();
-        _bus.Subscribe<CreateSocialMediaMessageRequest>();
-        _bus.Subscribe<FetchSocialMediaMessageCountRequest>();
-        _bus.Subscribe<SearchRelatedSocialMediaToNative>();
-        _bus.Subscribe<SearchRelatedSocialMediaToEntity>();
-        _bus.Subscribe<StartHandlingMessageRequest>();
-        _bus.Subscribe<StopHandlingMessageRequest>();
-        _bus.Subscribe<DeleteSocialMediaMessageRequest>();
-        _bus.Subscribe<BulkReplyMessageRequest>();
-        _bus.Subscribe<FetchEntityStatisticRequest>();
+        _bus.Subscribe<SearchSocialMediaRequest>().GetAwaiter().GetResult();
+        _bus.Subscribe<FetchSocialMediaDetailRequest>().GetAwaiter().GetResult();
+        _bus.Subscribe<ReplyMessageRequest>().GetAwaiter().GetResult();
+        _bus.Subscribe<CreateSocialMediaMessageRequest>().GetAwaiter().GetResult();
+        _bus.Subscribe<FetchSocialMediaMessageCountRequest>().GetAwaiter().GetResult();
+        _bus.Subscribe<SearchRelatedSocialMediaToNative>().GetAwaiter().GetResult();
+        _bus.Subscribe<SearchRelatedSocialMediaToEntity>().GetAwaiter().GetResult();
+        _bus.Subscribe<StartHandlingMessageRequest>().GetAwaiter().GetResult();
+        _bus.Subscribe<StopHandlingMessageRequest>().GetAwaiter().GetResult();
+        _bus.Subscribe<DeleteSocialMediaMessageRequest>().GetAwaiter().GetResult();
+        _bus.Subscribe<BulkReplyMessageRequest>().GetAwaiter().GetResult();
+        _bus.Subscribe<FetchEntityStatisticRequest>().GetAwaiter().GetResult();
 
             // The first direct-message caching run is deferred by the configured start-up delay
             // instead of running at once, and it is sent to this endpoint's own queue.
