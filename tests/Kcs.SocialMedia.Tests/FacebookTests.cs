@@ -430,6 +430,14 @@ namespace Kcs.SocialMedia.Tests
         }
 
         [Fact]
+        public async Task StopHandlingOfAnUnknownContactIsAnsweredWithoutAContact()
+        {
+            var contact = new SocialMediaContactDto { Id = Guid.NewGuid().ToString("N"), Type = SocialMediaType.Facebook };
+            var stopped = await _programs.Ask<MessageHandlingResponse>(new StopHandlingMessageRequest(contact) { UserId = "u-1", SessionId = "s-1" }, r => r.Handler == typeof(Dorneno.Kcs.SocialMedia.Facebook.StopHandlingMessageHandler).FullName);
+            Assert.Null(stopped.SocialMediaMessageDto);
+        }
+
+        [Fact]
         public async Task AReplyOfAnUnknownSessionIsRefusedAndNotPosted()
         {
             var text = "Is the market on today? " + Guid.NewGuid().ToString("N").Substring(0, 6);
