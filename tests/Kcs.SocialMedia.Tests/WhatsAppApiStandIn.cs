@@ -47,7 +47,10 @@ namespace Kcs.SocialMedia.Tests
             JObject body;
             try
             {
-                var posted = JObject.Parse(new StreamReader(context.Request.InputStream).ReadToEnd());
+                var text = new StreamReader(context.Request.InputStream).ReadToEnd();
+                // Refused as the gateway refuses it when it is not strict JSON (a trailing comma).
+                new System.Web.Script.Serialization.JavaScriptSerializer().DeserializeObject(text);
+                var posted = JObject.Parse(text);
                 var answered = new JArray();
                 foreach (JObject msg in (JArray)posted["messages"]["msg"])
                 {
