@@ -1325,10 +1325,12 @@ namespace Dorneno.Kcs.SupportClasses.Aspose
                 if (styleEndPosition == -1)
                 {
                     // With no closing tag, the cut ends at the first "/>" after "<style". If
-                    // neither is found, Substring(1) is taken from -1 + 2, keeping all but the
-                    // first character.
+                    // neither is found, nothing is cut.
                     styleEndPosition = inputHtml.IndexOf("/>", styleStartPosition, StringComparison.OrdinalIgnoreCase);
-                    inputHtml = inputHtml.Substring(0, styleStartPosition) + inputHtml.Substring(styleEndPosition + 2);
+                    if (styleEndPosition >= 0)
+                    {
+                        inputHtml = inputHtml.Substring(0, styleStartPosition) + inputHtml.Substring(styleEndPosition + 2);
+                    }
                 }
                 else
                 {
