@@ -172,15 +172,21 @@ namespace Dorneno.Kcs.SupportClasses.Aspose
                             break;
                         case EntityFqdn.Cor_JobAlert:
                             var jobAlertexternaldescriptionDocumentList = ToDescriptionDocumentList(basketItemDto.JsonItemList, clientId);
-                            MergeDocumentContents(doc, clientId, jobAlertexternaldescriptionDocumentList[0].DownloadTicketId);
-                            jobAlertexternaldescriptionDocumentList.RemoveAt(0);
-                            MergeDescriptionDocuments(doc, clientId, jobAlertexternaldescriptionDocumentList);
+                            if (jobAlertexternaldescriptionDocumentList != null && jobAlertexternaldescriptionDocumentList.Any())
+                            {
+                                MergeDocumentContents(doc, clientId, jobAlertexternaldescriptionDocumentList[0].DownloadTicketId);
+                                jobAlertexternaldescriptionDocumentList.RemoveAt(0);
+                                MergeDescriptionDocuments(doc, clientId, jobAlertexternaldescriptionDocumentList);
+                            }
                             break;
                         case EntityFqdn.Cor_Message:
                             var messageexternaldescriptionDocumentList = ToDescriptionDocumentList(basketItemDto.JsonItemList, clientId);
                             // Messages insert only the first description, and look its ticket up
                             // with an empty client id.
-                            MergeDocumentContents(doc, "", messageexternaldescriptionDocumentList[0].DownloadTicketId);
+                            if (messageexternaldescriptionDocumentList != null && messageexternaldescriptionDocumentList.Any())
+                            {
+                                MergeDocumentContents(doc, "", messageexternaldescriptionDocumentList[0].DownloadTicketId);
+                            }
                             break;
                         case EntityFqdn.Kcs_Ticket:
                             var ticketDto = JsonConvert.DeserializeObject<TicketDto>(basketItemDto.JsonItem);
