@@ -187,10 +187,11 @@ namespace Kcs.Users.Tests
             var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["UICulture"] = "nl-NL" });
             var hub = connection.CreateHubProxy("KcsHub");
             var session = new TaskCompletionSource<JToken>();
+            var refused = new TaskCompletionSource<JToken>();
             var sent = new TaskCompletionSource<JToken>();
             var verified = new TaskCompletionSource<JToken>();
             hub.On<JToken, JToken>("searchResultFound", (response, token) => session.TrySetResult(token));
-            hub.On<JToken>("sendOtpResponse", r => sent.TrySetResult(r));
+            hub.On<JToken>("sendOtpResponse", r => { if (!refused.TrySetResult(r)) sent.TrySetResult(r); });
             hub.On<JToken>("verifyOtpResponse", r => verified.TrySetResult(r));
             try
             {
@@ -202,6 +203,9 @@ namespace Kcs.Users.Tests
                     ? "[{\"Id\":\"" + sessionId + "\",\"UserId\":\"" + AuthenticationPrograms.UserId + "\",\"LogOnName\":\"jdoe\",\"Expires\":\"" + DateTime.Now.AddHours(1).ToString("s") + "\"}]" : "[]";
                 // The e-mail Coordinator's queue, where the code goes out by mail.
                 Directory.CreateDirectory(Path.Combine(_programs.Folder, ComponentQueueName.EMAIL_COORDINATOR));
+                // No code goes to a list that also names an address outside the allowed domains.
+                await hub.Invoke("SendOtp", "jane.doe@dorneno.com;john.roe@example.org", sessionId, AuthenticationPrograms.UserId);
+                Assert.Equal((int)ActionResult.Error, (int)(await Programs.WithTimeout(refused.Task))["Result"]);
                 await hub.Invoke("SendOtp", "jane.doe@dorneno.com", sessionId, AuthenticationPrograms.UserId);
                 await Programs.WithTimeout(sent.Task);
                 // The code goes out by mail: the e-mail Coordinator's queue holds the request.
