@@ -215,7 +215,7 @@ namespace Kcs.Users.Tests
                 await hub.Invoke("VerifyOtp", "jane.doe@dorneno.com", otp, sessionId, AuthenticationPrograms.UserId);
                 Assert.Equal((int)ActionResult.Success, (int)(await Programs.WithTimeout(verified.Task))["Result"]);
 
-                // The session is updated after the answer is sent.
+                // The session holds the verified address.
                 _programs.WaitFor(() => _programs.Column(_programs.CacheDatabase, "select EmailAddress from SessionToken where SessionTokenId = @id", sessionId).Contains("jane.doe@dorneno.com"));
                 Assert.Equal(new[] { "jane.doe@dorneno.com" }, _programs.Column(_programs.CacheDatabase, "select EmailAddress from SessionToken where SessionTokenId = @id", sessionId));
             }
