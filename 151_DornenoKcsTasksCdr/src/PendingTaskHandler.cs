@@ -177,7 +177,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                                     // because the location filter in GetMyTaskCount narrows them
                                     // afterwards; otherwise only mailboxes that list this user as
                                     // a handler are added.
-                                    IEnumerable<string> taskMailboxHandlers = HandlerSettings.isLocationBasedTasks ? allTaskMailbox.Select(x => x.Id) : allTaskMailbox.Where(x => x.Handlers.Contains(message.UserId)).Select(x => x.Id);
+                                    IEnumerable<string> taskMailboxHandlers = HandlerSettings.isLocationBasedTasks ? allTaskMailbox.Select(x => x.Id) : allTaskMailbox.Where(x => x.Handlers.Split(';').Contains(message.UserId)).Select(x => x.Id);
                                     myTaskHandlerIds.AddRange(taskMailboxHandlers);
                                 }
                             }

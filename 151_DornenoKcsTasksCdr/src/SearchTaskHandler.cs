@@ -249,7 +249,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 						}
 						else if (taskMailboxes != null && taskMailboxes.Any())
 						{
-							var myTaskMailboxIds = (HandlerSettings.isLocationBasedTasks) ? taskMailboxes.Select(x => x.Id) : taskMailboxes.Where((x) => x.Handlers.Contains(message.UserId)).Select((x) => x.Id);
+							var myTaskMailboxIds = (HandlerSettings.isLocationBasedTasks) ? taskMailboxes.Select(x => x.Id) : taskMailboxes.Where((x) => x.Handlers.Split(';').Contains(message.UserId)).Select((x) => x.Id);
 							_logger.DebugFormat("myTaskMailboxIds: {0}", string.Join(",", myTaskMailboxIds));
 							myTaskHandlerIds.AddRange(myTaskMailboxIds);
 						}
@@ -842,7 +842,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 								if (filterHandlerIds.Count == 0)
 								{
 									var taskMailbox = taskMailboxes.Find(x => x.Id == taskDto.CurrentHandlerList[0].HandlerId);
-									if (taskMailbox != null && !string.IsNullOrEmpty(taskMailbox.Handlers) && taskMailbox.Handlers.Contains(userId))
+									if (taskMailbox != null && !string.IsNullOrEmpty(taskMailbox.Handlers) && taskMailbox.Handlers.Split(';').Contains(userId))
 									{
 										taskDto.IsMyTask = IsRequired = true;
 									}

@@ -563,7 +563,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                 {
                     // With location-based tasks every mailbox is included. Otherwise only
                     // mailboxes whose Handlers contain this user are included.
-                    var mailboxIds = HandlerSettings.isLocationBasedTasks ? taskMailboxDtoCollection.Select(x => x.Id) : taskMailboxDtoCollection.Where(x => x.Handlers != null && x.Handlers.Contains(userId)).Select(x => x.Id);
+                    var mailboxIds = HandlerSettings.isLocationBasedTasks ? taskMailboxDtoCollection.Select(x => x.Id) : taskMailboxDtoCollection.Where(x => x.Handlers != null && x.Handlers.Split(';').Contains(userId)).Select(x => x.Id);
                     if (mailboxIds != null && mailboxIds.Any())
                     {
                         handlerIdWithFullAccessList.AddRange(mailboxIds);
