@@ -255,6 +255,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 						}
 						if (myTaskHandlerIds.Any())
 						{
+							HashSet<string> seenTaskIds = new HashSet<string>();
 							for (int handlerCount = 0; handlerCount < myTaskHandlerIds.Count; handlerCount += 200)
 							{
 								sql = "select t " +
@@ -279,7 +280,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 									iQuery.SetParameter("createdById", message.UserId);
 								}
 								iQuery.SetTimeout(-1);
-								var taskTableList = iQuery.List<Task>().Distinct().ToList();
+								var taskTableList = iQuery.List<Task>().Distinct().Where(x => seenTaskIds.Add(x.Id)).ToList();
 								_logger.DebugFormat("Total count: {0} for handlerCount: {1}", taskTableList.Count, handlerCount);
 								if (taskTableList.Any())
 								{
