@@ -183,14 +183,14 @@ namespace Dorneno.Kcs.Tasks.Cdr
                 // Enumerable.Last throws on an empty list, so the task needs at least one history
                 // entry. That entry's handlers are copied into the reply entry.
                 TaskHistoryDto prevTaskHistoryDto = taskDto.TaskHistoryList.Last<TaskHistoryDto>();
+                historyDto.TaskHandlerList = new List<TaskHandlerDto>();
                 foreach (TaskHandlerDto taskHandlerDto in prevTaskHistoryDto.TaskHandlerList)
                 {
                     TaskHandlerDto taskHandlerDtoReply = new TaskHandlerDto();
-                    taskHandlerDtoReply.HandlerId = taskHandlerDto.Id;
+                    taskHandlerDtoReply.HandlerId = taskHandlerDto.HandlerId;
                     taskHandlerDtoReply.HandlerType = taskHandlerDto.HandlerType;
                     taskHandlerDtoReply.HandlerObject = new BaseDto() { Id = taskHandlerDtoReply.HandlerId };
                     taskHandlerDtoReply.DepartmentId = taskHandlerDto.DepartmentId;
-                    historyDto.TaskHandlerList = new List<TaskHandlerDto>();
                     historyDto.TaskHandlerList.Add(taskHandlerDtoReply);
                 }
                 // The outgoing DTO carries only the new reply entry and the e-mail attachments.
@@ -211,7 +211,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                     ResponseNotRequired = true
                 };
 
-                AldevikBus.Send(_bus, ComponentQueueName.TASKS_CDR, replyIRRequest);
+                AldevikBus.Send(_bus, ComponentQueueName.TASKS_CDR, replyIRRequest).GetAwaiter().GetResult();
             }
         }
 
