@@ -127,6 +127,14 @@ namespace Kcs.Areas.Tests
         }
 
         [Fact]
+        public async Task DeleteOfAnUnknownTaskAnswersFailed()
+        {
+            var response = await _programs.Ask<DeleteTaskResponse>(HubQueueName.TASK, TasksPrograms.Queue, new DeleteTaskRequest(new CallbackNoteDto { Id = Guid.NewGuid().ToString("N"), TaskType = TaskType.CallbackNote }) { ReturnAddress = HubQueueName.TASK });
+
+            Assert.Equal(ActionResult.Failed, response.Result);
+        }
+
+        [Fact]
         public async Task BulkHandleClosesEveryTask()
         {
             var first = await Create("Bulk " + Guid.NewGuid().ToString("N"));
