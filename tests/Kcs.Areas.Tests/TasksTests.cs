@@ -97,6 +97,20 @@ namespace Kcs.Areas.Tests
         }
 
         [Fact]
+        public async Task ForwardWithoutAHistoryStoresTheNewStatus()
+        {
+            // As an actionable message's "not for me" reply sends it: the status alone.
+            var created = await Create("Not for me " + Guid.NewGuid().ToString("N"));
+            var task = new TaskDto { Id = created.TaskId, CurrentStatus = TaskStatus.Cancelled };
+
+            var response = await _programs.Ask<ForwardTaskResponse>(HubQueueName.TASK, TasksPrograms.Queue, new ForwardTaskRequest(task) { ForwardTaskType = ForwardTaskType.SendTo, ReturnAddress = HubQueueName.TASK });
+
+            Assert.Equal(ActionResult.Success, response.Result);
+            var cancelled = ((int)TaskStatus.Cancelled).ToString();
+            Assert.Equal(new[] { cancelled }, _programs.ColumnOnceEqual(_programs.CdrDatabase, "select CurrentStatus from Task where TaskId = @id", created.TaskId, cancelled));
+        }
+
+        [Fact]
         public async Task HandleClosesTheTask()
         {
             var created = await Create("Handle " + Guid.NewGuid().ToString("N"));
