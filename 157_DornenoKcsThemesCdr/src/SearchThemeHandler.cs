@@ -189,7 +189,7 @@ namespace Dorneno.Kcs.Themes.Cdr
                                                 // the form "<operator> :StartCreatedDate and
                                                 // :EndCreatedDate".
                                                 var valueInCriteria = ":StartCreatedDate and :EndCreatedDate";
-                                                criteria += string.Format(CultureInfo.InvariantCulture, " t.CreatedDate " + _operator + " {0}", valueInCriteria);
+                                                criteria += string.Format(CultureInfo.InvariantCulture, (criteria == " where" ? string.Empty : " or") + " t.CreatedDate " + _operator + " {0}", valueInCriteria);
                                             }
                                             break;
                                         default:
