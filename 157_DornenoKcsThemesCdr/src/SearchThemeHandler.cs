@@ -223,9 +223,8 @@ namespace Dorneno.Kcs.Themes.Cdr
                     }
                 }
             }
-            // One fixed user id skips the publish filter; for everyone else, unpublished themes
-            // are kept only for their creator.
-            if (themeList != null && string.Compare(message.UserId, "ac47b52f48d749168362245833f47307", StringComparison.OrdinalIgnoreCase) != 0)
+            // Unpublished themes are kept only for their creator.
+            if (themeList != null)
             {
                 themeList.RemoveAll(t => !t.IsPublished && t.CreatedBy != message.UserId);
             }
