@@ -121,6 +121,10 @@ namespace Dorneno.Kcs.Tickets.Cdr
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                if (requestMessage.IsFromScheduler)
+                {
+                    await _bus.DeferLocal(Common.GetScheduleTime(), new SendTicketReminderRequest() { IsFromScheduler = true, SessionId = requestMessage.SessionId });
+                }
             }
         }
 
@@ -339,7 +343,8 @@ namespace Dorneno.Kcs.Tickets.Cdr
         }
         /// <summary>
         /// On a successful send response, increments ReminderCount once for each ticket in that
-        /// mail. Failed or unknown responses are ignored.
+        /// mail, and forgets that mail; the saga completes once every mail is answered. Failed or
+        /// unknown responses are ignored.
         /// </summary>
         public async Task Handle(ActionResponse message)
         {
@@ -369,6 +374,11 @@ namespace Dorneno.Kcs.Tickets.Cdr
                         }
                     }
 
+                }
+                Data.ProcessTicketList.Remove(message.MessageId);
+                if (Data.ProcessTicketList.Count == 0)
+                {
+                    MarkAsComplete();
                 }
             }
         }
