@@ -21,7 +21,7 @@ namespace Dorneno.Kcs.Themes.Web
 
             app.Map("/signalr", map =>
             {
-                var hubConfiguration = new HubConfiguration { EnableJSONP = true };
+                var hubConfiguration = new HubConfiguration { EnableJSONP = false };
                 map.RunSignalR(hubConfiguration);
             });
         }
