@@ -84,6 +84,18 @@ namespace Kcs.Areas.Tests
         }
 
         [Fact]
+        public async Task SearchFindsTheTicketByAWordWithAnApostrophe()
+        {
+            var word = "'s-Hertogenbosch" + Guid.NewGuid().ToString("N");
+            var created = await Create("Bench broken in " + word);
+            var search = new SearchDto { StringCriteriaList = new List<StringCriteriaDto> { new StringCriteriaDto { Name = "DORNENO.KCS.TICKETS.DTOS.TICKETDTO.DESCRIPTION", Value = word, CompareType = StringCompareType.Contains } } };
+
+            var response = await _programs.Ask<SearchTicketResponse>(HubQueueName.TICKET, TicketsPrograms.Queue, new SearchTicketRequest(search));
+
+            Assert.Equal(created.Ticket.Id, Assert.Single(response.TicketDtoList).Id);
+        }
+
+        [Fact]
         public async Task DetailAnswersTheTicketWithItsHandler()
         {
             var created = await Create("Detail " + Guid.NewGuid().ToString("N"));
