@@ -176,6 +176,14 @@ namespace Kcs.Areas.Tests
         }
 
         [Fact]
+        public async Task DeleteOfAnUnknownTicketIsAnsweredFailure()
+        {
+            var response = await _programs.Ask<DeleteTicketResponse>(HubQueueName.TICKET, TicketsPrograms.Queue, new DeleteTicketRequest { TicketId = Guid.NewGuid().ToString("N") });
+
+            Assert.Equal(ActionResult.Failure, response.Result);
+        }
+
+        [Fact]
         public async Task FilterAnswersTheEnabledFiltersTheUserMayUse()
         {
             var response = await _programs.Ask<GetTicketFilterResponse>(HubQueueName.TICKET, TicketsPrograms.Queue, new GetTicketFilterRequest());
