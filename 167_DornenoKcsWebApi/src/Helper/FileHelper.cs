@@ -43,11 +43,13 @@ namespace Dorneno.Kcs.Web.Api.Helper
         /// </summary>
         public static byte[] ReadFileIntoByteArray(String fileName)
         {
-            FileStream fStream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
-            Int32 nBytes = Convert.ToInt32(fStream.Length);
-            Byte[] byteArray = new Byte[nBytes];
-            fStream.Read(byteArray, 0, nBytes);
-            fStream.Close();
+            Byte[] byteArray;
+            using (FileStream fStream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
+            {
+                Int32 nBytes = Convert.ToInt32(fStream.Length);
+                byteArray = new Byte[nBytes];
+                fStream.Read(byteArray, 0, nBytes);
+            }
 
             return byteArray;
         }
