@@ -83,13 +83,13 @@ namespace Dorneno.Prinolor.Web.Chat.Services
 
         private static byte[] ReadFileIntoByteArray(string fileName)
         {
-            var fs = new FileStream(fileName, FileMode.Open, FileAccess.Read);
-            var len = Convert.ToInt32(fs.Length);
-            var content = new byte[len];
-            fs.Read(content, 0, len);
-            fs.Close();
-
-            return content;
+            using (var fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
+            {
+                var len = Convert.ToInt32(fs.Length);
+                var content = new byte[len];
+                fs.Read(content, 0, len);
+                return content;
+            }
         }
     }
 }
