@@ -37,6 +37,18 @@ namespace Kcs.Web.Tests
         }
 
         [Fact]
+        public void AppDataHandsOnTheOidcUserOfTheSessionCookie()
+        {
+            using (var client = new WebClient())
+            {
+                client.Headers["sessionToken"] = "s-known";
+                client.Headers[HttpRequestHeader.Cookie] = "sessionToken=s-known; OidcUser=encrypted-user";
+                var user = client.DownloadString(_programs.ApiUrl + "AppData?param=authenticationData");
+                Assert.Equal("\"" + Dorneno.Kcs.Core.Global.ALDEVIKAuthenticationMode.OIDC + "|encrypted-user\"", user);
+            }
+        }
+
+        [Fact]
         public async Task ContactHistoryFeedOfAnObjectIsWrittenByTheCdr()
         {
             var person = "P-" + Guid.NewGuid().ToString("N");

@@ -105,7 +105,8 @@ namespace Kcs.Web.Tests
             }
             File.Copy(Path.Combine(parts, "167_DornenoKcsWebApi", "Global.asax"), Path.Combine(api, "Global.asax"));
             File.WriteAllText(Path.Combine(api, "Web.config"), File.ReadAllText(Path.Combine(parts, "167_DornenoKcsWebApi", "Web.config")).Replace(":12312/", ":" + rssPort + "/"));
-            Start(Path.Combine(bin, "Xsp4Host.exe"), "--root \"" + api + "\" --port " + apiPort, environment);
+            // Signed in through OIDC: the web API hands on the user of the session cookie.
+            Start(Path.Combine(bin, "Xsp4Host.exe"), "--root \"" + api + "\" --port " + apiPort, new Dictionary<string, string>(environment) { ["ALDEVIK_AuthenticationMode"] = "OIDC" });
             // Ready once the Cdr's subscription to the searches is stored and the web part answers.
             var subscriptions = Path.Combine(Folder, "subscriptions.json");
             var watch = Stopwatch.StartNew();
