@@ -171,6 +171,7 @@ namespace Dorneno.Kcs.Sessions.Native
             catch(Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
             return recentId;
         }
