@@ -85,9 +85,8 @@ namespace Dorneno.Kcs.Reports.Native
         /// </summary>
         private void setReportHeight()
         {
-            // Starts from the designed detail height. Panels that are nested inside panelPhone or
-            // panelEmail may be subtracted both on their own and with their parent, so the total
-            // can shrink by more than the space actually freed.
+            // Starts from the designed detail height. Panels nested inside panelPhone or panelEmail
+            // are subtracted on their own only while their container is shown.
             Telerik.Reporting.Drawing.Unit detailHeight = this.detail.Height;
             if (!this.panelContactsPerDay.Visible)
             {
@@ -102,12 +101,12 @@ namespace Dorneno.Kcs.Reports.Native
             {
                 detailHeight = detailHeight - this.panelContactsPerChannel.Height;
             }
-            if (!this.panelHandlingTimePhone.Visible)
+            if (this.panelPhone.Visible && !this.panelHandlingTimePhone.Visible)
             {
                 detailHeight = detailHeight - this.panelHandlingTimePhone.Height;
             }
 
-            if (!this.panelHandlingTimeEmail.Visible)
+            if (this.panelEmail.Visible && !this.panelHandlingTimeEmail.Visible)
             {
                 detailHeight = detailHeight - this.panelHandlingTimeEmail.Height;
 
@@ -146,6 +145,11 @@ namespace Dorneno.Kcs.Reports.Native
                 detailHeight = detailHeight - this.panelPopularProducts.Height;
             }
 
+            if (!this.panelUnsuccessfulProductAttempts.Visible)
+            {
+                detailHeight = detailHeight - this.panelUnsuccessfulProductAttempts.Height;
+            }
+
             if (!this.panelPopularFaq.Visible)
             {
                 detailHeight = detailHeight - this.panelPopularFaq.Height;
@@ -156,12 +160,12 @@ namespace Dorneno.Kcs.Reports.Native
                 detailHeight = detailHeight - this.panelPopularThemepage.Height;
             }
 
-            if (!this.panelPhoneMetric.Visible)
+            if (this.panelPhone.Visible && !this.panelPhoneMetric.Visible)
             {
                 detailHeight = detailHeight - this.panelPhoneMetric.Height;
             }
 
-            if (!this.panelEmailMetric.Visible)
+            if (this.panelEmail.Visible && !this.panelEmailMetric.Visible)
             {
                 detailHeight = detailHeight - this.panelEmailMetric.Height;
             }
@@ -174,6 +178,11 @@ namespace Dorneno.Kcs.Reports.Native
             if (!this.panelEmail.Visible)
             {
                 detailHeight = detailHeight - this.panelEmail.Height;
+            }
+
+            if (!this.panelSocialMedia.Visible)
+            {
+                detailHeight = detailHeight - this.panelSocialMedia.Height;
             }
 
             if (!this.panelEmployeeSummary.Visible)
