@@ -70,9 +70,8 @@ namespace Dorneno.Kcs.Reports.Native
         private void setReportHeight()
         {
             Unit height = this.detail.Height;
-            // Each panel is subtracted on its own, so a panel nested inside a container that is
-            // also hidden has its height taken off twice; the panel heights must be checked
-            // against this if the layout changes.
+            // A panel nested inside panelPhone or panelEmail is subtracted on its own only while
+            // its container is shown.
             if (!panelContactsPerDay.Visible)
                 height -= panelContactsPerDay.Height;
             if (!panelContactsPerHandling.Visible)
@@ -81,9 +80,9 @@ namespace Dorneno.Kcs.Reports.Native
 
             if (!panelContactsPerChannel.Visible)
                 height -= panelContactsPerChannel.Height;
-            if (!panelHandlingTimePhone.Visible)
+            if (panelPhone.Visible && !panelHandlingTimePhone.Visible)
                 height -= panelHandlingTimePhone.Height;
-            if (!panelHandlingTimeEmail.Visible)
+            if (panelEmail.Visible && !panelHandlingTimeEmail.Visible)
                 height -= panelHandlingTimeEmail.Height;
             if (!panelContactsPerQuestionAnswer.Visible)
                 height -= panelContactsPerQuestionAnswer.Height;
@@ -104,17 +103,19 @@ namespace Dorneno.Kcs.Reports.Native
                 height -= panelPopularProducts.Height;
             if (!panelPopularFaq.Visible)
                 height -= panelPopularFaq.Height;
-            if (!panelPhoneMetric.Visible)
+            if (panelPhone.Visible && !panelPhoneMetric.Visible)
                 height -= panelPhoneMetric.Height;
-            if (!panelEmailMetric.Visible)
+            if (panelEmail.Visible && !panelEmailMetric.Visible)
                 height -= panelEmailMetric.Height;
             if (!panelPhone.Visible)
                 height -= panelPhone.Height;
             if (!panelEmail.Visible)
                 height -= panelEmail.Height;
+            if (!panelSocialMedia.Visible)
+                height -= panelSocialMedia.Height;
             if (!panelEmployeeSummary.Visible)
                 height -= panelEmployeeSummary.Height;
-            // Unit subtraction can go below the real content height if panels overlap or nest; the
+            // Unit subtraction can go below the real content height if panels overlap; the
             // result is assigned as is without a lower bound.
             detail.Height = height;
         }
