@@ -339,9 +339,9 @@ namespace Dorneno.Kcs.Reports.Native
                             TableGroup tableGroup = new TableGroup();
                             tableGroup.Name = "tg" + tableColumn.Name;
                             this.tblTotalCreatedCasesDocuments.ColumnGroups.Add(tableGroup);
-                            // Each body column is fixed at 1 inch, whatever width the TableColumn
-                            // asked for; that width is only applied to the header textbox size.
-                            this.tblTotalCreatedCasesDocuments.Body.Columns.Add(new TableBodyColumn(Unit.Inch(1)));
+                            // Each body column takes the width the TableColumn asked for, the same
+                            // width the header textbox is sized to.
+                            this.tblTotalCreatedCasesDocuments.Body.Columns.Add(new TableBodyColumn(Unit.Inch(tableColumn.Width)));
                             tableGroup.ReportItem = GetTextboxForHeader(tableColumn.Name, tableColumn.Width);
                         }
 

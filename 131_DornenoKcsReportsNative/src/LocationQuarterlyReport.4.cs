@@ -239,10 +239,9 @@ namespace Dorneno.Kcs.Reports.Native
                             grp.Name = "tg" + item.Name;
                             tblTotalCreatedCasesDocuments.ColumnGroups.Add(grp);
 
-                            // One body column is added per column group so the counts stay equal;
-                            // the visible width comes from the header textbox size, not from this
-                            // one-inch column.
-                            tblTotalCreatedCasesDocuments.Body.Columns.Add(new TableBodyColumn(Unit.Inch(1)));
+                            // One body column is added per column group so the counts stay equal,
+                            // each as wide as its header textbox.
+                            tblTotalCreatedCasesDocuments.Body.Columns.Add(new TableBodyColumn(Unit.Inch(item.Width)));
                             grp.ReportItem = this.GetTextboxForHeader(item.Name, item.Width);
                         }
 

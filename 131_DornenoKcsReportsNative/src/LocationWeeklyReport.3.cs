@@ -249,7 +249,7 @@ namespace Dorneno.Kcs.Reports.Native
                         this.tblPhoneMetric.ColumnGroups.Add(column1Group);
                         // Each header adds one body column, so the body column count always equals
                         // the header count that the row loops iterate over.
-                        this.tblPhoneMetric.Body.Columns.Add(new TableBodyColumn(Telerik.Reporting.Drawing.Unit.Inch(1.0f)));
+                        this.tblPhoneMetric.Body.Columns.Add(new TableBodyColumn(Telerik.Reporting.Drawing.Unit.Inch(tblrow.Width)));
                         column1Group.ReportItem = GetTextboxForHeader(tblrow.Name, tblrow.Width, 0.0, 0.40000009536743164);
                     }
 
