@@ -111,8 +111,6 @@ namespace Dorneno.Kcs.Reports.Native
         this.txtHandlingTimeEmailTitle.Value = txtHandlingTimeEmailTitleText;
         this.txtHandlingTimeEmailDescription.Value = txtHandlingTimeEmailDescriptionText;
         this.grphHandlingTimeEmail1.Titles[0].Text = grphHandlingTimeEmail1Text;
-        // This title is set again further down to AverageHandlingTimeTitle, so the later
-        // assignment is the one that renders.
         this.grphHandlingTimeSocialMedia1.Titles[0].Text = ReportResources.AverageHandlingTimeSocialMediaTitle;
         this.txtTotalEmailContacts.Value = txtTotalEmailContactsText;
         // Two text boxes show the same message total. Both must be updated together.
@@ -164,8 +162,6 @@ namespace Dorneno.Kcs.Reports.Native
         this.txtHandlingTimeSocialMediaDescription.Value = string.Format(ReportResources.HandlingTimeSocialPerMonthDescription, reportSettings.SectionSettings["CONTACTSPERFACEBOOKCHANNEL"].TimeUnitValue, reportSettings.SectionSettings["CONTACTSPERFACEBOOKCHANNEL"].TimeUnitType, 
           reportSettings.SectionSettings["CONTACTSPERTWITTERCHANNEL"].TimeUnitValue, reportSettings.SectionSettings["CONTACTSPERTWITTERCHANNEL"].TimeUnitType,
           reportSettings.SectionSettings["CONTACTSPERWHATSAPPCHANNEL"].TimeUnitValue, reportSettings.SectionSettings["CONTACTSPERWHATSAPPCHANNEL"].TimeUnitType);
-        // This overrides the social-media graph title set earlier in the method.
-        this.grphHandlingTimeSocialMedia1.Titles[0].Text = ReportResources.AverageHandlingTimeTitle;
         this.txtSocialMediaMetricTitle.Value = ReportResources.SocialMediaMetricsTitle;
         this.txtSocialMediaMetricDescription.Value = ReportResources.SocialMediaMetricsDescription;
         this.textBox2.Value = ReportResources.Location;
