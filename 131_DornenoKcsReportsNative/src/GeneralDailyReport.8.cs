@@ -187,8 +187,7 @@ namespace Dorneno.Kcs.Reports.Native
             this.txtContactsPerChannelDescription.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.049999237060547D), Telerik.Reporting.Drawing.Unit.Cm(0.79900002479553223D));
             this.txtContactsPerChannelDescription.Style.Font.Name = "Century Gothic";
             this.txtContactsPerChannelDescription.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
-            this.txtContactsPerChannelDescription.Value = "Deze grafiek toont de verdeling van de contacten over de weekdagen. De rode lijn t" +
-    "oont het gemiddelde aantal contacten op de betreffende dag van dit jaar.";
+            this.txtContactsPerChannelDescription.Value = "Deze grafiek toont de verdeling van de contacten over de kanalen.";
             this.txtContactsPerChannelTitle.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Inch(0.093999996781349182D), Telerik.Reporting.Drawing.Unit.Inch(0.082999996840953827D));
             this.txtContactsPerChannelTitle.Name = "txtContactsPerChannelTitle";
             this.txtContactsPerChannelTitle.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(7.4749999046325684D), Telerik.Reporting.Drawing.Unit.Inch(0.20000000298023224D));

@@ -267,8 +267,7 @@ namespace Dorneno.Kcs.Reports.Native
             this.txtContactsPerChannelDescription.Size = new Telerik.Reporting.Drawing.SizeU(Unit.Cm(19.050003051757812D), Unit.Cm(0.79904240369796753D));
             this.txtContactsPerChannelDescription.Style.Font.Name = "Century Gothic";
             this.txtContactsPerChannelDescription.Style.Font.Size = Unit.Point(9D);
-            this.txtContactsPerChannelDescription.Value = "Deze grafiek toont de verdeling van de contacten over de weekdagen. De rode lijn t" +
-                "oont het gemiddelde aantal contacten op de betreffende dag van dit jaar.";
+            this.txtContactsPerChannelDescription.Value = "Deze grafiek toont de verdeling van de contacten over de kanalen.";
             // 
             // txtContactsPerChannelTitle
             // 

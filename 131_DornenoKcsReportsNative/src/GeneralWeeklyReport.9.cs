@@ -290,8 +290,7 @@ namespace Dorneno.Kcs.Reports.Native
             this.txtContactsPerChannelDescription.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.050003051757812D), Telerik.Reporting.Drawing.Unit.Cm(0.7990424036979675D));
             this.txtContactsPerChannelDescription.Style.Font.Name = "Century Gothic";
             this.txtContactsPerChannelDescription.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
-            this.txtContactsPerChannelDescription.Value = "Deze grafiek toont de verdeling van de contacten over de weekdagen. De rode lijn to" +
-    "ont het gemiddelde aantal contacten op de betreffende dag van dit jaar.";
+            this.txtContactsPerChannelDescription.Value = "Deze grafiek toont de verdeling van de contacten over de kanalen.";
             // 
             // txtContactsPerChannelTitle
             // 

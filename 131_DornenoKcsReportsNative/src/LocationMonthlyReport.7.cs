@@ -507,8 +507,7 @@ namespace Dorneno.Kcs.Reports.Native
 			this.txtContactsPerChannelDescription.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.050003051757812D), Telerik.Reporting.Drawing.Unit.Cm(0.7990424036979675D));
 			this.txtContactsPerChannelDescription.Style.Font.Name = "Century Gothic";
 			this.txtContactsPerChannelDescription.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
-			this.txtContactsPerChannelDescription.Value = "Deze grafiek toont de verdeling van de contacten over de weekdagen. De rode lijn t" +
-    "oont het gemiddelde aantal contacten op de betreffende dag van dit jaar.";
+			this.txtContactsPerChannelDescription.Value = "Deze grafiek toont de verdeling van de contacten over de kanalen.";
 			this.txtContactsPerChannelTitle.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Inch(0.09375D), Telerik.Reporting.Drawing.Unit.Inch(0.0833333358168602D));
 			this.txtContactsPerChannelTitle.Name = "txtContactsPerChannelTitle";
 			this.txtContactsPerChannelTitle.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(7.475039005279541D), Telerik.Reporting.Drawing.Unit.Inch(0.20000021159648895D));
