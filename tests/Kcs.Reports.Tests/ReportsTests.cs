@@ -197,6 +197,29 @@ namespace Kcs.Reports.Tests
         }
 
         /// <summary>
+        /// A department-based callback note sheet keeps the handlers' notes when another note of
+        /// the period has no handler entries.
+        /// </summary>
+        [Fact]
+        public void DepartmentCallbackNoteSheetKeepsItsNotesBesideANoteWithoutHandlers()
+        {
+            var day = new DateTime(2025, 6, 10, 9, 0, 0);
+            foreach (var task in new[] { "cn1", "cn2" })
+            {
+                _databases.Execute("Report", "INSERT INTO Report_Task (Id, TaskId, TaskType, CreatedDate, CreatedById, CurrentStatus, RequiredCallbackDate) VALUES (@id, @id, @type, @day, @handler, @status, @day)",
+                    ("@id", task), ("@type", (int)TaskType.CallbackNote), ("@day", day), ("@handler", ReportDatabases.HandlerId), ("@status", (int)CallbackNoteStatus.Unhandled));
+            }
+            _databases.Execute("Report", "INSERT INTO Report_TaskHandler (Id, TaskId, HandlerId, HandlerType) VALUES ('cnh1', 'cn1', @handler, @type)",
+                ("@handler", ReportDatabases.HandlerId), ("@type", (int)ForwardToEntityType.Employee));
+            var settings = new ReportSettings("<Report><Mode BaseOnType=\"Department\"/></Report>") { BaseOnType = "Department" };
+            var sheet = typeof(ReportHandler).Assembly.GetType("Dorneno.Kcs.Reports.Native.ReportExcelHelper")
+                .GetMethod("GetTaskObjects", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { new List<Employee> { new Employee { Id = ReportDatabases.HandlerId } }, new List<Department>(), day.Date, day.Date.AddDays(1).AddSeconds(-1), ReportType.Weekly, settings, null, false, null });
+
+            Assert.Single(((CustomObjects)sheet).List);
+        }
+
+        /// <summary>
         /// The data sync copies today's contact moments of the Cdr that the Report database misses.
         /// </summary>
         [Fact]
