@@ -344,6 +344,14 @@ namespace Dorneno.Kcs.PrerequisiteCheck
         }
 
         /// <summary>
+        /// The connection string with the given password masked, for a check's details.
+        /// </summary>
+        public static string HidePassword(string connectionString, string password)
+        {
+            return string.IsNullOrEmpty(password) ? connectionString : connectionString.Replace(password, "*****");
+        }
+
+        /// <summary>
         /// check the database connection with Sql as target database
         /// </summary>
         /// <param name="connectionString">Specify the connection string</param>

@@ -81,7 +81,7 @@ namespace Dorneno.Kcs.PrerequisiteCheck
             catch (Exception exc)
             {
                 // The connection string is shown in Details with the password masked.
-                result.Details = exc.Message + "<br/>" + HidePassword(connectionString.ToString(), this.Settings["cachesqlPassword"]);
+                result.Details = exc.Message + "<br/>" + Global.HidePassword(connectionString.ToString(), this.Settings["cachesqlPassword"]);
                 return;
             }
 
@@ -122,7 +122,7 @@ namespace Dorneno.Kcs.PrerequisiteCheck
             }
             catch (Exception exc)
             {
-                result.Details = exc.Message + "<br/>" + HidePassword(connectionString.ToString(), this.Settings["cacheoraPassword"]);
+                result.Details = exc.Message + "<br/>" + Global.HidePassword(connectionString.ToString(), this.Settings["cacheoraPassword"]);
                 return;
             }
         }
@@ -164,16 +164,11 @@ namespace Dorneno.Kcs.PrerequisiteCheck
             }
             catch (Exception exc)
             {
-                result.Details = exc.Message + "<br/>" + HidePassword(connectionString.ToString(), this.Settings["cachemysPassword"]);
+                result.Details = exc.Message + "<br/>" + Global.HidePassword(connectionString.ToString(), this.Settings["cachemysPassword"]);
                 return;
             }
 
             result.Success = connected;
-        }
-
-        private static string HidePassword(string connectionString, string password)
-        {
-            return string.IsNullOrEmpty(password) ? connectionString : connectionString.Replace(password, "*****");
         }
 
         private bool IsWindowsAuthenticateEnabled()

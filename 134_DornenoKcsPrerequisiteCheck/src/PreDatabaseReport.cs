@@ -88,7 +88,7 @@ namespace Dorneno.Kcs.PrerequisiteCheck
             catch (Exception exc)
             {
                 // Details includes the connection string with the password masked.
-                result.Details = exc.Message + "<br/>" + HidePassword(connectionString.ToString(), this.Settings["reportsqlPassword"]);
+                result.Details = exc.Message + "<br/>" + Global.HidePassword(connectionString.ToString(), this.Settings["reportsqlPassword"]);
                 return;
             }
 
@@ -132,7 +132,7 @@ namespace Dorneno.Kcs.PrerequisiteCheck
             }
             catch (Exception exc)
             {
-                result.Details = exc.Message + "<br/>" + HidePassword(connectionString.ToString(), this.Settings["reportoraPassword"]);
+                result.Details = exc.Message + "<br/>" + Global.HidePassword(connectionString.ToString(), this.Settings["reportoraPassword"]);
                 return;
             }
 
@@ -178,16 +178,11 @@ namespace Dorneno.Kcs.PrerequisiteCheck
             }
             catch (Exception exc)
             {
-                result.Details = exc.Message + "<br/>" + HidePassword(connectionString.ToString(), this.Settings["reportmysPassword"]);
+                result.Details = exc.Message + "<br/>" + Global.HidePassword(connectionString.ToString(), this.Settings["reportmysPassword"]);
                 return;
             }
 
             result.Success = true;
-        }
-
-        private static string HidePassword(string connectionString, string password)
-        {
-            return string.IsNullOrEmpty(password) ? connectionString : connectionString.Replace(password, "*****");
         }
 
         private bool IsWindowsAuthenticateEnabled()
