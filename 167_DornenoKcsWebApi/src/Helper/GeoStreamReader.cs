@@ -174,9 +174,9 @@ namespace Dorneno.Kcs.Web.Api.Helper
             // find &sFind in current input, (partially) process and re-buffer if needed:
             string sTest = m_sBufferedText + sInputText;
             int iEpsg = sTest.IndexOf(sFind);
-            // A match at index 0 ends the loop, so text that starts exactly with sFind is not
-            // replaced.
-            while (iEpsg > 0)
+            // A match at index 0 is replaced too, so text that starts exactly with sFind is
+            // rewritten.
+            while (iEpsg >= 0)
             {
                 // first fully in buffered part?
                 if (iEpsg + sFind.Length <= m_sBufferedText.Length)
@@ -300,8 +300,10 @@ namespace Dorneno.Kcs.Web.Api.Helper
                             iEndPos = sText.LastIndexOf(m_sCoordinatesTS);
                         }
                         // Nothing safe to convert yet; an empty range is converted and all of the
-                        // text stays as input.
-                        if (iEndPos < iStartPos)
+                        // text stays as input. At end of stream the whole rest is converted.
+                        if (EndOfStream)
+                            iEndPos = sText.Length;
+                        else if (iEndPos < iStartPos)
                             iEndPos = iStartPos;
                     }
                     else
@@ -356,6 +358,7 @@ namespace Dorneno.Kcs.Web.Api.Helper
                     // produce incomplete list because numbers are corrupt: break
                     break;
                 }
+                int iTupleStart = sb.Length;
                 // add TS char
                 if ((sb.Length > 0) || !bFirstTuple)
                 {
@@ -376,6 +379,7 @@ namespace Dorneno.Kcs.Web.Api.Helper
                         catch (Exception e)
                         {
                             // produce incomplete list because convert failed
+                            sb.Length = iTupleStart;
                             System.Diagnostics.Trace.Write(e);
                         }
                         break;
@@ -388,6 +392,7 @@ namespace Dorneno.Kcs.Web.Api.Helper
                         catch (Exception e)
                         {
                             // produce incomplete list because convert failed
+                            sb.Length = iTupleStart;
                             System.Diagnostics.Trace.Write(e);
                         }
                         break;
