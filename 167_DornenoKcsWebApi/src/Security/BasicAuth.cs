@@ -38,8 +38,20 @@ namespace Dorneno.Kcs.Web.Api.Security
                 return null;
 
             // Pull out the Credentials with are seperated by ':' and Base64 encoded 
-            string base64Credentials = authHeader.Substring(6);
-            string[] credentials = Encoding.ASCII.GetString(Convert.FromBase64String(base64Credentials)).Split(new char[] { ':' });
+            string[] credentials;
+            try
+            {
+                string base64Credentials = authHeader.Substring(6);
+                credentials = Encoding.ASCII.GetString(Convert.FromBase64String(base64Credentials)).Split(new char[] { ':' });
+            }
+            catch (FormatException)
+            {
+                return null;
+            }
+            catch (ArgumentException)
+            {
+                return null;
+            }
 
             if (credentials.Length != 2 || string.IsNullOrEmpty(credentials[0]) || string.IsNullOrEmpty(credentials[0]))
                 return null;
