@@ -65,7 +65,7 @@ namespace Dorneno.Kcs.Web.Api.Services
                     counter++;
                 }
 
-                if (counter < TIMEOUT_INTERNAL_SECOND && downloadTicket != null)
+                if (counter <= TIMEOUT_INTERNAL_SECOND && downloadTicket != null)
                 {
                     // Del temporary file.
                     FileHelper.DeleteFromTicket(ticketId, sessionId);
