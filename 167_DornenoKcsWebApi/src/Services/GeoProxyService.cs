@@ -22,9 +22,14 @@ namespace Dorneno.Kcs.Web.Api.Services
                     requestParams.Contains("username") && 
                     requestParams.Contains("pwd"))
                 {
-                    var paramString = requestParams.Substring(requestParams.LastIndexOf("?systemcode"));
-                    requestParams = requestParams.Substring(0, requestParams.LastIndexOf("?systemcode"));
-                    var urlString = "http://placeholder.example" + paramString;
+                    var systemCodeIndex = requestParams.LastIndexOf("?systemcode");
+                    if (systemCodeIndex < 0)
+                    {
+                        systemCodeIndex = requestParams.LastIndexOf("&systemcode");
+                    }
+                    var paramString = requestParams.Substring(systemCodeIndex + 1);
+                    requestParams = requestParams.Substring(0, systemCodeIndex);
+                    var urlString = "http://placeholder.example?" + paramString;
                     Uri myUri = new Uri(urlString);
                     systemCode = System.Web.HttpUtility.ParseQueryString(myUri.Query).Get("systemcode");
                     userName = System.Web.HttpUtility.ParseQueryString(myUri.Query).Get("username");
