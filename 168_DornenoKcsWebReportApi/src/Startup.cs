@@ -41,12 +41,15 @@ namespace Dorneno.Kcs.Web.ReportApi
                         ValidateIssuer = true,
                         ValidIssuer = "dorneno",
                         AudienceValidator = (audiences, securityToken, validationParameters) =>
-                            apiUserSecrets.Any(cfg => audiences.Contains(cfg.ClientId)),
+                        {
+                            var signingKey = securityToken.SigningKey as SymmetricSecurityKey;
+                            return signingKey != null && audiences.Any() && audiences.All(aud => apiUserSecrets.Any(cfg =>
+                                cfg.ClientId == aud && Encoding.UTF8.GetBytes(cfg.ClientSecret).SequenceEqual(signingKey.Key)));
+                        },
                         IssuerSigningKeyResolver = (token, securityToken, kid, validationParameters) =>
                         {
-                            // Every client secret is offered as a candidate key, so a token signed
-                            // with any client's secret passes the signature check whatever its
-                            // audience says.
+                            // Every client secret is offered as a candidate key; the audience check
+                            // then takes only a token signed with its audience's own secret.
                             return apiUserSecrets
                                 .Select(cfg => new SymmetricSecurityKey(Encoding.UTF8.GetBytes(cfg.ClientSecret)));
                         }
