@@ -115,8 +115,8 @@ namespace Dorneno.OidcClient
                 {
                     string tmpLogoutEndpoint = OidcConfig.Instance.LogoutEndpoint;
                     if (!string.IsNullOrEmpty(tmpLogoutEndpoint))
-                        tmpLogoutRedirectUrl = tmpLogoutEndpoint + "?id_token_hint=" + id_token
-                            + "&post_logout_redirect_uri=" + tmpLogoutRedirectUrl;
+                        tmpLogoutRedirectUrl = tmpLogoutEndpoint + "?id_token_hint=" + HttpUtility.UrlEncode(id_token)
+                            + "&post_logout_redirect_uri=" + HttpUtility.UrlEncode(tmpLogoutRedirectUrl);
                 }
 
                 if (!context.Request.Url.OriginalString.EndsWith(tmpLogoutRedirectUrl, StringComparison.OrdinalIgnoreCase))
@@ -160,6 +160,7 @@ namespace Dorneno.OidcClient
 
         private static bool m_bUsingIntegratedPipeline = false;
         private static Dictionary<string, object> _userInfoClaims;
+        private static readonly ConcurrentDictionary<string, Dictionary<string, object>> _userInfoClaimsBySubject = new ConcurrentDictionary<string, Dictionary<string, object>>();
 
         internal static CookieHandler CookieHandler;
 
@@ -296,7 +297,7 @@ namespace Dorneno.OidcClient
                 if (m_OnLoggedIn != null)
                 {
                     if (!AdfsCommon.IsWindowsFormsWebBrowserControl(HttpContext.Current))
-                        state = m_OnLoggedIn(state);
+                        state = m_OnLoggedIn(state) ?? string.Empty;
                 }
                 if (state.StartsWith("~/"))
                     state = VirtualPathUtility.ToAbsolute(state);
@@ -310,12 +311,22 @@ namespace Dorneno.OidcClient
             }
             else
             {
+                AccessToken = null;
                 byte[] cookie = CookieHandler.Read("jwt");
                 if (cookie != null && cookie.Length > 0)
                 {
                     tokenResponse = Encoding.ASCII.GetString(cookie, 0, cookie.Length);
                     if (!string.IsNullOrEmpty(tokenResponse))
-                        SetUserIdentityIfTokenIsValid(tokenResponse, context, false);
+                    {
+                        try
+                        {
+                            SetUserIdentityIfTokenIsValid(tokenResponse, context, false);
+                        }
+                        catch (JwtValidationException)
+                        {
+                            // token not accepted; request continues unauthenticated
+                        }
+                    }
                 }
             }
         }
@@ -403,15 +414,23 @@ namespace Dorneno.OidcClient
 
         private void AddUserInfoClaims(List<Claim> identityClaims)
         {
-            if (_userInfoClaims == null)
+            string subject = identityClaims.Where(c => c.Type == "sub").FirstOrDefault()?.Value;
+            Dictionary<string, object> userInfoClaims = null;
+            if (!string.IsNullOrEmpty(AccessToken))
             {
                 string userInfo = _client.GetUserInfo(AccessToken);
                 if (!string.IsNullOrEmpty(userInfo))
-                    _userInfoClaims = JObject.Parse(userInfo).ToObject<Dictionary<string, object>>();
+                {
+                    userInfoClaims = JObject.Parse(userInfo).ToObject<Dictionary<string, object>>();
+                    if (!string.IsNullOrEmpty(subject))
+                        _userInfoClaimsBySubject[subject] = userInfoClaims;
+                }
             }
-            if (_userInfoClaims != null)
+            else if (!string.IsNullOrEmpty(subject))
+                _userInfoClaimsBySubject.TryGetValue(subject, out userInfoClaims);
+            if (userInfoClaims != null)
             {
-                foreach (var kvp in _userInfoClaims)
+                foreach (var kvp in userInfoClaims)
                 {
                     var translatedKey = translateOidcClaimName(kvp.Key);
                     var claim = identityClaims.Where(c => string.Compare(c.Type, translatedKey, true) == 0).FirstOrDefault();
