@@ -1,5 +1,6 @@
 using System;
 using System.Net.Http;
+using System.Net.Http.Headers;
 using System.Threading.Tasks;
 using Dorneno.Platform.Identity;
 using IdentityModel.Client;
@@ -47,8 +48,8 @@ namespace Dorneno.Platform.Client
         }
 
         /// <summary>
-        /// Created lazily from the factory and then reused for every request of this instance, so
-        /// the bearer header set on it is shared.
+        /// Created lazily from the factory and then reused for every request of this instance; the
+        /// bearer header is set on each request message.
         /// </summary>
         private HttpClient HttpApiClient
         {
@@ -82,11 +83,9 @@ namespace Dorneno.Platform.Client
             // request.
             var accessToken = await this.platformAuthentication.GetAuthenticationToken();
 
-            this.HttpApiClient.SetBearerToken(accessToken);
-
             var requestUrl = this.PrepareUrlString(this.ApiUrl, endpointPath);
 
-            var response = await this.HttpApiClient.GetAsync(requestUrl);
+            var response = await this.SendWithTokenAsync(HttpMethod.Get, requestUrl, accessToken);
 
             if (response.IsSuccessStatusCode)
             {
@@ -103,11 +102,9 @@ namespace Dorneno.Platform.Client
         {
             var accessToken = await this.platformAuthentication.GetAuthenticationToken();
 
-            this.HttpApiClient.SetBearerToken(accessToken);
-
             var requestUrl = this.PrepareUrlString(this.ApiUrl, endpointPath);
 
-            var response = await this.HttpApiClient.GetAsync(requestUrl);
+            var response = await this.SendWithTokenAsync(HttpMethod.Get, requestUrl, accessToken);
 
             if (response.IsSuccessStatusCode)
             {
@@ -123,11 +120,9 @@ namespace Dorneno.Platform.Client
         {
             var accessToken = await this.platformAuthentication.GetAuthenticationToken();
 
-            this.HttpApiClient.SetBearerToken(accessToken);
-
             var requestUrl = this.PrepareUrlString(this.ApiUrl, endpointPath);
 
-            var response = await this.HttpApiClient.PostAsync(requestUrl, PreapreJsonStringContent(data, useStringEnumConverter));
+            var response = await this.SendWithTokenAsync(HttpMethod.Post, requestUrl, accessToken, PreapreJsonStringContent(data, useStringEnumConverter));
 
             if (response.IsSuccessStatusCode)
             {
@@ -154,8 +149,6 @@ namespace Dorneno.Platform.Client
         {
             var accessToken = await this.platformAuthentication.GetAuthenticationToken();
 
-            this.HttpApiClient.SetBearerToken(accessToken);
-
             var requestUrl = this.PrepareUrlString(this.ApiUrl, endpointPath);
 
             var bytes = new ByteArrayContent(fileBytes);
@@ -163,7 +156,7 @@ namespace Dorneno.Platform.Client
             // The part is named "file" with the given file name as its filename.
             multiContent.Add(bytes, "file", fileName);
 
-            var response = await this.HttpApiClient.PostAsync(requestUrl, multiContent);
+            var response = await this.SendWithTokenAsync(HttpMethod.Post, requestUrl, accessToken, multiContent);
 
             if (response.IsSuccessStatusCode)
             {
@@ -182,11 +175,9 @@ namespace Dorneno.Platform.Client
         {
             var accessToken = await this.platformAuthentication.GetAuthenticationToken();
 
-            this.HttpApiClient.SetBearerToken(accessToken);
-
             var requestUrl = this.PrepareUrlString(this.ApiUrl, endpointPath);
 
-            var response = await this.HttpApiClient.PostAsync(requestUrl, PreapreJsonStringContent(data, useStringEnumConverter));
+            var response = await this.SendWithTokenAsync(HttpMethod.Post, requestUrl, accessToken, PreapreJsonStringContent(data, useStringEnumConverter));
 
             if (response.IsSuccessStatusCode)
             {
@@ -202,11 +193,9 @@ namespace Dorneno.Platform.Client
         {
             var accessToken = await this.platformAuthentication.GetAuthenticationToken();
 
-            this.HttpApiClient.SetBearerToken(accessToken);
-
             var requestUrl = this.PrepareUrlString(this.ApiUrl, endpointPath);
 
-            var response = await this.HttpApiClient.PutAsync(requestUrl, PreapreJsonStringContent(data, useStringEnumConverter));
+            var response = await this.SendWithTokenAsync(HttpMethod.Put, requestUrl, accessToken, PreapreJsonStringContent(data, useStringEnumConverter));
 
             if (response.IsSuccessStatusCode)
             {
@@ -222,11 +211,9 @@ namespace Dorneno.Platform.Client
         {
             var accessToken = await this.platformAuthentication.GetAuthenticationToken();
 
-            this.HttpApiClient.SetBearerToken(accessToken);
-
             var requestUrl = this.PrepareUrlString(this.ApiUrl, endpointPath);
 
-            var response = await this.HttpApiClient.DeleteAsync(requestUrl);
+            var response = await this.SendWithTokenAsync(HttpMethod.Delete, requestUrl, accessToken);
 
             if (response.IsSuccessStatusCode)
             {
@@ -245,6 +232,13 @@ namespace Dorneno.Platform.Client
         protected string PrepareUrlString(string basepathWithoutSlashAtEnd, string relativepathWithOutSlashAtStartAndEnd)
         {
             return $"{basepathWithoutSlashAtEnd}/{relativepathWithOutSlashAtStartAndEnd}";
+        }
+
+        private async Task<HttpResponseMessage> SendWithTokenAsync(HttpMethod method, string requestUrl, string accessToken, HttpContent content = null)
+        {
+            var request = new HttpRequestMessage(method, requestUrl) { Content = content };
+            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", accessToken);
+            return await this.HttpApiClient.SendAsync(request);
         }
 
         /// <summary>
