@@ -68,7 +68,7 @@ namespace Dorneno.Platform.Identity
             Trace.TraceInformation("scopes : " + clientCredentialsTokenRequest.Scope);
 
             TokenResponse tokenResponse = await httpFactoryClient.RequestClientCredentialsTokenAsync(clientCredentialsTokenRequest);
-            Trace.WriteLine($"Token request Success : {tokenResponse.HttpResponse.IsSuccessStatusCode}");
+            Trace.WriteLine($"Token request Success : {tokenResponse.HttpResponse?.IsSuccessStatusCode ?? false}");
 
             Trace.WriteLine($"Token received : {!string.IsNullOrEmpty(tokenResponse.AccessToken)}");
             
