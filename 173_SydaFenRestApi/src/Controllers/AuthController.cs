@@ -68,6 +68,7 @@ namespace SydaFen.RestApi.Controllers
         [SwaggerResponse(HttpStatusCode.BadRequest)]
         public IHttpActionResult Authorize([FromUri]AuthRequest AuthRequest)
         {
+            bool bRedirectValidated = false;
             try
             {
                 // Only invalid_client stops the request here; with a null secret, other results
@@ -83,6 +84,7 @@ namespace SydaFen.RestApi.Controllers
                 {
                     return AuthErrorResponse(AuthRequest, AuthRequestErrors.invalid_request, "Invalid Redirect uri");
                 }
+                bRedirectValidated = true;
                 // only authorization code flow is supported
                 if (!string.Equals(AuthRequest.response_type, "code", StringComparison.OrdinalIgnoreCase))
                 {
@@ -118,6 +120,10 @@ namespace SydaFen.RestApi.Controllers
             catch (Exception Ex)
             {
                 System.Diagnostics.Trace.Write(Ex);
+                if (!bRedirectValidated)
+                {
+                    return InternalServerError();
+                }
                 return AuthErrorResponse(AuthRequest, AuthRequestErrors.server_error, "Internal server error");
             }
         }
