@@ -1,4 +1,5 @@
 using SydaFen.RestApi.Model;
+using System.Net;
 using Microsoft.Web.Http;
 using System.Collections.Generic;
 using System.Web.Http;
@@ -65,8 +66,10 @@ namespace SydaFen.RestApi.Controllers
         [Route("api/v{api-version:apiVersion}/config/{id}")]
         public Config GetConfigById(string id)
         {
-            // Whatever the service returns for the id is passed straight through, including null.
-            return ConfigService.GetConfigById(id);
+            // An unknown id (null from the service) is answered with 404 Not Found.
+            var config = ConfigService.GetConfigById(id);
+            if (config == null) throw new HttpResponseException(HttpStatusCode.NotFound);
+            return config;
         }
         
         /// <summary>
