@@ -203,10 +203,8 @@ namespace SydaFen.RestApi.Services.Item
                                 dornenoAddress.HouseLetter = dtoConnectFields[map.EntityProperty] as string;
                                 break;
                             default:                                                                                  // all not recognized leftophers are joined into a text value
-                                // Any unrecognised property resets bIsAddress. Because of the name
-                                // order, whether the result is an address or leftover text depends
-                                // on which kind of property sorts last among those present.
-                                bIsAddress = false;
+                                // Unrecognised properties are joined into the leftover text, which
+                                // is used only when no address part is present.
                                 sLeftOvers += DornenoMacro.HouseAddress.GetPropertyConcatenationPrefix(map.EntityProperty, dtoConnectFields[map.EntityProperty]) + dtoConnectFields[map.EntityProperty];
                                 break;
                         }
@@ -274,7 +272,7 @@ namespace SydaFen.RestApi.Services.Item
                                             (string.Compare(di.ItemType, "CONTAINER", StringComparison.OrdinalIgnoreCase) != 0 ? di.ContainerItemKey : di.ItemKey);
 
             // try to get from in memory cache first if allowed
-            if (ReuseEntityDefinition && ReuseEntityDefinitionFromCache(sCacheKey))
+            if (ReuseEntityDefinition && string.Compare(di.ItemType, "BLOB", true) != 0 && ReuseEntityDefinitionFromCache(sCacheKey))
                 return m_LastEntityDefinition;
 
             EntityDefinition ed = null;
