@@ -141,6 +141,7 @@ namespace SydaFen.RestApi.Services.Item
                 (binToken.Right is EndPathToken && binToken.Left is LiteralToken))
             {
                 string sOperator = GetOperator(binToken);
+                if (binToken.Left is LiteralToken) sOperator = sOperator == ">" ? "<" : sOperator == "<" ? ">" : sOperator == ">=" ? "<=" : sOperator == "<=" ? ">=" : sOperator;
                 string sField = GetFieldFromToken(binToken, di);
                 string sValue = GetFilterValueFromToken(binToken);
                 if (string.IsNullOrEmpty(sField) == false)
