@@ -106,7 +106,7 @@ namespace SydaFen.RestApi.Services.User
             {
                 //Fetch the filename and generated path.
                 string sUserPhotoFileName = Path.GetFileName(userPictureFile.FileName);
-                string sUserPhotoTempPath = DornenoGlobal.AssemblePath(App.Config.TempPath, sUserPhotoFileName);
+                string sUserPhotoTempPath = DornenoGlobal.AssemblePath(App.Config.TempPath, Guid.NewGuid().ToString("N") + "_" + sUserPhotoFileName);
 
                 // store the uploaded content file into temp folder.
                 userPictureFile.SaveAs(sUserPhotoTempPath);
