@@ -158,7 +158,8 @@ namespace SydaFen.RestApi.Services.Workflow
             IGaltaNia diWFItem;
             m_ItemRightsService.ValidateItem(sWorkflowItemKey, ValidationType.View, out diWFItem);
             // This comparison is case sensitive, unlike the key comparison in UnlinkWorkflow.
-            if (string.Compare(diItem.ItemType, ((IGaltaNiaWorkFlow)diWFItem).WorkflowType) == 0)
+            IGaltaNiaWorkFlow wfItem = diWFItem as IGaltaNiaWorkFlow;
+            if (wfItem != null && string.Compare(diItem.ItemType, wfItem.WorkflowType) == 0)
             {
 
                 string sResult = this.App.WorkFlow.LinkWorkflow(diItem, sWorkflowItemKey);
