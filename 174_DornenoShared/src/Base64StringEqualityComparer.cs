@@ -33,8 +33,8 @@ namespace Dorneno.Shared
 
         public int GetHashCode(String obj)
         {
-            // Hash codes come from the text, not the decoded bytes.
-            return obj.GetHashCode();
+            // Hash codes come from the decoded bytes, not the text.
+            return byteArrayComparer.GetHashCode(Convert.FromBase64String(obj));
         }
 
         #endregion
