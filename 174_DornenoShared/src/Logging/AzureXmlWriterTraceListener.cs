@@ -32,7 +32,7 @@ namespace Dorneno.Shared.Logging
             // Must run after GetFileName, since InitWriter overwrites _fileName with the path it
             // really opened or with null.
             _writer = InitWriter(_fileName);
-            _internalTraceListener = new XmlWriterTraceListener(this.Writer);
+            _internalTraceListener = new XmlWriterTraceListener(this.Writer ?? TextWriter.Null);
         }
 
         #endregion
