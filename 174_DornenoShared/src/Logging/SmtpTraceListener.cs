@@ -133,21 +133,23 @@ namespace Dorneno.Shared.Logging
         {
             try
             {
-                MailMessage email = new MailMessage();
-                // To is required: a null or empty value throws inside the try and is only traced.
-                email.To.Add(To);
-                if (!string.IsNullOrEmpty(CC))
-                    email.CC.Add(CC);
-                if (!string.IsNullOrEmpty(Bcc))
-                    email.Bcc.Add(Bcc);
-                
-                email.Subject = subject;
-                email.AlternateViews.Add(AlternateView.CreateAlternateViewFromString(text, null, "text/plain"));
-                email.AlternateViews.Add(AlternateView.CreateAlternateViewFromString(html, null, "text/html"));
-
-                using (SmtpClient client = new SmtpClient())
+                using (MailMessage email = new MailMessage())
                 {
-                    client.Send(email);
+                    // To is required: a null or empty value throws inside the try and is only traced.
+                    email.To.Add(To);
+                    if (!string.IsNullOrEmpty(CC))
+                        email.CC.Add(CC);
+                    if (!string.IsNullOrEmpty(Bcc))
+                        email.Bcc.Add(Bcc);
+                    
+                    email.Subject = subject;
+                    email.AlternateViews.Add(AlternateView.CreateAlternateViewFromString(text, null, "text/plain"));
+                    email.AlternateViews.Add(AlternateView.CreateAlternateViewFromString(html, null, "text/html"));
+
+                    using (SmtpClient client = new SmtpClient())
+                    {
+                        client.Send(email);
+                    }
                 }
             }
             catch (Exception ex)
