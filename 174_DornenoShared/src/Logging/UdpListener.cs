@@ -52,6 +52,13 @@ namespace Dorneno.Shared.Logging
             _client = new UdpClient(hostname, port);
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && _client != null)
+                _client.Close();
+            base.Dispose(disposing);
+        }
+
         public override void Write(string message)
         {
             this.Send(message, _defaultSource, "INFO", null);
@@ -229,6 +236,8 @@ namespace Dorneno.Shared.Logging
             // category is sent as INFO.
             switch (category.ToUpperInvariant())
             {
+                case "CRITICAL":
+                    return "FATAL";
                 case "ERROR":
                     return "ERROR";
                 case "WARNING":
