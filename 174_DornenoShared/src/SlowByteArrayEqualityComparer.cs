@@ -23,8 +23,14 @@ namespace Dorneno.Shared
 
         public int GetHashCode(byte[] obj)
         {
-            // Reference hash code: equal contents in two arrays give different codes.
-            return obj.GetHashCode();
+            // Content hash code: equal contents in two arrays give equal codes.
+            unchecked
+            {
+                int hash = 17;
+                foreach (byte b in obj)
+                    hash = hash * 31 + b;
+                return hash;
+            }
         }
     }
 }
