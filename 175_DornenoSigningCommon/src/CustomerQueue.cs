@@ -98,7 +98,7 @@ namespace Dorneno.Signing.Common
         /// </summary>
         public SignedDocumentMessage GetNextSignedDocument(int timeoutSeconds = 10, int retries = 30, CancellationToken token = default)
         {
-            return GetSignedDocumentFromQueueAsync(timeoutSeconds, retries, token).Result;
+            return Task.Run(() => GetSignedDocumentFromQueueAsync(timeoutSeconds, retries, token)).Result;
         }
 
         public async Task<SignedDocumentMessage> GetNextSignedDocumentAsync(int timeoutSeconds = 10, int retries = 30, CancellationToken token = default)
@@ -125,7 +125,7 @@ namespace Dorneno.Signing.Common
                             // The message is deleted even if it does not parse, so a consumed
                             // message can still yield null.
                             var signedDocumentMessage = SignedDocumentMessage.FromString(message.AsString);
-                            CloudQueue.DeleteMessageAsync(message);
+                            await CloudQueue.DeleteMessageAsync(message);
                             return signedDocumentMessage;
                         }
 
@@ -154,7 +154,7 @@ namespace Dorneno.Signing.Common
         {
             // Posting creates the queue, whereas reading returns null while the queue is missing.
             CloudQueue.CreateIfNotExists();
-            CloudQueue.AddMessageAsync(new CloudQueueMessage(signedDocumentMessage.ToString(), false), token);
+            Task.Run(() => CloudQueue.AddMessageAsync(new CloudQueueMessage(signedDocumentMessage.ToString(), false), token)).GetAwaiter().GetResult();
         }
 
         public int ApproximateMessageCount
