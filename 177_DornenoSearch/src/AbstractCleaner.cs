@@ -18,7 +18,7 @@ public class AbstractCleaner
     private static readonly Regex RemoveLineBreaks = new Regex(@"[\r\n]+", RegexOptions.Compiled);
     private static readonly Regex NormalizeWhitespace = new Regex(@"\s{2,}", RegexOptions.Compiled);
     private static readonly Regex RemoveSpecialCharacters = new Regex(@"[^\w\s@.,;:\""<>()-]", RegexOptions.Compiled);
-    private static readonly Regex EmailPattern = new Regex(@"<[^>]+>", RegexOptions.Compiled);
+    private static readonly Regex EmailPattern = new Regex(@"<[^<>\s@]+@[^<>\s]+>", RegexOptions.Compiled);
     private static readonly Regex RemoveWordsStartingWithUnwantedSeqPlaceholder = new Regex(@"\!#!\.\w+", RegexOptions.Compiled);
 
     public static string CleanAbstract(string abstractText)
@@ -41,7 +41,7 @@ public class AbstractCleaner
         abstractText = RemoveWordsStartingWithUnwantedSeqPlaceholder.Replace(abstractText, string.Empty);
 
         // Remove HTML and JS patterns but keep inner text
-        abstractText = RemoveCssJsPatterns.Replace(abstractText, match => match.Value.StartsWith("<") && match.Value.EndsWith(">") ? match.Value : match.Value.Split(new[] { ' ' }, 2).Length > 1 ? match.Value.Split(new[] { ' ' }, 2)[1] : string.Empty);
+        abstractText = RemoveCssJsPatterns.Replace(abstractText, match => match.Value.StartsWith("<") && match.Value.EndsWith(">") ? string.Empty : match.Value.Split(new[] { ' ' }, 2).Length > 1 ? match.Value.Split(new[] { ' ' }, 2)[1] : string.Empty);
 
         // Restore preserved emails
         int emailIndex = 0;
