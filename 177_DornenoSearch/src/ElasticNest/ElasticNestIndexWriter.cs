@@ -568,10 +568,12 @@ namespace Dorneno.Search.ElasticNest
 					// blocks on the previous one, so a request-size error from that batch comes
 					// out here, during the next call. The time spent waiting adds up in the
 					// stopwatch over the writer's life and is reported in minutes.
-					if (m_tskPreviousBulkWriteTask != null && !m_tskPreviousBulkWriteTask.IsCompleted)
+					if (m_tskPreviousBulkWriteTask != null)
 					{
+						var previousBulkWriteTask = m_tskPreviousBulkWriteTask;
+						m_tskPreviousBulkWriteTask = null;
 						m_swElasticSearchThreadWaitingTime.Start();
-						AsyncHelper.RunSync(() => m_tskPreviousBulkWriteTask);
+						AsyncHelper.RunSync(() => previousBulkWriteTask);
 						m_swElasticSearchThreadWaitingTime.Stop();
 						SearchEngine.ReindexInsertionWaitTimeInMinutues = m_swElasticSearchThreadWaitingTime.Elapsed.TotalMinutes;
 					}
