@@ -202,15 +202,15 @@ namespace Dorneno.Search.ElasticNest
 
         /// <summary>
         /// Decides once per engine instance and caches the result in
-        /// m_bValidateServerCertificateSuccessed. Every later TLS handshake gets that same answer,
-        /// whatever its sslPolicyErrors. A rejected certificate therefore stays rejected until a
+        /// m_bValidateServerCertificateSuccessed. A later TLS handshake with policy errors is checked
+        /// again after an earlier acceptance. A rejected certificate therefore stays rejected until a
         /// new engine is created.
         /// </summary>
         private bool ValidateServerCertificate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
         {
-            // The cached answer is returned before sslPolicyErrors is looked at, so a later
-            // certificate change is not evaluated again.
-            if (m_bValidateServerCertificateSuccessed.HasValue)
+            // A cached acceptance is reused only when the handshake has no policy errors. A
+            // cached rejection is always returned.
+            if (m_bValidateServerCertificateSuccessed.HasValue && (!m_bValidateServerCertificateSuccessed.Value || sslPolicyErrors == SslPolicyErrors.None))
             {
                 return m_bValidateServerCertificateSuccessed.Value;
             }
