@@ -579,12 +579,13 @@ namespace Dorneno.Search.ElasticNest
                                 oElasticRequest = GetBookSearchRequest(iPageSize, qcDescriptor, lstSortOrder, oPointInTime, dLastSortCursor);
                                 oElasticResult = SearchEngine.ElasticClientObject.Search<Object>(oElasticRequest);
 
-                                // On a server error that compares at or after "all shards failed",
+                                // On a server error containing "all shards failed",
                                 // the point in time is reopened once and the same cursor is tried
                                 // again. A second failure ends the loop.
-                                if (!oElasticResult.IsValid && !bHasRetried && oElasticResult.ServerError is not null && string.Compare(Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(oElasticResult.ServerError), "all shards failed", StringComparison.OrdinalIgnoreCase) >= 0)
+                                if (!oElasticResult.IsValid && !bHasRetried && oElasticResult.ServerError is not null && Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(oElasticResult.ServerError).IndexOf("all shards failed", StringComparison.OrdinalIgnoreCase) >= 0)
                                 {
                                     bHasRetried = true;
+                                    bShouldProcess = true;
                                     SearchEngine.ElasticClientObject.ClosePointInTime(c => c.Id(pointInTimeId));
                                     pointInTimeId = SearchEngine.ElasticClientObject.OpenPointInTime(SearchEngine.IndexName, t => t.KeepAlive("2m")).Id;
                                     oPointInTime = new PointInTime(pointInTimeId);
@@ -613,20 +614,23 @@ namespace Dorneno.Search.ElasticNest
                                         {
                                             Trace.WriteLine("Updating PointInTimeId for next scroll");
                                             SearchEngine.ElasticClientObject.ClosePointInTime(c => c.Id(pointInTimeId));
-                                            oPointInTime = new PointInTime(pointInTimeId);
                                             pointInTimeId = oElasticResult.PointInTimeId;
+                                            oPointInTime = new PointInTime(pointInTimeId);
                                         }
                                         dLastSortCursor = Convert.ToDouble(oElasticResult.Hits.Last().Sorts.First());
                                     }
                                 }
                             } while (bShouldProcess && iRetrievedTotal < (iSkip + iSize - iIterationHits));
-                            // The point in time is closed here on normal exit. An exception inside
-                            // the loop is only traced.
-                            SearchEngine.ElasticClientObject.ClosePointInTime(c => c.Id(pointInTimeId));
+                            // The point in time is closed in the finally block, also when an
+                            // exception inside the loop is traced.
                         }
                         catch (Exception exp)
                         {
                             Trace.Write(exp);
+                        }
+                        finally
+                        {
+                            SearchEngine.ElasticClientObject.ClosePointInTime(c => c.Id(pointInTimeId));
                         }
                         Trace.WriteLine(string.Format("Scrolled {0} time(s): returning skip={1}, hits={2}", iScroll, iSkip, iIterationHits));
                     }
