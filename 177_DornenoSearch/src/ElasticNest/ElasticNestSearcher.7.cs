@@ -441,7 +441,7 @@ namespace Dorneno.Search.ElasticNest
         }
 
         /// <summary>
-        /// The must-not list filled by "and not" filters is local here and is discarded.
+        /// The must-not list filled by "and not" filters is added to the result as negated queries.
         /// </summary>
         private List<QueryContainer> GetFilterQueriesForBookSearch()
         {
@@ -463,6 +463,11 @@ namespace Dorneno.Search.ElasticNest
                     {
                         oQCMust.AddRange(ParseFieldAndGetQuery(field, ref lstMustNotQueryContainer));
                     }
+                }
+
+                if (lstMustNotQueryContainer != null)
+                {
+                    oQCMust.AddRange(lstMustNotQueryContainer.Select(q => !q));
                 }
             }
             catch (Exception ex)
@@ -487,6 +492,11 @@ namespace Dorneno.Search.ElasticNest
                     {
                         oQCMust.AddRange(ParseFieldAndGetQuery(field, ref lstMustNotQueryContainer));
                     }
+                }
+
+                if (lstMustNotQueryContainer != null)
+                {
+                    oQCMust.AddRange(lstMustNotQueryContainer.Select(q => !q));
                 }
 
                 // Scopes results to the exclusive book filter, the folder filter, or both,
@@ -700,19 +710,20 @@ namespace Dorneno.Search.ElasticNest
                         case FilterOperations.Search:
                             {
                                 // When "and not" is the only pending operator, this operand does
-                                // not go into the result. It replaces the caller's must-not list
-                                // with a match on the first exact-match segment of the value, and
-                                // the rest of the queue is left unread. Any earlier operand is
-                                // returned as a plain must query.
+                                // not go into the result. It adds to the caller's must-not list
+                                // a match on the first exact-match segment of the value, and
+                                // parsing goes on with the rest of the queue. Any earlier operand
+                                // is returned as a plain must query.
                                 if ((stack.Count == 1) && (string.Compare(stack.Peek(), "and not", ignoreCase: true) == 0))
                                 {
-                                    lstMustNotQueryContainer = new List<QueryContainer>();
+                                    lstMustNotQueryContainer = lstMustNotQueryContainer ?? new List<QueryContainer>();
                                     String[] arrOfSearch = DornenoGlobal.SplitSearchQueryOnExactMatches(filterOpEntity.FilterValue);
 
                                     MatchQuery oMatcher = new MatchQuery { Field = field.Key, Query = arrOfSearch.FirstOrDefault() };
 
                                     lstMustNotQueryContainer.Add(oMatcher);
-                                    return lstQueryContainer;
+                                    stack.Pop();
+                                    continue;
                                 }
 
                                 switch (fieldType)
@@ -761,13 +772,14 @@ namespace Dorneno.Search.ElasticNest
                             {
                                 if ((stack.Count == 1) && (string.Compare(stack.Peek(), "and not", ignoreCase: true) == 0))
                                 {
-                                    lstMustNotQueryContainer = new List<QueryContainer>();
+                                    lstMustNotQueryContainer = lstMustNotQueryContainer ?? new List<QueryContainer>();
                                     String[] arrOfSearch = DornenoGlobal.SplitSearchQueryOnExactMatches(filterOpEntity.FilterValue);
 
                                     MatchQuery oMatcher = new MatchQuery { Field = field.Key, Query = arrOfSearch.FirstOrDefault() };
 
                                     lstMustNotQueryContainer.Add(oMatcher);
-                                    return lstQueryContainer;
+                                    stack.Pop();
+                                    continue;
                                 }
 
                                 switch (fieldType)
@@ -831,7 +843,7 @@ namespace Dorneno.Search.ElasticNest
                                 break;
 
                             case "or not":
-                                p = p1 || !p2;
+                                p = p2 || !p1;
                                 break;
                         }
 
