@@ -53,17 +53,17 @@ namespace Dorneno.Search.ElasticNest
                     queryContainer = new Nest.QueryStringQuery()
                     {
                         Fields = sFieldName,
-                        Query = "NOT " + currentOperator.FilterValue
+                        Query = "NOT (" + EscapeQueryStringValue(currentOperator.FilterValue) + ")"
                     };
                 }
                 else if (currentOperator.FilterValue.IndexOf(' ') >= 0)
                 {
                     //Get first word for analyzed fields
-                    string sSearchQuery = currentOperator.FilterValue.Substring(0, currentOperator.FilterValue.IndexOf('*'));
+                    int iWildCardIndex = currentOperator.FilterValue.IndexOf('*');
+                    string sSearchQuery = iWildCardIndex >= 0 ? currentOperator.FilterValue.Substring(0, iWildCardIndex) : currentOperator.FilterValue;
                     // A value with a space goes to a phrase prefix match built from the text
                     // before the first '*'. Example: "annual rep*" becomes the phrase prefix
-                    // "annual rep". If the value has a space but no '*', IndexOf returns -1,
-                    // Substring throws, and the catch hands back the empty container.
+                    // "annual rep". If the value has a space but no '*', the whole value is used.
                     sSearchQuery = sSearchQuery.Trim();
                     queryContainer = new Nest.MatchPhrasePrefixQuery()
                     {
@@ -89,6 +89,24 @@ namespace Dorneno.Search.ElasticNest
             }
             // Callers always get a non null container back, even when an error was logged.
             return queryContainer;
+        }
+
+        /// <summary>
+        /// Escapes query string reserved characters, keeping '*' and '?' as wildcards
+        /// </summary>
+        private static string EscapeQueryStringValue(string sValue)
+        {
+            const string sReserved = "+-=&|><!(){}[]^\"~:\\/";
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            foreach (char c in sValue)
+            {
+                if (sReserved.IndexOf(c) >= 0)
+                {
+                    sb.Append('\\');
+                }
+                sb.Append(c);
+            }
+            return sb.ToString();
         }
 
         /// <summary>
