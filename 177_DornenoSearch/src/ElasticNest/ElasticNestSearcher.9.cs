@@ -54,7 +54,7 @@ namespace Dorneno.Search.ElasticNest
                         {
                             lstQueryContainer.AddRange(ParseFieldAndGetQuery(fieldQueueKeyValPair, ref prefixQueries));
                         }
-                        else if(string.IsNullOrEmpty(sFilterFieldsToSearch))
+                        else if(string.IsNullOrEmpty(sFilterFieldsToSearch?.Trim()))
                         {
                             lstQueryContainer.AddRange(ParseFieldAndGetQuery(fieldQueueKeyValPair, ref prefixQueries));
                         }
