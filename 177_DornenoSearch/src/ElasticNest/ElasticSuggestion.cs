@@ -98,6 +98,7 @@ namespace Dorneno.Search.ElasticNest
             catch (Exception ex)
             {
                 System.Diagnostics.Trace.WriteLine(ex);
+                SearchEngine.DornenoLog.Error("Error in SuggestSimilar in Elastic Search " + ex);
             }
             return sSimilarSearchText;
         }
