@@ -190,10 +190,10 @@ namespace Dorneno.Search
                     }
                     catch (Exception ex)
                     {
-                        // A failure here leaves the result as whatever the cache returned, which
-                        // may be null. The item is still indexed, so the caller must handle null
-                        // rights.
+                        // A failure here is traced and passed on to the caller, so the item is not
+                        // indexed without its rights.
                         Trace.WriteLine("Error in setting authorization values" + ex.ToString());
+                        throw;
                     }
 
                 }
