@@ -324,7 +324,12 @@ namespace Dorneno.Search.LuceneNet
             get
             {
                 if (m_multifieldQueryParser == null)
-                    m_multifieldQueryParser = GetMultiFieldQueryParser();
+                {
+                    MultiFieldQueryParser queryParser = GetMultiFieldQueryParser();
+                    if (m_saSearchFields == null)
+                        return queryParser;
+                    m_multifieldQueryParser = queryParser;
+                }
                 return m_multifieldQueryParser;
             }
         }
