@@ -177,10 +177,13 @@ namespace Dorneno.Search.LuceneNet
                 SearchEngine.DornenoLog.Debug("Deleting item " + sId + " from index");
 
                 var query = new TermQuery(new Term("id", sId));
+                // The status reflects whether a live document with this id existed before the
+                // delete, read through a reader that sees the writer's pending changes.
+                using (var reader = DirectoryReader.Open(LuceneIndexHelper.IndexWriter, true))
+                {
+                    bStatus = new IndexSearcher(reader).Search(query, 1).TotalHits > 0;
+                }
                 LuceneIndexHelper.IndexWriter.DeleteDocuments(query);
-                // HasDeletions reports pending or existing deletions in the whole writer, not only
-                // this id, so true does not prove this item was found.
-                bStatus = LuceneIndexHelper.IndexWriter.HasDeletions();
 
                 LuceneIndexHelper.IndexWriter.Flush(triggerMerge: true, applyAllDeletes: true);
                 LuceneIndexHelper.IndexWriter.Commit();
@@ -272,7 +275,9 @@ namespace Dorneno.Search.LuceneNet
                 }
 
                 // Prints an empty line when the container was processed or was null.
-                Console.WriteLine(sMessage, ConsoleColor.Red);
+                Console.ForegroundColor = ConsoleColor.Red;
+                Console.WriteLine(sMessage);
+                Console.ResetColor();
             }
             catch (Exception ex)
             {
@@ -305,7 +310,9 @@ namespace Dorneno.Search.LuceneNet
                     Trace.WriteLine(" Ellapsed time in minutes:" + oWatch.Elapsed.TotalMinutes.ToString());
                 }
 
-                Console.WriteLine(sMessage, ConsoleColor.Red);
+                Console.ForegroundColor = ConsoleColor.Red;
+                Console.WriteLine(sMessage);
+                Console.ResetColor();
             }
             catch (Exception ex)
             {
@@ -334,6 +341,7 @@ namespace Dorneno.Search.LuceneNet
                         // All documents are built in memory before any write, so one bad row
                         // aborts the whole batch before the index changes.
                         IList<Document> lstBulkDocuments = new List<Document>(lstItemDataRow.Count);
+                        List<Term> lstBulkIds = new List<Term>(lstItemDataRow.Count);
 
                         foreach (DataRow drItem in lstItemDataRow)
                         {
@@ -342,16 +350,18 @@ namespace Dorneno.Search.LuceneNet
                             var oLuceneDoc = new LuceneDocument(drItem, SearchEngine);
                             oLuceneDoc.AddFieldsToDocument();
                             lstBulkDocuments.Add(oLuceneDoc.Document);
+                            lstBulkIds.Add(new Term("id", oLuceneDoc.Id));
                         }
 
                         if (bUpdateIndex)
                         {
+                            // Existing documents with these ids are deleted first, so rows already
+                            // in the index are replaced instead of gaining a second copy.
+                            LuceneIndexHelper.IndexWriter.DeleteDocuments(lstBulkIds.ToArray());
                             // The write runs on the default scheduler but WaitAll blocks until it
                             // finishes, so the method stays synchronous.
                             var t = Task.Factory.StartNew(WriterBulkIndexAction, lstBulkDocuments,
                                     System.Threading.CancellationToken.None, TaskCreationOptions.None, TaskScheduler.Default);
-                            // AddDocuments only appends and deletes nothing, so rows already in
-                            // the index gain a second copy in this batch path.
                             Task.WaitAll(t);
                         }
 
