@@ -513,8 +513,8 @@ namespace Dorneno.Search.LuceneNet
         /// <returns>True if success else false</returns>
         public override bool DeleteIndex(string sIndexName)
         {
-            // Deletes only a folder that holds a Lucene index, then disposes the shared helper
-            // state. Returns false when the folder is missing or holds no index.
+            // Deletes only a folder that holds a Lucene index, disposing the shared helper state
+            // first. Returns false when the folder is missing or holds no index.
             bool bRes = false;
             try
             {
@@ -525,13 +525,16 @@ namespace Dorneno.Search.LuceneNet
                 if (!string.IsNullOrEmpty(sIndxRootDir) && Directory.Exists(sIndxRootDir))
                 {
                     idxDirectory = new MMapDirectory(new DirectoryInfo(sIndxRootDir));
+                    bool bIndexExists;
+                    try { bIndexExists = DirectoryReader.IndexExists(idxDirectory); }
+                    finally { idxDirectory.Dispose(); }
 
-                    if (idxDirectory != null && DirectoryReader.IndexExists(idxDirectory))
+                    if (idxDirectory != null && bIndexExists)
                     {
-                        // The shared writer, searcher and directory are disposed only after the
+                        // The shared writer, searcher and directory are disposed before the
                         // folder delete, and only when the index existed.
-                        DornenoFSO.DeleteDirectory(sIndxRootDir);
                         LuceneIndexHelper.Dispose();
+                        DornenoFSO.DeleteDirectory(sIndxRootDir);
                         Trace.WriteLine("Index: Path - '" + sIndxRootDir + "' successfully deleted.");
                         bRes = true;
                     }
