@@ -84,6 +84,7 @@ namespace Dorneno.Search.LuceneNet
             {
                 SearchEngine.DornenoLog.Debug("Full text search request using search phrase: " + tsRequest.SearchPhrase + " ");
                 m_tsRequest = tsRequest;
+                m_bsRequest = null;
                 //Every search request needs to refresh the searcher manager so to include the latest changes
                 //in the index
                 LuceneIndexHelper.SearcherManager.MaybeRefreshBlocking();
@@ -150,6 +151,7 @@ namespace Dorneno.Search.LuceneNet
             {
                 SearchEngine.DornenoLog.Debug("book search request using search phrase: " + bsRequest.SearchPhrase + " and book key: " + bsRequest.BookKey);
                 m_bsRequest = bsRequest;
+                m_tsRequest = null;
                 //Every search request needs to refresh the searcher manager so to include the latest changes
                 //in the index
                 LuceneIndexHelper.SearcherManager.MaybeRefreshBlocking();
@@ -391,9 +393,9 @@ namespace Dorneno.Search.LuceneNet
                 {
                     sFilterValue = SearchEngine.DornenoApp.WorkFlow.TranslateStatus(sFilterValue);
                 }
-                if (!m_htGlobalFilterFields.ContainsKey(sFilterField))
+                if (!m_htGlobalFilterFields.ContainsKey(sFilterField.ToLower()))
                 {
-                    if (!m_bsRequest.SearchInPendingItemContainerKeys || 
+                    if (m_bsRequest == null || !m_bsRequest.SearchInPendingItemContainerKeys || 
                         @"|URL|".IndexOf("|" + sFilterField + "|", StringComparison.InvariantCultureIgnoreCase) < 0)
                     {
                         m_htGlobalFilterFields.Add(sFilterField.ToLower(), sFilterValue);
@@ -573,9 +575,13 @@ namespace Dorneno.Search.LuceneNet
                         //default value is Score
                         string sSortFieldName = DornenoGlobal.ConvertNullAndTrim(sField.ToLower());
                         bool bReverseOrder = false;
-                        if (sField.IndexOf("desc") >= 0)
+                        if (sSortFieldName.EndsWith(" asc"))
                         {
-                           sSortFieldName = sField.Replace("desc", string.Empty);
+                           sSortFieldName = sSortFieldName.Substring(0, sSortFieldName.Length - 4).Trim();
+                        }
+                        if (sSortFieldName.EndsWith(" desc"))
+                        {
+                           sSortFieldName = sSortFieldName.Substring(0, sSortFieldName.Length - 5).Trim();
                            bReverseOrder = true;                           
                         }
 
@@ -794,7 +800,7 @@ namespace Dorneno.Search.LuceneNet
             try
             {
                 QueryWrapperFilter queryFilter = null;
-                List<string> lstAppliesTo = m_lstUserAndUserProfileKeys;
+                List<string> lstAppliesTo = new List<string>(m_lstUserAndUserProfileKeys);
                 lstAppliesTo.Add("__null__");//any records which are null for item applies to should also be included
                 queryFilter = GetInClauseFilter("item_applies_to", lstAppliesTo);
                 if (queryFilter != null)
@@ -1093,15 +1099,15 @@ namespace Dorneno.Search.LuceneNet
                         case ">":
                             datHigherVal = dDateHS;
                             qry = TermRangeQuery.NewStringRange(sFieldName
-                               , DateTools.DateToString(datHigherVal, DateTools.Resolution.DAY)
-                               , DateTools.DateToString(dateLowerVal, DateTools.Resolution.DAY)
+                               , DateTools.DateToString(datHigherVal, DateTools.Resolution.SECOND)
+                               , DateTools.DateToString(dateLowerVal, DateTools.Resolution.SECOND)
                                , false, false);
                             break;
                         case "<":
                             dateLowerVal = dDateHS;
                              qry = TermRangeQuery.NewStringRange(sFieldName
-                               , DateTools.DateToString(datHigherVal, DateTools.Resolution.DAY)
-                               , DateTools.DateToString(dateLowerVal, DateTools.Resolution.DAY)
+                               , DateTools.DateToString(datHigherVal, DateTools.Resolution.SECOND)
+                               , DateTools.DateToString(dateLowerVal, DateTools.Resolution.SECOND)
                                , false, false);
                             break;
                         case ">=":
@@ -1146,6 +1152,14 @@ namespace Dorneno.Search.LuceneNet
                     double dValue = DornenoGlobal.ConvertNullToDouble(currentOperator.FilterValue);
                     qry = NumericRangeQuery.NewDoubleRange(
                         sFieldName, dValue, dValue, true, true);
+                }
+                else if (currentOperator.FilterOperator == "!=")
+                {
+                    double dValue = DornenoGlobal.ConvertNullToDouble(currentOperator.FilterValue);
+                    var neQry = new BooleanQuery();
+                    neQry.Add(NumericRangeQuery.NewDoubleRange(sFieldName, null, dValue, false, false), Occur.SHOULD);
+                    neQry.Add(NumericRangeQuery.NewDoubleRange(sFieldName, dValue, null, false, false), Occur.SHOULD);
+                    qry = neQry;
                 }
                 else
                 {
@@ -1305,7 +1319,7 @@ namespace Dorneno.Search.LuceneNet
             try
             {
                 BooleanQuery bQuery = new BooleanQuery();
-                foreach (string sSearchPhrase in filterValue.Split(new char[] { ' ' }))
+                foreach (string sSearchPhrase in filterValue.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
                 {
                     TermQuery tmpQry = new TermQuery(new Term(sFieldName, sSearchPhrase));
                     bQuery.Add(tmpQry, Occur.MUST);
