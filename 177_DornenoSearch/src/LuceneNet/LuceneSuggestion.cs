@@ -48,6 +48,7 @@ namespace Dorneno.Search.LuceneNet
 
         private IDictionary<string, MMapDirectory> m_dicSuggestDirectory = new Dictionary<string, MMapDirectory>();
         private IDictionary<string, AnalyzingInfixSuggester> m_dicsuggester = new Dictionary<string, AnalyzingInfixSuggester>();
+        private IList<Analyzer> m_lstSuggestAnalyzer = new List<Analyzer>();
 
         /// <summary>
         /// Constructor
@@ -138,6 +139,8 @@ namespace Dorneno.Search.LuceneNet
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
+
+                throw;
             }
         }
 
@@ -411,6 +414,19 @@ namespace Dorneno.Search.LuceneNet
                         item.Value.Dispose();
                     }
                 }
+
+                foreach (var analyzer in m_lstSuggestAnalyzer)
+                {
+                    analyzer.Dispose();
+                }
+
+                if (m_dicSuggestDirectory != null)
+                {
+                    foreach (var item in m_dicSuggestDirectory)
+                    {
+                        item.Value.Dispose();
+                    }
+                }
             }
             catch (Exception ex)
             {
@@ -429,6 +445,7 @@ namespace Dorneno.Search.LuceneNet
                         // Each suggester gets its own analyzer, used both to index and to query so
                         // that accented and plain letters match alike.
                         ASCIIFoldingAnalyzer analyzer = new ASCIIFoldingAnalyzer();
+                        m_lstSuggestAnalyzer.Add(analyzer);
 
                         // The 3 is the minimum prefix length before edge n-grams are used for
                         // lookup; shorter input is matched on whole terms.
