@@ -83,7 +83,10 @@ namespace Dorneno.Search
                     {
                         RemoveCacheContents(kvp.Key);
                     }
-                    InsertIntoCache(kvp.Key, kvp.Value, dCacheInterval);
+                    if (!InsertIntoCache(kvp.Key, kvp.Value, dCacheInterval))
+                    {
+                        return false;
+                    }
                 }
                 btnStatus = true;
             }
