@@ -892,7 +892,7 @@ namespace Dorneno.Search
                     if (sbMemo.Length > 0)
                     {
                         //Cut memo to the maximum length in the config file
-                        if (this.DornenoApp.Config.MaxLengthIndexedFiles != 0 && sbMemo.Length > this.DornenoApp.Config.MaxLengthIndexedFiles)
+                        if (this.DornenoApp.Config.MaxLengthIndexedFiles > 0 && sbMemo.Length > this.DornenoApp.Config.MaxLengthIndexedFiles)
                         {
                             sbMemo.Remove(this.DornenoApp.Config.MaxLengthIndexedFiles, sbMemo.Length - this.DornenoApp.Config.MaxLengthIndexedFiles);
                         }
@@ -1196,7 +1196,7 @@ namespace Dorneno.Search
                 }
 
                 // Get the bookname from the cache if the reindexing for the bookname key is already in progress
-                if (this.SearchEngine.BulkIndexing && this.SearchEngine.ReIndexingBook.ItemKey == sParentKey)
+                if (this.SearchEngine.BulkIndexing && this.SearchEngine.ReIndexingBook != null && this.SearchEngine.ReIndexingBook.ItemKey == sParentKey)
                 {
                     // The book's name is its TEXT1 column.
                     this.AddFieldToCollection("bookname", DornenoGlobal.ConvertNullAndTrim(this.SearchEngine.ReIndexingBook.ItemDataRow["TEXT1"]), true, App.FieldType.String);
