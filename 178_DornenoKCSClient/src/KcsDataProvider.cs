@@ -69,13 +69,13 @@ namespace Dorneno.KCS.Client
                 string sParameters = string.Empty;
                 foreach (string key in parameters.AllKeys)
                 {
-                    // Only keys are escaped. Values go into the query string as given, so
-                    // characters like '&' or '#' in an identifier will corrupt the query.
-                    sParameters += string.Format("{0}={1}&", Uri.EscapeDataString(key), parameters[key]);
+                    // Keys and values are escaped, so characters like '&' or '#' in an
+                    // identifier do not corrupt the query.
+                    sParameters += string.Format("{0}={1}&", Uri.EscapeDataString(key), Uri.EscapeDataString(parameters[key] ?? string.Empty));
                 }
 
-                // Removes the trailing '&' left by the loop. "objectid=a|b&objecttype=Case&"
-                // becomes "objectid=a|b&objecttype=Case".
+                // Removes the trailing '&' left by the loop. "objectid=a%7Cb&objecttype=Case&"
+                // becomes "objectid=a%7Cb&objecttype=Case".
                 sParameters = sParameters.Trim(new char[] { '&' });
 
                 sFullUrl = string.Format("{0}?{1}", m_sUrl, sParameters);
@@ -87,13 +87,17 @@ namespace Dorneno.KCS.Client
                 // Timeout is in milliseconds: 60000 is one minute.
                 rq.Timeout = 60000;
 
-                XmlTextReader reader = new XmlTextReader(rq.GetResponse().GetResponseStream());
-                // DTDs are ignored and no resolver is set, so the reply cannot pull in external
-                // entities.
-                reader.DtdProcessing = DtdProcessing.Ignore;
-                reader.XmlResolver = null;
-                ds = new DataSet();
-                ds.ReadXml(reader);
+                using (WebResponse response = rq.GetResponse())
+                using (Stream stream = response.GetResponseStream())
+                using (XmlTextReader reader = new XmlTextReader(stream))
+                {
+                    // DTDs are ignored and no resolver is set, so the reply cannot pull in external
+                    // entities.
+                    reader.DtdProcessing = DtdProcessing.Ignore;
+                    reader.XmlResolver = null;
+                    ds = new DataSet();
+                    ds.ReadXml(reader);
+                }
             }
             catch (Exception ex)
             {
