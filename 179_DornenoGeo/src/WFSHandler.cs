@@ -241,7 +241,7 @@ namespace Dorneno.Geo
           response.AppendHeader("Content-Encoding", "deflate");
         }
       }
-      response.AppendHeader("Vary", "Content-Encoding");
+      response.AppendHeader("Vary", "Accept-Encoding");
     }
 
     /// <summary>
@@ -1020,7 +1020,7 @@ namespace Dorneno.Geo
           break;
       }
       string sExceptionCode = wec.ToString();
-      string sErrorResponse = string.Format(sResponse, sExceptionCode, sLocator, GetExceptionText(wec, sLocator, sExplanation));
+      string sErrorResponse = string.Format(sResponse, sExceptionCode, sLocator.XmlEncode(), GetExceptionText(wec, sLocator, sExplanation));
       context.Response.Write(sErrorResponse);
       Trace.WriteLine(string.Format("{0} [{1}] \t{2}", sExceptionCode, sLocator, sExplanation), "WARNING");
       context.Response.AddHeader("Content-Type", sContextType);
