@@ -64,7 +64,7 @@ namespace Dorneno.Kcs.Cases.StUF
 
         private async Task SendResponse(CreateCaseRequest message, ActionResult result, CaseEntityDto createdCaseDto)
         {
-            _logger.Debug("Sending response with {0} case(s)");
+            _logger.DebugFormat("Sending response with {0} case(s)", createdCaseDto != null ? 1 : 0);
             var response = new CreateCaseResponse
             {
                 MessageId = message.MessageId,
