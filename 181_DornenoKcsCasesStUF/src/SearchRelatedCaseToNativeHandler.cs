@@ -74,9 +74,8 @@ namespace Dorneno.Kcs.Cases.StUF
         private async Task SearchRelatedCase(SearchRelatedCaseToNative message)
         {
             var caseDtoList = new List<CaseEntityDto>();
-            // For each object in the list the whole list is searched again with that object's
-            // setting, so with several objects the same cases can be fetched and sent more than
-            // once.
+            // Each object in the list is searched once with its own source's setting, and its
+            // results are sent before the next object is handled.
             if (message.SearchRelatedObjectList != null && message.SearchRelatedObjectList.Any())
             {
                 foreach (SearchRelatedObject objectId in message.SearchRelatedObjectList)
@@ -96,7 +95,7 @@ namespace Dorneno.Kcs.Cases.StUF
                             // Only case-type objects whose source contains this handler's
                             // namespace, ignoring case, are looked up; results that are null are
                             // dropped.
-                            message.SearchRelatedObjectList.ForEach(
+                            new List<SearchRelatedObject> { objectId }.ForEach(
                          m =>
                          {
                              if (!string.IsNullOrEmpty(m.ObjectType)
@@ -114,10 +113,11 @@ namespace Dorneno.Kcs.Cases.StUF
                          );
                         }
                     }
-                    // caseDtoList is never null here; the results gathered so far are sent after
-                    // each object, including results from earlier objects again.
+                    // caseDtoList is never null here; the results for this object are sent and
+                    // then cleared before the next object.
                     _logger.DebugFormat("Found no. of cases: {0}", caseDtoList != null ? caseDtoList.Count : 0);
                     await SendResponseMessage(caseDtoList.ConvertAll(x => (BaseDto)x), message);
+                    caseDtoList.Clear();
                 }
             }
         }
