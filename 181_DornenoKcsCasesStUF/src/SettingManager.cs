@@ -184,26 +184,26 @@ namespace Dorneno.Kcs.Cases.StUF
                 if (caseList != null && caseList.Count > 0)
                 {
                     _logger.DebugFormat("Load setting from XML, found {0} settings", caseList.Count);
-                    _handlerSettings = new List<HandlerSetting>();
+                    var handlerSettings = new List<HandlerSetting>();
                     _newHandlerSetting = new HandlerSetting();
                     foreach (XmlNode node in caseList)
                     {
                         var handlerSetting = new HandlerSetting();
-                        handlerSetting.LoadFromXml(node, _handlerSettings.Count, OBJECT_SOURCE);
+                        handlerSetting.LoadFromXml(node, handlerSettings.Count, OBJECT_SOURCE);
                         if (handlerSetting.AllowToAddNewDocumentCase)
                         {
                             _newHandlerSetting = handlerSetting;
                         }
-                        _handlerSettings.Add(handlerSetting);
+                        handlerSettings.Add(handlerSetting);
                     }
+                    _handlerSettings = handlerSettings;
                 }
                 else
                 {
                     _logger.Debug("Load setting from root");
                     _newHandlerSetting = new HandlerSetting();
                     _newHandlerSetting.LoadFromSetting(_settings, OBJECT_SOURCE);
-                    _handlerSettings = new List<HandlerSetting>();
-                    _handlerSettings.Add(_newHandlerSetting);
+                    _handlerSettings = new List<HandlerSetting> { _newHandlerSetting };
                 }
             }
             catch (Exception exception)
