@@ -386,7 +386,10 @@ namespace DFPPDF
                 {
                     // A value that cannot be converted to int throws inside the try and ends up
                     // returning the default.
-                    result = Convert.ToInt32(regKey.GetValue(sValueName, iDefaultValue));
+                    using (regKey)
+                    {
+                        result = Convert.ToInt32(regKey.GetValue(sValueName, iDefaultValue));
+                    }
                     return result;
                 }
             }
@@ -415,7 +418,10 @@ namespace DFPPDF
                 {
                     // ToString is called on whatever type is stored, so a non-string registry
                     // value is returned in its text form.
-                    result = regKey.GetValue(sValueName, sDefaultValue).ToString();
+                    using (regKey)
+                    {
+                        result = regKey.GetValue(sValueName, sDefaultValue).ToString();
+                    }
                     return result;
                 }
             }
@@ -681,8 +687,9 @@ namespace DFPPDF
                     // The thread is only created here; it stays Unstarted until StartPrinting or
                     // StartPrintFile is called.
                     PrintThread = new Thread(this.PrinterObject.StartPrinting);
-                    // The handler is added on every successful call, so creating several jobs on
-                    // the same printer object raises each event several times.
+                    // The handler is removed before being added, so creating several jobs on the
+                    // same printer object raises each event once.
+                    this.PrinterObject.OnPrintEvent -= new DFPPDFHandler(Printer_OnPrint);
                     this.PrinterObject.OnPrintEvent += new DFPPDFHandler(Printer_OnPrint);
                 }
             }
@@ -701,6 +708,7 @@ namespace DFPPDF
                     printObject = (DornenoPrinter)PrinterObject;
                     printObject.OriginalExtensionSeparator = OriginalExtensionSeparator;
                     PrintThread = new Thread(this.PrinterObject.StartPrintingSingle);
+                    this.PrinterObject.OnPrintEvent -= new DFPPDFHandler(Printer_OnPrint);
                     this.PrinterObject.OnPrintEvent += new DFPPDFHandler(Printer_OnPrint);
                 }
             }
@@ -788,11 +796,11 @@ namespace DFPPDF
         {
             try
             {
-                // Polls every 5 ms until the worker is Running, so a thread that never reaches
-                // Running keeps the caller waiting.
-                while ((PrintThread.ThreadState != System.Threading.ThreadState.Suspended))
+                // Polls every 5 ms until the worker is running or waiting; the loop ends once the
+                // thread is not alive.
+                while ((PrintThread.ThreadState != System.Threading.ThreadState.Suspended) && PrintThread.IsAlive)
                 {
-                    if ((PrintThread.ThreadState == System.Threading.ThreadState.Running))
+                    if ((PrintThread.ThreadState == System.Threading.ThreadState.Running) || ((PrintThread.ThreadState & System.Threading.ThreadState.WaitSleepJoin) != 0))
                     {
                         PrintThread.Suspend();
                         IsPrintingSuspended = true;
