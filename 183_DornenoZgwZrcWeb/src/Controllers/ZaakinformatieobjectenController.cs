@@ -144,7 +144,15 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
                 throw new BadRequestException("Unique resource identifier passed as Empty GUID");
             }
 
-            return await ZaakinformatieobjectenService.ReadAsync(uuid);
+            ZaakInformatieObject entity = await ZaakinformatieobjectenService.ReadAsync(uuid);
+
+            //API Performs authorization checking for whether the Zaak of this ZaakInformatieObject can be read by the user
+            if (entity != null)
+            {
+                ZrcAuthService.AuthorizeCaseReadAsync(entity.Zaak);
+            }
+
+            return entity;
         }
 
         [HttpPut]
