@@ -181,6 +181,7 @@ namespace Dorneno.Geo
 				// The current parameter-parsing setting is saved here and restored in the finally
 				// block, so it is never left disabled after a failure.
 				bool bSqlParamParse = m_App.Config.DisableSqlParameterParsing;
+				IDornenoBulkInsert bi = null;
 				try
 				{
 					m_App.Config.DisableSqlParameterParsing = true;
@@ -200,7 +201,7 @@ namespace Dorneno.Geo
 						if (m_App.DataConn.TableExists(TmpTableName))
 							m_App.DataConn.SqlExec("DROP TABLE " + TmpTableName);
 
-						IDornenoBulkInsert bi = m_App.DataConn.CreateBulkInsert();
+						bi = m_App.DataConn.CreateBulkInsert();
 						bi.TableName = TmpTableName;
 						bi.Table.Columns.Add("ROW_KEY", typeof(string));
 						bi.Table.Columns.Add("ROW_TIMESTAMP", typeof(string));
@@ -254,8 +255,8 @@ namespace Dorneno.Geo
 							using (StreamReader sr = new StreamReader(fs, encFile))
 							{
 								string sSql = bStructureMatches ? string.Format("SELECT * FROM {0} WHERE {1}=", TableName, "ROW_KEY") : string.Empty;
-								// Line 0 is the header and is skipped. Lines with an empty key are
-								// also skipped, so they add no rows.
+								// The first line with more than one value is the header and is
+								// skipped. Lines with an empty key are also skipped, so they add no rows.
 								int iLine = 0;
 								string sLine;
 								while ((sLine = sr.ReadLine()) != null)
@@ -310,7 +311,8 @@ namespace Dorneno.Geo
 											bi.AddRow(asImportRow);
 										}
 									}
-									iLine++;
+									if (asValues.Length > 1)
+										iLine++;
 								}
 							}
 						}
@@ -356,6 +358,8 @@ namespace Dorneno.Geo
 				}
 				finally
 				{
+					if (bi != null)
+						bi.Dispose();
 					m_App.Config.DisableSqlParameterParsing = bSqlParamParse;
 				}
 			}
