@@ -43,7 +43,7 @@ namespace Teams.Client
                     // message.
                     message = ex.InnerException.ToString();
                 }
-                message = FirstLine(message);
+                if (!(ex is ApiException)) message = FirstLine(message);
                 sb.Append(message);
             }
 
