@@ -208,12 +208,17 @@ namespace Teams.Client
             if (ProcessMockResponse(out Tenant result)) return result;
             // Full response text is read for this call and the previous setting is restored
             // afterwards. The flag lives on the shared client, so concurrent calls can see each
-            // other's value, and it is not restored if the call throws.
+            // other's value.
             bool saveReadResponseAsString = _client.ReadResponseAsString;
             _client.ReadResponseAsString = true;
-            var r = await _client.GetTenantInformationAsync(GenerateToken(), _tenantId, _tenantInstallationName, cancellationToken);
-            _client.ReadResponseAsString = saveReadResponseAsString;
-            return r;
+            try
+            {
+                return await _client.GetTenantInformationAsync(GenerateToken(), _tenantId, _tenantInstallationName, cancellationToken);
+            }
+            finally
+            {
+                _client.ReadResponseAsString = saveReadResponseAsString;
+            }
         }
 
         /// <summary>
