@@ -33,8 +33,13 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationService
         {
             get
             {
-                // A new entity service is built on every get, with the user cleared. A value
-                // passed to the setter is stored in a field that this getter never reads.
+                // A new entity service is built on every get, with the user cleared, unless a
+                // value was passed to the setter, in which case that value is returned.
+                if (this.entityService != null)
+                {
+                    return this.entityService;
+                }
+
                 var entitySetting = EntityServiceSetting.GetSettingsInstance(this.ConfigurationSettingManager);
                 entitySetting.User = string.Empty;
 
@@ -197,11 +202,11 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationService
                     throw new ArgumentException(string.Format("'{0}' entity is not supported.", entityType));
             }
 
-            // An empty identifier from the provider raises a business error with an empty code, so
+            // An empty identifier from the provider raises a business error with code BE410001, so
             // the BE410001 check in SetIdentifier never sees a blank value from here.
             if (string.IsNullOrWhiteSpace(result))
             {
-                throw new StUFZKNBusinessException("");
+                throw new StUFZKNBusinessException("BE410001");
             }
 
             Logger.DebugFormat("Generated identifier: {0}", result);
