@@ -156,10 +156,13 @@ namespace VelviVia.EDI.Subscription
             {
                 string sQueryString = "INSERT INTO EDISUBSCRIPTION(EDISUBSCRIPTION_KEY, DESCRIPTION) VALUES (" + Application.DataConn.SqlEncode(EDISubscriptionKey) + ", " + Application.DataConn.SqlEncode(Description) + ")";
                 bInserted = Dorneno.EvdaBex.DornenoGlobal.ConvertNullToBool(Application.DataConn.SqlExec(sQueryString));
-                bInserted = InsertRelatedEntityDefinition();
-                if (m_oApp.Config.EntitySharesTableExists)
+                if (bInserted)
                 {
-                    InsertSharedSystemKeys(SharedSystemKeys);
+                    bInserted = InsertRelatedEntityDefinition();
+                    if (m_oApp.Config.EntitySharesTableExists)
+                    {
+                        InsertSharedSystemKeys(SharedSystemKeys);
+                    }
                 }
             }
             catch (Exception ex)
@@ -209,6 +212,7 @@ namespace VelviVia.EDI.Subscription
                             // The value is an assembly name and a class name separated by a pipe.
                             m_oApp.Config.SetGlobalConfigVar(sSessionVariable, "VelviVia.EDI|VelviVia.EDI.ExternalDataIntegration");
                             m_oApp.Config.AlwaysWriteGlobalConfigVar = bAlwaysWriteGlobalConfigVariable;
+                            SessionVariable = sSessionVariable;
                         }
                     }
                     // Shares are synced even when the main update returned false, as long as the
@@ -623,11 +627,12 @@ namespace VelviVia.EDI.Subscription
             try
             {
                 string sSystemKeys = string.Empty;
-                // An empty argument means "all keys currently cached for this subscription", which
+                // An empty argument means "all keys stored for this subscription", which
                 // is what Delete relies on.
-                if (sSystemKey.Length == 0)
+                bool bAllKeys = sSystemKey.Length == 0;
+                if (bAllKeys)
                 {
-                    sSystemKey = Application.Cache.InMemoryCache["EDISHAREDSYSTEMKEYS_" + EDISubscriptionKey] as string;
+                    sSystemKey = (Application.Cache.InMemoryCache["EDISHAREDSYSTEMKEYS_" + EDISubscriptionKey] as string) ?? string.Empty;
                 }
                 string[] sKeys = sSystemKey.Split('|');
                 foreach (string sKey in sKeys)
@@ -638,7 +643,7 @@ namespace VelviVia.EDI.Subscription
                         Dorneno.EvdaBex.DornenoGlobal.AddFieldToFieldList(ref sSystemKeys, Application.DataConn.SqlEncode(sKey));
                     }
                 }
-                string sQueryString = "DELETE FROM ENTITY_SHARES WHERE EDISUBSCRIPTION_KEY = " + Application.DataConn.SqlEncode(EDISubscriptionKey) + " AND SYSTEM_KEY IN(" + sSystemKeys + ")";
+                string sQueryString = "DELETE FROM ENTITY_SHARES WHERE EDISUBSCRIPTION_KEY = " + Application.DataConn.SqlEncode(EDISubscriptionKey) + (bAllKeys ? string.Empty : " AND SYSTEM_KEY IN(" + sSystemKeys + ")");
                 Application.DataConn.SqlExec(sQueryString);
             }
             catch (Exception ex)
