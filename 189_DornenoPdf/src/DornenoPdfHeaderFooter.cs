@@ -40,9 +40,10 @@ namespace Dorneno.Pdf
         /// <returns>Document</returns>
         public Document AddHeaderFooterToPDF(string sourcePath, string sHeaderText, string sFooterText)
         {
+            Document docPdf = null;
             try
             {
-                Document docPdf = new Document(sourcePath);
+                docPdf = new Document(sourcePath);
                 if (!string.IsNullOrEmpty(sHeaderText))
                 {
                     TextStamp textstampHeader = new TextStamp(sHeaderText);
@@ -96,6 +97,7 @@ namespace Dorneno.Pdf
                 // Out-of-memory is flagged globally, and every failure returns null instead of
                 // throwing.
                 if (ex is OutOfMemoryException) Error.OutOfMemory = true;
+                if (docPdf != null) docPdf.Dispose();
                 System.Diagnostics.Trace.Write(ex);
                 return null;
             }
