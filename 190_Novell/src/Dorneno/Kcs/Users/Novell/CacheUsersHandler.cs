@@ -61,7 +61,10 @@ namespace Dorneno.Kcs.Users.Novell
                     // An empty directory result stops the run before the delete step, so a failed
                     // or empty fetch never wipes the cache; the next run is still scheduled.
                     if (!userDtoList.Any())
+                    {
+                        await _bus.DeferLocal(AppConfigManager.GetScheduleTime(HandlerSettings.ScheduleTime), new CacheUsersRequest());
                         return;
+                    }
 
                     // remove all users with [id] not found in novell
                     DeleteNotPresentUsersInNovell(userDtoList);
@@ -216,9 +219,10 @@ namespace Dorneno.Kcs.Users.Novell
             {
                 if (HandlerSettings.AppSettings.Keys.Contains("CACHEUSERONSTARTUP"))
                 {
-                    // bool.Parse throws on values such as "1" or "0"; the caller's catch then
-                    // skips the run.
-                    if (!bool.Parse(HandlerSettings.AppSettings["CACHEUSERONSTARTUP"]))
+                    // "1" and "0" are read directly; other values go through bool.Parse, which
+                    // throws on unknown text, and the caller's catch then skips the run.
+                    string cacheOnStartup = HandlerSettings.AppSettings["CACHEUSERONSTARTUP"].Trim();
+                    if (cacheOnStartup == "0" || (cacheOnStartup != "1" && !bool.Parse(cacheOnStartup)))
                     {
                         //only cache if user is not already cached
                         JArray cacheUserId = null;
