@@ -320,7 +320,7 @@ namespace Dorneno.Kcs.Users.Novell
             userZipCodeFieldVariable.Value = "zipcode";
             userZipCodeFieldVariable.NamespaceFqdn = this.GetType().Namespace;
             userZipCodeFieldVariable.HelpContextKey = "HELP_USERHANDLERSNOVELL_USERZIPCODEFIELD";
-            userZipCodeFieldVariable.ValueType = ConfigurationValueType.Integer;
+            userZipCodeFieldVariable.ValueType = ConfigurationValueType.String;
             userZipCodeFieldVariable.LastChangedDate = DateTime.Now;
             userZipCodeFieldVariable.IsEncrypted = false;
             userZipCodeFieldVariable.IsSettingVisible = true;
@@ -336,7 +336,7 @@ namespace Dorneno.Kcs.Users.Novell
             userMemberOfFieldVariable.Value = "memberOf";
             userMemberOfFieldVariable.NamespaceFqdn = this.GetType().Namespace;
             userMemberOfFieldVariable.HelpContextKey = "HELP_USERHANDLERSNOVELL_USERMEMBEROFFIELD";
-            userMemberOfFieldVariable.ValueType = ConfigurationValueType.Integer;
+            userMemberOfFieldVariable.ValueType = ConfigurationValueType.String;
             userMemberOfFieldVariable.LastChangedDate = DateTime.Now;
             userMemberOfFieldVariable.IsEncrypted = false;
             userMemberOfFieldVariable.IsSettingVisible = true;
