@@ -83,7 +83,7 @@ namespace Dorneno.Kcs.Users.Novell
                     else
                     {
                         //replace Query statement from template 
-                        fullTextQuery = ParseQuery(fullTextQuery);
+                        fullTextQuery = EscapeLdapFilterValue(fullTextQuery, true);
 
                         if (stringCompareType == StringCompareType.Contains)
                         {
@@ -259,10 +259,9 @@ namespace Dorneno.Kcs.Users.Novell
                     var cnRg = new Regex(@"cn=(.+?),", RegexOptions.IgnoreCase);
                     while (allUserOfGroup.MoveNext())
                     {
-                        // Match.Value still holds "cn=" and the trailing comma, so both are
-                        // removed here. The Replace is case-sensitive even though the regex is
-                        // not, so only a lowercase "cn=" prefix is stripped.
-                        var member = cnRg.Match(allUserOfGroup.Current.ToString()).Value.Replace("cn=", string.Empty).TrimEnd(',');
+                        // The first capture group holds the value without the "cn=" prefix,
+                        // in any case, and without the trailing comma.
+                        var member = cnRg.Match(allUserOfGroup.Current.ToString()).Groups[1].Value;
 
                         if (!string.IsNullOrEmpty(member))
                         {
@@ -314,7 +313,7 @@ namespace Dorneno.Kcs.Users.Novell
                     }
                     else
                     {
-                        // Unlike the group search, the user query is escaped rather than
+                        // As in the group search, the user query is escaped rather than
                         // truncated. Asterisks the caller typed stay as wildcards, while
                         // parentheses, backslashes and NUL are escaped.
                         fullTextQuery = EscapeLdapFilterValue(fullTextQuery, true);
@@ -496,16 +495,16 @@ namespace Dorneno.Kcs.Users.Novell
                     }
                     else if (inputCriteria.Name.LastIndexOf("UserGroupName", StringComparison.OrdinalIgnoreCase) == 0)
                     {
-                        // The group search runs with the value of the first criterion in the list,
-                        // as a Contains search. The filter below then keeps only names equal to
-                        // that value, ignoring case.
-                        var resultUserGroup = FullTextUserGroupSearch(searchDto.StringCriteriaList[0].Value, StringCompareType.Contains);
+                        // The group search runs with the value of this criterion, as a Contains
+                        // search. The filter below then keeps only names equal to that value,
+                        // ignoring case.
+                        var resultUserGroup = FullTextUserGroupSearch(inputCriteria.Value, StringCompareType.Contains);
                         var comapreType = inputCriteria.CompareType;
 
                         if (resultUserGroup != null && resultUserGroup.Count > 0)
                         {
                               
-                            var exactUserGroup = resultUserGroup.Where(userGroup => string.Compare(userGroup.Name, searchDto.StringCriteriaList[0].Value, StringComparison.OrdinalIgnoreCase) == 0).ToList();
+                            var exactUserGroup = resultUserGroup.Where(userGroup => string.Compare(userGroup.Name, inputCriteria.Value, StringComparison.OrdinalIgnoreCase) == 0).ToList();
 
                             // When several groups share that exact name, only the members of the
                             // first are expanded.
@@ -687,17 +686,17 @@ namespace Dorneno.Kcs.Users.Novell
                     {
                         // Same extraction as the member list: "cn=Sales,ou=Groups,o=org" yields
                         // "Sales". A value with no cn match gives an empty name.
-                        var userGroupName = cnRg.Match(allUserOfGroup.Current.ToString()).Value;
+                        var userGroupName = cnRg.Match(allUserOfGroup.Current.ToString()).Groups[1].Value;
                         userGroupName = userGroupName.Replace("cn=", string.Empty);
                         userGroupName = userGroupName.TrimEnd(',');
 
                         // An empty name returns an empty list, because FullTextUserGroupSearch
                         // requires a non-empty query. A non-empty name is searched with Contains,
-                        // so "Sales" also returns "Sales EU", and every match is added.
+                        // and only groups whose name equals it, ignoring case, are added.
                         var resultUserGroupList = FullTextUserGroupSearch(userGroupName);
                         if (resultUserGroupList != null && resultUserGroupList.Count > 0)
                         {
-                            userGroupList.AddRange(resultUserGroupList);
+                            userGroupList.AddRange(resultUserGroupList.Where(userGroup => string.Compare(userGroup.Name, userGroupName, StringComparison.OrdinalIgnoreCase) == 0));
                         }
                     }
                 }
@@ -742,19 +741,21 @@ namespace Dorneno.Kcs.Users.Novell
                 _log.Debug("Initializing Novell Ldap connection...");
 
                 //init ldap connection
-                _novellLdapConnection = new KcsLdapConnection();
+                IKcsLdapConnection connection = new KcsLdapConnection();
 
                 // A non-numeric PORTNUMBER throws a FormatException here, before any connection
                 // attempt. A missing one converts to 0.
                 _log.Debug("Trying to connect Server: " + HandlerSettings.AppSettings["SERVERNAME"] + " and Port: " + Convert.ToInt32(HandlerSettings.AppSettings["PORTNUMBER"]));
 
                 //connect Ldap server with Ip and port number 
-                _novellLdapConnection.Connect(HandlerSettings.AppSettings["SERVERNAME"],
+                connection.Connect(HandlerSettings.AppSettings["SERVERNAME"],
                     Convert.ToInt32(HandlerSettings.AppSettings["PORTNUMBER"]));
 
                 //login ldap with given username and password
-                _novellLdapConnection.Bind(HandlerSettings.AppSettings["LOGINNAME"],
+                connection.Bind(HandlerSettings.AppSettings["LOGINNAME"],
                     HandlerSettings.AppSettings["PASSWORD"]);
+
+                _novellLdapConnection = connection;
 
                 _log.Debug("Novell Ldap connection is successfully!");
             }
