@@ -136,15 +136,14 @@ namespace Dorneno.Kcs.Organizations.Entities
                 //The KvkNumber field is used for storing the OIN number which is a string in CMS
                 //Functions There is some datamodel confusion as the RSI and OIN numbers are of type string and the KvkNumber is stored in a Decimal field in the DB
                 decimal convertedInt;
-                // The parse result is ignored: a null, empty or non-numeric KvkNumber leaves
-                // convertedInt at 0 and sends Identification 0 rather than null. A value such as
+                // A null, empty or non-numeric KvkNumber sends Identification null. A value such as
                 // "12345678" becomes 12345678.
-                decimal.TryParse(organization.KvkNumber, out convertedInt);                            
+                bool kvkParsed = decimal.TryParse(organization.KvkNumber, out convertedInt);                            
                 organizationDto = new OrganizationDto 
                 { 
                     Id = organization.Id,
                     Name = organization.Name,
-                    AdministeredOrganizationDto = new AdministeredOrganizationDto { Identification = convertedInt },
+                    AdministeredOrganizationDto = new AdministeredOrganizationDto { Identification = kvkParsed ? convertedInt : (decimal?)null },
                     PhoneNumber = organization.PhoneNumber,
                     FaxNumber = organization.FaxNumber,
                     EmailAddress = organization.EmailAddress,
