@@ -39,7 +39,7 @@ namespace Kcs.Areas.Tests
         {
             var settings = new Dorneno.Kcs.Prefill.SimOAuth.DefaultConfigurationSettings().GetSettingsList().ToList();
             settings.First(s => s.Name == "HANDLERENABLED").Value = "TRUE";
-            foreach (var setting in settings.Where(s => s.IsEncrypted && !string.IsNullOrEmpty(s.Value)))
+            foreach (var setting in settings.Where(s => s.IsEncrypted))
             {
                 setting.Value = Cryptographer.Encrypt(setting.Value);
             }

@@ -79,9 +79,9 @@ namespace Dorneno.Kcs.Prefill.SimOAuth
             clientSecret.Value = "";
             clientSecret.NamespaceFqdn = this.GetType().Namespace;
             clientSecret.HelpContextKey = "HELP_PREFILLHANDLERSSIMOAUTH_CLIENTSECRET_CONFIGURATION";
-            clientSecret.ValueType = ConfigurationValueType.STRING;
+            clientSecret.ValueType = ConfigurationValueType.Encrypted;
             clientSecret.LastChangedDate = System.DateTime.Now;
-            clientSecret.IsEncrypted = false;
+            clientSecret.IsEncrypted = true;
             clientSecret.IsSettingVisible = true;
             clientSecret.IsAdvanced = true;
             clientSecret.NameKey = "HANDLERSETTINGNAME_CLIENTSECRET";
@@ -111,7 +111,7 @@ namespace Dorneno.Kcs.Prefill.SimOAuth
             simFormEndpoint.Value = "http://forms.example/frontend/simform/kcs";
             simFormEndpoint.NamespaceFqdn = this.GetType().Namespace;
             simFormEndpoint.HelpContextKey = "HELP_PREFILLHANDLERSSIMOAUTH_SIMFORMENDPOINT_CONFIGURATION";
-            // The endpoints are stored encrypted, unlike the other settings here.
+            // The endpoints are stored encrypted, like the client secret.
             simFormEndpoint.ValueType = ConfigurationValueType.Encrypted;
             simFormEndpoint.LastChangedDate = System.DateTime.Now;
             simFormEndpoint.IsEncrypted = true;
