@@ -99,24 +99,24 @@ namespace Dorneno.Kcs.Prefill.SimOAuth
                 // The length is the UTF-8 byte count, not the character count.
                 request.ContentLength = bytedata.Length;
 
-                var stream = request.GetRequestStream();
-                stream.Write(bytedata, 0, bytedata.Length);
-                stream.Close();
+                using (var stream = request.GetRequestStream())
+                {
+                    stream.Write(bytedata, 0, bytedata.Length);
+                }
                 response = (HttpWebResponse)request.GetResponse();
                 using (StreamReader reader = new StreamReader((response.GetResponseStream())))
                 {
-                    // Only the first line is read, so the JSON response has to be on a single
-                    // line.
-                    string result = reader.ReadLine();
+                    // The whole response is read, so the JSON may span several lines.
+                    string result = reader.ReadToEnd();
                     JavaScriptSerializer serializer = new JavaScriptSerializer();
                     var dictionary = (Dictionary<string, object>)serializer.DeserializeObject(result);
                     if (dictionary != null && dictionary.Count > 0)
                     {
                         token = dictionary["access_token"].ToString();
-                        // For example, expires_in 3600 gives 3000. Convert.ToInt16 overflows above
-                        // 32767, and an expires_in below 600 gives a negative value, so every call
-                        // fetches again.
-                        expirySeconds = Convert.ToInt16(dictionary["expires_in"]) - 600;//substract 10 minutes form expiry duration to make it effective in real time.
+                        // For example, expires_in 3600 gives 3000. An expires_in of 600 or less is
+                        // used without the margin.
+                        int expiresIn = Convert.ToInt32(dictionary["expires_in"]);
+                        expirySeconds = expiresIn > 600 ? expiresIn - 600 : expiresIn;//substract 10 minutes form expiry duration to make it effective in real time.
                     }
                 }//using
             }//try
