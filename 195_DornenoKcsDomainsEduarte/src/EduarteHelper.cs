@@ -1037,7 +1037,7 @@ namespace Dorneno.Kcs.Domains.Eduarte
                 Id = studentId + "|" + absence.id,
                 StringRepresentation = absence.achternaam,
                 ObjectSource = "Dorneno.Kcs.Domains.Verzuim",
-                Type = "Relatie",
+                Type = "Verzuim",
                 FieldDataList = new List<DomainFieldDataDto>()
             };
 
