@@ -97,17 +97,22 @@ namespace Dorneno.Kcs.Domains.Eduarte
                 // The connection is opened per request under the caller's logon name.
                 VerbintenisConnection conn = new VerbintenisConnection(HandlerSettings.ApiUrl, message.LogOnName);
                 conn.InitConnection();
-                if (conn.ConnectClient != null)
+                try
                 {
-                    commitmentDto = EduarteHelper.FetchCommitment(conn, message.PartialDto.Id);
+                    if (conn.ConnectClient != null)
+                    {
+                        commitmentDto = EduarteHelper.FetchCommitment(conn, message.PartialDto.Id);
+                    }
+                    else
+                    {
+                        _logger.Error("Failed to initialize service connection!!!");
+                    }
                 }
-                else
+                finally
                 {
-                    _logger.Error("Failed to initialize service connection!!!");
+                    // The close runs on both branches and also when the helper throws.
+                    conn.CloseConnection();
                 }
-                // The close runs on both branches but is skipped if the helper throws, because
-                // there is no finally.
-                conn.CloseConnection();
 
             }
 
@@ -122,15 +127,21 @@ namespace Dorneno.Kcs.Domains.Eduarte
             {
                 VerbintenisConnection conn = new VerbintenisConnection(HandlerSettings.ApiUrl, message.LogOnName);
                 conn.InitConnection();
-                if (conn.ConnectClient != null)
+                try
                 {
-                    internshipDto = EduarteHelper.FetchInternship(conn, message.PartialDto.Id);
+                    if (conn.ConnectClient != null)
+                    {
+                        internshipDto = EduarteHelper.FetchInternship(conn, message.PartialDto.Id);
+                    }
+                    else
+                    {
+                        _logger.Error("Failed to initialize service connection!!!");
+                    }
                 }
-                else
+                finally
                 {
-                    _logger.Error("Failed to initialize service connection!!!");
+                    conn.CloseConnection();
                 }
-                conn.CloseConnection();
 
             }
 
@@ -144,15 +155,21 @@ namespace Dorneno.Kcs.Domains.Eduarte
             {
                 VerbintenisConnection conn = new VerbintenisConnection(HandlerSettings.ApiUrl, message.LogOnName);
                 conn.InitConnection();
-                if (conn.ConnectClient != null)
+                try
                 {
-                    intakeDto = EduarteHelper.FetchIntake(conn, message.PartialDto.Id);
+                    if (conn.ConnectClient != null)
+                    {
+                        intakeDto = EduarteHelper.FetchIntake(conn, message.PartialDto.Id);
+                    }
+                    else
+                    {
+                        _logger.Error("Failed to initialize service connection!!!");
+                    }
                 }
-                else
+                finally
                 {
-                    _logger.Error("Failed to initialize service connection!!!");
+                    conn.CloseConnection();
                 }
-                conn.CloseConnection();
             }
 
             return intakeDto;
@@ -169,15 +186,21 @@ namespace Dorneno.Kcs.Domains.Eduarte
             {
                 DeelnemerConnection conn = new DeelnemerConnection(HandlerSettings.ApiUrl, message.LogOnName);
                 conn.InitConnection();
-                if (conn.ConnectClient != null)
+                try
                 {
-                    absenceDto = EduarteHelper.FetchAbsence(conn, message.PartialDto.Id);
+                    if (conn.ConnectClient != null)
+                    {
+                        absenceDto = EduarteHelper.FetchAbsence(conn, message.PartialDto.Id);
+                    }
+                    else
+                    {
+                        _logger.Error("Failed to initialize service connection!!!");
+                    }
                 }
-                else
+                finally
                 {
-                    _logger.Error("Failed to initialize service connection!!!");
+                    conn.CloseConnection();
                 }
-                conn.CloseConnection();
             }
 
             return absenceDto;
@@ -191,15 +214,21 @@ namespace Dorneno.Kcs.Domains.Eduarte
             {
                 DeelnemerConnection conn = new DeelnemerConnection(HandlerSettings.ApiUrl, message.LogOnName);
                 conn.InitConnection();
-                if (conn.ConnectClient != null)
+                try
                 {
-                    relativeDto = EduarteHelper.FetchRelative(conn, message.PartialDto.Id);
+                    if (conn.ConnectClient != null)
+                    {
+                        relativeDto = EduarteHelper.FetchRelative(conn, message.PartialDto.Id);
+                    }
+                    else
+                    {
+                        _logger.Error("Failed to initialize service connection!!!");
+                    }
                 }
-                else
+                finally
                 {
-                    _logger.Error("Failed to initialize service connection!!!");
+                    conn.CloseConnection();
                 }
-                conn.CloseConnection();
             }
 
             return relativeDto;
