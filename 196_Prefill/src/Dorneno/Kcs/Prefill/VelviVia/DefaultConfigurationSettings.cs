@@ -51,8 +51,8 @@ namespace Dorneno.Kcs.Prefill.VelviVia
             setting.Name = "CONNECTRELAYURL";
             setting.Value = "";
             setting.NamespaceFqdn = this.GetType().Namespace;
-            // This entry uses a different help context key from the other entries.
-            setting.HelpContextKey = "HELP_CASEHANDLERSVELVIVIA_CONFIGURATION";
+            // This entry uses the same help context key as this handler's other entries.
+            setting.HelpContextKey = "HELP_PREFILLHANDLERSVELVIVIA_CONFIGURATION";
             setting.ValueType = ConfigurationValueType.Url;
             setting.LastChangedDate = System.DateTime.Now;
             // URL settings and the password are stored encrypted. The system code, the flags and
