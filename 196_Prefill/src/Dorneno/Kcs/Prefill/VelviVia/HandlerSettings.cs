@@ -165,7 +165,7 @@ namespace Dorneno.Kcs.Prefill.VelviVia
                 LoggingLevel value = LoggingLevel.None;
                 try
                 {
-                    value = (LoggingLevel)Convert.ToInt32(AppSettings["LoggingLevel"]);
+                    value = (LoggingLevel)Convert.ToInt32(AppSettings["LOGGINGLEVEL"]);
                 }
                 catch { }
 
