@@ -204,6 +204,7 @@ namespace Quill.NET
         }
         protected override void OnPreRender(EventArgs e)
         {
+            base.OnPreRender(e);
             // Must run before the markup is built, because the toolbar order below depends on the
             // resolved location.
             SetToolbarLocationFromStyle();
