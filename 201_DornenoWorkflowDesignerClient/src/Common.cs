@@ -196,6 +196,7 @@ namespace Dorneno.Workflow.Designer.Client
                     ServiceProxy.LoadConditionsForAutomaticDecisionAsync(string.Empty, WFDecisionLink, sSenderId);
                     return KeepData;
                 }
+                return null;
             }
 
             // Without a link or an item key there is nothing to load. The caller still gets one
