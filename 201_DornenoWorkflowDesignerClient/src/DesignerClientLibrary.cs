@@ -46,8 +46,10 @@ namespace Dorneno.Workflow.Designer.Client
                     break;
                 }
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                Common.SendLogToServer(ex);
+            }
             // The timer keeps ticking while actions remain; an action that dispatches again during
             // its own call keeps it alive.
             if (m_pendingActions.Count == 0)
@@ -224,6 +226,7 @@ namespace Dorneno.Workflow.Designer.Client
                 {
                     // The same result object is shared; its SenderId is overwritten per caller, so
                     // each callback sees its own id only during its call.
+                    m_dicRequests.Remove(kvp.Key);
                     SetUserSenderId(result, kvp.Key);
                     Call(kvp.Value, result);
                 }
