@@ -3,6 +3,7 @@ using Dorneno.Zgw.Base.Services;
 using Dorneno.Zgw.Common;
 using Microsoft.Web.Http;
 using System.Collections.Generic;
+using System.Threading;
 
 namespace Dorneno.Zgw.Brc.Services
 {
@@ -11,7 +12,8 @@ namespace Dorneno.Zgw.Brc.Services
         public Dictionary<string, string> zgwUriDict = new Dictionary<string, string>();
 
         public virtual App App { get; set; }
-        public static ApiVersion RequestedVersion { get; private set; }
+        private static readonly AsyncLocal<ApiVersion> requestedVersion = new AsyncLocal<ApiVersion>();
+        public static ApiVersion RequestedVersion { get { return requestedVersion.Value; } private set { requestedVersion.Value = value; } }
 
         public virtual void InitServiceFromController(Dorneno.Zgw.Base.ServiceContext serviceContext)
         {
