@@ -83,7 +83,7 @@ namespace Dorneno.Kcs.SocialMedia.Coordinator
 
         private async Task SendReassignMessageResponse(Dorneno.Kcs.Core.Messages.Message message, ActionResult result)
         {
-            ReassignMessageResponse response = new ReassignMessageResponse();
+            ReassignMessageResponse response = new ReassignMessageResponse().InstantiateFrom<Message, ReassignMessageResponse>(message);
             response.Handler = this.GetType().FullName;
             // The response carries the correlation id of the message being handled, so this must
             // run inside a Rebus handler context.
@@ -91,9 +91,9 @@ namespace Dorneno.Kcs.SocialMedia.Coordinator
             response.SessionId = message.SessionId;
             response.UniqueId = message.UniqueId;
             response.Result = result;
-            // The response is sent as the copy built by InstantiateFrom, not the object filled in
+            // The response is sent as the copy built by InstantiateFrom, with the fields filled in
             // above.
-            ReassignMessageResponse rsponse = response.InstantiateFrom<Message, ReassignMessageResponse>(message);
+            ReassignMessageResponse rsponse = response;
 
             // A response is sent only when FromHandler is empty; requests that name a handler get
             // no reply from here.
