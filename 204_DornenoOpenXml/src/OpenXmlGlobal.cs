@@ -120,8 +120,8 @@ namespace Dorneno.OpenXml
         /// </summary>
         public static void CopyStream(Stream strInput, Stream strOutput)
         {
-            // Errors are traced and swallowed, so a failed copy can leave partial output without
-            // telling the caller.
+            // Errors are traced and then passed on to the caller, so a failed copy that leaves
+            // partial output is reported.
             try
             {
                 byte[] buffer = new byte[1024];
@@ -138,6 +138,7 @@ namespace Dorneno.OpenXml
             catch (Exception e)
             {
                 Trace.WriteLine(e);
+                throw;
             }
         }
 
