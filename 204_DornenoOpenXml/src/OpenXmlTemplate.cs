@@ -151,7 +151,7 @@ namespace Dorneno.OpenXml
                   // whose page numbering restarts at 1, and footnote references get fresh ids.
                   newData = AddSectionBreak(PageBreakBefore(newData));
                   CloneFootnotes(wpd, originalFootnotesList, newData);
-                  newBody.Add(newData.Elements());
+                  AppendBody(newBody, newData);
                 }
                 // Once a NEXT was seen, the fresh copy of the template is filled at once with the
                 // current row, because this row ended the previous body and must start the next
@@ -172,7 +172,16 @@ namespace Dorneno.OpenXml
             if (AddNextRowInSameBody)
             {
               newData = ReplaceBodyFields(newData, null);
-              newBody.Add(newData);
+              if (!newBody.HasElements)
+              {
+                newBody.Add(newData);
+              }
+              else
+              {
+                newData = AddSectionBreak(PageBreakBefore(newData));
+                CloneFootnotes(wpd, originalFootnotesList, newData);
+                AppendBody(newBody, newData);
+              }
             }
             // Headers and footers are filled only from the first row.
             drData = aDr[0];
@@ -324,6 +333,22 @@ namespace Dorneno.OpenXml
     }
 
     /// <summary>
+    /// Adds the elements of a filled body to the document's body; the body's last sectPr first
+    /// moves into a paragraph of its own, as in AppendPage, so only the last one stays at body level.
+    /// </summary>
+    private void AppendBody(XElement document, XElement newData)
+    {
+      var body = document.Element(w + "body");
+      var sectPr = body.Elements(w + "sectPr").LastOrDefault();
+      if (sectPr != null)
+      {
+        sectPr.Remove();
+        body.Add(new XElement(w + "p", new XElement(w + "pPr", sectPr)));
+      }
+      body.Add(newData.Elements());
+    }
+
+    /// <summary>
     /// Only the first pPr anywhere in the body gets the page break; a body without any pPr gets
     /// none.
     /// </summary>
@@ -405,7 +430,9 @@ namespace Dorneno.OpenXml
             sw.Write(bufferString);
             sw.BaseStream.SetLength(sw.Encoding.GetBytes(bufferString).Length);
           }
-
+        }
+        if (m_wpdMergeFile != null)
+        {
           m_wpdMergeFile.Dispose();
         }
         m_wpdMergeFile = null;
@@ -431,7 +458,7 @@ namespace Dorneno.OpenXml
           // Only body text is scanned; QR markers in headers and footers stay as text.
           if (!string.IsNullOrEmpty(s) && s.StartsWith(QRPREFIX))
           {
-            var asVal = s.Split('|');
+            var asVal = s.Split(new char[] { '|' }, 3);
             if (asVal.Length >= 3)
             {
               Dorneno.OpenXml.QR.ImageElement.CreateImageElement(wpd.MainDocumentPart, asVal[2], asVal[1], txt);
@@ -549,13 +576,12 @@ namespace Dorneno.OpenXml
                 {
                   if (el.Name == w_fldSimple)
                   {
-                    // The new run keeps the formatting of the field's first run; a fldSimple
-                    // without a run throws and the whole pass returns null.
-                    XElement run = new XElement(w + "r", el.Element(w + "r").Element(w + "rPr"));
+                    // The new run keeps the formatting of the field's first run, if it has one.
+                    XElement run = new XElement(w + "r", el.Element(w + "r") != null ? el.Element(w + "r").Element(w + "rPr") : null);
                     string sFieldName = ExtractFieldName(el.Attribute(w_instr).Value);
-                    // With no row, every field is emptied; with a row, fields not among its
-                    // columns keep their field markup.
-                    if (drData != null && !drData.Table.Columns.Contains(sFieldName))
+                    // With no row, every merge field is emptied; fields that name no merge field,
+                    // and with a row, fields not among its columns keep their field markup.
+                    if (sFieldName.Length == 0 || (drData != null && !drData.Table.Columns.Contains(sFieldName)))
                     {
                       x.Add(el); // Leave the fldSimple as is when not it is present in the dataset
                     }
@@ -567,7 +593,8 @@ namespace Dorneno.OpenXml
                   }
                   else if (el.Name == w + "r" && el.Elements().Count() > 1)
                   {
-                    var tbxElements = el.Descendants(w + "txbxContent");
+                    var elCopy = new XElement(el);
+                    var tbxElements = elCopy.Descendants(w + "txbxContent");
                     // Text boxes are handled from last to first because each container is cleared
                     // and refilled while the deferred list is being read.
                     for (int iTxBx = tbxElements.Count() - 1; iTxBx >= 0; iTxBx--)
@@ -577,7 +604,7 @@ namespace Dorneno.OpenXml
                       xeContainer.RemoveNodes();
                       xeContainer.Add(ReplaceSimpleFields(xeContent, drData));
                     }
-                    x.Add(el);
+                    x.Add(elCopy);
                   }
                   else
                   {
@@ -622,7 +649,7 @@ namespace Dorneno.OpenXml
       catch (Exception e)
       {
         Trace.Write(e);
-        return null;
+        throw;
       }
     }
 
@@ -644,11 +671,11 @@ namespace Dorneno.OpenXml
             {
               sVal = drData[sFieldName].ToString();
             }
-            if (sVal.IndexOf("%LF%") >= 0 && ! sFieldName.StartsWith("QR"))
+            if (sVal.IndexOf("%LF%") >= 0 && ! sFieldName.StartsWith("QR") && ! new[] { "QRS", "QRREF", "QRVCARD", "QRPARENTREF" }.Contains(sFieldName.Split('_').Last()))
             {
               // Character 1 works as a split marker, turning "%CR%%LF%" and "%LF%" into w:br
               // elements between text pieces. Example: "A%LF%B" gives t "A", br, t "B". Fields
-              // whose names start with "QR" keep the markers.
+              // whose names start with "QR" or end with a QR suffix keep the markers.
               char nextLine = Convert.ToChar(1);
               sVal = sVal.Replace("%CR%%LF%", nextLine.ToString()).Replace("%LF%", nextLine.ToString());
               string[] aVal = sVal.Split(nextLine);
@@ -754,9 +781,8 @@ namespace Dorneno.OpenXml
       // </Paragraph>
       if (IsNextField(sFieldText))
       {
-        // Sets the split-name flag as well, so a NEXT makes the following text count as a field
-        // name.
-        m_bMergeField = true;
+        // Clears the split-name flag, so the text after a NEXT is not taken as a field name.
+        m_bMergeField = false;
         return sFieldText;
       }
       if (sFieldText.StartsWith("MERGEFIELD"))
@@ -815,7 +841,7 @@ namespace Dorneno.OpenXml
           pgNbr = matchedPgNbr.First();
           if (pgNbr != null)
           {
-            pgNbr.Attribute(w + "start").SetValue("1");
+            pgNbr.SetAttributeValue(w + "start", "1");
           }
         }
         else
