@@ -47,6 +47,7 @@ namespace Dorneno.OpenXml.QR
                 // The relationship id given here must match the Blip Embed below, or the picture
                 // points at no image data.
                 ImagePart img = mainpart.AddNewPart<ImagePart>("image/png", sRelationShipID);
+                using (oBMP)
                 using (BinaryWriter writer = new BinaryWriter(img.GetStream()))
                 {
                     oBMP.Save(writer.BaseStream, ImageFormat.Png);
@@ -81,9 +82,11 @@ namespace Dorneno.OpenXml.QR
                     RightEdge = 0L,
                     BottomEdge = 0L
                 };
+                uint nDocPrId = mainpart.Document.Descendants<Wdl.DocProperties>()
+                    .Select(d => d.Id != null ? d.Id.Value : 0U).DefaultIfEmpty(0U).Max() + 1U;
                 var docPr = new Wdl.DocProperties()
                 {
-                    Id = (UInt32Value)1U,
+                    Id = (UInt32Value)nDocPrId,
                     Name = sRelationShipID + " image",
                     Description = GraphicDataUri
                 };
@@ -128,13 +131,12 @@ namespace Dorneno.OpenXml.QR
                 Run oR = new Run(element);
 
                 Paragraph objPr = new Paragraph(oR);
-                // The Text sits in a Run inside a Paragraph, so the grandparent is the element
-                // that holds that paragraph; it is read before the Text is removed.
-                OpenXmlElement parent = TextBlock.Parent.Parent;
+                // The Text sits in a Run inside a Paragraph; that paragraph is read before the Text
+                // is removed.
+                Paragraph paragraph = TextBlock.Ancestors<Paragraph>().First();
                 TextBlock.Remove();
-                // The new image paragraph goes at the end of that container, not where the
-                // placeholder text stood.
-                parent.Append(objPr);
+                // The new image paragraph follows the paragraph where the placeholder text stood.
+                paragraph.InsertAfterSelf(objPr);
 
 
                 #endregion
