@@ -37,16 +37,16 @@ namespace Dorneno.OpenXml.QR
             {
                 using (var wordprocessingDocument = WordprocessingDocument.Open(sOutputFile, true))
                 {
-                    var oBitmap = QRCode.GenerateQRCode(m_qrMetaData.ItemKey);
+                    using (var oBitmap = QRCode.GenerateQRCode(m_qrMetaData.ItemKey))
                     // A null bitmap returns false but leaves the copied, unfilled template in the
                     // output file.
                     if (oBitmap != null)
                     {
-                        // Both results are ignored, so true is returned even when the picture or
-                        // the fields could not be filled.
-                        InsertQRCode(wordprocessingDocument, "QRCode", oBitmap);
-                        InsertMetaData(wordprocessingDocument);
-                        return true;
+                        // Both steps always run; false is returned when the picture or the fields
+                        // could not be filled.
+                        bool bQrCode = InsertQRCode(wordprocessingDocument, "QRCode", oBitmap);
+                        bool bMetaData = InsertMetaData(wordprocessingDocument);
+                        return bQrCode && bMetaData;
                     }
                 }
             }
