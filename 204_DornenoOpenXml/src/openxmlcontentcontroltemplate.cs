@@ -398,6 +398,7 @@ namespace Dorneno.OpenXml
                 // Properties passed by the caller are written last, so they override values
                 // synchronized during Merge.
                 SetCustomProperties(sOutputFile, htCustomProperties);
+                bResult = true;
             }
             catch (Exception oException)
             {
@@ -608,8 +609,12 @@ namespace Dorneno.OpenXml
         private static Dictionary<string, Run> GetAllPlaceholderTextRuns(WordprocessingDocument wpdDocument)
         {
             Dictionary<string, Run> placeholderTextRuns = new Dictionary<string, Run>();
-            // This requires a glossary part; a document without one throws here, and the
-            // surrounding catch in Merge then aborts the whole merge.
+            // A document without a glossary part has no placeholder runs, so an empty mapping
+            // is returned.
+            if (wpdDocument.MainDocumentPart.GlossaryDocumentPart == null)
+            {
+                return placeholderTextRuns;
+            }
             List<DocPartBody> docPartBodies = wpdDocument.MainDocumentPart.GlossaryDocumentPart.GlossaryDocument.Descendants<DocPartBody>().ToList();
             foreach (var docPartBody in docPartBodies)
             {
@@ -736,7 +741,7 @@ namespace Dorneno.OpenXml
                         // The showingPlcHdr flag is kept only when a placeholder run was actually
                         // inserted. Otherwise it is removed, so Word shows the merged text and not
                         // placeholder styling.
-                        if (!TryAddPlaceholderTextRun(sdtElement, placeholderTextRun))
+                        if (!string.IsNullOrEmpty(sValue) || !TryAddPlaceholderTextRun(sdtElement, placeholderTextRun))
                         {
                             showingPlaceholder.Remove();
                         }
@@ -915,9 +920,14 @@ namespace Dorneno.OpenXml
                 Paragraph newParagraph = new Paragraph();
                 CopyParagraphProperties(newParagraph, paragraphSample);
                 Run newRun = null;
-                // MultiLine is appended to the properties each time this runs, so merging the same
-                // control repeatedly adds repeated text elements.
+                // Any existing text definition is replaced by a multi-line one, so the properties
+                // hold a single text element.
                 SdtContentText sdtContentText = new SdtContentText() { MultiLine = true };
+                SdtContentText existingContentText = sdtElement.SdtProperties.GetFirstChild<SdtContentText>();
+                if (existingContentText != null)
+                {
+                    existingContentText.Remove();
+                }
                 Run sampleBreak = null;
                 Paragraph newParagraphTableCell = new Paragraph();
                 // The block and cell cases both use this paragraph, which also carries the sample
@@ -1473,6 +1483,10 @@ namespace Dorneno.OpenXml
             catch (Exception)
             {
                 // Since the tempfile may already exist but with 0 length then try creating a new template file with FileFormat.Template.
+                if (File.Exists(sFile) && new FileInfo(sFile).Length > 0)
+                {
+                    throw;
+                }
                 using (var document = WordprocessingDocument.Create(sFile, DocumentFormat.OpenXml.WordprocessingDocumentType.Template, true))
                 {
                     MainDocumentPart mdp = document.AddMainDocumentPart();
