@@ -29,11 +29,11 @@ namespace Dorneno.Join.Management.Controllers
             {
                 try
                 {
-                    // The mapped id is not used; the walk below starts from the original value.
+                    // The case type id is mapped to the configured root book key before the walk.
                     if(string.Compare(id, "casetype", true) == 0)
                         id = App.Config.ZtcRootBookKey;
 
-                    GetEntitiesInternal(root, lstEntity);
+                    GetEntitiesInternal(id, lstEntity);
                 }
                 catch (Exception ex)
                 {
