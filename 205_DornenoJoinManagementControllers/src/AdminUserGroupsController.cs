@@ -140,6 +140,10 @@ namespace Dorneno.Join.Management.Controllers
       {
         List<Privilege> lstUserPrivileges = GetUserGroupPrivileges(id);
         StartSqlRecording("SaveUserGroupPrivileges");
+        if (lstUserPrivileges == null || lstUserPrivileges.Count == 0)
+        {
+          return BadRequest();
+        }
 
         var lstListPrivilege = new List<Privilege>();
         foreach (var pOld in lstUserPrivileges)
@@ -262,6 +266,10 @@ namespace Dorneno.Join.Management.Controllers
       catch (Exception ex)
       {
         Trace.WriteLine(ex);
+      }
+      finally
+      {
+        StopSqlRecording();
       }
       return objReturn;
     }
