@@ -146,6 +146,10 @@ namespace Dorneno.Join.Management.Controllers
       try
       {
         List<Privilege> lstUserPrivileges = GetUserPrivileges(id);
+        if (lstUserPrivileges.Count == 0)
+        {
+          return BadRequest();
+        }
 
         StartSqlRecording("SaveUserPrivileges");
 
@@ -256,6 +260,10 @@ namespace Dorneno.Join.Management.Controllers
       {
         Trace.WriteLine(ex);
         return InternalServerError();
+      }
+      finally
+      {
+        StopSqlRecording();
       }
       return Ok();
     }
