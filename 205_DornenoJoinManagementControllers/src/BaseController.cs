@@ -15,15 +15,15 @@ namespace Dorneno.Join.Management.Controllers
     public class BaseController : ApiController
     {
         /// <summary>
-        /// Shared static labels for the right columns, filled by LoadResources; they stay empty
-        /// until it runs and hold the language of the last request that loaded them.
+        /// Per-thread static labels for the right columns, filled by LoadResources; they hold the
+        /// language of the last request on that thread that loaded them.
         /// </summary>
-        internal static string NoAccessDescription = string.Empty;
-        internal static string CreateDescription = string.Empty;
-        internal static string ReadDescription = string.Empty;
-        internal static string DeleteDescription = string.Empty;
-        internal static string UpdateDescription = string.Empty;
-        internal static string HandleDescription = string.Empty;
+        [ThreadStatic] internal static string NoAccessDescription = string.Empty;
+        [ThreadStatic] internal static string CreateDescription = string.Empty;
+        [ThreadStatic] internal static string ReadDescription = string.Empty;
+        [ThreadStatic] internal static string DeleteDescription = string.Empty;
+        [ThreadStatic] internal static string UpdateDescription = string.Empty;
+        [ThreadStatic] internal static string HandleDescription = string.Empty;
 
         private bool m_bRecordSqlForUnitTesting;
         private App m_App;
@@ -55,8 +55,7 @@ namespace Dorneno.Join.Management.Controllers
             }
         }
         /// <summary>
-        /// Overwrites the static labels, so concurrent requests in different languages can see each
-        /// other's text.
+        /// Overwrites the current thread's static labels with text in the request language.
         /// </summary>
         internal void LoadResources()
         {
