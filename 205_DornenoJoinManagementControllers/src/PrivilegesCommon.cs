@@ -229,6 +229,7 @@ namespace Dorneno.Join.Management.Controllers
             // "Priv_EN_BULK".
             string sCacheKey = string.Format("Priv_{0}_{1}", app.User.Language, sCategoryKey);
 
+            lock (m_dicResourceCache)
             if (!m_dicResourceCache.ContainsKey(sCacheKey))
             {
                 string sResKey = "USERRIGHT_{0}";
@@ -256,6 +257,7 @@ namespace Dorneno.Join.Management.Controllers
                 }
             }
 
+            lock (m_dicResourceCache)
             if (m_dicResourceCache.ContainsKey(sCacheKey))
             {
                 return m_dicResourceCache[sCacheKey];
