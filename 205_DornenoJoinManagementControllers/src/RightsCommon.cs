@@ -72,7 +72,7 @@ namespace Dorneno.Join.Management.Controllers
                             if (bUseHandlerRights)
                             {
                                 App.Cache.Rights.CacheAllBookHandlerRights(sItemKey);
-                                DornenoRights.HandleRights iRight = App.Cache.Rights.BookHandlerRights[sUserId];
+                                DornenoRights.HandleRights iRight = isUserGroup ? App.Cache.Rights.BookHandlerRights[sUserGroupId, true] : App.Cache.Rights.BookHandlerRights[sUserId];
                                 iHandleRights = (int)iRight;
                                 // The deletion-handler flag is removed, so only the other handler
                                 // flags decide the Handle value.
