@@ -42,8 +42,8 @@ namespace Dorneno.ManagementReports
                 }
 
             }
-            // Null input reaches this line and throws, since Trim is called on it.
-            return sDepartment.Trim();
+            // Null input reaches this line and yields an empty string.
+            return sDepartment == null ? string.Empty : sDepartment.Trim();
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace Dorneno.ManagementReports
                 }
 
             }
-            return sDepartment.Trim();
+            return sDepartment == null ? "Not properly registered" : sDepartment.Trim();
         }
         /// <summary>
         /// Fills the first textbox found anywhere under the report by name, joining the extra text
