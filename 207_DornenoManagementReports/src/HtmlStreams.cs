@@ -37,6 +37,7 @@ namespace Dorneno.ManagementReports
                     if (stream.sMimeType.ToUpperInvariant().Contains("IMAGE"))
                     {
                         var imageFileName = stream.sName + "." + stream.sExtension;
+                        File.Delete(DornenoGlobal.AssemblePath(rootFolderName, imageFileName));
                         WriteToFile(stream.ToArray(), DornenoGlobal.AssemblePath(rootFolderName, imageFileName));
                         outputImageFiles.Add(imageFileName);
                     }
@@ -47,6 +48,7 @@ namespace Dorneno.ManagementReports
                 }
                 catch
                 {
+                    throw;
                 }
             }
             if (outputImageFiles.Any())
@@ -67,6 +69,7 @@ namespace Dorneno.ManagementReports
             }
             catch
             {
+                throw;
             }
             finally
             {
@@ -95,6 +98,7 @@ namespace Dorneno.ManagementReports
             }
             catch
             {
+                throw;
             }
         }
 
