@@ -252,6 +252,14 @@ namespace Dorneno.ManagementReports
             catch (Exception ex)
             {
                 Trace.Write(ex);
+                try
+                {
+                    WriteTxtFile(m_App.LoadString("MISMATCH_IN_NAMERANGE"), 0, Path.ChangeExtension(DornenoGlobal.AssemblePath(m_Root, sFileNameWithoutExtension), ".txt"));
+                }
+                catch (Exception exStatus)
+                {
+                    Trace.Write(exStatus);
+                }
             }
             finally
             {
@@ -276,12 +284,16 @@ namespace Dorneno.ManagementReports
                 {
                     sExtension = ".html";
                 }
+                else if (OutputFormat == ManagementReportOutputFormat.MHtml)
+                {
+                    sExtension = "." + result.Extension;
+                }
                 else
                 {
                     sExtension = ".pdf";
                 }
                 string[] split = ReportFileName.Split('.');
-                // Only PDF and MHtml take this path, so both get a .pdf extension.
+                // Only PDF and MHtml take this path; each gets its own rendered extension.
                 string fileName = Path.ChangeExtension(DornenoGlobal.AssemblePath(m_Root, sFileNameWithoutExtension), sExtension);
                 if (File.Exists(fileName))
                 {
