@@ -35,12 +35,12 @@ namespace Dorneno.ManagementReports
             try
             {
                 // Document dates end before EndDate plus one day, so the whole end day is
-                // included; intake dates end at EndDate plus 12 hours.
+                // included; intake dates end at EndDate plus one day as well.
                 string szSqlString = "SELECT " + Report.App.Item.ItemFields +
                 " FROM ITEM WHERE IT_PARENT_KEY IN (" + sCaseTypeBookKeys
                                     + ") AND ITEMTYPE_KEY = 'FOLDER' AND ITEM_DELETED IS NULL AND "
                                     + "((DOCUMENT_DATE >= " + Report.App.DataConn.SqlEncode(Report.StartDate) + " AND DOCUMENT_DATE < " + Report.App.DataConn.SqlEncode(Report.EndDate.AddDays(1)) + ") OR "
-                                    + "(DATE5 >= " + Report.App.DataConn.SqlEncode(Report.StartDate) + " AND DATE5 < " + Report.App.DataConn.SqlEncode(Report.EndDate.AddHours(12)) + "))";
+                                    + "(DATE5 >= " + Report.App.DataConn.SqlEncode(Report.StartDate) + " AND DATE5 < " + Report.App.DataConn.SqlEncode(Report.EndDate.AddDays(1)) + "))";
 
                 m_dsRawData = new DataSet();
                 
