@@ -261,12 +261,12 @@ namespace Dorneno.ManagementReports.ReportParts.Department
             {
                 double iOnePercent = iTotalNumberOfDays / 100.0;
                 // This is the share of the period still left. For a 20-day period with 10 days
-                // left, one percent is 0.2 days, so 10 / 0.2 = 50. Because 50 is below 75, the
-                // case lands in the 0-75% band. If start equals target, both spans are 0 and 0/0
-                // is NaN. NaN >= 75 is false, so such a case counts as 0-75%.
+                // left, one percent is 0.2 days, so 10 / 0.2 = 50. The share used is 100 - 50 = 50,
+                // below 75, so the case lands in the 0-75% band. If start equals target, both spans
+                // are 0 and 0/0 is NaN. NaN >= 75 is false, so such a case counts as 0-75%.
                 double iPercentageLeft = iRealNumberOfDays / iOnePercent;
 
-                if (iPercentageLeft >= 75)
+                if (100 - iPercentageLeft >= 75)
                 {
                     m_iBetween75100[sDepartment] = m_iBetween75100[sDepartment] + 1;
                 }
