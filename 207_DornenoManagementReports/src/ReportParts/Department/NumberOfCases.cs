@@ -56,7 +56,7 @@ namespace Dorneno.ManagementReports.ReportParts.Department
                             //ONLY processed within requested period
                             m_dlistProcessed[department] = m_dlistProcessed[department] + 1;
                         }
-                        else
+                        else if (dtDate2 >= Report.StartDate && dtDate2 < Report.EndDate.AddDays(1))
                             m_dlistStarted[department] = m_dlistStarted[department] + 1;
                     }
                     // This returns false when the table is missing or empty, in which case
