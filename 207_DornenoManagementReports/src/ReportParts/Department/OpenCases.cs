@@ -237,11 +237,11 @@ namespace Dorneno.ManagementReports.ReportParts.Department
             {
                 double iOnePercent = iTotalNumberOfDays / 100.0;
                 // This is the share of the period left as of today. With start 1st, target 21st
-                // and today 6th, 15 of 20 days are left, giving 75. Because the test is >= 75,
-                // that case counts as 75-100%.
+                // and today 6th, 15 of 20 days are left, giving 75, so 25 is used. A case counts
+                // as 75-100% once at least 75 of the period is used.
                 double iPercentageLeft = iRealNumberOfDays / iOnePercent;
 
-                if (iPercentageLeft >= 75)
+                if (100.0 - iPercentageLeft >= 75)
                 {
                     m_iBetween75100[sDepartment] = m_iBetween75100[sDepartment] + 1;
                 }
