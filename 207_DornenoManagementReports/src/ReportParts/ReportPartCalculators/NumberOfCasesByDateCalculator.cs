@@ -44,6 +44,12 @@ namespace Dorneno.ManagementReports.ReportParts.ReportPartCalculators
                 return;
             }
 
+            // A processed case started and processed outside the period is not counted at all.
+            if (blnProcessed && (dtStarted < Report.StartDate || dtStarted >= Report.EndDate.AddDays(1)) && (dtProcessed < Report.StartDate || dtProcessed > Report.EndDate))
+            {
+                return;
+            }
+
             // A processed case is placed by its processing date when that date falls inside the
             // period; otherwise by its start date.
             if (blnProcessed && (dtProcessed >= Report.StartDate) && (dtProcessed <= Report.EndDate))
@@ -63,10 +69,9 @@ namespace Dorneno.ManagementReports.ReportParts.ReportPartCalculators
             if (blnProcessed && ((dtStarted >= Report.StartDate) && (dtStarted <= Report.EndDate)) && (dtProcessed >= Report.StartDate) && (dtProcessed <= Report.EndDate))
             {
                 m_dlistProcessed[key] = m_dlistProcessed[key] + 1;
-                // Only the month number is compared: with weekly buckets, a case started and
-                // processed in the same month but in different weeks is counted as started in the
-                // processing week.
-                if (dtStarted.Month == dtProcessed.Month)
+                // The start date's bucket is compared with the processing bucket, so a case
+                // started in another bucket is counted as started there.
+                if (GetRangeNameFromDateTime(dtStarted) == key)
                 {
                     m_dlistStarted[key] = m_dlistStarted[key] + 1;
                 }
@@ -217,10 +222,9 @@ namespace Dorneno.ManagementReports.ReportParts.ReportPartCalculators
 
         private void CreateMonthRanges()
         {
-            // Steps one month at a time from the start day. When that day number is above the
-            // end's, the end month is skipped: 31 Jan to 15 Mar makes January and February
-            // buckets, and March cases later throw on the missing key.
-            for(DateTime dtMonth = Report.StartDate; System.DateTime.Compare(dtMonth, Report.EndDate) <= 0; dtMonth = dtMonth.AddMonths(1))
+            // Steps one month at a time from the first day of the start month, so the end month
+            // always gets a bucket.
+            for(DateTime dtMonth = new DateTime(Report.StartDate.Year, Report.StartDate.Month, 1); System.DateTime.Compare(dtMonth, Report.EndDate) <= 0; dtMonth = dtMonth.AddMonths(1))
             {
                 m_bPeriodType = "Monthly";
                 string sNextMonth = GetRangeNameFromDateTime(dtMonth);
@@ -243,7 +247,7 @@ namespace Dorneno.ManagementReports.ReportParts.ReportPartCalculators
                 bool found = false;
                 while (!found)
                 {
-                    found = false;
+                    found = (dtStart.Date == dtNextMonth.Date);
                     // Days left in the current week, counting the start day: Monday gives 7,
                     // Sunday gives 1.
                     int iCounter = SetCounter(dtStart.Date);
