@@ -49,7 +49,7 @@ namespace Dorneno.ManagementReports.ReportParts.ReportPartCalculators
             {
                 m_dlistProcessed[dept] = m_dlistProcessed[dept]+1;
             }
-            else
+            else if (!blnProcessed || ((dtStarted >= Report.StartDate) && (dtStarted < Report.EndDate.AddDays(1))))
             {
                 m_dlistStarted[dept] = m_dlistStarted[dept] + 1;
             }
