@@ -44,7 +44,7 @@ namespace Dorneno.ManagementReports.ReportParts.ReportPartCalculators
                 string sDepartment = Common.GetDepartmentFromDepartmentPath(DornenoGlobal.ConvertNullAndTrim(dr["DEPARTMENT"]), Report);
 
                 //Set the first letter to uppercase, so that departments with small number of cases and department with same name with different cases can be grouped together
-                sDepartment = CultureInfo.CurrentCulture.TextInfo.ToTitleCase(sDepartment);
+                sDepartment = CultureInfo.CurrentCulture.TextInfo.ToTitleCase(CultureInfo.CurrentCulture.TextInfo.ToLower(sDepartment));
 
                 // The three dictionaries are always keyed alike, so Render can index the legal and
                 // overdue dictionaries with keys taken from the service dictionary.
