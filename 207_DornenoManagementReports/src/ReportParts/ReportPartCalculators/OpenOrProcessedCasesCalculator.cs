@@ -53,9 +53,9 @@ namespace Dorneno.ManagementReports.ReportParts.ReportPartCalculators
                     {
                         dtStdDate = DornenoGlobal.ConvertNullToDate(dr["DATE5"]);
                         // Completion time is summed only for processed cases in
-                        // CaseTypeReport.trdx. A missing DOCUMENT_DATE becomes MinValue, which
-                        // makes the difference very large.
-                        if (Report.ReportFileName.Equals("CaseTypeReport.trdx"))
+                        // CaseTypeReport.trdx. A missing DOCUMENT_DATE or DATE5 becomes MinValue,
+                        // so such a case adds nothing to the sum.
+                        if (Report.ReportFileName.Equals("CaseTypeReport.trdx") && dtStartDate != DateTime.MinValue && dtStdDate != DateTime.MinValue)
                             m_iTotalTimeForCaseCompletionInDays += (int)DornenoGlobal.ConvertNullToInt32((dtStdDate - dtStartDate).TotalDays);
                     }
                     #region ProcessTiming
