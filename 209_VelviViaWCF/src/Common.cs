@@ -398,9 +398,9 @@ namespace VelviVia.WCF
             oBehavior.MaxConcurrentInstances = 100;
             oBehavior.MaxConcurrentSessions = 100;
 
-            if (svc.Description.Behaviors.Contains(oBehavior))
+            if (svc.Description.Behaviors.Contains(typeof(ServiceThrottlingBehavior)))
             {
-                svc.Description.Behaviors.Remove(oBehavior);
+                svc.Description.Behaviors.Remove<ServiceThrottlingBehavior>();
             }
 
             svc.Description.Behaviors.Add(oBehavior);
@@ -464,13 +464,14 @@ namespace VelviVia.WCF
                     }
 
                     // ...or else fetch ComputerID ...
-                    ManagementClass oMC = new ManagementClass("Win32_ComputerSystemProduct");
+                    using (ManagementClass oMC = new ManagementClass("Win32_ComputerSystemProduct"))
                     if (oMC != null)
                     {
-                        ManagementObjectCollection oMOC = oMC.GetInstances();
+                        using (ManagementObjectCollection oMOC = oMC.GetInstances())
                         if (oMOC != null)
                         {
                             foreach (ManagementObject oMO in oMOC)
+                            using (oMO)
                             {
                                 PropertyData oProperty = oMO.Properties["UUID"]; // identical for virtual machine and host
                                 if (oProperty != null)
