@@ -84,7 +84,7 @@ namespace VelviVia.WCF
                 if (app.Config.ErrorLogging)
                 {
                     ServiceDebugBehavior sdb = new ServiceDebugBehavior();
-                    sdb.IncludeExceptionDetailInFaults = true;
+                    sdb.IncludeExceptionDetailInFaults = false;
                     svc.Description.Behaviors.Remove(typeof(ServiceDebugBehavior));
                     svc.Description.Behaviors.Add(sdb);
                 }
