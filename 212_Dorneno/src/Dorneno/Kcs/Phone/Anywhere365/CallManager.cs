@@ -160,10 +160,11 @@ namespace Dorneno.Kcs.Phone.Anywhere365
 
             foreach (ExtensionDto ext in callDto.InvolvedExtensions)
             {
-                foreach (string key in MonitoredExtensions.Keys)
+                foreach (string key in MonitoredExtensions.Keys.ToList())
                 {
                     //publish the call status only to the client which is monitoring the in volved extensions
-                    if (string.Compare(MonitoredExtensions[key].Id, ext.Id, StringComparison.OrdinalIgnoreCase) == 0)
+                    ExtensionDto monitored;
+                    if (MonitoredExtensions.TryGetValue(key, out monitored) && string.Compare(monitored.Id, ext.Id, StringComparison.OrdinalIgnoreCase) == 0)
                     {
                         // A new event is built per session, but all of them share callDto.
                         NewCallEvent newCall = new NewCallEvent { CallDto = callDto };
@@ -200,10 +201,11 @@ namespace Dorneno.Kcs.Phone.Anywhere365
 
             foreach (ExtensionDto ext in callDto.InvolvedExtensions)
             {
-                foreach (string key in MonitoredExtensions.Keys)
+                foreach (string key in MonitoredExtensions.Keys.ToList())
                 {
                     //publish the call status only to the client which is monitoring the involved extensions
-                    if (string.Compare(MonitoredExtensions[key].Id, ext.Id, StringComparison.OrdinalIgnoreCase) == 0)
+                    ExtensionDto monitored;
+                    if (MonitoredExtensions.TryGetValue(key, out monitored) && string.Compare(monitored.Id, ext.Id, StringComparison.OrdinalIgnoreCase) == 0)
                     {
                         EndCallEvent endCall = new EndCallEvent { CallDto = callDto };
                         endCall.Handler = typeof(CallManager).Namespace;
@@ -272,6 +274,7 @@ namespace Dorneno.Kcs.Phone.Anywhere365
 
                         if (MonitoredExtensions.Keys.Contains(sessionId))
                         {
+                            AnywhereApiClient.UnsubscribeEvent(MonitoredExtensions[sessionId].PhoneId);
                             MonitoredExtensions[sessionId] = dto;
                         }
                         else
@@ -400,6 +403,7 @@ namespace Dorneno.Kcs.Phone.Anywhere365
                     if (MonitoredExtensions.Keys.Contains(item))
                     {
                         _logger.DebugFormat("Removing previous moniting device client id:{0}, extension id:{1}", item, MonitoredExtensions[item].Id);
+                        AnywhereApiClient.UnsubscribeEvent(MonitoredExtensions[item].PhoneId);
                         MonitoredExtensions.Remove(item);
                     }
                 }
@@ -600,12 +604,13 @@ namespace Dorneno.Kcs.Phone.Anywhere365
 
         /// <summary>
         /// Used after a restart: each session listed in the file is told it was logged out, then
-        /// the file is emptied so the notices are not sent again.
+        /// the file is emptied so the notices are not sent again; it is kept when a send fails.
         /// </summary>
         internal static void StopMonitorOnDeviceFromFile()
         {
             _logger.Debug("StopMonitorOnDeviceFromFile");
             string monitorExt = PhoneHelper.GetMonitorExtensionFromFile();
+            bool sendFailed = false;
             if (!string.IsNullOrEmpty(monitorExt))
             {
                 // Splitting on '\n' leaves a '\r' from Environment.NewLine in the last field. Only
@@ -620,12 +625,22 @@ namespace Dorneno.Kcs.Phone.Anywhere365
 
                         if (arrProp.Length >= 3)
                         {
-                            UnregisterDeviceDueToRestart(arrProp[0]);
+                            try
+                            {
+                                UnregisterDeviceDueToRestart(arrProp[0]);
+                            }
+                            catch (Exception ex)
+                            {
+                                // The file is kept, so the notices are sent again at the next start.
+                                _logger.Error(ex);
+                                sendFailed = true;
+                            }
                         }
                     }
                 }
             }
-            PhoneHelper.WriteMonitorExtension("");
+            if (!sendFailed)
+                PhoneHelper.WriteMonitorExtension("");
         }
 
         internal static void UnregisterDeviceDueToRestart(string clientId)
@@ -633,7 +648,7 @@ namespace Dorneno.Kcs.Phone.Anywhere365
             _logger.DebugFormat("Unregistered device from client {0}", clientId);
             // Tells the client it was logged out by the system, not by the user.
             var msg = new UnregisterPeerResponse {  LogoutBySystem = true, Success = true };
-            AldevikBus.Send(Bus, HubQueueName.PHONE, msg, GetHeaders(clientId));
+            AldevikBus.Send(Bus, HubQueueName.PHONE, msg, GetHeaders(clientId)).GetAwaiter().GetResult();
         }
         #endregion
     }
