@@ -48,9 +48,8 @@ namespace Dorneno.Kcs.Phone.Anywhere365
         /// <returns>Task</returns>
         public async Task Handle(PickupCallRequest message)
         {
-            // Every failure, including a missing correlation header, is logged and swallowed, so
-            // Rebus sees the message as handled and does not retry it; the caller then gets no
-            // response at all.
+            // Every failure, including a missing correlation header, is logged and rethrown, so
+            // Rebus does not treat the message as handled and retries it.
             try
             {
                 //create response 
@@ -70,6 +69,7 @@ namespace Dorneno.Kcs.Phone.Anywhere365
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
         }
         #endregion Implementation of IHandleMessages<in PickupCallRequest>
