@@ -48,8 +48,8 @@ namespace Dorneno.Kcs.Phone.Anywhere365
         /// <returns>Task</returns>
         public async Task Handle(RegisterPeerRequest message)
         {
-            // Errors are logged and swallowed, so the message is never retried and the requester
-            // gets no response if registration or sending fails.
+            // Errors are logged and rethrown, so the bus can retry the message if registration
+            // or sending fails.
             try
             {
                 // The response's MessageId carries the request's correlation id so the requester
@@ -67,6 +67,7 @@ namespace Dorneno.Kcs.Phone.Anywhere365
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
         }
         #endregion Implementation of IHandleMessages<in RegisterPeerRequest>
