@@ -69,10 +69,11 @@ namespace MsgReader
             }
             catch (Exception ex)
             {
-                // On failure the object is still created, but Storage is null and the temp copy
-                // has been deleted by Close.
+                // On failure the temp copy is deleted by Close and the exception is passed on to
+                // the caller.
                 System.Diagnostics.Trace.Write(ex);
                 this.Close();
+                throw;
             }
         }
 
@@ -100,7 +101,7 @@ namespace MsgReader
         public Msg(byte[] FileData, string sTempFilePath= null)
         {
             m_sTempFile = sTempFilePath == null ? Path.GetTempFileName() : sTempFilePath;
-            using (FileStream fileStream = new FileStream(m_sTempFile, FileMode.OpenOrCreate, FileAccess.Write, FileShare.ReadWrite))
+            using (FileStream fileStream = new FileStream(m_sTempFile, FileMode.Create, FileAccess.Write, FileShare.ReadWrite))
             {
                 fileStream.Write(FileData, 0, FileData.Length);
                 fileStream.Flush();
@@ -115,6 +116,7 @@ namespace MsgReader
             {
                 System.Diagnostics.Trace.Write(ex);
                 this.Close();
+                throw;
             }
         }
 
@@ -807,6 +809,7 @@ namespace MsgReader
                         writer.Write(data);
                         writer.Close();
                     }
+                    oMemStream.Close();
                 }
                 catch(System.Exception ex)
                 {
@@ -1023,6 +1026,7 @@ namespace MsgReader
                             oMemStream = oStream.OpenStream(MsgProp.PR_AttachedBinObj);
                             memBytes = new byte[oMemStream.Length];
                             oMemStream.Read(memBytes, 0, memBytes.Length);
+                            oMemStream.Close();
                         }
                     }
                     else
@@ -1030,6 +1034,7 @@ namespace MsgReader
                         oMemStream = oStream.OpenStream(MsgProp.PR_AttachedBinObj);
                         memBytes = new byte[oMemStream.Length];
                         oMemStream.Read(memBytes, 0, memBytes.Length);
+                        oMemStream.Close();
                     }
                 }
                 catch (System.Exception ex)
