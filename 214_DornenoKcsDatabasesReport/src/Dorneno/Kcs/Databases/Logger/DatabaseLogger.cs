@@ -90,7 +90,7 @@ namespace Dorneno.Kcs.Databases.Logger
             {
                 if (fullDbScriptLog != null)
                 {
-                    fullDbScriptLog.WriteLine(DateTimeStamp + ">> " + lastLogInfo);
+                    fullDbScriptLog.WriteLine("{0}", DateTimeStamp + ">> " + lastLogInfo);
                 }
             }
         }
@@ -102,8 +102,8 @@ namespace Dorneno.Kcs.Databases.Logger
             {
                 // lastLogInfo holds the most recent Trace text, which is the statement that was
                 // logged before this warning.
-                failedDbScriptLog.WriteLine(DateTimeStamp + ">> SQL:>> " + lastLogInfo);
-                failedDbScriptLog.WriteLine(msg);
+                failedDbScriptLog.WriteLine("{0}", DateTimeStamp + ">> SQL:>> " + lastLogInfo);
+                failedDbScriptLog.WriteLine("{0}", msg);
                 failedDbScriptLog.WriteLine("========================================");
                 failedDbScriptLog.WriteLine("");
             }
@@ -111,7 +111,7 @@ namespace Dorneno.Kcs.Databases.Logger
             {
                 if (fullDbScriptLog != null)
                 {
-                    fullDbScriptLog.WriteLine(msg);
+                    fullDbScriptLog.WriteLine("{0}", msg);
                 }
             }
         }
