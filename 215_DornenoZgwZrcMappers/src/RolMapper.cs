@@ -141,7 +141,7 @@ namespace Dorneno.Zgw.Zrc.Mappers
         {
             rolNietNatuurlijkPersoon = rolNietNatuurlijkPersoon ?? new RolNietNatuurlijkPersoon();
             rolNietNatuurlijkPersoon.InnNnpId = MappersCommon.GetDornenoFieldValueFromFieldMap(galtaNia, InnNnpId);
-            rolNietNatuurlijkPersoon.AnnIdentificatie = MappersCommon.GetDornenoFieldFromFieldMap(galtaNia, AnnIdentificatie);
+            rolNietNatuurlijkPersoon.AnnIdentificatie = MappersCommon.GetDornenoFieldValueFromFieldMap(galtaNia, AnnIdentificatie);
             rolNietNatuurlijkPersoon.StatutaireNaam = MappersCommon.GetDornenoFieldValueFromFieldMap(galtaNia, StatutaireNaam);
             rolNietNatuurlijkPersoon.Bezoekadres = MappersCommon.GetDornenoFieldValueFromFieldMap(galtaNia, Bezoekadres);
             rolNietNatuurlijkPersoon.SubVerblijfBuitenland = MapSubAddressFields(galtaNia, rolNietNatuurlijkPersoon.SubVerblijfBuitenland);
