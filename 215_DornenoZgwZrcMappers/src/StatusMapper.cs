@@ -70,9 +70,10 @@ namespace Dorneno.Zgw.Zrc.Mappers
                 // step.
                 caseWorkflowInstance.OrderBy = "IT_SEQUENCE DESC";
                 caseWorkflowInstance.Filter.AddFilter(TITLE, "IS NOT NULL");
-                DataRow workflowInfo = caseWorkflowInstance.GetVisibleWorkflowLinkInstances(false).Tables[0].Rows[0];
+                DataRowCollection workflowRows = caseWorkflowInstance.GetVisibleWorkflowLinkInstances(false).Tables[0].Rows;
+                DataRow workflowInfo = workflowRows.Count > 0 ? workflowRows[0] : null;
 
-                if (string.Compare(DornenoGlobal.ConvertNullAndTrim(workflowInfo[TITLE]), currentStatus, true) == 0)
+                if (workflowInfo != null && string.Compare(DornenoGlobal.ConvertNullAndTrim(workflowInfo[TITLE]), currentStatus, true) == 0)
                     status.DatumStatusGezet = new DateTimeOffset(DornenoGlobal.ConvertNullToDate(workflowInfo[RolMapper.Creatiedatum]));
                 else
                     status.DatumStatusGezet = GetDatumStatusGezetFromAuditHistory(galtaNia, currentStatus);
