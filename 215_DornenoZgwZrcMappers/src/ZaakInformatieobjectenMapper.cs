@@ -28,7 +28,7 @@ namespace Dorneno.Zgw.Zrc.Mappers
             galtaNiaDocument ??= GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(galtaNiaBlob.ParentItem, app, "DOCUMENT") as IGaltaNiaDocument;
             // Only exclusive document items count as case documents, so any other key gets a
             // not-found error.
-            if (!galtaNiaDocument.IsExclusiveDocumentItem)
+            if (galtaNiaDocument == null || !galtaNiaDocument.IsExclusiveDocumentItem)
             {
                 throw new NotFoundException("Zaakinformatieobjecten not found . Reason : Passed informatieobjecten key is not a valid key");
             }
