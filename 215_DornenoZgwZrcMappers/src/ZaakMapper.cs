@@ -176,7 +176,7 @@ namespace Dorneno.Zgw.Zrc.Mappers
             // when the item has no related cases.
             zaak.RelevanteAndereZaken = null;
             // Return cases with same reference linkage
-            MapRelevanteAndereZaken(galtaNia.GetRelItemKeys("FOLDER", "FOLDERFOLD"), zaak, RelevanteZaakAardRelatie.medeInitiator, uriDict);
+            MapRelevanteAndereZaken(galtaNia.GetRelItemKeys("FOLDER", "FOLDERFOLD"), zaak, RelevanteZaakAardRelatie.onderwerp, uriDict);
             // Return cases with equal reference linkage
             MapRelevanteAndereZaken(galtaNia.GetRelItemKeys("FOLDER", "FOLDERFOLDEREQU"), zaak, RelevanteZaakAardRelatie.vervolg, uriDict);
             // Return cases with reverse reference linkage
