@@ -101,13 +101,17 @@ namespace Dorneno.Zgw.Zrc.Services
       public async Task<ResultaatExpanded> ReadAsync(Guid uuid, string expand = null)
       {
          var resultType = _zgwItemSvc.GetCase(uuid);
-         // Only a null result from ToResultaat is turned into NotFoundException; this method
-         // returns whatever ToResultaat gives, so expand is applied to that value directly.
+         // A null result from ToResultaat is turned into NotFoundException before expanding;
+         // otherwise expand is applied to that value directly.
          var expanded = resultType.ToResultaat(zgwUriDict);
 
          if (!string.IsNullOrEmpty(expand))
          {
             string[] expandFilter = expand.Split(',').Select(e => e.Trim()).ToArray();
+            if (expanded == null)
+            {
+               throw new NotFoundException(String.Format("Case with Id : {0} has no result yet", resultType.ItemKey));
+            }
             expanded._expand = new ResultaatEmbedded();
             foreach (var filter in expandFilter)
             {
