@@ -48,6 +48,8 @@ namespace Dorneno.Zgw.Zrc.Services
             // The address is mapped first. A missing item throws "Address role not found" inside
             // MapAddressToRol.
             Rol rol = MapAddressToRol(rolItem);
+            if (rol == null)
+                throw new BadRequestException("Address role not found");
             LoadRolType(rol);
             LoadZaak(rol);
 
@@ -302,9 +304,9 @@ namespace Dorneno.Zgw.Zrc.Services
 
         private string GetResponse2005Uri(Dictionary<string, string> uriDcitionary, Dictionary<string, string> queryStringsDictionary, int page)
         {
-            // The paging links are built on the "zaken" path of the ZRC root, with the original
+            // The paging links are built on the "rollen" path of the ZRC root, with the original
             // filters added first and the page number after them.
-            return Utility.AddQueryParams(Utility.AddQueryParams(uriDcitionary["zrcRootUri"] + "zaken", queryStringsDictionary), "page", page.ToString());
+            return Utility.AddQueryParams(Utility.AddQueryParams(uriDcitionary["zrcRootUri"] + "rollen", queryStringsDictionary), "page", page.ToString());
         }
 
         private Rol MapAddressToRol(IGaltaNiaAddress addressItem, string zaak = null)
