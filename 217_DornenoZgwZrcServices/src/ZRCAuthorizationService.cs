@@ -45,7 +45,7 @@ namespace Dorneno.Zgw.Zrc.Services
             // Throws UriFormatException before any lookup when the URL is not absolute.
             Uri zaakTypeUri = new Uri(zaakTypeUrl);
             ZaakType zaakTypeModel = await _zgwItemSvc.GetCaseType(zaakTypeUri);
-            // When the case type is not found, no check runs and the method returns without error.
+            // When the case type is not found, the create is refused with a not-found error.
             if (zaakTypeModel != null)
             {
                 // The confidentiality level comes from the case type, because the case does not
@@ -53,6 +53,10 @@ namespace Dorneno.Zgw.Zrc.Services
                 var authModel = new ClaimsAuthorizationModel(zaakTypeModel.Vertrouwelijkheidaanduiding.ToString(), zaakTypeUrl);
                 base.Authorize(authModel, "Zaakregistratiecomponent",
                   "zaken.aanmaken");
+            }
+            else
+            {
+                throw new NotFoundException(string.Format("ZaakType information not found for Url:'{0}'", zaakTypeUrl));
             }
         }
 
