@@ -173,6 +173,7 @@ namespace Dorneno.Zgw.Zrc.Services
                 {
                     throw new BadRequestException(ex.InnerException.Message);
                 }
+                throw;
             }
         }
 
@@ -194,7 +195,7 @@ namespace Dorneno.Zgw.Zrc.Services
             // All four conditions must hold. The base name must be in the list, and both the base
             // entry and the dotted entry must be found, with the base entry at the lower index. If
             // any condition fails, the request gets the "Include ... before expanding" error.
-            if(expandTypes.Contains(typeToExpand) && expandFilterIndex != -1 && nextExpandFilterIndex != -1 && expandFilterIndex < nextExpandFilterIndex)
+            if(expandTypes.Contains(typeToExpand, StringComparer.OrdinalIgnoreCase) && expandFilterIndex != -1 && nextExpandFilterIndex != -1 && expandFilterIndex < nextExpandFilterIndex)
             {
                 switch (typeToExpand.ToLower())
                 {
@@ -548,6 +549,7 @@ namespace Dorneno.Zgw.Zrc.Services
                 {
                     throw new BadRequestException(ex.InnerException.Message);
                 }
+                throw;
             }
             return await Task.FromResult(zaakResult);
         }
@@ -671,8 +673,8 @@ namespace Dorneno.Zgw.Zrc.Services
                 {
                     // A null itemKeys means no related-key lookup was made, for example when there
                     // is no zaaktype and no authorised keys, so the search ends in NotFound. An
-                    // empty array leaves the container unfiltered by party.
-                    if (itemKeys == null)
+                    // empty array means the party has no related cases, which also ends in NotFound.
+                    if (itemKeys == null || !itemKeys.Any())
                     {
                         if (!string.IsNullOrEmpty(rolBetrokkeneIdentificatie))
                         {
@@ -1239,6 +1241,8 @@ namespace Dorneno.Zgw.Zrc.Services
                 queryStringsDictionary.Add(nameof(zaakZoek.Identificatie).ToLower(), zaakZoek.Identificatie);
             if (!string.IsNullOrEmpty(zaakZoek.Bronorganisatie))
                 queryStringsDictionary.Add(nameof(zaakZoek.Bronorganisatie).ToLower(), zaakZoek.Bronorganisatie);
+            if (!string.IsNullOrEmpty(zaakZoek.Bronorganisatie__in))
+                queryStringsDictionary.Add(nameof(zaakZoek.Bronorganisatie__in).ToLower(), zaakZoek.Bronorganisatie__in);
             if (!string.IsNullOrEmpty(zaakZoek.Zaaktype))
                 queryStringsDictionary.Add(nameof(zaakZoek.Zaaktype).ToLower(), zaakZoek.Zaaktype);
             if (!string.IsNullOrEmpty(zaakZoek.Archiefnominatie))
@@ -1265,6 +1269,20 @@ namespace Dorneno.Zgw.Zrc.Services
                 queryStringsDictionary.Add(nameof(zaakZoek.Startdatum__lt).ToLower(), zaakZoek.Startdatum__lt);
             if (!string.IsNullOrEmpty(zaakZoek.Startdatum__lte))
                 queryStringsDictionary.Add(nameof(zaakZoek.Startdatum__lte).ToLower(), zaakZoek.Startdatum__lte);
+            if (!string.IsNullOrEmpty(zaakZoek.Registratiedatum))
+                queryStringsDictionary.Add(nameof(zaakZoek.Registratiedatum).ToLower(), zaakZoek.Registratiedatum);
+            if (!string.IsNullOrEmpty(zaakZoek.Registratiedatum__gt))
+                queryStringsDictionary.Add(nameof(zaakZoek.Registratiedatum__gt).ToLower(), zaakZoek.Registratiedatum__gt);
+            if (!string.IsNullOrEmpty(zaakZoek.Registratiedatum__lt))
+                queryStringsDictionary.Add(nameof(zaakZoek.Registratiedatum__lt).ToLower(), zaakZoek.Registratiedatum__lt);
+            if (!string.IsNullOrEmpty(zaakZoek.Einddatum))
+                queryStringsDictionary.Add(nameof(zaakZoek.Einddatum).ToLower(), zaakZoek.Einddatum);
+            if (!string.IsNullOrEmpty(zaakZoek.Einddatum__gt))
+                queryStringsDictionary.Add(nameof(zaakZoek.Einddatum__gt).ToLower(), zaakZoek.Einddatum__gt);
+            if (!string.IsNullOrEmpty(zaakZoek.Einddatum__lt))
+                queryStringsDictionary.Add(nameof(zaakZoek.Einddatum__lt).ToLower(), zaakZoek.Einddatum__lt);
+            if (zaakZoek.MaximaleVertrouwelijkheidaanduiding != null)
+                queryStringsDictionary.Add(nameof(zaakZoek.MaximaleVertrouwelijkheidaanduiding).ToLower(), zaakZoek.MaximaleVertrouwelijkheidaanduiding.ToString());
             if (zaakZoek.Rol__betrokkeneType != null)
                 queryStringsDictionary.Add("rol__betrokkeneType", zaakZoek.Rol__betrokkeneType.ToString());
             if (!string.IsNullOrEmpty(zaakZoek.Rol__betrokkeneIdentificatie__natuurlijkPersoon__inpBsn))
