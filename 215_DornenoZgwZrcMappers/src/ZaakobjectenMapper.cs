@@ -26,7 +26,7 @@ namespace Dorneno.Zgw.Zrc.Mappers
 
         public static IGaltaNia ToGaltaNia(this ZaakObject zaakDetails, IGaltaNia galtaNia, Guid zaak, bool isPartialUpdate = false)
         {
-            MappersCommon.SetItemFieldForFieldMap(galtaNia, zaak.ToString(), Zaak, isPartialUpdate);
+            MappersCommon.SetItemFieldForFieldMap(galtaNia, zaak == Guid.Empty ? null : zaak.ToString(), Zaak, isPartialUpdate);
             MappersCommon.SetItemFieldForFieldMap(galtaNia, zaakDetails.Object?.ToString(), ObjectUri, isPartialUpdate);
             MappersCommon.SetItemFieldForFieldMap(galtaNia, zaakDetails.ObjectType?.ToString(), ObjectType, isPartialUpdate);
             return galtaNia;

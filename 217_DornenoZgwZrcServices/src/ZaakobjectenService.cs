@@ -149,9 +149,8 @@ namespace Dorneno.Zgw.Zrc.Services
             zakenKey = Utility.GetUuidFromUrl(zgwUriDict["zrcRootUri"], new Uri(body.Zaak), "/zaken/");
             if (zakenKey == Guid.Empty)
             {
-                // The error message quotes body.Object, not body.Zaak, so a null Object turns this
-                // error into a NullReferenceException.
-                throw new Exceptions.BadRequestException("object", "zaken object: '" + body.Object.AbsoluteUri + "' is invalid resource URL .", "bad-url");
+                // The error message quotes body.Zaak, the URL that failed validation.
+                throw new Exceptions.BadRequestException("zaak", "zaak: '" + body.Zaak + "' is invalid resource URL .", "bad-url");
             }
 
             string caseItemKey = zakenKey.ToItemKey();
@@ -212,7 +211,7 @@ namespace Dorneno.Zgw.Zrc.Services
                 UpdateZaakMemo(galtaNia, body, isPartialUpdate);
 
                 //Update data in JOIN
-                ZaakobjectenMapper.ToGaltaNia(body, galtaNia, Guid.Parse(curZakenKey), true);
+                ZaakobjectenMapper.ToGaltaNia(body, galtaNia, string.IsNullOrEmpty(curZakenKey) ? Guid.Empty : Guid.Parse(curZakenKey), true);
                 // The memo change is written by this same Commit.
                 galtaNia.Commit();
             }
@@ -232,7 +231,7 @@ namespace Dorneno.Zgw.Zrc.Services
                 JsonSerializerSettings settings = new JsonSerializerSettings { MissingMemberHandling = MissingMemberHandling.Ignore };
                 ZaakObject zaakObject = JsonConvert.DeserializeObject<ZaakObject>(galtaNia.Memo, settings);
 
-                if (string.Compare(zaakObject.Zaak, requestBody.Zaak, true) != 0)
+                if (requestBody.Zaak != null && string.Compare(zaakObject.Zaak, requestBody.Zaak, true) != 0)
                 {
                     throw new BadRequestException("Update zaak property is not supported in PATCH action, use PUT action to change zaak object");
                 }
@@ -252,13 +251,16 @@ namespace Dorneno.Zgw.Zrc.Services
         }
 
         /// <summary>
-        /// No null check here: a missing uuid throws inside the task instead of returning
-        /// not-found.
+        /// A missing uuid is reported as a bad request, as in ReadAsync.
         /// </summary>
         public async Task DeleteAsync(Guid uuid)
         {
 
             IGaltaNia galtaNia = _zgwItemSvc.GetItem(uuid, "COBJECT");
+            if (galtaNia == null)
+            {
+                throw new Exceptions.BadRequestException("No zaak object found, request can't process");
+            }
 
             await Task.Run(() =>
             {
