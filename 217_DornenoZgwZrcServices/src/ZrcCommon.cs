@@ -115,8 +115,7 @@ namespace Dorneno.Zgw.Zrc.Services
             switch (betrokkeneType)
             {
                 case BetrokkeneType.NatuurlijkPersoon:
-                    // Identification types other than these add no filter, so the search then runs
-                    // over the whole book but still stops after one row.
+                    // Identification types other than these are rejected.
                     if (identificatieType == "inpBsn")
                     {
                         AddFilterFieldWithValue(App, galtaNiaContainer, "inpBsn", identificatie);
@@ -129,11 +128,14 @@ namespace Dorneno.Zgw.Zrc.Services
                     {
                         AddFilterFieldWithValue(App, galtaNiaContainer, "inpA_nummer", identificatie);
                     }
+                    else
+                    {
+                        throw new BadRequestException("Provided identificatieType not supported currently in ZGW");
+                    }
                     break;
                 case BetrokkeneType.NietNatuurlijkPersoon:
-                    // The compared type is "innNnpid" while the mapped field is "innNnpId"; the
-                    // two spellings differ.
-                    if (identificatieType == "innNnpid")
+                    // The type "innNnpId" is compared ignoring case; the mapped field is "innNnpId".
+                    if (string.Equals(identificatieType, "innNnpId", System.StringComparison.OrdinalIgnoreCase))
                     {
                         AddFilterFieldWithValue(App, galtaNiaContainer, "innNnpId", identificatie);
                     }
