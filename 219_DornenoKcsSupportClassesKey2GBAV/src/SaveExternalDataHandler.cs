@@ -64,6 +64,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
         }
     }
