@@ -86,8 +86,9 @@ namespace Dorneno.QuanoBex
             {
                 if (m_docResources == null)
                 {
-                    m_docResources = new XmlDocument();
-                    m_docResources.Load(Resources.GetStream("StringResources.xml"));
+                    XmlDocument docResources = new XmlDocument();
+                    docResources.Load(Resources.GetStream("StringResources.xml"));
+                    m_docResources = docResources;
                 }
                 XmlNode xn = m_docResources.SelectSingleNode("//string[@id='" + sID + "']/@" + sLanguage);
                 // A missing id or attribute leaves sValue empty, which triggers the English
@@ -175,7 +176,7 @@ namespace Dorneno.QuanoBex
                     foreach (string lang in new string[] { "NL", "EN", "DE", "FR", "HI", "ES" })
                     {
                         // only write values for languages configured in the application
-                        if (m_App.Config.Languages.IndexOf(lang) >= 0)
+                        if (DornenoApp == null || DornenoApp.Config.Languages.IndexOf(lang) >= 0)
                             sw.Write(JSEncode(GetNodeValue(n, lang, lang)));
                         sw.Write("','");
                     }
@@ -197,7 +198,7 @@ namespace Dorneno.QuanoBex
             {
                 // Newlines and single quotes are escaped because each value is written inside a
                 // single-quoted script literal; a null input lands in the catch and yields "".
-                return (s.Replace("\n", "\\n").Replace("\r", "\\r").Replace("'", "\\'"));
+                return (s.Replace("\\", "\\\\").Replace("\n", "\\n").Replace("\r", "\\r").Replace("'", "\\'"));
             }
             catch
             {
@@ -254,8 +255,9 @@ namespace Dorneno.QuanoBex
             // not caught.
             if (m_fieldResources == null)
             {
-                m_fieldResources = new XmlDocument();
-                m_fieldResources.Load(Resources.GetStream("QuanoBexFieldHelp.xml"));
+                XmlDocument fieldResources = new XmlDocument();
+                fieldResources.Load(Resources.GetStream("QuanoBexFieldHelp.xml"));
+                m_fieldResources = fieldResources;
             }
             XmlNode xn = m_fieldResources.SelectSingleNode("//string[@id='" + sID + "']/@" + sLanguage);
             if (xn == null)
