@@ -899,7 +899,12 @@ namespace Dorneno.Integrations.VelviVia
                     OpenTimeout = TimeSpan.FromMinutes(10),
                     MaxReceivedMessageSize = 2147483647,
                     MaxBufferSize = Int32.MaxValue,
-                    MaxBufferPoolSize = 0
+                    MaxBufferPoolSize = 0,
+                    ReaderQuotas = new System.Xml.XmlDictionaryReaderQuotas
+                    {
+                        MaxArrayLength = Int32.MaxValue,
+                        MaxStringContentLength = Int32.MaxValue
+                    }
                 };
 
                 entityServiceClient = new BasicHttpEntityServiceClient(basicHttpRelayBinding, new EndpointAddress(url));
