@@ -128,8 +128,7 @@ namespace Dorneno.Integrations.VelviVia
                     Reinitialize();
                     _factory = new ChannelFactory<IEntityService>(entityServiceClient.Endpoint.Binding, entityServiceClient.Endpoint.Address);
                     // The credentials are copied when the factory is built. A later UpdateUser
-                    // replaces only entityServiceClient, and this factory keeps the user name it
-                    // had until it is rebuilt.
+                    // clears this factory, so the next call rebuilds it with the new user name.
                     _factory.Credentials.UserName.UserName = entityServiceClient.ClientCredentials.UserName.UserName;
                     _factory.Credentials.UserName.Password = entityServiceClient.ClientCredentials.UserName.Password;
                 }
@@ -258,8 +257,12 @@ namespace Dorneno.Integrations.VelviVia
         /// <param name="userName"></param>
         public void UpdateUser(string userName)
         {
-            this.userName = userName;
-            InitEntityService();
+            lock (_lock)
+            {
+                this.userName = userName;
+                InitEntityService();
+                _factory = null;
+            }
         }
 
         /// <summary>
