@@ -197,7 +197,11 @@ namespace ObriRo
 								// not under the splitter page itself.
 								sp_item = AddBlob(sp_item.ItemKey, sp_item.ItemType, asScanPages);
 
-								bTriggerScanMonitor = true;
+								bTriggerScanMonitor = (sp_item != null);
+								if (!bTriggerScanMonitor)
+								{
+									sFailReason = "Failed to store scan pages in Dorneno";
+								}
 							}
 							else
 							{
@@ -526,10 +530,10 @@ namespace ObriRo
 				{
 					// The tags are numbered from 1: barcodep1b1, barcodep1b2, and so on.
 					String sTagName = "barcodep1b" + (i + 1);
-					sbXmlContent.Append("  <" + sTagName + ">" + asBarcodes[i] + "</" + sTagName + ">\n");
+					sbXmlContent.Append("  <" + sTagName + ">" + System.Security.SecurityElement.Escape(asBarcodes[i]) + "</" + sTagName + ">\n");
 				}
 			}
-			sbXmlContent.Append("<failed>" + sError + "</failed></root>" + Environment.NewLine);
+			sbXmlContent.Append("<failed>" + System.Security.SecurityElement.Escape(sError) + "</failed></root>" + Environment.NewLine);
 
 			DornenoFso.WriteText(sXmlFile, sbXmlContent.ToString());
 
