@@ -34,11 +34,12 @@ namespace LantaLia
 
         void ProjectInstaller_AfterInstall( object sender, InstallEventArgs e )
         {
+            RegistryKey rk = null;
             try
             {
                 Trace.WriteLine( "ProjectInstaller_AfterInstall servicename=" + m_sServiceName );
 
-                RegistryKey rk = Registry.LocalMachine.OpenSubKey( @"System\CurrentControlSet\Services\" + m_sServiceName, true );
+                rk = Registry.LocalMachine.OpenSubKey( @"System\CurrentControlSet\Services\" + m_sServiceName, true );
                 string sServiceCommand = string.Empty;
 
                 if ( rk == null )
@@ -66,6 +67,11 @@ namespace LantaLia
             catch( Exception ex )
             {
                 Trace.WriteLine( ex );
+            }
+            finally
+            {
+                if ( rk != null )
+                    rk.Close();
             }
         }
 
