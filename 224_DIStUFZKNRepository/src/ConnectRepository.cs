@@ -272,7 +272,7 @@ namespace DI.StUFZKN.Repository
                 // "RemoveVisibleFor". The indexer replaces any value already present under that
                 // key instead of throwing on a duplicate. When no vendor was resolved, this user
                 // is the SystemDto default.
-                inputCase.ExtendedProperties["RemoveVisibleFor"] = system.User;
+                inputCase.ExtendedProperties["RemoveVisibleFor"] = system != null ? system.User : string.Empty;
             }
             // The system is passed only when the initiator/subscriber check is requested.
             // Otherwise null goes to ProcessCase.
