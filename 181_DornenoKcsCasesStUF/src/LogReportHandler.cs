@@ -39,7 +39,7 @@ namespace Dorneno.Kcs.Cases.StUF
                 // runs.
                 Resources.CultureLanguageId = message.UICulture;
 
-                CaseEntityDto caseEntityDto = null;
+                CaseEntityDto caseEntityDto = message.CaseDto;
                 await SendLogReportDataRequest(caseEntityDto, message);
 
             }
