@@ -141,20 +141,21 @@ namespace Dorneno.Kcs.Documents.StUF
                 if (documentSettings != null && documentSettings.Count > 0)
                 {
                     _logger.DebugFormat("Load setting from XML, found {0} settings", documentSettings.Count);
-                    _handlerSettings = new List<HandlerSetting>();
+                    var handlerSettingList = new List<HandlerSetting>();
                     _newHandlerSetting = new HandlerSetting();
                     foreach (XmlNode documentSetting in documentSettings)
                     {
                         HandlerSetting handlerSettings = new HandlerSetting();
-                        handlerSettings.LoadFromXml(documentSetting, _handlerSettings.Count, OBJECT_SOURCE);
+                        handlerSettings.LoadFromXml(documentSetting, handlerSettingList.Count, OBJECT_SOURCE);
                         if (handlerSettings.AllowToAddNewDocumentCase)
                         {
                             // If several sources allow new document cases, the last one listed is
                             // used for adding.
                             _newHandlerSetting = handlerSettings;
                         }
-                        _handlerSettings.Add(handlerSettings);
+                        handlerSettingList.Add(handlerSettings);
                     }
+                    _handlerSettings = handlerSettingList;
                     return;
                 }
 
@@ -163,8 +164,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 // both as the search source and as the one for adding.
                 _newHandlerSetting = new HandlerSetting();
                 _newHandlerSetting.LoadFromSetting(_settings, OBJECT_SOURCE);
-                _handlerSettings = new List<HandlerSetting>();
-                _handlerSettings.Add(_newHandlerSetting);
+                _handlerSettings = new List<HandlerSetting> { _newHandlerSetting };
             }
             catch (Exception exception)
             {
