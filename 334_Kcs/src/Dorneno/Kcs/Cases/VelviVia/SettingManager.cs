@@ -310,13 +310,13 @@ namespace Dorneno.Kcs.Cases.VelviVia
         if (xmlSetting != null && xmlSetting.Count > 0)
         {
           _logger.DebugFormat("Load setting from XML, found {0} settings", xmlSetting.Count);
-          _handlerSettings = new List<HandlerSetting>();
+          var handlerSettings = new List<HandlerSetting>();
           _newHandlerSetting = new HandlerSetting();
           foreach (XmlNode xmlcase in xmlSetting)
           {
             HandlerSetting handlerSetting = new HandlerSetting();
             // The list count before adding works as a zero-based index for the node.
-            handlerSetting.LoadFromXml(xmlcase, _handlerSettings.Count);
+            handlerSetting.LoadFromXml(xmlcase, handlerSettings.Count);
             if (handlerSetting.AllowToAddNewCase)
             {
               // When several nodes allow adding new cases, the last of them wins.
@@ -325,16 +325,16 @@ namespace Dorneno.Kcs.Cases.VelviVia
               // cases; if it is missing, loading fails with CE15061.
               _newHandlerSetting.CaseTypeCollectionIdentifiers = _settings["CASETYPECOLLECTIONIDENTIFIERS"];
             }
-            _handlerSettings.Add(handlerSetting);
+            handlerSettings.Add(handlerSetting);
           }
+          _handlerSettings = handlerSettings;
         }
         else
         {
           _logger.Debug("Load setting from root");
           _newHandlerSetting = new HandlerSetting();
           _newHandlerSetting.LoadFromSetting(_settings);
-          _handlerSettings = new List<HandlerSetting>();
-          _handlerSettings.Add(_newHandlerSetting);
+          _handlerSettings = new List<HandlerSetting> { _newHandlerSetting };
         }
       }
       catch (Exception ex)
