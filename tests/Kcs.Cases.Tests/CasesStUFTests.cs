@@ -177,5 +177,29 @@ namespace Kcs.Areas.Tests
             var found = Assert.Single(response.DtoList.Cast<CaseEntityDto>());
             Assert.Equal(new[] { key + "2", "Vaststelling subsidie", "Bakkerij B.V. " }, new[] { found.Id, found.Description, found.PrimarySubjectName });
         }
+
+        [Fact]
+        public async Task EachOfTwoLinkedCasesIsAnsweredOnce()
+        {
+            var key = "ZKD" + new Random().Next(100000, 999999);
+            _programs.Register.AddCase(key + "1", "Aanvraag subsidie", "Subsidie", new DateTime(2026, 9, 1), kvk: "12345678", achternaam: "Bakkerij B.V.");
+            _programs.Register.AddCase(key + "2", "Vaststelling subsidie", "Subsidie", new DateTime(2026, 9, 2), kvk: "12345678", achternaam: "Bakkerij B.V.");
+            var request = new SearchRelatedCaseToNative
+            {
+                SearchRelatedObjectList = new List<SearchRelatedObject>
+                {
+                    new SearchRelatedObject { ObjectId = key + "1", ObjectType = "Dorneno.Kcs.Cases.Entities.CaseEntity", ObjectSource = "Dorneno.Kcs.Cases.StUF" },
+                    new SearchRelatedObject { ObjectId = key + "2", ObjectType = "Dorneno.Kcs.Cases.Entities.CaseEntity", ObjectSource = "Dorneno.Kcs.Cases.StUF" }
+                },
+                ReturnAddress = HubQueueName.CASE
+            };
+
+            // The answer for the second case, which is sent last, so that no answer is left for the next test.
+            var response = await _programs.Ask<SearchRelatedResponse>(HubQueueName.CASE, CasesStUFPrograms.StUF, request,
+                r => r.DtoList.Cast<CaseEntityDto>().Any(c => c.Id == key + "2"));
+
+            // One answer per linked case, each holding that case alone.
+            Assert.Equal(key + "2", Assert.Single(response.DtoList.Cast<CaseEntityDto>()).Id);
+        }
     }
 }
