@@ -44,5 +44,26 @@ namespace DocumentLibraries.Tests
             Assert.Contains("OnEmptyFile empty.txt", events);
             Assert.Equal("OnConversionComplete ", events[events.Count - 1]);
         }
+
+        [Fact]
+        public void A_second_printing_job_on_the_same_printer_reports_each_file_once()
+        {
+            string source = Path.Combine(folder, "in"), target = Path.Combine(folder, "out");
+            Directory.CreateDirectory(source);
+            var events = new List<string>();
+            var printer = new DornenoFilePrinter { SourcePath = source, TargetPath = target };
+            printer.Printer = PrinterType.Aspose;
+            printer.OnPrinterEvent += (type, e) => { lock (events) events.Add(type + " " + e.Filename); };
+            foreach (string name in new[] { "first.txt", "second.txt" })
+            {
+                File.WriteAllText(Path.Combine(source, name), "Dear reader");
+                printer.CreatPrintingJob();
+                printer.StartPrinting();
+                for (int i = 0; i < 100 && printer.IsRunning(); i++)
+                    Thread.Sleep(100);
+            }
+
+            Assert.Single(events, "OnFilePrintedSuccessfully " + Path.Combine(source, "second.txt"));
+        }
     }
 }
