@@ -270,6 +270,21 @@ namespace Zgw.Tests
 		}
 
 		[Fact]
+		public async Task ACaseDocumentLinkIsNotReadByAnApplicationThatMayNotReadItsCase()
+		{
+			string caseUrl = AddTypedCase(out string decisionType);
+			using (var server = new HttpServer(WebPartsTests.LicensedConfiguration()))
+			using (var client = new HttpClient(server))
+			{
+				var link = new JObject { ["zaak"] = caseUrl, ["informatieobject"] = await CreateDocument(client), ["beschrijving"] = "De aanvraag" };
+				string url = (string)(await Call(client, HttpMethod.Post, "zrcapi/v1/zaakinformatieobjecten", link, HttpStatusCode.Created))["url"];
+				// From now on the application may create documents, but not read cases.
+				Applicaties["zaaksysteem"] = "{\"heeftAlleAutorisaties\":false,\"autorisaties\":[{\"component\":\"drc\",\"scopes\":[\"documenten.aanmaken\"]}]}";
+				await Call(client, HttpMethod.Get, url, null, HttpStatusCode.Forbidden);
+			}
+		}
+
+		[Fact]
 		public async Task ADocumentsCreatiedatumIsReadBackAsPosted()
 		{
 			using (var server = new HttpServer(WebPartsTests.LicensedConfiguration()))
