@@ -37,6 +37,7 @@ namespace DocumentEngine.Tests
 		public SearchEngineTests()
 		{
 			Exec("DROP DATABASE IF EXISTS " + Database + "; CREATE DATABASE " + Database);
+			m_Elastic.Clear();
 			var csb = new MySqlConnectionStringBuilder(Server);
 			string sSqlDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "MySql");
 			m_sDocRoot = Path.Combine(Path.GetTempPath(), "g25_search_docroot");
@@ -104,6 +105,41 @@ namespace DocumentEngine.Tests
 			}
 			app.Dispose();
 		}
+
+		[Fact]
+		public void BookSearchFilterKeepsTheConditionsAfterAnAndNot()
+		{
+			var app = new App(m_sIni, null);
+			app.DataConn.UpgradeDbVersion();
+			app.User = new DornenoUser(app, "ADMIN");
+			var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+			book.Application = app;
+			Assert.True(book.NewItem("ROOT", "DOCUMENT", "LETTERSBOOK", "Letters", "LETTERS"));
+			var keys = new[] { "Quarterly harbour report", "Bicycle parking permit", "Boat parking permit" }.Select(s => StoreDocument(app, "LETTERSBOOK", s)).ToArray();
+
+			using (IExternalSearchEngine engine = ExternalSearchEngine.GetSearchEngineEntity(app))
+			{
+				foreach (string sKey in keys)
+					engine.AddOrUpdateItem(new IndexItemObject { ItemKey = sKey, ItemType = "DOCUMENT" });
+				// subject1: parking and not harbour and boat
+				var filter = new Queue<FilterOpEntity>(new[]
+				{
+					new FilterOpEntity { FilterOperation = FilterOperations.Search, FilterValue = "parking" },
+					new FilterOpEntity { FilterOperation = FilterOperations.LogicalOperator, FilterOperator = "and not" },
+					new FilterOpEntity { FilterOperation = FilterOperations.Search, FilterValue = "harbour" },
+					new FilterOpEntity { FilterOperation = FilterOperations.LogicalOperator, FilterOperator = "and" },
+					new FilterOpEntity { FilterOperation = FilterOperations.Search, FilterValue = "boat" },
+				});
+				BookSearchResult found = engine.BookSearch(new BookSearchRequest
+				{
+					BookKey = "LETTERSBOOK", Take = 10,
+					FilterFields = new Dictionary<string, Queue<FilterOpEntity>> { ["subject1"] = filter },
+				});
+				Assert.Equal(new[] { keys[2] }, found.SearchResult.Select(r => r.ItemKey).ToArray());
+				GC.SuppressFinalize(engine);
+			}
+			app.Dispose();
+		}
 	}
 
 	/// <summary>
@@ -124,6 +160,12 @@ namespace DocumentEngine.Tests
 			m_Listener.Start();
 			m_Thread = new Thread(Serve) { IsBackground = true };
 			m_Thread.Start();
+		}
+
+		public void Clear()
+		{
+			lock (m_Indexes)
+				m_Indexes.Clear();
 		}
 
 		public int DocumentCount(string sIndex)
