@@ -38,13 +38,14 @@ namespace Dorneno.QR
         {
             try
             {
-                Bitmap bmp = GenerateQRCode(sStringToEncode);
-                
-                // A null bitmap returns false without creating the file.
-                if (bmp != null)
+                using (Bitmap bmp = GenerateQRCode(sStringToEncode))
                 {
-                    bmp.Save(sFilePath, ImageFormat.Png);
-                    return true;
+                    // A null bitmap returns false without creating the file.
+                    if (bmp != null)
+                    {
+                        bmp.Save(sFilePath, ImageFormat.Png);
+                        return true;
+                    }
                 }
             }
             catch (Exception exc)

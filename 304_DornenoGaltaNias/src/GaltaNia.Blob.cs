@@ -386,11 +386,12 @@ namespace Dorneno.GaltaNias
 		{
 			try
 			{
-				Bitmap bm = QRCode.GenerateQRCode(sUrl + sQrItemKey);
-
-				if (bm == null || !pw.SetPageQRImage(bm))
+				using (Bitmap bm = QRCode.GenerateQRCode(sUrl + sQrItemKey))
 				{
-					Trace.WriteLine("PdfaWriter.SetPageQRImage failed for " + sScanKey);
+					if (bm == null || !pw.SetPageQRImage(bm))
+					{
+						Trace.WriteLine("PdfaWriter.SetPageQRImage failed for " + sScanKey);
+					}
 				}
 			}
 			catch (Exception ex)
