@@ -90,5 +90,75 @@ namespace DocumentLibraries.Tests
                 Assert.Contains("Permit 43", headerTexts[1]);
             }
         }
+
+        [Fact]
+        public void MergeRows_puts_every_row_in_the_body()
+        {
+            var merger = new OpenXmlTemplate();
+            string output = Path.Combine(folder, "list.docx");
+            var rows = Rows(new[] { "Utrecht", "Permit 42" }, new[] { "Delft", "Permit 43" });
+            Assert.True(merger.MergeRows(template, output, rows.Rows));
+
+            using (var doc = WordprocessingDocument.Open(output, false))
+            {
+                var document = doc.MainDocumentPart.Document;
+                Assert.Single(document.Elements<Body>());
+                string body = document.Body.InnerText;
+                Assert.True(body.IndexOf("City: Utrecht", StringComparison.Ordinal) >= 0, body);
+                Assert.True(body.IndexOf("City: Utrecht", StringComparison.Ordinal) < body.IndexOf("City: Delft", StringComparison.Ordinal), body);
+                Assert.Single(document.Body.Elements<SectionProperties>());
+                Assert.IsType<SectionProperties>(document.Body.LastChild);
+            }
+        }
+
+        [Fact]
+        public void A_QR_field_becomes_an_image_paragraph_beside_its_paragraph()
+        {
+            string qrTemplate = Path.Combine(folder, "qr.dotx");
+            using (var doc = WordprocessingDocument.Create(qrTemplate, WordprocessingDocumentType.Template))
+            {
+                var main = doc.AddMainDocumentPart();
+                main.Document = new Document(new Body(
+                    new Paragraph(new SimpleField(new Run(new Text("«Ref_QRS»"))) { Instruction = " MERGEFIELD Ref_QRS " }),
+                    new SectionProperties()));
+                main.Document.Save();
+            }
+            var table = new DataTable();
+            table.Columns.Add("Ref_QRS");
+            table.Rows.Add("Z-2024-001");
+
+            string output = Path.Combine(folder, "qr.docx");
+            Assert.True(new OpenXmlTemplate().MergeRow(qrTemplate, output, table.Rows[0]));
+
+            using (var doc = WordprocessingDocument.Open(output, false))
+            {
+                var body = doc.MainDocumentPart.Document.Body;
+                Assert.Single(body.Descendants<Drawing>());
+                Assert.DoesNotContain(body.Descendants<Paragraph>(), p => p.Descendants<Paragraph>().Any());
+                Assert.IsType<SectionProperties>(body.LastChild);
+            }
+        }
+
+        [Fact]
+        public void A_content_control_template_without_glossary_merges_and_reports_success()
+        {
+            string ccTemplate = Path.Combine(folder, "cc.dotx");
+            using (var doc = WordprocessingDocument.Create(ccTemplate, WordprocessingDocumentType.Template))
+            {
+                var main = doc.AddMainDocumentPart();
+                main.Document = new Document(new Body(
+                    new Paragraph(new SdtRun(new SdtProperties(new Tag { Val = "City" }), new SdtContentRun(new Run(new Text("city"))))),
+                    new SectionProperties()));
+                main.Document.Save();
+            }
+
+            string output = Path.Combine(folder, "cc.docx");
+            Assert.True(new OpenXmlContentControlTemplate().MergeRow(ccTemplate, output, Rows(new[] { "Utrecht", "Permit 42" }).Rows[0], new System.Collections.Hashtable()));
+
+            using (var doc = WordprocessingDocument.Open(output, false))
+            {
+                Assert.Equal("Utrecht", doc.MainDocumentPart.Document.Body.InnerText);
+            }
+        }
     }
 }

@@ -271,5 +271,27 @@ namespace JoinManagement.Tests
 				new[] { "NoAccess", "Read", "Change", "Add", "Delete", "Handle" }.Select(sId => (bool)values[sId]["Value"]).ToArray());
 			Assert.True((bool)values["Read"]["Inherited"]);
 		}
+
+		/// <summary>
+		/// A profile made handler of a book shows Handle set in its own book rights.
+		/// </summary>
+		[Fact]
+		public void AProfilesSavedHandlerRightShowsInItsOwnBookRights()
+		{
+			string sValues = "[{\"Id\":\"NoAccess\",\"Value\":false},{\"Id\":\"Read\",\"Value\":true},{\"Id\":\"Change\",\"Value\":true},"
+				+ "{\"Id\":\"Add\",\"Value\":false},{\"Id\":\"Delete\",\"Value\":false},{\"Id\":\"Handle\",\"Value\":true}]";
+			HttpResponseMessage saved = m_Site.Post("adminapi/AdminUserGroups/P_CLERKS/EntityRights",
+				"[{\"EntityId\":\"LETTERSBOOK\",\"UserOrGroupId\":\"P_CLERKS\",\"Values\":" + sValues + "}]");
+			Assert.True(saved.IsSuccessStatusCode, saved.Content.ReadAsStringAsync().Result);
+
+			HttpResponseMessage response = m_Site.Get("adminapi/AdminUserGroups/P_CLERKS/EntityRights/DOCUMENT", true);
+			string sBody = response.Content.ReadAsStringAsync().Result;
+			Assert.True(response.IsSuccessStatusCode, sBody);
+			var rights = new JavaScriptSerializer().Deserialize<List<Dictionary<string, object>>>(sBody);
+			var letters = rights.FirstOrDefault(r => (string)r["EntityId"] == "LETTERSBOOK");
+			Assert.True(letters != null, sBody);
+			var values = ((System.Collections.ArrayList)letters["Values"]).Cast<Dictionary<string, object>>().ToDictionary(v => (string)v["Id"]);
+			Assert.True((bool)values["Handle"]["Value"], sBody);
+		}
 	}
 }
