@@ -92,7 +92,7 @@ namespace Dorneno.Kcs.Prefill.VelviVia
                         if (baseDtoList == null || baseDtoList.Count == 0)
                         {
                             _logger.Debug("No baseDto found, directly sending SendStartContentRequest");
-                            SendStartContentRequest(startPrefillRequest);
+                            await SendStartContentRequest(startPrefillRequest);
                         }
                         else
                         {
@@ -115,7 +115,7 @@ namespace Dorneno.Kcs.Prefill.VelviVia
             }
         }
 
-        private void SendStartContentRequest(StartPrefillRequest startPrefillRequest)
+        private async Task SendStartContentRequest(StartPrefillRequest startPrefillRequest)
         {
             StartContentRequest startContentRequest = new StartContentRequest();
             // BaseDtoList is null because this path is only taken when the link carries no data,
@@ -128,7 +128,7 @@ namespace Dorneno.Kcs.Prefill.VelviVia
             startContentRequest.MessageId = startPrefillRequest.MessageId;
             startContentRequest.UserId = startPrefillRequest.UserId;
             startContentRequest.SessionId = startPrefillRequest.SessionId;
-            Bus.SendLocal(startContentRequest);
+            await Bus.SendLocal(startContentRequest);
         }
 
         private async Task SendStartPrefillResponse(List<BaseDto> baseDtoList, StartPrefillRequest startPrefillRequest)
