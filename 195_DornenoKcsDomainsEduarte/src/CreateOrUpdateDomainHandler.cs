@@ -65,23 +65,27 @@ namespace Dorneno.Kcs.Domains.Eduarte
                 var setPresentieCon = new SetPresentieConnection(HandlerSettings.ApiUrl, requestMessage.LogOnName);
                 setPresentieCon.InitConnection();
 
-                if (setPresentieCon.ConnectClient != null)
+                try
                 {
-                    var result = EduarteHelper.AddOrUpdateAbsence(setPresentieCon, requestMessage.DomainDto);
-
-                    if (result == true)
+                    if (setPresentieCon.ConnectClient != null)
                     {
-                        returnObject = requestMessage.DomainDto;
+                        var result = EduarteHelper.AddOrUpdateAbsence(setPresentieCon, requestMessage.DomainDto);
+
+                        if (result == true)
+                        {
+                            returnObject = requestMessage.DomainDto;
+                        }
+                    }
+                    else
+                    {
+                        _logger.Error("Failed to initialize service connection!!!");
                     }
                 }
-                else
+                finally
                 {
-                    _logger.Error("Failed to initialize service connection!!!");
+                    // The connection is closed on both paths and also when AddOrUpdateAbsence throws.
+                    setPresentieCon.CloseConnection();
                 }
-
-                // The connection is closed on both the connected and not-connected paths, but not
-                // if AddOrUpdateAbsence throws.
-                setPresentieCon.CloseConnection();
             }
 
             return returnObject;
