@@ -39,11 +39,36 @@ namespace Kcs.Areas.Tests
         {
             var settings = new Dorneno.Kcs.Prefill.SimOAuth.DefaultConfigurationSettings().GetSettingsList().ToList();
             settings.First(s => s.Name == "HANDLERENABLED").Value = "TRUE";
+            settings.First(s => s.Name == "SIMIDENDPOINT").Value = TokenEndpoint();
             foreach (var setting in settings.Where(s => s.IsEncrypted))
             {
                 setting.Value = Cryptographer.Encrypt(setting.Value);
             }
             return settings;
+        }
+
+        /// <summary>A stand-in for the identity server: it answers every token request with a token in JSON over several lines.</summary>
+        static string TokenEndpoint()
+        {
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            var url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port + "/connect/";
+            probe.Stop();
+            var listener = new System.Net.HttpListener();
+            listener.Prefixes.Add(url);
+            listener.Start();
+            Task.Run(async () =>
+            {
+                while (true)
+                {
+                    var context = await listener.GetContextAsync();
+                    var body = System.Text.Encoding.UTF8.GetBytes("{\n  \"access_token\": \"token-1\",\n  \"expires_in\": 3600\n}\n");
+                    context.Response.ContentType = "application/json";
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }
+            });
+            return url + "token";
         }
 
         static string Read(string path)
@@ -74,6 +99,16 @@ namespace Kcs.Areas.Tests
 
             Assert.Equal(new[] { "Person" }, response.BaseDtoList.Select(d => d.ObjectSource));
             Assert.Equal("Dorneno.Kcs.Prefill.SimOAuth.StartPrefillHandler", response.Handler);
+        }
+
+        [Fact]
+        public async Task AContentRequestForAPersonIsAnsweredWithTheFormUrlAndTheToken()
+        {
+            var person = new Dorneno.Kcs.Core.Dtos.BaseDto { Id = "123456782", ObjectSource = "Dorneno.Kcs.Persons.Native" };
+            var response = await _programs.Ask<StartContentResponse>(HubQueueName.PRODUCT, PrefillPrograms.SimOAuth,
+                new StartContentRequest("aanvraag", new List<Dorneno.Kcs.Core.Dtos.BaseDto> { person }, null));
+
+            Assert.Equal("http://forms.example/frontend/simform/kcs/aanvraag?access_token=token-1&client_type=kcs&bsn=123456782", response.FormUrl);
         }
     }
 }
