@@ -62,6 +62,8 @@ namespace Dorneno.Zgw.Zrc.Services
             IGaltaNiaAddress rolItem = _zgwItemSvc.GetItem(uuid, "ADDRESS") as IGaltaNiaAddress;
 
             Rol rol = MapAddressToRol(rolItem);
+            if (rol == null)
+                throw new BadRequestException("Address role not found");
             // Unlike the other overload, an empty expand loads neither roltype nor zaak.
             if (!string.IsNullOrEmpty(expand))
             {
