@@ -31,13 +31,14 @@ namespace Dorneno.PelroRen
 
 		private void ProjectInstaller_AfterInstall(object sender, InstallEventArgs e)
 		{
+			RegistryKey oRk = null;
 			try
 			{
 				Trace.WriteLine ("ProjectInstaller_AfterInstall servicename=" + m_sServiceName);
 				// The service key exists only once the ServiceInstaller has registered the
 				// service, which is why this runs in AfterInstall. The name must match the one
 				// built in InitializeComponent, including any " [env]" suffix.
-				RegistryKey oRk=Registry.LocalMachine.OpenSubKey ("System\\CurrentControlSet\\Services\\" + m_sServiceName,true);
+				oRk=Registry.LocalMachine.OpenSubKey ("System\\CurrentControlSet\\Services\\" + m_sServiceName,true);
 				string sImagePath = string.Empty;
 
 				if (oRk == null)
@@ -68,6 +69,11 @@ namespace Dorneno.PelroRen
 			{
 				// Errors are only traced, so a registry failure here does not fail the install.
 				Trace.WriteLine (e2);
+			}
+			finally
+			{
+				if (oRk != null)
+					oRk.Close();
 			}
 		}
 
