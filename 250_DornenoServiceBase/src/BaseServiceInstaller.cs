@@ -45,12 +45,13 @@ namespace Dorneno.ServiceBase
 		/// </summary>
 		private void ProjectInstaller_AfterInstall(object sender, InstallEventArgs e)
 		{
+			RegistryKey service = null;
 			try
 			{
 				System.Diagnostics.Trace.WriteLine("ProjectInstaller_AfterInstall servicename=" + ServiceName);
 
 				string sServicePath = "System\\CurrentControlSet\\Services\\" + ServiceName;
-				RegistryKey service = 
+				service = 
 					Microsoft.Win32.Registry.LocalMachine.OpenSubKey(
 					sServicePath, true);
 				string sImagePath = string.Empty;
@@ -79,6 +80,11 @@ namespace Dorneno.ServiceBase
 			catch(Exception ex)
 			{
 				System.Diagnostics.Trace.WriteLine(ex);
+			}
+			finally
+			{
+				if(service != null)
+					service.Close();
 			}
 		}
 
