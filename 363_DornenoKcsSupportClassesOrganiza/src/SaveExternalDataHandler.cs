@@ -68,9 +68,9 @@ namespace Dorneno.Kcs.SupportClasses.OrganizationStUF
             }
             catch(Exception ex)
             {
-                // Save failures are only logged. No reply is sent and the exception is not
-                // rethrown, so Rebus does not retry the message.
+                // Save failures are logged and rethrown, so Rebus retries the message.
                 _logger.Error(ex);
+                throw;
             }
         }
     }
