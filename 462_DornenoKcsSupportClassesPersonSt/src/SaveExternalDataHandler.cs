@@ -72,8 +72,9 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
 			}
 			catch (Exception ex)
 			{
-				// Save errors are logged and swallowed, so the message is treated as handled.
+				// Save errors are logged and rethrown, so Rebus retries the message.
 				_logger.Error(ex);
+				throw;
 			}
 		}
 	}
