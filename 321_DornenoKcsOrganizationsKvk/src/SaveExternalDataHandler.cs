@@ -42,6 +42,7 @@ namespace Dorneno.Kcs.Organizations.Kvk
             catch (Exception exception)
             {
                 _logger.Error(exception);
+                throw;
             }
             return Task.CompletedTask;
         }
