@@ -50,7 +50,7 @@ namespace Dorneno.Zgw.Zrc.Services
 
             //Get the linked zaak key
             var zaakInformatieLinkType = App.Item.GetRelType("FOLDER", "DOCUMENT");
-            var zaakKeys = galtaNiaDocument.GetRelItemKeys("FOLDER", zaakInformatieLinkType, false);
+            var zaakKeys = galtaNiaDocument?.GetRelItemKeys("FOLDER", zaakInformatieLinkType, false);
             if (zaakKeys == null || !zaakKeys.Any())
                 throw new NotFoundException("Zaakinformatieobjecten not found . Passed informatieobjecten is not mapped with any Zaak");
 
@@ -92,7 +92,7 @@ namespace Dorneno.Zgw.Zrc.Services
 
                 // Restricts the relation lookup to the requested case through a raw filter on
                 // PARENT_KEY.
-                var zaakKeys = galtaNiaDocument.GetRelItemKeys("FOLDER", informationBinaryLinktype, false, "PARENT_KEY = '" + zaakItemKey + "'");
+                var zaakKeys = galtaNiaDocument?.GetRelItemKeys("FOLDER", informationBinaryLinktype, false, "PARENT_KEY = '" + zaakItemKey + "'");
                 if (zaakKeys?.Any() == true)
                 {
                     blobsWithDocuments.Add(galtaNiaBlob, galtaNiaDocument);
