@@ -339,12 +339,11 @@ namespace Dorneno.Kcs.Users.Ldap
 
             configVar = new ConfigurationVariableDto();
             configVar.Name = @"LDAPOBJECT_ZIPCODE";
-            // The default is an attribute name, while the value type is Number. Code that reads
-            // the value as a number would need to handle text that does not parse.
+            // The default is an attribute name, so the value type is String.
             configVar.Value = "zipcode";
             configVar.NamespaceFqdn = GetType().Namespace;
             configVar.HelpContextKey = "HELP_LDAPZIPCODE_CONFIGURATION";
-            configVar.ValueType = ConfigurationValueType.Number;
+            configVar.ValueType = ConfigurationValueType.String;
             configVar.LastChangedDate = DateTime.Now;
             configVar.IsEncrypted = false;
             configVar.IsSettingVisible = true;
