@@ -1237,7 +1237,15 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationService
             // Set properties provided as extended properties
             FillExtendedProperties(connectCase, cases, isHierarchicalBookSystem, published);
 
-            cases.CaseType = MapToStUfzknEntity(connectCase.CaseType);
+            // A code or description built above, from the collection or the extended properties,
+            // is kept; the rest comes from the linked case type.
+            var mappedCaseType = MapToStUfzknEntity(connectCase.CaseType);
+            if (cases.CaseType != null)
+            {
+                mappedCaseType.Code = cases.CaseType.Code ?? mappedCaseType.Code;
+                mappedCaseType.Description = cases.CaseType.Description ?? mappedCaseType.Description;
+            }
+            cases.CaseType = mappedCaseType;
             logger.Debug("FindItemEventFieldValue: End");
 
             return cases;
