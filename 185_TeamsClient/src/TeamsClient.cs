@@ -242,9 +242,14 @@ namespace Teams.Client
             if (ProcessMockResponse(out User result)) return result;
             bool saveReadResponseAsString = _client.ReadResponseAsString;
             _client.ReadResponseAsString = true;
-            var r = await _client.GetUserCollectionAsync(GenerateToken(), _tenantId, _tenantInstallationName, userId, cancellationToken);
-            _client.ReadResponseAsString = saveReadResponseAsString;
-            return r;
+            try
+            {
+                return await _client.GetUserCollectionAsync(GenerateToken(), _tenantId, _tenantInstallationName, userId, cancellationToken);
+            }
+            finally
+            {
+                _client.ReadResponseAsString = saveReadResponseAsString;
+            }
         }
 
         public async Task<Team> CreateTeamAsync(
@@ -254,9 +259,14 @@ namespace Teams.Client
             if (ProcessMockResponse(out Team result)) return result;
             bool resposne = _client.ReadResponseAsString;
             _client.ReadResponseAsString = true;
-            var r = await _client.CreateTeamAsync(GenerateToken(), _tenantId, _tenantInstallationName, teamCreateRequest, cancellationToken);
-            _client.ReadResponseAsString = resposne;
-            return r;
+            try
+            {
+                return await _client.CreateTeamAsync(GenerateToken(), _tenantId, _tenantInstallationName, teamCreateRequest, cancellationToken);
+            }
+            finally
+            {
+                _client.ReadResponseAsString = resposne;
+            }
         }
 
         /// <summary>
@@ -268,9 +278,14 @@ namespace Teams.Client
         {
             bool resposne = _client.ReadResponseAsString;
             _client.ReadResponseAsString = true;
-            var r = await _client.AddTeamChannelsAsync(GenerateToken(), _tenantId, _tenantInstallationName, teamId, channelRequests, cancellationToken);
-            _client.ReadResponseAsString = resposne;
-            return r;
+            try
+            {
+                return await _client.AddTeamChannelsAsync(GenerateToken(), _tenantId, _tenantInstallationName, teamId, channelRequests, cancellationToken);
+            }
+            finally
+            {
+                _client.ReadResponseAsString = resposne;
+            }
         }
 
         /// <summary>
@@ -283,9 +298,14 @@ namespace Teams.Client
             if (ProcessMockResponse(out Blob result)) return result;
             bool resposne = _client.ReadResponseAsString;
             _client.ReadResponseAsString = true;
-            var r = await _client.UploadFileToTeamsAsync(GenerateToken(), _tenantId, _tenantInstallationName, transactionid, channelId, externalId, file, cancellationToken);
-            _client.ReadResponseAsString = resposne;
-            return r;
+            try
+            {
+                return await _client.UploadFileToTeamsAsync(GenerateToken(), _tenantId, _tenantInstallationName, transactionid, channelId, externalId, file, cancellationToken);
+            }
+            finally
+            {
+                _client.ReadResponseAsString = resposne;
+            }
         }
 
         public async Task<Blob> UploadTransactionBlobInFolderAsync(
@@ -295,9 +315,14 @@ namespace Teams.Client
             if (ProcessMockResponse(out Blob result)) return result;
             bool resposne = _client.ReadResponseAsString;
             _client.ReadResponseAsString = true;
-            var r = await _client.UploadFileToTeams2Async(GenerateToken(), _tenantId, _tenantInstallationName, transactionid, channelId, folderName, externalId, file, cancellationToken);
-            _client.ReadResponseAsString = resposne;
-            return r;
+            try
+            {
+                return await _client.UploadFileToTeams2Async(GenerateToken(), _tenantId, _tenantInstallationName, transactionid, channelId, folderName, externalId, file, cancellationToken);
+            }
+            finally
+            {
+                _client.ReadResponseAsString = resposne;
+            }
         }
 
         #endregion
