@@ -281,8 +281,14 @@ namespace Anonymizer.Client
             {
                 bool saveReadResponseAsString = _client.ReadResponseAsString;
                 _client.ReadResponseAsString = true;
-                result                       = await _client.GetTenantInformationAsync(GenerateToken(), _tenantId, _tenantInstallationName, cancellationToken);
-                _client.ReadResponseAsString = saveReadResponseAsString;
+                try
+                {
+                    result = await _client.GetTenantInformationAsync(GenerateToken(), _tenantId, _tenantInstallationName, cancellationToken);
+                }
+                finally
+                {
+                    _client.ReadResponseAsString = saveReadResponseAsString;
+                }
             }
 
             return result;
