@@ -154,6 +154,16 @@ namespace Kcs.Areas.Tests
         }
 
         [Fact]
+        public async Task DetailOfAnOrganizationWithoutANumberHasNoIdentification()
+        {
+            var id = _programs.AddOrganization("Unnumbered bakery", "unnumbered@example.org");
+
+            var detail = await _programs.Web.Invoke("organizationDetailResponse", "FetchDetail", new { Id = id, ObjectSource = "Dorneno.Kcs.Organizations.Cdr" });
+
+            Assert.Null(detail["AdministeredOrganizationDto"]?["Identification"]?.ToObject<decimal?>());
+        }
+
+        [Fact]
         public async Task DeleteOfTheHubRemovesTheCdrsOrganization()
         {
             var id = _programs.AddOrganization("Closed bakery", "closed@example.org");
