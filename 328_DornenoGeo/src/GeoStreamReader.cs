@@ -430,7 +430,7 @@ namespace Dorneno.Geo
 					{
                         // If the end tag is not in the text yet, the list is cut at the last tuple
                         // separator. The incomplete last tuple stays in the input and is converted
-                        // together with the next chunk.
+                        // together with the next chunk; at the end of the stream the whole rest is converted.
                         if (m_sCoordinatesTS == " ")
                         {
                             iEnd = sCurrent.Length - 1;
@@ -439,7 +439,9 @@ namespace Dorneno.Geo
                         }
                         else
 						    iEnd = sCurrent.LastIndexOf(m_sCoordinatesTS);
-						if (iEnd < index)
+						if (EndOfStream)
+							iEnd = sCurrent.Length;
+						else if (iEnd < index)
 							iEnd = index;
 					}
                     // Converted text goes into the buffer, not the output. Text that follows it
