@@ -92,5 +92,38 @@ namespace Kcs.Web.Tests
             Assert.All(notes, n => Assert.Equal("Answered on the phone", n.Answer));
             Assert.Empty(none);
         }
+
+        static string ReadGeo(string text, int target = -1)
+        {
+            var answer = new StringBuilder();
+            using (var reader = new Dorneno.Kcs.Web.Api.Helper.GeoStreamReader(new System.IO.MemoryStream(Encoding.ASCII.GetBytes(text))) { TargetCoordinateSystem = target })
+            {
+                // A reader that never ends its output answers null within a few calls.
+                for (int call = 0; call < 10; call++)
+                {
+                    string chunk = reader.ReadString();
+                    if (chunk == null) return answer.ToString();
+                    answer.Append(chunk);
+                }
+            }
+            return null;
+        }
+
+        [Fact]
+        public void AGeoAnswerThatStartsWithTheIntergraphRootIsGivenTheWfsRoot()
+        {
+            Assert.Equal("<wfs:FeatureCollection xmlns=\"http://www.opengis.net/wfs\" xmlns:wfs=\"http://www.opengis.net/wfs\"></wfs:FeatureCollection>",
+                ReadGeo("<gmgml:FeatureCollection xmlns=\"http://www.intergraph.com/geomedia/gml\"></gmgml:FeatureCollection>"));
+        }
+
+        [Fact]
+        public void AGeoAnswerThatEndsInsideItsCoordinatesIsReadToItsEnd()
+        {
+            var answer = ReadGeo("<x srsName=\"EPSG:28992\"><gml:coordinates>155000,463000", 4326);
+
+            Assert.NotNull(answer);
+            Assert.StartsWith("<x srsName=\"EPSG:4326\"><gml:coordinates>5.", answer);
+            Assert.DoesNotContain("155000", answer);
+        }
     }
 }
