@@ -25,7 +25,7 @@ namespace Dorneno.ManagementReports.ReportParts.ReportPartCalculators
             // Departments are keyed by the title-cased name, so paths that resolve to the same
             // name in different casing share one bucket.
             string dept = Common.GetDepartmentFromDepartmentPath(DornenoGlobal.ConvertNullAndTrim(dr["DEPARTMENT"]), Report);
-            dept = CultureInfo.CurrentCulture.TextInfo.ToTitleCase(dept);
+            dept = CultureInfo.CurrentCulture.TextInfo.ToTitleCase(CultureInfo.CurrentCulture.TextInfo.ToLower(dept));
 
             // Both dictionaries always get the same keys together, which lets Render look up
             // started counts by processed keys.
