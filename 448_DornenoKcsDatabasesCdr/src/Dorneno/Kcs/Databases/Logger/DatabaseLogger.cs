@@ -148,7 +148,7 @@ namespace Dorneno.Kcs.Databases.Logger
             lastLogInfo = FormatInfo(format, args);
             if (enabledFullLog && fullDbScriptLog != null)
             {
-                fullDbScriptLog.WriteLine(DateTimeStamp + ">> " + lastLogInfo);
+                fullDbScriptLog.WriteLine("{0}", DateTimeStamp + ">> " + lastLogInfo);
             }
         }
 
@@ -168,8 +168,8 @@ namespace Dorneno.Kcs.Databases.Logger
             {
                 // Each failure entry is four lines: the SQL, the error, a separator, and a blank
                 // line. Entries appear in the order they were written.
-                failedDbScriptLog.WriteLine(DateTimeStamp + ">> SQL:>> " + lastLogInfo);
-                failedDbScriptLog.WriteLine(msgInfo);
+                failedDbScriptLog.WriteLine("{0}", DateTimeStamp + ">> SQL:>> " + lastLogInfo);
+                failedDbScriptLog.WriteLine("{0}", msgInfo);
                 failedDbScriptLog.WriteLine("========================================");
                 failedDbScriptLog.WriteLine("");
             }
@@ -178,7 +178,7 @@ namespace Dorneno.Kcs.Databases.Logger
             // written it there.
             if (enabledFullLog && fullDbScriptLog != null)
             {
-                fullDbScriptLog.WriteLine(msgInfo);
+                fullDbScriptLog.WriteLine("{0}", msgInfo);
             }
         }
 

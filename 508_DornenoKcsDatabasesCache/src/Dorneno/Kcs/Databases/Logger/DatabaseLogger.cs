@@ -72,7 +72,7 @@ namespace Dorneno.Kcs.Databases.Logger
 
 			if (enabledFullLog && fullDbScriptLog != null)
 			{
-				fullDbScriptLog.WriteLine(DateTimeStamp + ">> " + lastLogInfo);
+				fullDbScriptLog.WriteLine("{0}", DateTimeStamp + ">> " + lastLogInfo);
 			}
 		}
 
@@ -84,15 +84,15 @@ namespace Dorneno.Kcs.Databases.Logger
 			if (failedDbScriptLog != null)
 			{
 				// If no Trace came earlier, this writes a null, leaving an empty SQL entry.
-				failedDbScriptLog.WriteLine(DateTimeStamp + ">> SQL:>> " + lastLogInfo);
-				failedDbScriptLog.WriteLine(errorLog);
+				failedDbScriptLog.WriteLine("{0}", DateTimeStamp + ">> SQL:>> " + lastLogInfo);
+				failedDbScriptLog.WriteLine("{0}", errorLog);
 				failedDbScriptLog.WriteLine("========================================");
 				failedDbScriptLog.WriteLine("");
 			}
 
 			if (enabledFullLog && fullDbScriptLog != null)
 			{
-				fullDbScriptLog.WriteLine(errorLog);
+				fullDbScriptLog.WriteLine("{0}", errorLog);
 			}
 		}
 
