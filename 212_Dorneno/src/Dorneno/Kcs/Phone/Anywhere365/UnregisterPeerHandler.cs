@@ -48,8 +48,8 @@ namespace Dorneno.Kcs.Phone.Anywhere365
         /// <returns>Task</returns>
         public async Task Handle(UnregisterPeerRequest message)
         {
-            // Errors are logged and swallowed, so the message is not retried and no response
-            // reaches the requester on failure.
+            // Errors are logged and rethrown, so the bus can retry the message if unregistering
+            // or sending fails.
             try
             {                
                 // The response's MessageId carries the request's correlation id so the requester
@@ -66,6 +66,7 @@ namespace Dorneno.Kcs.Phone.Anywhere365
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
         }
         #endregion Implementation of IHandleMessages<in UnregisterPeerRequest>
