@@ -39,6 +39,7 @@ namespace Dorneno.Kcs.Phone.Global
         /// Web client
         /// </summary>
         private static IWebClient _webClient;
+        private static readonly object _webClientLock = new object();
 
         /// <summary>
         /// Monitor extension
@@ -231,6 +232,8 @@ namespace Dorneno.Kcs.Phone.Global
         public static EmployeeDto GetEmployeeById(string employeeId, string sessionTokenId)
         {
             EmployeeDto employeeDto = null;
+            // One request at a time uses the shared client and its session header.
+            lock (_webClientLock)
             try
             {
                 IList<EmployeeDto> employees = null;
