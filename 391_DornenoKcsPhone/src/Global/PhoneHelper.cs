@@ -27,6 +27,7 @@ namespace Dorneno.Kcs.Phone.Global
     {
         private static Dorneno.Kcs.Configuration.ApplicationSettings _AppSetting;
         private static IWebClient _webClient;
+        private static readonly object _webClientLock = new object();
 
         private const string MONITOR_EXTENSION_FILE = "MonitoredExtensionList.txt";
 
@@ -195,6 +196,8 @@ namespace Dorneno.Kcs.Phone.Global
         {
             EmployeeDto employee = null;
 
+            // One request at a time uses the shared client and its session header.
+            lock (_webClientLock)
             try
             {
                 IList<EmployeeDto> employees = null;

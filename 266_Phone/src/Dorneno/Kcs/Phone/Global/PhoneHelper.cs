@@ -106,6 +106,7 @@ namespace Dorneno.Kcs.Phone.Global
         }
 
         private static IWebClient _webClient = null;
+        private static readonly object _webClientLock = new object();
         public static IWebClient WebClient
         {
             get
@@ -198,6 +199,8 @@ namespace Dorneno.Kcs.Phone.Global
         {
             EmployeeDto loggedInUser = null;
 
+            // One request at a time uses the shared client and its session header.
+            lock (_webClientLock)
             try
             {
                 IList<EmployeeDto> employees = null;

@@ -53,6 +53,7 @@ namespace Dorneno.Kcs.Phone.Global
         /// clears it, so the next access creates a new one.
         /// </summary>
         private static IWebClient _webClient;
+        private static readonly object _webClientLock = new object();
 
         /// <summary>
         /// Application Setting
@@ -235,6 +236,8 @@ namespace Dorneno.Kcs.Phone.Global
         {
             EmployeeDto employee = null;
 
+            // One request at a time uses the shared client and its session header.
+            lock (_webClientLock)
             try
             {
                 IList<EmployeeDto> employees = null;

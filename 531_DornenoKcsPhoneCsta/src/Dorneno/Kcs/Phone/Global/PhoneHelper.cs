@@ -35,6 +35,7 @@ namespace Dorneno.Kcs.Phone.Global
         private static ApplicationSettings _AppSetting;
 
         private static IWebClient _webClient;
+        private static readonly object _webClientLock = new object();
 
         /// <summary>
         /// Gets the app settings.
@@ -222,6 +223,8 @@ namespace Dorneno.Kcs.Phone.Global
         public static EmployeeDto GetEmployeeById(string employeeId, string sessionTokenId)
         {
             EmployeeDto returnValue = null;
+            // One request at a time uses the shared client and its session header.
+            lock (_webClientLock)
             try
             {
                 IList<EmployeeDto> employees = null;
