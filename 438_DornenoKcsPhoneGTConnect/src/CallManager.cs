@@ -520,15 +520,16 @@ namespace Dorneno.Kcs.Phone.GTConnect
             callDto.SecondaryCallReference = null;
             foreach (ExtensionDto ext in callDto.InvolvedExtensions)
             {
-                foreach (string key in MonitoredExtensions.Keys)
+                foreach (string key in MonitoredExtensions.Keys.ToList())
                 {
-                    if (String.Compare(MonitoredExtensions[key].Id, ext.Id, StringComparison.OrdinalIgnoreCase) == 0)
+                    ExtensionDto monitored;
+                    if (MonitoredExtensions.TryGetValue(key, out monitored) && String.Compare(monitored.Id, ext.Id, StringComparison.OrdinalIgnoreCase) == 0)
                     {
                         NewCallEvent newCallEvent = new NewCallEvent { CallDto = callDto, Handler = typeof(CallManager).Namespace };
                         // This assigns the status to itself and has no effect; every message
                         // shares the same CallDto instance.
                         newCallEvent.CallDto.Status = callDto.Status;
-                        await AldevikBus.Send(Bus, MonitoredExtensions[key].ObjectSource, newCallEvent, GetHeaders(key));
+                        await AldevikBus.Send(Bus, monitored.ObjectSource, newCallEvent, GetHeaders(key));
                         _logger.DebugFormat("New call status message sent to client: {0} for {1}", key, callDto.Id);
                     }
                 }
@@ -546,9 +547,10 @@ namespace Dorneno.Kcs.Phone.GTConnect
             callDto.SecondaryCallReference = null;
             foreach (ExtensionDto ext in callDto.InvolvedExtensions)
             {
-                foreach (string key in MonitoredExtensions.Keys)
+                foreach (string key in MonitoredExtensions.Keys.ToList())
                 {
-                    if (String.Compare(MonitoredExtensions[key].Id, ext.Id, StringComparison.OrdinalIgnoreCase) == 0)
+                    ExtensionDto monitored;
+                    if (MonitoredExtensions.TryGetValue(key, out monitored) && String.Compare(monitored.Id, ext.Id, StringComparison.OrdinalIgnoreCase) == 0)
                     {
                         CallStatusChangedEvent callStatusChangedEvent = new CallStatusChangedEvent
                         {
@@ -559,7 +561,7 @@ namespace Dorneno.Kcs.Phone.GTConnect
                         // the user of the last matching session.
                         callStatusChangedEvent.CallDto.HandlerId = PhoneHelper.GetLogOnUserBySessionId(key).Id;
 
-                        await AldevikBus.Send(Bus, MonitoredExtensions[key].ObjectSource, callStatusChangedEvent, GetHeaders(key));
+                        await AldevikBus.Send(Bus, monitored.ObjectSource, callStatusChangedEvent, GetHeaders(key));
                         _logger.DebugFormat("Change call status message sent to client: {0} for {1}", key, callDto.Id);
                     }
                 }
@@ -579,16 +581,17 @@ namespace Dorneno.Kcs.Phone.GTConnect
             callDto.SecondaryCallReference = null;
             foreach (ExtensionDto ext in callDto.InvolvedExtensions)
             {
-                foreach (string key in MonitoredExtensions.Keys)
+                foreach (string key in MonitoredExtensions.Keys.ToList())
                 {
-                    if (String.Compare(MonitoredExtensions[key].Id, ext.Id, StringComparison.OrdinalIgnoreCase) == 0)
+                    ExtensionDto monitored;
+                    if (MonitoredExtensions.TryGetValue(key, out monitored) && String.Compare(monitored.Id, ext.Id, StringComparison.OrdinalIgnoreCase) == 0)
                     {
                         EndCallEvent endCallEvent = new EndCallEvent
                         {
                             Handler = typeof(CallManager).Namespace,
                             CallDto = callDto
                         };
-                        await AldevikBus.Send(Bus, MonitoredExtensions[key].ObjectSource, endCallEvent, GetHeaders(key));
+                        await AldevikBus.Send(Bus, monitored.ObjectSource, endCallEvent, GetHeaders(key));
                         _logger.DebugFormat("End call status message sent to client: {0} for {1}", key, callDto.Id);
                     }
                 }
