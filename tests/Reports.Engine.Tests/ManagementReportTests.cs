@@ -70,6 +70,23 @@ namespace Reports.Engine.Tests
 			}
 		}
 
+		/// <summary>A monthly period whose start day is past its end day (31 August to 15 November) still has a bucket for
+		/// its last month, so a case started in November is counted in the by-date graph.</summary>
+		[Fact]
+		public void TheAllCasesReportCountsACaseInTheLastMonthOfAPeriodStartingLateInAMonth()
+		{
+			using (var db = new EngineDatabase("mgmtlastmonth", "ZTCROOTBOOKKEY=ZTCROOT"))
+			{
+				db.Sql("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, SUBJECT1) VALUES ('ZTCROOT', 'CONTAINER', 'ROOT', 'Case types'), ('BOOK1', 'CONTAINER', 'ZTCROOT', 'Permits')");
+				Case(db, "C1", "BOOK1", "2026-11-03", "0", "Intake", null, null);
+
+				var report = new OverallReport(db.App) { StartDate = new DateTime(2026, 8, 31), EndDate = new DateTime(2026, 11, 15), OutputFormat = ReportBase.ManagementReportOutputFormat.Pdf };
+				report.Generate("", "", "lastmonth");
+				var table = Assert.IsType<DataTable>(report.TelerikReport.Items.Find("TotalNumberOfCasesByDate", true).Single().DataSource);
+				Assert.Equal(1, table.Rows.Cast<DataRow>().Sum(r => (int)r["Number"]));
+			}
+		}
+
 		private static string[] PieFigures(ReportBase report, string sGraph)
 		{
 			var table = Assert.IsType<DataTable>(report.TelerikReport.Items.Find(sGraph, true).Single().DataSource);
