@@ -35,5 +35,17 @@ namespace Kcs.Databases.Tests
                 Assert.DoesNotContain("Applying", output.ToString());
             }
         }
+
+        /// <summary>
+        /// With the full log on, a traced statement holding braces (a JSON default, say) is written as it is.
+        /// </summary>
+        [Fact]
+        public void TheDatabaseLoggerWritesAStatementWithBraces()
+        {
+            string sFull = Path.GetTempFileName(), sFailed = Path.GetTempFileName();
+            var logger = new Dorneno.Kcs.Databases.Logger.DatabaseLogger(new Dorneno.Kcs.Databases.Logger.LogWriter(sFailed), new Dorneno.Kcs.Databases.Logger.LogWriter(sFull), true);
+            logger.Trace("{0}", "UPDATE Setting SET Value = '{\"a\":1}'");
+            Assert.Contains("UPDATE Setting SET Value = '{\"a\":1}'", File.ReadAllText(sFull));
+        }
     }
 }
