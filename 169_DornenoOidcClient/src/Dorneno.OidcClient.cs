@@ -159,7 +159,6 @@ namespace Dorneno.OidcClient
         public delegate void LoggedOut();
 
         private static bool m_bUsingIntegratedPipeline = false;
-        private static Dictionary<string, object> _userInfoClaims;
         private static readonly ConcurrentDictionary<string, Dictionary<string, object>> _userInfoClaimsBySubject = new ConcurrentDictionary<string, Dictionary<string, object>>();
 
         internal static CookieHandler CookieHandler;
