@@ -46,6 +46,7 @@ namespace Dorneno.Kcs.Users.Authentication.Common
                 Dorneno.OidcClient.OidcConfig.PreApplicationStart(sWebAppUrl);
                 Dorneno.OidcClient.OidcAuthenticationModule.OnLoggedIn += new Dorneno.OidcClient.OidcAuthenticationModule.LoggedIn(OnOidcLoggedIn);
                 Dorneno.OidcClient.OidcAuthenticationModule.OnLoggedOut += new Dorneno.OidcClient.OidcAuthenticationModule.LoggedOut(OnOidcLoggedOut);
+                return true;
             }
 
             return false;
@@ -171,7 +172,7 @@ namespace Dorneno.Kcs.Users.Authentication.Common
                 {
                    
                         string userName = userMail;
-                        if (HttpContext.Current.Response.Cookies["jwt"] != null)
+                        if (Array.Exists(HttpContext.Current.Response.Cookies.AllKeys, k => string.Equals(k, "jwt", StringComparison.OrdinalIgnoreCase)))
                         {
                             userName = userName + "|" + HttpContext.Current.Response.Cookies["jwt"].Value;
                         }
@@ -478,10 +479,10 @@ namespace Dorneno.Kcs.Users.Authentication.Common
                     string metaData = GetWebText(sMetadataUrl);
                     if (metaData != null)
                     {
+                        metaData = metaData.Trim();
                         // The text must begin with "<" and end with ">" before it is parsed, so an
                         // HTML error page or an empty body returns null instead of raising an
-                        // exception. Trailing whitespace or a newline after the closing tag also
-                        // fails this check and gives null.
+                        // exception. Surrounding whitespace is trimmed before this check.
                         if (metaData.StartsWith("<") && metaData.EndsWith(">")) // check if it is xml
                         {
                             XmlDocument doc = new XmlDocument();
