@@ -11,7 +11,7 @@ namespace VelviVia.EDI.Interface
     {
         /// <summary>
         /// Wrapper list handed out by FilterConditions. It is filled from the wrapped filter only
-        /// while it is empty.
+        /// while it is empty; Add puts each new condition in it as well.
         /// </summary>
         private List<FilterCondition> m_lstFilterConditions;
 
@@ -49,8 +49,10 @@ namespace VelviVia.EDI.Interface
         /// <param name="filterCondition">The FilterCondition to add.</param>
         public void Add(FilterCondition filterCondition)
         {
-            // The condition goes into the wrapped filter, not into the cached wrapper list.
+            // The condition goes into the wrapped filter and into the wrapper list, so a list
+            // already handed out by FilterConditions holds it too.
             this.ObjectInstance.FilterConditions.Add(filterCondition.ObjectInstance);
+            m_lstFilterConditions.Add(filterCondition);
         }
 
         /// <summary>
