@@ -72,8 +72,8 @@ namespace Dorneno.Integrations.Identification
             {
                 Logger.Debug($"Trying to create IdentificationService URL for container mode. ConfiguredURL: '{configuredUrl}'");
 
-                // Lower-casing the whole URL also changes the case of its path and query.
-                var url = new Uri(configuredUrl.ToLower());
+                // Uri lower-cases the scheme and host; the path and query keep their case.
+                var url = new Uri(configuredUrl);
 
                 // Only an authority of exactly "localhost" is rewritten; an explicit port is part
                 // of the authority, so "localhost:8080" is left unchanged.
