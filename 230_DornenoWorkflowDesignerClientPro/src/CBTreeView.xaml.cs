@@ -88,6 +88,7 @@ namespace Dorneno.Workflow.Designer.Client.PropertyGrid
         {
             // Reopens the list when the last tree click only expanded or picked a non-final node.
             this.CBMain.IsDropDownOpen = this.KeepDropDownOpen;
+            this.KeepDropDownOpen = false;
             this.CBMain.UpdateLayout();
         }
 
