@@ -155,6 +155,7 @@ namespace Dorneno.Workflow.Designer.Client.PropertyGrid
                                         if (!bLoad)
                                             fieldToChange.Value = string.Empty;
                                         ddEditor = fieldToChange.CustomEditorToUse as DropDownEditor;
+                                        ddEditor.PropertyChanged -= ddEditor_PropertyChanged;
                                         ddEditor.PropertyChanged += ddEditor_PropertyChanged;
                                         // For a profile key of 12 this gives
                                         // "PROFILEFIELDS|12|GETTABLEKEY".
@@ -432,13 +433,19 @@ namespace Dorneno.Workflow.Designer.Client.PropertyGrid
             TBProp.Margin = new Thickness(0d);
             TBProp.SetValue(Grid.ColumnProperty, 0);
 
-            // The shown text tracks the link's DesignerDescription for as long as this cell
-            // exists.
+            // The shown text tracks the link's DesignerDescription while this cell is loaded.
             WorkflowComputerActionLink computerLink = (Property.CustomEditorToUse as ComputerActionEditor).LinkObject;
             if (computerLink != null)
             {
                 TBProp.Text = computerLink.DesignerDescription;
                 computerLink.PropertyChanged += oComputerLink_PropertyChanged;
+                Loaded += (s, args) =>
+                {
+                    computerLink.PropertyChanged -= oComputerLink_PropertyChanged;
+                    computerLink.PropertyChanged += oComputerLink_PropertyChanged;
+                    TBProp.Text = computerLink.DesignerDescription;
+                };
+                Unloaded += (s, args) => computerLink.PropertyChanged -= oComputerLink_PropertyChanged;
             }
             GridProp.Children.Add(TBProp);
 
