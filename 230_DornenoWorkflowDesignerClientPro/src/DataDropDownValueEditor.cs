@@ -489,6 +489,8 @@ namespace Dorneno.Workflow.Designer.Client.PropertyGrid
           // A new editor definition restarts the combo and re-registers the editor's change
           // handler.
           if (txt != null) txt.Text = string.Empty;
+          if (MyEditor != null) MyEditor.PropertyChanged -= new PropertyChangedEventHandler(MyEditor_PropertyChanged);
+          MyEditor = Property.CustomEditorToUse as DropDownEditor;
           RegisterEventHandlers();
           InitializeCombo();
           break;
