@@ -119,7 +119,10 @@ namespace Dorneno.Workflow.Designer.Client.PropertyGrid
                         break;
                     case "READONLY":
                         if (BtnProp != null)
-                            BtnProp.IsEnabled = !Property.ReadOnly;
+                        {
+                            WorkflowAutomaticDecisionLink currentLink = (Property.CustomEditorToUse as DecisionGridEditor).DecisionLink;
+                            BtnProp.IsEnabled = !Property.ReadOnly && !(currentLink != null && String.IsNullOrEmpty(currentLink.ItemProfileKey));
+                        }
                         break;
                 }
             }
