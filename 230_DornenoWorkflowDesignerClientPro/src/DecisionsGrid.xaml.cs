@@ -309,12 +309,12 @@ namespace Dorneno.Workflow.Designer.Client.PropertyGrid
             {
 
                 //get the tablekey and table level
-                var field = from x in FieldsInfo
+                var field = (FieldsInfo == null) ? null : (from x in FieldsInfo
                             where x.KeyValue == CurrentCondition.FieldName
-                            select x;
+                            select x).FirstOrDefault();
                 // Uses the first field info whose KeyValue matches the condition's FieldName.
-                string tableKey = field.ElementAt(0).TableKey.ToString();
-                string tableLevel = field.ElementAt(0).TableLevel.ToString();
+                string tableKey = (field == null) ? string.Empty : field.TableKey.ToString();
+                string tableLevel = (field == null) ? string.Empty : field.TableLevel.ToString();
 
                 // An empty table level falls back to level "1". For example, field "STATUS" with
                 // table key "12" and no level gives cache key "STATUS_12_1".
@@ -524,7 +524,10 @@ namespace Dorneno.Workflow.Designer.Client.PropertyGrid
                             ddlBox.SelectedIndex = -1;
                         }
                         editor.UpdateLayout();
-                        ((AutoCompleteBox)editor).IsDropDownOpen = true;
+                        if (editor is AutoCompleteBox)
+                            ((AutoCompleteBox)editor).IsDropDownOpen = true;
+                        else if (editor is ComboBox)
+                            ((ComboBox)editor).IsDropDownOpen = true;
                         // Stored in the application-wide isolated storage settings and saved, so
                         // the list survives beyond this dialog. It is cleared only in the OK and
                         // Cancel handlers.
