@@ -86,6 +86,7 @@ namespace Dorneno.Workflow.Designer.Client.PropertyGrid
                 switch(e.PropertyName.ToUpper())
                 {
                     case "CUSTOMEDITORTOUSE":
+                        MyEditor = Property.CustomEditorToUse as MultiTypeEditor;
                         if (MyEditor != null)
                             InitializeEditor();
                         break;
