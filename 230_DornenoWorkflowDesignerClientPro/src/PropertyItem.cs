@@ -227,8 +227,8 @@ namespace Dorneno.Workflow.Designer.Client.PropertyGrid
                                 try
                                 {
                                     // A raw write is tried first. Only if it throws is the
-                                    // TypeConverter used, and a failed conversion is swallowed,
-                                    // leaving _value new and the instance unchanged.
+                                    // TypeConverter used, and a failed conversion restores the
+                                    // previous value and raises ValueError.
                                     object obj = _propertyInfo.GetValue(_instance, null);
                                     // This is a reference comparison, so boxed values never
                                     // compare equal and are always written.
@@ -251,8 +251,11 @@ namespace Dorneno.Workflow.Designer.Client.PropertyGrid
                                             _propertyInfo.SetValue(_instance, o, null);
                                             OnPropertyChanged("Value");
                                         }
-                                        catch
+                                        catch (Exception convEx)
                                         {
+                                            _value = oldVal;
+                                            OnValueError(convEx);
+                                            OnPropertyChanged("Value");
                                         }
                                     }
                                 }
@@ -263,9 +266,9 @@ namespace Dorneno.Workflow.Designer.Client.PropertyGrid
                         {
                             Debug.WriteLine(ex.Message);
 
-                            // _value is cast to string here. A null or empty string becomes 0, and
-                            // any other string restores the previous value.
-                            if (string.IsNullOrEmpty((string)_value))
+                            // A null or empty string becomes 0, and any other value restores the
+                            // previous value.
+                            if (_value == null || string.Empty.Equals(_value))
                                 _value = 0;
                             else
                                 _value = oldVal;
