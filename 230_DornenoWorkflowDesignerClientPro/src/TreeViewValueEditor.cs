@@ -72,9 +72,8 @@ namespace Dorneno.Workflow.Designer.Client.PropertyGrid
             // Set the content
             this.Content = pnl;
 
-            // Read-only properties start in text mode.
-            if (!this.Property.CanWrite)
-                ShowTextBox();
+            // Properties start in text mode.
+            ShowTextBox();
         }
 
         void TVMain_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
@@ -84,7 +83,8 @@ namespace Dorneno.Workflow.Designer.Client.PropertyGrid
                 var item = e.NewValue as CustomTreeViewItem;
 
                 // The item type is recorded for every selected node, placeholders included.
-                MyEditor.ItemType = item.ItemType;
+                if (MyEditor != null)
+                    MyEditor.ItemType = item.ItemType;
 
                 // Placeholders and nodes without a value are not taken as a value. Choosing one
                 // opens the drop-down instead, so browsing continues.
@@ -116,7 +116,7 @@ namespace Dorneno.Workflow.Designer.Client.PropertyGrid
             CurrentValueMember = selectedItem.ValueMember.ToString();
 
             // The dependent property receives the display text, not the value member.
-            if (!string.IsNullOrEmpty(this.MyEditor.DependentPropertyName) && Property.DependentProperty != null)
+            if (this.MyEditor != null && !string.IsNullOrEmpty(this.MyEditor.DependentPropertyName) && Property.DependentProperty != null)
             {
                 Property.DependentProperty.Value = CurrentDisplayMember;
             }
@@ -124,14 +124,17 @@ namespace Dorneno.Workflow.Designer.Client.PropertyGrid
 
         void ServiceProxy_GetTreeViewItemsCompleted(object sender, GetTreeViewItemsCompletedEventArgs e)
         {
-            // A null UserState marks a request from InitializeTreeView. Otherwise the state
-            // carries the node whose children were requested, and the result is attached to that
-            // node.
-            if (e.UserState == null)
+            if (e.Error != null)
+                return;
+
+            // A UserState of this editor marks a request from its InitializeTreeView. Otherwise the
+            // state carries the node whose children were requested, and the result is attached to
+            // that node.
+            if (object.ReferenceEquals(e.UserState, this))
             {
                 this.CBTree.TVMain.ItemsSource = e.Result;
             }
-            else
+            else if (e.UserState is CallBackContext)
             {
                 ((e.UserState as CallBackContext).Caller as CustomTreeViewItem).ChildItems = e.Result;
             }
@@ -168,7 +171,7 @@ namespace Dorneno.Workflow.Designer.Client.PropertyGrid
             {
                 // is it for case types or docs + folders
                 if (!MyEditor.ExclusiveDocumentFolderBooks)
-                    Common.ServiceProxy.GetTreeViewItemsAsync(string.Empty,MyEditor.ParentKey);
+                    Common.ServiceProxy.GetTreeViewItemsAsync(string.Empty,MyEditor.ParentKey, this);
                 else
                     Common.ServiceProxy.GetCaseTypeTreeViewItemsAsync();
             }
@@ -192,7 +195,7 @@ namespace Dorneno.Workflow.Designer.Client.PropertyGrid
                 case "READONLY":
                     if (this.TBProperty != null)
                     {
-                        this.TBProperty.Text = string.Empty;
+                        this.TBProperty.Text = CurrentDisplayMember;
                         this.TBProperty.IsReadOnly = this.Property.ReadOnly;
                     }
                     break;
@@ -291,7 +294,7 @@ namespace Dorneno.Workflow.Designer.Client.PropertyGrid
             for (int i = 0; i < CBTree.TVMain.Items.Count; i++)
             {
                 item = CBTree.TVMain.Items[i] as CustomTreeViewItem;
-                if (Common.StringsAreEqual(item.ValueMember.ToString(), this.Property.Value.ToString()))
+                if (item != null && item.ValueMember != null && Common.StringsAreEqual(item.ValueMember.ToString(), this.Property.Value.ToString()))
                 {
                     CurrentDisplayMember = item.DisplayMember.ToString();
                     break;
