@@ -89,9 +89,9 @@ namespace Dorneno.Workflow.Designer.Client.PropertyGrid
             else if (WaitingPointLink.Properties is UntilDateProperties)
             {
                 UntilDateProperties properties = WaitingPointLink.Properties as UntilDateProperties;
-                // SelectedDate is read only when the picker shows text. This assumes that text and
-                // SelectedDate agree.
-                if (!String.IsNullOrEmpty(dtUntilDate.Text)) properties.UntilDate = dtUntilDate.SelectedDate.Value;
+                // SelectedDate is read only when the picker holds a date. Text that does not parse
+                // leaves the previous UntilDate.
+                if (dtUntilDate.SelectedDate.HasValue) properties.UntilDate = dtUntilDate.SelectedDate.Value;
             }
             else if (WaitingPointLink.Properties is UntilNumberOfDaysProperties)
             {
@@ -218,15 +218,13 @@ namespace Dorneno.Workflow.Designer.Client.PropertyGrid
 
                     //Load minutes
                     ddItem = new DropDownItem();
-                    // Zero is added on its own because the loop below starts at 10, so minutes 1
-                    // to 9 are never offered. A stored NumberOfMinutes of 1 to 9 finds no entry
-                    // when the editor tries to select it.
+                    // Zero is added on its own because the loop below starts at 1.
                     ddItem.DisplayMember = (0).ToString("00");
                     ddItem.ValueMember = 0;
                     cmbNumberOfMinutes.Items.Add(ddItem);
 
-                    // The minute list always runs 00, 10, 11, ... 59, which is 51 entries in all.
-                    for (Int32 minute = 10; minute <= 59; minute++)
+                    // The minute list always runs 00, 01, 02, ... 59, which is 60 entries in all.
+                    for (Int32 minute = 1; minute <= 59; minute++)
                     {
                         ddItem = new DropDownItem();
                         ddItem.DisplayMember = minute.ToString("00");
@@ -338,9 +336,9 @@ namespace Dorneno.Workflow.Designer.Client.PropertyGrid
                         oDateFields.Add(ddItem);
                         // onDateProperties is only read when SenderId is "DATEFIELDS". That reply
                         // only comes from a request made while the properties are
-                        // OnDateProperties, so it is non-null on this path as long as the type has
-                        // not changed while the request was in flight.
-                        if (Common.StringsAreEqual(ddItem.ValueMember.ToString(), onDateProperties.DateFieldToUse))
+                        // OnDateProperties, but the type may have changed while the request was in
+                        // flight, so it is checked for null.
+                        if (onDateProperties != null && Common.StringsAreEqual(ddItem.ValueMember.ToString(), onDateProperties.DateFieldToUse))
                           iSelectedDateField = iCounter;
                     }
                     else if (Common.StringsAreEqual(data.SenderId, "STATUSFIELDS"))
