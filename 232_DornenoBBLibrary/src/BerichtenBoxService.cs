@@ -95,7 +95,7 @@ namespace Dorneno.BB.Library
     /// <summary>
     /// This class is Used to call Berichten Service of BerichtenBox
     /// </summary>
-    public class BerichtenBoxService
+    public class BerichtenBoxService : System.IDisposable
     {
         private static readonly ILog Logger = LogManager.GetLogger(typeof(BerichtenBoxService));
         private BerichtenBoxBerichtVerwerkServiceClient berichtenBoxBerichtVerwerkServiceClient;
@@ -135,6 +135,32 @@ namespace Dorneno.BB.Library
             var berichtInverwerkBericht = new OpvragenGeabonneerdenRequest { BatchInformatie = berichten.BatchInformatie, Bericht = berichten.Bericht };
              
             BerichtenService.OpvragenGeabonneerden(berichtInverwerkBericht);
+        }
+
+        /// <summary>
+        /// Closes the service client.
+        /// </summary>
+        public void Dispose()
+        {
+            try
+            {
+                if (berichtenBoxBerichtVerwerkServiceClient.State == CommunicationState.Faulted)
+                {
+                    berichtenBoxBerichtVerwerkServiceClient.Abort();
+                }
+                else
+                {
+                    berichtenBoxBerichtVerwerkServiceClient.Close();
+                }
+            }
+            catch (CommunicationException)
+            {
+                berichtenBoxBerichtVerwerkServiceClient.Abort();
+            }
+            catch (System.TimeoutException)
+            {
+                berichtenBoxBerichtVerwerkServiceClient.Abort();
+            }
         }
     }
 }
