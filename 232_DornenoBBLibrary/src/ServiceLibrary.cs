@@ -413,10 +413,14 @@ namespace Dorneno.BB.Library
                     }
                     else
                     {
-                        SendMessageWebRequest(sMessageContentString);
+                        if (string.IsNullOrEmpty(SendMessageWebRequest(sMessageContentString)))
+                        {
+                            Logger.Error("REST request failed");
+                            return false;
+                        }
 
-                        // The cached file list is removed only on the REST path after a send
-                        // attempt.
+                        // The cached file list is removed only on the REST path after a successful
+                        // send.
                         Helper.DeleteSerializedFile(bbDocument.CollectionIdentifier + "_" + bbDocument.Identifier);
                     }
 
@@ -425,11 +429,11 @@ namespace Dorneno.BB.Library
             }
             catch (Exception e)
             {
-                    
+                Logger.Error(e);
+                return false;
             }
             
-            // The result is true whenever the method reaches this point, regardless of whether
-            // sending succeeded.
+            // The result is true whenever the method reaches this point.
             bool retVal = true;
             
             Logger.Debug("SendMessageToBBService :End");
