@@ -46,13 +46,13 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private void @__BuildControlTree(global::ASP.blank_aspx @__ctrl) {
-            // Theming, view state, event validation and the view-state MAC are all switched off.
+            // Theming, view state and event validation are switched off; the view-state MAC stays on.
             // This page keeps no state across postbacks.
             @__ctrl.EnableTheming = false;
             @__ctrl.Theme = "";
             @__ctrl.EnableViewState = false;
             @__ctrl.EnableEventValidation = false;
-            @__ctrl.EnableViewStateMac = false;
+            @__ctrl.EnableViewStateMac = true;
             // InitializeCulture runs as the tree is built, before controls exist, so culture
             // settings apply to everything that follows.
             this.InitializeCulture();
