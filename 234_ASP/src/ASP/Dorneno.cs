@@ -66,7 +66,7 @@ namespace ASP
             get {
                 // Relative paths inside the skins resolve against this folder. The folder is
                 // App_Themes, matching the stylesheet paths above.
-                return "/App_Themes/Dorneno/";
+                return "~/App_Themes/Dorneno/";
             }
         }
         
