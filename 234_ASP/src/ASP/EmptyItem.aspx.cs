@@ -134,10 +134,10 @@ namespace ASP {
             @__ctrl1 = this.@__BuildControllblInfo();
             System.Web.UI.IParserAccessor @__parser = ((System.Web.UI.IParserAccessor)(@__ctrl));
             // The 'tbl' ID matches the ID that AlignTbl looks up. The markup for this table ends
-            // after the row and never closes the table element.
+            // after the row and closes the table element.
             @__parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n\t\t<table id=\'tbl\' width=\'100%\' border=\'0\' style=\'position:absolute\'><tr><td align=\'center\'>"));
             @__parser.AddParsedSubObject(@__ctrl1);
-            @__parser.AddParsedSubObject(new System.Web.UI.LiteralControl("</td></tr>\r\n\t    \r\n\t"));
+            @__parser.AddParsedSubObject(new System.Web.UI.LiteralControl("</td></tr></table>\r\n\t    \r\n\t"));
             return @__ctrl;
         }
         
