@@ -654,7 +654,7 @@ namespace ASP {
                         "lientHeight - 140;  //140 for New tab header row, separator and List header\r\n" +
                         "      if (ITabListheight && ITabListheight > 0)\r\n        divTabList.style." +
                         "height = ITabListheight + \"px\";\r\n    }\r\n  }\r\n  window.setTimeout(resizeInfo" +
-                        "Page(), 500);\r\n  </script>\r\n\r\n"));
+                        "Page, 500);\r\n  </script>\r\n\r\n"));
             
             #line default
             #line hidden
