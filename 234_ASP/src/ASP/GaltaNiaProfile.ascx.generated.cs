@@ -330,7 +330,7 @@ namespace ASP {
                     "            if (Field.length > 0) {\r\n" +
                     "              Field = \'%\' + Field + \'%\';\r\n" +
                     "            }\r\n" +
-                    "            oEditor.setData(Field); // Alex web/6037 // Alex #243655\r\n" +
+                    "            oEditor.insertText(Field); // Alex web/6037 // Alex #243655\r\n" +
                     "          }\r\n" +
                     "        }\r\n" +
                     "        else\r\n" +
