@@ -687,10 +687,10 @@ namespace ASP {
             // shows up_sMaxFileSizeExceeded and calls up_DoCancel. Example: with a limit of
             // 10485760 bytes, a 12582912-byte file triggers the alert.
             @__parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n<body class=\"listbody\">\r\n  <script>\r\n  function CheckFileSize() {\r\n    i" +
-                        "f (document.getElementById(\'fuFileUpload\') != \'undefined\' && document.getEleme" +
-                        "ntById(\'fuFileUpload\').files != \'undefined\'\r\n      && document.getElementById(\'" +
-                        "fuFileUpload\').files[0] != \'undefined\' && document.getElementById(\'fuFileUpload" +
-                        "\').files[0].size != \'undefined\') {\r\n      var fileSzie = document.getElement" +
+                        "f (document.getElementById(\'fuFileUpload\') != undefined && document.getEleme" +
+                        "ntById(\'fuFileUpload\').files != undefined\r\n      && document.getElementById(\'" +
+                        "fuFileUpload\').files[0] != undefined && document.getElementById(\'fuFileUpload" +
+                        "\').files[0].size != undefined) {\r\n      var fileSzie = document.getElement" +
                         "ById(\'fuFileUpload\').files[0].size;\r\n      if (fileSzie > up_iMaxFileSize) {\r\n" +
                         "        alert(up_sMaxFileSizeExceeded);\r\n        up_DoCancel();\r\n        ret" +
                         "urn;\r\n      }\r\n    }\r\n  }\r\n  </script>\r\n\r\n  "));
