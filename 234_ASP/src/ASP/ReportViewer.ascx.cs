@@ -34,11 +34,11 @@ namespace ASP
     if (vType == ""?RPTTYPE=1"") {
       var CaseDropDown = document.getElementById(""ctl00_MainContent_mgmntReportType_CaseTypeDropdown"");
       var CaseKey = ""CT="" + CaseDropDown.options[CaseDropDown.selectedIndex].value;
-      OpenNewWindow(Url + vType + ""&"" + CaseKey + ""&CTNAME="" + GetCtName());
+      OpenNewWindow(Url + vType + ""&"" + CaseKey + ""&CTNAME="" + encodeURIComponent(GetCtName()));
     } else if (vType == ""?RPTTYPE=2"") {
       var DepartmentDropDown = document.getElementById(""ctl00_MainContent_mgmntReportType_DepartmentDropdown"");
       var DepartmentKey = ""DPT="" + DepartmentDropDown.options[DepartmentDropDown.selectedIndex].value;
-      OpenNewWindow(Url + vType + ""&"" + DepartmentKey + ""&DPTNAME="" + GetDptName());
+      OpenNewWindow(Url + vType + ""&"" + DepartmentKey + ""&DPTNAME="" + encodeURIComponent(GetDptName()));
     } else {
       OpenNewWindow(Url + vType);
     }
