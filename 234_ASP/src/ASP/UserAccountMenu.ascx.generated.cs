@@ -81,7 +81,7 @@ namespace ASP {
             @__ctrl = new global::System.Web.UI.HtmlControls.HtmlGenericControl("div");
             this.pnlUserAccount = @__ctrl;
             @__ctrl.ID = "pnlUserAccount";
-            ((global::System.Web.UI.IAttributeAccessor)(@__ctrl)).SetAttribute("CssClass", "submenu hidden");
+            ((global::System.Web.UI.IAttributeAccessor)(@__ctrl)).SetAttribute("class", "submenu hidden");
             global::System.Web.UI.IParserAccessor @__parser = ((global::System.Web.UI.IParserAccessor)(@__ctrl));
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n  "));
             return @__ctrl;
