@@ -135,10 +135,10 @@ namespace ASP {
             @__parserAccessor.AddParsedSubObject(@__ctrl1);
             // OpenFile requires an opener window that defines SetUrl(url, alt); without one, the
             // call throws before the window closes. encodeURI leaves '#' alone, so it is replaced
-            // by hand. A string pattern in replace changes only the first match: "a#b#c" becomes
-            // "a%23b#c".
+            // by hand. A global pattern in replace changes every match: "a#b#c" becomes
+            // "a%23b%23c".
             @__parserAccessor.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n  <script type=\"text/javascript\">\r\n    function OpenFile(fileUrl,alt) {" +
-                        "\r\n      window.opener.SetUrl(encodeURI(fileUrl).replace(\'#\', \'%23\'),a" +
+                        "\r\n      window.opener.SetUrl(encodeURI(fileUrl).replace(/#/g, \'%23\'),a" +
                         "lt);\r\n      window.close();\r\n      window.opener.focus();\r\n    }\r\n  </s" +
                         "cript>\r\n"));
             return @__ctrl;
