@@ -60,9 +60,9 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private void @__BuildControlTree(ASP.images_enjoin_404_aspx @__ctrl) {
-            // The MAC check on view state is off for this page. The page holds no controls that
-            // keep state.
-            @__ctrl.EnableViewStateMac = false;
+            // The MAC check on view state is on for this page, so posted view state is verified
+            // before it is used.
+            @__ctrl.EnableViewStateMac = true;
             // The theme is set before InitializeCulture, as the page directive order requires.
             // Both run before any control is added.
             @__ctrl.Theme = "Dorneno";
