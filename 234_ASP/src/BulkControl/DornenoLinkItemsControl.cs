@@ -322,7 +322,9 @@ namespace BulkControl {
             // inner tree id from it plus the "_tvwBooks" suffix instead of hard-coding it. This
             // keeps selectmenu pointed at the rendered element wherever the control is placed.
             @__w.Write(this.LinkTreeControl.ClientID);
-            @__w.Write("\' + \"_tvwBooks\";\r\n\t\t\tselectmenu(m_sSelectedBookKey);\r\n\t\t\t//>>DDWE/6721- DevB\r\n\t\t\tvar bRelReport = (QueryStringValue(\"RELREPORT\") == \"1\");\r\n\t\t\tDorneno.TorraDex.WebServices.BackgroundService.WebSvcReturnBookProfileXml(m_sSelectedBookKey, bRelReport ? QueryStringValue(\"I\") : QueryStringValue(\"BOOKKEY\"), SucceededCallback, FailedCallback);\r\n\t\t\t//<<DDWE/6721- DevB\r\n\t\t\t//> web/6485\r\n\t\t\tvar oLinkBtn = document.getElementById(\'ctl00_MainContent_ctl00_btnLinkItem\');\r\n\t\t\tif (oLinkBtn) oLinkBtn.disabled = false;\r\n\t\t\toLinkBtn.onclick = LinkBulkItems; //DDWE/6721- DevB\r\n\t\t\t//< web/6485\r\n\t\t}\r\n\t}\r\n\t\t\r\n</script>\r\n\r\n");
+            @__w.Write("\' + \"_tvwBooks\";\r\n\t\t\tselectmenu(m_sSelectedBookKey);\r\n\t\t\t//>>DDWE/6721- DevB\r\n\t\t\tvar bRelReport = (QueryStringValue(\"RELREPORT\") == \"1\");\r\n\t\t\tDorneno.TorraDex.WebServices.BackgroundService.WebSvcReturnBookProfileXml(m_sSelectedBookKey, bRelReport ? QueryStringValue(\"I\") : QueryStringValue(\"BOOKKEY\"), SucceededCallback, FailedCallback);\r\n\t\t\t//<<DDWE/6721- DevB\r\n\t\t\t//> web/6485\r\n\t\t\tvar oLinkBtn = document.getElementById(\'");
+            @__w.Write(this.btnLinkItem.ClientID);
+            @__w.Write("\');\r\n\t\t\tif (oLinkBtn) oLinkBtn.disabled = false;\r\n\t\t\toLinkBtn.onclick = LinkBulkItems; //DDWE/6721- DevB\r\n\t\t\t//< web/6485\r\n\t\t}\r\n\t}\r\n\t\t\r\n</script>\r\n\r\n");
             // These indices follow the order of AddParsedSubObject in the tree builder: 0 is
             // divMain, 1 is HiddenFieldLinkItem and 2 is btnLinkItem. Inserting or reordering
             // children there shifts these positions and renders the wrong control in each slot.
