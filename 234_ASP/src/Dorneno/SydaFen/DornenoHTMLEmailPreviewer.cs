@@ -10,6 +10,7 @@ using System.ComponentModel;
 using Dorneno.TorraDex;
 using Microsoft.VisualBasic;
 using System.Xml.XPath;
+using System.Text.RegularExpressions;
 using Dorneno.SydaFen;
 
 #endregion // Using Directives
@@ -63,6 +64,7 @@ namespace Dorneno.SydaFen
         {
           hfSenderAddress.Value = msg.Sender.Address;
           hfSenderName.Value = msg.Sender.DisplayName;
+          hfSubject.Value = msg.Subject;
           Session.Remove("RM12_DisplayMessage");
           bool connected = passwordSettings.IsConnected;
           
@@ -103,6 +105,13 @@ namespace Dorneno.SydaFen
     {
       PrepareSubscriptionProcesses(true, false);
 
+      litSubjectValue.Mode = LiteralMode.Encode;
+      litToValue.Mode = LiteralMode.Encode;
+      litCCValue.Mode = LiteralMode.Encode;
+      litBCCValue.Mode = LiteralMode.Encode;
+      litFromValue.Mode = LiteralMode.Encode;
+      litDateValue.Mode = LiteralMode.Encode;
+
       litSubjectValue.Text = Fields["subject"];
 
       litToValue.Text = Fields["to"];
@@ -122,9 +131,11 @@ namespace Dorneno.SydaFen
 
         var body = Fields["body"];
 
-        divPreviewer.InnerHtml = body.Replace("<script", "<sc_ript")
-                                    .Replace("<iframe", "<ifra_me")
-                                    .Replace("<a ", "<a target='_blank' ");
+        body = Regex.Replace(body, @"<(/?)(script|iframe|frame|frameset|object|embed|applet)", "<${1}x_${2}", RegexOptions.IgnoreCase);
+        body = Regex.Replace(body, @"(?<=[\s/""'])on\w+\s*=", "data-x=", RegexOptions.IgnoreCase);
+        body = Regex.Replace(body, @"(java|vb)script\s*:", "x-script:", RegexOptions.IgnoreCase);
+
+        divPreviewer.InnerHtml = body.Replace("<a ", "<a target='_blank' ");
       }
       catch (Exception e)
       {
@@ -160,7 +171,7 @@ namespace Dorneno.SydaFen
           {
             if (BodyText.IndexOf("/##GEBRUIKERSCODE##/") > 0)
               if (User.Identity.Name.IndexOf("\\") > 0)
-                BodyText = BodyText.Replace("/##GEBRUIKERSCODE##/", User.Identity.Name.Substring(User.Identity.Name.IndexOf("\\")));
+                BodyText = BodyText.Replace("/##GEBRUIKERSCODE##/", User.Identity.Name.Substring(User.Identity.Name.IndexOf("\\") + 1));
               else
                 BodyText = BodyText.Replace("/##GEBRUIKERSCODE##/", User.Identity.Name);
           }
