@@ -310,6 +310,7 @@ namespace Dorneno.SydaFen
             sSingleLineSql = sSingleLineSql.Replace("\r", "").Replace("\n", "").Replace("\t", "").Replace("\0", "");
             if (sSingleLineSql.Contains("CLOB"))
             {
+              SingleLineQuery = string.Empty;
               for (int i = 0; i < 1000; i++)
               {
                 SingleLineQuery += EditFormHelper.GetCdocFieldValue(i, sCdocUrl);
@@ -362,6 +363,7 @@ namespace Dorneno.SydaFen
           sSELECTSQL = sSELECTSQL.Replace("\r", "").Replace("\n", "").Replace("\t", "").Replace("\0", "");
           if (sSELECTSQL.Contains("CLOB"))
           {
+            SingleLineQuery = string.Empty;
             for (int i = 0; i < 1000; i++)
             {
               SingleLineQuery += EditFormHelper.GetCdocFieldValue(i, sCdocUrl);
@@ -425,7 +427,7 @@ namespace Dorneno.SydaFen
             double sTotalSize = 0, sPerColumnSize = 0;
             if (sColumnsWidth != null && sColumnsWidth.Length > 0 && sColWidth == "0")
             {
-              sTotalSize = double.Parse(sColumnsWidth[i]);
+              sTotalSize = 0;
               foreach (string s in sColumnsWidth)
               {
                 sTotalSize += double.Parse(s);
@@ -456,7 +458,7 @@ namespace Dorneno.SydaFen
             }
 
             // Get the node for the value
-            xpn = xpReportNavigator.SelectSingleNode(sValues[0]);
+            xpn = (sValues != null && i < sValues.Length) ? xpReportNavigator.SelectSingleNode(sValues[i]) : null;
             if (xpn == null)
             { // No such node, old xpath, use document pointers 'i'
               xpn = xpReportNavigator.SelectSingleNode("/Report/values/value[" + (i + 1) + "]"); // start lookups at 1 to ease reading
@@ -517,7 +519,7 @@ namespace Dorneno.SydaFen
       // Set selected report
       if ((ddlReport.Items.Count > 0) && (ddlReport.SelectedIndex < 0))
       { // No selected item
-        string sSelectedBookName = QueryStringBookTableName;
+        string sSelectedBookName = Request.QueryString[QueryStringBookTableName];
 
         //FeedbackPoint - 287 - If user is authenticated, retrieve keys and decrypt after logon
         if (UserIsAuthenticated())
@@ -602,7 +604,7 @@ namespace Dorneno.SydaFen
         }
         else if(BookTableName.Contains("$") && !String.IsNullOrEmpty(QueryStringBookTableName))//Replacing variables after decoding
         {
-          BookTableName = QueryStringBookTableName;
+          BookTableName = Request.QueryString[QueryStringBookTableName];
         }
       }
 
