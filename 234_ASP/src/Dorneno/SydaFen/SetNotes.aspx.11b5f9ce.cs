@@ -22,7 +22,7 @@ namespace Dorneno.SydaFen
     {
       base.FrameworkInitialize();
       EnableEventValidation = false;
-      EnableViewStateMac = false;
+      EnableViewStateMac = true;
       Theme = "Dorneno";
       InitializeCulture();
       AddContentTemplate("MainContent", new CompiledTemplateBuilder(BuildMainContent));
