@@ -19,6 +19,7 @@ namespace Dorneno.SydaFen
   <script type=""text/javascript"" language=""javascript"" src=""Dorneno.TorraDex.Event.axd?v=24.11.632.37598""></script>
   <script type='text/javascript' language='javascript'>
     var m_sFrameSrc = '';
+    var m_iResizeTimer = null;
     function ScalePx(size, scale) {
       return Math.floor(Math.max(size * scale + 0.49, 1)).toString() + 'px';
     }
@@ -116,7 +117,8 @@ namespace Dorneno.SydaFen
       BodyOnResize();
     }
     function IFrameOnLoad() {
-      window.setInterval('BodyOnResize()', 10000);
+      if (m_iResizeTimer) window.clearInterval(m_iResizeTimer);
+      m_iResizeTimer = window.setInterval('BodyOnResize()', 10000);
     }
     function BackToApp(evt) {
       if (evt) evt.preventDefault();
@@ -149,8 +151,11 @@ namespace Dorneno.SydaFen
     <script type='text/javascript' language='javascript'>
       function OpenExternally(sItemKey) {
         Dorneno.TorraDex.EditFormControls.EditFormServices.WebSvcCalculateBlobToken(sItemKey + '|' + new Date().getTime().toString(), true,
-          OpenExternallyCallback, OpenExternallyCallback, sItemKey);
+          OpenExternallyCallback, OpenExternallyFailed, sItemKey);
         return false;
+      }
+      function OpenExternallyFailed(error, userContext) {
+        alert((error && error.get_message) ? error.get_message() : error);
       }
     </script>
   ";
@@ -165,7 +170,7 @@ namespace Dorneno.SydaFen
       Theme = "";
       EnableViewState = false;
       EnableEventValidation = false;
-      EnableViewStateMac = false;
+      EnableViewStateMac = true;
       InitializeCulture();
       Controls.Add(BuildHead());
       Controls.Add(BuildMainForm());
