@@ -126,7 +126,7 @@ namespace Dorneno.SydaFen
           Label moduleLine1 = new Label();
           moduleLine1.ApplyStyleSheetSkin(this);
 
-          moduleLine1.Text = (lastItem) ? connectSystem : connectSystem + "; <br />";
+          moduleLine1.Text = (lastItem) ? connectSystem : connectSystem + ";";
           ConnectSystemsAllowed.Controls.Add(moduleLine1);
           if (!lastItem)
           {
