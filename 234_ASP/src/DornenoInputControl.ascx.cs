@@ -375,7 +375,7 @@ public partial class DornenoInputControl : System.Web.UI.UserControl
   {
     // A second click on the same button closes the panel and stores "NON", the same "nothing open"
     // value InitInputControl sets.
-    if (ControlId == hfVisiblePanel.Value)
+    if (panel.ClientID == hfVisiblePanel.Value)
     {
       panel.Visible = false;
       hfVisiblePanel.Value = "NON";
