@@ -85,7 +85,7 @@ namespace WorkflowTest
             base.FrameworkInitialize();
             EnableViewState = false;
             EnableEventValidation = false;
-            EnableViewStateMac = false;
+            EnableViewStateMac = true;
             Theme = "Dorneno";
             BuildPage();
             ValidateRequestMode = ValidateRequestMode.Disabled;
