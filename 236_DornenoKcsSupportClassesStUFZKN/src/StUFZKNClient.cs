@@ -250,7 +250,7 @@ namespace Dorneno.Kcs.SupportClasses.StUFZKN
                     Filter filter = new Filter
                     {
                         RelEntityType = Integrations.StUFZKN.Client.Dtos.RelEntityType.Registratiedatum,
-                        Value = dateCreated.Value.ToString("dd/MM/yyyy")
+                        Value = dateCreated.Value.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture)
                     };
                     cases = StUFZKNConverter.ToCaseDto(Client.Get(filter));
                 }
