@@ -21,10 +21,9 @@ namespace Dorneno.Integrations.StUFZKN.StUFValidator
 
         public override void ValidateRequest()
         {
-            // Sender/receiver check runs before the null check on Bv01Bericht, so a missing
-            // bericht fails here with a null dereference rather than BE120409 while this flag is
-            // true.
-            if (SenderReceiverValidation)
+            // Sender/receiver check is skipped when Bv01Bericht is missing, so that case
+            // reaches the BE120409 check in ValidateRequestData.
+            if (SenderReceiverValidation && Request.Bv01Bericht != null)
             {
                 StufValidator.ValidateSenderReceiver(Request.Bv01Bericht.stuurgegevens, ConfigurationSettingManager);
             }
