@@ -50,7 +50,7 @@ namespace Dorneno.Integrations.StUFZKN.StUFValidator
             var vendor = ConfigurationSettingManager.GetVendorByApplication(Request.stuurgegevens.zender.applicatie);
             // The vendor is resolved from the sending application, so a check-out held by another
             // vendor does not match.
-            if (!DbUtility.IsDocumentCheckedOut(document.identificatie.Value, vendor.Id, Request.parameters.checkedOutId))
+            if (vendor == null || !DbUtility.IsDocumentCheckedOut(document.identificatie.Value, vendor.Id, Request.parameters.checkedOutId))
             {
                 throw new StUFZKNBusinessException("BE510004");
             }
