@@ -40,8 +40,8 @@ namespace Dorneno.Integrations.StUFZKN.StUFValidator
             var document = this.Request.edcLk02.@object.Last(x => x != null);
             if (document == null)
                 throw new Exception("Provided edcKennisgeving in request message is null");
-            // A null identificatie dereferences here instead of giving BE510003.
-            if (string.IsNullOrWhiteSpace(document.identificatie.Value))
+            // A null identificatie also gives BE510003.
+            if (string.IsNullOrWhiteSpace(document.identificatie?.Value))
             {
                 throw new StUFZKNBusinessException("BE510003");
             }
@@ -50,7 +50,7 @@ namespace Dorneno.Integrations.StUFZKN.StUFValidator
 
             // With a checkedOutId, the document must be checked out under that id by the sending
             // vendor; an unknown vendor skips this check.
-            if (!string.IsNullOrWhiteSpace(Request.parameters.checkedOutId))
+            if (!string.IsNullOrWhiteSpace(Request.parameters?.checkedOutId))
             {
                 if (vendor != null && !DbUtility.IsDocumentCheckedOut(document.identificatie.Value, vendor.Id, Request.parameters.checkedOutId))
                 {
