@@ -41,9 +41,8 @@ namespace Dorneno.Integrations.StUFZKN.StUFValidator
                 throw new StUFZKNBusinessException("BE510001", request.stuurgegevens.berichtcode.ToString());
             }
 
-            // The function name is compared case-insensitively; a null functie throws here rather
-            // than giving BE510002.
-            if (!request.stuurgegevens.functie.Equals("GeefZaakdocumentbewerken", StringComparison.InvariantCultureIgnoreCase))
+            // The function name is compared case-insensitively; a null functie gives BE510002.
+            if (!string.Equals(request.stuurgegevens.functie, "GeefZaakdocumentbewerken", StringComparison.InvariantCultureIgnoreCase))
             {
                 throw new StUFZKNBusinessException("BE510002", request.stuurgegevens.functie);
             }
