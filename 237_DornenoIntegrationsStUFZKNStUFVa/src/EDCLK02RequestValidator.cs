@@ -44,6 +44,11 @@ namespace Dorneno.Integrations.StUFZKN.StUFValidator
         private void ValidateRequestData()
         {
             // Only mutation kinds T, V and A are accepted; the error carries the received kind.
+            if (Request.parameters == null)
+            {
+                throw new StUFZKNBusinessException("BE120402", new string[] { string.Empty });
+            }
+
             if (Request.parameters.mutatiesoort != StUF.ZKN.v0310.Mutatiesoort.T &&
                 Request.parameters.mutatiesoort != StUF.ZKN.v0310.Mutatiesoort.V &&
                 Request.parameters.mutatiesoort != StUF.ZKN.v0310.Mutatiesoort.A)
