@@ -20,8 +20,8 @@ namespace Dorneno.Integrations.StUFZKN.StUFValidator
 
         public override void ValidateRequest()
         {
-            // Sender/receiver check dereferences Fo01Bericht before it is null-checked below.
-            if (SenderReceiverValidation)
+            // Sender/receiver check runs only when Fo01Bericht is present; a missing bericht is reported below.
+            if (SenderReceiverValidation && Request.Fo01Bericht != null)
             {
                 StufValidator.ValidateSenderReceiver(Request.Fo01Bericht.stuurgegevens, ConfigurationSettingManager);
             }
