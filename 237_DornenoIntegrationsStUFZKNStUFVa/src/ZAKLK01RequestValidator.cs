@@ -108,7 +108,7 @@ namespace Dorneno.Integrations.StUFZKN.StUFValidator
 
             CaseTypeDto caseType = null;
             // Only the first status entry is checked, and no status means nothing to verify.
-            var statusCode = zakKennisgeving?.heeft?[0]?.gerelateerde?.code?.Value;
+            var statusCode = zakKennisgeving?.heeft?.FirstOrDefault()?.gerelateerde?.code?.Value;
             if (!string.IsNullOrEmpty(statusCode))
             {
                 var connectRepository = new ConnectRepository(ConfigurationSettingManager, system, false);
