@@ -57,8 +57,14 @@ namespace Dorneno.Integrations.StUFZKN.StUFValidator
         /// </summary>
         private void ValidateRequestData()
         {            
-            // A V1 change is refused before anything else, so the object list is not looked at for
-            // that change type.
+            if (Request.parameters == null)
+            {
+                // StUF-ZKN 3.10  BE120102 - Attribuut is leeg terwijl het gevuld moet zijn.
+                throw new StUFZKNBusinessException("BE120102");
+            }
+
+            // A V1 change is refused right after the parameters check, so the object list is not
+            // looked at for that change type.
             if (Request.parameters.mutatiesoort == Mutatiesoort.V1)
             {
                 // StUF-ZKN 3.10 BE120101 - Verwijderen is niet toegestaan.	
@@ -129,9 +135,9 @@ namespace Dorneno.Integrations.StUFZKN.StUFValidator
 
             // The case type is looked up only when the first heeft link has a status code. With no
             // status given, the method checks nothing and passes.
-            if (!string.IsNullOrEmpty(zakKennisgeving?.heeft?[0]?.gerelateerde?.code?.Value))
+            if (!string.IsNullOrEmpty(zakKennisgeving?.heeft?.FirstOrDefault()?.gerelateerde?.code?.Value))
             {
-                if (!string.IsNullOrEmpty(zakKennisgeving?.isVan?[0]?.gerelateerde?.code?.Value))
+                if (!string.IsNullOrEmpty(zakKennisgeving?.isVan?.FirstOrDefault()?.gerelateerde?.code?.Value))
                 {
                     logger.Debug("Fetching CaseType with code:'" + zakKennisgeving.isVan[0].gerelateerde.code.Value + "'...");
                     caseTypeDto = ConnectRepo.GetCaseType(zakKennisgeving.isVan[0].gerelateerde.code.Value);
