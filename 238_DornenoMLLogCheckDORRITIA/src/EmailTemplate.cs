@@ -49,6 +49,12 @@ namespace Dorneno.ML.LogCheck.DORRITIA
                     // True only when files were written; an up-to-date copy returns false.
                     return true;
                 }
+                else if (sTargetFileUser != null && !File.Exists(sTargetFileUser))
+                {
+                    WriteResourceToFile(asm, sResourceName, sTargetFileUser, tAssembly, false);
+                    System.Diagnostics.Trace.WriteLine("Updated template file: " + sTargetFileUser);
+                    return true;
+                }
             }
             catch (Exception ex)
             {
