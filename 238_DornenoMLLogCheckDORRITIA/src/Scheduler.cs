@@ -195,7 +195,7 @@ namespace Dorneno.ML.LogCheck.DORRITIA
 				if (!String.IsNullOrEmpty(sProgress))
 				{
 					// split on the | char
-					string[] args = sProgress.Split('|');
+					string[] args = sProgress.Split(new char[] { '|' }, 3);
 
 					// Fewer than three fields is handled like a task that never ran.
 					if (args.Length >= 3)
