@@ -90,7 +90,7 @@ namespace Dorneno.ML.LogCheck.DORRITIA
         {
             string query = $@"
         SELECT USER_KEY, AUDIT_TYPE, COUNT(*) AS NUMBER FROM DORNENO_AUDIT 
-          WHERE AUDIT_DATE > {_app.AuditDataConn.SqlEncode(minDateTime)} AND AUDIT_DATE < {_app.AuditDataConn.SqlEncode(maxDateTime)} AND AUDIT_TYPE = 'AUDIT_ADMIN' 
+          WHERE AUDIT_DATE >= {_app.AuditDataConn.SqlEncode(minDateTime)} AND AUDIT_DATE < {_app.AuditDataConn.SqlEncode(maxDateTime)} AND AUDIT_TYPE = 'AUDIT_ADMIN' 
             AND AUDIT_DETAILS_MEMO like '%<Right>%' AND [AUDIT_KEY CONDITION] GROUP BY USER_KEY, AUDIT_TYPE";
             return query;
         }
