@@ -15,6 +15,7 @@ namespace Dorneno.Scanning
         DateTime m_dtPerfStatsDate;
         int DATACOLUMNS = 7;
         Timer m_RefreshTimer;
+        readonly object m_DateLock = new object();
 
         public PerfStats(ScanJobMonitor sjm)
         {
@@ -62,17 +63,20 @@ namespace Dorneno.Scanning
 
         bool UpdateCurrentDate()
         {
-            if (DateTime.Today != m_dtPerfStatsDate)
+            lock (m_DateLock)
             {
-                // Flush runs while m_dtPerfStatsDate still holds the old day, so the report goes
-                // to the old day's file.
-                Flush();
-                //Reset date and stats
-                m_dtPerfStatsDate = DateTime.Today;
-                m_PerfStats.Clear();
-                return true;
+                if (DateTime.Today != m_dtPerfStatsDate)
+                {
+                    // Flush runs while m_dtPerfStatsDate still holds the old day, so the report goes
+                    // to the old day's file.
+                    Flush();
+                    //Reset date and stats
+                    m_dtPerfStatsDate = DateTime.Today;
+                    m_PerfStats.Clear();
+                    return true;
+                }
+                return false;
             }
-            return false;
         }
 
         enum ColumnIndex
@@ -200,6 +204,10 @@ namespace Dorneno.Scanning
             try
             {
                 m_sjm.OnPerfStatAdded -= OnPerfStatAdded;
+                m_RefreshTimer.Stop();
+                m_RefreshTimer.Elapsed -= RefreshTimer_Elapsed;
+                m_RefreshTimer.Dispose();
+                Flush();
                 m_PerfStats.Clear();
             }
             catch (Exception e)
