@@ -132,7 +132,7 @@ namespace Dorneno.Kcs.Users.Authentication.Adfs
             {
                 // Single quotes are doubled so the address stays inside the quoted OData string
                 // literal.
-                var filterValue = emailAddress.Replace("'", "''");
+                var filterValue = Uri.EscapeDataString(emailAddress.Replace("'", "''"));
                 var url = $"{ApplicationSettings.EnvironmentVariable.ODataBaseURL}Employees?$filter=EMAILADDRESS%20eq%20%27{filterValue}%27";
                 
 
