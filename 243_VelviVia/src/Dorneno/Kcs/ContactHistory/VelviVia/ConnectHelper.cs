@@ -28,6 +28,8 @@ namespace Dorneno.Kcs.ContactHistory.VelviVia
 
             //Start of SOAP request with VelviVia-----------
             ConnectServiceConnection connectServiceConnection = GetConnectServiceConnection(logOnName);
+            try
+            {
 
             VelviViaService.Entity entity = null;
 
@@ -49,10 +51,14 @@ namespace Dorneno.Kcs.ContactHistory.VelviVia
                 Logger.DebugFormat("{0} not found.", entityFqdn);
             }
 
-            // The connection is closed only on the success path; an exception from GetEntity or
-            // GetContactHistory skips the close.
-            connectServiceConnection.CloseConnection();
-            connectServiceConnection = null;
+            }
+            finally
+            {
+                // The connection is closed on every path, including an exception from GetEntity or
+                // GetContactHistory.
+                connectServiceConnection.CloseConnection();
+                connectServiceConnection = null;
+            }
 
             return relations;
         }
