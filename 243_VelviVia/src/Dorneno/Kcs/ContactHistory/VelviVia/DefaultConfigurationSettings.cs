@@ -202,7 +202,6 @@ namespace Dorneno.Kcs.ContactHistory.VelviVia
 
             // logging level
             configurationVariable = new ConfigurationVariableDto();
-            // The upper-case name differs from the "LoggingLevel" key that HandlerSettings reads.
             configurationVariable.Name = "LOGGINGLEVEL";
             // Parsed as an integer and cast to the LoggingLevel enum when read.
             configurationVariable.Value = "0";

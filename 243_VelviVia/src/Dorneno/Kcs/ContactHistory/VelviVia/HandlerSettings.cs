@@ -156,7 +156,7 @@ namespace Dorneno.Kcs.ContactHistory.VelviVia
                 LoggingLevel result = default(LoggingLevel);
                 try
                 {
-                    result = (LoggingLevel)Convert.ToInt32(AppSettings["LoggingLevel"]);
+                    result = (LoggingLevel)Convert.ToInt32(AppSettings["LOGGINGLEVEL"]);
                 }
                 catch
                 {
