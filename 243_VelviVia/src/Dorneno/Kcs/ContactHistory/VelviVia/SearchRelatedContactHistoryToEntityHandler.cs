@@ -235,8 +235,8 @@ namespace Dorneno.Kcs.ContactHistory.VelviVia
                             // encoding, so "O'Neil" becomes O''Neil.
                             var escapedValue = Uri.EscapeDataString(value.Replace("'", "''"));
                             // If one value is longer than the whole budget on an empty batch, it
-                            // is never dequeued and the outer loop repeats without end.
-                            if (queryLength < (stringBuilder.Length + encodedParameter.Length + escapedValue.Length))
+                            // is sent alone in its own request.
+                            if (stringBuilder.Length > 0 && queryLength < (stringBuilder.Length + encodedParameter.Length + escapedValue.Length))
                             {
                                 break;
                             }
