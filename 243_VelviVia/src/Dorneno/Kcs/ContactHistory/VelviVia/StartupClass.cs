@@ -17,7 +17,7 @@ namespace Dorneno.Kcs.ContactHistory.VelviVia
         public void Start()
         {
             // Without this subscription, published search requests never reach this handler.
-            _bus.Subscribe<SearchRelatedContactHistoryToEntity>();
+            _bus.Subscribe<SearchRelatedContactHistoryToEntity>().GetAwaiter().GetResult();
         }
     }
 }
