@@ -55,8 +55,8 @@ public class ConfigureReceiveMailInformation
         {
             if (!string.IsNullOrEmpty(location))
             {
-                // ASCII encoding turns non-ASCII characters in the XML into '?'.
-                using (MemoryStream memoryStream = new MemoryStream(Encoding.ASCII.GetBytes(configuredXmlValue)))
+                // UTF-8 encoding keeps non-ASCII characters in the XML intact.
+                using (MemoryStream memoryStream = new MemoryStream(Encoding.UTF8.GetBytes(configuredXmlValue)))
                 {
                     XPathNavigator navigator = new XPathDocument((Stream) memoryStream).CreateNavigator();
                     // The NAME attribute is compared after normalize-space, while the location is
