@@ -79,9 +79,8 @@ using System.Threading.Tasks;
           }
           else
           {
-            // Always exactly one day, measured from the previous run rather than from the
-            // configured time.
-            result = runTime.AddDays(1) - runTime;
+            // Measured from now to the next occurrence of the configured time.
+            result = (runTime > DateTime.Now ? runTime : runTime.AddDays(1)) - DateTime.Now;
           }
         }
       }
