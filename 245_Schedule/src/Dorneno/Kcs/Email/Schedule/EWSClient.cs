@@ -164,7 +164,10 @@ namespace Dorneno.Kcs.Email.Schedule
                         if ((certificate.Subject == certificate.Issuer) &&
                            (status.Status == X509ChainStatusFlags.UntrustedRoot))
                         {
-                            // Self-signed certificates with an untrusted root are valid.
+                            // Self-signed certificates with an untrusted root are invalid, unless
+                            // SSL errors are to be ignored.
+                            if (!EwsHandlerSettings.IgnoreSslErrors)
+                                return false;
                             continue;
                         }
                         else
@@ -179,10 +182,10 @@ namespace Dorneno.Kcs.Email.Schedule
                     }
                 }
 
-                // When processing reaches this line, the only errors in the certificate chain are
-                // untrusted root errors for self-signed certificates. These certificates are valid
-                // for default Exchange server installations, so return true.
-                return true;
+                // When processing reaches this line, every status in the certificate chain reported
+                // no error, or only an ignored untrusted root of a self-signed certificate, so
+                // return true if a chain was available to inspect.
+                return chain != null && chain.ChainStatus != null;
             }
             else
             {
@@ -212,8 +215,15 @@ namespace Dorneno.Kcs.Email.Schedule
                     {
                         foreach (Item result in _results)
                         {
-                            EmailMessage emailMessage = EmailMessage.Bind(_service, result.Id);
-                            emails.Add(GetMailDto(emailMessage));
+                            try
+                            {
+                                EmailMessage emailMessage = EmailMessage.Bind(_service, result.Id);
+                                emails.Add(GetMailDto(emailMessage));
+                            }
+                            catch (Exception ex)
+                            {
+                                _logger.Error(ex);
+                            }
                         }
                         moreItems = _results.MoreAvailable;
                         if (moreItems)
