@@ -97,11 +97,12 @@ namespace Dorneno.Kcs.Email.Schedule
                                         // request.
                                         if (archived && HandlerSettings.HandlingEmailRelatedType == 1)
                                         {
+                                            var toRecipient = emailObj.ToRecipients.FirstOrDefault();
                                             taskRelatedEmailContentList.Add(new TaskRelatedEmailDto
                                             {
                                                 ReferenceNumber = referenceNumber,
                                                 EmailAddress = emailDto.Header.Sender,
-                                                EmailBodyContent = Global.GetLastPartOfMailContent(emailObj.Body.Text, emailObj.Body.BodyType == BodyType.HTML, emailObj.ToRecipients[0].Name, emailObj.ToRecipients[0].Address, EwsHandlerSettings.EmailReplyPatterns),
+                                                EmailBodyContent = Global.GetLastPartOfMailContent(emailObj.Body.Text, emailObj.Body.BodyType == BodyType.HTML, toRecipient?.Name ?? string.Empty, toRecipient?.Address ?? mailAccount, EwsHandlerSettings.EmailReplyPatterns),
                                                 EmailUniqueId = emailDto.Id,
                                                 AttachmentList = GetAttachments(emailDto.AttachmentList),
                                                 ObjectSource = "Dorneno.Kcs.Email.EWS"
