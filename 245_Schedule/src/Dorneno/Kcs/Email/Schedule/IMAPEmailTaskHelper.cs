@@ -328,7 +328,7 @@ namespace Dorneno.Kcs.Email.Schedule
                 // Switch to the mailbox (IMAP folder)               
                 kcsImapClient.SelectMailbox(mailbox, EmailSource.Archieved);
                 //get the emails list
-                emailList = this.kcsImapClient.FetchMessagesbyQuery("ON", DateTime.Now.ToString("dd-MMM-yyyy"));
+                emailList = this.kcsImapClient.FetchMessagesbyQuery("ON", DateTime.Now.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture));
 
                 archievedEmailCount = emailList.Count;
 
@@ -361,7 +361,7 @@ namespace Dorneno.Kcs.Email.Schedule
                 // Switch to the mailbox (IMAP folder)               
                 kcsImapClient.SelectMailbox(mailbox, EmailSource.Inbox);
                 //get the emails list
-                emailList = this.kcsImapClient.FetchMessagesbyQuery("ON", DateTime.Now.ToString("dd-MMM-yyyy"));
+                emailList = this.kcsImapClient.FetchMessagesbyQuery("ON", DateTime.Now.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture));
 
                 inboxEmailCount = emailList.Count;
 
@@ -394,7 +394,7 @@ namespace Dorneno.Kcs.Email.Schedule
                 // Switch to the mailbox (IMAP folder)               
                 kcsImapClient.SelectMailbox(mailbox, EmailSource.SendItems);
                 //get the emails list
-                emailList = this.kcsImapClient.FetchMessagesbyQuery("SENTON", DateTime.Now.ToString("dd-MMM-yyyy"));
+                emailList = this.kcsImapClient.FetchMessagesbyQuery("SENTON", DateTime.Now.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture));
 
                 sentItemEmailCount = emailList.Count;
 
@@ -427,7 +427,7 @@ namespace Dorneno.Kcs.Email.Schedule
                 // Switch to the mailbox (IMAP folder)               
                 kcsImapClient.SelectMailbox(mailbox, EmailSource.Callback);
                 //get the emails list
-                emailList = this.kcsImapClient.FetchMessagesbyQuery("ON", DateTime.Now.ToString("dd-MMM-yyyy"));
+                emailList = this.kcsImapClient.FetchMessagesbyQuery("ON", DateTime.Now.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture));
 
                 callbackEmailCount = emailList.Count;
 
@@ -562,14 +562,14 @@ namespace Dorneno.Kcs.Email.Schedule
                     _logger.Debug("Total mail found: " + emailCount.TotalCount);
                     LogReportHandler logReportHandler = new LogReportHandler(this._bus);
                     logReportHandler.LogEmailCount(emailCount, LogReportAction.EmailCounts).GetAwaiter().GetResult();
-                    // Disconnect only happens when nothing above threw. After an exception, the
-                    // connection stays open until the next connect reuses the client.
+                    // After an exception above, the catch below disconnects instead.
                     this.DisconnectFromMailServer();
                 }
             }
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                this.DisconnectFromMailServer();
             }
         }
 
