@@ -226,10 +226,12 @@ namespace Dorneno.Workflow.Designer.Client.Controls
                 }
                 // Stroke has already chosen the highlight colour for the lines. This is needed
                 // because the arrow is created once and keeps the brush it got, so a later
-                // highlight must be pushed into it. Nothing here sets it back to NormalStroke when
-                // the highlight goes away.
+                // highlight must be pushed into it. When the highlight goes away it is set back
+                // to NormalStroke.
                 if (Source.Highlighted || Target.Highlighted)
                     LineArrow.Stroke = LineSegment.HighlightedStroke;
+                else
+                    LineArrow.Stroke = LineSegment.NormalStroke;
                 // pSource and pTarget now hold the last leg only, so on a bent connection the
                 // arrow and the decision tick sit halfway along the second leg, not the whole
                 // path.
