@@ -24,10 +24,9 @@ namespace Dorneno.Workflow.Designer.Client.Controls
         /// </summary>
         LineDrawMode m_LineDrawMode = default(LineDrawMode);
         /// <summary>
-        /// Instance field, so each WFConnection registers "ScaleValue" again; a second registration
-        /// of the same name on the same owner type can fail at construction.
+        /// Static field, so "ScaleValue" is registered once for the WFConnection type.
         /// </summary>
-        public readonly DependencyProperty ScaleValueProperty = DependencyProperty.Register("ScaleValue", typeof(double), typeof(WFConnection), new PropertyMetadata(1.0, new PropertyChangedCallback(ScaleValueChanged)));
+        public static readonly DependencyProperty ScaleValueProperty = DependencyProperty.Register("ScaleValue", typeof(double), typeof(WFConnection), new PropertyMetadata(1.0, new PropertyChangedCallback(ScaleValueChanged)));
         private Line m_DecisionLine = null;
         public readonly Guid Id = Guid.NewGuid();
         private WFLinkPath m_WFLinkPath;
@@ -618,9 +617,8 @@ namespace Dorneno.Workflow.Designer.Client.Controls
 
                                 if (this.Source.IsAutomaticDecision)
                                 {
-                                    // The flag prevents a second subscription on redraw;
-                                    // SetOutcome subscribes without checking it, so one outcome
-                                    // event can delete this twice.
+                                    // The flag, shared with SetOutcome, prevents a second
+                                    // subscription on redraw.
                                     if (!m_bSourceOutcomeEventRegistered)
                                     {
                                         m_bSourceOutcomeEventRegistered = true;
@@ -703,7 +701,11 @@ namespace Dorneno.Workflow.Designer.Client.Controls
                     // Source_OnDeleteOutcome compares later.
                     this.LinkPath.SequenceNo = ac.Sequence;
                     this.LinkPath.StatusValueItemkey = Common.ConvertNullAndTrim(ac.Itemkey);
-                    Source.OnDeleteOutcome += new EventHandler<DeleteOutcomeEventAgs>(Source_OnDeleteOutcome);
+                    if (!m_bSourceOutcomeEventRegistered)
+                    {
+                        m_bSourceOutcomeEventRegistered = true;
+                        Source.OnDeleteOutcome += new EventHandler<DeleteOutcomeEventAgs>(Source_OnDeleteOutcome);
+                    }
                 }
                 else
                 {
@@ -765,7 +767,8 @@ namespace Dorneno.Workflow.Designer.Client.Controls
 
             if (this.Source != null)
             {
-                // The source's delete and outcome handlers are left attached here.
+                this.Source.OnDeleteWFLink -= new EventHandler<DeleteWFLinkEventArgs>(OnDeleteWFLinkClicked);
+                this.Source.OnDeleteOutcome -= new EventHandler<DeleteOutcomeEventAgs>(Source_OnDeleteOutcome);
                 this.Source.OnDragStatusChange -= new EventHandler<DragStatusChangeEventArgs>(Link_DragStatusChange);
                 this.Source.OnHighlightConnection -= new EventHandler<HighlightConnectionArgs>(OnHighlightConnection);
                 this.Source.MouseLeave -= new MouseEventHandler(OnWFLinkMouseLeave);
@@ -777,6 +780,7 @@ namespace Dorneno.Workflow.Designer.Client.Controls
                 this.Target.OnDeleteWFLink -= new EventHandler<DeleteWFLinkEventArgs>(OnDeleteWFLinkClicked);
                 this.Target.MouseLeave -= new MouseEventHandler(OnWFLinkMouseLeave);
                 this.Target.OnDragStatusChange -= new EventHandler<DragStatusChangeEventArgs>(Link_DragStatusChange);
+                this.Target.OnLinkTypeConverted -= new EventHandler<LinkTypeConvertedEventArgs>(OnTargetLinkTypeConverted);
             }
 
             if (OnOutcomeDisplayUpdated != null)
