@@ -351,12 +351,15 @@ namespace Dorneno.Workflow.Designer.Client.Controls
                 // The height starts at 212 and is reduced by 30 for each hidden button. It is
                 // computed here but not applied to the control.
                 int height = 212;
+                this.BtnConvertWFLink.Visibility = Visibility.Visible;
+                this.BtnCopyWFLink.Visibility = Visibility.Visible;
+                this.BtnDelWFLink.Visibility = Visibility.Visible;
                 switch (this.LinkControl.LinkObject.LinkType)
                 {
 
                     // Visibility changes made for one link type are not all reset by the others.
-                    // For example, after a Sundry link, Convert, Copy and Delete stay collapsed
-                    // for a later default-type link.
+                    // For example, after a Mixed link, Delete All stays collapsed for a later
+                    // NotSet link.
                     case LinkTypes.NotSet:
                         this.BtnDeriveNewWFLinks.Visibility = Visibility.Collapsed;
                         height -= 30;
