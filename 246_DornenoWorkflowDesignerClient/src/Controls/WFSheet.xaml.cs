@@ -400,13 +400,15 @@ namespace Dorneno.Workflow.Designer.Client.Controls
             try
             {
                 DornenoMessageBox wfMessage = sender as DornenoMessageBox;
-                if (wfMessage.DialogResult.Value)
+                if (wfMessage.DialogResult == true)
                 {
                     if (this.m_bIsSavingWorkflow)
                     {
                         CommitWorkflow();
                     }
                 }
+                else
+                    this.m_bIsSavingWorkflow = false;
             }
             catch (Exception ex)
             {
@@ -423,17 +425,22 @@ namespace Dorneno.Workflow.Designer.Client.Controls
             if (wfLink != null)
             {
                 //To make sure recursive loop doesn't repeat on current link
+                ObjectState oOriginalState = wfLink.State;
                 wfLink.State = ObjectState.Deleted;
 
                 foreach (WFLinkPath wfPath in wfLink.LinkedPaths)
                 {
-                    // Reaching an End link, or a link already marked as visited, counts as a valid
-                    // path. So a path that loops back also returns true.
-                    if (wfPath.Target != null && (wfPath.Target.LinkType == LinkTypes.End || wfPath.Target.State == ObjectState.Deleted))
+                    // Reaching an End link counts as a valid path. A link already marked as
+                    // visited is skipped, so a path that only loops back does not count.
+                    if (wfPath.Target != null && wfPath.Target.LinkType == LinkTypes.End)
                     {
                         m_iTotalLinkedlinks = m_iTotalLinkedlinks + 1;
-                        return bEndLinkfound = true;
+                        bEndLinkfound = true;
+                        break;
                     }
+
+                    if (wfPath.Target != null && wfPath.Target.State == ObjectState.Deleted)
+                        continue;
 
                     // This is a depth-first search that stops at the first branch that reaches an
                     // end. A null target recurses once and returns false.
@@ -442,6 +449,9 @@ namespace Dorneno.Workflow.Designer.Client.Controls
                     if (bEndLinkfound)
                         break;
                 }
+
+                // The link's own state is put back once its paths have been searched.
+                wfLink.State = oOriginalState;
             }
             return bEndLinkfound;
         }
@@ -621,6 +631,10 @@ namespace Dorneno.Workflow.Designer.Client.Controls
 
                 CallBackContext context = e.UserState as CallBackContext;
 
+                // A reply requested by another sheet sharing the proxy is left to that sheet.
+                if (context != null && context.Caller != this)
+                    return;
+
                 if (context != null && context.Caller == this)
                     offset = (Point)context.UserState;
 
@@ -644,11 +658,14 @@ namespace Dorneno.Workflow.Designer.Client.Controls
                     // If Worloflow object doesnot have start link then assign new link object as start link
                     if (wflink.LinkObject.LinkType == LinkTypes.Start)
                     {
-                        // A new Start link becomes the workflow's start link. Any other new link
-                        // is selected so its properties show at once.
-                        WFObject.StartLink = e.Result as WorkflowStartPointLink;
-                        if (bIsWorkflowEmpty)
-                            ShowWorkflowProperties(null);
+                        // A new Start link placed on the sheet becomes the workflow's start link.
+                        // Any other new link is selected so its properties show at once.
+                        if (this.WFSheetGrid.Children.Contains(wflink))
+                        {
+                            WFObject.StartLink = e.Result as WorkflowStartPointLink;
+                            if (bIsWorkflowEmpty)
+                                ShowWorkflowProperties(null);
+                        }
                     }
                     else
                     {
@@ -670,6 +687,7 @@ namespace Dorneno.Workflow.Designer.Client.Controls
                 WFObject.PropertyChanged += new PropertyChangedEventHandler(WFObject_PropertyChanged);
                 TotalLinkLoadedOnClient = 0;
                 this.WFSheetGrid.Children.Clear();
+                AllWFLinks.Clear();
 
                 LoadWorkflowLinks();
             }
@@ -932,7 +950,7 @@ namespace Dorneno.Workflow.Designer.Client.Controls
 
                     //Bind thumb current value with slidey goodness
 				    Binding scaleBinding = new Binding() { Source = this.ScaleSlider, Path = Global.Prop("Value")};
-                    oWFLinkConn.SetBinding(oWFLinkConn.ScaleValueProperty, scaleBinding);
+                    oWFLinkConn.SetBinding(WFConnection.ScaleValueProperty, scaleBinding);
                 }
             }
             catch (Exception ex)
@@ -1535,7 +1553,7 @@ namespace Dorneno.Workflow.Designer.Client.Controls
                             // A first-time table choice only builds outcomes. Changing an existing
                             // choice on a link with paths asks first, because resetting deletes
                             // all outgoing connections.
-                            if (String.IsNullOrEmpty(propBookItem.OriginalValue.ToString()))
+                            if (propBookItem.OriginalValue == null || String.IsNullOrEmpty(propBookItem.OriginalValue.ToString()))
                                 LinkSelected.InitOutcomes();
                             else
                                 if ((propBookItem.OriginalValue != null && !String.IsNullOrEmpty(propBookItem.OriginalValue.ToString())) && propBookItem.OriginalValue.ToString() != propBookItem.Value.ToString())
@@ -1925,8 +1943,8 @@ namespace Dorneno.Workflow.Designer.Client.Controls
             {
                 if (!m_bIsSavingWorkflow)
                 {
-                    // The flag blocks a second save while one is running. It is cleared only when
-                    // the path phase ends, in OnCommitLinkedPathServiceCallCompleted.
+                    // The flag blocks a second save while one is running. It is cleared when the
+                    // save ends or is given up.
                     m_bIsSavingWorkflow = true;
                     return ValidateWFLinks();
                 }
@@ -1965,8 +1983,12 @@ namespace Dorneno.Workflow.Designer.Client.Controls
                         AllWFLinks.Add(element as WFLink);
                 }
                 TotalLinkLoadedOnClient = AllWFLinks.Count;
-                // The first link found takes the start link's status value key before it is sent.
-                AllWFLinks[0].LinkObject.StatusTableValueItemKey = WFObject.StartLink.StatusTableValueItemKey;
+                // The start link takes the workflow start link's status value key before it is sent.
+                foreach (WFLink oWFLink in AllWFLinks)
+                {
+                    if (oWFLink.LinkObject.LinkType == LinkTypes.Start)
+                        oWFLink.LinkObject.StatusTableValueItemKey = WFObject.StartLink.StatusTableValueItemKey;
+                }
                 SaveWorkflowLink(AllWFLinks[0], 1);
             }
         }
@@ -2006,7 +2028,7 @@ namespace Dorneno.Workflow.Designer.Client.Controls
         /// </summary>
         private void OnSaveWorkflowLinkCompleted(object sender, SaveWorkflowLinkCompletedEventArgs e)
         {
-            SaveWorkflowLinkCompleted(e.Result);
+            SaveWorkflowLinkCompleted(e.Error == null && !e.Cancelled ? e.Result : null);
         }
 
         private void OnSaveUnchangedWorkflowLinkCompleted(object sender, SaveUnchangedWorkflowLinkCompletedEventArgs e)
@@ -2016,7 +2038,7 @@ namespace Dorneno.Workflow.Designer.Client.Controls
 
         private void SaveWorkflowLinkCompleted(SaveWorkflowLinkResult result)
         {
-            if (result != null)
+            if (result != null && !String.IsNullOrEmpty(result.ItemKey))
             {
                 if (!IsBusy)
                     IsBusy = true;
@@ -2044,8 +2066,17 @@ namespace Dorneno.Workflow.Designer.Client.Controls
                         SaveWorkflowLink(AllWFLinks[TotalLinkSavedOnServer], TotalLinkSavedOnServer + 1);
                 }
             }
+            else
+            {
+                // A failed link save ends the save the same way as a failed path commit.
+                DornenoMessageBox wfmsg = new DornenoMessageBox(MessageType.Error, Common.GetResource("SAVEWORKFLOWERROR"));
+                wfmsg.Show();
+                m_bIsSavingWorkflow = false;
+                Common.ServiceProxy.EndSaveWorkflowAsync(string.Empty, m_sNewWorkflowKey);
+                return;
+            }
 
-            // This runs after every completion, including a null result. Once the saved count
+            // This runs after every successful completion. Once the saved count
             // reaches the total, the chain moves from saving links to saving their paths. With one
             // link of three saved (1 < 3), nothing more happens here.
             if (TotalLinkSavedOnServer >= TotalLinkLoadedOnClient)
@@ -2132,7 +2163,7 @@ namespace Dorneno.Workflow.Designer.Client.Controls
             {
                 m_bIsSavingWorkflow = false;
                 // The flag is cleared before the final call, so another ValidateAndSaveWorkflow
-                // can start only after the path phase is over.
+                // can start only after this save is over.
                 Common.ServiceProxy.EndSaveWorkflowAsync(e.Result ? WFObject.ItemKey : string.Empty, m_sNewWorkflowKey);
             }
         }
