@@ -51,7 +51,7 @@ namespace Dorneno.Workflow.Designer.Client
 
         void ServiceProxy_AuthenticateCompleted(object sender, Dorneno.Workflow.Designer.Client.WFDesignerService.AuthenticateCompletedEventArgs e)
         {
-            if (e.Result)
+            if (e.Error == null && !e.Cancelled && e.Result)
                 LoadWorkflow();
             else
             {
