@@ -81,7 +81,7 @@ namespace Dorneno.Kcs.Issues.Web
         protected void Application_Error(Object sender, EventArgs e)
         {
             Exception lastError = Server.GetLastError();
-            _logger.Error("Application error occured: {0}", lastError);
+            _logger.Error("Application error occured", lastError);
         }
 
         /// <summary>
