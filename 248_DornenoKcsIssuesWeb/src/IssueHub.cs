@@ -99,6 +99,7 @@ namespace Dorneno.Kcs.Issues.Web
             using (SearchIssueRequest msg = new SearchIssueRequest())
             {
                 msg.SessionId = Context.QueryString["SessionId"];
+                msg.UICulture = Context.QueryString["UICulture"];
                 msg.SearchDto = searchDto;
                 msg.SourceLocation = sourceLocation;
                 RebusWeb.SendMessageFromHub<IssueHub>(Context.ConnectionId, messageId, msg);
