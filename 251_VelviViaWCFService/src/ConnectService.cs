@@ -202,6 +202,10 @@ namespace VelviVia.WCF.Service
                     DornenoGlobal.InitCaptureProcessOutput(m_pcConnectWorkerSha256);
                     m_pcConnectWorkerSha256.Start();
                     DornenoGlobal.BeginCaptureProcessOutput(m_pcConnectWorkerSha256);
+                }
+
+                if (sha256WorkerPsi != null)
+                {
                     // With two workers, poll every 15 seconds instead of blocking, so that the
                     // exit of either one, or a stop request, ends the wait. A worker that stays
                     // down is restarted on the next pass.
@@ -286,10 +290,11 @@ namespace VelviVia.WCF.Service
 
          try
          {
-            // The shutdown signal, the wait and the kills all happen only when the main worker is
-            // still running. A SHA-256 worker that is still alive after the main worker has exited
-            // is left alone.
-            if ((m_pcConnectWorker != null) && !m_pcConnectWorker.HasExited)
+            var pcWorker = m_pcConnectWorker;
+            var pcWorkerSha256 = m_pcConnectWorkerSha256;
+            // The shutdown signal, the wait and the kills all happen only when at least one worker
+            // is still running.
+            if ((pcWorker != null && !pcWorker.HasExited) || (pcWorkerSha256 != null && !pcWorkerSha256.HasExited))
             {
                try
                {
@@ -310,20 +315,20 @@ namespace VelviVia.WCF.Service
                for (int i = 0; i < 20; ++ i)
                {
                   Thread.Sleep(1000);
-                  if ((m_pcConnectWorker == null || m_pcConnectWorker.HasExited) && (m_pcConnectWorkerSha256 == null || m_pcConnectWorkerSha256.HasExited))
+                  if ((pcWorker == null || pcWorker.HasExited) && (pcWorkerSha256 == null || pcWorkerSha256.HasExited))
                      break;
                }
 
-               if ((m_pcConnectWorker != null) && !m_pcConnectWorker.HasExited)
+               if ((pcWorker != null) && !pcWorker.HasExited)
                {
                   Trace.WriteLine("Forcefully terminating VelviVia.Worker process");
-                  m_pcConnectWorker.Kill();
+                  pcWorker.Kill();
                   m_pcConnectWorker = null;
                }
-               if ((m_pcConnectWorkerSha256 != null) && !m_pcConnectWorkerSha256.HasExited)
+               if ((pcWorkerSha256 != null) && !pcWorkerSha256.HasExited)
                {
                   Trace.WriteLine("Forcefully terminating VelviVia.Worker process (SHA256)");
-                  m_pcConnectWorkerSha256.Kill();
+                  pcWorkerSha256.Kill();
                   m_pcConnectWorkerSha256 = null;
                }
             }
