@@ -68,7 +68,7 @@ namespace Dorneno.Kcs.Email.Web.Handlers
         {
             dynamic client = HubHelper.GetClient<KcsHub>();
             // No payload is passed to clients; the call itself is the signal.
-            client.tokenFailedResponse();
+            await client.tokenFailedResponse();
         }
         public async Task Handle(EmailBusinessExceptionMessage message)
         {
