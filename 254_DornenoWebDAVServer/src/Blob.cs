@@ -224,10 +224,10 @@ namespace Dorneno.WebDAV.Server
         {
             string tempFile = string.Empty;
             bool writePaddingWhitespaceOnClose = false;
+            Stream input = null;
 
             try
             {
-                Stream input = null;
 
                 // A version in the item key overrides a non-positive lVersion, for example "3"
                 // gives 3. A dotted version such as "3.1" is not numeric here; the database branch
@@ -260,12 +260,12 @@ namespace Dorneno.WebDAV.Server
 
                     if (File.Exists(tempFile))
                     {
-                        input = new FileStream(tempFile, FileMode.Open, FileAccess.Read, FileShare.None);
+                        input = new FileStream(tempFile, FileMode.Open, FileAccess.Read, FileShare.Read);
                     }
                 }
                 else
                 {
-                    if (lVersion < 0)
+                    if (lVersion < 0 && (string.IsNullOrEmpty(this.Version) || this.Version.IndexOf(".") <= 0))
                     {
                         var value = this.DatabaseBlob.CurrentFileVersion.DefaultFileRepresentation.DBinary.GetStream(Dorneno.EldeTra.Interfaces.IDBinaryAccess.Read, true);
                         input = value;
@@ -316,8 +316,13 @@ namespace Dorneno.WebDAV.Server
             }
             finally
             {
+                if (input != null)
+                {
+                    input.Dispose();
+                }
+
                 // If we have written something to the stream: Write a whitespace to the stream, or we get a decryption error when saving using Web Client.
-                if (!writePaddingWhitespaceOnClose)
+                if (writePaddingWhitespaceOnClose)
                 {
                     // The extension check uses tempFile, which is empty in database mode, so no
                     // padding byte is written there.
