@@ -176,10 +176,11 @@ namespace Dorneno.WebDAV.Server
                         }
                     }
 
-                    // This switches this item's dataset to its DOCUMENT children, so ItemDataSet
-                    // no longer holds the container's own row afterwards.
-                    SetItemFromParent("DOCUMENT");
-                    DataSet itemDataSet = ItemDataSet;
+                    // The DOCUMENT children are loaded into a separate instance, so this item's
+                    // ItemDataSet keeps the container's own row.
+                    Container docSource = new Container(ItemKey, Application, m_Server);
+                    docSource.SetItemFromParent("DOCUMENT");
+                    DataSet itemDataSet = docSource.ItemDataSet;
 
                     if (itemDataSet.Tables != null && itemDataSet.Tables.Count > 0)
                     {
@@ -255,9 +256,9 @@ namespace Dorneno.WebDAV.Server
             }
             catch (Exception ex)
             {
-                // Returns null on failure, but an item created before the failure may already
-                // exist in an uncommitted state.
+                // Returns null on failure, also when the item was made but not committed.
                 Trace.WriteLine(ex);
+                ret = null;
             }
             
             return ret;
