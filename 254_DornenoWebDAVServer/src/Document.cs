@@ -190,6 +190,7 @@ namespace Dorneno.WebDAV.Server
                 catch (Exception ex)
                 {
                     Trace.WriteLine(ex);
+                    throw;
                 }
 
                 return (IWebDavItem[])resultList.ToArray(typeof(IWebDavItem));
@@ -232,6 +233,7 @@ namespace Dorneno.WebDAV.Server
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
+                ret = null;
             }
             
             return ret;
