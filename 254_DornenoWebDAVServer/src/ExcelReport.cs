@@ -245,19 +245,19 @@ namespace Dorneno.WebDAV.Server
             string tempFile = string.Empty;
             bool writePaddingWhitespaceOnClose = false;
 
+            Stream input = null;
+
             try
             {
-                Stream input = null;
-
                 tempFile = OriginalFilePath;
 
                 if (!string.IsNullOrEmpty(tempFile))
                 {
                     if (File.Exists(tempFile))
                     {
-                        // FileShare.None makes the open fail while another process holds the file.
-                        // That failure is caught and nothing is streamed.
-                        input = new FileStream(tempFile, FileMode.Open, FileAccess.Read, FileShare.None);
+                        // FileShare.Read lets other readers open the file at the same time.
+                        // A failed open is caught and nothing is streamed.
+                        input = new FileStream(tempFile, FileMode.Open, FileAccess.Read, FileShare.Read);
                     }
                 }
 
@@ -275,8 +275,7 @@ namespace Dorneno.WebDAV.Server
                     // case, including a failed open, leaves the flag false.
                     writePaddingWhitespaceOnClose = (input.Length == input.Position && input.Length > 0);
 
-                    // Disposed here rather than in finally. An exception during the copy leaves
-                    // the file handle open until it is finalized.
+                    // Disposed here; if the copy throws, the finally block disposes it.
                     input.Dispose();
                     input = null;
                 }
@@ -287,6 +286,11 @@ namespace Dorneno.WebDAV.Server
             }
             finally
             {
+                if (input != null)
+                {
+                    input.Dispose();
+                }
+
                 // If we have written something to the stream: Write a whitespace to the stream, or we get a decryption error when saving using Web Client.
                 if (!writePaddingWhitespaceOnClose)
                 {
@@ -341,8 +345,9 @@ namespace Dorneno.WebDAV.Server
                     catch (Exception ex)
                     {
                         Trace.WriteLine(ex);
-                        // Returning from inside the using block still closes the temp file, but
-                        // the partial temp file is not deleted on this path.
+                        // The partial temp file is closed and deleted before returning.
+                        tempFile.Close();
+                        DornenoFSO.DeleteFile(tempName);
                         return false;
                     }
                 }
@@ -356,16 +361,18 @@ namespace Dorneno.WebDAV.Server
                 }
                 else
                 {
-                    if (Update(tempName))
+                    bool updated = Update(tempName);
+
+                    if (updated)
                     { 
                         // The timestamp is only bumped when the copy over the original succeeds.
-                        // The method still returns true when it fails.
+                        // The method returns false when it fails.
                         SetTimestamp(DornenoGlobal.TimestampString());
                     }
 
                     DornenoFSO.DeleteFile(tempName);
                     
-                    return true;
+                    return updated;
                 }
             }
             catch (Exception ex)
