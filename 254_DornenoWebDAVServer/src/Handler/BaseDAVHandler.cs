@@ -178,7 +178,7 @@ namespace Dorneno.WebDAV.Server.Handler
                     sPath = sPath.Substring(0, sPath.Length - 1);
                 }
                 int iSep = sPath.LastIndexOf("/");
-                result = sPath.Substring(0, iSep);
+                result = iSep >= 0 ? sPath.Substring(0, iSep) : sPath;
                 if (sPath.Length == result.Length)
                 {
                     if (sPath.EndsWith("\\"))
@@ -186,7 +186,7 @@ namespace Dorneno.WebDAV.Server.Handler
                         sPath = sPath.Substring(0, sPath.Length - 1);
                     }
                     iSep = sPath.LastIndexOf("\\");
-                    result = sPath.Substring(0, iSep);
+                    result = iSep >= 0 ? sPath.Substring(0, iSep) : string.Empty;
                 }
             }
             catch (System.Exception exception)
@@ -352,8 +352,8 @@ namespace Dorneno.WebDAV.Server.Handler
             {
                 FileDeletionThread deletionThread = new FileDeletionThread(sTempFile, iWaitMilliSeconds);
                 Thread thDeletionThread = new Thread(deletionThread.ThreadProc);
-                thDeletionThread.Start();
                 m_cdDeletionThreads.TryAdd(sTempFile, thDeletionThread);
+                thDeletionThread.Start();
             }
             catch (Exception ex)
             {
@@ -412,6 +412,10 @@ namespace Dorneno.WebDAV.Server.Handler
                 catch (Exception ex)
                 {
                     Trace.Write(ex);
+                }
+                finally
+                {
+                    ((ICollection<KeyValuePair<string, Thread>>)m_cdDeletionThreads).Remove(new KeyValuePair<string, Thread>(m_sTempFile, Thread.CurrentThread));
                 }
             }
         }
