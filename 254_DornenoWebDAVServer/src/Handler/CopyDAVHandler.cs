@@ -8,6 +8,7 @@ namespace Dorneno.WebDAV.Server.Handler
     internal class CopyDAVHandler : BaseDAVHandler
     {
         private string m_sDepth;
+        private string m_sDestName;
 
         public CopyDAVHandler(WebDAVHandler handler) : base(handler)
         {
@@ -62,6 +63,7 @@ namespace Dorneno.WebDAV.Server.Handler
                     else
                     {
                         StartMultiStatusResponse();
+                        m_sDestName = System.IO.Path.GetFileName(GetDestination().TrimEnd('/'));
                         DoCopy(sourceItem, parentDestItem);
                         EndMultiStatusResponse();
                     }
@@ -98,6 +100,8 @@ namespace Dorneno.WebDAV.Server.Handler
         private void DoCopy(IWebDavItem sourceItem, IWebDavItem destParent)
         {
             IWebDavItem copyItem = null;
+            string sCopyName = m_sDestName;
+            m_sDestName = null;
             try
             {
                 if (sourceItem is Blob)
@@ -115,7 +119,7 @@ namespace Dorneno.WebDAV.Server.Handler
                 {
                     Document sourceDocument = sourceItem as Document;
                     Container destContainer = destParent as Container;
-                    copyItem = (destContainer as Container).CreateChild(sourceDocument.Name(), "DOCUMENT");
+                    copyItem = (destContainer as Container).CreateChild(sCopyName ?? sourceDocument.Name(), "DOCUMENT");
                     copyItem.CopyProperties(sourceItem);
                     (copyItem as Document).BaseItem.CopyLinkFields((sourceItem as Document).BaseItem.ItemKey);
                     GenerateMSResponse(copyItem);
@@ -131,7 +135,7 @@ namespace Dorneno.WebDAV.Server.Handler
                 {
                     Container sourceContainer = sourceItem as Container;
                     Container destContainer = destParent as Container;
-                    copyItem = (destContainer as Container).CreateChild(sourceContainer.Name(), "CONTAINER");
+                    copyItem = (destContainer as Container).CreateChild(sCopyName ?? sourceContainer.Name(), "CONTAINER");
                     copyItem.CopyProperties(sourceItem);
                     (copyItem as Container).BaseItem.CopyLinkFields((sourceItem as Container).BaseItem.ItemKey);
                     GenerateMSResponse(copyItem);
@@ -147,6 +151,7 @@ namespace Dorneno.WebDAV.Server.Handler
             catch(System.Exception exception)
             {
                 Trace.WriteLine(exception);
+                throw;
             }
         }
     }
