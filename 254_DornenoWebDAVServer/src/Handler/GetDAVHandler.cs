@@ -66,7 +66,8 @@ namespace Dorneno.WebDAV.Server.Handler
                 }
                 else
                 {
-                    sPath = sPath.Replace(Context.Request.ApplicationPath, "");
+                    if (Context.Request.ApplicationPath != "/")
+                        sPath = sPath.Replace(Context.Request.ApplicationPath, "");
                     sPath = sPath.Replace("/", "\\");
                     string sDocRoot = App.Config.GetGlobalVar("SERVER_UNCDOCROOT");
                     string sFile = Dorneno.EvdaBex.DornenoGlobal.AssemblePath(sDocRoot, sPath);
