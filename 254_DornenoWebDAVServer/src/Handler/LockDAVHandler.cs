@@ -95,6 +95,7 @@ namespace Dorneno.WebDAV.Server.Handler
 				{
 					Trace.WriteLine(ex);
 					SetStatus(409, "Conflict");
+					return;
 				}
 
 				//if lock token already supplied - update lock timeout
@@ -114,6 +115,8 @@ namespace Dorneno.WebDAV.Server.Handler
 							SetStatus(409, "Conflict");
 						}
 					}
+					else
+						SetStatus(412, "Precondition Failed");
 				}
 				else
 				{
