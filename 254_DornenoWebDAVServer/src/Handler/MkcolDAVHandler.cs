@@ -68,6 +68,10 @@ namespace Dorneno.WebDAV.Server.Handler
 						this.Context.Response.AppendHeader("Allow", this.OptionsBuilder(parent).ToString());
 					}
 				}
+				else
+				{
+					GenerateResponse(409, "Conflict");
+				}
 			}
 			else //Something exists already under that name. Return OK.
 			{
