@@ -101,7 +101,7 @@ namespace Dorneno.WebDAV.Server.Handler
 							//Get container for new destination path.
 							IWebDavItem dest = GetItemFromPath(GetParentPath(sDestination));
 							//Attempt to move the item.
-							if (item.BaseItem.MoveItem(dest.BaseItem.ItemKey, dest.BaseItem.ItemType, item.BaseItem.ItemType, ref bUserNotified)) {
+							if (dest != null && item.BaseItem.MoveItem(dest.BaseItem.ItemKey, dest.BaseItem.ItemType, item.BaseItem.ItemType, ref bUserNotified)) {
 								GenerateResponse(201, "Created");
 							} else {
 								GenerateResponse(409, "Conflict");
@@ -118,6 +118,7 @@ namespace Dorneno.WebDAV.Server.Handler
 				}
 			} catch (Exception ex) {
 				System.Diagnostics.Trace.WriteLine(ex);
+				GenerateResponse(500, "Internal Server Error");
 			}
 		}
 		#endregion
