@@ -24,7 +24,7 @@ namespace Dorneno.WebDAV.Server.Handler
 				{
 					// Used by DDC to version a file
 					if (string.Compare(
-						this.Context.Request.Headers["Dorneno"].ToString(), 
+						this.Context.Request.Headers["Dorneno"], 
 						"DDC", 
 						true) == 0)
 					{
@@ -64,12 +64,18 @@ namespace Dorneno.WebDAV.Server.Handler
 							// Rights ok?
 							if(!blob.IsScan && blob.BaseItem.Rights.MayEdit && parent.BaseItem.Rights.MayEdit) 
 								GenerateResponse(blob);
+							else
+								SetStatus(405, "Method Not Allowed");
 						}
 						else
 						{
 							SetStatus(405, "Method Not Allowed");
 							this.Context.Response.AppendHeader("Allow", OptionsBuilder(item).ToString());
 						}
+					}
+					else if(this.Context.Response.StatusCode == 200)
+					{
+						SetStatus(409, "Conflict");
 					}
 				}
 			}
@@ -354,7 +360,7 @@ namespace Dorneno.WebDAV.Server.Handler
 					
 					System.IO.Stream src = this.Context.Request.InputStream;
 
-					FileStream dest = new FileStream(sDornenoPath, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None);
+					FileStream dest = new FileStream(sDornenoPath, FileMode.Create, FileAccess.Write, FileShare.None);
 
 					try
 					{                           
