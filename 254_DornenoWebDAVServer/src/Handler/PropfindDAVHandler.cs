@@ -392,9 +392,9 @@ namespace Dorneno.WebDAV.Server.Handler
 				msWriter.WriteEndElement(); // prop
 				msWriter.WriteEndElement(); // propstat
 
-				// The 404 propstat is added only when the item has stored properties, and it is
-				// written even if every one of them has a value, leaving it with an empty prop.
-				if (properties.Count > 0)
+				// The 404 propstat is added only when the item has stored properties or a requested
+				// property was not recognised, and it is written even if every stored one has a value.
+				if (properties.Count > 0 || notFoundProperties.Count > 0)
 				{ // found some properties
 					// write 404 properties
 					msWriter.WriteStartElement("propstat", "DAV:");
@@ -406,6 +406,10 @@ namespace Dorneno.WebDAV.Server.Handler
 						{ // value is null, this property does not exist
 							msWriter.WriteElementString(i.Name, i.NameSpace, "");
 						}
+					}
+					foreach (Property i in notFoundProperties)
+					{
+						msWriter.WriteElementString(i.Name.Substring(i.Name.IndexOf(':') + 1), i.NameSpace, "");
 					}
 					msWriter.WriteEndElement(); // prop
 					msWriter.WriteEndElement(); // propstat
