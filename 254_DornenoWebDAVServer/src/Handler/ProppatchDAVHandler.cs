@@ -100,7 +100,7 @@ namespace Dorneno.WebDAV.Server.Handler
 												Field = "IT_SEQUENCE";
 											}
 											if (string.Compare(Field, "MEMO") != 0)
-												item.BaseItem.ItemDataRow[df.Field] = sets[i].InnerText;
+												item.BaseItem.ItemDataRow[Field] = sets[i].InnerText;
 											else
 												item.BaseItem.Memo = sets[i].InnerText;
 											// Each field is committed on its own, so fields saved
