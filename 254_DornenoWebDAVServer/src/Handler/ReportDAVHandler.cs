@@ -62,7 +62,7 @@ namespace Dorneno.WebDAV.Server.Handler
 
 					// Base properties
 	                msWriter.WriteElementString("getcontentlength", "DAV:", new FileInfo(sVersion).Length.ToString());
-					msWriter.WriteElementString("getlastmodified", "DAV:", new FileInfo(sVersion).LastWriteTimeUtc.ToString());
+					msWriter.WriteElementString("getlastmodified", "DAV:", new FileInfo(sVersion).LastWriteTimeUtc.ToString("R"));
 					msWriter.WriteElementString("version-name", "DAV:", sVersionName);
 		     
 					// Who made the vesrion
