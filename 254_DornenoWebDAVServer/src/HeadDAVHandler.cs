@@ -38,6 +38,7 @@ namespace Dorneno.WebDAV.Server {
 				}
 			} catch (Exception ex) {
 				Trace.Write(ex);
+				SetStatus(500, "Internal Server Error");
 			} finally {
 				if(!string.IsNullOrEmpty(cachedVersion) && !string.IsNullOrEmpty(tempFilename) && File.Exists(tempFilename)) {
 					ScheduleFileDeletion(tempFilename, 2500);
