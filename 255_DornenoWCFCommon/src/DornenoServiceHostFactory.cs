@@ -55,8 +55,8 @@ namespace Dorneno.WCF.Common
                 }
             }
 
-            // Skips the add if this same behaviour instance is already in the collection.
-            if (!result.Description.Behaviors.Contains(metadataBehaviour))
+            // Skips the add if a metadata behaviour is already in the collection.
+            if (!result.Description.Behaviors.Contains(typeof(ServiceMetadataBehavior)))
                 result.Description.Behaviors.Add(metadataBehaviour);
 
             return result;
