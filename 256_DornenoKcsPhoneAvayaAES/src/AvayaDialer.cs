@@ -269,7 +269,7 @@ namespace Dorneno.Kcs.Phone.AvayaAES
 
                     if(value != null)
                     {
-                        string deviceId = GenerateDeviceIdFromNumber(value.PhoneId);
+                        string deviceId = value.PhoneId;
 
                         _logger.DebugFormat("OnSetAgentStateResponse -> DeviceId: {0}, SessionId:{1}", deviceId, sessionId);
 
@@ -579,9 +579,9 @@ namespace Dorneno.Kcs.Phone.AvayaAES
             {
                 _logger.ErrorFormat("Start application session response: {0}", e.getError);
             }
-            // Set on every response, errors included, so a failed session start still counts as
-            // connected and stops the timer from retrying until the next connection-down event.
-            ConnectionState = true;
+            // Set only on a successful response, so a failed session start is not counted as
+            // connected and the timer keeps retrying.
+            ConnectionState = string.IsNullOrEmpty(e.getError);
         }
 
         private void _serviceProvider_OnSessionManagementStopMonitorResponse(object sender, Avaya.ApplicationEnablement.DMCC.ServiceProvider.SessionManagementStopMonitorResponseArgs e)
@@ -672,9 +672,8 @@ namespace Dorneno.Kcs.Phone.AvayaAES
             {
                 _logger.ErrorFormat("Consultation call response: {0}", e.getError);
 
-                // On failure the transfer is reported as failed. A ConsultCall made through the
-                // callDto overload passes null user state, so for those calls no callDto is found
-                // and nothing is reported.
+                // On failure the transfer is reported as failed, for the callDto found through
+                // the session id passed as user state.
                 var callDto = GetCallDtoFromSession(e.getUserState as string);
                 if (callDto != null)
                 {
@@ -933,7 +932,7 @@ namespace Dorneno.Kcs.Phone.AvayaAES
 
                 if (callDto != null)
                 {
-                    _serviceProvider.getThirdPartyCallController.ConsultationCall(CreateLocalCallId(callDto.CurrentCallReference, CallManager.MonitoredExtensions[sessionId]), GenerateDeviceIdFromNumber(number), null);
+                    _serviceProvider.getThirdPartyCallController.ConsultationCall(CreateLocalCallId(callDto.CurrentCallReference, CallManager.MonitoredExtensions[sessionId]), GenerateDeviceIdFromNumber(number), sessionId);
                 }
             }
             catch (Exception ex)
@@ -1355,7 +1354,7 @@ namespace Dorneno.Kcs.Phone.AvayaAES
 
                     if(extension != null)
                     {
-                        string deviceId = GenerateDeviceIdFromNumber(extension.PhoneId);
+                        string deviceId = extension.PhoneId;
 
                         _logger.DebugFormat("SetAgentState -> DeviceId: {0}, Status:{1}", deviceId, status.ToString());
 
