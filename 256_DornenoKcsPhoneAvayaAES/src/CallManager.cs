@@ -118,7 +118,7 @@ namespace Dorneno.Kcs.Phone.AvayaAES
             {
                 if (MonitoredExtensions.Count > 0)
                 {
-                    foreach (var monitoredExtension in MonitoredExtensions)
+                    foreach (var monitoredExtension in MonitoredExtensions.ToList())
                     {
                         var unregisterDueToCtiLink = new UnregisterPeerResponse()
                         {
@@ -1067,7 +1067,7 @@ namespace Dorneno.Kcs.Phone.AvayaAES
                     string extensionList = File.ReadAllText(path);
                     if (!string.IsNullOrEmpty(extensionList))
                     {
-                        string[] extensionFromFile = extensionList.Split('\n');
+                        string[] extensionFromFile = extensionList.Replace("\r", string.Empty).Split('\n');
                         if (extensionFromFile != null && extensionFromFile.Length > 0)
                         {
                             foreach (var extension in extensionFromFile)
@@ -1266,8 +1266,9 @@ namespace Dorneno.Kcs.Phone.AvayaAES
                         // are read to the end, which blocks until the script closes them.
                         process.StartInfo.UseShellExecute = false;
                         process.Start();
+                        var stderrTask = process.StandardError.ReadToEndAsync();
                         var output = process.StandardOutput.ReadToEnd();
-                        var stderr = process.StandardError.ReadToEnd();
+                        var stderr = stderrTask.Result;
                     }
                 }
                 else
