@@ -96,7 +96,9 @@ namespace Dorneno.Kcs.Phone.AvayaAES
             if (HandlerSettings.IsAvailabilityComponentEnabled)
             {
                 // The returned task is not awaited, so the status send below does not wait for it.
-                SendPhoneAvailability(extensionDto, freeBusyStatus);
+                SendPhoneAvailability(extensionDto, freeBusyStatus).ContinueWith(
+                    t => log4net.LogManager.GetLogger(typeof(PhoneStatusHelper)).Error("Exception while sending phone availability", t.Exception),
+                    TaskContinuationOptions.OnlyOnFaulted);
             }
             // monitor the phone status of all extensions
             if (HandlerSettings.EnablePhoneStatusMonitoring)
