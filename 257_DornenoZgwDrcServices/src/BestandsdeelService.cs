@@ -79,14 +79,13 @@ namespace Dorneno.Zgw.Drc.Services
                 var notCompletedParts = blobParts.Where(x => !x.Complete);
                 if (notCompletedParts.Any() == false)
                 {
-                    //Find Highest Sequence Part and check it is same as currrent uploaded part
-                    // if yes then merge
+                    //All parts are complete, so merge whichever part completed last
                     var lastPart = blobParts.OrderByDescending(p => p.PartSequence).ToList().FirstOrDefault();
                     if (lastPart != null)
                     {
-                        // Merging happens only on the upload of the highest sequence part; if a
-                        // lower part completes last, merge stays false.
-                        merge = lastPart.PartSequence == diBlobPart.PartSequence;
+                        // Merging happens on the upload that completes the last outstanding part,
+                        // whatever its sequence.
+                        merge = true;
                     }
                 }                
 
@@ -101,9 +100,9 @@ namespace Dorneno.Zgw.Drc.Services
                 // covers every part's subfolder.
                 string[] partFiles = Directory.GetFiles(tmpFolder, "*.*", SearchOption.AllDirectories);
 
-                // The timestamp prefix with a system temp name keeps the merged file name distinct
+                // The timestamp prefix with a random name keeps the merged file name distinct
                 // from the part files in the same folder.
-                var tempBlobFile = Path.Combine(tmpFolder, $"{DornenoGlobal.TimestampString()}-{Path.GetFileName(Path.GetTempFileName())}");
+                var tempBlobFile = Path.Combine(tmpFolder, $"{DornenoGlobal.TimestampString()}-{Path.GetFileName(Path.GetRandomFileName())}");
                 // Parts are appended in ascending PartSequence so the merged file has the original
                 // byte order; a part with no matching file is skipped silently.
                 blobParts.OrderBy(part => part.PartSequence).ToList().ForEach(x =>
@@ -191,6 +190,10 @@ namespace Dorneno.Zgw.Drc.Services
             }
 
             IGaltaNiaBlobPart blobPart = _zgwItemSvc.GetItem(uuid, "BLOBPART") as IGaltaNiaBlobPart;
+            if (blobPart == null)
+            {
+                throw new BadRequestException("bestandsdelen.url", "Invalid file part URL", "invalid-url");
+            }
             // The document's checkout status acts as the lock key; the comparison is case
             // sensitive and ordinal per culture rules of string.Compare.
             string checkoutStatus = App.User.GetAppStatus(blobPart.ParentItem, 1, "ENKELVOUDIGINFORMATIEOBJECTCHECKOUT");
