@@ -80,11 +80,11 @@ namespace Dorneno.Zgw.Drc.Services
         public void AuthorizeBestandsdeelUpdateAsync(Guid uuid)
         {
             // File parts carry no confidentiality of their own, so the parent document's type
-            // decides access; only the read scope is required here.
+            // decides access; the update scope is required here.
             IGaltaNia diBlobPart = _zgwItemSvc.GetItem(uuid, "BLOBPART");
             IGaltaNiaDocument document = _zgwItemSvc.GetCaseDocument(diBlobPart.ParentItem, false);
             ClaimsAuthorizationModel cam = GetAuthorizationModel(document, uuid);
-            Authorize(cam, "Documentregistratiecomponent", new[] { "documenten.lezen" });
+            Authorize(cam, "Documentregistratiecomponent", new[] { "documenten.bijwerken" });
         }
 		public void AuthorizeInformatieObjectDeleteAsync(Guid uuid)
 		{
