@@ -524,7 +524,10 @@ namespace Dorneno.Zgw.Drc.Services
                 {
                     // delete the existing file parts and then create the new ones
                     blob.DeleteFileParts();
-                    CreateFileParts(body.Bestandsomvang, ((IGaltaNia)blob).ItemKey);
+                    if (!CreateFileParts(body.Bestandsomvang, ((IGaltaNia)blob).ItemKey))
+                    {
+                        throw new Exception("Failed to create file part (BestandsDeel).");
+                    }
                     ((IGaltaNia)blob).ItemDataRow["BOL3"] = "1";
                 }
 
@@ -598,7 +601,7 @@ namespace Dorneno.Zgw.Drc.Services
                 string dcoumentType = MappersCommon.GetStringDornenoFieldValueFromFieldMap(rootBook, "TEXT1", true);
                 ZtcInfo ztcCaseTypeInfo = ZtcCommon.GetZtcCaseTypeInfo(rootBook.ExclusiveParentFolderBook.MetaDataItem);
                 var caseTypeDocument = ztcCaseTypeInfo?.CaseType?.CaseTypeDocuments?.CaseTypeDocument?.FirstOrDefault(cd => string.Compare(cd.CaseTypeDocumentData.Description, dcoumentType, true) == 0);
-                if (string.Compare(caseTypeDocument.CaseTypeDocumentData.DocumentId, DornenoGlobal.ConvertNullAndTrim(informatieobjecttypeCode), true) != 0)
+                if (caseTypeDocument == null || string.Compare(caseTypeDocument.CaseTypeDocumentData.DocumentId, DornenoGlobal.ConvertNullAndTrim(informatieobjecttypeCode), true) != 0)
                 {
                     throw new BadRequestException("informatieobjecttype", "Informatieobjecttype can not be updated.", "wijzigen-niet-toegelaten");
                 }
