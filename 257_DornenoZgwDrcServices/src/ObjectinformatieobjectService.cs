@@ -45,6 +45,10 @@ namespace Dorneno.Zgw.Drc.Services
         public async Task<ObjectInformatieObjectResponse> ReadAsync(System.Guid uuid)
         {
             IGaltaNiaBlob blob = _zgwItemSvc.GetItem(uuid, "BLOB") as IGaltaNiaBlob;
+            if (blob == null)
+            {
+                throw new NotFoundException("ObjectInformatieObject not found.");
+            }
             // The blob only carries its parent key; the case links are stored on the parent
             // DOCUMENT item, so that item is loaded to read them.
             IGaltaNiaDocument document = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(blob.ParentItem, App, "DOCUMENT") as IGaltaNiaDocument;
@@ -95,6 +99,10 @@ namespace Dorneno.Zgw.Drc.Services
             System.Guid fileUuid = Utility.GetUuidFromUrl(this.zgwUriDict["drcRootUri"], informatieobject, "/enkelvoudiginformatieobjecten/");
 
             IGaltaNiaBlob blob = _zgwItemSvc.GetItem(fileUuid, "BLOB") as IGaltaNiaBlob;
+            if (blob == null)
+            {
+                return await Task.FromResult<List<ObjectInformatieObjectResponse>>(objectInformatieObjectList).ConfigureAwait(true);
+            }
 
             if (!string.IsNullOrEmpty(folderUuid))
             {
