@@ -13,8 +13,8 @@ using BaseDto = Dorneno.Kcs.Core.Dtos.BaseDto;
 namespace Dorneno.Kcs.SupportClasses.EmailChilkat
 {
     /// <summary>
-    /// Wraps a Chilkat Imap object. Most calls are guarded by _isConnected, which only Connect
-    /// sets, and log exceptions instead of throwing, returning an empty list, false or null.
+    /// Wraps a Chilkat Imap object. Most calls are guarded by _isConnected, which Connect sets and
+    /// Disconnect clears, and log exceptions instead of throwing, returning an empty list, false or null.
     /// _emailSource is the last selected folder and is appended to every id built here.
     /// </summary>
     public sealed class KcsImapClient : IKcsImapClient
@@ -304,9 +304,9 @@ namespace Dorneno.Kcs.SupportClasses.EmailChilkat
             string archiveFolder,
             out string updatedArchiveId)
         {
-            // Starts true, so skipping the branch (not connected, folder missing, non-numeric id)
-            // still returns true with an empty id.
-            bool isArchived = true;
+            // Starts false, so skipping the branch (not connected, folder missing, non-numeric id)
+            // returns false with an empty id.
+            bool isArchived = false;
             updatedArchiveId = string.Empty;
             try
             {
@@ -317,9 +317,12 @@ namespace Dorneno.Kcs.SupportClasses.EmailChilkat
                 {
                     // The order matters: copy first, then fetch to keep the subject, then flag and
                     // expunge the source. Expunging before the copy would lose the message.
-                    _client.Copy(chilkatUID,
+                    if (!_client.Copy(chilkatUID,
                         /*UID*/true,
-                        archiveFolder);
+                        archiveFolder))
+                    {
+                        return false;
+                    }
                     Chilkat.Email emailForSearch = _client.FetchSingle(chilkatUID,
                         /*UID*/true);
                     isArchived = _client.SetFlag(chilkatUID,
@@ -402,6 +405,7 @@ namespace Dorneno.Kcs.SupportClasses.EmailChilkat
         {
             try
             {
+                _isConnected = false;
                 // Disposes the Imap object as well. _client is readonly, so this instance cannot
                 // connect again afterwards.
                 if (_client != null)

@@ -103,7 +103,9 @@ namespace Chilkat
         public bool Copy(int msgId, bool bUid, string copyToMailbox)
         {
             var target = _client.GetFolder(copyToMailbox);
-            return _folder.CopyTo(ToUid(msgId, bUid), target) != null;
+            // MailKit throws when the copy fails; its null result only means the server has no UIDPLUS.
+            _folder.CopyTo(ToUid(msgId, bUid), target);
+            return true;
         }
 
         public bool SetFlag(int msgId, bool bUid, string flagName, int value)
