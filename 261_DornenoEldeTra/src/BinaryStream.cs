@@ -357,6 +357,7 @@ namespace Dorneno.EldeTra
             long lFileSize = NOT_INTIALISED_VALUE;
 
             OracleDataReader oReader = (OracleDataReader)ConnectReader();
+            m_oDataReader = oReader;
             oReader.Read();
             BinaryReaderOracle = oReader.GetOracleLob(0);
 
@@ -365,6 +366,7 @@ namespace Dorneno.EldeTra
                 // NOTE: BeginBatch is safe. You can do it many times without causing issues and it just get faster :-)
                 BinaryReaderOracle.BeginBatch(OracleLobOpenMode.ReadOnly);
             }
+            m_bReadableBlobOpened = true;
             lFileSize = BinaryReaderOracle.Length;
 
             return lFileSize;
@@ -680,7 +682,7 @@ namespace Dorneno.EldeTra
         {
             get
             {
-                return true;
+                return false;
             }
         }
 
@@ -815,7 +817,9 @@ namespace Dorneno.EldeTra
                     {
                         case DornenoApp.Db.DbProvider.Oracle:
 
-                            m_lBytesRead = BinaryReaderOracle.Read(buffer, 0, count);
+                            BinaryReaderOracle.Seek(Position, System.IO.SeekOrigin.Begin);
+                            m_lBytesRead = BinaryReaderOracle.Read(buffer, offset, count);
+                            Position += m_lBytesRead;
                             break;
 
                         case DornenoApp.Db.DbProvider.SQLServer:
@@ -1001,7 +1005,7 @@ namespace Dorneno.EldeTra
 
                 }
             }
-            catch (System.Exception x) { System.Diagnostics.Trace.WriteLine(x); }
+            catch (System.Exception x) { System.Diagnostics.Trace.WriteLine(x); throw; }
         }
 
         #endregion Stream Overrides
