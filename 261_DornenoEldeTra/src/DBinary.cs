@@ -78,7 +78,7 @@ namespace Dorneno.EldeTra
 		/// </summary>
 		private Stream GetInternalStream(bool bUseAsync = true)
 		{
-			if (m_msObjectStoreStream == null && Config.ObjectStorageEnabled)
+			if (m_msObjectStoreStream == null && m_oInternalBinaryStream == null)
 			{
 				// lazy init                   
 				OpenInternalStream(bUseAsync);
@@ -602,7 +602,7 @@ namespace Dorneno.EldeTra
 					}
 					else
 					{
-						bSuccess = true;
+						return true;
 					}
 					break;
 				case IDBinaryType.None:
@@ -610,8 +610,7 @@ namespace Dorneno.EldeTra
 				   // The type is inferred from the pages, and the recursive call then takes the
 				   // File or Scan branch.
 				   DBinaryType = (CountAllScanPages() >= 1) ? IDBinaryType.Scan : IDBinaryType.File;
-					bSuccess = Delete();
-					break;
+					return Delete();
 			}
 
 			// DELETE FILE FROM OBJECT STORE
