@@ -640,15 +640,15 @@ namespace Dorneno.EldeTra
     public bool DeleteFileVersion(string sFileVersionKey)
     {
       bool bSuccess = false;
-      IFileVersionInternal fileVersionToBeDeleted;
-      if (FileVersionsInternal != null || FileVersionsInternal.Count > 0)
+      IFileVersionInternal fileVersionToBeDeleted = null;
+      if (FileVersionsInternal != null && FileVersionsInternal.Count > 0)
       {
         fileVersionToBeDeleted = FindCachedFileVersion(sFileVersionKey);
       }
-      else
+      if (fileVersionToBeDeleted == null)
       {
         fileVersionToBeDeleted = new FileVersion(Config, DataConn, sFileVersionKey);
-        if (PrimaryKey != fileVersionToBeDeleted.DFile.PrimaryKey)
+        if (!Equals(fileVersionToBeDeleted.DFile))
         {
           fileVersionToBeDeleted = null;
         }
@@ -755,10 +755,18 @@ namespace Dorneno.EldeTra
         // File was not locked
         result = LockStatus.WARNING_NOT_LOCKED;
       }
+      else if (!string.IsNullOrEmpty(LockedBy) && LockedBy != Config.LoggedOnUser)
+      {
+        // Only the lock's own user (or a lock without a user) may unlock, as Update checks.
+        result = LockStatus.INCONSISTENT_LOCK;
+      }
       else
       {
         LockedBy = string.Empty;
         LockedDate = DateTime.MinValue;
+        // The row columns are cleared too, so the getters cannot reload the old lock values.
+        DbDataRow[IDFileDBFields.DF_LOCKED_BY.ToString()] = DBNull.Value;
+        DbDataRow[IDFileDBFields.DF_LOCKED_DATE.ToString()] = DBNull.Value;
         // OK_UNLOCK requires that the lock date is really gone from the database afterwards.
         result = Update() && !IsLocked ? LockStatus.OK_UNLOCK : LockStatus.INCONSISTENT_LOCK;
       }
@@ -813,8 +821,7 @@ namespace Dorneno.EldeTra
           // Assign the current file-version to the blob
           CurrentFileVersionInternal = fvtFileVersionToRollbackTo;
           // Update the blob with the new current file version
-          Update();
-          rollbackResult = RollbackStatus.OK;
+          rollbackResult = Update() ? RollbackStatus.OK : RollbackStatus.INCONSISTENT_ROLLBACK;
         }
       }
 
