@@ -281,6 +281,10 @@ namespace Dorneno.EldeTra
                     dbin.Dispose();
                 }
             }
+            else
+            {
+                fr = null;
+            }
             return fr;
         }
         protected override bool AddToDatabase()
