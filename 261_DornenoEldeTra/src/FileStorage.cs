@@ -266,14 +266,10 @@ namespace Dorneno.EldeTra
                 for (int i = 0; i < ExcludedDatabaseFieldsArray.Length; i++)
                 {
                     string sExcludedDatabaseField2 = ExcludedDatabaseFieldsArray[i];
-                    int iStartPos = sRetVal.IndexOf(sExcludedDatabaseField2);
-                    if (iStartPos != -1)
+                    List<string> lstFields = new List<string>(sRetVal.Split(new string[] { ", " }, StringSplitOptions.None));
+                    if (lstFields.RemoveAll(s => s == sExcludedDatabaseField2) > 0)
                     {
-                        if (sRetVal.IndexOf(", ", iStartPos) != -1)
-                        {
-                            sExcludedDatabaseField2 += ", ";
-                        }
-                        sRetVal = sRetVal.Replace(sExcludedDatabaseField2, "");     // make empty string if found
+                        sRetVal = string.Join(", ", lstFields.ToArray());     // rebuild list without the excluded field
                     }
                 }
             }
