@@ -99,11 +99,10 @@ namespace Dorneno.EldeTra
 			{
 				if (m_lstFileRepresentations == null)
 				{
-					// A failed load returns an empty list rather than null, so the list is cached
-					// and never reloaded.
+					// A failed load returns null, so nothing is cached and the next read reloads.
 					m_lstFileRepresentations = GetAllFileRepresentations();
 				}
-				return m_lstFileRepresentations;
+				return m_lstFileRepresentations ?? new List<IFileRepresentationInternal>();
 			}
 			set
 			{
@@ -531,6 +530,7 @@ namespace Dorneno.EldeTra
 			catch (Exception oException)
 			{
 				Trace.WriteLine(oException);
+				filerepresentations = null;
 			}
 			return filerepresentations;
 		}
@@ -627,12 +627,17 @@ namespace Dorneno.EldeTra
 				}
 			}
 
+			if (m_lstFileRepresentations == null)
+			{
+				iSucces = false;
+			}
+
 			// Then Delete itself
 			if (iSucces)
 			{
-				// The result of base.Delete() is ignored. The return value reflects only whether
-				// the children were deleted.
-				base.Delete();
+				// The return value reflects whether the children and the version itself were
+				// deleted.
+				iSucces = base.Delete();
 			}
 			else
 			{
@@ -699,7 +704,7 @@ namespace Dorneno.EldeTra
 					{
 						bCheck = true;
 					}
-					else if (oNextVersion.Minor < this.Minor)
+					else if (oNextVersion.Major == this.Major && oNextVersion.Minor < this.Minor)
 					{
 						bCheck = true;
 					}
@@ -770,7 +775,7 @@ namespace Dorneno.EldeTra
 			IFileRepresentationInternal filerepresentationToCreate = null;
 			// Only persisted versions get new representations, and duplicate extensions are
 			// refused with null.
-			if (Exists && FindCachedFileRepresentation(sExtension) == null)
+			if (Exists && FindCachedFileRepresentation(sExtension) == null && m_lstFileRepresentations != null)
 			{
 				IFileRepresentationInternal filerepresentationCreated = FileRepresentation.Create(Config, DataConn, DateTime.Now, sExtension, this);
 				if (filerepresentationCreated != null)
