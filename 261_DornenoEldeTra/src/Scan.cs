@@ -467,6 +467,30 @@ namespace Dorneno.EldeTra
       }
 
 
+      // Adds iDelta to the page number of each cached scan page between the exclusive bounds,
+      // highest page first when increasing and lowest page first when decreasing.
+      private bool ShiftCachedScanPagesBetweenPageNumbers( int iLowerBound, int iHigherBound, int iDelta )
+      {
+         List<IScanPageInternal> lstScanPagesToShift = FindCachedScanPagesBetweenPageNumbers( iLowerBound, iHigherBound );
+         if( iDelta > 0 )
+         {
+            lstScanPagesToShift.Reverse();
+         }
+
+         foreach( IScanPageInternal oScanPage in lstScanPagesToShift )
+         {
+            int iPageNumberToSet = oScanPage.PageNumber + iDelta;
+            if( !oScanPage.SetAndUpdatePageNumber( iPageNumberToSet ) )
+            {
+               Trace.WriteLine( "PageNumber [" + iPageNumberToSet + "] of ScanPage " + oScanPage.PrimaryKey + " could not be set or updated" );
+               return false;
+            }
+         }
+
+         return true;
+      }
+
+
       /// <summary>
       /// Changes the page number of a new or existing scan page object that is part of the current Scan blob object.
       /// If the Page Number of the scan page that is to be changed is in the current Scan blob, all according changes
@@ -520,6 +544,11 @@ namespace Dorneno.EldeTra
                   }
                }
             }
+            else if( iOldPageNumber <= 0 ) // A new page: E.g.: 0 -> 3
+            {
+               // Increase the pages at or after the new page number to the right (e.g.: 3,4,5 -> 4,5,6)
+               bIsPageMoving = IncreaseScanPagesWithHigherPageNumber( iNewPageNumber );
+            }
             else if( iNewPageNumber < iOldPageNumber ) // E.g.: 8 -> 2
             {
                // Increase the pages that are between the old and new page number to the right (e.g.: 3,4,5,6,7,8 -> 4,5,6,7,8,9)
@@ -545,6 +574,10 @@ namespace Dorneno.EldeTra
             if( bIsPageMoving )
             {
                bSuccess = oScanPageToChange.SetAndUpdatePageNumber( iNewPageNumber );
+            }
+
+            if( bSuccess )
+            {
                ScanPagesInternal.Remove( oScanPageToChange );
                // The list index is the page number minus one, for example page 3 goes to index 2.
                // This relies on the cache holding pages 1..n with no gaps.
@@ -552,6 +585,30 @@ namespace Dorneno.EldeTra
             }
             else
             {
+               // If every shifted page was updated but the moved page could not take its new
+               // number, the shifted pages are shifted back first.
+               if( bIsPageMoving )
+               {
+                  bool bShiftedBack;
+                  if( iOldPageNumber <= 0 )
+                  {
+                     bShiftedBack = DecreaseScanPagesWithHigherPageNumber( iNewPageNumber );
+                  }
+                  else if( iNewPageNumber > iOldPageNumber )
+                  {
+                     bShiftedBack = ShiftCachedScanPagesBetweenPageNumbers( iOldPageNumber - 1, iNewPageNumber, 1 );
+                  }
+                  else
+                  {
+                     bShiftedBack = ShiftCachedScanPagesBetweenPageNumbers( iNewPageNumber, iOldPageNumber + 1, -1 );
+                  }
+
+                  if( !bShiftedBack )
+                  {
+                     Trace.WriteLine( "Rollback of the shifted pages of Scan [" + PrimaryKey + "] did not succeed." );
+                  }
+               }
+
                // Rollback the page to the old page number
                if( !oScanPageToChange.SetAndUpdatePageNumber( iOldPageNumber ) )
                {
@@ -889,7 +946,7 @@ namespace Dorneno.EldeTra
          if( oScanPageCreated != null )
          {
             // Make sure that there is always a root page for the scan
-            if( !ScanPagesInternal[ 0 ].Equals( oScanPageCreated ) )
+            if( ( ScanPagesInternal.Count == 0 ) || !ScanPagesInternal[ 0 ].Equals( oScanPageCreated ) )
             {
                ScanPagesInternal.Insert( 0, oScanPageCreated );
             }
