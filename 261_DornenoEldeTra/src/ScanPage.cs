@@ -264,22 +264,27 @@ namespace Dorneno.EldeTra
                 // Add ScanPage to database
                 if (!oScanPage.AddToDatabase())
                 {
-                    // If the insert fails, the binary is deleted and then disposed so that no
-                    // binary is left without a page. In linking mode this also deletes the
-                    // existing binary.
+                    // If the insert fails, a newly created binary is deleted and then disposed so
+                    // that no binary is left without a page. In linking mode the existing binary is
+                    // kept and only disposed.
+                    (oScanPage as IDisposable).Dispose();
                     oScanPage = null;
 
                     // Cleaning up
-                    oDBinary.Delete();
+                    if (!bCreateForLinking)
+                        oDBinary.Delete();
 
                     (oDBinary as IDisposable).Dispose();
                 }
+                else
+                    oScanPage.DBinaryInternal = oDBinary;
             }
             else
             {
                 // Cleaning up
                 // can't clean up if dbinary is null, there is no crazy DBINSERT at this time anyway :)
 
+                (oScanPage as IDisposable).Dispose();
                 oScanPage = null;
             }
             // Null when either the binary or the database insert failed.
