@@ -148,7 +148,7 @@ namespace Dorneno.EldeTra.Storage
                         if (!oBlobContainer.Exists()) // is this blocking slightly? It uses a HEAD call, but should be executed just once so wont punish us twice.
                         {
                             // https://msdn.microsoft.com/en-us/library/microsoft.windowsazure.storage.blob.cloudblobcontainer.create.aspx
-                            oBlobContainer.Create();
+                            oBlobContainer.CreateIfNotExists();
                             // Because we only check this at the default container, the admin won't create another container named files to store files, right? :)
                             if (string.Compare(sContainerName, FILESLOCATION, true) == 0)
                                 m_bDefaultContainerChecked = true;
