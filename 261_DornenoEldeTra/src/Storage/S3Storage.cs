@@ -15,7 +15,7 @@ namespace Dorneno.EldeTra.Storage
         /// <summary>
         /// S3object always using the same client across methods
         /// </summary>
-        private static IAmazonS3 m_s3Client;
+        private IAmazonS3 m_s3Client;
 
         /// <summary>
         /// Constructor
@@ -23,8 +23,7 @@ namespace Dorneno.EldeTra.Storage
         /// <param name="config"><see cref="ObjectStore(Interfaces.IDbFileStorageConfig)" /></param>
         public S3Storage(Interfaces.IDbFileStorageConfig config) : base(config)
         {
-            // The client is static, so each new instance replaces the client used by all instances
-            // with one built from its own config.
+            // Each instance builds its own client from its own config.
             m_s3Client = GetAmazonClient();
         }
 
@@ -116,7 +115,7 @@ namespace Dorneno.EldeTra.Storage
                 return;
             // With a bucket prefix the formatted name never equals FILESLOCATION, so the flag
             // stays false and the existence check runs on every upload.
-            if (!sLocation.EndsWith(FILESLOCATION) || !m_bDefaultBucketExistenceChecked)
+            if (string.Compare(sLocation, FILESLOCATION, true) != 0 || !m_bDefaultBucketExistenceChecked)
             {
                 await m_s3Client.EnsureBucketExistsAsync(sLocation);
                 // only if we're referring to DEFAULT FILESLOCATION
