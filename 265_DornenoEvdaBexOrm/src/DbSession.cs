@@ -60,6 +60,8 @@ namespace Dorneno.EvdaBex.Orm
 		/// string and context.
 		/// </summary>
 		static ConcurrentDictionary<string, ISessionFactory> m_dicSessionFactories = new ConcurrentDictionary<string, ISessionFactory>();
+		private static readonly object m_oFactoryLock = new object();
+		private static readonly Dictionary<ISessionFactory, int> m_dicFactoryUsers = new Dictionary<ISessionFactory, int>();
 		public static bool PreferReadCaching = false;
 		public static bool LogSqlInConsole = false;
 
@@ -72,7 +74,15 @@ namespace Dorneno.EvdaBex.Orm
 			m_dbContext = dbSessionContext;
 
 			if (sConnectionString != null)
-				m_sfSessionFactory = BuildSessionFactory(sConnectionString, ndbProvider, dbSessionContext, nhDialect);
+			{
+				lock (m_oFactoryLock)
+				{
+					m_sfSessionFactory = BuildSessionFactory(sConnectionString, ndbProvider, dbSessionContext, nhDialect);
+					int iUsers;
+					m_dicFactoryUsers.TryGetValue(m_sfSessionFactory, out iUsers);
+					m_dicFactoryUsers[m_sfSessionFactory] = iUsers + 1;
+				}
+			}
 
 			m_ecEntityConverter = new EntityConverter();
 
@@ -332,12 +342,34 @@ namespace Dorneno.EvdaBex.Orm
 			{
 				if (m_sfSessionFactory != null)
 				{
-					if (!m_sfSessionFactory.IsClosed)
-						m_sfSessionFactory.Close();
+					lock (m_oFactoryLock)
+					{
+						int iUsers;
+						m_dicFactoryUsers.TryGetValue(m_sfSessionFactory, out iUsers);
+						if (iUsers > 1)
+						{
+							m_dicFactoryUsers[m_sfSessionFactory] = iUsers - 1;
+						}
+						else
+						{
+							m_dicFactoryUsers.Remove(m_sfSessionFactory);
+							foreach (var kvp in m_dicSessionFactories)
+							{
+								if (kvp.Value == m_sfSessionFactory)
+								{
+									ISessionFactory sfRemoved;
+									m_dicSessionFactories.TryRemove(kvp.Key, out sfRemoved);
+								}
+							}
 
-					// The factory stays in the shared static dictionary after disposal, so another
-					// DbSession with the same key would get the disposed factory.
-					m_sfSessionFactory.Dispose();
+							if (!m_sfSessionFactory.IsClosed)
+								m_sfSessionFactory.Close();
+
+							// The last user removes the factory from the shared static dictionary
+							// before disposing it, so a later DbSession builds a new one.
+							m_sfSessionFactory.Dispose();
+						}
+					}
 					m_sfSessionFactory = null;
 				}
 
