@@ -121,7 +121,7 @@ namespace Dorneno.EvdaBex.Orm
 
                 // Loaded entities may be read-only by default; this lets changes to them be
                 // flushed.
-                if (bMutable && obj != null)
+                if (bMutable && !bEvictCache && obj != null)
                     s.SetReadOnly(obj, false);
             }
 
