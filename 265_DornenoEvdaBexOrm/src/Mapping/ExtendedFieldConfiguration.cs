@@ -62,10 +62,10 @@ namespace Dorneno.EvdaBex.Orm.Mapping
         {
             List<string> extendedFields = null;
             // For example, 12 columns starting with TEXT minus the default 9 gives 3 extra fields,
-            // named TEXT10 to TEXT12. Any column starting with the prefix is counted, whatever
+            // named TEXT11 to TEXT13. Any column starting with the prefix is counted, whatever
             // follows it.
             int iCount = Math.Max(0, asColumns.Count(x => x.StartsWith(sFieldBaseName, StringComparison.InvariantCultureIgnoreCase)) - iDefaultCount);
-            int iFirstIndex = iDefaultCount + 1;
+            int iFirstIndex = iDefaultCount + 1 + (sFieldBaseName == "TEXT" ? 1 : sFieldBaseName == "NUM" ? 4 : 0);
             if (iCount > 0)
             {
                 extendedFields = new List<string>();
