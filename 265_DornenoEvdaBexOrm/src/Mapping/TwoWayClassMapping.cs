@@ -266,8 +266,9 @@ namespace Dorneno.EvdaBex.Orm.Mapping
                 if ((oOriginal == null && oCurrent != null) || !oOriginal.Equals(oCurrent))
                 {
                     // Columns are matched to mappings ignoring case; a column with no mapping
-                    // reuses sPropertyName from an earlier column because it is not cleared.
+                    // gets an empty sPropertyName and is not written.
                     var oProp = m_lstMapping.FirstOrDefault(x => x.DataColumName.ToUpper() == sField.ToUpper());
+                    sPropertyName = string.Empty;
 
                     if (oProp != null)
                     {
@@ -309,7 +310,7 @@ namespace Dorneno.EvdaBex.Orm.Mapping
         {
             if (oProperty != null)
             {
-                if (oProperty.NHibernateType == typeof(DateTime) && oOriginal.GetType().Equals(typeof(DBNull)))
+                if (oProperty.NHibernateType == typeof(DateTime) && oOriginal is DBNull)
                 {
                     if (Convert.ToDateTime(oCurrent) == DateTime.MinValue)
                     {
