@@ -23,7 +23,7 @@ namespace Dorneno.EvdaBex.Orm.TypeConvertors
 
         public new Type ReturnedType
         {
-            get { return typeof(CharToNullableBoolType); }
+            get { return typeof(bool); }
         }
 
         public new SqlType[] SqlTypes
