@@ -24,7 +24,7 @@ namespace Dorneno.EvdaBex.Orm.TypeConvertors
 
         public Type ReturnedType
         {
-            get { return typeof(CharToNullableBoolType); }
+            get { return typeof(bool?); }
         }
 
         public SqlType[] SqlTypes
@@ -199,7 +199,7 @@ namespace Dorneno.EvdaBex.Orm.TypeConvertors
 
         public Type ReturnedType
         {
-            get { return typeof(CharToNullableIntType); }
+            get { return typeof(int?); }
         }
 
         public SqlType[] SqlTypes
