@@ -55,7 +55,7 @@ namespace Dorneno.EvdaBex.Orm.TypeConvertors
 
         public new Type ReturnedType
         {
-            get { return typeof(TrimmedChar32Type); }
+            get { return typeof(string); }
         }
 
         public new SqlType[] SqlTypes {
@@ -165,9 +165,9 @@ namespace Dorneno.EvdaBex.Orm.TypeConvertors
             }
             else
             {
-                // The hash is taken from the untrimmed string, so "ab" and "ab " can be equal yet
-                // hash differently.
-                return x.GetHashCode();
+                // The hash is taken from the trimmed string, so "ab" and "ab " hash alike.
+                string xString = (x as string);
+                return xString != null ? xString.TrimEnd().GetHashCode() : x.GetHashCode();
             }
         }
 
