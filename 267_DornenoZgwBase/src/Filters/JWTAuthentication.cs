@@ -71,7 +71,13 @@ namespace Dorneno.Zgw.Base.Filters
 
 				//rather than validating the token each time and creating a new app connection object
 				string cacheValue = tokenString + "|" + userId;
-				HttpRuntime.Cache.Insert(strUserToken, cacheValue, null, System.Web.Caching.Cache.NoAbsoluteExpiration, new TimeSpan(0, 5, 0));
+				DateTime cacheExpiry = DateTime.UtcNow.AddMinutes(5);
+				long exp;
+				if (long.TryParse(tokenService.GetClaim(tokenString, "exp", true), out exp) && DateTimeOffset.FromUnixTimeSeconds(exp).UtcDateTime < cacheExpiry)
+				{
+					cacheExpiry = DateTimeOffset.FromUnixTimeSeconds(exp).UtcDateTime;
+				}
+				HttpRuntime.Cache.Insert(strUserToken, cacheValue, null, cacheExpiry, System.Web.Caching.Cache.NoSlidingExpiration);
 			}
 			catch (Exception ex)
 			{
