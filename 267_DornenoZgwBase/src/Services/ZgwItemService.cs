@@ -38,14 +38,14 @@ namespace Dorneno.Zgw.Base.Services
 		public IGaltaNiaDocument GetCaseDocument(Guid uuid, bool cached = true)
 		{
 			IGaltaNiaBlob blobItem = GetItem(uuid, "BLOB") as IGaltaNiaBlob;
-			return this.GetCaseDocument(blobItem, cached: true);
+			return this.GetCaseDocument(blobItem, cached: cached);
 
 		}
 
 		public IGaltaNiaDocument GetCaseDocument(string itemKey, bool cached = true)
 		{
-			IGaltaNiaBlob blobItem = GetItem(itemKey, "BLOB", cached: true) as IGaltaNiaBlob;
-			return this.GetCaseDocument(blobItem, cached: true);
+			IGaltaNiaBlob blobItem = GetItem(itemKey, "BLOB", cached: cached) as IGaltaNiaBlob;
+			return this.GetCaseDocument(blobItem, cached: cached);
 		}
 
 		private IGaltaNiaDocument GetCaseDocument(IGaltaNiaBlob blobItem, bool cached = true)
