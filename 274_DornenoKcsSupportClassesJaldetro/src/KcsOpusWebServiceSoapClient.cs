@@ -84,6 +84,24 @@ namespace Dorneno.Kcs.SupportClasses.Jaldetro
 
         public void Dispose()
         {
+            if (client != null)
+            {
+                try
+                {
+                    if (client.State == CommunicationState.Faulted)
+                        client.Abort();
+                    else
+                        client.Close();
+                }
+                catch (CommunicationException)
+                {
+                    client.Abort();
+                }
+                catch (TimeoutException)
+                {
+                    client.Abort();
+                }
+            }
             client = null;
         }
     }
