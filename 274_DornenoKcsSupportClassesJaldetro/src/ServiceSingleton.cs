@@ -496,7 +496,7 @@ namespace Dorneno.Kcs.SupportClasses.Jaldetro
             // Starts empty so the Length check below still works when no search ran.
             SearchResultTO[] resultTOs = new SearchResultTO[0];
             command.Text = query;
-            command.MaxResults = 200;
+            command.MaxResults = maxResults > 0 ? maxResults : 200;
             if (entityTypes != null)
             {
                 command.EntityTypeIds = new ArrayOfGuid();
