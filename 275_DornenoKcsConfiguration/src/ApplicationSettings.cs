@@ -138,8 +138,11 @@ namespace Dorneno.Kcs.Configuration
                 setting[0].Value = value;
                 persistenceManager.Save<ApplicationSetting>(setting[0]);
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                _logger.Error(ex);
+                throw;
+            }
         }
 
         /// <summary>
