@@ -62,9 +62,13 @@ namespace Dorneno.Kcs.Configuration
                 {
                     if (dictionary.ContainsKey(propertyKey.Key))
                     {
-                        // ChangeType throws for unconvertible strings and for nullable or enum
-                        // property types, aborting the update with earlier properties already set.
-                        object value = Convert.ChangeType(dictionary[propertyKey.Key], property.PropertyType);
+                        // Nullable properties convert to their underlying type and enums are parsed by
+                        // name or number; unconvertible strings throw, aborting the update with earlier
+                        // properties already set.
+                        Type targetType = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+                        object value = targetType.IsEnum
+                            ? Enum.Parse(targetType, dictionary[propertyKey.Key])
+                            : Convert.ChangeType(dictionary[propertyKey.Key], targetType);
                         property.SetValue(settings, value);
                     }
                 }
