@@ -8,6 +8,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Text.RegularExpressions;
 
 namespace Dorneno.Kcs.Configuration
 {
@@ -15,8 +16,8 @@ namespace Dorneno.Kcs.Configuration
     {
         /// <summary>
         /// Keyed by namespace, ignoring case, so "A.B" and "a.b" share one entry. The inner
-        /// dictionaries are plain Dictionary instances and get written without a lock, both by
-        /// CacheAll and by entries created in GetHandlerSettingByKey.
+        /// dictionaries are plain Dictionary instances that are never written after publication;
+        /// CacheAll replaces them with updated copies instead of writing into them.
         /// </summary>
         private static readonly ConcurrentDictionary<string, Dictionary<string, string>> SettingsCache = new ConcurrentDictionary<string, Dictionary<string, string>>(StringComparer.InvariantCultureIgnoreCase);
         private static readonly ILog _logger = LogManager.GetLogger(typeof(ConfigurationSettings));
@@ -72,14 +73,9 @@ namespace Dorneno.Kcs.Configuration
                         {
                             // Name matching ignores case. When two rows in one namespace differ
                             // only in case, the row read last wins.
-                            if (!settings.ContainsKey(config.Name))
-                            {
-                                settings.Add(config.Name, value);
-                            }
-                            else
-                            {
-                                settings[config.Name] = value;
-                            }
+                            Dictionary<string, string> updated = new Dictionary<string, string>(settings, StringComparer.OrdinalIgnoreCase);
+                            updated[config.Name] = value;
+                            SettingsCache[config.NamespaceFqdn] = updated;
                         }
                     }
                 }
@@ -96,16 +92,19 @@ namespace Dorneno.Kcs.Configuration
         private static string ParseApplicationEnvironmentVariable(string value)
         {
             string parsedValue = value;
-            // The check ignores case, but the Replace calls below match only the upper-case
-            // "%KCSAPPLICATIONURL%". For example, "%kcsApplicationUrl%/x" passes the check and
-            // comes back unchanged.
+            // The check and the replacement of "%KCSAPPLICATIONURL%" below both ignore case,
+            // so "%kcsApplicationUrl%/x" is replaced as well.
             if (!string.IsNullOrEmpty(value) && value.ToUpperInvariant().Contains("%KCSAPPLICATIONURL%"))
             {
-                // The URL is cached in a static on first lookup. After that the fast path no
-                // longer replaces "%CHATAPPLICATIONURL%", which only the slow path handles.
+                // The URL is cached in a static on first lookup. After that the fast path
+                // replaces "%CHATAPPLICATIONURL%" from the cached chat URL as well.
                 if (!string.IsNullOrEmpty(ApplicationSettings.EnvironmentVariable.ApplicationUrl))
                 {
-                    parsedValue = value.Replace("%KCSAPPLICATIONURL%", ApplicationSettings.EnvironmentVariable.ApplicationUrl);
+                    parsedValue = ReplaceIgnoreCase(value, "%KCSAPPLICATIONURL%", ApplicationSettings.EnvironmentVariable.ApplicationUrl);
+                    if (!string.IsNullOrEmpty(ApplicationSettings.EnvironmentVariable.ChatApplicationUrl))
+                    {
+                        parsedValue = parsedValue.Replace("%CHATAPPLICATIONURL%", ApplicationSettings.EnvironmentVariable.ChatApplicationUrl);
+                    }
                 }
                 else
                 {
@@ -117,7 +116,7 @@ namespace Dorneno.Kcs.Configuration
                         // and the next call looks it up again.
                         if (!string.IsNullOrEmpty(applicationUrl))
                         {
-                            parsedValue = value.Replace("%KCSAPPLICATIONURL%", applicationUrl);
+                            parsedValue = ReplaceIgnoreCase(value, "%KCSAPPLICATIONURL%", applicationUrl);
                             ApplicationSettings.EnvironmentVariable.ApplicationUrl = applicationUrl;
                         }
 
@@ -133,6 +132,11 @@ namespace Dorneno.Kcs.Configuration
                 }
             }
             return parsedValue;
+        }
+
+        private static string ReplaceIgnoreCase(string input, string placeholder, string replacement)
+        {
+            return Regex.Replace(input, Regex.Escape(placeholder), m => replacement, RegexOptions.IgnoreCase);
         }
 
         /// <summary>
@@ -276,7 +280,7 @@ namespace Dorneno.Kcs.Configuration
         /// <summary>
         /// handlerQuery goes into a LIKE pattern after upper-casing, so callers can pass wildcards
         /// such as "%". The result is true if any matching HandlerEnabled row equals "True",
-        /// ignoring case. Every error is swallowed and reads as false.
+        /// ignoring case. Every error is logged and reads as false.
         /// </summary>
         public static bool IsAnyHandlerActive(string handlerQuery)
         {
@@ -306,9 +310,9 @@ namespace Dorneno.Kcs.Configuration
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                //do nothing
+                _logger.Error(ex);
             }
             return IsHandlerEnabled;
         }
