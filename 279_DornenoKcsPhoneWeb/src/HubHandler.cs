@@ -62,7 +62,7 @@ namespace Dorneno.Kcs.Phone.Web
 
 			if (message.CallDto != null)
 			{
-				ReportHelper.LogPhoneActivity(message.CallDto.CallId, "", CallStatusEnum.Active);
+				ReportHelper.LogPhoneActivity(message.CallDto.CallId, "", CallStatusEnum.Hold);
 			}
 		}
 
