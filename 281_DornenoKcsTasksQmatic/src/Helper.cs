@@ -393,7 +393,7 @@ namespace Dorneno.Kcs.Tasks.Qmatic
                                             task.RelatedEntityFqdn = EntityFqdn.Department;
                                             task.ObjectSource = "Dorneno.Kcs.Tasks.Qmatic";
                                             task.RelatedEntityList = new List<RelatedEntityDto>();
-                                            GetRelatedEntityDto(task.Id, task.MainEntityObject.Id, entityFqdn);
+                                            task.RelatedEntityList.Add(GetRelatedEntityDto(task.Id, task.MainEntityObject != null ? task.MainEntityObject.Id : null, entityFqdn));
                                             appointmentList.Add(task);
 
                                         }
