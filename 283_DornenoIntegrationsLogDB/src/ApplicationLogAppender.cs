@@ -85,6 +85,7 @@ namespace Dorneno.Integrations.Log.DB
 
             _idleTimeThreshold = TimeSpan.FromMilliseconds(DEFAULT_IDLE_TIME);
 
+            _idleFlushTimer?.Dispose();
             _idleFlushTimer = new Timer(InvokeFlushIfIdle, null, _idleTimeThreshold, _idleTimeThreshold);
         }
 
@@ -94,6 +95,13 @@ namespace Dorneno.Integrations.Log.DB
             {
                 Flush();
             }
+        }
+
+        protected override void OnClose()
+        {
+            _idleFlushTimer?.Dispose();
+            _idleFlushTimer = null;
+            base.OnClose();
         }
     }
 }
