@@ -47,7 +47,7 @@ namespace Dorneno.Integrations.Log.DB
                 throw new ArgumentException("Invalid content");
             }
 
-            message.Content = RemoveFileContent(message.Content);
+            string content = RemoveFileContent(message.Content);
 
             string createdOn = DateTime.Now.ToDornenoDateString();
 
@@ -56,7 +56,7 @@ namespace Dorneno.Integrations.Log.DB
                 SessionId = message.SessionId,
                 TimeStamp = createdOn,
                 Type = message.Type == MessageType.SAPMessage ? MessageType.SAPMessage.ToString() : MessageType.ConsamMessage.ToString(),
-                Content = message.Content
+                Content = content
             };
 
             StoreContent(messageContent);
