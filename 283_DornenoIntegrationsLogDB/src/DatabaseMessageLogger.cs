@@ -19,7 +19,7 @@ namespace Dorneno.Integrations.Log.DB
         private string MessageLogPath { get; set; }
         protected bool IsAsynch { get; set; }
         private IDatabaseMessageLogService MessageLogService { get; set; }
-        private static IMessageContentService ContentLogService { get; set; }
+        private IMessageContentService ContentLogService { get; set; }
         private static readonly ILog Logger = LogManager.GetLogger(typeof(DatabaseMessageLogger));
 
         public void Initialize(List<KeyValuePair<string, string>> parameters)
