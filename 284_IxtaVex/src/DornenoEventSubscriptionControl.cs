@@ -51,14 +51,14 @@ namespace IxtaVex
 			if(!IsPostBack)
 			{
 				LoadLabelText();
-			}
 
-            // Unlike the labels, this runs on postbacks too, so every request reloads the stored
-            // values over whatever the user entered.
-            if (Request.QueryString.Get("ITEM_KEY") != null)
-			{
-				LoadEntityDefinitions();
-				FillEventSubscriptionControl();
+				// Like the labels, the stored values are loaded only on the first request, so
+				// postbacks keep whatever the user entered.
+				if (Request.QueryString.Get("ITEM_KEY") != null)
+				{
+					LoadEntityDefinitions();
+					FillEventSubscriptionControl();
+				}
 			}
 		}
 
@@ -143,6 +143,7 @@ namespace IxtaVex
 			catch(Exception ex)
 			{
 				System.Diagnostics.Trace.WriteLine(ex);
+				throw;
 			}
 		}
 
