@@ -760,7 +760,7 @@ namespace IxtaVex
 								this.ddlFields.Items.Add(liFields);
 							}
 
-							this.ddlFields.SelectedValue = edTemp.IdentifierField;
+							this.ddlFields.SelectedValue = liFields.Value;
 						}
 					}
 					else
