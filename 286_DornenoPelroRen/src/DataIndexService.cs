@@ -162,16 +162,16 @@ namespace Dorneno.PelroRen
 			}
 			catch (Exception e)
 			{
-				// The exception is not rethrown, so OnStart returns normally even when startup
-				// failed.
+				// The exception is rethrown after logging, so a failed startup is reported as
+				// such.
 				EventLog.WriteEntry (e.Message + "\r\n" + e.StackTrace, EventLogEntryType.Error);
+				throw;
 			}
 		}
 
 		private void m_tTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
 		{
-			// If startup failed before the thread was created, nothing happens here and the
-			// process keeps running.
+			// If startup failed before the thread was created, nothing happens here.
 			if (m_trd != null && m_drc != null)
 			{
 				m_trd?.Join ();
