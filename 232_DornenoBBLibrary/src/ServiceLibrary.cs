@@ -397,8 +397,8 @@ namespace Dorneno.BB.Library
                 {
                     Logger.Debug("Sending SOAP request...");
 
-                    BerichtenBoxService berichtenBoxProxy = new BerichtenBoxService();
-                    berichtenBoxProxy.OpvragenGeabonneerden(berichten);
+                    using (BerichtenBoxService berichtenBoxProxy = new BerichtenBoxService())
+                        berichtenBoxProxy.OpvragenGeabonneerden(berichten);
 
                     Logger.Debug("SOAP request sent");
                 }
