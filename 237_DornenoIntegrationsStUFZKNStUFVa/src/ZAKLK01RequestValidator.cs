@@ -113,7 +113,7 @@ namespace Dorneno.Integrations.StUFZKN.StUFValidator
             {
                 var connectRepository = new ConnectRepository(ConfigurationSettingManager, system, false);
 
-                var code = zakKennisgeving?.isVan?[0]?.gerelateerde?.code?.Value;
+                var code = zakKennisgeving?.isVan?.FirstOrDefault()?.gerelateerde?.code?.Value;
                 if (!string.IsNullOrEmpty(code))
                 {
                     logger.Debug($"Fetching CaseType with code:'{code}'...");
