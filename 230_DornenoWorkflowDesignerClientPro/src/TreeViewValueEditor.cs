@@ -143,6 +143,9 @@ namespace Dorneno.Workflow.Designer.Client.PropertyGrid
 
         void ServiceProxy_GetCaseTypeTreeViewItemsCompleted(object sender, GetCaseTypeTreeViewItemsCompletedEventArgs e)
         {
+            if (e.Error != null)
+                return;
+
             if (e.UserState == null)
             {
                 this.CBTree.TVMain.ItemsSource = e.Result;
