@@ -345,9 +345,9 @@ namespace Dorneno.Workflow.Designer.Client.PropertyGrid
                     {
                         oStatusFields.Add(ddItem);
                         // As with the date fields, untilStatusProperties is only read for a
-                        // "STATUSFIELDS" reply, and that reply is only requested for
-                        // UntilStatusProperties.
-                        if (Common.StringsAreEqual(ddItem.ValueMember.ToString(), untilStatusProperties.StatusFieldToUse))
+                        // "STATUSFIELDS" reply, but the type may have changed while the request
+                        // was in flight, so it is checked for null.
+                        if (untilStatusProperties != null && Common.StringsAreEqual(ddItem.ValueMember.ToString(), untilStatusProperties.StatusFieldToUse))
                             iSelectedStatusField = iCounter;
                     }
                 }
