@@ -59,5 +59,17 @@ namespace Integrations.StUFZKN.Tests
             var refused = Assert.Throws<StUFZKNBusinessException>(() => Validate(request));
             Assert.Equal("BE120201", refused.ExceptionId);
         }
+
+        [Fact]
+        public void CaseWithAnEmptyStatusListPassesWhileStatusesAreChecked()
+        {
+            var request = Kennisgeving("123456782");
+            request.stuurgegevens = new Stuurgegevens { zender = new Dorneno.Integrations.StUF.Systeem { organisatie = "1900", applicatie = "KCS" } };
+            request.@object[0].heeft = new ZAKSTTbasis[0];
+            var settings = new Mock<IConfigurationSettingManager>();
+            settings.Setup(s => s.GetBoolValue("DenyInvalidStatuses")).Returns(true);
+
+            new ZAKLK01RequestValidator(request) { SenderReceiverValidation = false, ConfigurationSettingManager = settings.Object }.ValidateRequest();
+        }
     }
 }
