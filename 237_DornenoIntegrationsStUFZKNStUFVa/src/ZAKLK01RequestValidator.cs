@@ -51,6 +51,12 @@ namespace Dorneno.Integrations.StUFZKN.StUFValidator
 
         private void ValidateRequestData()
         {
+            if (Request.parameters == null)
+            {
+                // StUF-ZKN 3.10  BE120102 - Attribuut is leeg terwijl het gevuld moet zijn.
+                throw new StUFZKNBusinessException("BE120102");
+            }
+
             // Mutation kind N is refused; the error carries the received kind as a parameter.
             if (Request.parameters.mutatiesoort == StUF.ZKN.v0310.Mutatiesoort.N)
             {
