@@ -31,6 +31,11 @@ namespace Dorneno.Integrations.StUFZKN.StUFValidator
         }
         private void ValidateRequestData()
         {
+            if (Request.parameters == null)
+            {
+                throw new StUFZKNBusinessException("BE120402", new string[] { string.Empty });
+            }
+
             // Item4 is always refused; Item2 is accepted only when CMDRequest is set.
             if (Request.parameters.mutatiesoort == Mutatiesoort.Item4 ||
                 (Request.parameters.mutatiesoort == Mutatiesoort.Item2 && !Request.CMDRequest))
