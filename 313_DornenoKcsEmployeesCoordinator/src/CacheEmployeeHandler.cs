@@ -236,7 +236,7 @@ namespace Dorneno.Kcs.Employees.Coordinator
                     (
                     "{0}Employees?$filter=EMAILADDRESS%20eq%20%27{1}%27&callback=?",
                         EnvironmentVariable.ODataBaseURL,
-                        emailAddress.Replace("'", "''")
+                        Uri.EscapeDataString(emailAddress.Replace("'", "''"))
                     );
                     _logger.Debug("Url from GetEmployeeByEmail " + url);
                     string jsonCallBack = client.DownloadString(url);
