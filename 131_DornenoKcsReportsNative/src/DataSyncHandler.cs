@@ -649,9 +649,8 @@ namespace Dorneno.Kcs.Reports.Native
                 }
                 else
                 {
-                    // After a normal run the next one is deferred by exactly one day, 24h00m,
-                    // counted from the moment this run finishes.
-                    deferTime = targetTime.AddDays(1) - targetTime;
+                    // After a normal run the next one waits until the next 16:55.
+                    deferTime = (targetTime > DateTime.Now ? targetTime : targetTime.AddDays(1)) - DateTime.Now;
                 }
             }
             catch
