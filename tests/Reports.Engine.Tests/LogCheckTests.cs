@@ -40,10 +40,34 @@ namespace Reports.Engine.Tests
 			}
 		}
 
-		private static void Audit(EngineDatabase db, string sUser, string sType, string sMemo)
+		[Fact]
+		public void ARightsChangeAtThePreviousRunsTimeIsFlagged()
+		{
+			using (var db = new EngineDatabase("logcheckrights", "ALMCHECKPERIOD=Hourly", "ALMWARNINGCATEGORIES=ProfileKeyAdmin"))
+			{
+				var app = db.App;
+				// The previous run was two hours ago, so this run's window starts at its time.
+				DateTime dtLastRun = DateTime.Now.AddHours(-2);
+				dtLastRun = dtLastRun.AddTicks(-(dtLastRun.Ticks % TimeSpan.TicksPerSecond));
+				app.Config.SetGlobalVar("ALM.SHORTTERMDATACOLLECTIONTIMESTAMP", Dorneno.EvdaBex.DornenoGlobal.TimestampString(dtLastRun));
+				Audit(db, "jdoe", "AUDIT_ADMIN", "<Right>Edit</Right>", dtLastRun);
+
+				using (var cfg = new Config(app))
+					Assert.True(cfg.CreateAggregateTable());
+				using (var collector = new ShortTermDataCollectorDORRITIA(app))
+					collector.GenerateReports();
+
+				AuditLogMonitorCheckPeriod period;
+				var reports = ShortTermDataCollectorDORRITIA.GetSavedReports(app, out period);
+				var warnings = Assert.IsType<List<AuditDayCount>>(reports[WarningCategory.ProfileKeyAdmin]);
+				Assert.Equal("jdoe", Assert.Single(warnings).UserKey, ignoreCase: true);
+			}
+		}
+
+		private static void Audit(EngineDatabase db, string sUser, string sType, string sMemo, DateTime? dtDate = null)
 		{
 			db.Sql("INSERT INTO DORNENO_AUDIT (AUDIT_KEY, AUDIT_DATE, USER_KEY, AUDIT_TYPE, AUDIT_DETAILS_MEMO) VALUES (@p0, @p1, @p2, @p3, @p4)",
-				Guid.NewGuid().ToString("N").ToUpperInvariant(), DateTime.Now.AddMinutes(-10), sUser, sType, sMemo);
+				Guid.NewGuid().ToString("N").ToUpperInvariant(), dtDate ?? DateTime.Now.AddMinutes(-10), sUser, sType, sMemo);
 		}
 	}
 }
