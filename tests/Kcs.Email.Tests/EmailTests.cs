@@ -350,5 +350,23 @@ namespace Kcs.Email.Tests
             Assert.Equal(EmailPrograms.Mail.Messages("Callback").Count, count.CallbackCount);
             Assert.Equal(EmailPrograms.Mail.Messages("Sent").Count, count.SentEmailCount);
         }
+
+        [Fact]
+        public void NextMailCountWaitsForTheConfiguredTime()
+        {
+            // The count time is an hour from now: after a run, the next one is deferred until then, not by a whole day.
+            var settings = Dorneno.Kcs.Email.Schedule.HandlerSettings.ScheduleSettings;
+            settings.TryGetValue("SCHEDULEEMAILCOUNTTIME", out var configured);
+            settings["SCHEDULEEMAILCOUNTTIME"] = DateTime.Now.AddHours(1).ToString("HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+            try
+            {
+                var wait = Dorneno.Kcs.Email.Schedule.CheckEmailCountHandler.GetScheduleEmailCountTime(false);
+                Assert.InRange(wait.Value, TimeSpan.FromMinutes(59), TimeSpan.FromHours(1));
+            }
+            finally
+            {
+                settings["SCHEDULEEMAILCOUNTTIME"] = configured;
+            }
+        }
     }
 }
