@@ -19,7 +19,7 @@ namespace Dorneno.Kcs.Users.Authentication.Adfs
         /// </summary>
         public void Start()
         {
-            _bus.Subscribe<AuthenticationRequest>();
+            _bus.Subscribe<AuthenticationRequest>().GetAwaiter().GetResult();
         }
     }
 }
