@@ -23,8 +23,8 @@ namespace Dorneno.Kcs.Email.Schedule
         {
             // The count check is deferred one second longer than the mailbox check, so that the
             // email task is due first.
-            _bus.DeferLocal(TimeSpan.FromSeconds(RebusConfigSettings.StartUpDeferTime), new CheckEmailTaskRequest { CalledFromStartup = true }, (Dictionary<string, string>)null);
-            _bus.DeferLocal(TimeSpan.FromSeconds(RebusConfigSettings.StartUpDeferTime + 1), new CheckEmailCountRequest { CalledFromStartup = true }, (Dictionary<string, string>)null);
+            _bus.DeferLocal(TimeSpan.FromSeconds(RebusConfigSettings.StartUpDeferTime), new CheckEmailTaskRequest { CalledFromStartup = true }, (Dictionary<string, string>)null).GetAwaiter().GetResult();
+            _bus.DeferLocal(TimeSpan.FromSeconds(RebusConfigSettings.StartUpDeferTime + 1), new CheckEmailCountRequest { CalledFromStartup = true }, (Dictionary<string, string>)null).GetAwaiter().GetResult();
         }
     }
 }
