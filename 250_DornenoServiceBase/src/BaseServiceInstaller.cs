@@ -130,10 +130,10 @@ namespace Dorneno.ServiceBase
 					regkey.Close();
 				}
 
-				if(!this.ServiceName.StartsWith("Dorneno JOIN"))
-					this.ServiceName = "Dorneno JOIN " + this.ServiceName;
 				if(this.ServiceName.StartsWith("Dorneno Document "))
 					this.ServiceName = this.ServiceName.Replace("Dorneno Document ", "Dorneno JOIN ");
+				if(!this.ServiceName.StartsWith("Dorneno JOIN"))
+					this.ServiceName = "Dorneno JOIN " + this.ServiceName;
 
 			}
 
