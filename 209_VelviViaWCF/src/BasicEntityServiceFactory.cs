@@ -120,7 +120,7 @@ namespace VelviVia.WCF
 					// WSDL over GET is enabled only for the schemes the host actually serves.
 					serviceMetadataBehavior.HttpsGetEnabled = isHttps;
 					serviceMetadataBehavior.HttpGetEnabled = isHttp;
-					if (!serviceHost.Description.Behaviors.Contains(serviceMetadataBehavior))
+					if (!serviceHost.Description.Behaviors.Contains(typeof(ServiceMetadataBehavior)))
 					{
 						serviceHost.Description.Behaviors.Add(serviceMetadataBehavior);
 					}
