@@ -72,7 +72,7 @@ namespace VelviVia.WCF
                 ServiceMetadataBehavior smb = new ServiceMetadataBehavior();
                 smb.HttpsGetEnabled = bUseHttps;
                 smb.HttpGetEnabled = bUseHttp;
-                if (!svc.Description.Behaviors.Contains(smb))
+                if (!svc.Description.Behaviors.Contains(typeof(ServiceMetadataBehavior)))
                     svc.Description.Behaviors.Add(smb);
 
                 UseRequestHeadersForMetadataAddressBehavior urhma = new UseRequestHeadersForMetadataAddressBehavior();
