@@ -84,6 +84,7 @@ namespace Dorneno.Kcs.Themes.Web
             };
 
             searchRequest.SessionId = Context.QueryString["SessionId"];
+            searchRequest.UICulture = Context.QueryString["UICulture"];
 
             using (searchRequest)
             {
