@@ -75,6 +75,7 @@ public class TicketsHub : Hub
             SearchDto = searchDto
         };
         request.SessionId = Context.QueryString["SessionId"];
+        request.UICulture = Context.QueryString["UICulture"];
         request.SourceLocation = sourceLocation;
         using (var message = request)
         {
