@@ -66,6 +66,7 @@ namespace Dorneno.Kcs.Files.Web
             using (SearchFileRequest req = new SearchFileRequest{ SearchDto = searchDto })
             {
                 req.SessionId = this.Context.QueryString["SessionId"];
+                req.UICulture = this.Context.QueryString["UICulture"];
                 RebusWeb.SendMessageFromHub<KcsHub>(this.Context.ConnectionId, messageId, req);
             }
         }
