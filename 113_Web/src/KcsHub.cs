@@ -67,6 +67,7 @@ public class KcsHub: Hub
         _logger.Debug("advance search method called");
         var searchLinkRequest = new SearchLinkRequest { SearchDto = searchDto };
             searchLinkRequest.SessionId = Context.QueryString["SessionId"];
+            searchLinkRequest.UICulture = Context.QueryString["UICulture"];
             using (SearchLinkRequest msg = searchLinkRequest)
             {
                 RebusWeb.SendMessageFromHub<KcsHub>(Context.ConnectionId, messageId, msg);
