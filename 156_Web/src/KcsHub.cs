@@ -34,7 +34,7 @@ public class KcsHub : Hub
     public void AdvancedSearch(SearchDto searchDto, string messageId, string roleId)
     {
         _logger.Debug("advance search method called");
-        using (SearchTaskRequest request = new SearchTaskRequest() { SearchDto = searchDto, SessionId = base.Context.QueryString["SessionId"], RoleId = roleId })
+        using (SearchTaskRequest request = new SearchTaskRequest() { SearchDto = searchDto, SessionId = base.Context.QueryString["SessionId"], UICulture = base.Context.QueryString["UICulture"], RoleId = roleId })
         {
             RebusWeb.SendMessageFromHub(Context.ConnectionId, messageId, request);
         }
