@@ -60,7 +60,7 @@ namespace Dorneno.Kcs.Tickets.Web
         protected void Application_Error(Object sender, EventArgs e)
         {
             Exception exc = Server.GetLastError();
-            _logger.Error("Application error occured: {0}", exc);
+            _logger.Error("Application error occured", exc);
         }
 
         protected void Session_End(Object sender, EventArgs e)
