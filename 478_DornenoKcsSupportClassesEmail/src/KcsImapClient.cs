@@ -214,6 +214,7 @@ namespace Dorneno.Kcs.SupportClasses.Email
         {
             try
             {
+                isConnected = false;
                 if (client != null)
                 {
                     client.Dispose();
