@@ -175,6 +175,32 @@ namespace Zgw.Tests
 		}
 
 		[Fact]
+		public async Task AFileWhoseFirstPartIsUploadedLastIsDownloadedWhole()
+		{
+			byte[] content = Encoding.UTF8.GetBytes("De aanvraag.");
+			using (var server = new HttpServer(WebPartsTests.LicensedConfiguration()))
+			using (var client = new HttpClient(server))
+			{
+				var document = new JObject { ["bronorganisatie"] = "123456782", ["creatiedatum"] = "2026-12-01", ["titel"] = "Aanvraag", ["auteur"] = "J. Jansen", ["taal"] = "nld",
+					["vertrouwelijkheidaanduiding"] = "openbaar", ["bestandsnaam"] = "aanvraag.txt", ["bestandsomvang"] = content.Length, ["informatieobjecttype"] = ZtcUrl + "v1.0/informatieobjecttypen/" + m_DocumentType };
+				JToken created = await Call(client, HttpMethod.Post, "drcapi/v1/enkelvoudiginformatieobjecten", document, HttpStatusCode.Created);
+				// The parts go up from the last to the first, so the part that completes the file is not the highest one.
+				foreach (JToken part in created["bestandsdelen"].OrderByDescending(p => (int)p["volgnummer"]))
+				{
+					int offset = created["bestandsdelen"].Where(q => (int)q["volgnummer"] < (int)part["volgnummer"]).Sum(q => (int)q["omvang"]);
+					var form = new MultipartFormDataContent { { new StringContent((string)created["lock"]), "lock" }, { new ByteArrayContent(content, offset, (int)part["omvang"]), "inhoud", "deel" } };
+					HttpRequestMessage request = WebPartsTests.Request(HttpMethod.Put, ((string)part["url"]).Substring(WebPartsTests.BaseUrl.Length));
+					request.Content = form;
+					HttpResponseMessage response = await Send(client, request);
+					Assert.True(response.IsSuccessStatusCode, response.StatusCode + " " + await response.Content.ReadAsStringAsync());
+				}
+
+				HttpResponseMessage download = await Send(client, WebPartsTests.Request(HttpMethod.Get, ((string)created["url"]).Substring(WebPartsTests.BaseUrl.Length) + "/download"));
+				Assert.Equal("De aanvraag.", await download.Content.ReadAsStringAsync());
+			}
+		}
+
+		[Fact]
 		public async Task ACaseIsFoundByItsStartdatum()
 		{
 			// The cases book's profile maps startdatum to a date field.
