@@ -292,7 +292,7 @@ namespace Dorneno.WebDAV.Server
                 }
 
                 // If we have written something to the stream: Write a whitespace to the stream, or we get a decryption error when saving using Web Client.
-                if (!writePaddingWhitespaceOnClose)
+                if (writePaddingWhitespaceOnClose)
                 {
                     // The padding byte is written only for .doc and .xls. The report's own content
                     // type is .xlsx, so that format never gets it.
