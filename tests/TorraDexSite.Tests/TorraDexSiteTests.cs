@@ -373,6 +373,49 @@ namespace TorraDexSite.Tests
 			Assert.Equal(HttpStatusCode.Forbidden, WebDav(HttpMethod.Get, string.Join("/", asParts)).StatusCode);
 		}
 
+		/// <summary>A PROPFIND asking for a property that the server does not know names it under 404 Not Found.</summary>
+		[Fact]
+		public void PropfindReportsAnUnknownPropertyAsNotFound()
+		{
+			string sLink = WebDavLink();
+			var answer = m_Site.Send(() =>
+			{
+				var message = new HttpRequestMessage(new HttpMethod("PROPFIND"), sLink) { Content = new StringContent("<?xml version=\"1.0\" encoding=\"utf-8\"?>" +
+					"<D:propfind xmlns:D=\"DAV:\"><D:prop><D:displayname/><D:quota-used-bytes/></D:prop></D:propfind>", Encoding.UTF8, "text/xml") };
+				message.Headers.UserAgent.ParseAdd(OfficeAgent);
+				message.Headers.Add("Depth", "0");
+				return message;
+			});
+			Assert.Equal((HttpStatusCode)207, answer.StatusCode);
+			XNamespace dav = "DAV:";
+			XElement notFound = XDocument.Load(answer.Content.ReadAsStreamAsync().Result).Descendants(dav + "propstat")
+				.Single(p => ((string)p.Element(dav + "status")).Contains("404"));
+			Assert.NotNull(notFound.Element(dav + "prop").Element(dav + "quota-used-bytes"));
+		}
+
+		/// <summary>A scanned file is not saved over WebDAV: the PUT is refused and the stored file stays as it was.</summary>
+		[Fact]
+		public void PutOfAScanIsRefused()
+		{
+			string sLink, sFile;
+			using (App app = m_Site.OpenApp("JDOE"))
+			{
+				string sUpload = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
+				File.WriteAllText(sUpload, "Scanned page");
+				var blob = (IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromType("BLOB");
+				blob.Application = app;
+				Assert.True(blob.NewItem("LETTERSBOOK", "BLOB", "", sUpload));
+				File.Delete(sUpload);
+				blob.ItemDataRow["BOL1"] = "1";
+				blob.Commit();
+				sLink = CommonWebDAV.CreateWebDAVUrl(blob, "scan.txt", null);
+				sFile = blob.GetFileName();
+			}
+			var put = WebDav(HttpMethod.Put, sLink, new ByteArrayContent(Encoding.ASCII.GetBytes("Other text")));
+			Assert.Equal(HttpStatusCode.MethodNotAllowed, put.StatusCode);
+			Assert.Equal("Scanned page", File.ReadAllText(sFile));
+		}
+
 		/// <summary>
 		/// The DDC client asks the DDC web service for a session token, then locks a stored file for its user: the lock is
 		/// granted, and another user's request is answered with the holder's name; a request naming no file fails.
