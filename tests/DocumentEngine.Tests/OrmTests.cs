@@ -49,5 +49,15 @@ namespace DocumentEngine.Tests
 				Assert.Empty(db.GlobalVar.Query(g => g.SessionVariable == "NOSUCHVAR", bIncludeInCache: false).ToList());
 			}
 		}
+
+		[Fact]
+		public void AStoredRowIsFoundByIdForChangeWithTheCacheEvicted()
+		{
+			using (var db = new DbSession(m_sConnectionString, NhibernateDbProvider.MySql, DbContext.ThreadStaticContext, NhibernateDialect.MySql55))
+			{
+				db.GlobalVar.Add(new GlobalVar { SessionVariable = "LASTRUN", SessionValue = "20261214" });
+				Assert.Equal("20261214", db.GlobalVar.GetById("LASTRUN", bMutable: true, bEvictCache: true).SessionValue);
+			}
+		}
 	}
 }
