@@ -49,13 +49,14 @@ namespace Dorneno.Kcs.Phone.Coordinator
         }
 
         /// <summary>
-        /// The work runs on a new thread, so the returned task completes before the statistics are
-        /// built and failures never reach the bus handler.
+        /// The work runs on a new thread that is joined before the returned task completes;
+        /// failures are handled on that thread and never reach the bus handler.
         /// </summary>
         public async Task Handle(FetchStatisticRequest request)
         {
             var thread = new Thread(HandleFetchStatistic);
             thread.Start(request);
+            thread.Join();
         }
 
         private void HandleFetchStatistic(object message)
@@ -101,9 +102,9 @@ namespace Dorneno.Kcs.Phone.Coordinator
 
                 foreach (var employeeStatus in employeeStatuses)
                 {
-                    // An empty id list means no filter, so every employee is kept; a filter that
-                    // matched nobody therefore shows everyone.
-                    if (employeeIdList.Count != 0 && !employeeIdList.Contains(employeeStatus.EmployeeId))
+                    // A null id list means no filter, so every employee is kept; a filter that
+                    // matched nobody therefore shows no one.
+                    if (employeeIdList != null && !employeeIdList.Contains(employeeStatus.EmployeeId))
                     {
                         continue;
                     }
@@ -136,11 +137,11 @@ namespace Dorneno.Kcs.Phone.Coordinator
 
         /// <summary>
         /// Maps FilterBy "2", "3" and "4" to department, local group and role lookups of
-        /// FilterOption; any other value, or an empty filter, returns an empty list.
+        /// FilterOption; any other value, or an empty filter, returns null.
         /// </summary>
         private List<string> GetEmployeeIdList(FetchStatisticRequest message)
         {
-            var employeeIdList = new List<string>();
+            List<string> employeeIdList = null;
             if (message != null && (!string.IsNullOrEmpty(message.FilterBy) && !string.IsNullOrEmpty(message.FilterOption)))
             {
                 switch (message.FilterBy.ToLowerInvariant())
