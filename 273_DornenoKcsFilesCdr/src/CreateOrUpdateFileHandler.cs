@@ -99,7 +99,7 @@ namespace Dorneno.Kcs.Files.Cdr
                     else if (requestMessage.FileDto.Name != fileEntity.Name)
                     {
                         result = SaveFile(requestMessage);
-                        if (File.Exists(fileEntity.Path))
+                        if (result == ActionResult.Success && File.Exists(fileEntity.Path))
                         {
                             File.Delete(fileEntity.Path);
                         }
