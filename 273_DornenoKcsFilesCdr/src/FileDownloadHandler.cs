@@ -76,6 +76,10 @@ namespace Dorneno.Kcs.Files.Cdr
                         var downloadTicket = FileHelper.GetDownloadTicket(FileEntity.ToDto(filterFileEntity[0]), requestMessage.SessionId);
                         SendResponseMessage(downloadTicket, requestMessage).GetAwaiter().GetResult();
                     }
+                    else
+                    {
+                        SendResponseMessage(null, requestMessage).GetAwaiter().GetResult();
+                    }
                 }
             }
         }
