@@ -139,13 +139,13 @@ namespace Dorneno.Kcs.Files.Cdr
                                     isHandlerConfigured = true;
                                     string descComparisonType = (stringCriteria.CompareType == StringCompareType.None) ? StringCompareType.Contains.ToString() : stringCriteria.CompareType.ToString();
                                     string descOpValues = descComparisonType.GetOperatorWithValue(stringCriteria.Value.ToUpperInvariant());
-                                    where += " or upper(t.Description) " + descOpValues;
+                                    where += (where.EndsWith("(", StringComparison.Ordinal) ? " " : " or ") + "upper(t.Description) " + descOpValues;
                                     break;
                                 case "DORNENO.KCS.FILES.DTOS.FILEDTO.NAME":
                                     isHandlerConfigured = true;
                                     string nameComparisonType = (stringCriteria.CompareType == StringCompareType.None) ? StringCompareType.Contains.ToString() : stringCriteria.CompareType.ToString();
                                     string nameOpValues = nameComparisonType.GetOperatorWithValue(stringCriteria.Value.ToUpperInvariant());
-                                    where += " or upper(t.Name) " + nameOpValues;
+                                    where += (where.EndsWith("(", StringComparison.Ordinal) ? " " : " or ") + "upper(t.Name) " + nameOpValues;
                                     break;
                             }
                         }
