@@ -195,10 +195,10 @@ namespace Dorneno.Kcs.Email.EWS
         /// <returns></returns>
         private List<string> GetEmployeeIdList(FetchStatisticRequest message)
         {
-            List<string> employeeIdList = new List<string>();
+            List<string> employeeIdList = null;
             // A filter is applied only when both FilterBy and FilterOption are set. The codes are
-            // 2 department, 3 local group, 4 role; any other code leaves the list empty, which
-            // means unfiltered.
+            // 2 department, 3 local group, 4 role; any other code leaves the list null, which
+            // means unfiltered; a filter that matched nobody gives an empty list and no one.
             if (message != null && !string.IsNullOrEmpty(message.FilterBy) && !string.IsNullOrEmpty(message.FilterOption))
             {
                 switch (message.FilterBy.ToLowerInvariant())
@@ -337,7 +337,7 @@ namespace Dorneno.Kcs.Email.EWS
 
                     parkedSessions = query.List<Session>().ToList();
 
-                    if (employeeIdList != null && employeeIdList.Any())
+                    if (employeeIdList != null)
                     {
                         // Parked sessions are filtered by their current owner, while handled
                         // contact moments are filtered by their creator.
@@ -367,7 +367,7 @@ namespace Dorneno.Kcs.Email.EWS
                     query.SetTimeout(-1);
                     var contactMoment = query.List<ContactMoment>();
 
-                    if (employeeIdList != null && employeeIdList.Any())
+                    if (employeeIdList != null)
                     {
                         contactMoment = contactMoment.Where(x => employeeIdList.Contains(x.CreatedById)).ToList();
                     }
