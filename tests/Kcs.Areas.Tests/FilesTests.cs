@@ -71,6 +71,26 @@ namespace Kcs.Areas.Tests
         }
 
         [Fact]
+        public async Task SearchFindsTheFileByItsNameAlone()
+        {
+            var word = "deed" + Guid.NewGuid().ToString("N");
+            var created = await Create("Deed " + Guid.NewGuid().ToString("N"), word + ".pdf");
+            var search = new SearchDto { StringCriteriaList = new List<StringCriteriaDto> { new StringCriteriaDto { Name = "DORNENO.KCS.FILES.DTOS.FILEDTO.NAME", Value = word, CompareType = StringCompareType.Like } } };
+
+            var response = await _programs.Ask<SearchFileResponse>(HubQueueName.FILE, FilesPrograms.Queue, new SearchFileRequest(search, null));
+
+            Assert.Equal(created.FileDto.Id, Assert.Single(response.FileDtoList).Id);
+        }
+
+        [Fact]
+        public async Task DownloadOfAnUnknownFileIsAnsweredWithoutTicket()
+        {
+            var response = await _programs.Ask<FileDownloadResponse>(HubQueueName.FILE, FilesPrograms.Queue, new FileDownloadRequest { FileDocument = new FileDto { Id = Guid.NewGuid().ToString("N") } });
+
+            Assert.Null(response.TicketId);
+        }
+
+        [Fact]
         public async Task DetailReturnsTheStoredFile()
         {
             var title = "Waste calendar " + Guid.NewGuid().ToString("N");
