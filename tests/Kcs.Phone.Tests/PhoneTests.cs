@@ -985,6 +985,22 @@ namespace Kcs.Phone.Tests
                 _programs.Column("Cdr", "select PhoneNumber from CallerId where ObjectId = @p", person).OrderBy(n => n));
         }
 
+        [Fact]
+        public async Task TheAgentsStatisticIsAnswered()
+        {
+            var answered = new TaskCompletionSource<JToken>();
+            using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = PhonePrograms.SessionId, ["UICulture"] = "nl-NL" }))
+            {
+                var hub = connection.CreateHubProxy("KcsHub");
+                hub.On<JToken>("fetchStatisticResponse", r => answered.TrySetResult(r));
+                await connection.Start(new LongPollingTransport());
+
+                await hub.Invoke("FetchStatistic", null, null, null, "statistic-1");
+
+                Assert.Equal("statistic-1", (string)(await WithTimeout(answered.Task))["UniqueId"]);
+            }
+        }
+
         static async Task<T> WithTimeout<T>(Task<T> task)
         {
             if (await Task.WhenAny(task, Task.Delay(TimeSpan.FromSeconds(120))) != task)
