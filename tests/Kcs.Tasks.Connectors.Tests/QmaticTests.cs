@@ -136,5 +136,27 @@ namespace Kcs.Tasks.Connectors.Tests
             Assert.Equal(new[] { "09:00", "09:40", "10:00" }, response.AvailableTimesList.Take(3));
             Assert.Equal(20, response.AppointmentLength);
         }
+
+        [Fact]
+        public async Task AnAppointmentBookedForAPersonIsFoundWithThePerson()
+        {
+            var id = "b" + new Random().Next(100000, 999999);
+            var person = Guid.NewGuid().ToString("N");
+            _programs.Calendar.AddBranch(id, "Stadhuis", 20, "paspoort");
+            var day = Enumerable.Range(1, 7).Select(d => DateTime.Today.AddDays(d)).First(d => d.DayOfWeek != DayOfWeek.Saturday && d.DayOfWeek != DayOfWeek.Sunday);
+            var booked = await _programs.Ask<MakeAppointmentExternalResponse>(HubQueueName.TASK, QmaticPrograms.Qmatic, new MakeAppointmentExternalRequest
+            {
+                RequestId = "CREATE", ReturnAddress = HubQueueName.TASK, LocationWisePublicId = id, ServiceWisePublicId = "paspoort",
+                TaskDto = new Dorneno.Kcs.Tasks.Dtos.TaskDto { MainEntityId = person, CustomerOrOrganizationName = "Jan", RequiredCallbackDate = day, CallBetweenStartDate = day.AddHours(9).AddMinutes(20), CreatedById = AreaPrograms.UserId, CreatedDate = DateTime.Now }
+            });
+            Assert.Equal(QmaticAppointmentStatus.AppointmentBooked, booked.Status);
+
+            var uniqueId = Guid.NewGuid().ToString("N");
+            var response = await _programs.Ask<Dorneno.Kcs.Core.Messages.SearchRelatedResponse>(HubQueueName.TASK, QmaticPrograms.Qmatic,
+                new SearchRelatedTaskToEntity { SearchRelatedObject = new Dorneno.Kcs.Core.Dtos.SearchRelatedObject { ObjectId = person, ObjectType = "Dorneno.Kcs.Persons.Entities.Person" }, ReturnAddress = HubQueueName.TASK, UniqueId = uniqueId }, r => r.UniqueId == uniqueId);
+
+            var appointment = Assert.IsType<Dorneno.Kcs.Tasks.Dtos.AppointmentDto>(Assert.Single(response.DtoList));
+            Assert.Equal(person, Assert.Single(appointment.RelatedEntityList).RelatedEntityId);
+        }
     }
 }
