@@ -49,19 +49,17 @@ namespace Dorneno.Kcs.Phone.Coordinator
         }
 
         /// <summary>
-        /// The work runs on a new thread that is joined before the returned task completes;
-        /// failures are handled on that thread and never reach the bus handler.
+        /// The work runs before the returned task completes; failures are handled there and
+        /// never reach the bus handler.
         /// </summary>
         public async Task Handle(FetchStatisticRequest request)
         {
-            var thread = new Thread(HandleFetchStatistic);
-            thread.Start(request);
-            thread.Join();
+            HandleFetchStatistic(request);
         }
 
         private void HandleFetchStatistic(object message)
         {
-            // The thread receives the request as an object; it is null if the wrong type is
+            // The request is passed as an object; it is null if the wrong type is
             // passed, and then the response send dereferences it.
             var request = message as FetchStatisticRequest;
             try
