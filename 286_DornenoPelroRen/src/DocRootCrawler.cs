@@ -180,6 +180,7 @@ namespace Dorneno.PelroRen
                                             // indexed yet, so the whole pass is a full reindex.
                                             // During a requested reindex, MinValue instead comes
                                             // from the requested start date.
+                                            m_bFullReindex = false;
                                             if(!ReindexingMode.Current.Reindexing && dtLastCrawl.CompareTo(DateTime.MinValue) == 0)
 											{
 												DornenoGlobal.WriteEventLog("DbFullText", "PelroRen start full reindex", EventLogEntryType.Information, (int)ModuleEventId.FulltextIndexFullReindexingStarted);
@@ -205,6 +206,10 @@ namespace Dorneno.PelroRen
 												// or the webserver has to create thumbnails for converted files
 												if(m_bFullReindex || !m_App.Config.FullTextDirectUpdate || m_bIndexAllBookKeys || m_App.Config.DoNotGenerateThumbnailsInWeb)
 												{
+													if(!ShouldRunNow())
+													{
+														WaitUntilTimeToRun(sng);
+													}
 													if(ShouldRunNow())
 													{
 														if(m_App.Config.DataIndexerFileAgeInDays > 0)
@@ -215,10 +220,6 @@ namespace Dorneno.PelroRen
 														{
 															DoRecursiveLoop(m_App.Config.DocRoot, dtLastCrawl, 0, sng);
 														}
-													}
-													else
-													{
-														WaitUntilTimeToRun(sng);
 													}
 												}
 											}
