@@ -168,10 +168,9 @@ namespace Dorneno.Kcs.Employees.SimSite
                 HtmlNode node = document.GetElementbyId("content");
                 if (node != null)
                 {
-                    // The XPath starts with //, so it selects every tr in the whole document, not
-                    // only the rows under the content element; the null check on content only
-                    // gates the search.
-                    HtmlNodeCollection tableRowCollection = node.SelectNodes("//tr");
+                    // The XPath starts with .//, so it selects only the rows under the content
+                    // element.
+                    HtmlNodeCollection tableRowCollection = node.SelectNodes(".//tr");
                     if (tableRowCollection != null)
                     {
                         foreach (HtmlNode rowNode in tableRowCollection)
@@ -234,9 +233,8 @@ namespace Dorneno.Kcs.Employees.SimSite
                         skillList = new List<SkillDto>();
                         for (int i = 0; i < skillsArray.Length; i++)
                         {
-                            // A piece holding only spaces passes this check, so it is added as a
-                            // skill with an empty name after trimming.
-                            if (!string.IsNullOrEmpty(skillsArray[i]))
+                            // A piece holding only spaces is skipped as well.
+                            if (!string.IsNullOrEmpty(skillsArray[i].Trim()))
                             {
                                 string skillValue = skillsArray[i].Trim();
                                 // Name and Description are both set from the same lowercased text.
