@@ -82,7 +82,7 @@ namespace Dorneno.Integrations.Log
                 message.Content = null;
 
                 //Adds the file path to the memory cache.
-                string cacheKey = string.Format(string.Format("MESSAGELOG_{0}_{1}", message.Type, message.SessionId)).ToUpper();
+                string cacheKey = string.Format("MESSAGELOG_{0}_{1}", message.Type, message.SessionId).ToUpper();
 
                 CacheManager.SetWithSlidingExpiration(cacheKey, filePath, TimeSpan.FromMinutes(10));
 
