@@ -99,10 +99,17 @@ namespace Dorneno.Integrations.ExternalData.Provider
                                                                             this.Endpoint.Address.Uri.ToString());
             // The cast to the interface picks the message-contract overload rather than this one,
             // so the method does not recurse into itself.
-            NNPLa01Response response = ((IBeantwoordVraag310)this).nnpLv01(request);
-            // If the call throws, this line is skipped and the span is never ended, and no success
+            NNPLa01Response response;
+            // If the call throws, the finally block still ends the span, and no success
             // is logged.
-            span?.End();
+            try
+            {
+                response = ((IBeantwoordVraag310)this).nnpLv01(request);
+            }
+            finally
+            {
+                span?.End();
+            }
             Logger.Debug("Success...(nnpLv01)");
             return response.nnpLa01;
         }
@@ -116,8 +123,15 @@ namespace Dorneno.Integrations.ExternalData.Provider
                                                                             "npsLv01",
                                                                             "0310",
                                                                             this.Endpoint.Address.Uri.ToString());
-            NPSLa01Response response = ((IBeantwoordVraag310)this).npsLv01(request);
-            span?.End();
+            NPSLa01Response response;
+            try
+            {
+                response = ((IBeantwoordVraag310)this).npsLv01(request);
+            }
+            finally
+            {
+                span?.End();
+            }
             Logger.Debug("Success...(npsLv01)");
             return response.npsLa01;
         }
@@ -135,8 +149,15 @@ namespace Dorneno.Integrations.ExternalData.Provider
                                                                             "npsLv01Integraal",
                                                                             "0310",
                                                                             this.Endpoint.Address.Uri.ToString());
-            NPSLa01Response response = ((IBeantwoordVraag310)this).npsLv01Integraal(request);
-            span?.End();
+            NPSLa01Response response;
+            try
+            {
+                response = ((IBeantwoordVraag310)this).npsLv01Integraal(request);
+            }
+            finally
+            {
+                span?.End();
+            }
             Logger.Debug("Success...(npsLv01Integraal)");
             return response.npsLa01;
         }
@@ -150,8 +171,15 @@ namespace Dorneno.Integrations.ExternalData.Provider
                                                                             "vesLv01",
                                                                             "0310",
                                                                             this.Endpoint.Address.Uri.ToString());
-            VESLa01Response response = ((IBeantwoordVraag310)this).vesLv01(request);
-            span?.End();
+            VESLa01Response response;
+            try
+            {
+                response = ((IBeantwoordVraag310)this).vesLv01(request);
+            }
+            finally
+            {
+                span?.End();
+            }
             Logger.Debug("Success...(vesLv01)");
             return response.vesLa01;
         }
@@ -165,8 +193,15 @@ namespace Dorneno.Integrations.ExternalData.Provider
                                                                             "tgoLv01",
                                                                             "0310",
                                                                             this.Endpoint.Address.Uri.ToString());
-            TGOLa01Response response = ((IBeantwoordVraag310)this).tgoLv01(request);
-            span?.End();
+            TGOLa01Response response;
+            try
+            {
+                response = ((IBeantwoordVraag310)this).tgoLv01(request);
+            }
+            finally
+            {
+                span?.End();
+            }
             Logger.Debug("Success...(tgoLv01)");
             return response.tgoLa01;
         }
@@ -180,8 +215,15 @@ namespace Dorneno.Integrations.ExternalData.Provider
                                                                             "macLv01",
                                                                             "0310",
                                                                             this.Endpoint.Address.Uri.ToString());
-            MACLa01Response response = ((IBeantwoordVraag310)this).macLv01(request);
-            span?.End();
+            MACLa01Response response;
+            try
+            {
+                response = ((IBeantwoordVraag310)this).macLv01(request);
+            }
+            finally
+            {
+                span?.End();
+            }
             Logger.Debug("Success...(macLv01)");
             return response.macLa01;
         }
