@@ -18,6 +18,8 @@ namespace Dorneno.Integrations.ExternalData.Provider
 
         private static DataProviderFactory singleton;
 
+        private static readonly object SingletonLock = new object();
+
         private readonly Dictionary<QueryableEntityType, IDataProvider> loadedProviders;
 
         private static IConfigurationSettingManager configurationSettingManager;
@@ -31,15 +33,17 @@ namespace Dorneno.Integrations.ExternalData.Provider
         {
             get
             {
-                // Not synchronised, so two threads arriving at once may each create a factory with
-                // its own cache.
-                if (singleton == null)
+                // Synchronised, so threads arriving at once share a single factory and its cache.
+                lock (SingletonLock)
                 {
-                    Logger.Debug("Initializing DataProviderFactory...");
-                    singleton = new DataProviderFactory();
-                }
+                    if (singleton == null)
+                    {
+                        Logger.Debug("Initializing DataProviderFactory...");
+                        singleton = new DataProviderFactory();
+                    }
 
-                return singleton;
+                    return singleton;
+                }
             }
         }
 
