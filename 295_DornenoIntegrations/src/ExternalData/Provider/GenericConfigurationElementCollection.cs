@@ -6,7 +6,7 @@ using System.Configuration;
 namespace Dorneno.Integrations.ExternalData.Provider
 {
     /// <summary>
-    /// Keeps its own list of created elements so they can be enumerated and searched as typed T.
+    /// Keeps its own list of created elements; the collection's current elements are enumerated and searched as typed T.
     /// </summary>
     public class GenericConfigurationElementCollection<T> : ConfigurationElementCollection, IEnumerable<T>
         where T : ConfigurationElement, new()
@@ -23,12 +23,22 @@ namespace Dorneno.Integrations.ExternalData.Provider
 
         public new IEnumerator<T> GetEnumerator()
         {
-            return this.elements.GetEnumerator();
+            for (int i = 0; i < this.Count; i++)
+            {
+                yield return (T)this.BaseGet(i);
+            }
         }
 
         public T Find(Predicate<T> match)
         {
-            return this.elements.Find(match);
+            foreach (T element in this)
+            {
+                if (match(element))
+                {
+                    return element;
+                }
+            }
+            return default(T);
         }
 
         protected override ConfigurationElement CreateNewElement()
