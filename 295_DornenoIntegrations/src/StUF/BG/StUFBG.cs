@@ -468,8 +468,12 @@ namespace Dorneno.Integrations.ExternalData.Provider0204 {
             var span = Transaction.CreateSpanForCurrentTransaction("StUFBG", "beantwoordSynchroneVraag", "0204", this.Endpoint.Address.Uri.ToString());
             Dorneno.Integrations.ExternalData.Provider0204.VraagBericht0204Request inValue = new Dorneno.Integrations.ExternalData.Provider0204.VraagBericht0204Request();
             inValue.vraagBericht = vraagBericht;
-            Dorneno.Integrations.ExternalData.Provider0204.SynchroonAntwoordBericht0204Response retVal = ((Dorneno.Integrations.ExternalData.Provider0204.IBgSynchroon0204)(this)).beantwoordSynchroneVraag(inValue);
-            span?.End();
+            Dorneno.Integrations.ExternalData.Provider0204.SynchroonAntwoordBericht0204Response retVal;
+            try {
+                retVal = ((Dorneno.Integrations.ExternalData.Provider0204.IBgSynchroon0204)(this)).beantwoordSynchroneVraag(inValue);
+            } finally {
+                span?.End();
+            }
             return retVal.synchroonAntwoordBericht;
         }
         
@@ -477,8 +481,12 @@ namespace Dorneno.Integrations.ExternalData.Provider0204 {
             var span = Transaction.CreateSpanForCurrentTransaction("StUFBG", "beantwoordSynchroneVraagIntegraal", "0204", this.Endpoint.Address.Uri.ToString());
             Dorneno.Integrations.ExternalData.Provider0204.VraagBericht0204Request inValue = new Dorneno.Integrations.ExternalData.Provider0204.VraagBericht0204Request();
             inValue.vraagBericht = vraagBericht;
-            Dorneno.Integrations.ExternalData.Provider0204.SynchroonAntwoordBericht0204Response retVal = ((Dorneno.Integrations.ExternalData.Provider0204.IBgSynchroon0204)(this)).beantwoordSynchroneVraagIntegraal(inValue);
-            span?.End();
+            Dorneno.Integrations.ExternalData.Provider0204.SynchroonAntwoordBericht0204Response retVal;
+            try {
+                retVal = ((Dorneno.Integrations.ExternalData.Provider0204.IBgSynchroon0204)(this)).beantwoordSynchroneVraagIntegraal(inValue);
+            } finally {
+                span?.End();
+            }
             return retVal.synchroonAntwoordBericht;
         }
     }
