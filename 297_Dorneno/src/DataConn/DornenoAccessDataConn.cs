@@ -65,16 +65,19 @@ namespace Dorneno.DataConn
 		/// </summary>
 		public IDbConnection Connection
 		{
-			get { return CreateDatabaseConnection(false); }
+			// Callers of Connection take null for no database (the failure is traced).
+			get { try { return CreateDatabaseConnection(false); } catch { return null; } }
 		}
 		/// <summary>
 		/// Accept a String when a date is required in the SQL statement
 		/// </summary>
 		public string DateToSql(DateTime date, bool bUseTime)
 		{
-			// The date is written day first, as day/month/year, and the time part is never
-			// included, whatever bUseTime is.
-			return string.Format("CDate(\"{0}/{1}/{2}\")", date.Day, date.Month, date.Year);
+			// The date is written as an unambiguous year-month-day literal; the time part is
+			// included when bUseTime is set.
+			if (bUseTime)
+				return string.Format(System.Globalization.CultureInfo.InvariantCulture, "#{0:yyyy-MM-dd HH:mm:ss}#", date);
+			return string.Format(System.Globalization.CultureInfo.InvariantCulture, "#{0:yyyy-MM-dd}#", date);
 		}
 		/// <summary>
 		/// returns an sql statement (if available)
@@ -375,9 +378,10 @@ namespace Dorneno.DataConn
 			catch (Exception e)
 			{
 				Trace.Write(e);
+				throw;
 			}
-			// Failures are traced and null is returned, so callers receive null instead of an
-			// exception when the connection cannot be created or opened.
+			// Failures are traced and rethrown, so callers receive the original exception when
+			// the connection cannot be created or opened.
 			return null;
 		}
 		/// <summary>
