@@ -424,6 +424,7 @@ namespace Dorneno.DataConn
 			catch (Exception oEx)
 			{
 				Trace.Write(oEx);
+				throw;
 			}
 		}
 
@@ -495,13 +496,16 @@ namespace Dorneno.DataConn
             catch (Exception oEx)
             {
                 Trace.Write(oEx);
+                throw;
             }
         }
 
         public void UpdateDataSet(DataSet dsUpdate, string sTable)
 		{
 			// Get oracle adapter
-			using (OracleDataAdapter	oAdapter = new OracleDataAdapter())
+			using (OracleConnection oConn = this.CreateDatabaseConnection(false))
+			using (OracleDataAdapter	oAdapter = new OracleDataAdapter("SELECT * FROM " + sTable, oConn))
+			using (OracleCommandBuilder cmdBldr = new OracleCommandBuilder(oAdapter))
 			{
 				// Update changes
 				oAdapter.Update(dsUpdate, sTable);
@@ -586,11 +590,11 @@ namespace Dorneno.DataConn
 					
 					// Columns already wrapped in UPPER and non-string columns are left as they
 					// are.
-					if (colname.IndexOf("UPPER(") < 0 && App.ItemFieldType(colname) == App.FieldType.ftString)
+					if (colname.IndexOf("UPPER(") < 0 && App.ItemFieldType(colname.Trim()) == App.FieldType.ftString)
 					{
 						// Do not make primary key columns Upper...
 						// But do make EVENTTYPE_KEY Upper
-						if ((!colname.EndsWith("_KEY") && !colname.EndsWith("TIMESTAMP")) || (String.Compare(colname, "EVENTTYPE_KEY", true) == 0))
+						if ((!colname.EndsWith("_KEY") && !colname.EndsWith("TIMESTAMP")) || (String.Compare(colname.Trim(), "EVENTTYPE_KEY", true) == 0))
 						{
 							sFieldName = sFieldName + "UPPER(" + colname.Trim() + ")";
 							continue;
@@ -663,9 +667,8 @@ namespace Dorneno.DataConn
 
 			if (bInvert)
 			{
-				// The inverted form maps a BITAND result of 1 to '0' and any other result to '1',
-				// so it only inverts as expected when iBit is 1.
-				sReturnValue = "DECODE(BITAND(" + sFieldName + "," + iBit.ToString() + "), 1, '0', '1')";
+				// The inverted form maps a BITAND result of 0 to '1' and any other result to '0'.
+				sReturnValue = "DECODE(BITAND(" + sFieldName + "," + iBit.ToString() + "), 0, '1', '0')";
 			}
 			else
 			{
