@@ -265,10 +265,9 @@ namespace Dorneno.DataConn
             }
             catch (System.Exception e)
             {
-                // Any failure, including a failed open, is traced and the method returns null;
-                // callers that dispose via using tolerate null, but callers that dereference the
-                // result do not.
+                // Any failure, including a failed open, is traced and passed on to the caller.
                 Trace.Write(e);
+                throw;
             }
             return null;
         }
@@ -518,6 +517,7 @@ namespace Dorneno.DataConn
             catch (System.Exception e)
             {
                 Trace.Write(e);
+                throw;
             }
         }
 
@@ -595,6 +595,7 @@ namespace Dorneno.DataConn
             catch (System.Exception e)
             {
                 Trace.Write(e);
+                throw;
             }
         }
 
@@ -791,9 +792,8 @@ namespace Dorneno.DataConn
             string sBit = string.Empty;
             if (bInvert)
             {
-                // Only a BITAND result of exactly 1 maps to '0', so inverting works as intended
-                // just for iBit = 1; for other bits a set bit returns iBit and maps to '1'.
-                sBit = "DECODE(BITAND(" + sFieldName + "," + iBit.ToString() + "), 1, " + "'0', '1')";
+                // A BITAND result of 0 (bit not set) maps to '1'; any set bit maps to '0'.
+                sBit = "DECODE(BITAND(" + sFieldName + "," + iBit.ToString() + "), 0, " + "'1', '0')";
             }
             else
             {
@@ -849,8 +849,15 @@ namespace Dorneno.DataConn
             get
             {
                 // Each read creates a new closed connection; the caller owns it and must dispose
-                // it.
-                return CreateDatabaseConnection(false);
+                // it. Callers of Connection take null for no database (the failure is traced).
+                try
+                {
+                    return CreateDatabaseConnection(false);
+                }
+                catch
+                {
+                    return null;
+                }
             }
         }
 
@@ -1086,7 +1093,7 @@ namespace Dorneno.DataConn
                 opParameter.Value = cmdParam.Value;
 
                 // handle duplicate parameter name in the former AmendWithCondWithPars & AmendWithInsWithPars passed by ref params. 
-                if (!cmd.Parameters.Contains(opParameter))
+                if (!cmd.Parameters.Contains(opParameter.ParameterName))
                 {
                     cmd.Parameters.Add(opParameter);
                 }
