@@ -54,6 +54,8 @@ namespace Dorneno.DataConn
                         // Zero prefetch leaves the LOB on the server until the reader asks for it,
                         // so large values are not buffered with the row.
                         cmd.InitialLOBFetchSize = 0;
+                        // -1 fetches the whole LONG or LONG RAW value with the row.
+                        cmd.InitialLONGFetchSize = -1;
 
                         // SequentialAccess means columns must be read in ordinal order; reading
                         // ordinal 1 first is allowed because ordinal 0 is never read afterwards.
