@@ -174,6 +174,10 @@ namespace Dorneno.DataConn
                 // Sets Value explicitly so the bound value is exactly the text or DBNull chosen
                 // above.
                 opLobParam.Value = oBlobData;
+                if (otBlobColumnType == OracleType.Clob)
+                    opLobParam.OracleDbType = OracleDbType.Clob;
+                else if (otBlobColumnType == OracleType.NClob)
+                    opLobParam.OracleDbType = OracleDbType.NClob;
                 return UpdateOracleLobInternal(sTable, sKeyField, sKeyValue, opLobParam, sBlobColumnName, sSelectStatement, sInsertStatement);
             }
         }
