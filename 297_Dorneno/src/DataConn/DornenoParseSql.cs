@@ -129,7 +129,10 @@ namespace Dorneno.DataConn
                         // With no closing parenthesis after "@N(" nothing is replaced, and the
                         // loop goes on from the next quote.
                         if (iSearchEnd <= iIndex2)
+                        {
+                            iSearch = iIndex2 + 2;
                             continue;
+                        }
                         string sNumber = sSql.Substring(iIndex2 + 3, iSearchEnd - iIndex2 - 3);
                         iSearch3 = iIndex2;
 
@@ -213,12 +216,11 @@ namespace Dorneno.DataConn
                                         // length; the column is taken as the word before the
                                         // literal, and the table must appear after "FROM " earlier
                                         // in the text.
-                                        if (iLength > 32 && iLength <= 64 && sb.Length > 6)
+                                        if (iLength > 32 && iLength <= 64 && iSearch3 > 6)
                                         {
-                                            // sb.Length is used as a position in sSql, and the two
-                                            // only line up while nothing has been replaced earlier
-                                            // in the statement.
-                                            int iBackSpace = sSql.LastIndexOf(' ', sb.Length - 6);
+                                            // iSearch3, the opening quote's position in sSql, is
+                                            // where the search for the column starts.
+                                            int iBackSpace = sSql.LastIndexOf(' ', iSearch3 - 6);
                                             if (iBackSpace > 0)
                                             {
                                                 string sToken = sSql.Substring(iBackSpace + 1).Split(' ')[0];
