@@ -391,8 +391,10 @@ namespace Dorneno.DataConn
                                 case "System.DateTime":
                                     sqlType = SqlDbType.DateTime;
                                     break;
-                                case "System.Int32":
                                 case "System.Int64":
+                                    sqlType = SqlDbType.BigInt;
+                                    break;
+                                case "System.Int32":
                                 case "System.Int16":
                                     sqlType = SqlDbType.Int;
                                     break;
@@ -736,9 +738,9 @@ namespace Dorneno.DataConn
             string sCond = string.Empty;
             if (bInvert)
             {
-                // With bInvert, the masked value is compared to 1. A result of 1 gives '0',
-                // anything else gives '1'.
-                sCond = "CASE WHEN (CAST(" + sFieldName + " AS BIGINT) & " + iBit.ToString() + ") = '1' Then '0' Else '1' End";
+                // With bInvert, the masked value is compared to 0. A result of 0 gives '1',
+                // anything else gives '0'.
+                sCond = "CASE WHEN (CAST(" + sFieldName + " AS BIGINT) & " + iBit.ToString() + ") = 0 Then '1' Else '0' End";
             }
             else
             {
@@ -963,7 +965,8 @@ namespace Dorneno.DataConn
                 {
                     using (SqlConnection conn = CreateDatabaseConnection(true))
                     {
-                        m_sServerVersion = conn.ServerVersion;
+                        if (conn != null)
+                            m_sServerVersion = conn.ServerVersion;
                     }
                 }
                 return m_sServerVersion;
