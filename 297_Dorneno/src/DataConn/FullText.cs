@@ -76,6 +76,8 @@ namespace Dorneno.DataConn
 
           DornenoGlobal.WriteEventLog("DbFullText", "Enable FullText", EventLogEntryType.Information, 1001);
 
+          try
+          {
           switch (m_App.DataConn.DbType)
           {
             case Db.DbProvider.Oracle:
@@ -134,10 +136,13 @@ namespace Dorneno.DataConn
               }
           }
 
-          // Skipped when an exception is thrown above; the catch only traces, so the timeout and
-          // parsing flags stay changed in that case.
-          m_App.DataConn.CommandTimeout = iOrigCmdTimeout;
-          ReEnableSqlParameterParsing();
+          }
+          finally
+          {
+            // Also restored when an exception is thrown above.
+            m_App.DataConn.CommandTimeout = iOrigCmdTimeout;
+            ReEnableSqlParameterParsing();
+          }
 		    }
 
         SchedulePopulation(true, dtScheduleStartTime, dtScheduleEndTime);
@@ -145,6 +150,7 @@ namespace Dorneno.DataConn
       catch (Exception e)
       {
         Trace.Write(e);
+        throw;
       }
     }
 
@@ -332,6 +338,7 @@ namespace Dorneno.DataConn
         {
           DornenoGlobal.WriteEventLog("DbFullText", "ExecuteScheduledPopulation error: " + e.Message, EventLogEntryType.Error, 1006);
           Trace.Write(e);
+          ReEnableSqlParameterParsing();
         }
 
         // The schedule is cleared even after a failure, so a failing population is not retried on
@@ -437,6 +444,8 @@ namespace Dorneno.DataConn
       catch (Exception ex)
       {
         Trace.Write(ex);
+        sFailure = ex.Message;
+        m_App.DataConn.SqlExec("use [" + m_App.DataConn.DatabaseName + "]");
       }
     }
 
