@@ -96,10 +96,10 @@ namespace Dorneno.DataConn {
           sQuery.Append("CREATE TABLE " + TableName + "(");
           foreach (DataColumn fieldColumn in Fields) {
             // The separator goes before each field except the first. FieldSQL writes nothing for a
-            // skipped column (such as ITEM_FULLTEXTID off SQL Server), so a skipped first column
-            // still uses the empty separator and the next field gets the leading comma.
+            // skipped column (such as ITEM_FULLTEXTID off SQL Server), so the separator starts only
+            // after the first field actually written.
             FieldSQL(fieldColumn, ref sQuery, (bFirst) ? string.Empty : ",");
-            bFirst = false;
+            bFirst = bFirst && sQuery[sQuery.Length - 1] == '(';
           }
 
           foreach (var oPrimaryKey in PrimaryKey)
@@ -140,11 +140,16 @@ namespace Dorneno.DataConn {
         if (this.TableName.Length > 0 && this.Fields.Count > 0) {
           // All fields go into one ADD clause, comma separated. Primary keys are not emitted here,
           // so an update only adds columns.
-          sQuery.Append($"ALTER TABLE {this.TableName} ADD ");
+          var bParens = m_DataBaseType == DbProvider.Oracle || m_DataBaseType == DbProvider.MySql;
+          sQuery.Append($"ALTER TABLE {this.TableName} ADD " + (bParens ? "(" : string.Empty));
 
           foreach (DataColumn fieldColumn in this.Fields) {
             this.FieldSQL(fieldColumn, ref sQuery, bFirst ? string.Empty : ",");
             bFirst = false;
+          }
+
+          if (bParens) {
+            sQuery.Append(")");
           }
         }
       } catch (Exception ex) {
@@ -381,6 +386,9 @@ namespace Dorneno.DataConn {
               case DbProvider.Oracle:
                 sDataType = " BLOB";
                 break;
+              default:
+                sDataType = " varchar(" + fieldColumn.MaxLength.ToString() + ")";
+                break;
             }
             break;
           // Columns with an unlisted DataType, or a provider not handled by a branch, get an empty
@@ -482,9 +490,8 @@ namespace Dorneno.DataConn {
         };
 
         string sFieldName = newColumn.ColumnName.ToUpper();
-        // This is a substring test on the accumulated name list, so a new name contained within an
-        // existing one (ID within ITEM_ID) is treated as a duplicate and skipped.
-        if (m_sFieldNames.IndexOf(sFieldName) == -1) {
+        // A field whose name (compared without case) is already in Fields is skipped.
+        if (!HasField(sFieldName)) {
           DornenoGlobal.AddFieldToFieldList(ref m_sFieldNames, sFieldName);
           Fields.Add(newColumn);
         }
@@ -522,10 +529,9 @@ namespace Dorneno.DataConn {
         if ((dSrc != null) && (dSrc.Tables.Count > 0)) {
           foreach (DataColumn dSrc_column in dSrc.Tables[0].Columns) {
             string sFieldName = dSrc_column.ColumnName.ToUpper();
-            // Columns are compared by reference, and a freshly filled DataColumn never equals an
-            // existing one. Every source column is therefore appended, even if AddField already
-            // added a column with the same name.
-            if (Fields.IndexOf(dSrc_column) == -1) {
+            // Columns are compared by name without case, so a column already added by AddField is
+            // not appended again.
+            if (!HasField(sFieldName)) {
               DornenoGlobal.AddFieldToFieldList(ref m_sFieldNames, sFieldName);
               Fields.Add(dSrc_column);
             }
@@ -542,6 +548,15 @@ namespace Dorneno.DataConn {
       } catch (Exception ex) {
         System.Diagnostics.Trace.WriteLine("TableName : " + tableName + " :" + ex.Message);
       }
+    }
+
+    private bool HasField(string sFieldName) {
+      foreach (DataColumn fieldColumn in Fields) {
+        if (String.Compare(fieldColumn.ColumnName, sFieldName, true) == 0) {
+          return true;
+        }
+      }
+      return false;
     }
 
     /// <summary>
