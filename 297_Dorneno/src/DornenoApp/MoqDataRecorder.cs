@@ -212,10 +212,15 @@ namespace Dorneno.DornenoApp
 		{
 			StringBuilder sbSql = new StringBuilder(cmd.CommandText);
 
+			List<IDataParameter> lPars = new List<IDataParameter>();
 			foreach (IDataParameter par in cmd.Parameters)
+				lPars.Add(par);
+			lPars.Sort(delegate(IDataParameter a, IDataParameter b) { return b.ParameterName.Length.CompareTo(a.ParameterName.Length); });
+
+			foreach (IDataParameter par in lPars)
 			{
-				// Plain text replace: a parameter name that is a prefix of another, such as P1 and
-				// P10, will also alter the longer name.
+				// Plain text replace: longer names are replaced first, so a parameter name that is a
+				// prefix of another, such as P1 and P10, does not alter the longer name.
 				sbSql.Replace(par.ParameterName, DataConn.SqlEncode(par.Value));
 			}
 
