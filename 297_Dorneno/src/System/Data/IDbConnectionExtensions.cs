@@ -14,8 +14,8 @@ namespace System.Data
             catch (InvalidOperationException ex)
             {
                 Trace.Write(ex);
-                // Only SqlConnection gets a pool reset and retry; other providers swallow the
-                // error and return with the connection still closed.
+                // Only SqlConnection gets a pool reset and retry; for other providers the
+                // error is rethrown to the caller.
                 if (conn is SqlConnection)
                 {
                     Trace.WriteLine("SqlConnection.ClearPool, then retry Open", "WARNING");
@@ -23,6 +23,10 @@ namespace System.Data
                     // This second Open is not caught, so a repeated failure propagates to the
                     // caller.
                     conn.Open();
+                }
+                else
+                {
+                    throw;
                 }
             }
         }
