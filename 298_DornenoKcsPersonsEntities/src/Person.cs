@@ -613,6 +613,7 @@ namespace Dorneno.Kcs.Persons.Entities
                 if (personDto.AdministeredPersonDto != null)
                 {
                     personDto.AdministeredPersonDto.PlaceOfBirth = privateFields.Contains("|PLACEOFBIRTH|") ? "" :  personDto.AdministeredPersonDto.PlaceOfBirth;
+                    personDto.AdministeredPersonDto.ServiceNumber = privateFields.Contains("|SERVICENUMBER|") ? (int?)null : personDto.AdministeredPersonDto.ServiceNumber;
                     personDto.AdministeredPersonDto.Nationality = privateFields.Contains("|NATIONALITY|") ? new NationalityDto() : personDto.AdministeredPersonDto.Nationality;
                 }
 
