@@ -79,7 +79,7 @@ namespace Dorneno.Saml2 {
 
         public static void EnsureUserIsAuthenticated(bool forceAuthentication = false) {
             var sRedirectUrl = SignInRedirectUrl(forceAuthentication);
-            if (sRedirectUrl != null)
+            if (!String.IsNullOrEmpty(sRedirectUrl))
                 HttpContext.Current.Response.Redirect(sRedirectUrl);
         }
 
