@@ -679,7 +679,7 @@ namespace Dorneno.Integrations.StUFZKN.VrijeBerichtenService
                 };
 
                 UnlinkDocumentValidator unlinkDocumentValidator = new UnlinkDocumentValidator(edcUnlink_Request);
-                unlinkDocumentValidator.ConfigurationSettingManager = configurationSettingManager;
+                unlinkDocumentValidator.ConfigurationSettingManager = ConfigurationSettingManager;
                 // The request is validated after it has been assembled but before it is sent, so
                 // an invalid request never reaches the bus.
                 unlinkDocumentValidator.ValidateRequest();
