@@ -547,11 +547,11 @@ namespace Dorneno.WorksheetReport
                                         // across all written columns. For example, with a header
                                         // on row 3 and 5 data rows in columns 1-4, it covers the
                                         // block from row 4 to row 8.
-                                        m_htNameRange.Add(GenerateNameOfNameRange("Compleet", true), GenerateRangeOfNameRange(sWorksheetName, sFirstRow, sLastRow));
+                                        m_htNameRange[GenerateNameOfNameRange("Compleet", true)] = GenerateRangeOfNameRange(sWorksheetName, sFirstRow, sLastRow);
                                         // These two names contain only the report name with no
                                         // column part, so a second report with the same ReportName
                                         // would repeat the same keys in the Hashtable.
-                                        m_htNameRange.Add(GenerateNameOfNameRange("PivotTable", true), GenerateRangeOfNameRange(sWorksheetName, sMaxRowBeforeCalcRows, sLastRowMinNrOfCalcRows));
+                                        m_htNameRange[GenerateNameOfNameRange("PivotTable", true)] = GenerateRangeOfNameRange(sWorksheetName, sMaxRowBeforeCalcRows, sLastRowMinNrOfCalcRows);
                                     }
                                 }
 
