@@ -49,15 +49,15 @@ namespace Dorneno.WorksheetReport
         {
             try
             {
-                // Mod selects the last letter, and the quotient selects an optional first letter.
+                // Mod selects the last letter, and the quotient selects optional leading letters.
                 // For example, 0 gives "A", 25 gives "Z", 26 gives "AA", 27 gives "AB" and 701
                 // gives "ZZ".
                 int Mod = iColumn % 26;
                 iColumn = (iColumn - Mod) / 26;
                 // 64 is the character just before 'A', so adding 1 to Mod turns the zero-based
-                // remainder into a letter. The first letter has no +1 because a quotient of 1
-                // already means 'A'.
-                return (iColumn > 0 ? Convert.ToChar(64 + iColumn).ToString() : string.Empty) + Convert.ToChar(64 + Mod + 1).ToString();
+                // remainder into a letter. The leading letters come from the quotient minus 1,
+                // because a quotient of 1 already means 'A'.
+                return (iColumn > 0 ? GetColumn(iColumn - 1) : string.Empty) + Convert.ToChar(64 + Mod + 1).ToString();
             }
             catch (Exception e)
             {
