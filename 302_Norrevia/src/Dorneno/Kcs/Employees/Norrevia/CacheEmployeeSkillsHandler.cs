@@ -53,11 +53,13 @@ namespace Dorneno.Kcs.Employees.Norrevia
 
                 if (employees.Any())
                 {
-                    // The helper and its connection are not disposed here.
-                    NorreviaSkillsHelper helper = new NorreviaSkillsHelper(_connection);
-                    _logger.Debug("Dorneno.Kcs.Employees.Norrevia: Finding skills for " + employees.Count.ToString(CultureInfo.InvariantCulture) + " Employees");
-                    // Skills are added to the same employee objects that are sent below.
-                    helper.SetExpertiseOnly(employees.ToList());
+                    // The helper and its connection are disposed once the skills are set.
+                    using (NorreviaSkillsHelper helper = new NorreviaSkillsHelper(_connection))
+                    {
+                        _logger.Debug("Dorneno.Kcs.Employees.Norrevia: Finding skills for " + employees.Count.ToString(CultureInfo.InvariantCulture) + " Employees");
+                        // Skills are added to the same employee objects that are sent below.
+                        helper.SetExpertiseOnly(employees.ToList());
+                    }
 
                     await AldevikBus.Send(Bus, new CacheEmployeeResponse()
                     {
