@@ -308,15 +308,16 @@ namespace Dorneno.GaltaNias
 					{
 						// The sign is flipped for the Imaging rotation call. 90 becomes -90 and
 						// 270 becomes 90, while 180 is passed unchanged.
+						int iImgRotation = iRotation;
 						if (iRotation == 90)
 						{
-							iRotation = -90;
+							iImgRotation = -90;
 						}
 						else if (iRotation == 270)
 						{
-							iRotation = 90;
+							iImgRotation = 90;
 						}
-						if (nbmp.BitmapPageRotate(iRotation))
+						if (nbmp.BitmapPageRotate(iImgRotation))
 						{
 							bOk = (nbmp.BitmapSavePage(sRotated, ct == ColorType.Grayscale) != ColorType.Unknown);
 						}
@@ -332,9 +333,8 @@ namespace Dorneno.GaltaNias
 					RotateFlipType eRot = RotateFlipType.RotateNoneFlipNone;
 					using (Bitmap rbmp = new Bitmap(sFile))
 					{
-						// The fallback switches on the already converted angle. After the remap,
-						// 90 has become -90 and matches no case, so it is not rotated here; an
-						// original 270 arrives as 90 and gets Rotate90FlipNone.
+						// The fallback switches on the stored angle, not the value converted for
+						// the Imaging call.
 						switch (iRotation)
 						{
 							case 90:
@@ -363,9 +363,10 @@ namespace Dorneno.GaltaNias
 		}
 		private static void RotatePdf(string sFile, int iRotation, App app)
 		{
+			DornenoPDFFile _pdf = null;
 			try
 			{
-				DornenoPDFFile _pdf= new DornenoPDFFile(sFile);
+				_pdf= new DornenoPDFFile(sFile);
 				string sTmpRotated = EvtaDorFile.GetTempFileName(app.Config.TempPath);
 				// Only page 1 is rotated. A single-page file is expected.
 				using (FileStream fs = new FileStream(sTmpRotated, FileMode.OpenOrCreate))
@@ -380,6 +381,13 @@ namespace Dorneno.GaltaNias
 			catch (Exception ex)
 			{
 				Trace.WriteLine(ex);
+			}
+			finally
+			{
+				if (_pdf != null)
+				{
+					_pdf.Dispose();
+				}
 			}
 		}
 		private void SetQrImage(PdfaWriter pw, string sUrl, string sQrItemKey, string sScanKey)
@@ -516,6 +524,7 @@ namespace Dorneno.GaltaNias
 			catch (Exception ex)
 			{
 				Trace.Write(ex);
+				throw;
 			}
 		}
 
@@ -915,6 +924,7 @@ namespace Dorneno.GaltaNias
 			catch (Exception ex)
 			{
 				Trace.WriteLine(ex);
+				throw;
 			}
 			return sbRet.ToString();
 		}
