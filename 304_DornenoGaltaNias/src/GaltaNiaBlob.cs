@@ -83,9 +83,9 @@ namespace Dorneno.GaltaNias
 				DateTime dtReturn = DateTime.MinValue;
 				try
 				{
-					// There is no ORDER BY here, so with several lock rows the date returned need
-					// not match the lock that LockedBy reports.
-					string sSql = "SELECT WEBDAVLOCK_DATE FROM WEBDAVLOCK WHERE ITEM_KEY = " + Application.DataConn.SqlEncode(ItemKey);
+					// Rows are ordered newest first, so with several lock rows the date returned
+					// matches the lock that LockedBy reports.
+					string sSql = "SELECT WEBDAVLOCK_DATE FROM WEBDAVLOCK WHERE ITEM_KEY = " + Application.DataConn.SqlEncode(ItemKey) + " ORDER BY WEBDAVLOCK_DATE DESC";
 					dtReturn = DornenoGlobal.TimestampToDate(Application.DataConn.SqlFirstString(sSql, Dorneno.DornenoApp.Db.Index.WEBDAVLOCK_ITEM_KEY));
 				}
 				catch (Exception exp)
