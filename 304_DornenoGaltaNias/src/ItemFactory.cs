@@ -41,7 +41,10 @@ namespace Dorneno.GaltaNias
                 // uninitialised.
                 if (oInitArgs != null && oInitArgs.Length > 0)
                 {
-                    InitialiseItem(it, oInitArgs);
+                    if (!InitialiseItem(it, oInitArgs))
+                    {
+                        return null;
+                    }
                     if (DecisionMakingWFLinkInstance.IsDecisionMakingStep(it)) // the step's kind is in its row (ITEMTYPE_KEY2)
                         InitialiseItem(it = new DecisionMakingWFLinkInstance(), oInitArgs);
                 }
@@ -56,8 +59,8 @@ namespace Dorneno.GaltaNias
 
         /// <summary>
         /// Init is resolved by reflection at runtime, so the argument count and types must match an
-        /// Init overload. A mismatch is logged and gives false, and CreateObject ignores that
-        /// result.
+        /// Init overload. A mismatch is logged and gives false, and CreateObject then returns
+        /// null.
         /// </summary>
         internal bool InitialiseItem(IGaltaNia it, object[] oInitArgs)
         {
