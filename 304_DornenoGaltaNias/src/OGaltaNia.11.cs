@@ -273,7 +273,7 @@ namespace Dorneno.GaltaNias
                                                 strCopyTargetFields = strCopySourceFields;
                                             }
 
-                                            if (this.FormFields.Contains("INITIALS"))
+                                            else if (this.FormFields.Contains("INITIALS"))
                                             {
                                                 // The three empty source entries line up with
                                                 // SURNAME, FIRSTNAME and SALUTATION. The lists stay
@@ -428,9 +428,9 @@ namespace Dorneno.GaltaNias
                                 case "CONTACT":
                                     // A contact whose BOL1 flag is set triggers a second,
                                     // recursive pass with the fixed field list. This happens only
-                                    // on the first pass and only when the contact is not linked as
+                                    // on the first pass and only when the contact is linked as
                                     // address, which limits the recursion to one level.
-                                    if (bCopyCompanyNameOnlyOnDocumentLink && !bRecursiveCallByContact && !bContactLinkedAsAddress)
+                                    if (bCopyCompanyNameOnlyOnDocumentLink && !bRecursiveCallByContact && bContactLinkedAsAddress)
                                     {
                                         this.CopyLinkFields(
                                             diRelItem.ItemKey,
