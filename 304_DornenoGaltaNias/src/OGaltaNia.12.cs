@@ -145,14 +145,14 @@ namespace Dorneno.GaltaNias
           // Extra code to make sure the relation DOCCOPY will only connect to one document (parent)
           if (String.Compare(sChildType, "DOCUMENT") == 0 && String.Compare(sParentType, "DOCUMENT") == 0 && String.Compare(sRelType, "DOCCOPY") == 0)
           {
-            // This soft-deletes every live DOCCOPY link from any parent document to the linked
-            // item before the new one is inserted, so the copy ends up with one source document.
+            // This soft-deletes every live DOCCOPY link from any parent document to the child
+            // document before the new one is inserted, so the copy ends up with one source document.
             // The row is marked with the current time, not removed.
             string sSQLDelCopy = "UPDATE ITEMREL SET ITEMREL_DELETED =" +
                    m_App.DataConn.DateToSql(System.DateTime.Now, true) +
                    " WHERE RELTYPE_KEY = 'DOCCOPY'" +
                    " AND ITEMREL_DELETED IS NULL" +
-                   " AND CHILD_KEY = " + m_App.DataConn.SqlEncode(sItemKeyToLink) +
+                   " AND CHILD_KEY = " + m_App.DataConn.SqlEncode(sChildKey) +
                    " AND PARENT_TYPE = 'DOCUMENT'";
 
             Application.DataConn.SqlExec(sSQLDelCopy, Index.IDX5_ITEMREL_CHILDREL);
@@ -400,7 +400,7 @@ namespace Dorneno.GaltaNias
             // unlinks.
             if (sRelType == null || sRelType.Length == 0 || DONTAUDITRELTYPES.IndexOf("|" + sRelType + "|") < 0)
             {
-              App.AuditType OperationType = (sRelType.EndsWith("ARCHIVEWF"))
+              App.AuditType OperationType = (sRelType != null && sRelType.EndsWith("ARCHIVEWF"))
                                               ? App.AuditType.RecordUnlinked
                                               : App.AuditType.RecordLinked;
               // The DisplayContext marker stops a second audit entry for the same item within this
