@@ -1088,7 +1088,7 @@ namespace Dorneno.GaltaNias
 
                     // Don't table alias the order by, not for the search engine as we pass down the query
                     bookSearchRequest.OrderBy = OrderBy.Contains("IT_SEQUENCE") ? OrderBy.Replace("IT_SEQUENCE", "SEQUENCE") : OrderBy;
-                    bookSearchRequest.OrderBy = OrderBy.Contains("ACTIVITYDUEDAYS") ? OrderBy.Replace("ACTIVITYDUEDAYS", "DATE3") : bookSearchRequest.OrderBy;
+                    bookSearchRequest.OrderBy = bookSearchRequest.OrderBy.Contains("ACTIVITYDUEDAYS") ? bookSearchRequest.OrderBy.Replace("ACTIVITYDUEDAYS", "DATE3") : bookSearchRequest.OrderBy;
 
                     if (IncludeCharFilter)
                     {
