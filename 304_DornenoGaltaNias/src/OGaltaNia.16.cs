@@ -567,7 +567,7 @@ namespace Dorneno.GaltaNias
             {
                 if (this.ExternalSearchBookSearchResult != null && !string.IsNullOrEmpty(sFieldList))
                 {
-                    sbItemKeysSql.Append("SELECT " + sFieldList + " FROM " + (sTableAlias.Length > 0 ? "ITEM AS " + sTableAlias : "ITEM ") + " WHERE ");
+                    sbItemKeysSql.Append("SELECT " + sFieldList + " FROM " + (sTableAlias.Length > 0 ? "ITEM " + sTableAlias : "ITEM ") + " WHERE ");
                     AppendWhereClauseForBookSearchResult(sbItemKeysSql);
                     // The ORDER BY keyword is appended only when OrderBy has a value.
                     if (!string.IsNullOrEmpty(this.OrderBy))
@@ -658,7 +658,7 @@ namespace Dorneno.GaltaNias
                 }
                 // The key condition is uppercased, including the encoded key values and the added
                 // filter clauses.
-                sbItemKeysSql.Append(sqlString.ToUpper());
+                sbItemKeysSql.Append("( " + sqlString.ToUpper() + " )");
                 if (!string.IsNullOrEmpty(ItemType2))
                 {
                     string sAppliesToCondition = this.Application.Item.ItemAppliesToCond(ItemType2);
