@@ -254,7 +254,7 @@ namespace Dorneno.GaltaNias
                                     // COUNT(*) OVER() returns the size of the whole result before
                                     // paging as TOTALCNT on each row. This lets the caller show
                                     // the full count from one page.
-                                    sbSql.Replace("SELECT ", "SELECT COUNT(*) OVER() TOTALCNT, ");
+                                    sbSql.Replace("SELECT ", "SELECT COUNT(*) OVER() TOTALCNT, ", 0, "SELECT ".Length);
                                 }
 
                                 // Results limited by Sql
@@ -274,11 +274,11 @@ namespace Dorneno.GaltaNias
                                     // e.g. start 40 and max 20 gives TOP 60. iStartRecord and
                                     // iMaxRecords stay set so the caller skips the first 40 rows
                                     // itself.
-                                    sbSql.Replace("SELECT ", "SELECT TOP " + DornenoGlobal.ConvertNumToStr(iMaxSelectCount) + " COUNT(*) OVER() TOTALCNT, ");
+                                    sbSql.Replace("SELECT ", "SELECT TOP " + DornenoGlobal.ConvertNumToStr(iMaxSelectCount) + " COUNT(*) OVER() TOTALCNT, ", 0, "SELECT ".Length);
                                 }
                                 else
                                 {
-                                    sbSql.Replace("SELECT ", "SELECT TOP " + DornenoGlobal.ConvertNumToStr(iMaxSelectCount) + " ");
+                                    sbSql.Replace("SELECT ", "SELECT TOP " + DornenoGlobal.ConvertNumToStr(iMaxSelectCount) + " ", 0, "SELECT ".Length);
                                 }
                             }
 
