@@ -55,7 +55,7 @@ namespace Dorneno.GaltaNias
 							{
 								if (__ret.Length > 0)
 									__ret += "<BR>";
-								__ret += "<a href='" + sItemData + "'>" + Application.Email.GetFriendlyUrlDisplayText(sLink) + "</a>";
+								__ret += "<a href='" + s.Trim(new char[]{'<','>'}) + "'>" + Application.Email.GetFriendlyUrlDisplayText(sLink) + "</a>";
 							}
 						}
 					}
@@ -93,7 +93,7 @@ namespace Dorneno.GaltaNias
                 emailParam.SendCopy = bSendCopy;
                 emailParam.Subject = sSubject;
                 emailParam.BodyText = sBodyText;
-                SendAsEmail(emailParam,IncludeItemFieldType.Summary);
+                return SendAsEmail(emailParam,IncludeItemFieldType.Summary);
             }
 			catch(System.Exception e)
 			{
