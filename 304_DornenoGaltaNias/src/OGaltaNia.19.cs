@@ -161,11 +161,10 @@ namespace Dorneno.GaltaNias
 								insertedRows++;
 							}
 						}
-						// AcceptChanges removes the rows marked deleted above. It runs only when
-						// copies were inserted, so otherwise the returned table still holds rows
-						// in the Deleted state.
-						dataSet.Tables[0].AcceptChanges();
 					}
+					// AcceptChanges removes the rows marked deleted above, after any copies
+					// have been inserted.
+					dataSet.Tables[0].AcceptChanges();
 					return dataSet.Tables[0];
 				}
 			}
@@ -340,6 +339,10 @@ namespace Dorneno.GaltaNias
 													File.Delete(tempFile);
 												}
 											}
+											if (m_App.Config.DatabaseFileStorageEnabled && File.Exists(tempFile))
+											{
+												File.Delete(tempFile);
+											}
 										}
 									}
 								}
@@ -352,6 +355,13 @@ namespace Dorneno.GaltaNias
 			catch (Exception e)
 			{
 				Trace.Write(e);
+			}
+			finally
+			{
+				if (tempFile.Length > 0 && File.Exists(tempFile))
+				{
+					File.Delete(tempFile);
+				}
 			}
 		}
 		public void UpdateItemFromContentControl(XmlDocument xdItemData)
