@@ -591,7 +591,7 @@ namespace Dorneno.GaltaNias
                                                         }
                                                         
                                                         // if workflow is not defined.
-                                                        if(FormFields["PROCESSED", true] != null)
+                                                        if(FormFields["PROCESSED", true] == null)
                                                         {
                                                             isSubjectAllowedForArchive = true;
                                                         }
