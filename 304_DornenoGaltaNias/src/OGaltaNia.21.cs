@@ -622,7 +622,7 @@ namespace Dorneno.GaltaNias
                         string sRowKey = string.Empty;
 
                         // Check for each table if a multi level dependent field is filled
-                        for (int iIndex = 1; iIndex < hTableLevelInfo.Count; iIndex++)
+                        for (int iIndex = 0; iIndex < hTableLevelInfo.Count; iIndex++)
                         {
                             string sField = DornenoGlobal.ConvertNullAndTrim(hTableLevelInfo[iIndex]["FIELD"]);
 
