@@ -44,6 +44,8 @@ namespace Dorneno.GaltaNias
             try
             {
                 var kcsNotesSpan = Transaction.CreateSpanForCurrentTransaction("KcsItemNotes", ApiConstants.TypeExternal, ApiConstants.SubtypeHttp, ApiConstants.ActionQuery);
+                try
+                {
 
                 // The type check is a substring test on one pipe-joined string, so any type that
                 // appears inside it also passes; contact history is only fetched for these types
@@ -99,11 +101,15 @@ namespace Dorneno.GaltaNias
                         }
                     }
                 }
-                // The span is ended only when no exception is thrown; any failure is traced and
+                }
+                finally
+                {
+                // The span is ended whether or not an exception is thrown; any failure is traced and
                 // the method returns whatever notes were already assigned, possibly null.
                 if (kcsNotesSpan != null)
                 {
                     kcsNotesSpan.End();
+                }
                 }
             }
             catch (Exception ex)
@@ -118,8 +124,8 @@ namespace Dorneno.GaltaNias
         /// <summary>
         /// With no entity type, all definitions for the system are filtered by item type: a FOLDER
         /// never takes CASEDOCUMENT, a DOCUMENT only takes CASEDOCUMENT or DOCUMENT, and any other
-        /// type takes every row. With a type, at most one row is returned. The FOLDER test ignores
-        /// case but the DOCUMENT test does not.
+        /// type takes every row. With a type, at most one row is returned. The FOLDER and DOCUMENT
+        /// tests both ignore case.
         /// </summary>
         private DataRow[] GetEntityDefinitionRows(string sSystemKey, string sEntityType)
         {
@@ -141,7 +147,7 @@ namespace Dorneno.GaltaNias
                             {
                                 if (strEntityType != "CASEDOCUMENT") entities.Add(dr);
                             }
-                            else if (ItemType == "DOCUMENT")
+                            else if (ItemType.ToUpper() == "DOCUMENT")
                             {
                                 if (strEntityType == "CASEDOCUMENT" || strEntityType == "DOCUMENT") entities.Add(dr);
                             }
