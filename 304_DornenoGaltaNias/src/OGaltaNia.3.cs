@@ -457,7 +457,7 @@ namespace Dorneno.GaltaNias
                 {
                     // One document object is reused for every key by resetting ItemKey on it.
                     IGaltaNia oChild = Dorneno.GaltaNia.GaltaNia.GetItemFromType("DOCUMENT");
-                    bool bFail = true;
+                    bool bFail = false;
                     string[] sChild = sChildren.Split(new char[] { ',' });
 
                     for (int i = 0; i < sChild.Length; i++)
@@ -468,12 +468,11 @@ namespace Dorneno.GaltaNias
                             oChild.Application = Application;
                             oChild.ItemKey = sChild[i];
 
-                            // A single child reporting NO_RIGHTS makes the result NO_RIGHTS.
-                            // Otherwise the folder gets CAN_NOT_ARCHIVE, even when every child can
-                            // be archived.
-                            if (oChild.CanArchive() == CanArchiveStatusCode.NO_RIGHTS)
+                            // A single child that cannot be archived makes the result
+                            // CAN_NOT_ARCHIVE. Otherwise the folder gets CAN_ARCHIVE.
+                            if (oChild.CanArchive() != CanArchiveStatusCode.CAN_ARCHIVE)
                             {
-                                bFail = false;
+                                bFail = true;
                                 break;
                             }
                         }
@@ -482,6 +481,10 @@ namespace Dorneno.GaltaNias
                     if (bFail)
                     {
                         eCanArchive = CanArchiveStatusCode.CAN_NOT_ARCHIVE;
+                    }
+                    else
+                    {
+                        eCanArchive = CanArchiveStatusCode.CAN_ARCHIVE;
                     }
                 }
                 else
@@ -628,10 +631,12 @@ namespace Dorneno.GaltaNias
                         oNewParent.DisplayContext["ELEVATERIGHTSFORDOC"] = DornenoGlobal.ConvertNullToBool(DisplayContext["ELEVATERIGHTSFORDOC"]);
 
                         // This is the only early return inside the move. It comes after the parent
-                        // lock was already decremented and the new sequence taken.
+                        // lock was decremented and the new sequence taken, so both are given back.
                         if (oNewParent.IsExclusiveDocumentBook && oNewParent.Rights.MayEdit == false)
                         {
                             Trace.WriteLine(string.Format("Insufficient rights to change ExclusiveDocumentBook, User: {0} container key: {1}", m_App.User.UserName, sNewParentKey), "WARNING");
+                            m_App.Lock.DecrementLockValue(sNewParentKey, sChildType, "", iSequence);
+                            m_App.Lock.UpdateLockOnItemUndelete(this.ParentItem, this.ItemType, string.Empty, m_App.User.UserName, iCurrSequence);
                             return false;
                         }
 
