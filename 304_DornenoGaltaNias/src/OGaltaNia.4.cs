@@ -56,6 +56,7 @@ namespace Dorneno.GaltaNias
 			catch (Exception ex)
 			{
 				Trace.Write(ex);
+				throw;
 			}
 		}
 
@@ -722,7 +723,7 @@ namespace Dorneno.GaltaNias
 							if (string.IsNullOrEmpty(m_App.Item.QueryField("ITEM_DELETED", sParentKey, false)))
 							{
 								string sParentItemType = m_App.Item.QueryField("ITEMTYPE_KEY", sParentKey);
-								if (m_App.FileMainItemTypes.IndexOf("|" + this.ItemType + "|") >= 0)
+								if (m_App.FileMainItemTypes.IndexOf("|" + sParentItemType + "|") >= 0)
 								{
 									Trace.WriteLine(string.Format("Blocked attempt to delete file {0} from non-deleted {1} {2}", this.ItemKey, sParentItemType.ToLower(), sParentKey), "WARNING");
 									return;
@@ -969,6 +970,7 @@ namespace Dorneno.GaltaNias
 			catch (Exception exc)
 			{
 				Trace.Write(exc);
+				throw;
 			}
 
 		}
