@@ -414,16 +414,6 @@ namespace Dorneno.GaltaNias
 					string sSet = "UPDATE ITEM SET ITEM_DELETED = NULL ,IT_SEQUENCE=" + lSequence.ToString() + 
 						" WHERE ITEM_KEY = " + m_App.DataConn.SqlEncode(sItemKey);
 
-                    //Save current item data to external search engine index
-                    if (m_App.Config.ExternalSearchEngine != Dorneno.Search.Enums.ExternalSearchEngineType.None)
-                    {
-                        // The index entry is written from a freshly loaded item before the ITEM
-                        // row is updated.
-                        IGaltaNia item = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sItemKey, m_App);
-                        if (item != null)
-                            item.AddOrUpdateExternalSearchIndex();
-                    }
-
 					// The UNDELETE event is raised only when the update changed a row, and only in
 					// the admin application.
 					if (m_App.DataConn.SqlExec(sSet) > 0)
@@ -432,6 +422,16 @@ namespace Dorneno.GaltaNias
 						if (m_App.IsAdminApp)
 							m_App.ItemEvent("UNDELETE", this);
 					}
+
+                    //Save current item data to external search engine index
+                    if (m_App.Config.ExternalSearchEngine != Dorneno.Search.Enums.ExternalSearchEngineType.None)
+                    {
+                        // The index entry is written from a freshly loaded item after the ITEM
+                        // row is updated.
+                        IGaltaNia item = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sItemKey, m_App);
+                        if (item != null)
+                            item.AddOrUpdateExternalSearchIndex();
+                    }
                     
                     // The existence flags are set even if the update changed nothing, so later
                     // Exists checks see the item as present.
@@ -516,11 +516,10 @@ namespace Dorneno.GaltaNias
 				string sWhere = string.Format("ITEMREL_DELETED > {0} AND ITEMREL_DELETED < {1}", 
 					m_App.DataConn.DateToSql(dtDeleted.AddSeconds(-5), true), 
 					m_App.DataConn.DateToSql(dtDeleted.AddSeconds(10), true));
-				string sQry = string.Format("UPDATE ITEMREL SET ITEMREL_DELETED = NULL ,SEQUENCE= {0} WHERE PARENT_KEY = {1} AND {2}", lSequence, m_App.DataConn.SqlEncode(sItemKey), sWhere);
-				// The child query is built by text substitution on the parent query, so both share
-				// the same time window and sequence; changing the PARENT_KEY spelling in sQry
-				// would stop the replacement from matching.
-				string sQry2 = sQry.Replace("PARENT_KEY = ", "CHILD_KEY = ");
+				string sQry = string.Format("UPDATE ITEMREL SET ITEMREL_DELETED = NULL WHERE PARENT_KEY = {0} AND {1}", m_App.DataConn.SqlEncode(sItemKey), sWhere);
+				// Both queries share the same time window; only the child query also restores
+				// the item's own sequence, so the order of its children is kept.
+				string sQry2 = string.Format("UPDATE ITEMREL SET ITEMREL_DELETED = NULL ,SEQUENCE= {0} WHERE CHILD_KEY = {1} AND {2}", lSequence, m_App.DataConn.SqlEncode(sItemKey), sWhere);
 
 				// Relations where this item is the child are always restored. For a JOIN Now BLOB
 				// only these are restored, never the relations where it is the parent.
@@ -651,7 +650,7 @@ namespace Dorneno.GaltaNias
 								{
 									// If the instance's parent is not this workflow, the latest
 									// workflow derived from the archived one is compared as well.
-									Application.WorkFlow.GetLatestWorkflowFromArchived(sOrg);
+									sOrg = Application.WorkFlow.GetLatestWorkflowFromArchived(sOrg);
 									bLinked = string.Compare(sOrg, diWf.ItemKey, true) == 0;
 								}
 								//A moved item parent prevents the link
