@@ -588,7 +588,9 @@ namespace Dorneno.GaltaNias {
 					bool bOwnInitiative = !DornenoGlobal.ConvertNullToBool(DisplayContext["OWNINITIATIVE"]);
 					bool bComputerAction = DornenoGlobal.ConvertNullToBool(DisplayContext["FromComputerAction"]);
 
-					NewItem(sParentKey, sItemType, DornenoGlobal.DornenoGetUID(), false, false, bOwnInitiative);
+					if (!NewItem(sParentKey, sItemType, DornenoGlobal.DornenoGetUID(), false, false, bOwnInitiative)) {
+						return false;
+					}
 
 					System.Diagnostics.Trace.WriteLine($"New copy item {ItemKey}");
 					// If the source cannot be loaded from the cache, this line throws. The catch
@@ -631,7 +633,7 @@ namespace Dorneno.GaltaNias {
 						}
 					}
 					// Commit and success are reached even when the copy did not take place because
-					// the source or target did not exist. Only an exception yields false.
+					// the source did not exist. Only a failed NewItem or an exception yields false.
 					Commit();
 					bSuccess = true;
 				}
