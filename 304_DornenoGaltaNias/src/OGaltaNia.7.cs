@@ -276,6 +276,9 @@ namespace Dorneno.GaltaNias
                                             diLinkedNew.NewItem(ItemKey, "BLOB");
                                             diLinkedNew.CopyFieldsFromSource(idb);
                                             diLinkedNew.CopyRelatedItem(idb, "SCAN");
+                                            // The memo is set only on an attachment created by
+                                            // this row.
+                                            diLinkedNew.Memo = idb.Memo;
                                         }
                                         else
                                         {
@@ -287,12 +290,9 @@ namespace Dorneno.GaltaNias
                                                 // the new attachment keeps the values set when it
                                                 // was created from the file.
                                                 diLinkedNew.CopyFieldsFromSource(idb, "|SUBJECT1|SUBJECT2|");
+                                                diLinkedNew.Memo = idb.Memo;
                                             }
                                         }
-                                        // This runs even when the local file was missing, so in
-                                        // that case the memo goes onto the BLOB instance left over
-                                        // from the previous row.
-                                        diLinkedNew.Memo = idb.Memo;
                                     }
                                 }
                                 break;
