@@ -631,7 +631,7 @@ namespace Dorneno.GaltaNias
                     // data stays unloaded and is not marked as changed.
                     if (!(m_sXmlData == null && value != null && value.Length == 0))
                     {
-                        m_sXmlData = value.Trim();
+                        m_sXmlData = value == null ? string.Empty : value.Trim();
                         m_bXmldataForMemoChanged = true;
                     }
                 }
