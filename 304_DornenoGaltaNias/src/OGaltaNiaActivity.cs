@@ -964,11 +964,11 @@ namespace Dorneno.GaltaNias
                                         bProcessAll = false;
                                     }
 
-                                    // Once a parallel action is seen,
+                                    // Once a non-parallel action is seen,
                                     // bAllPreviousActivitiesAreHandled stays true for every later
                                     // activity in SEQUENCE order, so those unhandled later
                                     // activities get BOL1 = "1".
-                                    if (actItem.UseWorkflow == ActionExecutionType.Parallel)
+                                    if (actItem.UseWorkflow != ActionExecutionType.Parallel)
                                     {
                                         bAllPreviousActivitiesAreHandled = true;
                                     }
