@@ -70,9 +70,10 @@ namespace Dorneno.GaltaNias
                                 dsApprovalRoutes = null;
                             }
                         }
-                        // A null set is inserted here when parsing failed, so the key stays cached
-                        // as null and the query below runs.
-                        Application.Cache.ExpiringCache.Insert(sCacheKey, dsApprovalRoutes, null, DateTime.Now.AddMinutes(15), System.Web.Caching.Cache.NoSlidingExpiration);
+                        // Nothing is inserted here when parsing failed, so the set stays null
+                        // and the query below runs.
+                        if (dsApprovalRoutes != null)
+                            Application.Cache.ExpiringCache.Insert(sCacheKey, dsApprovalRoutes, null, DateTime.Now.AddMinutes(15), System.Web.Caching.Cache.NoSlidingExpiration);
                     }
                 }
                 if (dsApprovalRoutes == null)
@@ -236,6 +237,7 @@ namespace Dorneno.GaltaNias
                 }
                 else
                 {
+                    dv1.RowFilter = string.Empty;
                     return dsApprovalRoutes;
                 }
                 // The copy holds only ITEM_KEY and TEXT1, because those are the only columns the
