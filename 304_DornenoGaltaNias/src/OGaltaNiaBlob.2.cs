@@ -153,11 +153,17 @@ namespace Dorneno.GaltaNias
             DisableMathMacros = false;
             DisableUpdateLinkedMathMacros = false;
             bool bOldValue = Application.Config.DisableAutomaticWorkflow;
-            // Automatic workflow is suppressed during this commit and restored after; an exception
-            // in Commit skips the restore.
+            // Automatic workflow is suppressed during this commit and restored after, even when
+            // Commit throws.
             Application.Config.DisableAutomaticWorkflow = true;
-            Commit();
-            Application.Config.DisableAutomaticWorkflow = bOldValue;
+            try
+            {
+               Commit();
+            }
+            finally
+            {
+               Application.Config.DisableAutomaticWorkflow = bOldValue;
+            }
             Application.ItemEvent("LINK", sParentItemType, ParentItem, ItemType + "\u0002" + ItemKey + "\u0002" + Application.Item.GetBlobRelTypeKey(sParentItemType));
          }
          catch (Exception exc)
@@ -198,7 +204,7 @@ namespace Dorneno.GaltaNias
                      if (Application.Config.DatabaseFileStorageEnabled)
                      {
                         sRet[i] = StoreScanRecordUsingDbFileStorage(sPages[i], i, sParentItemType);
-                        if (!bCreateScanCopy)
+                        if (!bCreateScanCopy && sRet[i].Length > 0)
                            System.IO.File.Delete(sPages[i]);
                      }
                      else
@@ -209,7 +215,7 @@ namespace Dorneno.GaltaNias
                         sRet[i] = StoreScanRecord(sPages[i], iTotalScanPages + i, out iPage, out lFileSize, out sMyDSCName, sParentItemType);
                         if (sDSCName.Length == 0)
                            sDSCName = sMyDSCName;
-                        if (!bCreateScanCopy)
+                        if (!bCreateScanCopy && sRet[i].Length > 0)
                            System.IO.File.Delete(sPages[i]);
 
                         // Sums the byte sizes of stored pages; this total becomes NUM2 and the
@@ -485,7 +491,7 @@ namespace Dorneno.GaltaNias
                }
                // A page larger than MAX_DSC_SIZE cannot fit any container: it goes into the
                // current one only when that file is missing or empty, otherwise the postfix is
-               // stepped and the fit check below runs against the next one.
+               // stepped and the next container is examined.
                if (tiffLength > MAX_DSC_SIZE) //file size to large for any DSC
                {
                   if (dscLength <= 0) //if file does not exist yet, use if 
@@ -493,6 +499,7 @@ namespace Dorneno.GaltaNias
                      break;
                   }
                   sDSCPostFix = (Convert.ToInt32("0" + sDSCPostFix) + 1).ToString("000");
+                  continue;
                }
                if (dscLength + tiffLength <= MAX_DSC_SIZE) //if file size fits in DSC, use this one
                {
