@@ -77,7 +77,10 @@ namespace Dorneno.GaltaNias
 							bReturn = true;
 						}
 						else
+						{
 							Trace.WriteLine("File could not be read from disk or written into database. Blobkey: " + ItemKey);
+							return false;
+						}
 					}
 				}
 				else
@@ -115,7 +118,7 @@ namespace Dorneno.GaltaNias
                             // Only store the file name so the external storage must contain the exact same directory tree.
                             ItemDataRow["SUBJECT2"] = Path.GetFileName(sTargetFile);
                         }
-                        if (!bCreateBlankFile && sSourceFilePath != null && sSourceFilePath.Length > 0)
+                        if (!bSkipDiskCopy && !bCreateBlankFile && sSourceFilePath != null && sSourceFilePath.Length > 0)
                         {
                             DornenoFSO.CopyFile(sSourceFilePath, sTargetFile);
                             DornenoFSO.TrySetLastWriteTime(sTargetFile, DateTime.Now, Application);
@@ -194,8 +197,8 @@ namespace Dorneno.GaltaNias
 
 				base.Commit();
 
-				// Any path that reaches Commit returns true, even when the database read failed
-				// and no blank file was made; only an exception gives false.
+				// Any path that reaches Commit returns true; a failed database read without a
+				// blank file returns false before this, as does an exception.
 				bReturn = true;
 
 			}
@@ -866,12 +869,11 @@ namespace Dorneno.GaltaNias
                     {
                         try
                         {
-                            // Check type of content (mime type).
-                            bReturn = bReturn && FileTypeIsAllowed(sTheFileToSaveWebcontent);
+                            // Compressed content is unpacked before its type is checked.
 
 
                             // A non-bitwise "&" is used, but both sides are bools, so the result
-                            // is the same; extraction is tried only for allowed types.
+                            // is the same; extraction comes before the type check.
                             if (bReturn & bCompressed)
                             {
                                 sTheFileToSaveWebcontent = sTheFileToSaveWebcontent + ".extract";
@@ -882,14 +884,17 @@ namespace Dorneno.GaltaNias
                                 }
                             }
 
+                            // Check type of content (mime type).
+                            bReturn = bReturn && FileTypeIsAllowed(sTheFileToSaveWebcontent);
+
                             RemoveMacroFromFile(sTheFileToSaveWebcontent, sFileNameToSave);
 
                             // Check Diskusage with original filesize 
                             if (Application.Config.MeasureDiskUsage)
                             {
                                 // The usage check compares the stored size with the length of
-                                // sFileToSave, not the unpacked file.
-                                bReturn = bReturn && Application.DailyUsage.IsUsageAllowed(DornenoDailyUsage.UsageAction.Update, lDocFileLength, DornenoFSO.FileLength(sFileToSave));
+                                // the uploaded (or unpacked) file.
+                                bReturn = bReturn && Application.DailyUsage.IsUsageAllowed(DornenoDailyUsage.UsageAction.Update, lDocFileLength, DornenoFSO.FileLength(sTheFileToSaveWebcontent));
                             }
 
                             if (bReturn)
