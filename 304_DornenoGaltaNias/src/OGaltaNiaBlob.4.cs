@@ -923,6 +923,8 @@ namespace Dorneno.GaltaNias
 			bool m_bCorrectedItemProfileKey2 = false;
 			string sIndexContents = null;
 			string sFileName = LocalPath;
+			string sDbTempFile = null;
+			string sRtfTempFile = null;
 
 			#region Try...
 			try
@@ -944,6 +946,7 @@ namespace Dorneno.GaltaNias
 					// With database storage, the binary is written to a temp file with the same
 					// extension, because the filters read from disk.
 					sFileName = EvtaDorFile.GetTempFileName(Application.Config.TempPath, Path.GetExtension(sFileName));
+					sDbTempFile = sFileName;
 					if (this.DatabaseBlob.WriteDefaultToDisk(sFileName) == false)
 					{
 						Trace.WriteLine("Can't fetch binary for " + ItemKey, "ERROR");
@@ -964,6 +967,7 @@ namespace Dorneno.GaltaNias
 						bDeleteTempFile = true;
 						File.Copy(sFileName, sFileName + ".rtf", true);
 						sFileName += ".rtf";
+						sRtfTempFile = sFileName;
 					}
 
 					// Use the configured IFilter
@@ -1093,6 +1097,21 @@ namespace Dorneno.GaltaNias
 			{
 				Trace.WriteLine(exceptionObject);
 				IndexingResult = "Error raised for " + sFileName;
+			}
+			finally
+			{
+				foreach (string sTempFile in new string[] { sDbTempFile, sRtfTempFile })
+				{
+					try
+					{
+						if (!string.IsNullOrEmpty(sTempFile) && File.Exists(sTempFile))
+							File.Delete(sTempFile);
+					}
+					catch (System.Exception exceptionObject)
+					{
+						Trace.WriteLine(exceptionObject);
+					}
+				}
 			}
 			#endregion
 			// This returns whether the profile key was corrected, not whether indexing succeeded.
