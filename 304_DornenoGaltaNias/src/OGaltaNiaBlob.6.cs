@@ -286,8 +286,9 @@ namespace Dorneno.GaltaNias
             }
             catch (Exception exc)
             {
-                // Errors are only traced, and the finally block always clears the re-entry flag.
+                // Errors are traced and rethrown, and the finally block always clears the re-entry flag.
                 Trace.Write(exc);
+                throw;
             }
             finally
             {
