@@ -108,9 +108,8 @@ namespace Dorneno.GaltaNias
                 string sResult = string.Empty;
                 if (ItemDataRow != null)
                 {
-                    // Every part reports the parent blob's file name, not its own; PartFileName
-                    // holds the virtual per-part name.
-                    sResult = this.Parent.FileName;
+                    // Each part reports its own per-part name held in PartFileName.
+                    sResult = this.PartFileName;
                 }
                 return sResult;
             }
