@@ -36,9 +36,12 @@ namespace Dorneno.GaltaNias
             bool bRetVal = false;
             try
             {
-                // The result of base.NewItem is not checked, so this method returns true whenever
-                // no exception is thrown.
-                base.NewItem(sParentKey, sItemType);
+                // The result of base.NewItem is checked, so this method returns false when
+                // the base item was not created.
+                if (!base.NewItem(sParentKey, sItemType))
+                {
+                    return bRetVal;
+                }
 
                 // if MetaContainerPar is added as parameter create this relation, so that if the container is removed this will be removed as well.
                 if (this.MetaDataContainerItem != null)
