@@ -271,7 +271,9 @@ namespace Dorneno.GaltaNias {
 					// Audit trail : Delete of a contact disregard the audit trail.  Fix for DDWEB-464 and DDWEB-900
 					// preserving the transaction log when merging. We do not want to record the changes 
 					// to contact.
-					Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sKey, Application).DeleteItem();
+					if(sKey != this.ItemKey) {
+						Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sKey, Application).DeleteItem();
+					}
 				}
 
 				return true;
