@@ -1444,9 +1444,9 @@ namespace Dorneno.GaltaNias
                     {
                         diContainer = this;
                     }
-                    string sISParentCacheKey = diContainer.ItemKey + "_ALLPROFILESOFHIERARCHY";
                     if ( diContainer != null )
                     {
+                        string sISParentCacheKey = diContainer.ItemKey + "_ALLPROFILESOFHIERARCHY";
                         if ( this.Application.Cache.InMemoryCache[ sISParentCacheKey ] == null )
                         {
                             scProfileKeys.Add( Application.DataConn.SqlEncode( DornenoGlobal.ConvertNullAndTrim( diContainer.ItemDataRow[ DornenoDataSet.ColumnItemProfileKey2 ] ) ) );
@@ -1792,6 +1792,7 @@ namespace Dorneno.GaltaNias
                             {
                                 drNew[ i ] = drChildItemsMetaData.GetValue( drChildItemsMetaData.GetOrdinal( drChildItemsMetaData.GetName( i ) ) );
                             }
+                            drNew.EndEdit();
                         }
                     }
                 }
@@ -2527,9 +2528,8 @@ namespace Dorneno.GaltaNias
             bool bCopied = false;
             try
             {
-                // The nested result is ignored, so this reports success even when the copy failed.
-                this.CopyContainer( this.ParentItem );
-                bCopied = true;
+                // Reports the result of the copy next to the original.
+                bCopied = this.CopyContainer( this.ParentItem );
             }
             catch ( Exception ex )
             {
@@ -2846,6 +2846,7 @@ namespace Dorneno.GaltaNias
                     if ( this.DefaultAnswerBook.Length > 0 )
                     {
                         this.UnlinkItemByKey( m_sDefAnsBook, EvdaBex.DornenoRights.ContainerRelType.ContainerDefaultAnswer, false );
+                        m_sDefAnsBook = string.Empty;
                     }
                     if ( value != null && value.Length > 0 )
                     {
