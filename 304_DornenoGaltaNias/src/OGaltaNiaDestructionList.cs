@@ -857,6 +857,7 @@ namespace Dorneno.GaltaNias
             string sRecordStatus;
             bool bHomogenous = IsHomogenous(out sRecordStatus);
             onDestructionListProgressChange(93, sGeneratingDisposalMessage);
+            bool bCreated = true;
             try
             {
                 if (bHomogenous)
@@ -867,28 +868,28 @@ namespace Dorneno.GaltaNias
                     {
                         if (GenerateExcelDisposalList)
                         {
-                            CreateExcel(RetainListExcel, RETAIN_TITLE, null, null);
+                            bCreated = CreateExcel(RetainListExcel, RETAIN_TITLE, null, null);
                             onDestructionListProgressChange(95, sGeneratingDisposalMessage);
-                            CreateEmptyListExcelFile(DestructionListExcel, DISPOSAL_TITLE, DISPOSAL_EMPTY);
+                            bCreated = CreateEmptyListExcelFile(DestructionListExcel, DISPOSAL_TITLE, DISPOSAL_EMPTY) && bCreated;
                         }
                         else
                         {
-                            CreatePdf(RetainListPdf, RETAIN_TITLE, null, null);
+                            bCreated = CreatePdf(RetainListPdf, RETAIN_TITLE, null, null);
                             this.onDestructionListProgressChange(95, sGeneratingDisposalMessage);
-                            CreateEmptyListPdfFile(DestructionListPdf, DISPOSAL_TITLE, DISPOSAL_EMPTY);
+                            bCreated = CreateEmptyListPdfFile(DestructionListPdf, DISPOSAL_TITLE, DISPOSAL_EMPTY) && bCreated;
                         }
                     }
                     else
                     {
                         if (GenerateExcelDisposalList)
                         {
-                            CreateExcel(DestructionListExcel, DISPOSAL_TITLE, null, null);
+                            bCreated = CreateExcel(DestructionListExcel, DISPOSAL_TITLE, null, null);
                             onDestructionListProgressChange(95, sGeneratingDisposalMessage);
                             CreateEmptyListExcelFile(RetainListExcel, RETAIN_TITLE, RETAIN_EMPTY);
                         }
                         else
                         {
-                            CreatePdf(DestructionListPdf, DISPOSAL_TITLE, null, null);
+                            bCreated = CreatePdf(DestructionListPdf, DISPOSAL_TITLE, null, null);
                             onDestructionListProgressChange(95, sGeneratingDisposalMessage);
                             CreateEmptyListPdfFile(RetainListPdf, RETAIN_TITLE, RETAIN_EMPTY);
                         }
@@ -911,21 +912,21 @@ namespace Dorneno.GaltaNias
                         {
                             // The argument order is swapped for the other list: the first table
                             // marks rows to include and the second marks rows to exclude.
-                            CreateExcel(RetainListExcel, RETAIN_TITLE, dsKeys.Tables["RETAIN"], dsKeys.Tables["DISPOSE"]);
+                            bCreated = CreateExcel(RetainListExcel, RETAIN_TITLE, dsKeys.Tables["RETAIN"], dsKeys.Tables["DISPOSE"]);
                             onDestructionListProgressChange(93, sGeneratingDisposalMessage);
-                            CreateExcel(DestructionListExcel, DISPOSAL_TITLE, dsKeys.Tables["DISPOSE"], dsKeys.Tables["RETAIN"]);
+                            bCreated = CreateExcel(DestructionListExcel, DISPOSAL_TITLE, dsKeys.Tables["DISPOSE"], dsKeys.Tables["RETAIN"]) && bCreated;
                             onDestructionListProgressChange(95, sGeneratingDisposalMessage);
                         }
                         else
                         {
-                            CreatePdf(RetainListPdf, RETAIN_TITLE, dsKeys.Tables["RETAIN"], dsKeys.Tables["DISPOSE"]);
+                            bCreated = CreatePdf(RetainListPdf, RETAIN_TITLE, dsKeys.Tables["RETAIN"], dsKeys.Tables["DISPOSE"]);
                             onDestructionListProgressChange(93, sGeneratingDisposalMessage);
-                            CreatePdf(DestructionListPdf, DISPOSAL_TITLE, dsKeys.Tables["DISPOSE"], dsKeys.Tables["RETAIN"]);
+                            bCreated = CreatePdf(DestructionListPdf, DISPOSAL_TITLE, dsKeys.Tables["DISPOSE"], dsKeys.Tables["RETAIN"]) && bCreated;
                             onDestructionListProgressChange(95, sGeneratingDisposalMessage);
                         }
                     }
                 }
-                bResult = true;
+                bResult = bCreated;
             }
             catch (Exception ex)
             {
@@ -1788,12 +1789,12 @@ namespace Dorneno.GaltaNias
                 normfont.Size = float.Parse(fontSize);
                 if (fontBold)
                 {
-                    // SetStyle replaces the style, so when both flags are set only italic remains.
+                    // SetStyle replaces the style, so the italic call sets both flags when both are set.
                     normfont.SetStyle(Font.BOLD);
                 }
                 if (fontItalic)
                 {
-                    normfont.SetStyle(Font.ITALIC);
+                    normfont.SetStyle(fontBold ? Font.BOLDITALIC : Font.ITALIC);
                 }
             }
             catch (Exception ex)
@@ -2623,7 +2624,7 @@ namespace Dorneno.GaltaNias
                         if (iNewLevel <= iLevel)
                         {
                             // The item is loaded, but the loaded item is not kept here.
-                            GaltaNia.GetIGaltaNiaFromKey(DornenoGlobal.ConvertNullAndTrim(m_dtXml.Rows[iCurrent]["ITEM_KEY"]), Application, DornenoGlobal.ConvertNullAndTrim(m_dtXml.Rows[iCurrent]["ITEMTYPE_KEY"]));
+                            GaltaNia.GetIGaltaNiaFromKey(DornenoGlobal.ConvertNullAndTrim(m_dtXml.Rows[iCurrent]["ITEM_KEY"]), Application, DornenoGlobal.ConvertNullAndTrim(m_dtXml.Rows[iCurrent]["ITEMTYPE"]));
                         }
                     }
                     // Update the progress data while success or failure.
