@@ -246,7 +246,7 @@ namespace Dorneno.GaltaNias
 
         /// <summary>
         /// Resolved from the URL field of the parent folder, or of DisplayContext["ParentKey"] when
-        /// there is no parent. The result is cached per folder and user, an empty string included,
+        /// there is no parent. The result is cached per folder, item profile and user, an empty string included,
         /// so a rejected template is not looked up again until the cache is cleared.
         /// </summary>
         public override string DefaultTemplateKey
@@ -262,7 +262,7 @@ namespace Dorneno.GaltaNias
 
                     if (sFolderKey != null && sFolderKey.Length > 0)
                     {
-                        string sKey = "DefaultTemplate." + sFolderKey + "." + Application.User.UserName;
+                        string sKey = "DefaultTemplate." + sFolderKey + "." + ItemProfileKey + "." + Application.User.UserName;
 
                         // Check cache for DefaultTemplateKey
                         string sDefaultTemplateKey = (string)Application.Cache.InMemoryCache[sKey];
