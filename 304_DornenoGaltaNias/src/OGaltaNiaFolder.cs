@@ -154,6 +154,7 @@ namespace Dorneno.GaltaNias
 				else
 				{
           string sProcessed;
+          string sOriginalProcessed = ItemDataRow["PROCESSED", DataRowVersion.Original].ToString().TrimEnd().ToUpper();
           string sOriginalSequence = DornenoGlobal.ConvertNullAndTrim(this.ItemDataRow["IT_SEQUENCE", DataRowVersion.Original]);
           string sCurrentSequence = DornenoGlobal.ConvertNullAndTrim(this.ItemDataRow["IT_SEQUENCE"]);
 					bool bOriginalProcessed = DornenoGlobal.ConvertNullToBool(ItemDataRow["PROCESSED", System.Data.DataRowVersion.Original]);
@@ -229,7 +230,7 @@ namespace Dorneno.GaltaNias
 					{
 						InsertProtosTask("NEWFOLDER", ItemKey, "");
 						sProcessed = ItemDataRow["PROCESSED",DataRowVersion.Current].ToString().TrimEnd().ToUpper();
-						if(ItemDataRow["PROCESSED", DataRowVersion.Original].ToString().TrimEnd().ToUpper() != sProcessed)
+						if(sOriginalProcessed != sProcessed)
 						{
 							//De functie wordt wel / niet afgehandeld.
 							if ("1JY".IndexOf(sProcessed) > -1)
@@ -886,7 +887,7 @@ namespace Dorneno.GaltaNias
             {
               documentsToUpdate = new ArrayList();
               //Step 1: Determine which workflow/activity relations have linked documents that are still processed
-              sql = "SELECT PARENT_KEY AS ITEM_KEY FROM ITEMREL WHERE ITEMREL.PARENT_TYPE = 'DOCUMENT' AND ITEMREL.CHILD_TYPE = '" + (Application.Config.UseWorkflow ? "WORKFLOWINSTANCE" : "ACTIVITY") + "'";
+              sql = "SELECT DISTINCT PARENT_KEY AS ITEM_KEY FROM ITEMREL WHERE ITEMREL.PARENT_TYPE = 'DOCUMENT' AND ITEMREL.CHILD_TYPE = '" + (Application.Config.UseWorkflow ? "WORKFLOWINSTANCE" : "ACTIVITY") + "'";
               sql += " AND ITEMREL.RELTYPE_KEY = 'DOCUMENT" + (Application.Config.UseWorkflow ? "WF" : "ACT") + "' AND ITEMREL.ITEMREL_DELETED IS NULL ";
               if (linkedDocumentKeys.Length == 1)
               {
@@ -929,7 +930,7 @@ namespace Dorneno.GaltaNias
               if (documentsToUpdate.Count > 0)
               {
                 //Nu alle documenten die in meerdere activity/workflows voorkomen wegfilteren
-                sql = "SELECT ITEMREL.CHILD_KEY AS ITEM_KEY FROM ITEM, ITEMREL WHERE ITEM.ITEM_KEY = ITEMREL.PARENT_KEY AND ITEM.ITEM_DELETED IS NULL AND ITEMREL.ITEMREL_DELETED IS NULL ";
+                sql = "SELECT DISTINCT ITEMREL.CHILD_KEY AS ITEM_KEY FROM ITEM, ITEMREL WHERE ITEM.ITEM_KEY = ITEMREL.PARENT_KEY AND ITEM.ITEM_DELETED IS NULL AND ITEMREL.ITEMREL_DELETED IS NULL ";
                 sql += " AND ITEMREL.CHILD_TYPE = 'DOCUMENT' AND ITEMREL.PARENT_TYPE = 'FOLDER' AND ITEMREL.RELTYPE_KEY = 'FOLDERDOC1' AND ITEMREL.PARENT_KEY <> " + Application.DataConn.SqlEncode(ItemKey);
                 sql += " AND (ITEM.PROCESSED NOT IN ('J','Y','1') OR ITEM.PROCESSED IS NULL) ";
                 if (documentsToUpdate.Count == 1)
