@@ -82,16 +82,23 @@ namespace Dorneno.GaltaNias
 				{
 					string sTemplatePath = BuildTemplateFilePath();
 
-					// The old file is deleted before writing, so a failure in parsing or writing
-					// leaves no file.
+					// The new content is written to a temporary file first, so a failure in parsing
+					// or writing leaves the old file in place.
+					sContent = ParseHTMLContent(sContent, false);
+
+					string sTempPath = sTemplatePath + ".tmp";
+					if (DornenoFSO.FileExists(sTempPath))
+					{
+						DornenoFSO.DeleteFile(sTempPath);
+					}
+					DornenoFSO.WriteText(sTempPath, sContent);
+
 					if (DornenoFSO.FileExists(sTemplatePath))
 					{
 						DornenoFSO.DeleteFile(sTemplatePath);
 					}
 
-					sContent = ParseHTMLContent(sContent, false);
-
-					DornenoFSO.WriteText(sTemplatePath, sContent);
+					System.IO.File.Move(sTempPath, sTemplatePath);
 					// The same parsed HTML is also kept in the item's memo.
 					this.Memo = sContent;
 				}
@@ -318,8 +325,12 @@ namespace Dorneno.GaltaNias
 										{
 											iIndexOfItemKey = sImageUrl.LastIndexOf("&amp;F=");
 										}
+										if (iIndexOfItemKey < 0)
+										{
+											iIndexOfItemKey = sImageUrl.LastIndexOf("?F=");
+										}
 
-										sImageName = (sImageUrl.Substring(iIndexOfItemKey)).Split('=')[1].Split('&')[0];
+										sImageName = iIndexOfItemKey < 0 ? string.Empty : (sImageUrl.Substring(iIndexOfItemKey)).Split('=')[1].Split('&')[0];
 
 										//must be url encoded can't trust the app to pass the explicit filename.
 										//UrlEncode => Ascii => UrlDecode
