@@ -91,6 +91,7 @@ namespace Dorneno.GaltaNias
 			catch (Exception e)
 			{
 				Trace.WriteLine(e);
+				throw;
 			}
 		}
 
