@@ -94,11 +94,13 @@ namespace Dorneno.GaltaNias
                 if (m_AllNotes == null || bLoadExternalNotes != m_bPreviousEnableExternalNotes)
                 {
                     m_AllNotes = GetAllItemNotes(bLoadExternalNotes);
+                    // The handler is attached once to each newly built list. It sets
+                    // LocalItemNotesChanged, which also flushes m_AllNotes.
+                    if (m_AllNotes != null)
+                    {
+                        m_AllNotes.ListChanged += m_AllNotes_ListChanged;
+                    }
                 }
-
-                // This runs on every get, so one more handler is attached each time the property
-                // is read. Each one sets LocalItemNotesChanged, which also flushes m_AllNotes.
-                m_AllNotes.ListChanged += m_AllNotes_ListChanged;
                 return m_AllNotes;
             }
         }
