@@ -44,12 +44,12 @@ namespace Dorneno.GaltaNias
       get { Initialise(); return m_sBookKey; }
       // The default-values profile is built from the book's item profile, so it is dropped here
       // and rebuilt for the new book on next use.
-      set { m_sBookKey = value; m_dpDefaultValuesItemProfile = null; }
+      set { Initialise(); m_sBookKey = value; m_dpDefaultValuesItemProfile = null; }
     }
     public string WorkflowItemKey
     {
       get { Initialise(); return m_sWorkflowKey; }
-      set { m_sWorkflowKey = value; }
+      set { Initialise(); m_sWorkflowKey = value; }
     }
     public string[] LinkedAddressKeys
     {
@@ -136,8 +136,7 @@ namespace Dorneno.GaltaNias
     /// <returns>The physical document path</returns>
     public string GenerateQRSplitterPage()
     {
-      // Stays empty if building the path throws; if the generator returns false the path is still
-      // returned even though no file was created.
+      // An empty string is returned if building the path throws or the generator returns false.
       string sPath = string.Empty;
       try
       {
@@ -179,7 +178,7 @@ namespace Dorneno.GaltaNias
         Trace.Write(exc);
       }
 
-      return sPath;
+      return string.Empty;
     }
 
     #region Private Methods
@@ -267,10 +266,10 @@ namespace Dorneno.GaltaNias
         xdNewSplitterContent.AppendChild(xeDocsplit);
 
         XmlElement xeBook = xdNewSplitterContent.CreateElement("BKEY");
-        xeBook.InnerText = this.m_sBookKey;
+        xeBook.InnerText = this.BookItemKey;
         xeDocsplit.AppendChild(xeBook);
         XmlElement xeWorkflow = xdNewSplitterContent.CreateElement("WKEY");
-        xeWorkflow.InnerText = this.m_sWorkflowKey;
+        xeWorkflow.InnerText = this.WorkflowItemKey;
         xeDocsplit.AppendChild(xeWorkflow);
 
         XmlElement xeMetaData = xdNewSplitterContent.CreateElement("MDATA");
