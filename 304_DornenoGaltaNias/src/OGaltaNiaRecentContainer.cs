@@ -79,6 +79,7 @@ namespace Dorneno.GaltaNias
       catch (Exception ex)
       {
         Trace.WriteLine(ex);
+        ItemDataSet = new DataSet();
       }
     }
 
@@ -118,6 +119,9 @@ namespace Dorneno.GaltaNias
         catch (System.Exception exc)
         {
           Trace.WriteLine(exc);
+          List<IGaltaNiaRecentItem> partial = this.m_dicRecentItems;
+          this.m_dicRecentItems = null;
+          return partial;
         }
 
         return this.m_dicRecentItems;
