@@ -253,11 +253,12 @@ namespace Dorneno.GaltaNias
           {
             if (diSrcItemRelExt != null)
             {
-              // The result of CreateItemRelExtension is ignored, so fields are copied, and true
-              // returned, even if creating the extension failed.
-              CreateItemRelExtension(sItemRelKey);
-              this.CopyFieldsFromSource(diSrcItemRelExt);
-              bRes = true;
+              // Fields are copied, and true returned, only if creating the extension succeeded.
+              if (CreateItemRelExtension(sItemRelKey))
+              {
+                this.CopyFieldsFromSource(diSrcItemRelExt);
+                bRes = true;
+              }
             }
           }
         }
