@@ -178,7 +178,7 @@ namespace Dorneno.GaltaNias
 			bool bResaveJson = false;
 			// Only full layouts carry a template key and need TEXT1 stripped of characters that
 			// are not allowed in directory names.
-			if (RptObject.Layout.LayoutType == DornenoRptLayout.DornenoLayoutType.FullLayout)
+			if ((DornenoRptLayout.DornenoLayoutType)DornenoGlobal.ConvertNullToInt32(ItemDataRow["NUM2"]) == DornenoRptLayout.DornenoLayoutType.FullLayout)
 			{
 				ItemDataRow["TEXT1"] = DornenoGlobal.StripIlligalDirChars(DornenoGlobal.ConvertNullAndTrim(ItemDataRow["TEXT1"]));
 				// The comparison ignores case, so a template key that differs only in letter case
