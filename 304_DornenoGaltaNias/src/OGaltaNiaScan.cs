@@ -110,8 +110,8 @@ namespace Dorneno.GaltaNias
         // Check if there are scans that refer to the same tiff (due to problem in JUN2013/2 version)
         StringBuilder sbOverlaps = this.OverlappingScans(sDSCFileName, lStartPos, iLength);
         // A non-null result means at least one other SCAN item shares bytes of the same container,
-        // so removing the range would cut pages out from under those items; the item is left in
-        // place and false is returned.
+        // or that this could not be checked, so removing the range could cut pages out from under
+        // other items; the item is left in place and false is returned.
         if (sbOverlaps != null)
         {
           Trace.WriteLine(string.Format("Cannot destroy scan {0} in {1} with offset {2} because there are overlapping scans.\r\n", this.ItemKey, sFullDSCName, lStartPos) + sbOverlaps.ToString(), "WARNING");
@@ -150,16 +150,17 @@ namespace Dorneno.GaltaNias
     /// <returns></returns>
     private StringBuilder OverlappingScans(string sDSCFileName, long lStartPos, int iLength)
     {
-      // Null means no overlap was found or the query failed; a failed query is treated the same as
-      // no overlap.
+      // Null means no overlap was found; a failed query returns a non-null report, so the caller
+      // leaves the scan in place.
       StringBuilder retval = null;
 
       try
       {
         // The overlap test takes the half-open range [NUM1, NUM1+NUM2) of this scan; for offset
-        // 1000 and length 500 it matches other SCAN rows starting in 1000..1499 or ending in
-        // 1001..1499. This scan's own row is excluded by key.
-        string sql = string.Format("SELECT ITEM_KEY, NUM1, NUM2 FROM ITEM WHERE SUBJECT2={0} AND ITEMTYPE_KEY='SCAN' AND ((NUM1>={1} AND NUM1<{2}) OR ((NUM1+NUM2)>{1} AND (NUM1+NUM2)<{2})) AND ITEM_KEY<>{3}", this.Application.DataConn.SqlEncode(sDSCFileName), lStartPos, lStartPos + iLength, this.Application.DataConn.SqlEncode(this.ItemKey));
+        // 1000 and length 500 it matches other SCAN rows starting in 1000..1499, ending in
+        // 1001..1499, or starting before 1000 and ending at or after 1500. This scan's own row is
+        // excluded by key.
+        string sql = string.Format("SELECT ITEM_KEY, NUM1, NUM2 FROM ITEM WHERE SUBJECT2={0} AND ITEMTYPE_KEY='SCAN' AND ((NUM1>={1} AND NUM1<{2}) OR ((NUM1+NUM2)>{1} AND (NUM1+NUM2)<{2}) OR (NUM1<{1} AND (NUM1+NUM2)>={2})) AND ITEM_KEY<>{3}", this.Application.DataConn.SqlEncode(sDSCFileName), lStartPos, lStartPos + iLength, this.Application.DataConn.SqlEncode(this.ItemKey));
 
         using (DataSet ds = new DataSet())
         {
@@ -187,6 +188,7 @@ namespace Dorneno.GaltaNias
       catch (Exception e)
       {
         Trace.Write(e);
+        retval = new StringBuilder(string.Format("Overlap query for {0} in {1} did not complete: {2}\r\n", this.ItemKey, sDSCFileName, e.Message.TrimEnd()));
       }
       return retval;
     }
