@@ -63,6 +63,8 @@ namespace Dorneno.GaltaNias
 						" WHERE ITEM_KEY=" + Application.DataConn.SqlEncode(item.ItemKey));
 					sSelKey = item.ItemKey;
 				}
+				m_sSelectionType = "";
+				m_sSelRelType = "";
 				ItemKey = sSelKey;
 				return ItemKey;
 			}
@@ -75,11 +77,14 @@ namespace Dorneno.GaltaNias
 		 	bool bExists = Application.Item.ItemRelExists (ItemKey, sItemKey, "CONTAINER", SelectionType);
 
 			if (!bExists) {
-			// Events are switched off only for this link and switched back on afterwards; if
-			// LinkItemByKey throws, they stay off.
+			// Events are switched off only for this link and switched back on afterwards, also
+			// when LinkItemByKey throws.
 			m_bRaiseEvent = false;
+			try {
             LinkItemByKey(sItemKey, SelectionRelType, false, -1, false, SelectionType);
+			} finally {
 			m_bRaiseEvent = true;
+			}
             }
         }
 
