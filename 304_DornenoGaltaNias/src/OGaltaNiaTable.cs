@@ -619,6 +619,8 @@ namespace Dorneno.GaltaNias
 			}
 			// Find column TEXT containing the sTableName
 			int iLevel = GetLevel(sTableName);
+			if (iLevel < 0)
+				return;
 
 			UpdateSubItem("", iLevel);
 		}
@@ -1004,7 +1006,7 @@ namespace Dorneno.GaltaNias
 							string sFileNameBase = Path.GetFileNameWithoutExtension(sCacheFileName);
 							string sSeperatorFilename = "_";
 							int iLayoutType = DornenoGlobal.ConvertNullToInt32(diMainItem.ItemDataRow["NUM2"]);
-							sCacheFileName = sFileNameBase + sSeperatorFilename + iLayoutType + Path.GetExtension(sCacheFileName);
+							sCacheFileName = Path.Combine(Path.GetDirectoryName(sCacheFileName), sFileNameBase + sSeperatorFilename + iLayoutType + Path.GetExtension(sCacheFileName));
 						}
 					}
 
