@@ -37,6 +37,7 @@ namespace Dorneno.GaltaNias {
 				if (String.Compare(m_sBlockName, value, true)!=0) {
 					this.m_sBlockName = value;
 					this.ItemKey = string.Empty;	//both block name and item key must be set to debind from previous data
+					this.m_sBlockContent = string.Empty;
 				}
 			}
 		}
@@ -129,13 +130,11 @@ namespace Dorneno.GaltaNias {
 			bool blnExist = false;
 			string sSQL = string.Empty;
 			try {
-				// With no item key set the check is skipped and the name is reported as free.
-				if (this.ItemKey.Length > 0) {
-					sSQL = "SELECT COUNT(ITEM_KEY) AS TEMPLATE_BLOCK_COUNT FROM ITEM WHERE IT_PARENT_KEY = 'TEMPLATEBLOCKS' AND ITEMTYPE_KEY = 'TEMPLATEBLOCK' AND " + 
-						Application.DataConn.UpperWhenNeeded("MARK") + " = " + Application.DataConn.SqlEncode(sBlockName.ToUpper()) + " AND ITEM_KEY <> " + Application.DataConn.SqlEncode(this.ItemKey) + " AND ITEM_DELETED IS NULL ";
-					if (Convert.ToInt32(Application.DataConn.SqlFirstString(sSQL, Index.IDX_EXEC_INOBJECT_DATE)) > 0) {
-						blnExist = true;
-					}
+				// With no item key set every stored block with this name counts.
+				sSQL = "SELECT COUNT(ITEM_KEY) AS TEMPLATE_BLOCK_COUNT FROM ITEM WHERE IT_PARENT_KEY = 'TEMPLATEBLOCKS' AND ITEMTYPE_KEY = 'TEMPLATEBLOCK' AND " + 
+					Application.DataConn.UpperWhenNeeded("MARK") + " = " + Application.DataConn.SqlEncode(sBlockName.ToUpper()) + (this.ItemKey.Length > 0 ? " AND ITEM_KEY <> " + Application.DataConn.SqlEncode(this.ItemKey) : "") + " AND ITEM_DELETED IS NULL ";
+				if (Convert.ToInt32(Application.DataConn.SqlFirstString(sSQL, Index.IDX_EXEC_INOBJECT_DATE)) > 0) {
+					blnExist = true;
 				}
 			}
 			catch(Exception exc){
