@@ -1302,6 +1302,7 @@ namespace Dorneno.GaltaNias
 			catch (Exception oEx)
 			{
 				Trace.WriteLine(oEx);
+				throw;
 			}
 		}
 
@@ -1620,15 +1621,9 @@ namespace Dorneno.GaltaNias
                     foreach (string item in arCfLink)
                     {
                         string sLinkInst = "CHILD_KEY = " + Application.DataConn.SqlEncode(item);
-                        if (arItemKeys != null)
+                        if (arItemKeys == null || Array.IndexOf(arItemKeys, item) < 0)
                         {
-                            for (int i = 0; i < arItemKeys.Length; i++)
-                            {
-                                if (string.Compare(item, arItemKeys[i]) != 0)
-                                {
-                                    oGaltaNia.LinkItemByKey(item, REL_CFUSRINFO, bLink, TYPE_CUSTOMFUNCTION);
-                                }
-                            }
+                            oGaltaNia.LinkItemByKey(item, REL_CFUSRINFO, bLink, TYPE_CUSTOMFUNCTION);
                         }
                     }
                     bResult = true;
