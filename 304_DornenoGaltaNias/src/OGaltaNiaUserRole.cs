@@ -102,8 +102,8 @@ namespace Dorneno.GaltaNias
 
         /// <summary>
         /// A role may be deleted only when it is not locked and neither its active nor its inactive
-        /// action book holds pending workflow items. Errors are logged and the default result of
-        /// true is kept.
+        /// action book holds pending workflow items. Errors are logged and the result is then
+        /// false.
         /// </summary>
         public bool DeleteValidation()
         {
@@ -136,6 +136,7 @@ namespace Dorneno.GaltaNias
             catch (System.Exception ex)
             {
                 Trace.WriteLine(ex);
+                retVal = false;
             }
             return retVal;
         }
@@ -203,12 +204,13 @@ namespace Dorneno.GaltaNias
 
                 
                 // Runs even when SUBJECT1 is unchanged. Exceptions from the renaming or the commit
-                // are logged and swallowed.
+                // are logged and rethrown.
                 base.Commit();
             }
             catch (Exception ex)
             {
                 Trace.Write(ex);
+                throw;
             }
         }
     }
