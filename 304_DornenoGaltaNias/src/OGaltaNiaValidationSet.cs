@@ -134,9 +134,9 @@ namespace Dorneno.GaltaNias {
                     OGaltaNiaRule diRule = null;
                     xw.WriteStartElement("rulelist");
                     xw.WriteAttributeString("itemkey", this.ItemKey);
-                    // The values are XML-encoded here, and the writer escapes attributes again.
-                    xw.WriteAttributeString("name", DornenoGlobal.XmlEncode(this.Name));
-                    xw.WriteAttributeString("description", DornenoGlobal.XmlEncode(this.Description));
+                    // The writer escapes the attribute values.
+                    xw.WriteAttributeString("name", this.Name);
+                    xw.WriteAttributeString("description", this.Description);
                     foreach (object item in this.Rules) {
                         diRule = (OGaltaNiaRule)item;
                         // A deleted set's rules are marked AllowDeleted before Exists is checked,
