@@ -214,7 +214,7 @@ namespace Dorneno.GaltaNias
                 if (sRelType != null && sRelType.Length > 0)
                 {
                     // If sRelType contains | symbols, it's a list of string that needs to be transformed into a    reltype IN ('x', 'y', 'z')      expression
-                    if (sRelType.IndexOf('|') > 0)
+                    if (sRelType.IndexOf('|') >= 0)
                     {
                         sRelType = sRelType.Trim(new char[] { '|' });
 
@@ -362,7 +362,7 @@ namespace Dorneno.GaltaNias
                         // The default archived condition is skipped when the caller's filter
                         // already mentions ARCHIVED, so the two conditions do not contradict each
                         // other.
-                        if (!oParameters.ItemFilterCondition.Contains("ARCHIVED"))
+                        if (oParameters.ItemFilterCondition == null || !oParameters.ItemFilterCondition.Contains("ARCHIVED"))
                         {
                             sSql += Application.Item.ItemArchivedCond(sRelItemType, "I");
                         }
@@ -776,7 +776,7 @@ namespace Dorneno.GaltaNias
                             {
                                 // The second argument fills IsExclusiveChild's relation-type
                                 // parameter.
-                                isExclusiveChild = this.IsExclusiveChild(key, sChildType);
+                                isExclusiveChild = this.IsExclusiveChild(key, sRelType);
                             }
 
                             if (isExclusiveChild)
