@@ -151,7 +151,7 @@ namespace Dorneno.GaltaNias
 				}
 
 				//processing
-				if ( sParentNodeKey.Length > 0 )
+				if ( sParentNodeKey.Length > 0 && string.Compare( sParentNodeKey, sAdminNodeKey ) != 0 )
 				{
 					// Adjustment runs only when the parent is not already allowed; once the parent
 					// is open, later grants under it leave siblings untouched.
@@ -371,6 +371,18 @@ namespace Dorneno.GaltaNias
             catch (Exception ex)
             {
                 System.Diagnostics.Trace.WriteLine(ex);
+                try
+                {
+                    // Drop the cached value so the next read goes to the database
+                    if (this.Application.Cache.InMemoryCache.Contains(sAdminLevelKey + "_" + sAdminNodeKey))
+                    {
+                        this.Application.Cache.InMemoryCache.Remove(sAdminLevelKey + "_" + sAdminNodeKey);
+                    }
+                }
+                catch (Exception exCache)
+                {
+                    System.Diagnostics.Trace.WriteLine(exCache);
+                }
             }
         }
 
