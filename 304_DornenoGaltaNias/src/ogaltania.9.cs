@@ -377,6 +377,7 @@ namespace Dorneno.GaltaNias
           ", " + Application.DataConn.SqlEncode(ItemKey) +
           ", " + Application.DataConn.DateToSql(DateTime.Now, true) +
           ", " + Application.DataConn.SqlEncode(sEnAuditType) + ")";
+        Application.DataConn.SqlFirstString(sSQL);
       }
     }
 
@@ -491,13 +492,13 @@ namespace Dorneno.GaltaNias
                     if (sPrevDate2.Length == 0 | bPreviewFabNeeded | bDatumChanged | bSkipDirectMove)
                     {
                       if (string.Compare(oField.Field, "DATE2", true) == 0)
-                        bHasChanged = CalculatePlannedLegalEndDate(bNeedsPreviewFab, -1);
+                        bHasChanged |= CalculatePlannedLegalEndDate(bNeedsPreviewFab, -1);
                     }
                     // Service end date
                     if (sPrevDate1.Length == 0 | bDatumChanged | bSkipDirectMove | bPreviewFabNeeded)
                     {
                       if (string.Compare(oField.Field, "DATE1", true) == 0)
-                        bHasChanged = CalculatePlannedServiceEndDate(bNeedsPreviewFab, -1);
+                        bHasChanged |= CalculatePlannedServiceEndDate(bNeedsPreviewFab, -1);
                     }
                     // Handled date
                     if (string.Compare(oField.Field, "DATE5", true) == 0)
