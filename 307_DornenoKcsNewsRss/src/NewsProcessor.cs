@@ -65,7 +65,11 @@ namespace Dorneno.Kcs.News.Rss
                 request.Method = "GET";
                 request.Timeout = 60 * 1000; // 1 minute.   
                 System.Xml.Linq.XDocument xDoc = new System.Xml.Linq.XDocument();
-                xDoc = System.Xml.Linq.XDocument.Load(request.GetResponse().GetResponseStream());
+                using (WebResponse response = request.GetResponse())
+                using (System.IO.Stream responseStream = response.GetResponseStream())
+                {
+                    xDoc = System.Xml.Linq.XDocument.Load(responseStream);
+                }
                 List<System.Xml.Linq.XElement> items = null;
                 // Matches "item" elements at any depth, but only those without an XML namespace.
                 // Title and query are both upper-cased invariantly, so "Storm" finds "STORMY
