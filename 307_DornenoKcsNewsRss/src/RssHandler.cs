@@ -43,7 +43,11 @@ namespace Dorneno.Kcs.News.Rss
                 request.Method = "GET";
                 request.Timeout = 60 * 1000; // 1 minute.   
                 XmlDocument doc = new XmlDocument();
-                doc.Load(request.GetResponse().GetResponseStream());
+                using (WebResponse response = request.GetResponse())
+                using (System.IO.Stream stream = response.GetResponseStream())
+                {
+                    doc.Load(stream);
+                }
                 // The channel is read before any item, so a feed lacking rss/channel throws here
                 // and GetNews returns an empty list. The path expects an rss root with no
                 // namespace.
