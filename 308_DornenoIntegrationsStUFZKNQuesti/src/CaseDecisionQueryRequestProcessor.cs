@@ -58,7 +58,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandler
             filter.Filters = new System.Collections.Specialized.NameValueCollection();
 
             // The case number filter is added only when an identifier is present; the answer
-            // builder below reads this identifier again without checking it.
+            // builder below reads this identifier again, and leaves it empty when absent.
             if (ZAKLV01Request.gelijk != null && ZAKLV01Request.gelijk.identificatie != null && !string.IsNullOrWhiteSpace(ZAKLV01Request.gelijk.identificatie.Value))
             {
                 filter.Filters.Add("CaseNumber", ZAKLV01Request.gelijk.identificatie.Value);
@@ -133,8 +133,8 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandler
                 ZAKLA01.antwoord[0].entiteittype = "ZAK";
                 ZAKLA01.antwoord[0].identificatie = new Dorneno.Integrations.StUF.ZKN.v0310.ZaakIdentificatiee();
                 // Echoes the requested case number rather than a value from the decisions, and
-                // throws if the request carried no identifier while decisions were still found.
-                ZAKLA01.antwoord[0].identificatie.Value = zaklv01Request.gelijk.identificatie.Value;
+                // leaves it empty if the request carried no identifier while decisions were still found.
+                ZAKLA01.antwoord[0].identificatie.Value = (zaklv01Request.gelijk != null && zaklv01Request.gelijk.identificatie != null) ? zaklv01Request.gelijk.identificatie.Value : null;
                 // Counts decisions rather than answer entries, so three decisions on one case give
                 // "3" with one antwoord element.
                 ZAKLA01.parameters.aantalVoorkomens = decisions.Count.ToString();
@@ -184,8 +184,8 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandler
                 bslLa01.antwoord = new Dorneno.Integrations.StUF.ZDS.v0120.GeefBesluitdetailsBSLLa01Antwoord();
                 
                 var application = bslLV01Request.stuurgegevens.zender.applicatie;
-                // Here the vendor is read when the decision has a linked case, so an application
-                // code with no configured vendor throws at that point.
+                // Here the vendor is read when the decision has a linked case; with no configured
+                // vendor the case ExternalId is used.
                 Vendor system = ConfigurationSettingManager.GetVendorByApplication(application);
 
                 bslLa01.antwoord.@object = ToStUFEntity<Dorneno.Integrations.StUF.ZDS.v0120.GeefBesluitdetailsBSLantwoord>(decision, system, true);
@@ -330,7 +330,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandler
                 StUFDecision.isUitkomstVan.gerelateerde.identificatie = new Dorneno.Integrations.StUF.ZKN.v0310.ZaakIdentificatiee();
                 // This vendor setting picks which case key the receiving system knows: UniqueId
                 // when it is set, otherwise ExternalId.
-                if (system.UseMarkAsCaseId)
+                if (system != null && system.UseMarkAsCaseId)
                 {
                     StUFDecision.isUitkomstVan.gerelateerde.identificatie.Value = decision.LinkedCase.UniqueId;
                 }
