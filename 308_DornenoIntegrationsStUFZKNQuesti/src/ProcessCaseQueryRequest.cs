@@ -28,11 +28,14 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandler
 
     /// <summary>
     /// Handles a case query using static Request, DbUtility and ConfigurationSettingManager
-    /// properties, so concurrent calls on different threads share and overwrite the same request.
+    /// properties; the Request is held per thread, so concurrent calls on different threads each keep their own request.
     /// </summary>
     public static class ProcessCaseQueryRequest
     {
         private static readonly ILog logger = LogManager.GetLogger(typeof(ProcessCaseQueryRequest));
+
+        [ThreadStatic]
+        private static ZAKLV01Request request;
 
         /// <summary>
         /// Gets or sets the Request.
@@ -40,7 +43,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandler
         /// <value>
         /// The Request.
         /// </value>
-        public static ZAKLV01Request Request { get; set; }
+        public static ZAKLV01Request Request { get { return request; } set { request = value; } }
 
         /// <summary>
         /// Gets or sets the database utility.
