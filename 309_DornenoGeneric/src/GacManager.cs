@@ -5,19 +5,19 @@ using System.Security.Permissions;
 namespace Dorneno.Generic
 {
 	/// <summary>
-	/// Thin wrapper over the Fusion assembly cache. The HRESULTs from FusionInstall are not passed
-	/// on, so these methods return normally whatever the outcome.
+	/// Thin wrapper over the Fusion assembly cache. Failure HRESULTs from FusionInstall are raised
+	/// as exceptions; other outcomes return normally.
 	/// </summary>
 	public class GacManager
 	{
 		public void RegisterInGac(string sPath)
 		{
-			FusionInstall.AddAssemblyToCache(sPath);
+			Marshal.ThrowExceptionForHR(FusionInstall.AddAssemblyToCache(sPath));
 		}
 
 		public void UnRegisterFromGac(string sDllname)
 		{
-			FusionInstall.RemoveAssemblyFromCache(sDllname);
+			Marshal.ThrowExceptionForHR(FusionInstall.RemoveAssemblyFromCache(sDllname));
 		}
 
 		public class FusionInstall
