@@ -117,12 +117,14 @@ namespace Dorneno.Generic
 		/// </summary>
 		public void ResetIIS()
 		{
-			Process p = new Process();
-			p.StartInfo = new ProcessStartInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.System), "iisreset.exe"));
-			p.StartInfo.UseShellExecute = false;
-			p.StartInfo.CreateNoWindow = true;
-			p.Start();
-			p.WaitForExit();
+			using (Process p = new Process())
+			{
+				p.StartInfo = new ProcessStartInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.System), "iisreset.exe"));
+				p.StartInfo.UseShellExecute = false;
+				p.StartInfo.CreateNoWindow = true;
+				p.Start();
+				p.WaitForExit();
+			}
 		}
 
 		/// <summary>
@@ -595,14 +597,18 @@ namespace Dorneno.Generic
 					// expects.
 					string cmdline = "-nologo -c -m " + QuoteArgument(sApp);
 
-					Process p = new Process();
-					p.StartInfo = new ProcessStartInfo(sDotNetPath, cmdline);
-					p.StartInfo.UseShellExecute = false;
-					p.StartInfo.RedirectStandardOutput = true;
-					p.StartInfo.RedirectStandardError = true;
-					p.StartInfo.CreateNoWindow = true;
-					p.Start();
-					p.WaitForExit();
+					using (Process p = new Process())
+					{
+						p.StartInfo = new ProcessStartInfo(sDotNetPath, cmdline);
+						p.StartInfo.UseShellExecute = false;
+						p.StartInfo.RedirectStandardOutput = true;
+						p.StartInfo.RedirectStandardError = true;
+						p.StartInfo.CreateNoWindow = true;
+						p.Start();
+						p.BeginOutputReadLine();
+						p.BeginErrorReadLine();
+						p.WaitForExit();
+					}
 					bRetVal = true;
 				}
 			}
@@ -764,14 +770,18 @@ namespace Dorneno.Generic
 			if (sLocation.Length == 0) return;
 			try
 			{
-				Process p = new Process();
-				p.StartInfo = new ProcessStartInfo(Path.Combine(sLocation, "aspnet_regiis.exe"), "-s " + QuoteArgument("W3SVC/" + sSite + "/Root/" + nameDirectory));
-				p.StartInfo.UseShellExecute = false;
-				p.StartInfo.RedirectStandardOutput = true;
-				p.StartInfo.RedirectStandardError = true;
-				p.StartInfo.CreateNoWindow = true;
-				p.Start();
-				p.WaitForExit();
+				using (Process p = new Process())
+				{
+					p.StartInfo = new ProcessStartInfo(Path.Combine(sLocation, "aspnet_regiis.exe"), "-s " + QuoteArgument("W3SVC/" + sSite + "/Root/" + nameDirectory));
+					p.StartInfo.UseShellExecute = false;
+					p.StartInfo.RedirectStandardOutput = true;
+					p.StartInfo.RedirectStandardError = true;
+					p.StartInfo.CreateNoWindow = true;
+					p.Start();
+					p.BeginOutputReadLine();
+					p.BeginErrorReadLine();
+					p.WaitForExit();
+				}
 			} 
 			catch(Exception ex)
 			{
@@ -790,6 +800,7 @@ namespace Dorneno.Generic
 			string sVer1141 = "1.1.4322";
 			string sVer20 = "2.0.50727";
 			string sVer40 = "4.0.30319";
+			if (String.IsNullOrEmpty(sVersion)) return;
 			try
 			{
 				for (int i = 0; i < deSite.Properties["ScriptMaps"].Count; i++)
