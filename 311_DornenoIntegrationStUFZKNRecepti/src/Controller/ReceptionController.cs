@@ -133,7 +133,15 @@ namespace Dorneno.Integration.StUFZKN.ReceptionService.Controller
             // charset that StringContent set is kept.
             messageContent.Headers.ContentType.MediaType = "text/xml";
             Logger.Debug("Sending request to ReceptionService...");
-            var response = await httpClient.PostAsync(url, messageContent);
+            HttpResponseMessage response;
+            try
+            {
+                response = await httpClient.PostAsync(url, messageContent);
+            }
+            finally
+            {
+                httpClient.Dispose();
+            }
             Logger.Debug("Response received.");
 
             return response;
@@ -240,9 +248,9 @@ namespace Dorneno.Integration.StUFZKN.ReceptionService.Controller
 
         public override System.IO.Stream GetStream(HttpContent parent, HttpContentHeaders headers)
         {
-            // GetValues throws when the header is absent, so a part without Content-ID causes the
-            // request to fail.
-            var contentId = headers?.GetValues("Content-ID")?.FirstOrDefault();
+            // A part without a Content-ID header gets a null content id.
+            IEnumerable<string> contentIds = null;
+            var contentId = headers != null && headers.TryGetValues("Content-ID", out contentIds) ? contentIds.FirstOrDefault() : null;
 
             Logger.DebugFormat("Reading multipart content. ContentId={0} ContentType={1}", contentId, headers.ContentType);
             System.IO.Stream resultStream;
