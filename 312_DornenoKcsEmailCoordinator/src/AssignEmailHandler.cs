@@ -71,7 +71,7 @@ namespace Dorneno.Kcs.Email.Coordinator
 
         /// <summary>
         /// If a relationship exists, only its first match is given the new user and the result is
-        /// Success. A new relationship is saved with the result Failure, and empty ids also return
+        /// Success. A new relationship is saved with the result Success, and empty ids return
         /// Failure.
         /// </summary>
         private ActionResult AssignEmail(AssignEmailRequest message)
@@ -97,6 +97,7 @@ namespace Dorneno.Kcs.Email.Coordinator
                         EmailUniqueId = message.EmailUniqueId
                     };
                     iManager.Save(userMailRelationship);
+                    return ActionResult.Success;
                 }
             }
 
