@@ -46,6 +46,7 @@ namespace Dorneno.Kcs.Email.Coordinator
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
         }
     }
