@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Email.Messages;
 using Dorneno.Kcs.SupportClasses.AllHandlers;
@@ -64,9 +65,10 @@ namespace Dorneno.Kcs.Email.Coordinator
                 if (addressList != null)
                 {
                     AddEmailBasketAddressHandler emailBasketAddressHandler = new AddEmailBasketAddressHandler(_bus);
-                    // Handle is not awaited. Errors it raises after its first await do not reach
-                    // the catch below.
-                    emailBasketAddressHandler.Handle(new AddEmailBasketAddressRequest { EmailAddressList = addressList.ToList() });
+                    // Handle is not awaited. Errors it raises after its first await are logged
+                    // by the continuation, not the catch below.
+                    emailBasketAddressHandler.Handle(new AddEmailBasketAddressRequest { EmailAddressList = addressList.ToList() })
+                        .ContinueWith(t => _logger.Error(t.Exception), TaskContinuationOptions.OnlyOnFaulted);
                 }
             }
             catch (Exception ex)
