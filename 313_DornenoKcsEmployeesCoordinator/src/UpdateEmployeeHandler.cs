@@ -65,6 +65,7 @@ namespace Dorneno.Kcs.Employees.Coordinator
         {
             // Only ExtraInfo, Note, WorkingHours and SkillsJson are copied; every other field of
             // the stored employee is left as it is.
+            bool updated = false;
             using (var persistence = PersistenceManager.CachePersistenceManager())
             {
                 if (requestMessage.EmployeeDto != null && !string.IsNullOrEmpty(requestMessage.EmployeeDto.Id))
@@ -77,14 +78,14 @@ namespace Dorneno.Kcs.Employees.Coordinator
                         employee.WorkingHours = requestMessage.EmployeeDto.WorkingHours;
                         employee.SkillsJson = requestMessage.EmployeeDto.SkillsJson;
                         persistence.Save(employee);
+                        updated = true;
                     }
                 }
             }
-            // SUCCESS is sent even when the DTO is null, has no Id or matches no employee, since
-            // nothing is saved in those cases yet no error is raised. It also runs after the
-            // persistence scope closes, so it reports the result only once that scope has been
-            // disposed.
-            SendUpdateEmployeeResponse(requestMessage.EmployeeDto, ActionResult.SUCCESS, requestMessage).Wait();
+            // SUCCESS is sent only when an employee was saved, FAILURE when the DTO is null, has no
+            // Id or matches no employee. It also runs after the persistence scope closes, so it
+            // reports the result only once that scope has been disposed.
+            SendUpdateEmployeeResponse(requestMessage.EmployeeDto, updated ? ActionResult.SUCCESS : ActionResult.FAILURE, requestMessage).Wait();
         }
         private Employee GetEmployeeById(string employeeId, IPersistenceManager persistenceManager)
         {
