@@ -122,7 +122,7 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
                                 if (RequestMessage.ChangeType == SendCaseNotificationTypeDto.ChangedDocument)
                                 {
                                     logger.DebugFormat("It's document request for {0}. Making document id as processed.", CMDVendor.Id.ToString());
-                                    DbUtility.SetDocumentProcessStatus(RequestMessage.NewDocument.UniqueId, CMDVendor.Id.ToString());
+                                    DbUtility.SetDocumentProcessStatus(RequestMessage.NewDocument.ExternalId, CMDVendor.Id.ToString());
                                 }
                             }
                             else
@@ -467,9 +467,9 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
             // in SendNotificationRequest, so both must stay in the same form.
             if (!DbUtility.GetDocumentProcessStatus(externalId, vendor.Id.ToString()))
             {
-                // Only DeleteDocument is dropped here; a DeleteFile for an unrecorded item falls
-                // through and is sent as NewFile or NewDocument.
-                if (notificationType == SendCaseNotificationTypeDto.DeleteDocument)
+                // A DeleteDocument or DeleteFile for an unrecorded item is dropped here; other
+                // types are sent as NewFile or NewDocument.
+                if (notificationType == SendCaseNotificationTypeDto.DeleteDocument || notificationType == SendCaseNotificationTypeDto.DeleteFile)
                 {
                     logger.DebugFormat("New Notification not send previously for Vendor={0}. Ignoring Delete notification", vendor.Id.ToString());
                     return;
