@@ -34,6 +34,7 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
         /// </value>
         public IBus Bus { get; set; }
         private IDBUtility dbUtility;
+        private bool documentLockTaken;
         /// <summary>
         /// Gets or sets the database utility.
         /// </summary>
@@ -97,6 +98,7 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
                     try
                     {
                         RequestMessage = message;
+                        documentLockTaken = false;
                         logger.DebugFormat("SendDocumentNotificationType is {0}", RequestMessage.ChangeType);
 
                         // File link, file property and file parent changes are looked up by
@@ -129,10 +131,11 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
                         logger.Error(ex, ex);
                         // A failure can leave the lock from SendDoumentNotification in place,
                         // which would silently skip later notifications for this id. Releasing it
-                        // here prevents that. The lock is only released when an id is present.
-                        if (!string.IsNullOrEmpty(RequestMessage.NewDocument.UniqueId))
+                        // here prevents that. The lock is only released when this handler took it.
+                        if (documentLockTaken && !string.IsNullOrEmpty(RequestMessage.NewDocument.UniqueId))
                         {
                             DbUtility.RemoveDocumentLock(RequestMessage.NewDocument.UniqueId);
+                            documentLockTaken = false;
                         }
                     }
                     logger.Debug("Handle(SendFinalDocumentNotificationRequest): Ends");
@@ -235,6 +238,7 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
             if (!DbUtility.GetDocumentLock(filterValue))
             {
                 DbUtility.SetDocumentLock(filterValue);
+                documentLockTaken = true;
                 FilterDto filterDto = new FilterDto();
                 filterDto.Filters = new System.Collections.Specialized.NameValueCollection();
                 filterDto.Filters.Add(filterType, filterValue);
@@ -245,6 +249,7 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
                 System.Collections.Generic.List<DocumentDto> documents = new ConnectRepository(ConfigurationSettingManager).DocumentQueryRequest(filterDto, documentQueryOption);
                 SendNotification(documents);
                 DbUtility.RemoveDocumentLock(filterValue);
+                documentLockTaken = false;
             }
 
             logger.Debug("SendDoumentNotification:End");
