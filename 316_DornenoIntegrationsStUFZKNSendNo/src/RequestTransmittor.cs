@@ -148,9 +148,9 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
         private bool SendRequestForWebPortal()
         {
             logger.Debug("SendRequestForWebPortal: Start");
-            // CaseType is dereferenced here without a null check. The back-office and
-            // message-distribution paths check it first.
-            string confidentiality = NewCase.CaseType.Confidentiality;
+            // A missing CaseType gives no confidentiality level, so no web portal is notified.
+            // The back-office and message-distribution paths check it first.
+            string confidentiality = NewCase.CaseType?.Confidentiality;
             bool shouldUpdate = false;
             logger.DebugFormat("CaseType Confidentiality value is {0}", confidentiality);
             bool isRequestsSent = false;
