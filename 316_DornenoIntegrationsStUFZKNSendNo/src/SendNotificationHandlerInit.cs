@@ -26,6 +26,8 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
     public class SendNotificationHandlerInit : IHandleMessages<SendCaseNotificationRequest>, IHandleMessages<SendDocumentNotificationRequest>
     {
         private static readonly ILog logger = LogManager.GetLogger(typeof(SendNotificationHandlerInit));
+        private static readonly object eventLock = new object();
+        private static readonly object filesLock = new object();
         /// <summary>
         /// Initializes a new instance of the <see cref="SendNotificationHandlerInit"/> class.
         /// </summary>
@@ -135,7 +137,10 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
             {
                 // For cases the change type is part of the key, so different change types on one
                 // case each get their own timer and event row.
-                SetTimer(message.NewCase.ExternalId, message.ChangeType.ToString(), "Case", serliazedMessage);
+                lock (eventLock)
+                {
+                    SetTimer(message.NewCase.ExternalId, message.ChangeType.ToString(), "Case", serliazedMessage);
+                }
             }
             else
             {
@@ -191,8 +196,11 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
                 {
                     // The stored event is always overwritten, so when the timer fires it sends the
                     // most recent message. This is what merges a burst.
-                    DbUtility.SetEventDetails(message.NewDocument.UniqueId, message.ChangeType.ToString(), itemType, serliazedMessage);
-                    SetDocumentTimer(message.NewDocument.UniqueId, message.DocumentKey, itemType);
+                    lock (eventLock)
+                    {
+                        DbUtility.SetEventDetails(message.NewDocument.UniqueId, message.ChangeType.ToString(), itemType, serliazedMessage);
+                        SetDocumentTimer(message.NewDocument.UniqueId, message.DocumentKey, itemType);
+                    }
 
                 }
 
@@ -275,9 +283,12 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
                 {
                     // Each pending file id is recorded under its DocumentKey. A document
                     // notification arriving meanwhile can then exclude those files.
-                    var files = Cache.GetCache<System.Collections.Generic.List<string>>(documentKey) ?? new System.Collections.Generic.List<string>();
-                    files.Add(sendNotificationTimer.Identifier);
-                    Cache.SetCache<System.Collections.Generic.List<string>>(documentKey, files);
+                    lock (filesLock)
+                    {
+                        var files = Cache.GetCache<System.Collections.Generic.List<string>>(documentKey) ?? new System.Collections.Generic.List<string>();
+                        files.Add(sendNotificationTimer.Identifier);
+                        Cache.SetCache<System.Collections.Generic.List<string>>(documentKey, files);
+                    }
                 }
 
                 sendNotificationTimer.Enabled = true;
@@ -299,7 +310,15 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
                 timerObject.Enabled = false;
                 // The latest stored event is loaded, not the message that started the timer, so
                 // the final send reflects the whole burst.
-                var eventDetails = DbUtility.GetEventDetails(timerObject.Identifier, timerObject.ItemType, timerObject.ChangeType);
+                Event eventDetails;
+                lock (eventLock)
+                {
+                    eventDetails = DbUtility.GetEventDetails(timerObject.Identifier, timerObject.ItemType, timerObject.ChangeType);
+                    // The cache key and event row are cleared before sending, so a change arriving
+                    // during the send starts a new timer instead of being lost.
+                    Cache.RemoveCache<string>(timerObject.Identifier + timerObject.ItemType + timerObject.ChangeType);
+                    DbUtility.DeleteEventDetails(timerObject.Identifier, eventDetails.ItemType, timerObject.ChangeType);
+                }
                 SendCaseNotificationRequest caseNotificationRequest = Serializer.Deserialize<SendCaseNotificationRequest>(eventDetails.Message);
                 if (caseNotificationRequest != null)
                 {
@@ -312,10 +331,6 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
                     // later event may have replaced the original type.
                     sendFinalCaseNotificationRequest.ChangeType = (SendCaseNotificationTypeDto)Enum.Parse(typeof(SendCaseNotificationTypeDto), eventDetails.EventType, true);
                     
-                    // The cache key and event row are cleared before sending, so a change arriving
-                    // during the send starts a new timer instead of being lost.
-                    Cache.RemoveCache<string>(timerObject.Identifier + timerObject.ItemType + timerObject.ChangeType);
-                    DbUtility.DeleteEventDetails(timerObject.Identifier, eventDetails.ItemType, timerObject.ChangeType);
                     logger.DebugFormat("Sending request to case notification handler");
                     HandleSendNotification objHandleSendNotification = new HandleSendNotification();
                     // Runs synchronously on the timer thread, and the lock is held until sending
@@ -336,7 +351,15 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
             {
                 logger.DebugFormat("The Timer elapsed event for Identifier {0} was raised at {1}", timerObject.Identifier, e.SignalTime);
                 timerObject.Enabled = false;
-                var eventDetails = DbUtility.GetEventDetails(timerObject.Identifier, timerObject.ItemType, "");
+                Event eventDetails;
+                lock (eventLock)
+                {
+                    eventDetails = DbUtility.GetEventDetails(timerObject.Identifier, timerObject.ItemType, "");
+                    // The cache key and event row are cleared together, before the file list is
+                    // updated.
+                    Cache.RemoveCache<string>(timerObject.Identifier + timerObject.ItemType);
+                    DbUtility.DeleteEventDetails(timerObject.Identifier, eventDetails.ItemType, "");
+                }
                 SendDocumentNotificationRequest docNotificationRequest = Serializer.Deserialize<SendDocumentNotificationRequest>(eventDetails.Message);
                 if (docNotificationRequest != null)
                 {
@@ -346,18 +369,20 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
                     sendFinalDocumentNotificationRequest.OldDocument = docNotificationRequest.OldDocument;
                     sendFinalDocumentNotificationRequest.InitiatedBy = docNotificationRequest.InitiatedBy;
                     sendFinalDocumentNotificationRequest.ChangeType = (SendCaseNotificationTypeDto)Enum.Parse(typeof(SendCaseNotificationTypeDto), eventDetails.EventType, true);
-                    Cache.RemoveCache<string>(timerObject.Identifier + timerObject.ItemType);
                     if (string.Compare(timerObject.ItemType, "File", true) == 0)
                     {
                         //Remove file id from cache
-                        var files = Cache.GetCache<System.Collections.Generic.List<string>>(docNotificationRequest.DocumentKey);
-                        if (files != null && files.Any())
+                        lock (filesLock)
                         {
-                            // The file is no longer pending, so later document notifications stop
-                            // excluding it. The list is written back even when it is null.
-                            files.Remove(docNotificationRequest.NewDocument.UniqueId);
+                            var files = Cache.GetCache<System.Collections.Generic.List<string>>(docNotificationRequest.DocumentKey);
+                            if (files != null && files.Any())
+                            {
+                                // The file is no longer pending, so later document notifications stop
+                                // excluding it. The list is written back even when it is null.
+                                files.Remove(docNotificationRequest.NewDocument.UniqueId);
+                            }
+                            Cache.SetCache(docNotificationRequest.DocumentKey, files);
                         }
-                        Cache.SetCache(docNotificationRequest.DocumentKey, files);
                     }
                     else
                     {
@@ -369,9 +394,6 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
                             sendFinalDocumentNotificationRequest.ExcludeFiles = docNotificationRequest.ExcludeFiles;
                         }
                     }
-                    // The row is deleted only after the cache entry and the file list have been
-                    // updated.
-                    DbUtility.DeleteEventDetails(timerObject.Identifier, eventDetails.ItemType, "");
                     logger.DebugFormat("Sending request to document notification handler");
                     HandleSendDocumentNotification objHandleSendNotification = new HandleSendDocumentNotification();
                     objHandleSendNotification.Handle(sendFinalDocumentNotificationRequest).GetAwaiter().GetResult();
@@ -387,12 +409,15 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
         private void SetFilesToBeExcluded(SendDocumentNotificationRequest documentRequest)
         {
             logger.DebugFormat("document key {0}", documentRequest.DocumentKey);
-            var files = Cache.GetCache<System.Collections.Generic.List<string>>(documentRequest.DocumentKey);
-            if (files != null && files.Any())
+            lock (filesLock)
             {
-                documentRequest.ExcludeFiles = documentRequest.ExcludeFiles ?? new System.Collections.Generic.List<string>();
-                documentRequest.ExcludeFiles.AddRange(files);
-                logger.DebugFormat("Updated the exclude list with file identifiers: {0}.", string.Join("|", documentRequest.ExcludeFiles));
+                var files = Cache.GetCache<System.Collections.Generic.List<string>>(documentRequest.DocumentKey);
+                if (files != null && files.Any())
+                {
+                    documentRequest.ExcludeFiles = documentRequest.ExcludeFiles ?? new System.Collections.Generic.List<string>();
+                    documentRequest.ExcludeFiles.AddRange(files);
+                    logger.DebugFormat("Updated the exclude list with file identifiers: {0}.", string.Join("|", documentRequest.ExcludeFiles));
+                }
             }
         }
 
