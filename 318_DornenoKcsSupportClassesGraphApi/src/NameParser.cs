@@ -271,15 +271,16 @@ namespace Dorneno.Kcs.SupportClasses.GraphApi
                             //  from "van Dampier,William what;what".
                             sSurname = sSurnameInDisplayName;
                         }
-                        // The display name is rebuilt whether or not the prefix turns out valid. A
-                        // leftover invalid sPrefix also skips the prefix loop below, because that
-                        // loop needs sPrefix to be empty.
+                        // The display name is rebuilt whether or not the prefix turns out valid. An
+                        // invalid leftover is then cleared, so it is not returned and the prefix loop
+                        // below still runs.
                         sDisplayName = AssembleFullName(sFirstName, sPrefix, sSurname);
 
                         if (IsValidPrefix(sPrefix))
                         {
                             return sPrefix;
                         }
+                        sPrefix = string.Empty;
                     }
                 }
 
@@ -361,13 +362,13 @@ namespace Dorneno.Kcs.SupportClasses.GraphApi
                         if (sSurname.StartsWith(sPrefixToTest, StringComparison.InvariantCultureIgnoreCase))
                         {
                             //  d + laarhoven
-                            sPrefix = sSurname.Substring(0, sPrefixToTest.Length - 1).TrimEnd();
-                            sSurname = sSurname.Substring(sPrefixToTest.Length - 1).TrimStart();
+                            sPrefix = sSurname.Substring(0, sPrefixToTest.Length).TrimEnd();
+                            sSurname = sSurname.Substring(sPrefixToTest.Length).TrimStart();
                             break;
                         }
 
-                        // This branch has no break, so the loop goes on with shorter prefixes. A
-                        // later match may overwrite sPrefix and cut the surname again.
+                        // The first (longest) match ends the loop, so shorter prefixes cannot
+                        // overwrite sPrefix or cut the surname again.
                         if (sSurname.EndsWith(" " + sPrefixToTest.TrimEnd(), StringComparison.InvariantCultureIgnoreCase))
                         {
                             //  jacod + la
@@ -375,14 +376,15 @@ namespace Dorneno.Kcs.SupportClasses.GraphApi
                             // Trailing commas and spaces are trimmed, so "Jacod, la" gives the
                             // surname "Jacod".
                             sSurname = sSurname.Substring(0, sSurname.Length - sPrefixToTest.TrimEnd().Length).TrimEnd(m_acCommaSpace);
+                            break;
                         }
                         else if (sFirstName.TrimEnd().EndsWith(" " + sPrefixToTest.TrimEnd(), StringComparison.InvariantCultureIgnoreCase))
                         {
                             //  Pascal la + marr
-                            sPrefix = sFirstName.Substring(sFirstName.Length - sPrefixToTest.TrimEnd().Length - 1).Trim();
-                            // Trim first, then cut using the untrimmed length. This matches only
-                            // when sFirstName has no trailing whitespace.
-                            sFirstName = sFirstName.TrimEnd().Substring(0, sFirstName.Length - sPrefixToTest.TrimEnd().Length - 1).TrimEnd();
+                            sPrefix = sFirstName.TrimEnd().Substring(sFirstName.TrimEnd().Length - sPrefixToTest.TrimEnd().Length - 1).Trim();
+                            // Trim first, then cut using the trimmed length, so trailing
+                            // whitespace in sFirstName is handled.
+                            sFirstName = sFirstName.TrimEnd().Substring(0, sFirstName.TrimEnd().Length - sPrefixToTest.TrimEnd().Length - 1).TrimEnd();
                             break;
                         }
                     }
