@@ -26,7 +26,7 @@ namespace Decos.TorraDex
           DateTime dtTokenDueDate = DateTime.UtcNow;
           dtTokenDueDate = dtTokenDueDate.AddMinutes(5);
 
-          if (tk <= dtTokenDueDate.Ticks)
+          if (tk <= dtTokenDueDate.Ticks && tk >= DateTime.UtcNow.AddMinutes(-5).Ticks)
           {
             return true;
           }
