@@ -137,6 +137,7 @@ namespace Decos.TorraDex
             catch (Exception ex)
             {
                 Trace.WriteLine(ex.Message);
+                asFiles = (string[]) fileList.ToArray(System.Type.GetType("System.String"));
             }
             return asFiles;
         }
@@ -366,7 +367,7 @@ namespace Decos.TorraDex
             {
                 DirectoryInfo di = new DirectoryInfo(sFolder);
                 FileAttributes attributes = di.Attributes;
-                return attributes.Equals(FileAttributes.ReadOnly);
+                return (attributes & FileAttributes.ReadOnly) == FileAttributes.ReadOnly;
             }
             catch
             {
@@ -380,7 +381,7 @@ namespace Decos.TorraDex
             {
                 FileInfo fi = new FileInfo(sFile);
                 FileAttributes attributes = fi.Attributes;
-                return attributes.Equals(FileAttributes.ReadOnly);
+                return (attributes & FileAttributes.ReadOnly) == FileAttributes.ReadOnly;
             }
             catch
             {
@@ -579,7 +580,7 @@ namespace Decos.TorraDex
                         srFile = File.OpenText(sFile);
 
                         // read the first line and check if it is a IxviDex
-                        sLine = srFile.ReadLine().Trim();
+                        sLine = (srFile.ReadLine() ?? string.Empty).Trim();
                         if (sLine.StartsWith("ixvidex="))
                         {
                             // read the file line by line
