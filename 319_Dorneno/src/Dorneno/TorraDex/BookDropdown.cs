@@ -66,7 +66,7 @@ namespace Dorneno.TorraDex
                     // of HierarchyPath; prefixing both sides with "|" matches whole keys, so with
                     // path "B1|B2" the key "B2" is found but "B" is not.
                     bool bSelectionAdded = AddSelectionAtTop
-                                           && ("|" + HierarchyPath).IndexOf("|" + sParentKey + "|") < 0;
+                                           && ("|" + HierarchyPath + "|").IndexOf("|" + sParentKey + "|") < 0;
                     if (bSelectionAdded)
                     {
                         liSelection = new ListItem(((IGaltaNia)Book).LoadString("HIERARCHICALSELECTION"), "SELECTION");
@@ -129,7 +129,7 @@ namespace Dorneno.TorraDex
                     }
                     // Keeps the current choice visible: if the selection key is not among the
                     // listed subbooks, it is appended by name and marked selected.
-                    if ((sSelectionkey.Length > 0) && (lstItems.FindAll(li => li.Value == sSelectionkey).Count == 0))
+                    if ((sSelectionkey.Length > 0) && (lstItems.FindAll(li => string.Compare(li.Value, sSelectionkey, true) == 0).Count == 0))
                     {
                        lstItems.Add(AddSelectedItemToDropDownList(sSelectionkey));
                     }
