@@ -234,7 +234,7 @@ namespace Dorneno.TorraDex
         {
             // Compares after line-ending normalization, so a value differing only in CR/LF or
             // surrounding spaces counts as unchanged and is not written.
-            if (IsChanged(sNewValue, GetValue(m), ref m_bChanged))
+            if (GetFieldType(m) != FieldType.None && IsChanged(sNewValue, GetValue(m), ref m_bChanged))
             {
                 sNewValue = WindowsToXmpString(sNewValue);
                 switch (m)
@@ -290,8 +290,7 @@ namespace Dorneno.TorraDex
                         m_dc.Identifier = sNewValue;
                         break;
                 }
-                // Returns true even for a macro the switch does not handle, since the comparison
-                // with GetValue's empty string already passed.
+                // Only macros with a field type reach here, and the switch handles each of them.
                 return true;
             }
             return false;
