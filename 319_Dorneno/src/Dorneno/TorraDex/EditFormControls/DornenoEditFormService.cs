@@ -629,7 +629,7 @@ namespace Dorneno.TorraDex.EditFormControls
                                     xnAddress = asAddressItems[a];
 
                                     //Show Address if Address is not empty or Address is not evaluated previously to add
-                                    if (!string.IsNullOrEmpty(xnAddress.Attributes[sAddressPrefix + "KEY"].Value.Trim()) && sAdded.IndexOf(xnAddress.Attributes[sAddressPrefix + "KEY"].Value) == -1)
+                                    if (!string.IsNullOrEmpty(xnAddress.Attributes[sAddressPrefix + "KEY"].Value.Trim()) && sAdded.IndexOf("|" + xnAddress.Attributes[sAddressPrefix + "KEY"].Value + "|") == -1)
                                     {
                                         joinNowAddress = new JoinNowAddress();
                                         sAdded = sAdded + "|" + xnAddress.Attributes[sAddressPrefix + "KEY"].Value + "|";
@@ -711,7 +711,7 @@ namespace Dorneno.TorraDex.EditFormControls
                 if (diExclusiveBook == null)
                     diExclusiveBook = GaltaNia.GetIGaltaNiaFromKey(sTargetBook, this.DornenoApp, "CONTAINER") as IGaltaNiaContainer;
 
-                bool bExclusiveBook = diExclusiveBook.IsExclusiveDocumentBook;
+                bool bExclusiveBook = diExclusiveBook != null && diExclusiveBook.IsExclusiveDocumentBook;
                 if (!bExclusiveBook && diExclusiveBook != null && diExclusiveBook.Rights.MayAdd || (diRelatedFolder != null && diRelatedFolder.Rights.MayEdit))
                 {
                     /* - No need to handle the case where sSourceItem is a container (document type book, viewed in the list view)
@@ -1986,8 +1986,8 @@ namespace Dorneno.TorraDex.EditFormControls
                             string sFilePath = diBlob.GetFileName();
 
                             diBlob.Application.Config.ToShortDornenoPath(ref sFilePath);
-                            sRes = "DornenoDC.ddc?DDCACTION=open" + "&FilePath=" + Path.GetDirectoryName(sFilePath) +
-                                "&FileName=" + Path.GetFileName(sFilePath);
+                            sRes = "DornenoDC.ddc?DDCACTION=open" + "&FilePath=" + DornenoGlobal.UrlEncode(Path.GetDirectoryName(sFilePath)) +
+                                "&FileName=" + DornenoGlobal.UrlEncode(Path.GetFileName(sFilePath));
 
                             sRes = sRes + "&B=" + sTemplateKey + "&tick=" + DateTime.Now.Ticks.ToString() + "&AccessToken=" + CommonShared.GetAccessToken(context, sFilePath);
 
@@ -3305,13 +3305,16 @@ namespace Dorneno.TorraDex.EditFormControls
 
         public bool WebSvcHandleResumeAction(string sWFLinkInstanceKey)
         {
+            if (this.User == null || !this.User.Identity.IsAuthenticated)
+                return false;
+
             bool bRes = false;
             try
             {
                 if (!string.IsNullOrEmpty(sWFLinkInstanceKey))
                 {
                     IGaltaNiaWFLinkInstance diWFLinkInstance = GaltaNia.GetIGaltaNiaFromKey(sWFLinkInstanceKey, this.DornenoApp, "WORKFLOWLINKINSTANCE") as IGaltaNiaWFLinkInstance;
-                    if (diWFLinkInstance != null && diWFLinkInstance.Postponement != null)
+                    if (diWFLinkInstance != null && diWFLinkInstance.Postponement != null && diWFLinkInstance.Rights.MayEdit)
                         bRes = diWFLinkInstance.Postponement.Resume();
                 }
             }
@@ -3359,11 +3362,19 @@ namespace Dorneno.TorraDex.EditFormControls
 
         public bool WebSvcHandleCancelPendingItem(string sWFLinkInstanceKey)
         {
+            if (this.User == null || !this.User.Identity.IsAuthenticated)
+                return false;
+
             bool bResult = false;
 
             try
             {
                 IGaltaNiaWFLinkInstance diWFCLInstance = GaltaNia.GetIGaltaNiaFromKey(sWFLinkInstanceKey, this.DornenoApp) as IGaltaNiaWFLinkInstance;
+                if (diWFCLInstance != null && !diWFCLInstance.Rights.MayEdit)
+                {
+                    Trace.WriteLine(InsufficientRights(diWFCLInstance, "INSUFFICIENTRIGHTS_ONITEM_EDIT", "WebSvcHandleCancelPendingItem", string.Empty));
+                    return false;
+                }
                 if (diWFCLInstance != null && diWFCLInstance.WorkflowInstance != null)
                 {
                     diWFCLInstance.WorkflowInstance.UnlinkFromItem();
@@ -3678,6 +3689,7 @@ namespace Dorneno.TorraDex.EditFormControls
                                 sEndDate = sValue;
                                 break;
                         }
+                    }//next xnInputData
 
                         if (sRole != null)
                         {
@@ -3724,7 +3736,6 @@ namespace Dorneno.TorraDex.EditFormControls
                             if (bCommit)
                                 diMainItem.RelExtension.Commit();
                         }
-                    }//next xnInputData
                 }
             }
         }
@@ -3975,6 +3986,9 @@ namespace Dorneno.TorraDex.EditFormControls
         public string WebSvcChangeFileConfidentiality(string sTableValueItemKey, string sFileKey, string sDocumentItemKey)
         {
             string sRes = "FAILED";
+
+            if (this.User == null || !this.User.Identity.IsAuthenticated)
+                return sRes;
             try
             {
                 if (!string.IsNullOrEmpty(sTableValueItemKey) && !string.IsNullOrEmpty(sFileKey) && !string.IsNullOrEmpty(sDocumentItemKey))
@@ -3985,6 +3999,11 @@ namespace Dorneno.TorraDex.EditFormControls
                     IGaltaNiaDocument diDocItem = GaltaNia.GetIGaltaNiaFromKey(sDocumentItemKey, oApp, "DOCUMENT") as IGaltaNiaDocument;
                     if (diBlobItem != null && diDocItem != null && diConfidentialityItem != null)
                     {
+                        if (!diDocItem.Rights.MayEdit || !diBlobItem.Rights.MayView)
+                        {
+                            Trace.WriteLine(InsufficientRights(diDocItem, "INSUFFICIENTRIGHTS_ONITEM_EDIT", "WebSvcChangeFileConfidentiality", string.Empty));
+                            return sRes;
+                        }
                         if (oApp.Item.CreateorUpdateFileConfidentiality(diBlobItem, diDocItem, diConfidentialityItem))
                             sRes = "OK";
                     }
