@@ -295,10 +295,10 @@ namespace Dorneno.TorraDex
                         else
                         {
                             string[] fileNameParts = sFile.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
-                            if(fileNameParts.Length > 1)
+                            if(fileNameParts.Length > 2)
                             {
-                                int iRevision = DornenoGlobal.ConvertNullToInt32(fileNameParts[0]);
-                                int iVersion = DornenoGlobal.ConvertNullToInt32(fileNameParts[1]);
+                                int iRevision = DornenoGlobal.ConvertNullToInt32(fileNameParts[1]);
+                                int iVersion = DornenoGlobal.ConvertNullToInt32(fileNameParts[2]);
                                 if (dFile.IsCheckedOut)
                                 {
                                     fileVersion = dFile.CheckedOutFileVersion;
