@@ -65,8 +65,9 @@ namespace Dorneno.Kcs.Organizations.Kvk
             get
             {
                 bool doAdd;
+                string doAddValue;
 
-                if (!bool.TryParse(AppSettings["IAMRESPONSIBLEFORADDOPERATION"], out doAdd))
+                if (!AppSettings.TryGetValue("IAMRESPONSIBLEFORADDOPERATION", out doAddValue) || !bool.TryParse(doAddValue, out doAdd))
                     doAdd = false;
 
                 return doAdd;
