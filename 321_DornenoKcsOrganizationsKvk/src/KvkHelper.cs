@@ -23,7 +23,7 @@ namespace Dorneno.Kcs.Organizations.Kvk
 
         internal OrganizationDto SearchOrganization(string organizationId)
         {
-            var organizationDto = new OrganizationDto();
+            OrganizationDto organizationDto = null;
             try
             {
                 if (!String.IsNullOrEmpty(HandlerSettings.ApiUrl) && !String.IsNullOrEmpty(HandlerSettings.ApiKey) && !String.IsNullOrEmpty(organizationId))
@@ -249,23 +249,23 @@ namespace Dorneno.Kcs.Organizations.Kvk
                     {
                         case "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.NAME":
                             _logger.DebugFormat("[SearchParameter] CompanyName: {0}", stringCriteria.Value);
-                            str = String.Format("naam={0}", stringCriteria.Value);
+                            str = String.Format("naam={0}", Uri.EscapeDataString(stringCriteria.Value ?? String.Empty));
                             break;
                         case "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.STATUTORYNAME":
                             _logger.DebugFormat("[SearchParameter] StatutoryName: {0}", stringCriteria.Value);
-                            str = String.Format("naam={0}", stringCriteria.Value);
+                            str = String.Format("naam={0}", Uri.EscapeDataString(stringCriteria.Value ?? String.Empty));
                             break;
                         case "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.ADMINISTEREDORGANIZATIONDTO.IDENTIFICATION":
                             _logger.DebugFormat("[SearchParameter] Identification: {0}", stringCriteria.Value);
-                            str = String.Format("kvkNummer={0}", stringCriteria.Value);
+                            str = String.Format("kvkNummer={0}", Uri.EscapeDataString(stringCriteria.Value ?? String.Empty));
                             break;
                         case "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.BRANCHNUMBER":
                             _logger.DebugFormat("[SearchParameter] BranchNumber: {0}", stringCriteria.Value);
-                            str = String.Format("vestigingsnummer={0}", stringCriteria.Value);
+                            str = String.Format("vestigingsnummer={0}", Uri.EscapeDataString(stringCriteria.Value ?? String.Empty));
                             break;
                         case "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.RSINUMBER":
                             _logger.DebugFormat("[SearchParameter] RSINumber: {0}", stringCriteria.Value);
-                            str = String.Format("rsin={0}", stringCriteria.Value);
+                            str = String.Format("rsin={0}", Uri.EscapeDataString(stringCriteria.Value ?? String.Empty));
                             break;
                         case "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.REGISTRATIONADDRESS.ADDRESS.ZIPCODE":
                             _logger.DebugFormat("[SearchParameter] ZipCode: {0}", stringCriteria.Value);
@@ -297,7 +297,7 @@ namespace Dorneno.Kcs.Organizations.Kvk
                         if (String.IsNullOrEmpty(searchParameter))
                             searchParameter = str;
                         else
-                            searchParameter = searchParameter + "&&" + str;
+                            searchParameter = searchParameter + "&" + str;
                     }
                 }
             }
