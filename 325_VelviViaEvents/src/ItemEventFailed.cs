@@ -81,8 +81,8 @@ namespace VelviVia.Events
 
             try
             {
-                // A new key is generated here, so the inserted row never has this instance's
-                // ItemEventKey; the blob updates below must use this local key.
+                // A new key is generated here and becomes this instance's ItemEventKey once the
+                // row is inserted; the blob updates below use this local key.
                 string sItemEventKey = DornenoGlobal.DornenoGetUID();
                 string sSql = "INSERT INTO ITEMEVENTFAILED(ITEMEVENT_KEY, EVENTTYPE_KEY, APPLICATION_KEY, USER_NAME, ITEMTYPE_KEY, ITEM_KEY,EVENT_TIMESTAMP) VALUES (" +
                     DornenoApp.DataConn.SqlEncode(sItemEventKey) + ", " +
@@ -100,6 +100,9 @@ namespace VelviVia.Events
                     // Read through the property, so an empty payload is first loaded from
                     // ITEMEVENTFAILED by the current ItemEventKey before being written.
                     string sEventData = EventData;
+
+                    ItemEventKey = sItemEventKey;
+                    m_drItemEventFailed = null;
 
                     // Store event data
                     DornenoApp.DataConn.UpdateBlobColumn(
