@@ -67,9 +67,9 @@ namespace Dorneno.Kcs.Products.PHPKB
                 // Only a direct child anchor counts; an anchor nested deeper in the li is ignored.
                 if (liNode.SelectSingleNode("a") != null)
                 {
-                    // An anchor without href throws here, which aborts the whole parse and yields
-                    // an empty list.
-                    string deeplink = liNode.SelectSingleNode("a").Attributes["href"].Value;
+                    // An anchor without href reads as an empty link, which yields no id and is
+                    // skipped below.
+                    string deeplink = liNode.SelectSingleNode("a").GetAttributeValue("href", string.Empty);
                     string[] segments = deeplink.Split('?');
                     // Last() takes the text after the last '?', so a link with no '?' is parsed
                     // whole as a query string, e.g. "article.php" gives no id.
