@@ -97,7 +97,7 @@ namespace Dorneno.Kcs.SupportClasses.SamenwerkendeCatalogi
                     }
                 }
             }
-            totalRecords = productResultList.Count;
+            totalRecords = productList != null ? productList.Count : 0;
             return productResultList;
         }
 
@@ -337,7 +337,7 @@ namespace Dorneno.Kcs.SupportClasses.SamenwerkendeCatalogi
                     if (searchResultDataXmlDocument.SelectSingleNode("overheidproduct:scproduct/overheidproduct:body/overheidproduct:productHTML", nsm) != null)
                     {
                         searchResultDataXmlDocument.SelectSingleNode("overheidproduct:scproduct/overheidproduct:body/overheidproduct:productHTML", nsm).Attributes.RemoveAll();
-                        productData = WebUtility.HtmlDecode(productXmlValue);
+                        productData = WebUtility.HtmlDecode(searchResultDataXmlDocument.OuterXml);
                     }
                 }
                 catch (Exception ex)
