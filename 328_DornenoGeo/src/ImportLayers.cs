@@ -576,11 +576,16 @@ namespace Dorneno.Geo
 			}
 			catch (WebException e)
 			{
-				// A 401 is thrown as a WebException rather than returned, so it is mapped here to
-				// NeedsBasicAuth without setting sError.
+				// A 401 is thrown as a WebException rather than returned, so it is mapped here the
+				// same way as an unauthorized response handled above.
 				if (e.Response is HttpWebResponse
 					&& (e.Response as HttpWebResponse).StatusCode == HttpStatusCode.Unauthorized)
-					return CheckUrlResult.NeedsBasicAuth;
+				{
+					if (string.IsNullOrEmpty(sUser))
+						return CheckUrlResult.NeedsBasicAuth;
+					sError = m_App.LoadString("WFS_AUTHFAILED");
+					return CheckUrlResult.BasicAuthFailed;
+				}
 
 				Trace.Write(e);
 				sError = e.Message;
