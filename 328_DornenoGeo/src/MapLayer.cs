@@ -667,7 +667,13 @@ namespace Dorneno.Geo
           if (!ShowLayer.HasValue && (Wfs_FeatureType == "pand" || Wfs_FeatureType == "verblijfsobject"))
             hashKeySqlString.Add(MapLayerFieldToItemField("ShowLayer"), "'1'");
           if (SetStandardLayerStyle())
+          {
             hashKeySqlString.Add(MapLayerFieldToItemField("Wfs_LayerStyle_Id"), DornenoApp.DataConn.SqlEncode(Wfs_LayerStyle_Id));
+            string sZOrderField = MapLayerFieldToItemField("Wfs_ZOrder");
+            string sZOrder = FieldValueToSqlString("Wfs_ZOrder", sZOrderField);
+            if (sZOrder != null)
+              hashKeySqlString[sZOrderField] = sZOrder;
+          }
           StringBuilder sbFields = new StringBuilder();
           StringBuilder sbValues = new StringBuilder();
           foreach (KeyValuePair<string, string> kv in hashKeySqlString)
@@ -938,9 +944,9 @@ namespace Dorneno.Geo
       StringBuilder sb = new StringBuilder(Layer_Type.ToString());
       if (Url != null)
         sb.AppendLine(Url.ToLower());
-      if (Tree_Root != null)
+      if (!string.IsNullOrEmpty(Tree_Root))
         sb.AppendLine(Tree_Root.ToLower());
-      if (Tree_Folder != null)
+      if (!string.IsNullOrEmpty(Tree_Folder))
         sb.AppendLine(Tree_Folder.ToLower());
       if (Layer_Type == LayerType.WFS)
       {
@@ -1160,6 +1166,7 @@ namespace Dorneno.Geo
             sbSelectedJs.AppendLine("];");
             sbLayerJs.Append(sbSelectedJs);
           }
+          sbLayerJs.Replace("/bagviewer", "/bag");  // issue 42451 change existing db BAGviewer service urls
           app.Cache.Add(sbLayerJs.ToString(), "MAPLAYERSJS", "GEO", "ALL", sTimestamp);
         }
         else
