@@ -48,13 +48,14 @@ namespace Dorneno.Geo
               {
                 item = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromType("COBJECT");
                 item.Application = app;
-                // If NewItem fails, the item is still filled and committed below without the
-                // external ID set.
+                // If NewItem fails, nothing is filled or committed and null is returned.
                 if (item.NewItem(app.Config.CadastralLotsBookKey, "COBJECT"))
                 {
                   item.ItemDataRow["ITEMPROFILE_KEY2"/* subject / external ID */] = sExternalId;
                   item.DisplayContext["XmlData"] = "inner";
                 }
+                else
+                  return null;
               }
 
               // Turned off before XmlData is set, so the bulk update fires no linked math macros
