@@ -110,16 +110,15 @@ namespace Dorneno.Kcs.Availability.Entities
                 dto.Body = agenda.Body;
                 dto.Location = agenda.Location;
                 dto.IsProcessed = agenda.IsProcessed;
-                // This block reads the attendee lists of the newly created dto, not those of the
-                // agenda.
-                if (dto.RequiredAttendee != null && dto.RequiredAttendee.Count > 0)
+                // This block copies the attendee lists of the agenda into the newly created dto.
+                if (agenda.requiredAttendee != null && agenda.requiredAttendee.Count > 0)
                 {
-                    agenda.RequiredAttendee = string.Join(",", dto.RequiredAttendee.Select(x => x.ToString()));
+                    dto.RequiredAttendee = agenda.requiredAttendee.ToList();
                 }
 
-                if (dto.OptionalAttendees != null && dto.OptionalAttendees.Count > 0)
+                if (agenda.optionalAttendees != null && agenda.optionalAttendees.Count > 0)
                 {
-                    agenda.OptionalAttendees = string.Join(",", dto.OptionalAttendees.Select(x => x.ToString()));
+                    dto.OptionalAttendees = agenda.optionalAttendees.ToList();
                 }
 
             }
@@ -142,17 +141,17 @@ namespace Dorneno.Kcs.Availability.Entities
                 agenda.Body = agendaDto.Body;
                 agenda.Location = agendaDto.Location;
                 agenda.IsProcessed = agendaDto.IsProcessed;
-                // The dto entries are joined with ',' but the setter splits on ';'. For example
-                // ["a","b"] is stored as the single entry "a,b" and reads back as "a,b". Empty or
+                // The dto entries are joined with ';', matching the setter's split. For example
+                // ["a","b"] is stored as two entries and reads back as "a;b". Empty or
                 // null lists leave the attendee field unset, so it reads as an empty string.
                 if (agendaDto.RequiredAttendee != null && agendaDto.RequiredAttendee.Count > 0)
                 {
-                    agenda.RequiredAttendee = string.Join(",", agendaDto.RequiredAttendee.Select(x => x.ToString()));
+                    agenda.RequiredAttendee = string.Join(";", agendaDto.RequiredAttendee.Select(x => x.ToString()));
                 }
 
                 if (agendaDto.OptionalAttendees != null && agendaDto.OptionalAttendees.Count > 0)
                 {
-                    agenda.OptionalAttendees = string.Join(",", agendaDto.OptionalAttendees.Select(x => x.ToString()));
+                    agenda.OptionalAttendees = string.Join(";", agendaDto.OptionalAttendees.Select(x => x.ToString()));
                 }
 
             }
