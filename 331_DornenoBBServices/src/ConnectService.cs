@@ -122,6 +122,10 @@ namespace Dorneno.BB.Services
       }
 
       var document = GetDocument(bDocument.Identifier, bDocument.CollectionIdentifier, bDocument.Type);
+      if (document == null)
+      {
+        throw new BusinessException("BE000003");
+      }
       List<ExtendedPropertyValue> extendedPropList = null;
       if (document.ExtendedProperties != null)
       {
@@ -210,6 +214,11 @@ namespace Dorneno.BB.Services
       else
       {
         document = repositoryFactory.DocumentRepository.GetDocument(bbDocument.Identifier, bbDocument.CollectionIdentifier);
+      }
+
+      if (document == null)
+      {
+        throw new BusinessException("BE000003");
       }
 
       //keep original document
@@ -361,6 +370,14 @@ namespace Dorneno.BB.Services
           Logger.DebugFormat("Failed to process file {0} for duplicate document", file.Identifier);
           Logger.Error(ex);
           continue;
+        }
+        finally
+        {
+          if (fileStream != null)
+          {
+            fileStream.Dispose();
+          }
+          fileStream = null;
         }
       }
       Logger.Debug("LinkFiles: End");
