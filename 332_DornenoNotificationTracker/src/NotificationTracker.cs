@@ -49,7 +49,7 @@ namespace Dorneno.NotificationTracker
                     }
 
                     Trace.WriteLine("Connection state:" + HubClient.DornenoHubConnection.State);
-                    // Invoke is not awaited; the continuation only logs the outcome.
+                    // The continuation is waited on, so its outcome is logged and returned.
                     HubClient.NotificationHubProxy.Invoke("PublishTaskCount", new object[] { sUserName, iNotificationCount }).ContinueWith(task =>
                     {
                         if (task.IsFaulted)
@@ -63,7 +63,7 @@ namespace Dorneno.NotificationTracker
                             Trace.WriteLine("Notification send successfully...");
                             bReturn = true;
                         }
-                    });
+                    }).Wait();
                 }
             }
             catch (Exception exc)
