@@ -355,7 +355,11 @@ namespace EnableDatabaseFulltext
 		[STAThread]
 		static void Main(string[] args)
 		{
-			Application.Run(new frmEnableFtSearch(args));
+			frmEnableFtSearch form = new frmEnableFtSearch(args);
+			if (!form.m_App.DataConn.DatabaseConnectionError)
+			{
+				Application.Run(form);
+			}
 		}
 
 		private void ShowDatabaseDetails()
