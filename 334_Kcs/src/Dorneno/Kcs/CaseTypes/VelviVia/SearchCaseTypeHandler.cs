@@ -97,6 +97,8 @@ namespace Dorneno.Kcs.CaseTypes.VelviVia
 
             connectServiceHelper.InitConnection();
 
+            try
+            {
             if (connectServiceHelper.VelviViaClient != null)
             {
                 VelviViaService.Filter filter = GetFilter(searchCaseTypeRequest.SearchDto);
@@ -121,9 +123,13 @@ namespace Dorneno.Kcs.CaseTypes.VelviVia
             {
                 _logger.Error("Failed to initialize VelviVia Connection!!!");
             }
-            // Reached on every path except an exception, so the connection is closed after each
-            // handled request unless it throws.
+            }
+            finally
+            {
+            // Runs on every path, including an exception, so the connection is closed after each
+            // handled request.
             connectServiceHelper.CloseConnection();
+            }
         }
 
         private List<CaseTypeDto> GetPartialList(int startIndex, int count, List<CaseTypeDto> caseTypeDtoList)
