@@ -143,6 +143,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
                 catch (Exception e)
                 {
                     _logger.Error(e);
+                    Data.Message = Data.Message ?? new Core.Messages.Message { MessageId = message.MessageId, UniqueId = message.UniqueId, SessionId = message.SessionId };
                     await SendCreateCaseResponse(ActionResult.Failed, string.Empty);
                 }
             
@@ -285,10 +286,10 @@ namespace Dorneno.Kcs.Cases.VelviVia
                     var identities = new List<BaseDto>();
                     identities.Add(new BaseDto
                     {
-                        Id = response.CaseDto.Id,
-                        ObjectSource = response.CaseDto.ObjectSource,
+                        Id = Data.CaseId,
+                        ObjectSource = Data.ObjectSource,
                     });
-                    linkRequest.Document = new DocumentDto { CaseId = response.CaseDto.Id, DocumentType = Data.DocumentType };
+                    linkRequest.Document = new DocumentDto { CaseId = Data.CaseId, DocumentType = Data.DocumentType };
                     // Uses the document type stored from the original request, because
                     // CreateCaseResponse does not carry it.
                     if(!string.IsNullOrWhiteSpace(Data.DocumentType))
