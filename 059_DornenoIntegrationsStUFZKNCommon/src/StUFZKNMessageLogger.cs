@@ -226,7 +226,7 @@ namespace Dorneno.Integrations.StUFZKN.Common
             string result;
             // Example key: type Request with session "ab12" gives "MESSAGELOG_REQUEST_AB12". The
             // whole key is upper-cased, so the session part is matched case-insensitively.
-            var key = string.Format(string.Format("MESSAGELOG_{0}_{1}", type, sessionId)).ToUpper();
+            var key = string.Format("MESSAGELOG_{0}_{1}", type, sessionId).ToUpper();
 
             Logger.Debug($"Retrieving file path from cache with key '{key}...");
             result = CacheManager.Get<string>(key);
