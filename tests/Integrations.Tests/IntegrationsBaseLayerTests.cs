@@ -64,6 +64,24 @@ namespace Integrations.Tests
         }
 
         [Fact]
+        public void FileMessageLoggerCachesThePathOfASessionWithBraces()
+        {
+            var logger = new FileMessageLogger();
+            logger.Initialize(new List<KeyValuePair<string, string>> { new KeyValuePair<string, string>("LogPath", folder) });
+            string sessionId = "{" + Guid.NewGuid() + "}";
+
+            string path = logger.LogContent(new Message
+            {
+                SessionId = sessionId,
+                Operation = "op",
+                Type = MessageType.Request,
+                Content = new StringBuilder("<a/>")
+            });
+
+            Assert.Equal(path, Dorneno.Integrations.Common.Caching.CacheManager.Get<string>(("MESSAGELOG_Request_" + sessionId).ToUpper()));
+        }
+
+        [Fact]
         public void LogFileTraceListenerWritesLogEntriesOfTheDiagnosticsLog()
         {
             var factory = new LogFactoryBuilder().UseTraceSource()
