@@ -606,10 +606,10 @@ namespace Dorneno.DataConn
         /// <param name="sTable"></param>
         public void UpdateDataSet(System.Data.DataSet dsUpdate, string sTable)
         {
-            using (OracleDataAdapter da = new OracleDataAdapter())
+            using (OracleConnection oConn = this.CreateDatabaseConnection(false))
+            using (OracleDataAdapter da = new OracleDataAdapter("SELECT * FROM " + sTable, oConn))
+            using (OracleCommandBuilder cmdBldr = new OracleCommandBuilder(da))
             {
-                // The adapter has no commands, so Update succeeds only when dsUpdate has no
-                // pending changes for sTable.
                 da.Update(dsUpdate, sTable);
             }
         }
