@@ -50,6 +50,8 @@ namespace Dorneno.DataConn
                         cmd.AddToStatementCache = this.m_bUseStatementCache;
                         // Zero prefetch keeps the LOB on the server until it is read.
                         cmd.InitialLOBFetchSize = 0;
+                        // -1 fetches the whole LONG or LONG RAW value with the row.
+                        cmd.InitialLONGFetchSize = -1;
 
                         // SequentialAccess requires ordered column reads; only ordinal 1 is ever
                         // read.
