@@ -197,6 +197,8 @@ namespace Dorneno.DataConn
                 // Value is set again explicitly so the bound value is the chosen one (text or
                 // DBNull) regardless of how the constructor interprets the object.
                 opLobParam.Value = oBlobData;
+                if (otBlobColumnType == OracleDbType.Clob || otBlobColumnType == OracleDbType.NClob)
+                    opLobParam.OracleDbType = otBlobColumnType;
                 return UpdateOracleLobInternal(sTable, sKeyField, sKeyValue, opLobParam, sBlobColumnName, sSelectStatement, sInsertStatement);
             }
         }
