@@ -1024,7 +1024,8 @@ namespace Dorneno.DataConn
 					// calls.
 					using (MySqlConnection conn = CreateDatabaseConnection(true))
 					{
-						m_sServerVersion = conn.ServerVersion;
+						if (conn != null)
+							m_sServerVersion = conn.ServerVersion;
 					}
 				}
 				return m_sServerVersion;
