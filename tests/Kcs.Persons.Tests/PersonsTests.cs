@@ -120,5 +120,15 @@ namespace Kcs.Areas.Tests
                 Assert.False(answered);
             }
         }
+
+        [Fact]
+        public void APrivateServiceNumberIsBlankedForTheUser()
+        {
+            var person = new Dorneno.Kcs.Persons.Dtos.PersonDto { AdministeredPersonDto = new Dorneno.Kcs.Persons.Dtos.AdministeredPersonDto { ServiceNumber = 123456782 } };
+
+            person = Dorneno.Kcs.Persons.Entities.Person.ToPrivateDto(person, "|SERVICENUMBER|");
+
+            Assert.Null(person.AdministeredPersonDto.ServiceNumber);
+        }
     }
 }
