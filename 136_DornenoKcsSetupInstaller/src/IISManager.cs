@@ -391,12 +391,14 @@ namespace Dorneno.Kcs.Setup.Installer
 			// -s registers scripts for that path and the paths below it.
 			process.StartInfo = new ProcessStartInfo(Path.Combine(directory, "aspnet_regiis.exe"), "-s \"" + EscapeArgument("W3SVC/" + sSite + "/Root/" + nameDirectory) + "\"");
             process.StartInfo.UseShellExecute = false;
-            // Output is redirected but never read. A large output could fill the pipe and block
-            // WaitForExit.
+            // Output is redirected and read while the tool runs, so a large output cannot fill
+            // the pipe and block WaitForExit.
             process.StartInfo.RedirectStandardOutput = true;
 			process.StartInfo.RedirectStandardError = true;
             process.StartInfo.CreateNoWindow = true;
 			process.Start();
+			process.BeginOutputReadLine();
+			process.BeginErrorReadLine();
 			process.WaitForExit();
 		}
 
