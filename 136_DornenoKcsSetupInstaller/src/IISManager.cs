@@ -75,6 +75,7 @@ namespace Dorneno.Kcs.Setup.Installer
                 process.StartInfo.CreateNoWindow = true;
 				process.Start();
 				process.WaitForExit();
+				process.Dispose();
 			}
 			catch(Exception exception)
 			{
@@ -400,6 +401,7 @@ namespace Dorneno.Kcs.Setup.Installer
 			process.BeginOutputReadLine();
 			process.BeginErrorReadLine();
 			process.WaitForExit();
+			process.Dispose();
 		}
 
 		public void SetAllowKeepLive(string siteName)
