@@ -32,7 +32,27 @@ namespace Reports.Engine.Tests
 			}
 		}
 
-		private static void CreateWorkbook(string sFile, string sMarker)
+		[Fact]
+		public void AReportMarkedTwiceIsWrittenTwiceIntoTheOutputSheet()
+		{
+			using (var db = new EngineDatabase("worksheettwice"))
+			{
+				const string sReport = "<DornenoReport ItemType=\"FOLDER\"><Queries><Query ItemType=\"FOLDER\" Level=\"1\" Show=\"1\"><Fields>" +
+					"<Field Name=\"SUBJECT1\" Show=\"1\" Label=\"Subject\"/></Fields></Query></Queries></DornenoReport>";
+				db.Sql("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, SUBJECT1, MEMO) VALUES ('RPT1', 'REPORT', 'ROOT', 'Cases', @p0)", sReport);
+				db.Sql("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, SUBJECT1) VALUES ('F1', 'FOLDER', 'ROOT', 'Alpha')");
+				db.Sql("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, SUBJECT1) VALUES ('F2', 'FOLDER', 'ROOT', 'Beta')");
+				string sFile = Path.Combine(db.Folder, "report.xlsx");
+				CreateWorkbook(sFile, "[DORNENO_DATA REPORTKEY=\"RPT1\"]", "[DORNENO_DATA REPORTKEY=\"RPT1\"]");
+
+				new ExcelReportMain(db.App).ViewExcelReport("XLS1", sFile);
+
+				var expected = new[] { new[] { "Subject" }, new[] { "Alpha" }, new[] { "Beta" } };
+				Assert.Equal(expected.Concat(expected).ToArray(), ReadSheet(sFile, "OUTPUT"));
+			}
+		}
+
+		private static void CreateWorkbook(string sFile, params string[] asMarkers)
 		{
 			using (var doc = SpreadsheetDocument.Create(sFile, SpreadsheetDocumentType.Workbook))
 			{
@@ -46,7 +66,8 @@ namespace Reports.Engine.Tests
 					var wsPart = wbPart.AddNewPart<WorksheetPart>();
 					var data = new SheetData();
 					if (sName == "TEMPLATE")
-						data.AppendChild(new Row(new Cell { CellReference = "A1", DataType = CellValues.String, CellValue = new CellValue(sMarker) }) { RowIndex = 1 });
+						for (int i = 0; i < asMarkers.Length; i++)
+							data.AppendChild(new Row(new Cell { CellReference = "A" + (i + 1), DataType = CellValues.String, CellValue = new CellValue(asMarkers[i]) }) { RowIndex = (uint)(i + 1) });
 					wsPart.Worksheet = new Worksheet(data);
 					sheets.AppendChild(new Sheet { Id = wbPart.GetIdOfPart(wsPart), SheetId = id++, Name = sName });
 				}
