@@ -298,7 +298,7 @@ namespace Dorneno.GaltaNias
 
                                 if (CountFullDataSetCount)
                                 {
-                                    sbSql.Replace("SELECT ", "SELECT COUNT(*) OVER() TOTALCNT, ");
+                                    sbSql.Replace("SELECT ", "SELECT COUNT(*) OVER() TOTALCNT, ", 0, "SELECT ".Length);
                                 }
                                 if (bDistinctSelect)
                                 {
@@ -316,7 +316,7 @@ namespace Dorneno.GaltaNias
                             {
                                 if (CountFullDataSetCount)
                                 {
-                                    sbSql.Replace("SELECT ", "SELECT COUNT(*) OVER() TOTALCNT, ");
+                                    sbSql.Replace("SELECT ", "SELECT COUNT(*) OVER() TOTALCNT, ", 0, "SELECT ".Length);
                                 }
                                 if (bDistinctSelect)
                                 {
