@@ -88,5 +88,45 @@ namespace DocumentEngine.Tests
 			Assert.Equal(Path.Combine(m_sDocRoot, "LETTERS", "upload2.txt"), blob.FileName);
 			Assert.Equal("Dear writer", File.ReadAllText(blob.FileName));
 		}
+
+		private static string SourcesOf(string sCopyKey)
+		{
+			using (var conn = new MySqlConnection(Server))
+			{
+				conn.Open();
+				var cmd = new MySqlCommand("SELECT GROUP_CONCAT(PARENT_KEY ORDER BY PARENT_KEY) FROM " + Database + ".ITEMREL WHERE CHILD_KEY = @k AND RELTYPE_KEY = 'DOCCOPY' AND ITEMREL_DELETED IS NULL", conn);
+				cmd.Parameters.AddWithValue("@k", sCopyKey);
+				return Convert.ToString(cmd.ExecuteScalar());
+			}
+		}
+
+		[Fact]
+		public void ACopyLinkedToANewSourceKeepsOnlyThatSource()
+		{
+			var app = new App(m_sIni, null);
+			app.DataConn.UpgradeDbVersion();
+			app.User = new DornenoUser(app, "ADMIN");
+
+			var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+			book.Application = app;
+			Assert.True(book.NewItem("ROOT", "DOCUMENT", "LETTERSBOOK", "Letters", "LETTERS"));
+			var asKeys = new string[4];
+			for (int i = 0; i < asKeys.Length; i++)
+			{
+				IGaltaNia doc = app.Item.CreateItem("LETTERSBOOK", "DOCUMENT");
+				doc.ItemDataRow["SUBJECT1"] = "Letter " + i;
+				doc.Commit();
+				asKeys[i] = doc.ItemKey;
+			}
+
+			// Letter 1 is a copy of letter 0; letter 3 is a copy of letter 1, then of letter 2.
+			GaltaNia.GetIGaltaNiaFromKey(asKeys[1], app, "DOCUMENT").LinkItemByKey(asKeys[0], "DOCCOPY", true);
+			IGaltaNia copy = GaltaNia.GetIGaltaNiaFromKey(asKeys[3], app, "DOCUMENT");
+			copy.LinkItemByKey(asKeys[1], "DOCCOPY", true);
+			copy.LinkItemByKey(asKeys[2], "DOCCOPY", true);
+
+			Assert.Equal(asKeys[2], SourcesOf(asKeys[3]));
+			Assert.Equal(asKeys[0], SourcesOf(asKeys[1]));
+		}
 	}
 }
