@@ -79,7 +79,7 @@ namespace Dorneno.Kcs.Employees.Coordinator
                         var escapedId = WebUtility.UrlEncode((id ?? string.Empty).Replace("'", "''"));
                         if (string.IsNullOrEmpty(odataFilter))
                             odataFilter = "(ID%20eq%20%27" + escapedId + "%27)";
-                        else if (!odataFilter.Contains(escapedId)) odataFilter += " or (ID%20eq%20%27" + escapedId + "%27)";
+                        else if (!odataFilter.Contains("(ID%20eq%20%27" + escapedId + "%27)")) odataFilter += " or (ID%20eq%20%27" + escapedId + "%27)";
                     }
                 }
                 using (var webClient = new KcsWebClient())
@@ -101,11 +101,10 @@ namespace Dorneno.Kcs.Employees.Coordinator
                             {
                                 if (!string.IsNullOrEmpty(employeeDto.DepartmentId))
                                 {
-                                    // The doubled quotes are written back onto the DTO, so the
-                                    // DepartmentId in the reply differs from the stored value when
-                                    // it contains a quote.
-                                    employeeDto.DepartmentId = employeeDto.DepartmentId.Replace("'", "''");
-                                    string supplierUrl = string.Format("{0}Departments?$filter=ID%20eq%20%27" + WebUtility.UrlEncode(employeeDto.DepartmentId) + "%27", EnvironmentVariable.ODataBaseURL, userId);
+                                    // The doubled quotes are used only in the query, so the
+                                    // DepartmentId in the reply keeps its stored value.
+                                    var escapedDepartmentId = employeeDto.DepartmentId.Replace("'", "''");
+                                    string supplierUrl = string.Format("{0}Departments?$filter=ID%20eq%20%27" + WebUtility.UrlEncode(escapedDepartmentId) + "%27", EnvironmentVariable.ODataBaseURL, userId);
                                     _logger.Debug("Department odata url: " + supplierUrl);
                                     // One extra request per employee with a department; the same
                                     // department is fetched again for each of its employees.
