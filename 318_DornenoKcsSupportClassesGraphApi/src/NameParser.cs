@@ -351,7 +351,7 @@ namespace Dorneno.Kcs.SupportClasses.GraphApi
                             {
                                 //	Remove padded prefix from first name
                                 sFirstName = sFirstName.TrimEnd()
-                                    .Substring(0, sFirstName.Length - sPrefix.Length - 1).TrimEnd();
+                                    .Substring(0, sFirstName.TrimEnd().Length - sPrefix.Length - 1).TrimEnd();
                             }
                             break;
                         }
