@@ -228,6 +228,7 @@ namespace Dorneno.ADFS
 
                         if (IsValidPrefix(sPrefix))
                             return sPrefix;
+                        sPrefix = string.Empty;
                     }
                 }
 
@@ -268,25 +269,26 @@ namespace Dorneno.ADFS
 
                             // remove misplaced prefix
                             if (sFirstName.TrimEnd().EndsWith(" " + sPrefix, StringComparison.InvariantCultureIgnoreCase))
-                                sFirstName = sFirstName.TrimEnd().Substring(0, sFirstName.Length - sPrefix.Length - 1).TrimEnd();
+                                sFirstName = sFirstName.TrimEnd().Substring(0, sFirstName.TrimEnd().Length - sPrefix.Length - 1).TrimEnd();
 
                             break;
                         }
                         else if (sSurname.StartsWith(sPossiblePrefix, StringComparison.InvariantCultureIgnoreCase))
                         {
-                            sPrefix = sSurname.Substring(0, sPossiblePrefix.Length - 1).TrimEnd();
-                            sSurname = sSurname.Substring(sPossiblePrefix.Length - 1).TrimStart();
+                            sPrefix = sSurname.Substring(0, sPossiblePrefix.Length).TrimEnd();
+                            sSurname = sSurname.Substring(sPossiblePrefix.Length).TrimStart();
                             break;
                         }
                         else if (sSurname.EndsWith(" " + sPossiblePrefix.TrimEnd(), StringComparison.InvariantCultureIgnoreCase))
                         {
                             sPrefix = sSurname.Substring(sSurname.Length - sPossiblePrefix.Length).TrimStart();
                             sSurname = sSurname.Substring(0, sSurname.Length - sPossiblePrefix.TrimEnd().Length).TrimEnd(m_acCommaSpace);
+                            break;
                         }
                         else if (sFirstName.TrimEnd().EndsWith(" " + sPossiblePrefix.TrimEnd(), StringComparison.InvariantCultureIgnoreCase))
                         {
-                            sPrefix = sFirstName.Substring(sFirstName.Length - sPossiblePrefix.TrimEnd().Length - 1).Trim();
-                            sFirstName = sFirstName.TrimEnd().Substring(0, sFirstName.Length - sPossiblePrefix.TrimEnd().Length - 1).TrimEnd();
+                            sPrefix = sFirstName.TrimEnd().Substring(sFirstName.TrimEnd().Length - sPossiblePrefix.TrimEnd().Length - 1).Trim();
+                            sFirstName = sFirstName.TrimEnd().Substring(0, sFirstName.TrimEnd().Length - sPossiblePrefix.TrimEnd().Length - 1).TrimEnd();
                             break;
                         }
                     }
