@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Email.Coordinator
 {
     /// <summary>
     /// Republishes the request unchanged, so that subscribers of ArchiveEmailRequest handle it.
-    /// Errors are logged, not retried.
+    /// Errors are logged and thrown again, so Rebus retries the message.
     /// </summary>
     public class ArchiveEmailHandler : IHandleMessages<ArchiveEmailRequest>
     {
@@ -42,6 +42,7 @@ namespace Dorneno.Kcs.Email.Coordinator
             catch (Exception exception)
             {
                 _logger.Error(exception);
+                throw;
             }            
         }
     }
