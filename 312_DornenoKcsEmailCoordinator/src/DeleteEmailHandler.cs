@@ -45,6 +45,7 @@ namespace Dorneno.Kcs.Email.Coordinator
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
         }
     }
