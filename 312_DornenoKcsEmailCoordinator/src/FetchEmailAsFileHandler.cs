@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Email.Coordinator
 {
     /// <summary>
     /// Republishes the request unchanged, to be picked up by subscribers. Failures are logged and
-    /// the message is treated as handled.
+    /// thrown again, so Rebus retries the message.
     /// </summary>
     public class FetchEmailAsFileHandler : IHandleMessages<FetchEmailAsFileRequest>
     {
@@ -42,6 +42,7 @@ namespace Dorneno.Kcs.Email.Coordinator
             catch (Exception exception)
             {
                 _logger.Error(exception);
+                throw;
             }
         }
     }
