@@ -19,8 +19,8 @@ namespace Dorneno.Kcs.Email.Coordinator
         }
 
         /// <summary>
-        /// A null message is dropped. Publish errors are logged and swallowed, so Rebus does not
-        /// retry.
+        /// A null message is dropped. Publish errors are logged and thrown again, so Rebus
+        /// retries.
         /// </summary>
         public async Task Handle(FileDocumentDownloadRequest message)
         {
@@ -34,6 +34,7 @@ namespace Dorneno.Kcs.Email.Coordinator
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
         }
     }
