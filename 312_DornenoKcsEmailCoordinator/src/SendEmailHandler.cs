@@ -20,8 +20,8 @@ namespace Dorneno.Kcs.Email.Coordinator
         }
 
         /// <summary>
-        /// A null message is dropped. Publish errors are logged and swallowed, but both debug lines
-        /// are still written.
+        /// A null message is dropped. Publish errors are logged and thrown again, so Rebus
+        /// retries; the closing debug line is then not written.
         /// </summary>
         public async Task Handle(SendEmailRequest message)
         {
@@ -36,6 +36,7 @@ namespace Dorneno.Kcs.Email.Coordinator
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
             _logger.Debug("<< SendEmailRequest");
         }
