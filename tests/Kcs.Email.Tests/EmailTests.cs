@@ -274,6 +274,18 @@ namespace Kcs.Email.Tests
             Assert.Equal(new[] { colleague }, _programs.ColumnOnceEqual(_programs.NativeDatabase,
                 "select UserId from UserMailRelationship where EmailUniqueId = @id", mailId, colleague));
         }
+
+        [Fact]
+        public async Task MailNotYetHeldIsAssignedToAUser()
+        {
+            var mailId = Guid.NewGuid().ToString("N") + "|Inbox|desk@kcs.test";
+            const string colleague = "c011ea9ec011ea9ec011ea9ec011ea9e";
+
+            var assigned = await _programs.Ask<AssignEmailResponse>(HubQueueName.EMAIL, EmailPrograms.CoordinatorQueue, new AssignEmailRequest(mailId, colleague));
+            Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Success, assigned.Result);
+            Assert.Equal(new[] { colleague }, _programs.ColumnOnceEqual(_programs.NativeDatabase,
+                "select UserId from UserMailRelationship where EmailUniqueId = @id", mailId, colleague));
+        }
     }
 
     /// <summary>
