@@ -445,10 +445,10 @@ public static class ProductUtility
 
     public static string EncodeLessThenSymbol(string xmlString)
     {
-        // Only "<" followed by a digit is escaped, so tags stay intact. Then every "&" is escaped,
-        // including the one just added, e.g. "<5" becomes "&amp;lt;5".
+        // Every "&" is escaped first. Then only "<" followed by a digit is escaped, so tags stay
+        // intact, e.g. "<5" becomes "&lt;5".
         string lessThanPattern = @"(<)([\d])";
         string encodedValue = "&lt;$2";
-        return Regex.Replace(xmlString, lessThanPattern, encodedValue).Replace("&", "&amp;");
+        return Regex.Replace(xmlString.Replace("&", "&amp;"), lessThanPattern, encodedValue);
     }
 }
