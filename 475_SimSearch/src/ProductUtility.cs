@@ -434,10 +434,9 @@ public static class ProductUtility
         // Only "<" directly followed by a digit is escaped, e.g. "a<5" becomes "a&lt;5".
         var pattern = "(<)([\\d])";
         var replacement = "&lt;$2";
-        var result = Regex.Replace(xmlString, pattern, replacement);
-       // Runs after the step above, so the "&" it inserted is escaped too, giving "&amp;lt;";
-       // every existing "&" is escaped as well.
-       return result.Replace("&", "&amp;"); //remove xml error - Arbitrary embedded angle brackets (< and >) and ampersands (&) are illegal within both PCDATA and attribute value declarations
+       // Every existing "&" is escaped first, so the "&" of "&lt;" is not escaped again.
+        var result = Regex.Replace(xmlString.Replace("&", "&amp;"), pattern, replacement);
+       return result; //remove xml error - Arbitrary embedded angle brackets (< and >) and ampersands (&) are illegal within both PCDATA and attribute value declarations
     }
     #endregion
 }
