@@ -489,10 +489,9 @@ public static class ProductUtility
     {
         const string lessThenSymbol = "(<)([\\d])";
         const string lessThenSymbolEncodingString = "&lt;$2";
-        // The order matters here. First "<" before a digit becomes "&lt;", then every "&" is
-        // escaped, including the one just added. So "<5" becomes "&amp;lt;5" and "a&b" becomes
-        // "a&amp;b".
-        return Regex.Replace(xmlString, lessThenSymbol, lessThenSymbolEncodingString).Replace("&", "&amp;");
+        // The order matters here. First every "&" is escaped, then "<" before a digit becomes
+        // "&lt;". So "<5" becomes "&lt;5" and "a&b" becomes "a&amp;b".
+        return Regex.Replace(xmlString.Replace("&", "&amp;"), lessThenSymbol, lessThenSymbolEncodingString);
     }
     #endregion
 }
