@@ -520,9 +520,9 @@ namespace Dorneno.Kcs.Products.SimSearch1
             string regex = "(<)([\\d])";
             string replace = "&lt;$2";
 
-            // Order matters: every "&" is escaped afterwards, so the "&lt;" just written becomes
-            // "&amp;lt;" too, along with any existing entities.
-            string xmlResponse = Regex.Replace(xmlString, regex, replace).Replace("&", "&amp;");
+            // Order matters: every "&" is escaped first, existing entities too, so the "&lt;"
+            // written after it stays "&lt;".
+            string xmlResponse = Regex.Replace(xmlString.Replace("&", "&amp;"), regex, replace);
             return xmlResponse;
         }
 
