@@ -302,10 +302,11 @@ namespace Dorneno.Kcs.Documents.VelviVia
             get
             {
                 bool canPerformAddOperation;
-                // There is no try block here, so an exception from the lookup reaches the caller
-                // unwrapped. bool.TryParse ignores case and surrounding whitespace, so " TRUE "
-                // counts as true. Any other text counts as false.
-                if (!bool.TryParse(AppSettings["IAMRESPONSIBLEFORADDOPERATION"], out canPerformAddOperation))
+                string canPerformAddOperationValue;
+                // There is no try block here, so an exception from reading the settings reaches the
+                // caller unwrapped; a missing key counts as false. bool.TryParse ignores case and
+                // surrounding whitespace, so " TRUE " counts as true. Any other text counts as false.
+                if (!AppSettings.TryGetValue("IAMRESPONSIBLEFORADDOPERATION", out canPerformAddOperationValue) || !bool.TryParse(canPerformAddOperationValue, out canPerformAddOperation))
                 {
                     canPerformAddOperation = false;
                 }
