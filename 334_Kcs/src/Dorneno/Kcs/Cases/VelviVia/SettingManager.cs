@@ -121,9 +121,9 @@ namespace Dorneno.Kcs.Cases.VelviVia
       get
       {
         bool applyFilter;
-        // Without a try, a missing key throws KeyNotFoundException here instead of the CE15061
-        // error the other properties raise.
-        if (!bool.TryParse(AppSettings["IAMRESPONSIBLEFORADDOPERATION"], out applyFilter))
+        string applyFilterValue;
+        // A missing key counts as false.
+        if (!AppSettings.TryGetValue("IAMRESPONSIBLEFORADDOPERATION", out applyFilterValue) || !bool.TryParse(applyFilterValue, out applyFilter))
         {
           applyFilter = false;
         }
