@@ -223,10 +223,10 @@ namespace Dorneno.Kcs.SupportClasses.OrganizationStUF
             get
             {
                 bool canPerformAddOperation;
+                string canPerformAddOperationValue;
 
-                // Unlike the other flags, a missing key is not wrapped here and raises
-                // KeyNotFoundException directly.
-                if (!(bool.TryParse(_settings["IAMRESPONSIBLEFORADDOPERATION"], out canPerformAddOperation)))
+                // A missing key counts as false.
+                if (!_settings.TryGetValue("IAMRESPONSIBLEFORADDOPERATION", out canPerformAddOperationValue) || !bool.TryParse(canPerformAddOperationValue, out canPerformAddOperation))
                     canPerformAddOperation = false;
 
                 return canPerformAddOperation;
