@@ -250,10 +250,10 @@ namespace Dorneno.Kcs.Organizations.VelviVia
             get
             {
                 bool addOption = false;
+                string addOptionValue;
 
-                // Unlike the other readers, a missing key is not wrapped and reaches the caller as
-                // KeyNotFoundException.
-                if(!bool.TryParse(AppSettings["IAMRESPONSIBLEFORADDOPERATION"], out addOption))
+                // A missing key counts as false.
+                if(!AppSettings.TryGetValue("IAMRESPONSIBLEFORADDOPERATION", out addOptionValue) || !bool.TryParse(addOptionValue, out addOption))
                 {
                     addOption = false;
                 }
