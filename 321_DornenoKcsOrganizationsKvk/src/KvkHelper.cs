@@ -284,7 +284,7 @@ namespace Dorneno.Kcs.Organizations.Kvk
                             var address = HouseNumberExtract.ExtractHouseAddress(stringCriteria.Value);
 
                             if (!String.IsNullOrEmpty(address.StreetName))
-                                str = String.Format("straatnaam={0}", address.StreetName);
+                                str = String.Format("straatnaam={0}", Uri.EscapeDataString(address.StreetName));
 
                             if (address.HouseNumber != 0)
                                 str = str + String.Format("&huisnummer={0}", address.HouseNumber);
