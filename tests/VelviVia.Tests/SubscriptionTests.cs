@@ -114,6 +114,30 @@ namespace VelviVia.Tests
             }
         }
 
+        /// <summary>A failed event that the worker stores is removed again through the same instance (by its new key).</summary>
+        [Fact]
+        public void A_stored_failed_event_is_removed_through_its_instance()
+        {
+            var failed = new VelviVia.Events.ItemEventFailed(m_App)
+            {
+                Type = VelviVia.Events.ItemEvent.EventType.New,
+                SourceApplication = "J1TEST",
+                UserName = "JDOE",
+                ItemType = "DOCUMENT",
+                ItemKey = "K1",
+                EventTimeStamp = "20260101120000",
+                EventData = "DOCUMENT",
+                FailedReason = "Subscriber down"
+            };
+            Assert.True(failed.Insert());
+            Assert.True(failed.Delete());
+            using (var conn = new MySqlConnection(Server + ";database=" + Database))
+            {
+                conn.Open();
+                Assert.Equal(0L, Convert.ToInt64(new MySqlCommand("SELECT COUNT(*) FROM ITEMEVENTFAILED", conn).ExecuteScalar()));
+            }
+        }
+
         [Fact]
         public void An_EDI_subscriptions_shares_are_stored()
         {
