@@ -142,6 +142,7 @@ namespace Dorneno.Geo
 			catch (Exception ex)
 			{
 				Trace.Write(ex);
+				throw;
 			}
 			FilterInputText(iRead);
 
@@ -388,6 +389,12 @@ namespace Dorneno.Geo
             if (!m_bInsideCoordinatesBlock)
             {
                 int iStart = sCurrent.IndexOf(STARTCOORDINATES);
+                // A match whose next character is neither '>' nor whitespace is another element,
+                // so the search moves on past it.
+                while (iStart >= 0 && iStart + STARTCOORDINATES.Length < sCurrent.Length &&
+                       sCurrent[iStart + STARTCOORDINATES.Length] != '>' &&
+                       !Char.IsWhiteSpace(sCurrent[iStart + STARTCOORDINATES.Length]))
+                    iStart = sCurrent.IndexOf(STARTCOORDINATES, iStart + 1);
                 bFirstTuple = iStart >= 0;
                 if (bFirstTuple)
                 {
@@ -402,7 +409,9 @@ namespace Dorneno.Geo
                             iEnd = index;
                         else if (Char.IsWhiteSpace(sCurrent[index]))
                             iEnd = sCurrent.IndexOf('>', index + 1);
-                        if (iEnd >= index)
+                        // In WFS 2 mode the values carry no tuple separator, so the whole block
+                        // stays in the input until its end tag arrives.
+                        if (iEnd >= index && (!Wfs2to1 || EndOfStream || sCurrent.IndexOf(ENDCOORDINATES, iEnd) >= 0))
                         {
                             m_bInsideCoordinatesBlock = true;
                             string sAttrs = sCurrent.Substring(index, iEnd - index);
