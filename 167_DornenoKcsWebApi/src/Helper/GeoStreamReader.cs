@@ -106,13 +106,14 @@ namespace Dorneno.Kcs.Web.Api.Helper
             int iRead = 0;
             try
             {
-                // A read failure is only traced; iRead stays 0, so the call flushes the carry-over
-                // and does no new reading.
                 iRead = base.Read(m_acBuffer, 0, m_iBufferSize);
             }
             catch (Exception e)
             {
+                // A read failure is traced and passed on, so the caller does not take the
+                // output so far for the whole.
                 Trace.Write(e);
+                throw;
             }
             FilterInputText(iRead);
             return ProcessedInputText;
@@ -237,6 +238,12 @@ namespace Dorneno.Kcs.Web.Api.Helper
             {
                 // inside coordinates block?
                 int iCoordinatesStart = sText.IndexOf(STARTCOORDINATES);
+                // A match whose next character is neither '>' nor whitespace is another element,
+                // so the search moves on past it.
+                while (iCoordinatesStart >= 0 && iCoordinatesStart + STARTCOORDINATES.Length < sText.Length &&
+                       sText[iCoordinatesStart + STARTCOORDINATES.Length] != '>' &&
+                       !char.IsWhiteSpace(sText[iCoordinatesStart + STARTCOORDINATES.Length]))
+                    iCoordinatesStart = sText.IndexOf(STARTCOORDINATES, iCoordinatesStart + 1);
                 // bFirst means this call opened a block, so no tuple separator goes before the
                 // first converted tuple.
                 bFirst = iCoordinatesStart >= 0;
