@@ -78,6 +78,8 @@ namespace Dorneno.Kcs.Cases.VelviVia
                 SettingManager.NewHandlerSetting.ConnectSystemCode, SettingManager.NewHandlerSetting.ConnectUrl, SettingManager.EnableHttpsOffloading, SettingManager.ConnectViaUrl);
             
             connectServiceConnection.InitConnection();
+            try
+            {
             velviViaService = connectServiceConnection.VelviViaClient;
 
             // Both a client and case data are required. Otherwise only an error is logged and no
@@ -157,9 +159,12 @@ namespace Dorneno.Kcs.Cases.VelviVia
             {
                 _logger.Error("Failed to initialize VelviVia Connection!!!");
             }
-            // Reached after both success and failed initialization. An exception thrown above
-            // skips this and goes to the handler's catch.
+            }
+            finally
+            {
+            // Runs on every path, including an exception, so the connection is always closed.
             connectServiceConnection.CloseConnection();
+            }
             connectServiceConnection = null;
         }
 
