@@ -122,6 +122,8 @@ namespace Dorneno.Kcs.Cases.VelviVia
                                                                 SettingManager.EnableHttpsOffloading, SettingManager.ConnectViaUrl);
               connectServiceHelper.InitConnection();
 
+              try
+              {
               if (connectServiceHelper.VelviViaClient != null)
               {
                 List<CaseEntityDto> caseDtoList = new List<CaseEntityDto>();
@@ -171,9 +173,12 @@ namespace Dorneno.Kcs.Cases.VelviVia
               {
                 _logger.Error("Failed to initialize VelviVia Connection!!!");
               }
-
-              // Skipped when an exception is thrown above, because it is not in a finally block.
+              }
+              finally
+              {
+              // Runs on every path, including an exception, so the connection is always closed.
               connectServiceHelper.CloseConnection();
+              }
               connectServiceHelper = null;
             }
           }
