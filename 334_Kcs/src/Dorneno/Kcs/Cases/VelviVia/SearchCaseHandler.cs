@@ -148,11 +148,12 @@ namespace Dorneno.Kcs.Cases.VelviVia
                         {
                             // A new connection is built for every matching source, using the
                             // source's own credentials and URL together with the requester's logon
-                            // name. It is closed at the end of the block. If an exception is
-                            // thrown before that point, CloseConnection is skipped for that
-                            // source.
+                            // name. It is closed at the end of the block, also when an
+                            // exception is thrown.
                             ConnectServiceConnection connectServiceHelper = new ConnectServiceConnection(searchCaseRequest.LogOnName, handlerSetting.ConnectPassword, handlerSetting.ConnectSystemCode, handlerSetting.ConnectUrl, this.VelviViaClient, handlerSetting.SourceName, SettingManager.EnableHttpsOffloading, SettingManager.ConnectViaUrl);
                             connectServiceHelper.InitConnection();
+                            try
+                            {
                             // If InitConnection leaves no client, this source is skipped with an
                             // error log. The connection is still closed below.
                             if (connectServiceHelper.VelviViaClient != null)
@@ -227,7 +228,12 @@ namespace Dorneno.Kcs.Cases.VelviVia
                             {
                                 _logger.Error("Failed to initialize VelviVia Connection!!!");
                             }
+                            }
+                            finally
+                            {
+                            // Runs on every path, including an exception, so the connection is always closed.
                             connectServiceHelper.CloseConnection();
+                            }
                             connectServiceHelper = null;
                         }
                     }
