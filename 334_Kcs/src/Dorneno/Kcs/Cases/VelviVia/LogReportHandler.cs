@@ -58,6 +58,8 @@ namespace Dorneno.Kcs.Cases.VelviVia
                    SettingManager.NewHandlerSetting.ConnectSystemCode,
                    SettingManager.NewHandlerSetting.ConnectUrl, VelviViaClient, null, SettingManager.EnableHttpsOffloading, SettingManager.ConnectViaUrl);
                 connectServiceHelper.InitConnection();
+                try
+                {
                 if (connectServiceHelper.VelviViaClient != null)
                 {
                     // Search cases based on case Id
@@ -109,9 +111,12 @@ namespace Dorneno.Kcs.Cases.VelviVia
                 {
                     _logger.Error($"Failed to initialize VelviVia Connection!!!");
                 }
-                // Skipped when an exception is thrown, so the connection is only closed on the
-                // success path.
+                }
+                finally
+                {
+                // Runs on every path, including an exception, so the connection is always closed.
                 connectServiceHelper.CloseConnection();
+                }
                 connectServiceHelper = null;
             }
             catch (Exception ex)
