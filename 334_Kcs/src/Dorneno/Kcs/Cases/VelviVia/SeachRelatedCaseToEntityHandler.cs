@@ -103,6 +103,8 @@ namespace Dorneno.Kcs.Cases.VelviVia
                         var serviceConnection = new ConnectServiceConnection(message.LogOnName, source.ConnectPassword, source.ConnectSystemCode, source.ConnectUrl,
                           VelviViaClient, source.SourceName, SettingManager.EnableHttpsOffloading, SettingManager.ConnectViaUrl);
                         serviceConnection.InitConnection();
+                        try
+                        {
                         if (serviceConnection.VelviViaClient != null)
                         {
                             List<string> relatedCollectionList = ConnectCollections.SplitCollections(source.RelatedCollectionIdentifiers);
@@ -126,10 +128,12 @@ namespace Dorneno.Kcs.Cases.VelviVia
                         {
                             _logger.Error("Failed to initialize VelviVia Connection!!!");
                         }
-
-                        // Closed on the success path only. An exception thrown before this line
-                        // skips the close.
+                        }
+                        finally
+                        {
+                        // Runs on every path, including an exception, so the connection is always closed.
                         serviceConnection.CloseConnection();
+                        }
                         serviceConnection = null;
                     }
                     _logger.Debug(string.Format("Found no. of cases: {0}", caseEntityDtoList != null ? caseEntityDtoList.Count : 0));
