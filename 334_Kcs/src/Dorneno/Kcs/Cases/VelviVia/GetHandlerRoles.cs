@@ -59,6 +59,8 @@ namespace Dorneno.Kcs.Cases.VelviVia
                     SettingManager.NewHandlerSetting.ConnectUrl, enableHttpsOffloading: SettingManager.EnableHttpsOffloading, connectViaUrl: SettingManager.ConnectViaUrl);
                 connectServiceHelper.InitConnection();
 
+                try
+                {
                 Entity caseData = null;
                 if (!string.IsNullOrEmpty(SettingManager.NewHandlerSetting.NewCaseCollectionIdentifier)
                     && connectServiceHelper.VelviViaClient != null)
@@ -123,9 +125,12 @@ namespace Dorneno.Kcs.Cases.VelviVia
                 {
                     _logger.Error($"Failed to initialize VelviVia Connection!!!");
                 }
-                // Skipped when an exception is thrown, so the connection is only closed on the
-                // success path.
+                }
+                finally
+                {
+                // Runs on every path, including an exception, so the connection is always closed.
                 connectServiceHelper.CloseConnection();
+                }
                 connectServiceHelper = null;
             }
             catch (Exception ex)
