@@ -148,5 +148,37 @@ namespace Bag.Tests
 			Assert.Equal(5.3872, double.Parse(asXY[0], System.Globalization.CultureInfo.InvariantCulture), 3);
 			Assert.Equal(52.1552, double.Parse(asXY[1], System.Globalization.CultureInfo.InvariantCulture), 3);
 		}
+
+		[Fact]
+		public void ALongWfs2PositionListKeepsItsPairs()
+		{
+			// A position list longer than the reader's chunks (16 k characters), so that a chunk ends inside it.
+			var sbList = new StringBuilder("155000 463000");
+			int iPairs = 1;
+			for (; sbList.Length < 40000; iPairs++)
+				sbList.Append(' ').Append(155000 + iPairs % 90).Append(' ').Append(463000 + iPairs % 70);
+			string sGml = "<?xml version=\"1.0\"?><wfs:FeatureCollection xmlns:xs=\"http://www.w3.org/2001/XMLSchema\" xmlns:wfs=\"http://www.opengis.net/wfs/2.0\" " +
+				"xmlns:groen=\"http://example.org/groen\" xmlns:gml=\"http://www.opengis.net/gml/3.2\" numberMatched=\"1\" numberReturned=\"1\">" +
+				"<wfs:member><groen:parken gml:id=\"parken.2000002\"><groen:geometrie><gml:LineString srsName=\"urn:ogc:def:crs:EPSG::28992\" srsDimension=\"2\">" +
+				"<gml:posList>" + sbList + "</gml:posList></gml:LineString></groen:geometrie></groen:parken></wfs:member></wfs:FeatureCollection>";
+			var sb = new StringBuilder();
+			using (var reader = new GeoStreamReader(new MemoryStream(Encoding.GetEncoding(1252).GetBytes(sGml))) { Wfs2to1 = true, TargetCoordinateSystem = 4326 })
+			{
+				string s;
+				while ((s = reader.ReadString()) != null)
+					sb.Append(s);
+			}
+			string sOut = sb.ToString();
+			string sList = sOut.Substring(sOut.IndexOf("ts=\" \">") + 7);
+			string[] asTuples = sList.Substring(0, sList.IndexOf('<')).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			// Every pair is read whole: all points lie by Amersfoort.
+			Assert.Equal(iPairs, asTuples.Length);
+			foreach (string sTuple in asTuples)
+			{
+				string[] asXY = sTuple.Split(',');
+				Assert.Equal(5.39, double.Parse(asXY[0], System.Globalization.CultureInfo.InvariantCulture), 1);
+				Assert.Equal(52.16, double.Parse(asXY[1], System.Globalization.CultureInfo.InvariantCulture), 1);
+			}
+		}
 	}
 }
