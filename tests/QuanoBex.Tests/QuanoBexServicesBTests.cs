@@ -115,7 +115,7 @@ namespace QuanoBex.Tests
 			Assert.Equal("Letter_head", sName);
 			Assert.True((bool)Call("TemplateBlockFormService", "IsTemplateBlockNameExist", new { sToken = m_sToken, sTemplateBlockName = sName, sTemplateBlockItemKey = "OTHER" }));
 			Assert.False((bool)Call("TemplateBlockFormService", "IsTemplateBlockNameExist", new { sToken = m_sToken, sTemplateBlockName = sName, sTemplateBlockItemKey = sKey }));
-			Assert.False((bool)Call("TemplateBlockFormService", "IsTemplateBlockNameExist", new { sToken = m_sToken, sTemplateBlockName = sName, sTemplateBlockItemKey = "" }));
+			Assert.True((bool)Call("TemplateBlockFormService", "IsTemplateBlockNameExist", new { sToken = m_sToken, sTemplateBlockName = sName, sTemplateBlockItemKey = "" }));
 		}
 
 		[Fact]
