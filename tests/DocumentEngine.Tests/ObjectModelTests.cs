@@ -128,5 +128,28 @@ namespace DocumentEngine.Tests
 			Assert.Equal(asKeys[2], SourcesOf(asKeys[3]));
 			Assert.Equal(asKeys[0], SourcesOf(asKeys[1]));
 		}
+
+		[Fact]
+		public void ContactsMergedIntoOneKeepThatOne()
+		{
+			var app = new App(m_sIni, null);
+			app.DataConn.UpgradeDbVersion();
+			app.User = new DornenoUser(app, "ADMIN");
+
+			var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+			book.Application = app;
+			Assert.True(book.NewItem("ROOT", "CONTACT", "CONTACTSBOOK", "Contacts", "CONTACTS"));
+			IGaltaNia first = app.Item.CreateItem("CONTACTSBOOK", "CONTACT");
+			first.ItemDataRow["SURNAME"] = "Jansen";
+			first.Commit();
+			IGaltaNia second = app.Item.CreateItem("CONTACTSBOOK", "CONTACT");
+			second.ItemDataRow["SURNAME"] = "Janssen";
+			second.Commit();
+
+			var survivor = (IGaltaNiaContact)GaltaNia.GetIGaltaNiaFromKey(first.ItemKey, app, "CONTACT");
+			Assert.True(survivor.MergeContact(first.ItemKey + "|" + second.ItemKey));
+			Assert.True(app.Item.ItemExists(first.ItemKey));
+			Assert.False(app.Item.ItemExists(second.ItemKey));
+		}
 	}
 }
