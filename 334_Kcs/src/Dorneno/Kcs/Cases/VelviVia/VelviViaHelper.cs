@@ -149,8 +149,10 @@ namespace Dorneno.Kcs.Cases.VelviVia
                             caseStakeholder.Stakeholder = new StakeholderDto();
                             caseStakeholder.Stakeholder.StakeholderType = Dorneno.Kcs.Cases.Dtos.StakeholderType.Person;
                             caseStakeholder.Stakeholder.PersonStakeholder = new StakeholderPersonDto();
-                            // persons can hold null entries when a linked entity is not a Citizen,
-                            // and person.Identification would then throw a NullReferenceException.
+                            // persons can hold null entries when a linked entity is not a Citizen;
+                            // such entries are skipped.
+                            if (person == null)
+                                continue;
                             caseStakeholder.Stakeholder.PersonStakeholder.PersonId = person.Identification;
                             entityDto.CaseStakeholders.Add(caseStakeholder);
                         }
@@ -546,12 +548,16 @@ namespace Dorneno.Kcs.Cases.VelviVia
                     }
                     catch (FaultException fex)
                     {
-                        // Only fault code "00004" is logged, compared without regard to case; any
-                        // other fault is swallowed without a log entry, and the loop goes on to
+                        // Fault code "00004" is compared without regard to case and logged as a
+                        // rights issue; any other fault is logged as is, and the loop goes on to
                         // the next collection.
                         if (!string.IsNullOrEmpty(fex.Code.Name) && string.Compare(fex.Code.Name, "00004", true) == 0)
                         {
                             _logger.Error("Insufficient rights issue from connect");
+                        }
+                        else
+                        {
+                            _logger.Error(fex);
                         }
                     }
                     catch (Exception ex)
