@@ -688,8 +688,8 @@ namespace VelviVia.Events.BackgroundTasks
                         if ( hmacIsValid || csSystem.ValidateSystem( sSystemCode, connectCredentials.Password, sUserName ) )
                         {
                             string sEntityDefinitionKey = DornenoGlobal.ConvertNullAndTrim( drSubscription[ "ENTITYDEFINITION_KEY" ] );
-                            // If loading fails with a non-business error, null is returned and
-                            // HandleEvent receives null.
+                            // If loading fails with a non-business error, the exception is passed
+                            // on and the subscription counts as failed.
                             ItemEventData oItemEventData = ( GetItemEventData( sItemEventKey, sEntityDefinitionKey, connectCredentials.SystemIdentifier ) );
                             iConnectEventRetryCounter = 0;
                             bRetry = false;
@@ -727,6 +727,7 @@ namespace VelviVia.Events.BackgroundTasks
                         }
                         else
                         {
+                            bStatus = false;
                             if ( bIsAssembly )
                                 sProcessError += "Client assembly failed to authenticate. Invalid credentials received.";
                             else
@@ -849,6 +850,7 @@ namespace VelviVia.Events.BackgroundTasks
             catch ( Exception ex )
             {
                 Trace.WriteLine( ex );
+                throw;
             }
             return oItemEventData;
         }
