@@ -80,7 +80,14 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
                 var downloadTask = kcsWebClient.DownloadStringTaskAsync(url);
                 var continuation = Task.Run(async () => await downloadTask);
                 // Blocks the caller until the download finishes.
-                continuation.Wait();
+                try
+                {
+                    continuation.Wait();
+                }
+                catch (AggregateException)
+                {
+                    // The fault is read from continuation.Exception below.
+                }
                 if (continuation.Exception != null)
                 {
                     _logger.ErrorFormat("Error while downloading data for '{0}'. Details: {1}", title, continuation.Exception);
