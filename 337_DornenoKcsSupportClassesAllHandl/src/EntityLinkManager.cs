@@ -158,7 +158,7 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
         /// <summary>
         /// Stores the dto's Id and StringRepresentation, serialized, as ObjectData on the first
         /// detail row whose ObjectId equals the dto's Id. Uses its own persistence manager, not the
-        /// injected one. Nothing changes when no row matches, and every exception is swallowed.
+        /// injected one. Nothing changes when no row matches, and every exception is logged and swallowed.
         /// </summary>
         public static void UpdateEntityLinkDetail(BaseDto entityDto)
         {
@@ -189,8 +189,9 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                LogManager.GetLogger(typeof(EntityLinkManager)).Error(ex);
             }
         }
         public void Dispose()
