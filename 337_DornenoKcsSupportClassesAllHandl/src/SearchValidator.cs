@@ -343,6 +343,10 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
                                         searchValidationItemResultDtoList.Add(searchValidationItemResultDto);
                                     }
                                 }
+                                else
+                                {
+                                    isValidSearchCriteriaFound = true;
+                                }
                             }
                             else
                             {
