@@ -72,6 +72,8 @@ namespace Dorneno.Kcs.Persons.Eduarte
         private async Task CreateOrUpdatePerson(CreateOrUpdatePersonRequest requestMessage)
         {
             DeelnemerConnection serviceConnection = new DeelnemerConnection(HandlerSettings.ApiUrl, requestMessage.LogOnName);
+            try
+            {
 
             serviceConnection.InitConnection();
 
@@ -162,7 +164,11 @@ namespace Dorneno.Kcs.Persons.Eduarte
             {
                 _logger.Error("Failed to initialize Dorneno Connect Connection!!!");
             }
+            }
+            finally
+            {
             serviceConnection.CloseConnection();
+            }
         }
 
 
