@@ -58,9 +58,9 @@ namespace Dorneno.Kcs.Persons.Eduarte
 				if (DateTime.TryParseExact(student.geboortedatum, "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out dateOfborn))
 				{
 					studentDto.Details.DateOfBirth = dateOfborn;
-					// Approximate age that ignores leap days: a birth on 10-05-2008 counts as
-					// adult a few days before 10-05-2026.
-					studentDto.Details.IsAdult = (DateTime.Now - dateOfborn).TotalDays / 365 >= 18;
+					// Adult from the 18th birthday onwards: a birth on 10-05-2008 counts as
+					// adult from 10-05-2026.
+					studentDto.Details.IsAdult = dateOfborn.AddYears(18) <= DateTime.Now;
 				}
 				
 				studentDto.Details.FormalName = new PersonNameDto();
@@ -256,9 +256,12 @@ namespace Dorneno.Kcs.Persons.Eduarte
 				personAddress.Address.ZipCode = address.postcode;
 				if (!string.IsNullOrEmpty(address.huisnummer))
 				{
-					// Convert.ToInt32 throws on a non-numeric house number such as "12a", which
-					// aborts the whole mapping.
-					personAddress.Address.HouseNumber = Convert.ToInt32(address.huisnummer);
+					// A non-numeric house number such as "12a" leaves HouseNumber unset.
+					int houseNumber;
+					if (int.TryParse(address.huisnummer, out houseNumber))
+					{
+						personAddress.Address.HouseNumber = houseNumber;
+					}
 				}
 				personAddress.Address.HouseNumberAddition = address.huisnummerToevoeging;
 				
