@@ -53,6 +53,8 @@ namespace Dorneno.Kcs.Persons.Eduarte
 						{
 							DeelnemerConnection serviceConnection = new DeelnemerConnection(HandlerSettings.ApiUrl, message.LogOnName);
 							serviceConnection.InitConnection();
+							try
+							{
 							
 							if (serviceConnection.ConnectClient != null)
 							{
@@ -79,10 +81,14 @@ namespace Dorneno.Kcs.Persons.Eduarte
 								_logger.Error("Failed to initialize service Connection!!!");
 							}
 							
-							// Skipped if any earlier step throws, so the connection is closed only
-							// on the normal path.
+							}
+							finally
+							{
+							// Runs even if an earlier step throws, so the connection is closed on
+							// every path.
 							serviceConnection.CloseConnection();
 							serviceConnection = null;
+							}
 						}
 					}
 					else
