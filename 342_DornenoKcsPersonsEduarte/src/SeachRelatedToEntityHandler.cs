@@ -90,6 +90,8 @@ namespace Dorneno.Kcs.Persons.Eduarte
 			DeelnemerConnection serviceConnection = new DeelnemerConnection(HandlerSettings.ApiUrl, message.LogOnName);
 			serviceConnection.InitConnection();
 			
+			try
+			{
 			if(serviceConnection.ConnectClient != null)
 			{
 				// Only objects from a Domains source are resolved; other sources give no result
@@ -112,8 +114,12 @@ namespace Dorneno.Kcs.Persons.Eduarte
 				_logger.Error("Failed to initialize Dorneno Connect Connection!!!");
 			}
 			
-			// Not reached if getDeelnemer throws, so the connection is not closed on that path.
-			serviceConnection.CloseConnection();
+			}
+			finally
+			{
+				// Also reached if getDeelnemer throws, so the connection is closed on that path.
+				serviceConnection.CloseConnection();
+			}
 			
 			if (relatedPersons != null && relatedPersons.Count > 0)
 			{
