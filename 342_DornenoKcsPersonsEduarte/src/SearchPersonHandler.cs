@@ -151,6 +151,8 @@ namespace Dorneno.Kcs.Persons.Eduarte
             // The connection is opened per request and closed before responses are sent.
             var serviceConnection = new DeelnemerConnection(HandlerSettings.ApiUrl, searchPersonRequest.LogOnName);
             serviceConnection.InitConnection();
+            try
+            {
 
             // If the client could not be created, an empty list is passed on and
             // SendResponseInChunks sends nothing.
@@ -163,9 +165,12 @@ namespace Dorneno.Kcs.Persons.Eduarte
 
             }
 
-            // Not reached when SearchByDto throws, because there is no finally block; the
-            // exception goes up to Handle.
-            serviceConnection.CloseConnection();
+            }
+            finally
+            {
+                // Also reached when SearchByDto throws; the exception then goes up to Handle.
+                serviceConnection.CloseConnection();
+            }
 
             //send response messages
             await SendResponseInChunks(finalPersonDtoList, searchPersonRequest);
