@@ -94,6 +94,8 @@ namespace Dorneno.Kcs.Persons.Eduarte
 
             var serviceConnection = new DeelnemerConnection(HandlerSettings.ApiUrl, message.LogOnName);
             serviceConnection.InitConnection();
+            try
+            {
 
             if (serviceConnection.ConnectClient != null)
             {
@@ -146,8 +148,12 @@ namespace Dorneno.Kcs.Persons.Eduarte
                 _logger.Error("Failed to initialize Dorneno Connect Connection!!!");
             }
 
-            // Skipped if a fetch throws.
-            serviceConnection.CloseConnection();
+            }
+            finally
+            {
+                // Runs even if a fetch throws.
+                serviceConnection.CloseConnection();
+            }
         }
 
         private async Task SendResponseMessage(List<BaseDto> personDtoList, SearchRelatedPersonToNative requestMessage)
