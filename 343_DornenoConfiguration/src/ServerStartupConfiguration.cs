@@ -93,7 +93,7 @@ namespace Dorneno.Configuration
                 try
                 {
                     iAttempts++;
-                    var mgr = new ServerManager();
+                    using (var mgr = new ServerManager())
                     foreach (var appPool in mgr.ApplicationPools.Where(pool => ShouldRecycle(pool, sAppPool)))
                     {
                         Log("Recycling " + appPool.Name);
@@ -1438,11 +1438,13 @@ namespace Dorneno.Configuration
                     }
 
                     ProcessStartInfo startInfo = new ProcessStartInfo("msiexec.exe", "/qn /i \"" + sMsiPath + "\"");
-                    Process process = new Process { StartInfo = startInfo };
-                    process.Start();
-                    // The wait is capped at 60 seconds; if msiexec is still running, the temp file
-                    // is deleted anyway and the registry check decides the outcome.
-                    process.WaitForExit(60000);
+                    using (Process process = new Process { StartInfo = startInfo })
+                    {
+                        process.Start();
+                        // The wait is capped at 60 seconds; if msiexec is still running, the temp file
+                        // is deleted anyway and the registry check decides the outcome.
+                        process.WaitForExit(60000);
+                    }
                     DornenoFSO.DeleteFile(sMsiPath);
 
                     // The install counts as successful only when the module's registry key appears
