@@ -76,10 +76,9 @@ namespace Dorneno.Integrations.ExternalData.Provider
                 // on the next query.
                 Intialize();
 
-                // Blocks until ExecuteQuery finishes rather than awaiting it, so this async method
-                // runs synchronously up to here. A failure inside ExecuteQuery reaches the caller
-                // wrapped in an AggregateException, not as the original exception.
-                result = ExecuteQuery(structuredSearchDto).Result;
+                // Awaits ExecuteQuery without blocking the calling thread. A failure inside
+                // ExecuteQuery reaches the caller as the original exception.
+                result = await ExecuteQuery(structuredSearchDto);
 
                 Logger.DebugFormat("StUFBAG search completed. Bag found ={0}", result.Bags.Count);
             }
