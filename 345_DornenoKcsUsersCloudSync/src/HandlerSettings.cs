@@ -66,9 +66,12 @@ namespace Dorneno.Kcs.Users.CloudSync
                 int chunkUserSync = 500;
                 try
                 {
-                    // On a failed parse TryParse writes 0, so a non-numeric value yields 0, not
-                    // 500.
-                    int.TryParse(AppSettings["SYNCUSERSINCHUNK"], out chunkUserSync);
+                    // On a failed parse TryParse writes 0, so the 500 fallback is restored
+                    // afterwards.
+                    if (!int.TryParse(AppSettings["SYNCUSERSINCHUNK"], out chunkUserSync))
+                    {
+                        chunkUserSync = 500;
+                    }
                 }
                 catch (System.Exception)
                 {
