@@ -118,8 +118,8 @@ namespace Dorneno.Kcs.Users.CloudSync
         /// </summary>
         static object syncObject = new Object();
         /// <summary>
-        /// Save errors are caught and logged here and do not reach the message handler, so the
-        /// message is completed even when saving failed.
+        /// Save errors are logged here and passed on to the message handler, so the message is
+        /// abandoned and delivered again when saving failed.
         /// </summary>
         private void AddOrUpdateLocalGroup(string userGroupJson, EntityOperationType operationType)
         {
@@ -140,6 +140,7 @@ namespace Dorneno.Kcs.Users.CloudSync
                 {
                     _log.ErrorFormat("Exception in saving received userGroup Id: {0} and name: {1}", userGroup.Id, userGroup.Name);
                     _log.Error(e);
+                    throw;
                 }
             }
         }
@@ -200,8 +201,7 @@ namespace Dorneno.Kcs.Users.CloudSync
         }
 
         /// <summary>
-        /// Returns false instead of throwing when the save fails, and that result stops the
-        /// relation rebuild.
+        /// Logs and rethrows when the save fails, so the relation rebuild does not run.
         /// </summary>
         private bool AddOrUpdateLocalGroupEntity(UserGroup userGroup)
         {
@@ -233,6 +233,7 @@ namespace Dorneno.Kcs.Users.CloudSync
             {
                 _log.ErrorFormat("Failed to save usergroup Id: {0} and name: {1}: ", userGroup.Id, userGroup.Name);
                 _log.Error(e);
+                throw;
             }
             return userGroupSaved;
         }
@@ -250,8 +251,8 @@ namespace Dorneno.Kcs.Users.CloudSync
                         try
                         {
                             // Old relations are removed first so the saved set matches the message
-                            // exactly. If this delete fails it is only logged, and the inserts
-                            // below still run.
+                            // exactly. If this delete fails it is logged and rethrown, so the
+                            // inserts below do not run.
                             var ugExisted = pmPersistenceSession.Session.CreateQuery("delete from Dorneno.Kcs.Users.Entities.NativeUserGroupRelationship nugr where nugr.NativeUserGroupId =:nativeUserGroupId");
                             ugExisted.SetTimeout(-1);
                             ugExisted.SetParameter("nativeUserGroupId", userGroup.Id);
@@ -261,6 +262,7 @@ namespace Dorneno.Kcs.Users.CloudSync
                         {
                             _log.ErrorFormat("Failed to delete nativeusergrouprelation for userGroupId: " + userGroup.Id);
                             _log.Error(e);
+                            throw;
                         }
 
                         try
