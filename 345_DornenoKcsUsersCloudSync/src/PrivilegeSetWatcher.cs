@@ -57,9 +57,6 @@ namespace Dorneno.Kcs.Users.CloudSync
             var filter = new SqlFilter(string.Format("kcsInstanceId = '{0}' and entityType = {1}",
                             kcsInstanceId, (int)SignalrChangeType.PrivilegeSet));
 
-            if (namespaceManager.SubscriptionExists("klantcontactbeheercloudupdate", subscriptionName))
-                namespaceManager.DeleteSubscription("klantcontactbeheercloudupdate", subscriptionName);
-
             if (!namespaceManager.SubscriptionExists("klantcontactbeheercloudupdate", subscriptionName))
                 namespaceManager.CreateSubscription("klantcontactbeheercloudupdate", subscriptionName, filter);
 
