@@ -116,8 +116,8 @@ namespace Dorneno.Kcs.Users.CloudSync
                         // Logged for any role message, including those skipped above.
                         _log.DebugFormat("successfully role updated: {0}", messageRoleId);
                     }
-                    // Also reached when AddOrUpdateRole caught and logged an error, so failures
-                    // there are not redelivered.
+                    // Errors in AddOrUpdateRole are logged and rethrown, so those messages are
+                    // abandoned and redelivered.
                     message.Complete();
                 }
                 catch (System.Exception ex)
@@ -155,6 +155,7 @@ namespace Dorneno.Kcs.Users.CloudSync
             {
                 _log.ErrorFormat("Exception in saving received Role Id: {0} and name: {1}", role.Id, role.Name);
                 _log.Error(ex);
+                throw;
             }
         }
 
@@ -217,6 +218,7 @@ namespace Dorneno.Kcs.Users.CloudSync
             {
                 _log.ErrorFormat("Failed to save Role Id: {0} and name: {1}: ", role.Id, role.Name);
                 _log.Error(ex);
+                throw;
             }
             return result;
         }
@@ -244,10 +246,11 @@ namespace Dorneno.Kcs.Users.CloudSync
                     }
                     catch (Exception ex)
                     {
-                        // If the delete fails the inserts still run, which can duplicate
-                        // relations.
+                        // If the delete fails the inserts are skipped and the error is passed
+                        // on.
                         _log.ErrorFormat("Failed to delete RoleRelation for RoleId: " + role.Id);
                         _log.Error(ex);
+                        throw;
                     }
 
                     try
@@ -294,6 +297,7 @@ namespace Dorneno.Kcs.Users.CloudSync
                     {
                         _log.ErrorFormat("Failed to save RoleRelation for Role Id: " + role.Id);
                         _log.Error(ex);
+                        throw;
                     }
                 }
             }
