@@ -62,6 +62,7 @@ namespace Dorneno.Kcs.Users.CloudSync
             catch (Exception e)
             {
                 _log.Error("Exception " + e.Message + " while sending post request");
+                throw;
             }
         }
 
