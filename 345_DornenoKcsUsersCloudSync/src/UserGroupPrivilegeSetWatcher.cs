@@ -38,11 +38,8 @@ namespace Dorneno.Kcs.Users.CloudSync
             var connectionString = CloudAdminSettings.ConnectionString;
             NamespaceManager namespaceManager = NamespaceManager.CreateFromConnectionString(connectionString);
             var sqlFilter = new SqlFilter($"kcsInstanceId = '{kcsInstanceId.Replace("'", "''")}' and entityType = {4}");
-            // Recreated at each start, so earlier queued messages are lost.
-            if (namespaceManager.SubscriptionExists("klantcontactbeheercloudupdate", subscriptionId))
-            {
-                namespaceManager.DeleteSubscription("klantcontactbeheercloudupdate", subscriptionId);
-            }
+            // An existing subscription is kept, so changes queued while the service was down are
+            // still applied.
             if (!namespaceManager.SubscriptionExists("klantcontactbeheercloudupdate", subscriptionId))
             {
                 namespaceManager.CreateSubscription("klantcontactbeheercloudupdate", subscriptionId, sqlFilter);
@@ -87,11 +84,10 @@ namespace Dorneno.Kcs.Users.CloudSync
                                         nE.SetParameter("privilegeSetId", userGroupPrivilegeSet.PrivilegeSetId ?? string.Empty);
                                         nE.SetParameter("userGroupId", userGroupPrivilegeSet.UserGroupId ?? string.Empty);
                                         var existed = nE.List<UserGroupPrivilegeSet>().Distinct().ToList();
-                                        // Only the first match is deleted; further duplicates stay
-                                        // in place.
-                                        if (existed.Any())
+                                        // Every match is deleted, duplicates included.
+                                        foreach (var existedItem in existed)
                                         {
-                                            nativePersistence.Delete(existed[0]);
+                                            nativePersistence.Delete(existedItem);
                                         }
                                     }
                                     else
@@ -99,15 +95,22 @@ namespace Dorneno.Kcs.Users.CloudSync
                                         // completely overwrite
                                         //save new data, convert to entity and save
                                         var localUserGroupPrivilegeSet = UserGroupPrivilegeSet.FromDto(userGroupPrivilegeSet);
-                                        // Blank or whitespace ids are replaced with a new GUID, so
-                                        // a resent link without an id is saved as another row.
+                                        // Blank or whitespace ids are replaced with a new GUID; a
+                                        // link without an id that is already stored is not saved again.
+                                        var alreadyLinked = false;
                                         if (string.IsNullOrWhiteSpace(localUserGroupPrivilegeSet.Id))
                                         {
+                                            var linkQuery = nativePersistence.Session.CreateQuery("SELECT t FROM Dorneno.Kcs.Users.Entities.UserGroupPrivilegeSet t WHERE t.PrivilegeSet.Id=:privilegeSetId and t.UserGroupId=:userGroupId");
+                                            linkQuery.SetTimeout(-1);
+                                            linkQuery.SetParameter("privilegeSetId", userGroupPrivilegeSet.PrivilegeSetId ?? string.Empty);
+                                            linkQuery.SetParameter("userGroupId", userGroupPrivilegeSet.UserGroupId ?? string.Empty);
+                                            alreadyLinked = linkQuery.List<UserGroupPrivilegeSet>().Any();
                                             localUserGroupPrivilegeSet.Id = Guid.NewGuid().ToString("N");
                                         }
                                         // The privilege set is linked as an id-only reference.
                                         localUserGroupPrivilegeSet.PrivilegeSet = new PrivilegeSet { Id = userGroupPrivilegeSet.PrivilegeSetId };
-                                        nativePersistence.Save(localUserGroupPrivilegeSet);
+                                        if (!alreadyLinked)
+                                            nativePersistence.Save(localUserGroupPrivilegeSet);
                                     }
                                 }
                             }
