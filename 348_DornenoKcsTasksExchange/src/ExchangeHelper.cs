@@ -294,8 +294,8 @@ namespace Dorneno.Kcs.Tasks.Exchange
                     meetRoomDto.RoomName = emailAddress.Name;
                     if (isAvailabilityRequired)
                     {
-                        // An exception for one room aborts the whole loop. The rooms collected so
-                        // far are returned, and the rest are dropped.
+                        // An exception for one room aborts the whole loop. It is logged and
+                        // passed on to the caller.
                         SetAvailabilityForMeetingRoom(meetRoomDto, startDate, endDate);
                     }
                     meetingRoomListDto.Add(meetRoomDto);
@@ -304,6 +304,7 @@ namespace Dorneno.Kcs.Tasks.Exchange
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
 
             return meetingRoomListDto;

@@ -41,8 +41,8 @@ namespace Dorneno.Kcs.Tasks.Exchange
         {
             try
             {
-               // GetAllMeetingRooms catches its own errors, so an Exchange failure usually shows
-               // up here as an empty list and not as an exception.
+               // GetAllMeetingRooms logs and passes on an Exchange failure, so it reaches the
+               // catch below and not the requester as an empty or partial list.
                List<MeetingRoomDto> meetingRoomDtos= GetAllMeetingRoomList(requestMessage);
                 // Awaited, so a failure while sending reaches the catch below.
                 await SendGetAllMeetingRoomsResponse(meetingRoomDtos, requestMessage);
