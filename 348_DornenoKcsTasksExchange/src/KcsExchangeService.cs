@@ -201,6 +201,7 @@ namespace Dorneno.Kcs.Tasks.Exchange
             {
                 _exchangeService.ImpersonatedUserId = null;
                 logger.Error(ex);
+                throw;
             }
 
             return appointmentList;
