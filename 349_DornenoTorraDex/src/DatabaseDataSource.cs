@@ -55,9 +55,9 @@ namespace Dorneno.TorraDex
 
                 if (DornenoApp != null)
                 {
-                    // This reads m_di, not Item, so a source that only had Key set and never read
-                    // Item returns null here.
-                    if (m_di != null && m_di.Rights.MayView)
+                    // This reads Item, so a source that only had Key set loads the item from Key
+                    // here.
+                    if (Item != null && m_di.Rights.MayView)
                     {
                         // Item-type lists are pipe-delimited, so the type is wrapped in pipes to
                         // match whole entries only, e.g. "|DOC|" does not match inside "|DOCX|".
