@@ -183,9 +183,8 @@ namespace Dorneno.TorraDex
 
                 for (int i = 0; i < sInput.Length; i++)
                 {
-                    // Char.IsNumber also accepts numeric characters outside 0-9, so a name can
-                    // pass this check and still fail the Int32 conversion that follows.
-                    if (!Char.IsNumber(sInput[i]))
+                    // Only the digits 0-9 count as numeric.
+                    if (sInput[i] < '0' || sInput[i] > '9')
                         return false;
                 }
                 return true;
@@ -228,7 +227,7 @@ namespace Dorneno.TorraDex
                     if (xStr.StartsWith("U"))
                     {
                         // Rename it, so it too would be sorted at the end of the list
-                        xStr = String.Format("0.DSI", xStr);
+                        xStr = String.Format("{0}.DSI", xStr);
                     }
 
                     // This runs before the numeric check, so a "U" name is ranked by the
@@ -236,25 +235,27 @@ namespace Dorneno.TorraDex
                     if (yStr.StartsWith("U"))
                     {
                         // Rename it, so it too would be sorted at the end of the list
-                        yStr = String.Format("0.DSI", yStr);
+                        yStr = String.Format("{0}.DSI", yStr);
                     }
 
                     // Make sure I can convert to an integer. If so sort in the wanted order, if not
                     // do a regular string comparison.
                     if (IsValidNumeric(Path.GetFileNameWithoutExtension(xStr)) && IsValidNumeric(Path.GetFileNameWithoutExtension(yStr)))
                     {
-                        // The digit check passes names of any length, so a name too long for an
-                        // int makes this conversion throw. The catch below then reports the pair
-                        // as equal instead of failing the sort.
-                        int xscanValue = Convert.ToInt32(Path.GetFileNameWithoutExtension(xStr));
-                        int yscanValue = Convert.ToInt32(Path.GetFileNameWithoutExtension(yStr));
+                        // The digit check passes names of any length, so the digits are compared
+                        // by value as text: without leading zeros, a longer run is the larger number.
+                        string xDigits = Path.GetFileNameWithoutExtension(xStr).TrimStart('0');
+                        string yDigits = Path.GetFileNameWithoutExtension(yStr).TrimStart('0');
+                        int numCompare = xDigits.Length != yDigits.Length
+                            ? xDigits.Length.CompareTo(yDigits.Length)
+                            : Math.Sign(String.CompareOrdinal(xDigits, yDigits));
 
                         switch (iSortOrder)
                         {
                             case ScanListDataSource.enuSortOrder.Ascending:
-                                return xscanValue.CompareTo(yscanValue);
+                                return numCompare;
                             case ScanListDataSource.enuSortOrder.Descending:
-                                return yscanValue.CompareTo(xscanValue);
+                                return -numCompare;
                             // Any sort order value other than the two members counts every numeric
                             // pair as equal.
                             default:
