@@ -750,6 +750,10 @@ namespace Dorneno.TorraDex
 
                 List<string> lstTargets = new List<string>();
                 lstChecked.AddRange(sCheckedNodes);
+                if (!string.IsNullOrEmpty(sDraggedNode))
+                {
+                    lstChecked.Add(sDraggedNode);
+                }
 
                 for (int i = 0; i < lstChecked.Count; i++)
                 {
@@ -767,6 +771,14 @@ namespace Dorneno.TorraDex
                             lstChecked.RemoveAt(i);
                             i--;
                         }
+                        else if (sChecked.ToUpper().EndsWith(".DSI"))
+                        {
+                            lstTargets.Add(sChecked);
+                        }
+                    }
+                    else if (sChecked.StartsWith("Blob-") && !sChecked.Contains("Scan-"))
+                    {
+                        lstTargets.Add(sChecked);
                     }
                 }
 
@@ -801,7 +813,7 @@ namespace Dorneno.TorraDex
                         }
 
                         //insert them after the current node
-                        int idx2 = lstChecked.IndexOf(sKey);
+                        int idx2 = lstChecked.IndexOf(lstTargets[i]);
                         lstChecked.InsertRange(idx2 + 1, scaninkeys);
                     }
 
@@ -1956,57 +1968,60 @@ namespace Dorneno.TorraDex
                         tgtFile = new IniFile(DornenoGlobal.AssemblePath(IO.Path.GetDirectoryName(sTgtFileName), sTgtDsiName), this.DornenoApp.Config);
                     }
 
-                    if (sTgtDsiName != sSrcDsiName)
+                    using (tgtFile)
                     {
-                        int npages = DornenoGlobal.ConvertNullToInt32(srcFile.IniReadValue("INFO", "Pages"));
-                        if (npages > 0)
+                        if (sTgtDsiName != sSrcDsiName)
                         {
-                            // remove page data
-                            srcFile.IniWriteValue("INFO", "Pages", (npages - 1).ToString());
-                        }
-
-                        if (!moveToDsi)
-                        {
-                            npages = 0;
-                            npages = DornenoGlobal.ConvertNullToInt32(tgtFile.IniReadValue("INFO", "Pages"));
+                            int npages = DornenoGlobal.ConvertNullToInt32(srcFile.IniReadValue("INFO", "Pages"));
                             if (npages > 0)
                             {
-                                // add page data
-                                tgtFile.IniWriteValue("INFO", "Pages", (npages + 1).ToString());
+                                // remove page data
+                                srcFile.IniWriteValue("INFO", "Pages", (npages - 1).ToString());
+                            }
+
+                            if (!moveToDsi)
+                            {
+                                npages = 0;
+                                npages = DornenoGlobal.ConvertNullToInt32(tgtFile.IniReadValue("INFO", "Pages"));
+                                if (npages >= 0)
+                                {
+                                    // add page data
+                                    tgtFile.IniWriteValue("INFO", "Pages", (npages + 1).ToString());
+                                }
                             }
                         }
-                    }
 
-                    //Remove all section data for the moved pages
-                    for (int i = 0; i < sections.Length; i++)
-                    {
-                        string s = null;
-                        s = srcFile.IniReadValue(sections[i], sSrcKey, null);
-                        srcFile.IniWriteValue(sections[i], sSrcKey, null);
-
-                        if (!moveToDsi && !string.IsNullOrEmpty(s))
+                        //Remove all section data for the moved pages
+                        for (int i = 0; i < sections.Length; i++)
                         {
-                            tgtFile.IniWriteValue(sections[i], sTgtKey, s);
+                            string s = null;
+                            s = srcFile.IniReadValue(sections[i], sSrcKey, null);
+                            srcFile.IniWriteValue(sections[i], sSrcKey, null);
+
+                            if (!moveToDsi && !string.IsNullOrEmpty(s))
+                            {
+                                tgtFile.IniWriteValue(sections[i], sTgtKey, s);
+                            }
                         }
-                    }
 
 
-                    //Handle SPLIT section
-                    string tmp = srcFile.IniReadValue("SPLIT", sSrcKey);
+                        //Handle SPLIT section
+                        string tmp = srcFile.IniReadValue("SPLIT", sSrcKey);
 
-                    if (!string.IsNullOrEmpty(tmp))
-                    {
-                        srcFile.IniWriteValue("SPLIT", sSrcKey, null);
-
-                        if (!moveToDsi)
+                        if (!string.IsNullOrEmpty(tmp))
                         {
-                            tgtFile.IniWriteValue("SPLIT", sTgtKey, tmp);
-                        }
-                    }
+                            srcFile.IniWriteValue("SPLIT", sSrcKey, null);
 
-                    if (tgtFile != null)
-                    {
-                        tgtFile.SaveSettings();
+                            if (!moveToDsi)
+                            {
+                                tgtFile.IniWriteValue("SPLIT", sTgtKey, tmp);
+                            }
+                        }
+
+                        if (tgtFile != null)
+                        {
+                            tgtFile.SaveSettings();
+                        }
                     }
                 }
             }
@@ -2163,7 +2178,7 @@ namespace Dorneno.TorraDex
                 }
                 if (sCheckedUnlinkedFiles.Length > 0)
                 {
-                    bRetVal = DeleteUnLinkedFiles(sCheckedUnlinkedFiles);
+                    bRetVal = (DeleteUnLinkedFiles(sCheckedUnlinkedFiles) && bRetVal);
                 }
 
                 return bRetVal;
@@ -2590,7 +2605,7 @@ namespace Dorneno.TorraDex
                         var key = DornenoGlobal.DornenoGetUID();
                         if (dbItem.NewItem(m_di.ItemKey, "BLOB", key, fullFileName))
                         {
-                            DornenoFso.DeleteFile(fullFileName);
+                            DornenoFSO.DeleteFile(fullFileName);
                             if (string.IsNullOrEmpty(blobkey))
                                 blobkey = key;
                         }
