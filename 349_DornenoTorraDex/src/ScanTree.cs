@@ -218,7 +218,7 @@ namespace Dorneno.TorraDex
             if (this.EnableDragDrop)
             {
                 sDropDrag = "InitDragDrop(document.getElementById(\"" + this.TreeID + "\"));\r\nInit_NodeNoDrag('" + this.DragDisableID + "');";
-                this.AddHtmlString("m_sNoDrop=m_sNoDrop+'|" + this.DropDisableID + "';");
+                this.AddHtmlString("m_sNoDrop=m_sNoDrop+'|" + this.DropDisableID + "|';");
 
                 this.AddHtmlString("m_bAllowCopy = " + this.EnableCopy.ToString().ToLower() + ";");
 
