@@ -44,9 +44,9 @@ namespace Dorneno.Prinolor.Products.Coordinator
             message.SearchRelatedObjectList = SearchValidator.ParseRelatedNativeObjects( EntityFqdn.Product, message.MainItem, message.SearchRelatedObjectList );
             if ( message.SearchRelatedObjectList != null && message.SearchRelatedObjectList.Any() )
             {
-                // A new id is used here instead of the correlation id, so the response is matched
+                // The caller's correlation id is used here, so the response is matched
                 // by this value.
-                message.UniqueId = Guid.NewGuid().ToString();
+                message.UniqueId = MessageContext.Current.Headers["rbs2-corr-id"];
                 message.ReturnAddress = MessageContext.Current.Headers["rbs2-return-address"];
                 await this._bus.Publish( message, null );
 
