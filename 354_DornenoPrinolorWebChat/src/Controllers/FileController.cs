@@ -26,7 +26,8 @@ namespace Dorneno.Prinolor.Web.Chat.Controllers
         public async Task<IActionResult> Download(string ticketId, string sessionId)
         {
             var result = await _fileService.FindFromTicket(ticketId, sessionId, true);
-            result ??= await _fileService.FindFromTicket(ticketId, "", true);
+            if (string.IsNullOrEmpty(sessionId))
+                result ??= await _fileService.FindFromTicket(ticketId, "", true);
             if (result != null)
             {
                 var contentType = "application/pdf";
