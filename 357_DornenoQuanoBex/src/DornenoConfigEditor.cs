@@ -466,7 +466,7 @@ namespace Dorneno.QuanoBex
                                 // it will not be converted back to DateTime
                                 try
                                 {
-                                    oPropertyValue = oPropertyDescriptor.Converter.ConvertTo(oPropertyValue, typeof(string));
+                                    oPropertyValue = oPropertyDescriptor.Converter.ConvertToInvariantString(oPropertyValue);
                                 }
                                 catch (Exception e)
                                 {
@@ -497,14 +497,13 @@ namespace Dorneno.QuanoBex
         /// Save all the config changes to the file
         public string SaveConfigurationDataChanges(List<ConfigPropertyInfo> lConfigPropertyData, object metaObject)
         {
+            bool bAlwaysWriteGlobalConfigVarFlag = m_App.Config.AlwaysWriteGlobalConfigVar;
             try
             {
                 List<ConfigPropertyInfo> lConfigPropertyDataList = new List<ConfigPropertyInfo>();
-                bool bAlwaysWriteGlobalConfigVarFlag = m_App.Config.AlwaysWriteGlobalConfigVar;
 
                 // Forced to true while the values are written, then put back to the caller's
-                // setting after the loop; if any write throws, the catch returns before the
-                // restore and the flag stays true.
+                // setting after the loop; if any write throws, the finally block puts it back.
                 m_App.Config.AlwaysWriteGlobalConfigVar = true;
 
                 foreach (ConfigPropertyInfo oConfigPropInfo in lConfigPropertyData)
@@ -615,6 +614,10 @@ namespace Dorneno.QuanoBex
                     Trace.WriteLine(ex);
                 }
             }
+            finally
+            {
+                m_App.Config.AlwaysWriteGlobalConfigVar = bAlwaysWriteGlobalConfigVarFlag;
+            }
 
             return string.Empty;
         }
@@ -622,12 +625,12 @@ namespace Dorneno.QuanoBex
         /// Save all the watcher changes to the appropriate locations.
         public string SaveWatcherDataChanges(ConfigEditorProperties oProperties, object metaObject)
         {
+            bool bAlwaysWriteGlobalConfigVarFlag = m_App.Config.AlwaysWriteGlobalConfigVar;
             try
             {
-                bool bAlwaysWriteGlobalConfigVarFlag = m_App.Config.AlwaysWriteGlobalConfigVar;
 
                 // Same forced-write pattern as in SaveConfigurationDataChanges; an exception
-                // inside the loop leaves the flag set to true.
+                // inside the loop still restores the flag in the finally block.
                 m_App.Config.AlwaysWriteGlobalConfigVar = true;
 
                 foreach (KeyValuePair<string, object> item in oProperties.MainConfigProperties)
@@ -649,6 +652,10 @@ namespace Dorneno.QuanoBex
                 {
                     Trace.WriteLine(ex);
                 }
+            }
+            finally
+            {
+                m_App.Config.AlwaysWriteGlobalConfigVar = bAlwaysWriteGlobalConfigVarFlag;
             }
 
             return string.Empty;
