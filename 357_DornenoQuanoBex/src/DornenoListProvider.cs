@@ -1021,7 +1021,7 @@ namespace Dorneno.QuanoBex
 															case "INT64":
 																dr[sNodeName] = Dorneno.EvdaBex.DornenoGlobal.ConvertNullToInt64(xChild.InnerText);
 																break;
-															case "BOOL":
+															case "BOOLEAN":
 																dr[sNodeName] = Dorneno.EvdaBex.DornenoGlobal.ConvertNullToBool(xChild.InnerText);
 																break;
 															case "DATETIME":
@@ -1036,7 +1036,7 @@ namespace Dorneno.QuanoBex
 													{														
 														strKeyVal = string.Empty;
 														strKeyVal = "<KEY_VALUE_PAIRS>";
-                                                        strKeyVal = strKeyVal + "<KEY_VALUE_PAIR KEY='" + Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(xChild.InnerText) + "'  VALUE='" + Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(xChild.Attributes["ddlSelectedText"].Value) + "' />";
+                                                        strKeyVal = strKeyVal + "<KEY_VALUE_PAIR KEY='" + System.Security.SecurityElement.Escape(Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(xChild.InnerText)) + "'  VALUE='" + System.Security.SecurityElement.Escape(Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(xChild.Attributes["ddlSelectedText"].Value)) + "' />";
 														strKeyVal += "</KEY_VALUE_PAIRS>";														
                                                         dr[sNodeName] = strKeyVal;
 													}
