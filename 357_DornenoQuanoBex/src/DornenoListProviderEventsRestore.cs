@@ -18,7 +18,7 @@ namespace Dorneno.QuanoBex
             // in memory on that table.
             return new FieldInfo[]{
                 new FieldInfo("EVENT_DATE", Resources.LoadString("LIST_COLUMNHEADER_RESTORE_EVENTS_DATE"), string.Empty, "EVENT_DATE", 25, 25),
-                new FieldInfo("EVENTTYPE_KEY", Resources.LoadString("LIST_COLUMNHEADER_RESTORE_EVENTS_TYPE"), string.Empty, "ITEMTYPE_KEY", 20, 20),
+                new FieldInfo("EVENTTYPE_KEY", Resources.LoadString("LIST_COLUMNHEADER_RESTORE_EVENTS_TYPE"), string.Empty, "EVENTTYPE_KEY", 20, 20),
                 new FieldInfo("DETAILS", Resources.LoadString("LIST_COLUMNHEADER_RESTORE_EVENTS_DETAILS"), string.Empty, "DETAILS", 60, 60)
             };
         }
