@@ -127,9 +127,9 @@ namespace Dorneno.QuanoBex
                 {
                     m_sSortField = "TEXT1";
                 }
-                // The fallback to TEXT1 is stored in the field, but the base value is what gets
-                // returned, so an empty sort field stays empty.
-                return base.SortField;
+                // The fallback to TEXT1 is stored in the field, and the field is what gets
+                // returned, so an empty sort field becomes TEXT1.
+                return m_sSortField;
 
             }
             set
