@@ -61,9 +61,9 @@ namespace Dorneno.QuanoBex
             {
                 Trace.Write(e);
             }
-            // Only reached after an exception, and returns the raw table without preserved
-            // changes.
-            return dsDataSet.Tables[0];
+            // Only reached after an exception, and returns the raw table (or an empty one if none)
+            // without preserved changes.
+            return dsDataSet.Tables.Count > 0 ? dsDataSet.Tables[0] : new DataTable();
         }
 
         /// <summary>
