@@ -97,7 +97,7 @@ namespace Dorneno.QuanoBex
 					// Get list with fields without DATE (and such) and without MEMO
 					sbSql.Append(" AND (I.FIELD NOT LIKE '%DATE%') AND (I.FIELD <> 'MEMO')");
 				}
-				else if(string.Compare(sFilter, "GETTABLEKEY", true) != 0)
+				else if(string.Compare(sFilter, "GETTABLEKEY", true) == 0)
 				{
 					//
 					// Get fields with TABLE_KEY != null
