@@ -17,11 +17,11 @@ namespace Dorneno.QuanoBex
           string sItemType = string.Empty;
           ArrayList arr = new ArrayList();
 
-          // GetProfile reads the parameters as parent type, key and tab; GetData reads the first
-          // two in the opposite order, parent key then parent type.
+          // GetProfile reads the parameters in the same order as GetData: parent key, parent
+          // type and tab.
           sTab = GetParameter(2);
-          sKey = GetParameter(1);
-          sParentType = GetParameter(0);
+          sKey = GetParameter(0);
+          sParentType = GetParameter(1);
 
           // bepaal type of item profile
           if (sParentType == "ITEM")
