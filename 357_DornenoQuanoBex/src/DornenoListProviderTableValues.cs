@@ -240,7 +240,9 @@ namespace Dorneno.QuanoBex
             {
                 Trace.Write(ex);
             }
-			// After a failure the DataSet may hold no table, so Tables[0] can throw here.
+			// After a failure the DataSet may hold no table, so an empty one is added first.
+			if (oDs.Tables.Count == 0)
+				oDs.Tables.Add("ITEM");
 			return GetDataTableWithChangesToBePreserved(oDs.Tables[0]);
         }
 
