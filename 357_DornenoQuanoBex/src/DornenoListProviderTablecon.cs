@@ -76,10 +76,10 @@ namespace Dorneno.QuanoBex
     {
       if (sAdminContainerKey.Trim().Length == 0)
       {
-        int iCount = m_App.Item.CountChildren("TABLEMENU", "CONTAINER");
-        // One is subtracted from the container count, but never below zero.
-        if (iCount > 0)
-          iCount--;
+        int iCount = Convert.ToInt32(m_App.DataConn.SqlFirstNum("SELECT COUNT(ITEM_KEY) FROM ITEM WHERE IT_PARENT_KEY='TABLEMENU' AND ITEMTYPE_KEY='CONTAINER' AND TEXT1 IS NOT NULL AND ITEM_DELETED IS NULL AND ITEM_KEY NOT IN (" + SystemTableKeys + ")", DornenoGlobal.ITEM_DB_INDEX));
+        // Counts with the same conditions as GetData, so system tables are left out, but never below zero.
+        if (iCount < 0)
+          iCount = 0;
         return iCount;
       }
       else
