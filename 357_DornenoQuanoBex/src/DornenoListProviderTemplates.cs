@@ -44,7 +44,7 @@ namespace Dorneno.QuanoBex
                     sbSql.Append(" AND (");
                     for (int i = 0; i < values.Length; i++)
                     {
-                        sParam = values[i];
+                        sParam = values[i].ToUpper();
                         // A leading dot is added unless present, so "doc" cannot match a name that
                         // merely ends in those letters.
                         sParam = sParam.IndexOf('.') == 0 ? sParam : '.' + sParam;
