@@ -105,8 +105,8 @@ namespace Dorneno.QuanoBex
 		
 		/// <summary>
 		/// Sets ITEMPROFILE_KEY on every selected action to this item when linking, or to NULL when
-		/// unlinking, in one UPDATE. An empty selection yields "IN ()". Any exception is only
-		/// traced, so the audit transaction is not committed.
+		/// unlinking, in one UPDATE. An empty selection yields "IN ()". Any exception is
+		/// traced and rethrown, so the audit transaction is not committed.
 		/// </summary>
 		public override void HandleLinkUnlink(XmlNode xn, bool bLink)
 		{
@@ -148,6 +148,7 @@ namespace Dorneno.QuanoBex
 			catch (Exception e)
 			{
 				Trace.WriteLine(e);					
+				throw;
 			}
 		}
 
