@@ -174,6 +174,7 @@ namespace Dorneno.QuanoBex
 		{
 			string sChildKey = string.Empty;
 			IGaltaNia diSelectItem = null;
+			bool bAuditStarted = false;
 			try
 			{
 				// Nothing happens, and no audit is started, when the selection is empty or the
@@ -184,6 +185,7 @@ namespace Dorneno.QuanoBex
 					if (diSelectItem.Exists)
 					{
 						m_App.Audit.Data.StartAuditTransaction(ItemKey, ITEMTABLE);
+						bAuditStarted = true;
 						string sPendingItems = string.Empty;
 
                         foreach (XmlNode xnItem in xn.ChildNodes)
@@ -215,12 +217,19 @@ namespace Dorneno.QuanoBex
 							// Log this link / remove
 							m_App.Audit.Data.AddAuditData(bLink ? "LinkItem" : "UnLinkItem", sChildKey, null, null);
 						}
+						bAuditStarted = false;
 						m_App.Audit.Data.CommitAuditTransaction(null);
 					}
 				}
 			}
 			catch (Exception e)
 			{
+				if (bAuditStarted)
+				{
+					// Record the links and unlinks that were applied before the failure.
+					try { m_App.Audit.Data.CommitAuditTransaction(null); }
+					catch (Exception exAudit) { Trace.WriteLine(exAudit); }
+				}
 				Trace.WriteLine(e);					
 			}
 		}
