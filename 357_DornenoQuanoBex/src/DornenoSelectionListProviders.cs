@@ -116,7 +116,8 @@ namespace Dorneno.QuanoBex
 			{
 				string sUserKey = string.Empty;
 				// The audit transaction is opened before any link change so every change in the
-				// loop lands in one audit record; if a link throws, the catch skips the commit.
+				// loop lands in one audit record; if a link throws, the catch commits the changes
+				// made so far.
 				m_App.Audit.Data.StartAuditTransaction(ItemKey, "USERROLE");
 				foreach (XmlNode xnWebUser in xn.ChildNodes)
 				{
@@ -143,6 +144,7 @@ namespace Dorneno.QuanoBex
 			catch (System.Exception Syex)
 			{
 				System.Diagnostics.Trace.WriteLine(Syex);
+				try { m_App.Audit.Data.CommitAuditTransaction(null); } catch (System.Exception) { }
 			}
 		}
 		public DornenoSelectionListProviderUserUserRoles() { }
@@ -421,6 +423,7 @@ namespace Dorneno.QuanoBex
 			catch (System.Exception Syex)
 			{
 				System.Diagnostics.Trace.WriteLine(Syex);
+				try { m_App.Audit.Data.CommitAuditTransaction(null); } catch (System.Exception) { }
 			}
 		}
 
@@ -697,9 +700,9 @@ namespace Dorneno.QuanoBex
                             if (string.IsNullOrEmpty(sKey))
                                 continue;
                             sItemKey = sKey;
-                            // A key containing "C_" names a container and has its first two
+                            // A key starting with "C_" names a container and has its first two
                             // characters dropped; other keys name item profiles.
-                            if (sKey.Contains("C_"))
+                            if (sKey.StartsWith("C_", StringComparison.Ordinal))
                             {
                                 sItemKey = sItemKey.Substring(2, sItemKey.Length - 2);
                                 sRelType = "CONTAINER_KEY";
