@@ -204,7 +204,7 @@ namespace Dorneno.Kcs.Employees.SimSearch
                         // HTML entities are decoded first, then URL escapes. So "%40" and "&#64;"
                         // both end up as "@".
                         value = HttpUtility.HtmlDecode(personalNodeValue.InnerText);
-                        value = HttpUtility.UrlDecode(value);
+                        value = HttpUtility.UrlDecode(value.Replace("+", "%2B"));
                     }
                 }
             }
