@@ -179,10 +179,11 @@ namespace Dorneno.Kcs.SystemComponents.Cache
                     {
                         // Reuses a detail row already in the cache for the same object, user and
                         // source, else builds a new one from the DTO.
-                        EntityDetailLog entityDetailLog = IsEntityDetailExist(mainEntityLog.EntityDetailLog, cachePersitenceManager) ?? EntityDetailLog.FromDto(mainEntityLog.EntityDetailLog);
+                        EntityDetailLog entityDetailLog = mainEntityLog.EntityDetailLog == null ? null : (IsEntityDetailExist(mainEntityLog.EntityDetailLog, cachePersitenceManager) ?? EntityDetailLog.FromDto(mainEntityLog.EntityDetailLog));
                         // Clearing Id makes Save insert a new row instead of updating the source
                         // store's identity.
-                        entityDetailLog.Id = null;
+                        if (entityDetailLog != null)
+                            entityDetailLog.Id = null;
                         if (mainEntityLog.EntityDetailLog != null && !string.IsNullOrEmpty(mainEntityLog.EntityDetailLog.ObjectData))
                         {
                             // The cache stores detail data as JSON converted from the XML text;
@@ -192,7 +193,8 @@ namespace Dorneno.Kcs.SystemComponents.Cache
                             string jsonText = JsonConvert.SerializeXmlNode(objectData);
                             entityDetailLog.ObjectData = jsonText;
                         }
-                        cachePersitenceManager.Save(entityDetailLog);
+                        if (entityDetailLog != null)
+                            cachePersitenceManager.Save(entityDetailLog);
 
                         var mainLog = MainEntityLog.FromDto(mainEntityLog);
                         mainLog.Id = null;
