@@ -68,6 +68,7 @@ namespace Dorneno.Kcs.Availability.GroupWise
         {
             List<EmployeeAvailabilityDto> employeeAvailabilityDtoList = new List<EmployeeAvailabilityDto>();
             List<EmployeeAvailabilityDto> tempEmployeeAvailabilityDtoList = new List<EmployeeAvailabilityDto>();
+            _remainingEmailAddressList.Clear();
             GroupwiseInitConnection groupwiseInitConnection = new GroupwiseInitConnection();
             // The login response is cached statically in GroupwiseInitConnection, so after the
             // first call this returns the same response and session.
@@ -118,7 +119,9 @@ namespace Dorneno.Kcs.Availability.GroupWise
                 if (_remainingEmailAddressList != null && _remainingEmailAddressList.Count > 0)
                 {
                     _logger.Debug("Searching for remaining availablity for " + _remainingEmailAddressList.Count + " Email addresses");
-                    tempEmployeeAvailabilityDtoList = GetAvailabilityData(_remainingEmailAddressList, startDate, endDate);
+                    List<string> retryEmailAddressList = new List<string>(_remainingEmailAddressList);
+                    _remainingEmailAddressList.Clear();
+                    tempEmployeeAvailabilityDtoList = GetAvailabilityData(retryEmailAddressList, startDate, endDate);
                     if (tempEmployeeAvailabilityDtoList != null && tempEmployeeAvailabilityDtoList != null)
                     {
                         _logger.Debug("Response came successfully for employee list count " + tempEmployeeAvailabilityDtoList.Count);
@@ -233,10 +236,10 @@ namespace Dorneno.Kcs.Availability.GroupWise
                         _logger.Warn("getResponse is empty, returning empty availability");
                     }
 
-                    // The session is closed only on the success path. An empty result still closes
-                    // it, but a failed get request leaves it open.
-                    CloseFreeBusySession(sessionId, startResponse.status);
                 }
+
+                // The session is closed whether or not the get request succeeded.
+                CloseFreeBusySession(sessionId, startResponse.status);
             }
             else
             {
@@ -257,8 +260,8 @@ namespace Dorneno.Kcs.Availability.GroupWise
 
             if (closeResponse != null)
             {
-                // This checks the start response's status, not the close response's status.
-                if (CheckStatus(status, "CloseFreeBusySessionRequest"))
+                // This checks the close response's status.
+                if (CheckStatus(closeResponse.status, "CloseFreeBusySessionRequest"))
                 {
                     _logger.Debug("Fetching availability succesful");
                 }
@@ -402,13 +405,23 @@ namespace Dorneno.Kcs.Availability.GroupWise
         }
 
         /// <summary>
-        /// A slot takes a block's status only when that block fully covers it, and the first
-        /// covering block wins. A slot that is only partly busy stays Available.
+        /// A slot that is even partly covered by a busy block is Busy. Otherwise it takes the
+        /// status of the first block that fully covers it, and stays Available when none does.
         /// </summary>
         private void SetAvailabilityAndStatus(List<AvailabilityDto> blocksFromGroupwise, AvailabilityDto dtoToSet)
         {
             //because we don't know the upperlevel yet.
             dtoToSet.FreeBusyStatus = FreeBusyStatus.Available;
+
+            foreach (var busySlot in blocksFromGroupwise)
+            {
+                if (busySlot.FreeBusyStatus == FreeBusyStatus.Busy && busySlot.StartDate < dtoToSet.EndDate && busySlot.EndDate > dtoToSet.StartDate)
+                {
+                    dtoToSet.FreeBusyStatus = FreeBusyStatus.Busy;
+
+                    return;
+                }
+            }
 
             foreach (var avaiSlot in blocksFromGroupwise)
             {

@@ -86,7 +86,7 @@ namespace Kcs.Users.Tests
                     break;
                 case "closeFreeBusySessionRequest":
                     _sessions.TryRemove(Read<closeFreeBusySessionRequest>(request).freeBusySessionId, out _);
-                    answer = new closeFreeBusySessionResponse();
+                    answer = new closeFreeBusySessionResponse { status = new Status { code = 0 } };
                     break;
                 default:
                     context.Response.StatusCode = 500;
