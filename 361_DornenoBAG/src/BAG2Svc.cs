@@ -65,6 +65,11 @@ namespace Dorneno.BAG
             catch (Exception e)
             {
                 System.Diagnostics.Trace.Write(e);
+                if (bSetErrorDocument)
+                {
+                    SetErrorDocument(BAGQueryError.Other);
+                }
+                LastBAGQueryError = BAGQueryError.Other;
             }
             return false;
         }
