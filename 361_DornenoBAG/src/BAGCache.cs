@@ -9,8 +9,8 @@ namespace Dorneno.BAG
 {
     /// <summary>
     /// Process-wide map from BAG answer id to document XML, shared through HttpRuntime.Cache when
-    /// running in a web context. The dictionary is not synchronised, so concurrent requests share
-    /// it without locking.
+    /// running in a web context. Reads and writes of the dictionary lock on it, since concurrent
+    /// requests share it.
     /// </summary>
     public class BAGCache : IDisposable
     {
@@ -57,15 +57,18 @@ namespace Dorneno.BAG
         {
             if (m_dic != null && sID != null)
             {
-                if (m_dic.ContainsKey(sID))
+                lock (m_dic)
                 {
-                    // The XML is stored as a string, so later changes to xd do not affect the
-                    // cached copy.
-                    m_dic[sID] = xd.OuterXml;
-                }
-                else
-                {
-                    m_dic.Add(sID, xd.OuterXml);
+                    if (m_dic.ContainsKey(sID))
+                    {
+                        // The XML is stored as a string, so later changes to xd do not affect the
+                        // cached copy.
+                        m_dic[sID] = xd.OuterXml;
+                    }
+                    else
+                    {
+                        m_dic.Add(sID, xd.OuterXml);
+                    }
                 }
             }
         }
@@ -80,7 +83,12 @@ namespace Dorneno.BAG
                 if (m_dic != null && sID != null)
                 {
                     string sXml;
-                    if (m_dic.TryGetValue(sID, out sXml))
+                    bool bFound;
+                    lock (m_dic)
+                    {
+                        bFound = m_dic.TryGetValue(sID, out sXml);
+                    }
+                    if (bFound)
                     {
                         xd.LoadXml(sXml);
                         return true;
