@@ -20,10 +20,11 @@ namespace Dorneno.BAG
         private const string BAGOBJECTTYPELETTERS = "VSLP";
         private static readonly char[] m_acDigits = new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9' };
         /// <summary>
-        /// Reentrancy guard for UpdateLastUpdatedDateTime. It is static, so it is shared by every
-        /// thread and request, and a concurrent call is skipped rather than waited on.
+        /// Reentrancy guard for UpdateLastUpdatedDateTime. It is kept per thread, so a call on one
+        /// thread does not skip or reset a call on another.
         /// </summary>
-        private static bool m_bInsideUpdateLastUpdatedDateTime = false;
+        [ThreadStatic]
+        private static bool m_bInsideUpdateLastUpdatedDateTime;
 
         /// <summary>
         /// Returns true only when the last-updated date field changed. False means either nothing
