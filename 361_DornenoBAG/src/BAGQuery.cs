@@ -105,6 +105,10 @@ namespace Dorneno.BAG
             // the stored value.
             string sSessionID = app != null ? app.Cache.InMemoryCache["BAGQUERYSESSIONID"] as string : null;
             var bagQuery = CreateInstanceInternal(app, sSessionID);
+            if (bagQuery == null)
+            {
+                return null;
+            }
             bagQuery.DornenoApp = app;
             if (app != null)
             {
@@ -131,7 +135,12 @@ namespace Dorneno.BAG
         /// <returns>An object that implements the IBAGQuery interface</returns>
         public static IBAGQuery CreateInstance(App app, string sServiceUrl, X509Certificate2 oCert, string sUserName, string sUserPassword)
         {
-            return CreateInstanceInternal(app, null, sServiceUrl, oCert, sUserName, sUserPassword);
+            var bagQuery = CreateInstanceInternal(app, null, sServiceUrl, oCert, sUserName, sUserPassword);
+            if (bagQuery != null)
+            {
+                bagQuery.DornenoApp = app;
+            }
+            return bagQuery;
         }
         /// <summary>
         /// Create a new instance of a BAG object query
@@ -170,8 +179,8 @@ namespace Dorneno.BAG
                     {
                         bagQuery = new BAGSvc(oCert);
                     }
-                    // The result can be null here, and CreateInstance then fails on the DornenoApp
-                    // assignment. Callers of CreateInstanceInternal must allow for null.
+                    // The result can be null here, and CreateInstance then returns null.
+                    // Callers of CreateInstanceInternal must allow for null.
                     if (bagQuery == null)
                     {
                         Trace.WriteLine("No PKI Overheid services certificate installed", "WARNING");
