@@ -173,6 +173,11 @@ namespace Dorneno.BAG
 			catch (Exception ex)
 			{
 				Trace.Write(ex);
+				if (bSetErrorDocument)
+				{
+					SetErrorDocument(BAGQueryError.Other);
+				}
+				this.LastBAGQueryError = BAGQueryError.Other;
 			}
 
 			return false;
@@ -811,7 +816,7 @@ namespace Dorneno.BAG
 				AppendSource(xe, p.bron.Bron);
 				AppendChildElement(xe, "status", p.pandstatus.code);
 				AppendChildElement(xe, "bouwjaar", ParseInt(p.bouwjaar, string.Empty));
-				AppendGeometry(xe, p.pandGeometrie, true);
+				AppendGeometry(xe, p.pandGeometrie.Item, true);
 				AppendGeoLocation(xe);
 
 				return true;
