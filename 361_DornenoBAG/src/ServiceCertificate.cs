@@ -201,9 +201,15 @@ namespace Dorneno.BAG
 								{
 									// this can give ACL/security access exceptions
 									X509Store store = new X509Store(storeName, StoreLocation.LocalMachine);
-									store.Open(OpenFlags.ReadWrite);
-									store.Add(oChainPart.Certificate);
-									store.Close();
+									try
+									{
+										store.Open(OpenFlags.ReadWrite);
+										store.Add(oChainPart.Certificate);
+									}
+									finally
+									{
+										store.Close();
+									}
 								}
 								catch (Exception e)
 								{
@@ -683,13 +689,15 @@ namespace Dorneno.BAG
 						bool bAllowed = false;
 						if (oCert.HasPrivateKey)
 						{
-							X509Chain oChain = new X509Chain(bUseMachineContext);
-							oChain.ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
-							// Unlike X509TestChain, this requires Build itself to succeed. The
-							// root must already be trusted in the chosen context.
-							if (oChain.Build(oCert) && oChain.ChainElements.Count>0 && IsPKIOverheidRootCert(oChain.ChainElements[oChain.ChainElements.Count-1].Certificate))
+							using (X509Chain oChain = new X509Chain(bUseMachineContext))
 							{
-								bAllowed = true;
+								oChain.ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
+								// Unlike X509TestChain, this requires Build itself to succeed. The
+								// root must already be trusted in the chosen context.
+								if (oChain.Build(oCert) && oChain.ChainElements.Count>0 && IsPKIOverheidRootCert(oChain.ChainElements[oChain.ChainElements.Count-1].Certificate))
+								{
+									bAllowed = true;
+								}
 							}
 						}
 						if (!bAllowed)
