@@ -32,7 +32,7 @@ namespace Dorneno.BAG {
         /// </summary>
         /// <param name="sName">trace name</param>
         /// <param name="sPath">physical path for the .svclog files</param>
-        public XmlTraceListener(string sName, string sPath) : base(sPath, sPath)
+        public XmlTraceListener(string sName, string sPath) : base(Path.Combine(sPath, "DORNENO-" + sName + ".svclog"), sPath)
         {
             // Check presence of trace directory
             if (!Directory.Exists(sPath))
@@ -229,7 +229,9 @@ namespace Dorneno.BAG {
 						this.StartNewTraceFile();
 					}
 
-					// Init the XML writer
+					// Init the XML writer; a writer that a base write method opened on the base
+					// file is closed first, so it does not hold that file against this one.
+					this.Close();
 					this.Writer = this.InitTraceWriter();
 
                     // Set custom stack trace
@@ -336,7 +338,7 @@ namespace Dorneno.BAG {
                 }
 
                 // The next file name then gets "[n]", so a fresh file is opened on the next write.
-                m_iTraceFileNumber += 1;
+                m_iTraceFileNumber = Math.Max(m_iTraceFileNumber, 0) + 1;
             }//..try
             catch (Exception e)
             { 
