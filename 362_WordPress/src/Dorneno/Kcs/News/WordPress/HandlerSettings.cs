@@ -129,7 +129,7 @@ namespace Dorneno.Kcs.News.WordPress
                 string location = string.Empty;
                 try
                 {
-                    location = _settings["SOURCELOCATION"];
+                    location = AppSettings["SOURCELOCATION"];
                 }
                 catch
                 {
