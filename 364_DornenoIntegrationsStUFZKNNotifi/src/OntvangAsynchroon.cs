@@ -105,7 +105,7 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandlingServiceAsync
 
             string CertificateThumbprint = string.Empty;
 
-            if (forwardedBy == "API")
+            if (HttpContext.Current?.Request?.IsLocal == true && forwardedBy == "API")
             {
                 CertificateThumbprint = HttpContext.Current?.Request?.Headers?.GetValues("X-Arr-ClientCertThumbprint")?.FirstOrDefault();
             }
