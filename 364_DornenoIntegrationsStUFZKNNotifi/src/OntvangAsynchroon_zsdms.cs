@@ -221,9 +221,9 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandlingServiceAsync
 
         public Bv03Response maakZaakdocument_Lk01(maakZaakdocument_Lk01Request request)
         {
-            // The second Transaction argument here is "zakLk01" although this is a document
+            // The second Transaction argument here is "edcLk01" because this is a document
             // operation that calls edcLk01.
-            using (new Transaction("maakZaakdocument_Lk01", "zakLk01"))
+            using (new Transaction("maakZaakdocument_Lk01", "edcLk01"))
             {
                 Bv03Response bvResponse = null;
                 bool isCallbackRequest = false;
