@@ -61,7 +61,12 @@ namespace Dorneno.MiraTix
                 TiffClose();
                 // A file that loads but is not a TIFF gives null through "as", and the method then
                 // returns false.
-                m_ti = Aspose.Imaging.Image.Load(sTiffFile) as Aspose.Imaging.FileFormats.Tiff.TiffImage;
+                Aspose.Imaging.Image img = Aspose.Imaging.Image.Load(sTiffFile);
+                m_ti = img as Aspose.Imaging.FileFormats.Tiff.TiffImage;
+                if (m_ti == null && img != null)
+                {
+                    img.Dispose();
+                }
             }
             catch (Exception e)
             {
