@@ -146,7 +146,7 @@ namespace Dorneno.MiraTix
 
         public int Pages
         {
-            // The count is cached on first read. OpenPdf with a different file does not reset it.
+            // The count is cached on first read. OpenPdf resets it when a file is opened.
             get { if (m_iPages == -1 && PDFReader is object) m_iPages = PDFReader.NumberOfPages; return m_iPages; }
         }
 
@@ -182,7 +182,9 @@ namespace Dorneno.MiraTix
             {
                 if (System.IO.File.Exists(sFile))
                 {
+                    Dispose();
                     m_sFilename = sFile;
+                    m_iPages = -1;
                     // The reader and its file handle stay open until Dispose, so the file stays
                     // open as well.
                     m_pdfReaderFile = new RandomAccessFileOrArray(sFile);
@@ -339,9 +341,8 @@ namespace Dorneno.MiraTix
             {
                 doc = m_apdInput ?? new Aspose.Pdf.Document(m_sFilename);
 
-                // The fixes are applied to m_apdInput, not to doc. When doc was opened here, it
-                // gets no fixes.
-                AsposePdfCorrections(m_apdInput);
+                // The fixes are applied to doc, whether it is m_apdInput or was opened here.
+                AsposePdfCorrections(doc);
 
                 if (doc.Pages.Count >= iPageNumberToExtract)
                 {
@@ -432,6 +433,7 @@ namespace Dorneno.MiraTix
             Document document = null;
             PdfImportedPage page = null;
             PdfCopy writer = null;
+            FileStream outStream = null;
             int n = 0;
             int iPageAdded = 0;
             int iIndex = 0;
@@ -455,7 +457,7 @@ namespace Dorneno.MiraTix
                         if (iIndex == 0) // First iteration
                         {
                             document = new Document(reader.GetPageSizeWithRotation(1));
-                            writer = new PdfCopy(document, new FileStream(sOutputPdf, FileMode.Create));
+                            writer = new PdfCopy(document, outStream = new FileStream(sOutputPdf, FileMode.Create));
                             document.Open();
                             iPageAdded = n;
                         }
@@ -482,6 +484,7 @@ namespace Dorneno.MiraTix
                             writer.AddPage(page);
                         }
                         reader.Close();
+                        reader = null;
                     }
 
                     // Outlines must be set before document.Close, because closing writes the
@@ -493,6 +496,11 @@ namespace Dorneno.MiraTix
                 catch (Exception e)
                 {
                     Trace.WriteLine(e);
+                }
+                finally
+                {
+                    reader?.Close();
+                    outStream?.Dispose();
                 }
             }
             return bRet;
@@ -583,11 +591,12 @@ namespace Dorneno.MiraTix
         public bool ExtractAndAppendPdfPage(int iPageNumber, string sOutPdf)
         {
             bool bRet = false;
+            PdfReader existingPdfReader = null;
             try
             {
                 if (PDFReader is object && File.Exists(sOutPdf))
                 {
-                    PdfReader existingPdfReader = new PdfReader(sOutPdf);
+                    existingPdfReader = new PdfReader(sOutPdf);
 
                     // The whole result is built in memory first, because sOutPdf is still open for
                     // reading while it is being copied.
@@ -604,6 +613,7 @@ namespace Dorneno.MiraTix
                     writer.AddPage(newPageImported);
                     doc.Close();
                     existingPdfReader.Close();
+                    existingPdfReader = null;
 
                     // The file is only overwritten after the reader has been closed.
                     using (FileStream fileStream = new FileStream(sOutPdf, FileMode.Create, FileAccess.ReadWrite))
@@ -618,6 +628,10 @@ namespace Dorneno.MiraTix
             catch (Exception e)
             {
                 Trace.WriteLine(e);
+            }
+            finally
+            {
+                existingPdfReader?.Close();
             }
             return bRet;
         }
@@ -732,7 +746,7 @@ namespace Dorneno.MiraTix
         private Aspose.Pdf.Document GetPageDimensions(int iPage, out int iPageWidthInPoints, out int iPageHeightInPoints)
         {
             Aspose.Pdf.Document pdfDoc = new Aspose.Pdf.Document(FileName);
-            AsposePdfCorrections(m_apdInput);
+            AsposePdfCorrections(pdfDoc);
 
             iPageWidthInPoints = Convert.ToInt32(pdfDoc.Pages[iPage].PageInfo.Width);
             iPageHeightInPoints = Convert.ToInt32(pdfDoc.Pages[iPage].PageInfo.Height);
@@ -813,16 +827,15 @@ namespace Dorneno.MiraTix
                 }
                 else
                 {
-                    // For png output each side is capped at 4096 pixels. The height check runs
-                    // second, so when both sides are too large its resolution replaces the
-                    // width-based one.
+                    // For png output each side is capped at 4096 pixels. When both sides are too
+                    // large, the lower of the two resolutions is kept.
                     if (widthInPixels > 4096)
                     {
                         iRes = 4096 * 72 / iPageWidthInPoints;
                     }
                     if (heightInPixels > 4096)
                     {
-                        iRes = 4096 * 72 / iPageHeightInPoints;
+                        iRes = Math.Min(iRes, 4096 * 72 / iPageHeightInPoints);
                     }
                 }
             }
