@@ -228,6 +228,7 @@ namespace Dorneno.MiraTix
 						}
 					}
 					FreeImageAPI.FreeImage.Save(FreeImageAPI.FREE_IMAGE_FORMAT.FIF_TIFF, m_fiPageBitmap, sFile, flags);
+					bSuccess = true;
 					BitmapPageUnlock();
 				}
 				return bSuccess;
@@ -367,10 +368,11 @@ namespace Dorneno.MiraTix
 						{
 							// Copying through a fresh FreeImage bitmap detaches the Bitmap from
 							// the page buffer before that buffer is released.
-							ReleaseFreeImagePageBitmap();
 							FreeImageAPI.FIBITMAP temp = FreeImageAPI.FreeImage.CreateFromBitmap(m_bmpPageBitmap);
+							ReleaseFreeImagePageBitmap();
 							m_bmpPageBitmap.Dispose();
 							m_bmpPageBitmap = FreeImageAPI.FreeImage.GetBitmap(temp);
+							FreeImageAPI.FreeImage.Unload(temp);
 							temp.SetNull();
 						}
 						m_bmpPageBitmap.SetResolution(f, g);
@@ -1270,13 +1272,15 @@ namespace Dorneno.MiraTix
 			try
 			{
 				Trace.WriteLine("Creating multi-page tiff of "+asPageFiles.Length+" pages: "+sMultiPageTiff);
+				bool bFirstPageSaved = false;
 				using (System.Drawing.Bitmap currentPageBmp = BitmapFromPage(asPageFiles[0]))
 				{
 					Imaging clsSaveImage = new Imaging();
 					// The first page is given as m_bmpPageBitmap so TiffSaveFirstPage picks it up
 					// through BitmapGetPage.
 					clsSaveImage.m_bmpPageBitmap = currentPageBmp;
-					if (clsSaveImage.TiffSaveFirstPage(sMultiPageTiff))
+					bFirstPageSaved = clsSaveImage.TiffSaveFirstPage(sMultiPageTiff);
+					if (bFirstPageSaved)
 					{
 						for (int i = 1; i < asPageFiles.Length; ++i)
 						{
@@ -1296,6 +1300,10 @@ namespace Dorneno.MiraTix
 					clsSaveImage.m_bmpPageBitmap = null;
 				}
 				GCCollect(0, true, false, false);
+				if (!bFirstPageSaved)
+				{
+					return false;
+				}
 				Trace.WriteLine("Successfully created: "+sMultiPageTiff);
 				return true;
 			}
