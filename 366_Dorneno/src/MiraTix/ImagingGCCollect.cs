@@ -20,7 +20,7 @@ namespace Dorneno.MiraTix
     // behavior. Windows Server 2003 and Windows XP: A single call to GC.Collect is sufficient to cause memory
     // pages of the process working set to be removed to the secondary memory storage.
     [DllImport("kernel32.dll")]
-    static extern bool SetProcessWorkingSetSize(IntPtr proc, int min, int max);
+    static extern bool SetProcessWorkingSetSize(IntPtr proc, IntPtr min, IntPtr max);
 
     /// <summary>
     /// Runs at most once every 30 seconds; calls inside that window do nothing. The time check and
@@ -41,7 +41,10 @@ namespace Dorneno.MiraTix
           GC.Collect(iGeneration, bOptimised ? GCCollectionMode.Optimized : GCCollectionMode.Default);
 
           if (bMinimizeWorkingSet && !m_bSetProcessWorkingSetSizeFailed)
-            SetProcessWorkingSetSize(Process.GetCurrentProcess().Handle, -1, -1);
+          {
+            if (!SetProcessWorkingSetSize(Process.GetCurrentProcess().Handle, (IntPtr)(-1), (IntPtr)(-1)))
+              m_bSetProcessWorkingSetSizeFailed = true;
+          }
         }
       }
       // Catch and report Win32 exceptions, which are frequently senseless warnings that some or all of the memory pages
