@@ -159,6 +159,7 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310
             {
                 Logger.Error(e , e);
                 // ERROR!
+                throw;
             }
         }
 
@@ -189,6 +190,7 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310
             {
                 Logger.Error(e , e);
                 // ERROR!
+                throw;
             }
         }
 
