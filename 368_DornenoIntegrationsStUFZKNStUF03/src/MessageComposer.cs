@@ -115,7 +115,7 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310
             // when the status did not change, and the new object only when it did, so exactly one
             // of the two is incremented.
             var timestampToIncrease = CommonUtility.GetStatusTimeStamp(Case.ExternalId, SQLUtility, incrementTimestamp: !IsStatusChanged);
-            CaseConverter.SetStatus(caseLk02.@object[0], OldCase, Verwerkingssoort.T, IsStatusChanged, timestampToIncrease);
+            CaseConverter.SetStatus(caseLk02.@object[0], OldCase, Verwerkingssoort.T, !IsStatusChanged, timestampToIncrease);
             // The old state is marked as the ending validity period (true) and the new state as
             // the starting one (false).
             caseLk02.@object[0].tijdvakGeldigheid = GetTijdvakGeldigheid(true);
