@@ -104,7 +104,7 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310
             // Exactly one of the two status timestamps is incremented: the old object's when the
             // status is unchanged, the new object's when it changed.
             var timestampToIncrease = CommonUtility.GetStatusTimeStamp(Case.ExternalId, SQLUtility, incrementTimestamp: !IsStatusChanged);
-            CaseConverter.SetStatus(caseLk01.@object[0], OldCase, Verwerkingssoort.T, IsStatusChanged, timestampToIncrease);
+            CaseConverter.SetStatus(caseLk01.@object[0], OldCase, Verwerkingssoort.T, !IsStatusChanged, timestampToIncrease);
             // true marks the old state's validity as ending; false on the new state marks the
             // start.
             caseLk01.@object[0].tijdvakGeldigheid = GetTijdvakGeldigheid(true);
