@@ -783,16 +783,22 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310
             Logger.Debug("Sending ZAKLk01 request...");
             Response0310 cKResponse = null;
             Bv03Bericht response = null;
-            // The span is ended only when the call returns; if the client throws, the exception
-            // goes to the caller without ending it.
+            // The span is ended whether the call returns or throws; an exception still goes to
+            // the caller.
             var span = Transaction.CreateSpanForCurrentTransaction("StUFZKN", "zakLk01", "0310", this.vendor.SubscriberEndPoint);
-            // A vendor of type JOINSamen goes through its own SOAP client, all other vendors
-            // through the client made by the factory for that vendor.
-            if (vendor is JOINSamen)
-                response = JOINSamenSoapClient.zakLk01(zakLk01);
-            else
-                response = OntvangAsynchroonClient.zakLk01(zakLk01);
-            span?.End();
+            try
+            {
+                // A vendor of type JOINSamen goes through its own SOAP client, all other vendors
+                // through the client made by the factory for that vendor.
+                if (vendor is JOINSamen)
+                    response = JOINSamenSoapClient.zakLk01(zakLk01);
+                else
+                    response = OntvangAsynchroonClient.zakLk01(zakLk01);
+            }
+            finally
+            {
+                span?.End();
+            }
             if (response != null)
             {
                 Logger.Debug("Received response !!!");
