@@ -32,7 +32,7 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310._0310LZ
 
         /// <summary>
         /// Builds a new-case notice. If StUFMessage is not a NewCaseRequest0310, a preset CaseAsync
-        /// is used, but request.Vendor below is then dereferenced on null.
+        /// is used, with the vendor taken from StUFMessage.
         /// </summary>
         public zakLk01 NewCaseLZ()
         {
@@ -55,7 +55,7 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310._0310LZ
             logger.Debug("NewCaseLZ CaseAsync = " + CaseAsync?.ToString());
 
             //Create Case
-            zakLk01.@object = CreateCase(CaseAsync, 0, true, request.Vendor.UseMarkAsCaseId);
+            zakLk01.@object = CreateCase(CaseAsync, 0, true, StUFMessage.Vendor.UseMarkAsCaseId);
 
             return zakLk01;
         }
@@ -101,7 +101,7 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310._0310LZ
             zakLk01.parameters.mutatiesoort = Mutatiesoort.T;
 
             //Create Case
-            zakLk01.@object = CreateCase(CaseAsync, 1, isStatusChanged, changedCaseRequest.Vendor.UseMarkAsCaseId);
+            zakLk01.@object = CreateCase(CaseAsync, 1, isStatusChanged, StUFMessage.Vendor.UseMarkAsCaseId);
             zakLk01.@object.verwerkingssoort = Verwerkingssoort.I;
             // This second assignment overrides the previous one, so the object always goes out
             // with W.
