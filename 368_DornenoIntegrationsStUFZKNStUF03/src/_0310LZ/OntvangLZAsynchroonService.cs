@@ -57,9 +57,8 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310._0310LZ
                 {
                     try
                     {
-                        // A missing certificate on an https URL is caught just below and logged at
-                        // debug level only, so endPoint stays null and the client is still
-                        // constructed with it.
+                        // A missing certificate or malformed https URL is logged just below and
+                        // rethrown, so the outer catch reports it as an error.
                         if (certificate == null)
                         {
                             throw new Exception("Failed to load Certificate.");
@@ -70,6 +69,7 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310._0310LZ
                     catch (Exception ex)
                     {
                         Logger.Debug(ex);
+                        throw;
                     }
                 }
                 else
