@@ -177,9 +177,9 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
                     EDCLA01Response edcLa01Response = (EDCLA01Response)baseMessage as EDCLA01Response;
                     Logger.DebugFormat("CorrelationID is {0}\n", edcLa01Response.CorrelationId);
 
-                    // Only the first answer gets file content. Note that inhoud is not checked, so
-                    // a first answer without inhoud throws, and the catch then deletes the file.
-                    if (edcLa01Response.Edcla01 != null &&   edcLa01Response.Edcla01.antwoord != null && edcLa01Response.Edcla01.antwoord[0] != null)
+                    // Only the first answer gets file content. A first answer without inhoud is
+                    // returned without content, and the file is still deleted.
+                    if (edcLa01Response.Edcla01 != null &&   edcLa01Response.Edcla01.antwoord != null && edcLa01Response.Edcla01.antwoord.Any() && edcLa01Response.Edcla01.antwoord[0] != null)
                     {
                         Logger.DebugFormat("File Path is {0}\n", edcLa01Response.FilePath);
                         filename = edcLa01Response.FilePath;
@@ -189,7 +189,8 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
                         if (File.Exists(edcLa01Response.FilePath))
                         {
                             //Read from tmp file
-                            edcLa01Response.Edcla01.antwoord[0].inhoud.Value = File.ReadAllBytes(edcLa01Response.FilePath);
+                            if (edcLa01Response.Edcla01.antwoord[0].inhoud != null)
+                                edcLa01Response.Edcla01.antwoord[0].inhoud.Value = File.ReadAllBytes(edcLa01Response.FilePath);
                             //Delete tmp file
                             File.Delete(edcLa01Response.FilePath);
                         }
