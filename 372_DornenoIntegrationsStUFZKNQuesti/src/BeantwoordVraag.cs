@@ -76,11 +76,13 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
                 {
                     throw new StUFZKNBusinessException("BE120008");
                 }
+                if (edcLv01Request.edcLv01.scope == null)
+                {
+                    throw new StUFZKNBusinessException("BE120102");
+                }
                 bRequestStarted = true;
 
-                // Unlike zakLv01, scope is not checked here. A null scope throws a
-                // NullReferenceException, which goes to the handler together with the
-                // stuurgegevens.
+                // As in zakLv01, a missing scope gives BE120102 before this point.
                 response = edcLv01(edcLv01Request.edcLv01.gelijk, edcLv01Request.edcLv01.parameters, edcLv01Request.edcLv01.scope.@object, edcLv01Request.edcLv01.stuurgegevens);
 
             }
