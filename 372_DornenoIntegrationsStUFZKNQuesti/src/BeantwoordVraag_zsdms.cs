@@ -34,8 +34,8 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         {
             Logger.Debug("geefZaakdetails_Lv01 : Starts");
 
-            // The Lv01 status and document-list variants all use this same helper, so each of them
-            // queries with QueryScope.CaseDetails.
+            // The Lv01 status and document-list variants use this same helper, each of them
+            // with its own query scope.
             ZAKLA01ResponseWrapper response = zakLv01(zakLv01Request);
 
             Logger.Debug("geefZaakdetails_Lv01 : End");
@@ -47,7 +47,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         {
             Logger.Debug("geefZaakstatus_Lv01 : Starts");
 
-            ZAKLA01ResponseWrapper response = zakLv01(zakLv01Request);
+            ZAKLA01ResponseWrapper response = zakLv01(zakLv01Request, QueryScope.CaseState);
 
             Logger.Debug("geefZaakstatus_Lv01 : End");
 
@@ -58,7 +58,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         {
             Logger.Debug("geefLijstZaakdocumenten_Lv01 : Starts");
 
-            ZAKLA01ResponseWrapper response = zakLv01(zakLv01Request);
+            ZAKLA01ResponseWrapper response = zakLv01(zakLv01Request, QueryScope.CaseDocuments);
 
             Logger.Debug("geefLijstZaakdocumenten_Lv01 : End");
 
@@ -97,6 +97,11 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         /// </summary>
         private ZAKLA01ResponseWrapper zakLv01(ZAKLv01RequestWrapper zakLv01Request)
         {
+            return zakLv01(zakLv01Request, QueryScope.CaseDetails);
+        }
+
+        private ZAKLA01ResponseWrapper zakLv01(ZAKLv01RequestWrapper zakLv01Request, QueryScope queryScope)
+        {
             ZAKLA01ResponseWrapper response = null;
 
             bool bRequestStarted = false;
@@ -113,7 +118,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
                 }
                 bRequestStarted = true;
 
-                response = zakLv01(zakLv01Request.zakLv01.gelijk, zakLv01Request.zakLv01.parameters, zakLv01Request.zakLv01.scope.@object, zakLv01Request.zakLv01.stuurgegevens, QueryScope.CaseDetails);
+                response = zakLv01(zakLv01Request.zakLv01.gelijk, zakLv01Request.zakLv01.parameters, zakLv01Request.zakLv01.scope.@object, zakLv01Request.zakLv01.stuurgegevens, queryScope);
             }
             catch (Exception e)
             {
