@@ -580,13 +580,15 @@ namespace Dorneno.Kcs.Tasks.SmartCJM
                                     if (result != null && !string.IsNullOrEmpty(result.ExternalAppointmentId))
                                     {
                                         var appointment = GetAppointment((string.Format(HandlerSettings.ApiURL + "/appointment/get")), result.ExternalAppointmentId);
-                                        appointment.Partial = true;
-                                        appointmentDtos.Add(appointment);
+                                        if (appointment != null)
+                                        {
+                                            appointment.Partial = true;
+                                            appointmentDtos.Add(appointment);
+                                        }
                                     }
                                 }
-                                // Newest start first. If any fetch throws, the catch skips this
-                                // sort and the rest of the loop, and the appointments gathered so
-                                // far are returned unsorted.
+                                // Newest start first. An appointment that could not be fetched
+                                // (GetAppointment returns null) is left out.
                                 appointmentDtos = appointmentDtos.OrderByDescending(x => x.CallBetweenStartDate).ToList();
                             }
                             catch (Exception ex)
