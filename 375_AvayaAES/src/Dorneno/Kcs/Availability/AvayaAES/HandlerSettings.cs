@@ -18,11 +18,13 @@ namespace Dorneno.Kcs.Availability.AvayaAES
         {
             get
             {
-                if (_settings == null)
+                IDictionary<string, string> settings = _settings;
+                if (settings == null)
                 {
                     FillSettings();
+                    settings = _settings;
                 }
-                return _settings;
+                return settings;
             }
         }
     
