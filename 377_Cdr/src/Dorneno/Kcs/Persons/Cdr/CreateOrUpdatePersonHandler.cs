@@ -320,9 +320,15 @@ namespace Dorneno.Kcs.Persons.Cdr
             {
                 foreach (PersonAddress addr in personAddresses)
                 {
-                    // An address with no country name has its country cleared; the Address itself
-                    // must not be null here.
-                    if (addr.Address != null && addr.Address.Country != null && addr.Address.Country.Name != null)
+                    // An entry without an Address has nothing to store (its AddressId is not
+                    // null) and is left out.
+                    if (addr.Address == null)
+                    {
+                        continue;
+                    }
+
+                    // An address with no country name has its country cleared.
+                    if (addr.Address.Country != null && addr.Address.Country.Name != null)
                     {
                         //save Country
                         addr.Address.Country = SaveCountry(persistenceManager, addr.Address.Country);
