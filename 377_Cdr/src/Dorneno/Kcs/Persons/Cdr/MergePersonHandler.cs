@@ -85,8 +85,8 @@ namespace Dorneno.Kcs.Persons.Cdr
             using (PersistenceManager persistenceManager = new PersistenceManager())
             {
                 // Sources and target are read through two separate sessions. Each session has its
-                // own transaction, and source-side and target-side saves go through their matching
-                // session.
+                // own transaction, which every Save of its persistence manager commits, and
+                // source-side and target-side saves go through their matching session.
                 using (IPersistenceManager cdrPersistenceManager = persistenceManager.CdrPersistenceManager())
                 {
                     using (cdrPersistenceManager.Session.BeginTransaction())
@@ -146,15 +146,16 @@ namespace Dorneno.Kcs.Persons.Cdr
                                         targetPerson.Function = string.IsNullOrEmpty(targetPerson.Function) ? sourcePerson.Function : targetPerson.Function;
                                         // The target's address collection is cleared before
                                         // saving, so the save does not cascade through the address
-                                        // rows. The address check below then sees the target as
-                                        // having no addresses.
+                                        // rows. The address check below uses the addresses the
+                                        // target had before clearing.
+                                        var targetPersonAddresses = targetPerson.PersonAddresses;
                                         targetPerson.PersonAddresses = null;
                                         personPersistenceManager.Save(targetPerson);
                                         _logger.Debug("Saved target person");
                                         _logger.Debug("Updating target address with source address");
                                         // Source addresses are moved only when the source has some
                                         // and the target's in-memory collection is null or empty.
-                                        if (sourcePerson.PersonAddresses != null && sourcePerson.PersonAddresses.Any() && (targetPerson.PersonAddresses == null || !targetPerson.PersonAddresses.Any()))
+                                        if (sourcePerson.PersonAddresses != null && sourcePerson.PersonAddresses.Any() && (targetPersonAddresses == null || !targetPersonAddresses.Any()))
                                         {
                                             foreach (var address in sourcePerson.PersonAddresses)
                                             {
@@ -170,10 +171,10 @@ namespace Dorneno.Kcs.Persons.Cdr
                                                 cdrPersistenceManager.Save(address);
                                             }
                                         }
-                                        else if(sourcePerson.PersonAddresses != null && targetPerson.PersonAddresses != null && sourcePerson.PersonAddresses.Count == targetPerson.PersonAddresses.Count && sourcePerson.PersonAddresses.Count == 1)
+                                        else if(sourcePerson.PersonAddresses != null && targetPersonAddresses != null && sourcePerson.PersonAddresses.Count == targetPersonAddresses.Count && sourcePerson.PersonAddresses.Count == 1)
                                         {
                                             PersonAddress sourcePersonAddress = sourcePerson.PersonAddresses.First();
-                                            PersonAddress targetPersonAddress = targetPerson.PersonAddresses.First();
+                                            PersonAddress targetPersonAddress = targetPersonAddresses.First();
                                             // The same fill-only-if-empty rule as for the person
                                             // applies here. HouseNumber 0 counts as empty, so a
                                             // source number of 12 replaces a target 0, but never
