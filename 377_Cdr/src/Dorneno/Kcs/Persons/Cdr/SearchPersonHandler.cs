@@ -345,6 +345,7 @@ namespace Dorneno.Kcs.Persons.Cdr
                         timeSpan = new TimeSpan(23, 59, 59);
                         _endDate = Convert.ToDateTime(searchCriteria.Value, CultureInfo.InvariantCulture);
                         _endDate = _endDate.Add(timeSpan);
+                        whereCondition += " (";
                         switch (searchCriteria.CompareType)
                         {
                             case DateCompareType.EqualsTo:
@@ -357,7 +358,7 @@ namespace Dorneno.Kcs.Persons.Cdr
                                 whereCondition += " p.DateOfBirth " + searchOperator + " :EndDate or";
                                 break;
                             case DateCompareType.LessThan:
-                                whereCondition += " p.DateOfBirth " + searchOperator + " :EndDate or";
+                                whereCondition += " p.DateOfBirth " + searchOperator + " :StartDate or";
                                 break;
                             case DateCompareType.GreaterThanEqualsTo:
                                 whereCondition += " p.DateOfBirth " + searchOperator + " :StartDate or";
@@ -371,7 +372,7 @@ namespace Dorneno.Kcs.Persons.Cdr
                                 break;
                         }
                         _identificationQuery = searchCriteria.Query ?? string.Empty;
-                        whereCondition += " p.Identification = :IdentificationQuery and";
+                        whereCondition += " p.Identification = :IdentificationQuery) and";
                     }
                 }
             }
