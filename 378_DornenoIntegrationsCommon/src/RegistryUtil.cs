@@ -84,8 +84,12 @@ namespace Dorneno.Integrations.Common
                 {
                     if (registryKey != null)
                     {
-                        value = (T)registryKey.GetValue(subKeyValueName);
-                        hasValue = true;
+                        object rawValue = registryKey.GetValue(subKeyValueName);
+                        if (rawValue != null)
+                        {
+                            value = (T)rawValue;
+                            hasValue = true;
+                        }
                         registryKey.Close();
                     }
                 }
