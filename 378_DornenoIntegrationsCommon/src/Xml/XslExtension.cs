@@ -15,15 +15,15 @@ namespace Dorneno.Integrations.Common.Xml
                     DateTime date = default(DateTime);
                     if (nodeit.Current != null)
                     {
-                        var year = nodeit.Current.OuterXml.Substring(0, 4);
-                        var month = nodeit.Current.OuterXml.Substring(4, 2);
-                        var day = nodeit.Current.OuterXml.Substring(6, 2);
+                        var year = nodeit.Current.Value.Substring(0, 4);
+                        var month = nodeit.Current.Value.Substring(4, 2);
+                        var day = nodeit.Current.Value.Substring(6, 2);
 
-                        if (nodeit.Current.OuterXml.Length > 8)
+                        if (nodeit.Current.Value.Length > 8)
                         {
-                            var hour = nodeit.Current.OuterXml.Substring(8, 2);
-                            var minutes = nodeit.Current.OuterXml.Substring(10, 2);
-                            var seconds = nodeit.Current.OuterXml.Substring(12, 2);
+                            var hour = nodeit.Current.Value.Substring(8, 2);
+                            var minutes = nodeit.Current.Value.Substring(10, 2);
+                            var seconds = nodeit.Current.Value.Substring(12, 2);
 
                             date = DateTime.Parse(year + "-" + month + "-" + day + " " + hour + ":" + minutes + ":" + seconds);
                         }
@@ -50,9 +50,9 @@ namespace Dorneno.Integrations.Common.Xml
                 try
                 {
                     int number = 0;
-                    if (nodeit.Current != null && !string.IsNullOrEmpty(nodeit.Current.OuterXml))
+                    if (nodeit.Current != null && !string.IsNullOrEmpty(nodeit.Current.Value))
                     {
-                        number = Convert.ToInt32(nodeit.Current.OuterXml);
+                        number = Convert.ToInt32(nodeit.Current.Value);
                     }
                     return number;
                 }
