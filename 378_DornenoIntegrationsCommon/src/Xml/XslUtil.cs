@@ -2,6 +2,7 @@ using Dorneno.Integrations.Common.Caching;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Xml;
 using System.Xml.Xsl;
 
@@ -95,7 +96,7 @@ namespace Dorneno.Integrations.Common.Xml
 
                     memoryStream.Seek(0, SeekOrigin.Begin);
 
-                    using (StreamReader reader = new StreamReader(memoryStream))
+                    using (StreamReader reader = new StreamReader(memoryStream, Encoding.UTF8, true, 1024, true))
                     {
                         transformedXml = reader.ReadToEnd();
                     }
@@ -120,7 +121,10 @@ namespace Dorneno.Integrations.Common.Xml
                     IgnoreComments = true
                 };
 
-                transformer.Load(XmlReader.Create(xslFile, settings));
+                using (XmlReader xslReader = XmlReader.Create(xslFile, settings))
+                {
+                    transformer.Load(xslReader);
+                }
                 Cache.SetCache<XslCompiledTransform>(xslFile, transformer);
             }
 
