@@ -92,9 +92,9 @@ namespace Dorneno.Kcs.Chat.Cdr
             }
             catch (Exception ex)
             {
-                // Errors are only logged, so a failed forward is neither retried nor reported to
-                // the hub.
+                // Errors are logged and rethrown so the bus can retry or fail the message.
                 _logger.Error(ex);
+                throw;
             }
         }
     }
