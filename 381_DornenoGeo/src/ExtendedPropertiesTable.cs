@@ -113,7 +113,7 @@ namespace Dorneno.Geo
 							// Names come from the blank-key row by column position, falling back
 							// to the column name without its "F" prefix when that row is absent or
 							// shorter.
-							string sPropertyName = (i < PropertyNames.Length ? PropertyNames[i] : col.ColumnName.Substring(VALUE_COLUMN_PREFIX.Length));
+							string sPropertyName = (i < PropertyNames.Length && !string.IsNullOrEmpty(PropertyNames[i]) ? PropertyNames[i] : col.ColumnName.Substring(VALUE_COLUMN_PREFIX.Length));
 							string sValue = row[col].ToString().Trim();
 							if (!string.IsNullOrEmpty(sValue))
 							{
@@ -164,8 +164,8 @@ namespace Dorneno.Geo
 						if (row == null)
 						{
 							// An empty array is cached so a missing names row is not queried
-							// again; after an exception the field stays null and Length would
-							// throw.
+							// again; after an exception the field stays null and the query is
+							// retried on the next read.
 							m_asPropertyNames = new string[0]; // dummy
 						}
 						else
@@ -183,7 +183,7 @@ namespace Dorneno.Geo
 						System.Diagnostics.Trace.Write(ex);
 					}
 				}
-				return m_asPropertyNames;
+				return m_asPropertyNames ?? new string[0];
 			}
 		}
 
