@@ -48,6 +48,7 @@ namespace Dorneno.Integrations.Admin.Utility
             catch (Exception ex)
             {
                 Logger.Error(ex);
+                throw;
             }
         }
 
@@ -67,6 +68,7 @@ namespace Dorneno.Integrations.Admin.Utility
         {            
             DBType dbType = DBTypeExtension.GetDbType(ConnectionString);
             string[] files = Directory.GetFiles(sqlFolderPath);
+            Array.Sort(files, CompareScriptFiles);
             foreach (string filePath in files)
             {
                 FileInfo fileInfo = new FileInfo(filePath);
@@ -95,6 +97,19 @@ namespace Dorneno.Integrations.Admin.Utility
             }
         }
 
+        private static int CompareScriptFiles(string x, string y)
+        {
+            int result = GetScriptVersion(x).CompareTo(GetScriptVersion(y));
+            return result != 0 ? result : string.CompareOrdinal(x, y);
+        }
+
+        private static Version GetScriptVersion(string filePath)
+        {
+            Match match = Regex.Match(Path.GetFileNameWithoutExtension(filePath), @"^(?<version>\d+(?:\.\d+)+)");
+            Version version;
+            return match.Success && Version.TryParse(match.Groups["version"].Value, out version) ? version : new Version(0, 0);
+        }
+
         private void Execute(string filePath)
         {
             try
@@ -114,6 +129,7 @@ namespace Dorneno.Integrations.Admin.Utility
             catch (Exception ex)
             {
                 Logger.ErrorFormat("Failed to execute script file:{0}. Error:{1}", filePath, ex);
+                throw;
             }
         }
     }
