@@ -54,7 +54,7 @@ namespace Dorneno.Integrations.Admin.Utility
 
             if (words != null && words.Length > 0)
                 list =
-                words.Select(x => x.Trim()).ToList();
+                words.Select(x => trimValues ? x.Trim() : x).ToList();
 
             return list.ToArray();
         }
