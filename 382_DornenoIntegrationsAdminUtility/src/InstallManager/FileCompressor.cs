@@ -33,6 +33,8 @@ namespace Dorneno.Integrations.Admin.Utility.InstallManager
 
             Crc32 crc = new Crc32();
             ZipOutputStream stream = new ZipOutputStream(File.Create(path));
+            try
+            {
             stream.SetLevel(compression);
 
             for (int i = 0; i < filesToZip.Length; i++)
@@ -57,7 +59,11 @@ namespace Dorneno.Integrations.Admin.Utility.InstallManager
                 }
             }
             stream.Finish();
-            stream.Close();
+            }
+            finally
+            {
+                stream.Close();
+            }
         }
 
         public static bool UnZipFile(string InputPathOfZipFile, string destinationPath, bool overWrite)
@@ -103,6 +109,7 @@ namespace Dorneno.Integrations.Admin.Utility.InstallManager
                                         else
                                             continue;
                                     }
+                                    Directory.CreateDirectory(Path.GetDirectoryName(inComingFiles));
                                     using (FileStream streamWriter = File.Create(inComingFiles))
                                     {
                                         int size = 2048;
