@@ -61,6 +61,7 @@ namespace Dorneno.Integrations.Admin.Utility
             catch (Exception ex)
             {
                 logger.Error(ex);
+                throw new Exception("Failed to fetch global variable from database.", ex);
             }
             return val;
         }
