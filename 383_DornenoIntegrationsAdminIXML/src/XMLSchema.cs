@@ -90,8 +90,8 @@ namespace Dorneno.Integrations.Admin.IXML
     public class IntegrationMetadata
     {
         /// <summary>
-        /// Backing field for PackageID. Only the setter writes it, so it stays null until a value
-        /// is assigned, for example by XmlSerializer while reading an existing file.
+        /// Backing field for PackageID. It stays null until a value is assigned, for example by
+        /// XmlSerializer while reading an existing file, or until the getter first creates a GUID.
         /// </summary>
         private string guid;
 
@@ -125,17 +125,15 @@ namespace Dorneno.Integrations.Admin.IXML
         /// </summary>
         public string PackageID
         {
-            // The getter never stores the GUID it creates, so while no value is set, every read
-            // returns a different new GUID. XmlSerializer reads the property once per Serialize
-            // call, so two serializations of the same unassigned object write two different
-            // package IDs. Assign the value once if the ID must stay stable.
+            // While no value is set, the getter creates a new GUID and stores it, so later reads
+            // and serializations of the same object return the same package ID.
             get
             {
                 // IsNullOrWhiteSpace treats null, "" and whitespace-only values as unset, so
                 // assigning "   " still gives a fresh GUID on the next read. Any other value is
                 // returned unchanged, with no check that it is a GUID.
                 if (string.IsNullOrWhiteSpace(guid))
-                    return System.Guid.NewGuid().ToString();
+                    return guid = System.Guid.NewGuid().ToString();
                 else
                     return guid;
             }
@@ -144,8 +142,8 @@ namespace Dorneno.Integrations.Admin.IXML
             // being read back.
             set
             {
-                // The value is stored as is. Clearing it with null or whitespace brings back the
-                // GUID-per-read behaviour of the getter.
+                // The value is stored as is. Clearing it with null or whitespace makes the getter
+                // create and store a new GUID on the next read.
                 guid = value;
             }
         }
