@@ -58,6 +58,10 @@ namespace Dorneno.Kcs.Availability.Lync
                         subscriber.Subscribe(employee);
                     }
                 }
+                else
+                {
+                    throw new InvalidOperationException("No employees were returned.");
+                }
                 // Keeps this method alive so the subscriber and its event subscriptions are not
                 // dropped.
                 while (true)
@@ -72,7 +76,7 @@ namespace Dorneno.Kcs.Availability.Lync
                 // subscription is tried again after RetryTimeInterval minutes.
                 if (!string.IsNullOrEmpty(Convert.ToString(HandlerSettings.RetryTimeInterval)))
                 {
-                    Bus.DeferLocal(TimeSpan.FromMinutes(Convert.ToDouble(HandlerSettings.RetryTimeInterval)), new CacheAvailabilityRequest(), null);
+                    Bus.DeferLocal(TimeSpan.FromMinutes(Convert.ToDouble(HandlerSettings.RetryTimeInterval)), new CacheAvailabilityRequest(), null).GetAwaiter().GetResult();
                 }
             }
 
@@ -94,8 +98,9 @@ namespace Dorneno.Kcs.Availability.Lync
                     var status = notification.AggregatedPresenceState.Availability;
                     _logger.Debug(string.Format("Presence notification changed event for user {0} is {1}", userName, status));
                     // Sends one day of 15-minute slots, from now on, all with the new status. The
-                    // call is not awaited, so a send failure does not reach this handler.
-                    SendAvailabilityDtoList(DateTime.Now, DateTime.Now.Add(TimeSpan.FromDays(1)), 15, status, userName);
+                    // call is not awaited; a send failure is logged when the task faults.
+                    SendAvailabilityDtoList(DateTime.Now, DateTime.Now.Add(TimeSpan.FromDays(1)), 15, status, userName)
+                        .ContinueWith(t => _logger.Error(t.Exception), TaskContinuationOptions.OnlyOnFaulted);
                 }
             }
         }
