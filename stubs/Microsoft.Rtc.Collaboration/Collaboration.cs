@@ -75,6 +75,16 @@ namespace Microsoft.Rtc.Collaboration
         {
             AsyncOperation.End(result);
         }
+
+        public IAsyncResult BeginShutdown(AsyncCallback userCallback, object state)
+        {
+            return AsyncOperation.Begin(() => Started = false, userCallback, state);
+        }
+
+        public void EndShutdown(IAsyncResult result)
+        {
+            AsyncOperation.End(result);
+        }
     }
 
     public class UserEndpointSettings

@@ -41,6 +41,7 @@ namespace Dorneno.Kcs.Availability.Lync
             _userName = username;
             _userPassword = userpassword;
             _userDomain = userdomain;
+            if (_platform != null) _platform.BeginShutdown(EndPlatformShutdown, _platform);
             // Clearing both makes the next UserEndpoint access run Init again with this instance's
             // credentials.
             _platform = null;
@@ -63,7 +64,7 @@ namespace Dorneno.Kcs.Availability.Lync
 
         /// <summary>
         /// The event is set in finally so the WaitOne in Init always returns, even when
-        /// establishing fails. A failure is only logged.
+        /// establishing fails. A failure is logged and the endpoint cleared so it is established again on next use.
         /// </summary>
         static void EndEndpointEstablish(IAsyncResult ar)
         {
@@ -77,6 +78,7 @@ namespace Dorneno.Kcs.Availability.Lync
             {
                 _logger.Error("Exception While Establishing EndPoint is as follows ");
                 _logger.Error(e);
+                if (_userEndPoint == endpoint) _userEndPoint = null;
             }
             finally
             {
@@ -86,7 +88,7 @@ namespace Dorneno.Kcs.Availability.Lync
 
         /// <summary>
         /// The event is set in finally so Init never waits forever on a failed startup. The failure
-        /// is only logged.
+        /// is logged and the platform cleared so startup is retried.
         /// </summary>
         static void EndPlatformStartup(IAsyncResult ar)
         {
@@ -101,10 +103,24 @@ namespace Dorneno.Kcs.Availability.Lync
             catch (Exception e)
             {
                 _logger.Error(e);
+                if (_platform == collabPlatform) _platform = null;
             }
             finally
             {
                 PlatformStartupCompleted.Set();
+            }
+        }
+
+        static void EndPlatformShutdown(IAsyncResult ar)
+        {
+            var collabPlatform = ar.AsyncState as CollaborationPlatform;
+            try
+            {
+                if (collabPlatform != null) collabPlatform.EndShutdown(ar);
+            }
+            catch (Exception e)
+            {
+                _logger.Error(e);
             }
         }
         #endregion
@@ -123,14 +139,16 @@ namespace Dorneno.Kcs.Availability.Lync
                     _platform = new CollaborationPlatform(new ClientPlatformSettings("Dorneno KCS", SipTransportType.Tls));
                     _platform.BeginStartup(EndPlatformStartup, _platform);
                     PlatformStartupCompleted.WaitOne();
+                    if (_platform == null) return;
                 }
 
                 var userEndpointSettings = new UserEndpointSettings(userUri, serverFqdn);
                 var networkCredential = new NetworkCredential(username, userpassword, userdomain);
                 userEndpointSettings.Credential = networkCredential;
-                _userEndPoint = new UserEndpoint(_platform, userEndpointSettings);
-                _userEndPoint.BeginEstablish(EndEndpointEstablish, _userEndPoint);
-                _userEndPoint.StateChanged += _userEndPoint_StateChanged;
+                var endpoint = new UserEndpoint(_platform, userEndpointSettings);
+                _userEndPoint = endpoint;
+                endpoint.BeginEstablish(EndEndpointEstablish, endpoint);
+                endpoint.StateChanged += _userEndPoint_StateChanged;
                 EndpointInitCompletedEvent.WaitOne();
 
 
