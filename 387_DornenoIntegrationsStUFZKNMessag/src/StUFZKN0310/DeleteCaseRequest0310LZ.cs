@@ -20,6 +20,7 @@ namespace Dorneno.Integrations.StUFZKN.Messages.StUFZKN0310
         /// <summary>
         /// a case that must be delete in the external system
         /// </summary>
+        [DataMember]
         public CaseDto Case
         {
             // the value is stored as given with no null check, so Case can be null when the
