@@ -369,7 +369,7 @@ namespace VelviVia.Events.Subscription
 
                 if (m_sEventSubscriptionKey.Length > 0)
                 {
-                    sSql = "SELECT ES.EVENTSUBSCRIPTION_KEY, ES.ENTITYDEFINITION_KEY, ES.DESCRIPTION, ES.ASSEMBLY, ES.URL, ES.EVENTTYPES_KEY "
+                    sSql = "SELECT ES.EVENTSUBSCRIPTION_KEY, ES.ENTITYDEFINITION_KEY, ES.DESCRIPTION, ES.ASSEMBLY, ES.URL, ES.EVENTTYPES_KEY, ES.FIELDCHANGES_KEY "
                              + "FROM EVENTSUBSCRIPTION ES "
                              + "WHERE ES.EVENTSUBSCRIPTION_KEY = " + DornenoApp.DataConn.SqlEncode(m_sEventSubscriptionKey);
 
@@ -381,6 +381,8 @@ namespace VelviVia.Events.Subscription
                         m_sDescription = DornenoGlobal.ConvertNullAndTrim(drw["DESCRIPTION"]);
                         m_sEndpointURL = DornenoGlobal.ConvertNullAndTrim(drw["URL"]);
                         m_sEndpointAssembly = DornenoGlobal.ConvertNullAndTrim(drw["ASSEMBLY"]);
+                        m_sEventTypes = DornenoGlobal.ConvertNullAndTrim(drw["EVENTTYPES_KEY"]);
+                        m_sFieldChanges = DornenoGlobal.ConvertNullAndTrim(drw["FIELDCHANGES_KEY"]);
                     }
                 }
             }
