@@ -705,7 +705,7 @@ namespace Dorneno.EvdaBex
 									oQuery.Show = (int)DornenoRpt.DornenoRptQueryShow.Normally;
 							}
 							
-							oQuery = oQuery.FindQuery("DOCUMENT");
+							oQuery = oQuery?.FindQuery("DOCUMENT");
 
 							if (oQuery != null)
 							{
