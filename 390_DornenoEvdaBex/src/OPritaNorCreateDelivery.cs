@@ -84,13 +84,16 @@ namespace Dorneno.EvdaBex
                             }
                         }
  
+                        if (m_iStartYear == 0)
+                            m_iStartYear = m_dtStartDate.Year;
+
                         sMailingAlbBCat = diLb.GetRelItemKeys("ADDRESS", "ADDRESSLBCAT", false);
                         sTableCon = diLb.GetRelItemKeys("TABLECON", "MAILINGALBBCAT", false);
                     }
  
                     // The loop is bounded by the count of deliveries when it is above zero,
-                    // otherwise by the end date; a frequency that adds no days would keep the date
-                    // fixed and never pass the end date.
+                    // otherwise by the end date, or by the first step that does not move the date
+                    // forward.
                     while (bContinue)
                     {
                         if (m_iNumberOfDeliveries > 0 && iCounter > m_iNumberOfDeliveries)
@@ -144,7 +147,10 @@ namespace Dorneno.EvdaBex
                             for (int i = 0; i < sTableCon.Length; i++)
                                 diDoc.LinkItemByKey(sTableCon[i], "MAILINGADOC1", true);
  
+                        DateTime dtPrevious = m_dtStartDate;
                         CalculateDays(m_sFrequency, false);
+                        if (m_iNumberOfDeliveries <= 0 && DateTime.Compare(m_dtStartDate, dtPrevious) <= 0)
+                            bContinue = false;
  
                         m_iSucceeded++;
                         // Without a set count, progress is measured against 100 documents and
@@ -208,7 +214,7 @@ namespace Dorneno.EvdaBex
                 else
                 {
                     // For any other frequency a year of 0 defaults to the start date's year; the
-                    // counted and weekday frequencies keep the year as passed.
+                    // counted and weekday frequencies get it from the first delivery date.
                     if (m_iStartYear == 0)
                         m_iStartYear = m_dtStartDate.Year;
                 }
