@@ -151,7 +151,7 @@ namespace Dorneno.EvdaBex
                 {
                     if (Application.Config.UseWorkflow)
                     {
-                        di = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(Application.WorkFlow.GetWorkflowFromItem(di.ItemKey), Application, "WORFLOWINSTANCE");
+                        di = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(Application.WorkFlow.GetWorkflowFromItem(di.ItemKey), Application, "WORKFLOWINSTANCE");
                         di.OrderBy = "SEQUENCE";
                         di.SetItemFromParent("WORKFLOWLINKINSTANCE");
 
@@ -187,14 +187,6 @@ namespace Dorneno.EvdaBex
                                     && diWFLink.ItemDataRow["NUM1"].ConvertNullToInt32() != (int)Dorneno.DornenoApp.WorkFlow.LinkStatus.Waiting
                                     && diWFLink.ItemDataRow["NUM1"].ConvertNullToInt32() != (int)Dorneno.DornenoApp.WorkFlow.LinkStatus.Suspended)
                                     {
-                                        // The whole workflow instance is terminated only in the
-                                        // all-activities mode and only when TERMWORKFLOW is on.
-                                        // The own-activities mode never terminates it.
-                                        if (bTerminateEntireWorkflowWhenOneActivityIsHandled && sUserName.Length == 0)
-                                        {
-                                            Application.WorkFlow.TerminateWorkflowInstance(diWFLink.WorkflowInstanceKey);
-                                        }
-
                                         // MARK is set before the checks below. A row that is later
                                         // skipped as a manual decision or rights failure has
                                         // therefore still been changed in memory.
@@ -247,6 +239,14 @@ namespace Dorneno.EvdaBex
                                             else if (diWFLink.UpdateByBulkActionXml(xd, out iPerformed, true))
                                             {
                                                 ++Succeeded;
+
+                                                // The whole workflow instance is terminated only in the
+                                                // all-activities mode and only when TERMWORKFLOW is on.
+                                                // The own-activities mode never terminates it.
+                                                if (bTerminateEntireWorkflowWhenOneActivityIsHandled && sUserName.Length == 0)
+                                                {
+                                                    Application.WorkFlow.TerminateWorkflowInstance(diWFLink.WorkflowInstanceKey);
+                                                }
                                             }
                                             else
                                             {
