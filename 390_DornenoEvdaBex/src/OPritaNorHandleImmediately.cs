@@ -96,7 +96,7 @@ namespace Dorneno.EvdaBex
 
                                 // When the type or configuration is wrong, every selected key
                                 // counts as a validation failure, and none is attempted.
-                                FailedValidation = SelectedItemKeys.Length;
+                                FailedValidation = sItemKeys.Length;
                             }
                         }
                         // Status becomes "Completed" even when no keys were selected. It stays as
@@ -261,11 +261,9 @@ namespace Dorneno.EvdaBex
                                 if (Results.TryGetValue(value, out iCount)
                                     && iCount > 0)
                                 {
-                                    // The Failed count has FailedRights and FailedValidation
-                                    // subtracted from it, so the Failed line appears only when the
-                                    // remainder is above zero. For example, 5 failed with 2 rights
-                                    // and 1 validation reports 2.
-                                    iCount -= (FailedRights + FailedValidation);
+                                    // The Failed count holds only failures returned by
+                                    // CompleteProcess, so the Failed line appears only when that
+                                    // count is above zero.
 
                                     if (iCount > 0)
                                     {
