@@ -120,9 +120,9 @@ namespace Dorneno.EvdaBex
                 {
                     string sRelType = string.Empty;
 
-                    // Any other target type leaves the relation type empty, and the link is still
-                    // attempted.
-                    switch(m_sItemType)
+                    // Any other target type leaves the relation type empty, and the item counts as
+                    // a validation failure without a link.
+                    switch(m_sItemType.ToUpperInvariant())
                     {
                         case "DOCUMENT":
                             sRelType = "DOCMAIL1";
@@ -133,6 +133,9 @@ namespace Dorneno.EvdaBex
                         case "CONTACT":
                             sRelType = "CONTACTMAIL2";
                             break;
+                        default:
+                            ++FailedValidation;
+                            return;
                     }
 
                     di.LinkItemByKey(m_sTargetkey, sRelType, bIsParent, "TABLECON");
