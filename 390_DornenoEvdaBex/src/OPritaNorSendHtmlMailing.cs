@@ -86,7 +86,8 @@ namespace Dorneno.EvdaBex
                                 this.SendHTMLEMailing(currentItem, false);
                                 // Commit runs even if the mailing failed for this record; an
                                 // exception here ends the whole loop through the outer catch.
-                                currentItem.Commit();
+                                if (currentItem != null)
+                                    currentItem.Commit();
                             }
                         }
                         Status = "Completed";
@@ -188,12 +189,12 @@ namespace Dorneno.EvdaBex
                     
                     m_iSucceeded = cEmailing.MailsSent;
 
-                    // CLAIMDELIVERIES counts records mailed; otherwise Succeeded is overwritten
-                    // with this mailing's sent count, not accumulated.
+                    // CLAIMDELIVERIES counts records mailed; otherwise this mailing's sent count
+                    // is added to Succeeded.
                     if (string.Compare(this.m_sBulkAction, "CLAIMDELIVERIES", true) == 0)
                         Succeeded += 1;
                     else
-                        Succeeded = this.m_iSucceeded;
+                        Succeeded += this.m_iSucceeded;
                 }
                 else
                     FailedRights += 1;
