@@ -213,7 +213,7 @@ namespace Dorneno.EvdaBex
 
 							// Each entry is key|pdf path|description|workflow link key|nonce, so
 							// none of these may contain a pipe.
-							DigitalSignFile.IniWriteValue("Files", Succeeded.ToString(), diBlob.ItemKey + "|" + sPathPdf + "|" + sDescription + "|" + sWFLinkInstanceKey + "|" + sNonce );
+							DigitalSignFile.IniWriteValue("Files", Succeeded.ToString(), diBlob.ItemKey + "|" + sPathPdf + "|" + sDescription.Replace("|", " ") + "|" + sWFLinkInstanceKey + "|" + sNonce );
 						}
 						else
 						{
