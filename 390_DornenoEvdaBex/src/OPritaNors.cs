@@ -446,6 +446,7 @@ namespace Dorneno.EvdaBex
 
 	private bool UpdateDocumentFromBulkFormData(string sNewDocumentKey, string sAddressKey, out IGaltaNiaDocument did)
 		{
+			did = null;
 			try
 			{
 				did = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sNewDocumentKey, Application, "DOCUMENT") as IGaltaNiaDocument;
@@ -453,15 +454,24 @@ namespace Dorneno.EvdaBex
 				oEditFormData.LoadXml(m_sFormDataXml);
 
             int itemType;
-            did.UpdateByBulkActionXml(oEditFormData, out itemType);
+            if (!did.UpdateByBulkActionXml(oEditFormData, out itemType))
+            {
+                return false;
+            }
 
 				// AlwaysCopyLinkedFields is forced on so the address fields are copied into the
-				// new document; an exception before the restore leaves the setting changed.
+				// new document; it is restored afterwards even when linking or copying throws.
 				bool bOriginalAlwaysCopyValue = Application.Config.AlwaysCopyLinkedFields;
 				Application.Config.AlwaysCopyLinkedFields = true;
-				did.LinkItemByKey(sAddressKey, "ADDRESSDOC1", true);
-				did.CopyLinkFields(sAddressKey);
-				Application.Config.AlwaysCopyLinkedFields = bOriginalAlwaysCopyValue;
+				try
+				{
+					did.LinkItemByKey(sAddressKey, "ADDRESSDOC1", true);
+					did.CopyLinkFields(sAddressKey);
+				}
+				finally
+				{
+					Application.Config.AlwaysCopyLinkedFields = bOriginalAlwaysCopyValue;
+				}
 				return true;
 			}
 			catch (Exception oExc)
@@ -469,7 +479,6 @@ namespace Dorneno.EvdaBex
 				Trace.Write(oExc);
 			}
 
-			did = null;
 			return false;
 		}
 
