@@ -16,7 +16,7 @@ namespace Dorneno.EvdaBex
             IPritaNor bulkAction = null;
             try
             {
-                switch(sBulkType.ToUpper())
+                switch(sBulkType.ToUpperInvariant())
                 {
                     case "CREATEDELIVERY":
                         bulkAction = new OPritaNorCreateDelivery();
@@ -87,6 +87,7 @@ namespace Dorneno.EvdaBex
             catch(Exception ex)
             {
                 Trace.WriteLine(ex);
+                bulkAction = null;
             }
             return bulkAction;
         }
