@@ -82,8 +82,8 @@ namespace Dorneno.Kcs.Cases.VelviVia
             {
             velviViaService = connectServiceConnection.VelviViaClient;
 
-            // Both a client and case data are required. Otherwise only an error is logged and no
-            // response is sent.
+            // Both a client and case data are required. Otherwise an error is logged and a
+            // failure response is sent.
             if (connectServiceConnection.VelviViaClient != null && caseEntity != null)
             {
                 if (SettingManager.UseCaseBasedMethod == true)
@@ -99,7 +99,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
 
                 newlyCreatedCaseData = this.AddItem(caseEntity, SettingManager.NewHandlerSetting.NewCaseCollectionIdentifier);
 
-                // If the case could not be created, no links are made and no response is sent.
+                // If the case could not be created, no links are made and a failure response is sent.
                 if (newlyCreatedCaseData != null)
                 {
                     newlyCreatedCaseData.HandlerName = caseEntity.HandlerName;
@@ -119,7 +119,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
                                 {
                                     connectServiceConnection.LinkItems(newlyCreatedCaseData.Id, caseObject.ObjectId, EntityFqdn.Case, EntityFqdn.Case, false, null);
                                 }
-                                else if (!SettingManager.UseCaseBasedMethod && (!string.IsNullOrEmpty(caseObject.ObjectType)) && (caseObject.ObjectType.IndexOf("casetype") !=-1))
+                                else if (!SettingManager.UseCaseBasedMethod && (!string.IsNullOrEmpty(caseObject.ObjectType)) && (caseObject.ObjectType.ToLowerInvariant().IndexOf("casetype") !=-1))
                                 {
                                     //link case type with case
                                     connectServiceConnection.LinkItems(caseObject.ObjectId, newlyCreatedCaseData.Id, EntityFqdn.CaseType, EntityFqdn.Case, false, null);
@@ -154,10 +154,15 @@ namespace Dorneno.Kcs.Cases.VelviVia
                     }
                     await this.SendResponse(message, ActionResult.Success);
                 }
+                else
+                {
+                    await this.SendResponse(message, ActionResult.Failed);
+                }
             }
             else
             {
                 _logger.Error("Failed to initialize VelviVia Connection!!!");
+                await this.SendResponse(message, ActionResult.Failed);
             }
             }
             finally
