@@ -294,7 +294,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
                     retvalCase.Identifier = arr[1];
                     relatedPersons = SupportClasses.VelviVia.ServiceHelper.GetRelatedPersons(velviViaService, retvalCase, SupportClasses.VelviVia.ConnectCollections.GetCollection(velviViaService, EntityFqdn.Person, false));
                    
-                    if (relatedPersons != null && relatedPersons.Count > 0)
+                    if (relatedPersons != null && relatedPersons.Count > 0 && relatedPersons[0] != null)
                     {
                         // Setting primary subject name for person
                         caseData.PrimarySubjectName = relatedPersons[0].LastName + ", " + relatedPersons[0].Initials;
@@ -303,10 +303,12 @@ namespace Dorneno.Kcs.Cases.VelviVia
                     {
                         caseData.CaseStakeholders = new List<CaseStakeholderDto>();
                     }
-                    // relatedPersons comes straight from the lookup above and is enumerated here
-                    // as returned.
+                    // relatedPersons comes straight from the lookup above; it holds a null entry
+                    // for a linked entity that is not a Citizen, which is skipped.
                     foreach (var relatedPerson in relatedPersons)
                     {
+                        if (relatedPerson == null)
+                            continue;
                         CaseStakeholderDto caseStakeholder = new CaseStakeholderDto();
                         caseStakeholder.Stakeholder = new StakeholderDto();
                         caseStakeholder.Stakeholder.StakeholderType = StakeholderType.Person;
