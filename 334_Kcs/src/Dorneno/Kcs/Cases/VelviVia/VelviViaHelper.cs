@@ -165,7 +165,8 @@ namespace Dorneno.Kcs.Cases.VelviVia
                     if (organizations != null && organizations.Count > 0)
                     {
                         //add first organisation to the dto and use to generate the primary subject
-                        entityDto.PrimarySubjectName = organizations[0].CompanyName;
+                        if (organizations[0] != null)
+                            entityDto.PrimarySubjectName = organizations[0].CompanyName;
                         if (entityDto.CaseStakeholders == null)
                         {
                             entityDto.CaseStakeholders = new List<CaseStakeholderDto>();
@@ -173,6 +174,10 @@ namespace Dorneno.Kcs.Cases.VelviVia
                         //add all organizations to stakeholders
                         foreach (CompanyNHR organization in organizations)
                         {
+                            // A linked entity that is not a CompanyNHR is a null entry; it is
+                            // skipped.
+                            if (organization == null)
+                                continue;
                             CaseStakeholderDto caseStakeholder = new CaseStakeholderDto();
                             caseStakeholder.Stakeholder = new StakeholderDto();
                             caseStakeholder.Stakeholder.StakeholderType = Dorneno.Kcs.Cases.Dtos.StakeholderType.Organization;
