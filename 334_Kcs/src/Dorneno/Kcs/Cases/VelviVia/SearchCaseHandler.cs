@@ -422,14 +422,12 @@ namespace Dorneno.Kcs.Cases.VelviVia
                                 else
                                 {
                                     _logger.Debug(String.Format("[Filter] StartDate: {0}", dateCriteria.Value));
-                                    // When Value is null, filterCondition still holds whatever was
-                                    // built earlier in this method, or null if nothing was, and
-                                    // that value is added anyway.
+                                    // When Value is null, no condition is added.
                                     if (dateCriteria.Value.HasValue)
                                     {
                                         filterCondition = ServiceHelper.GetFilterCondition("StartDate", dateCriteria.Value.Value.ToString("yyyyMMdd000000"), @operator, String.Empty);
+                                        filterConditionList.Add(filterCondition);
                                     }
-                                    filterConditionList.Add(filterCondition);
                                 }
                                 break;
                         }
@@ -488,20 +486,19 @@ namespace Dorneno.Kcs.Cases.VelviVia
                         {
                             case "DORNENO.KCS.CASES.DTOS.CASEENTITYDTO.PRIMARYSUBJECTNAME":
                                 _logger.Debug(String.Format("[Filter] Petitioner: {0}", stringCriteria.Value));
-                                // The petitioner name is split on single spaces, so every word
-                                // becomes a separate PetitionerName condition. Consecutive spaces
-                                // produce empty parts, and each empty part becomes its own
-                                // condition.
-                                var petitionerNameParts = stringCriteria.Value.Split(' ');
+                                // The petitioner name is split on spaces, so every word
+                                // becomes a separate PetitionerName condition. Empty parts from
+                                // consecutive or trailing spaces are dropped.
+                                var petitionerNameParts = stringCriteria.Value.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                                int startCount = filterConditionList.Count;
                                 foreach (string petitionerName in petitionerNameParts)
                                 {
                                     // Every name part except the last is joined with "and". The
                                     // last one gets an empty connector, so the chain ends there.
                                     // For example, "Ann Lee Ray" gives Ann(and), Lee(and),
-                                    // Ray(""). The count test uses the whole condition list, so it
-                                    // is only correct for the first petitioner criterion that is
-                                    // processed.
-                                    if (filterConditionList.Count < petitionerNameParts.Length - 1)
+                                    // Ray(""). The count test only counts conditions added for
+                                    // the current petitioner criterion.
+                                    if (filterConditionList.Count - startCount < petitionerNameParts.Length - 1)
                                     {
                                         filterCondition = ServiceHelper.GetFilterCondition("PetitionerName", petitionerName, @operator, "and");
                                     }
