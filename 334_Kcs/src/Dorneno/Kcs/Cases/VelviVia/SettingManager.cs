@@ -311,7 +311,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
         {
           _logger.DebugFormat("Load setting from XML, found {0} settings", xmlSetting.Count);
           var handlerSettings = new List<HandlerSetting>();
-          _newHandlerSetting = new HandlerSetting();
+          var newHandlerSetting = new HandlerSetting();
           foreach (XmlNode xmlcase in xmlSetting)
           {
             HandlerSetting handlerSetting = new HandlerSetting();
@@ -320,21 +320,23 @@ namespace Dorneno.Kcs.Cases.VelviVia
             if (handlerSetting.AllowToAddNewCase)
             {
               // When several nodes allow adding new cases, the last of them wins.
-              _newHandlerSetting = handlerSetting;
+              newHandlerSetting = handlerSetting;
               // Requires the CASETYPECOLLECTIONIDENTIFIERS key whenever a node allows adding new
               // cases; if it is missing, loading fails with CE15061.
-              _newHandlerSetting.CaseTypeCollectionIdentifiers = _settings["CASETYPECOLLECTIONIDENTIFIERS"];
+              newHandlerSetting.CaseTypeCollectionIdentifiers = _settings["CASETYPECOLLECTIONIDENTIFIERS"];
             }
             handlerSettings.Add(handlerSetting);
           }
+          _newHandlerSetting = newHandlerSetting;
           _handlerSettings = handlerSettings;
         }
         else
         {
           _logger.Debug("Load setting from root");
-          _newHandlerSetting = new HandlerSetting();
-          _newHandlerSetting.LoadFromSetting(_settings);
-          _handlerSettings = new List<HandlerSetting> { _newHandlerSetting };
+          var newHandlerSetting = new HandlerSetting();
+          newHandlerSetting.LoadFromSetting(_settings);
+          _newHandlerSetting = newHandlerSetting;
+          _handlerSettings = new List<HandlerSetting> { newHandlerSetting };
         }
       }
       catch (Exception ex)
