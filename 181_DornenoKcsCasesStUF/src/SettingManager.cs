@@ -185,25 +185,27 @@ namespace Dorneno.Kcs.Cases.StUF
                 {
                     _logger.DebugFormat("Load setting from XML, found {0} settings", caseList.Count);
                     var handlerSettings = new List<HandlerSetting>();
-                    _newHandlerSetting = new HandlerSetting();
+                    var newHandlerSetting = new HandlerSetting();
                     foreach (XmlNode node in caseList)
                     {
                         var handlerSetting = new HandlerSetting();
                         handlerSetting.LoadFromXml(node, handlerSettings.Count, OBJECT_SOURCE);
                         if (handlerSetting.AllowToAddNewDocumentCase)
                         {
-                            _newHandlerSetting = handlerSetting;
+                            newHandlerSetting = handlerSetting;
                         }
                         handlerSettings.Add(handlerSetting);
                     }
+                    _newHandlerSetting = newHandlerSetting;
                     _handlerSettings = handlerSettings;
                 }
                 else
                 {
                     _logger.Debug("Load setting from root");
-                    _newHandlerSetting = new HandlerSetting();
-                    _newHandlerSetting.LoadFromSetting(_settings, OBJECT_SOURCE);
-                    _handlerSettings = new List<HandlerSetting> { _newHandlerSetting };
+                    var newHandlerSetting = new HandlerSetting();
+                    newHandlerSetting.LoadFromSetting(_settings, OBJECT_SOURCE);
+                    _newHandlerSetting = newHandlerSetting;
+                    _handlerSettings = new List<HandlerSetting> { newHandlerSetting };
                 }
             }
             catch (Exception exception)
