@@ -142,7 +142,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 {
                     _logger.DebugFormat("Load setting from XML, found {0} settings", documentSettings.Count);
                     var handlerSettingList = new List<HandlerSetting>();
-                    _newHandlerSetting = new HandlerSetting();
+                    var newHandlerSetting = new HandlerSetting();
                     foreach (XmlNode documentSetting in documentSettings)
                     {
                         HandlerSetting handlerSettings = new HandlerSetting();
@@ -151,10 +151,11 @@ namespace Dorneno.Kcs.Documents.StUF
                         {
                             // If several sources allow new document cases, the last one listed is
                             // used for adding.
-                            _newHandlerSetting = handlerSettings;
+                            newHandlerSetting = handlerSettings;
                         }
                         handlerSettingList.Add(handlerSettings);
                     }
+                    _newHandlerSetting = newHandlerSetting;
                     _handlerSettings = handlerSettingList;
                     return;
                 }
@@ -162,9 +163,10 @@ namespace Dorneno.Kcs.Documents.StUF
                 _logger.Debug("Load setting from root");
                 // Without per-source XML, a single setting built from the root settings serves
                 // both as the search source and as the one for adding.
-                _newHandlerSetting = new HandlerSetting();
-                _newHandlerSetting.LoadFromSetting(_settings, OBJECT_SOURCE);
-                _handlerSettings = new List<HandlerSetting> { _newHandlerSetting };
+                var rootHandlerSetting = new HandlerSetting();
+                rootHandlerSetting.LoadFromSetting(_settings, OBJECT_SOURCE);
+                _newHandlerSetting = rootHandlerSetting;
+                _handlerSettings = new List<HandlerSetting> { rootHandlerSetting };
             }
             catch (Exception exception)
             {
