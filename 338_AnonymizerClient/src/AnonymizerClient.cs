@@ -57,7 +57,7 @@ namespace Anonymizer.Client
             _hc                     = new HttpClient(_hch);
             _hc.Timeout             = TimeSpan.FromMinutes(10);
             _client                 = new _Client(Environment.AnonymizerServiceUrl, _hc);
-            _client.JsonSerializerSettings.TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All;
+            _client.JsonSerializerSettings.TypeNameHandling = Newtonsoft.Json.TypeNameHandling.None;
 
             if(!_proxyMsgTraced)
             {
@@ -235,7 +235,7 @@ namespace Anonymizer.Client
             CancellationToken cancellationToken = default(CancellationToken))
         {
             if ( !ProcessMockResponse(out Document result) )
-                result = await _client.GetDocumentByIdAsync(GenerateToken(), _tenantId, transactionId, documentId);
+                result = await _client.GetDocumentByIdAsync(GenerateToken(), _tenantId, transactionId, documentId, cancellationToken);
 
             return result;
         }
