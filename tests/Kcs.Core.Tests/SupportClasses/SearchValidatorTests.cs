@@ -63,6 +63,19 @@ namespace Kcs.Core.Tests.SupportClasses
         }
 
         [Fact]
+        public void ACriterionInTheOnlyModeItsFieldSupportsRunsBesideAnUnsupportedOne()
+        {
+            var requested = new SearchDto();
+            requested.StringCriteriaList.Add(Text("Dorneno.Kcs.Persons.Dtos.PersonDto.Street", StringCompareType.StartsWith));
+            requested.StringCriteriaList.Add(Text("Dorneno.Kcs.Persons.Dtos.PersonDto.City", StringCompareType.StartsWith));
+
+            SearchValidationResultDto result = SearchValidator.ParseAdvanceSearch(requested, Supported(), null);
+
+            Assert.Equal(SearchValidationResult.Warning, result.Result);
+            Assert.Equal(new[] { "Dorneno.Kcs.Persons.Dtos.PersonDto.Street" }, requested.StringCriteriaList.Select(c => c.Name));
+        }
+
+        [Fact]
         public void SearchIsForThisHandlerUnlessAnotherSourceIsNamed()
         {
             Assert.True(SearchValidator.IsValidSearchDto(new SearchDto(), "Dorneno.Kcs.Persons.Native"));
