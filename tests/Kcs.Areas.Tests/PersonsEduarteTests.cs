@@ -98,5 +98,20 @@ namespace Kcs.Areas.Tests
             Assert.Equal(new[] { "4711", "Sanne", "Dorneno.Kcs.Persons.Eduarte" }, new[] { student.Id, student.Details.FormalName.FirstNames[0], student.ObjectSource });
             Assert.Equal(Gender.Female, student.Details.FormalName.Gender);
         }
+
+        [Fact]
+        public async Task AStudentWithALetterInTheHouseNumberIsFound()
+        {
+            var surname = "Bakker" + new string(Guid.NewGuid().ToString("N").Where(char.IsLetter).ToArray());
+            _programs.Eduarte.Students[4721] = new Deelnemer { deelnemernummer = 4721, achternaam = surname, roepnaam = "Daan",
+                adressen = new[] { new adres { fysiekadres = true, straat = "Kerkstraat", huisnummer = "12a", postcode = "1234AB", plaats = "Utrecht" } } };
+            var search = new SearchDto { StringCriteriaList = new List<StringCriteriaDto> { new StringCriteriaDto { Name = "Dorneno.Kcs.Persons.Dtos.PersonDto.Details.FormalName.Surname", Value = surname } } };
+
+            var response = await _programs.Ask<SearchPersonResponse>(HubQueueName.PERSON, PersonsEduartePrograms.Coordinator, new SearchPersonRequest { SearchDto = search },
+                r => r.PersonDtoList != null && r.PersonDtoList.Any());
+
+            var student = Assert.Single(response.PersonDtoList);
+            Assert.Equal(new[] { "4721", "Kerkstraat" }, new[] { student.Id, student.ResidentialAddress.Address.StreetName });
+        }
     }
 }
