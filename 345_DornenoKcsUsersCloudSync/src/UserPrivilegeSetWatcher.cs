@@ -105,23 +105,28 @@ namespace Dorneno.Kcs.Users.CloudSync
                                     iquery.SetParameter("privilegeSetId", dto.PrivilegeSetId);
                                     iquery.SetParameter("userId", dto.UserId);
                                     iquery.SetTimeout(System.Threading.Timeout.Infinite);
-                                    // Only the first match is deleted; if duplicate assignments
-                                    // exist locally, the rest stay.
+                                    // Every match is deleted, duplicates included.
                                     var list = iquery.List<UserPrivilegeSet>().Distinct().ToList();
-                                    if (list.Any())
+                                    foreach (var item in list)
                                     {
-                                        persistenceManager.Delete(list[0]);
+                                        persistenceManager.Delete(item);
                                     }
                                 }
                                 else
                                 {
                                     // An upsert: a DTO without an id gets a fresh 32-character hex
-                                    // id, so the same add message delivered twice can create two
-                                    // rows.
+                                    // id; an assignment without an id that is already stored is
+                                    // not saved again.
                                     var userPrivilegeSet = UserPrivilegeSet.FromDto(dto);
+                                    var alreadyAssigned = false;
 
                                     if (string.IsNullOrWhiteSpace(userPrivilegeSet.Id))
                                     {
+                                        var assignedQuery = persistenceManager.Session.CreateQuery("SELECT t FROM Dorneno.Kcs.Users.Entities.UserPrivilegeSet t WHERE t.PrivilegeSet.Id=:privilegeSetId and t.UserId=:userId");
+                                        assignedQuery.SetParameter("privilegeSetId", dto.PrivilegeSetId);
+                                        assignedQuery.SetParameter("userId", dto.UserId);
+                                        assignedQuery.SetTimeout(System.Threading.Timeout.Infinite);
+                                        alreadyAssigned = assignedQuery.List<UserPrivilegeSet>().Any();
                                         userPrivilegeSet.Id = Guid.NewGuid().ToString("N");
                                     }
 
@@ -129,7 +134,8 @@ namespace Dorneno.Kcs.Users.CloudSync
                                     // itself is not loaded or checked to exist here.
                                     userPrivilegeSet.PrivilegeSet = new PrivilegeSet { Id = dto.PrivilegeSetId };
 
-                                    persistenceManager.Save<UserPrivilegeSet>(userPrivilegeSet);
+                                    if (!alreadyAssigned)
+                                        persistenceManager.Save<UserPrivilegeSet>(userPrivilegeSet);
                                 }
                             }
                         }
