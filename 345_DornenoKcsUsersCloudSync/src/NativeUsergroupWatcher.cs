@@ -45,12 +45,8 @@ namespace Dorneno.Kcs.Users.CloudSync
             // Single quotes in the instance id are doubled so the value stays one string literal
             // inside the SQL filter expression.
             var sqlFilter = new SqlFilter($"kcsInstanceId = '{kcsInstanceId.Replace("'", "''")}' and entityType = {14}");
-            // The subscription is always deleted and recreated at startup, so messages left in it
-            // from before are dropped and the filter is reset to the current instance id.
-            if (namespaceManager.SubscriptionExists("klantcontactbeheercloudupdate", subscriptionId))
-            {
-                namespaceManager.DeleteSubscription("klantcontactbeheercloudupdate", subscriptionId);
-            }
+            // An existing subscription is kept, so messages left in it from before the start are
+            // still applied.
             if (!namespaceManager.SubscriptionExists("klantcontactbeheercloudupdate", subscriptionId))
             {
                 namespaceManager.CreateSubscription("klantcontactbeheercloudupdate", subscriptionId, sqlFilter);

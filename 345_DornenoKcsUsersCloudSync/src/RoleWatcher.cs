@@ -58,13 +58,8 @@ namespace Dorneno.Kcs.Users.CloudSync
             // literal.
             var notificationSubscriptionFilter = new SqlFilter(String.Format("kcsInstanceId = '{0}' and entityType = {1}", instanceId.Replace("'", "''"), (int)NotifiableEntities.Role));
 
-            // The subscription is recreated on each start, which drops messages queued for it
-            // while the process was down and applies the current filter.
-            if (namespaceManager.SubscriptionExists("klantcontactbeheercloudupdate", subscriptionName))
-            {
-                namespaceManager.DeleteSubscription("klantcontactbeheercloudupdate", subscriptionName);
-            }
-
+            // An existing subscription is kept, so messages queued for it while the process was
+            // down are still applied.
             if (!namespaceManager.SubscriptionExists("klantcontactbeheercloudupdate", subscriptionName))
             {
                 namespaceManager.CreateSubscription("klantcontactbeheercloudupdate", subscriptionName, notificationSubscriptionFilter);

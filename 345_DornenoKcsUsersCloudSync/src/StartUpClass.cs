@@ -44,8 +44,8 @@ namespace Dorneno.Kcs.Users.CloudSync
             var nativeUserGroupWatcher = new NativeUsergroupWatcher();
             var roleWatcher = new RoleWatcher();
 
-            // Each watcher recreates its subscription when it starts, so changes published before
-            // this point are not received.
+            // Each watcher keeps its existing subscription, so changes published while the
+            // service was stopped are received too.
             privilegeSetWather.WatchChangesOnline();
             userPrivilegeSetWatcher.WatchChangesOnline();
             userGroupPrivilegeSetWatcher.WatchChangesOnline();

@@ -41,11 +41,7 @@ namespace Dorneno.Kcs.Users.CloudSync
             var connectionString = CloudAdminSettings.ConnectionString;
             NamespaceManager namespaceManager = NamespaceManager.CreateFromConnectionString(connectionString);
             var sqlFilter = new SqlFilter($"kcsInstanceId = '{kcsInstanceId.Replace("'", "''")}' and entityType = {6}");
-            // Recreating the subscription at each start drops messages left queued in it before.
-            if (namespaceManager.SubscriptionExists("klantcontactbeheercloudupdate", subscriptionId))
-            {
-                namespaceManager.DeleteSubscription("klantcontactbeheercloudupdate", subscriptionId);
-            }
+            // An existing subscription is kept, so messages left queued in it are still applied.
             if (!namespaceManager.SubscriptionExists("klantcontactbeheercloudupdate", subscriptionId))
             {
                 namespaceManager.CreateSubscription("klantcontactbeheercloudupdate", subscriptionId, sqlFilter);

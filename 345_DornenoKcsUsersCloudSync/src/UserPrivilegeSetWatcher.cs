@@ -61,12 +61,8 @@ namespace Dorneno.Kcs.Users.CloudSync
             var filter = new SqlFilter(string.Format("kcsInstanceId = '{0}' and entityType = {1}",
                             kcsInstanceId, (int)SignalrChangeType.UserPrivilegeSet));
 
-            // The subscription is dropped and recreated on every start, so the filter always
-            // matches the current instance id; messages still pending in the old subscription are
-            // lost.
-            if (namespaceManager.SubscriptionExists("klantcontactbeheercloudupdate", subscriptionName))
-                namespaceManager.DeleteSubscription("klantcontactbeheercloudupdate", subscriptionName);
-
+            // An existing subscription is kept, so messages still pending in it from before the
+            // start are applied.
                 if (!namespaceManager.SubscriptionExists("klantcontactbeheercloudupdate", subscriptionName))
                 namespaceManager.CreateSubscription("klantcontactbeheercloudupdate", subscriptionName, filter);
 

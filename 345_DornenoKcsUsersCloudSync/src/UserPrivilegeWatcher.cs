@@ -38,11 +38,7 @@ namespace Dorneno.Kcs.Users.CloudSync
             var connectionString = CloudAdminSettings.ConnectionString;
             NamespaceManager namespaceManager = NamespaceManager.CreateFromConnectionString(connectionString);
             var sqlFilter = new SqlFilter($"kcsInstanceId = '{kcsInstanceId.Replace("'", "''")}' and entityType = {5}");
-            // Deleting and recreating at startup discards messages left in the subscription.
-            if (namespaceManager.SubscriptionExists("klantcontactbeheercloudupdate", subscriptionId))
-            {
-                namespaceManager.DeleteSubscription("klantcontactbeheercloudupdate", subscriptionId);
-            }
+            // An existing subscription is kept, so messages left in it are still applied.
             if (!namespaceManager.SubscriptionExists("klantcontactbeheercloudupdate", subscriptionId))
             {
                 namespaceManager.CreateSubscription("klantcontactbeheercloudupdate", subscriptionId, sqlFilter);
