@@ -302,9 +302,11 @@ namespace Dorneno.Kcs.Users.CloudSync
                         }
                         catch(Exception e)
                         {
-                            // A failure partway leaves the relations saved before it in place.
+                            // A failure partway is passed on, so the message is delivered again
+                            // and the relations are rebuilt from the start.
                             _log.ErrorFormat("Failed to save nativeusergrouprelation for userGroupId: " + userGroup.Id);
                             _log.Error(e);
+                            throw;
                         }
                     }
                 }
