@@ -170,6 +170,7 @@ namespace Dorneno.Kcs.SupportClasses.Email
             {
                 exchangeService.ImpersonatedUserId = null;
                 logger.Error(e);
+                throw;
             }
 
             return appointments;
