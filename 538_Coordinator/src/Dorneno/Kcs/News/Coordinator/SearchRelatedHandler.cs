@@ -38,7 +38,7 @@ namespace Dorneno.Kcs.News.Coordinator
             if (message.SearchRelatedObjectList != null
                 && message.SearchRelatedObjectList.Any())
             {
-                message.UniqueId = Guid.NewGuid().ToString();
+                message.UniqueId = MessageContext.Current.Headers["rbs2-corr-id"];
                 message.ReturnAddress = MessageContext.Current.Headers["rbs2-return-address"];
                 await _bus.Publish(message);
             }
