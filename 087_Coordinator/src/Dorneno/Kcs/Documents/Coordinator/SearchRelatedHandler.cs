@@ -81,7 +81,7 @@ namespace Dorneno.Kcs.Documents.Coordinator
             message.SearchRelatedObjectList = SearchValidator.ParseRelatedNativeObjects(EntityFqdn.Documents, message.MainItem, message.SearchRelatedObjectList);
             if (message.SearchRelatedObjectList != null && message.SearchRelatedObjectList.Any())
             {
-                message.UniqueId = Guid.NewGuid().ToString();
+                message.UniqueId = MessageContext.Current.Headers["rbs2-corr-id"];
                 message.ReturnAddress = MessageContext.Current.Headers["rbs2-return-address"];
                 await _bus.Publish(message);
             }
