@@ -126,6 +126,17 @@ namespace QuanoBex.Tests
 			Assert.Equal("0", handle(sOther));
 		}
 
+		/// <summary>The rights list's columns are read from the same parameters as its rows (parent key, parent type, tab): a book's
+		/// list offers its change right.</summary>
+		[Fact]
+		public void TheRightsListOfABookOffersItsRightsColumns()
+		{
+			var columns = Rows((string)Call("ListDataService", "GetListProfile", new { sToken = m_sToken, sListType = "RIGHTS|LETTERSBOOK|ITEM|USERPROFILE" }))
+				.Select(r => (string)r.Element("FIELDNAME")).ToArray();
+			Assert.Contains("ITEMRIGHT_READ", columns);
+			Assert.Contains("ITEMRIGHT_CHANGE", columns);
+		}
+
 		/// <summary>A profile made a handler on the book's rights list (kept for the next calls), committed and listed again.</summary>
 		[Fact]
 		public void AProfilesHandlerRightOnABookIsChangedAndReadBack()
