@@ -79,7 +79,7 @@ namespace Dorneno.BAG
 						break;
 					case "Pand":
 						// GetBuilding always writes an error document on failure, whatever
-						// bSetErrorDocument says, and does not set LastBAGQueryError.
+						// bSetErrorDocument says, and that sets LastBAGQueryError.
 						return GetBuilding(sVal);
 					default:
 						break;
@@ -247,6 +247,7 @@ namespace Dorneno.BAG
 			catch (Exception ex)
 			{
 				Trace.Write(ex);
+				SetErrorDocument(BAGQueryError.Other);
 			}
 
 			return false;
