@@ -241,9 +241,15 @@ namespace Dorneno.BAG
 							try
 							{
 								X509Store OSStore = new X509Store(StoreName.My, StoreLocation.CurrentUser);
-								OSStore.Open(OpenFlags.ReadWrite);
-								OSStore.Add(oCert);
-								OSStore.Close();
+								try
+								{
+									OSStore.Open(OpenFlags.ReadWrite);
+									OSStore.Add(oCert);
+								}
+								finally
+								{
+									OSStore.Close();
+								}
 							}
 							catch (Exception e)
 							{
