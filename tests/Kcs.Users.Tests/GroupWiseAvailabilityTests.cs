@@ -85,5 +85,38 @@ namespace Kcs.Users.Tests
             Assert.Equal(FreeBusyStatus.Busy, collection.Availability.Single(a => a.StartDate == day.AddHours(10).AddMinutes(45)).FreeBusyStatus);
             Assert.Equal(FreeBusyStatus.Available, collection.Availability.Single(a => a.StartDate == day.AddHours(11)).FreeBusyStatus);
         }
+
+        [Fact]
+        public async Task AnAppointmentOffTheQuarterHoursMakesEverySlotItTouchesBusy()
+        {
+            var day = DateTime.Today.AddDays(2);
+            _programs.Server.Calendars["jane.doe@kcs.test"] = new List<FreeBusyBlock>
+            {
+                new FreeBusyBlock { startDate = day.AddHours(10).AddMinutes(10), endDate = day.AddHours(10).AddMinutes(50), acceptLevel = AcceptLevel.busy },
+            };
+
+            var answer = new TaskCompletionSource<SearchEmployeePresenceResponse>();
+            using (var hub = _programs.StartHub("dorneno.kcs.hub.groupwisepartialslottest",
+                h => h.Handle<SearchEmployeePresenceResponse>(m => { answer.TrySetResult(m); return Task.CompletedTask; }),
+                r => r.Map<SearchEmployeePresenceRequest>(GroupWiseAvailabilityPrograms.Queue)))
+            {
+                await hub.Bus.Send(new SearchEmployeePresenceRequest
+                {
+                    EmployeeList = new List<BaseDto> { new BaseDto { Id = "E1" } },
+                    StartDate = day,
+                    EndDate = day,
+                    UserId = "E2",
+                    ReturnAddress = "dorneno.kcs.hub.groupwisepartialslottest",
+                    SessionId = SessionTokenManager.StaticSystemSessionId,
+                });
+                await Programs.WithTimeout(answer.Task);
+            }
+
+            var slots = Assert.Single(Assert.Single(answer.Task.Result.EmployeeAvailability).AvailabilityCollection).Availability;
+            Assert.Equal(FreeBusyStatus.Available, slots.Single(a => a.StartDate == day.AddHours(9).AddMinutes(45)).FreeBusyStatus);
+            Assert.Equal(FreeBusyStatus.Busy, slots.Single(a => a.StartDate == day.AddHours(10)).FreeBusyStatus);
+            Assert.Equal(FreeBusyStatus.Busy, slots.Single(a => a.StartDate == day.AddHours(10).AddMinutes(45)).FreeBusyStatus);
+            Assert.Equal(FreeBusyStatus.Available, slots.Single(a => a.StartDate == day.AddHours(11)).FreeBusyStatus);
+        }
     }
 }
