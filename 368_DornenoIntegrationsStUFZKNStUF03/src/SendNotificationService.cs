@@ -820,11 +820,17 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310
             Response0310 cKResponse = null;
             Bv03Bericht response = null;
             var span = Transaction.CreateSpanForCurrentTransaction("StUFZKN", "edcLk01", "0310", this.vendor.SubscriberEndPoint);
-            if (vendor is JOINSamen)
-                response = JOINSamenSoapClient.edcLk01(edcLk01);
-            else
-                response = OntvangAsynchroonClient.edcLk01(edcLk01);
-            span?.End();
+            try
+            {
+                if (vendor is JOINSamen)
+                    response = JOINSamenSoapClient.edcLk01(edcLk01);
+                else
+                    response = OntvangAsynchroonClient.edcLk01(edcLk01);
+            }
+            finally
+            {
+                span?.End();
+            }
             if (response != null)
             {
                 Logger.Debug("Received response !!!");
@@ -845,8 +851,15 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310
             var span = Transaction.CreateSpanForCurrentTransaction("StUFZKN", "zakLk02", "0310", this.vendor.SubscriberEndPoint);
             // Synchronous calls use the VerwerkSynchroneKennisgeving client for every vendor;
             // there is no JOINSamen branch here.
-            var response = VerwerkSynchroneKennisgevingClient.zakLk02(zakLk02);
-            span?.End();
+            Bv02Bericht response;
+            try
+            {
+                response = VerwerkSynchroneKennisgevingClient.zakLk02(zakLk02);
+            }
+            finally
+            {
+                span?.End();
+            }
             if (response != null)
             {
                 Logger.Debug("Received response !!!");
@@ -865,8 +878,15 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310
             Logger.Debug("Sending EDCLk02 request...");
             Response0310 cKResponse = null;
             var span = Transaction.CreateSpanForCurrentTransaction("StUFZKN", "edcLk02", "0310", this.vendor.SubscriberEndPoint);
-            var response = VerwerkSynchroneKennisgevingClient.edcLk02(edcLk02);
-            span?.End();
+            Bv02Bericht response;
+            try
+            {
+                response = VerwerkSynchroneKennisgevingClient.edcLk02(edcLk02);
+            }
+            finally
+            {
+                span?.End();
+            }
             if (response != null)
             {
                 Logger.Debug("Received response !!!");
