@@ -349,10 +349,8 @@ namespace Dorneno.Kcs.Products.SimSite
                 string sourceLocation = string.Empty;
                 try
                 {
-                    // Reads _settings directly instead of AppSettings, so nothing is loaded here.
-                    // If no other setting has been read yet, the lookup fails and an empty string
-                    // is returned.
-                    sourceLocation = _settings["SOURCELOCATION"];
+                    // Reads through AppSettings, which loads the settings on first access.
+                    sourceLocation = AppSettings["SOURCELOCATION"];
                 }
                 catch
                 {

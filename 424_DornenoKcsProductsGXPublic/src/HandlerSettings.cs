@@ -194,8 +194,7 @@ namespace Dorneno.Kcs.Products.GXPublic
         }
 
         /// <summary>
-        /// Reads the backing field directly, so it returns an empty string rather than loading when
-        /// settings were never loaded.
+        /// Reads through AppSettings, so the settings are loaded when they were never loaded.
         /// </summary>
         public static string SourceLocation
         {
@@ -204,7 +203,7 @@ namespace Dorneno.Kcs.Products.GXPublic
                 string sourceLocation = string.Empty;
                 try
                 {
-                    sourceLocation = _settings["SOURCELOCATION"];
+                    sourceLocation = AppSettings["SOURCELOCATION"];
                 }
                 catch
                 {

@@ -233,9 +233,8 @@ namespace Dorneno.Kcs.Products.RedKiwi
                 string sourceLocation = string.Empty;
                 try
                 {
-                    // Reads _settings directly, so before the first load it gives the empty
-                    // default rather than triggering a load.
-                    sourceLocation = _settings["SOURCELOCATION"];
+                    // Reads through AppSettings, which loads the settings on first access.
+                    sourceLocation = AppSettings["SOURCELOCATION"];
                 }
                 catch
                 {

@@ -289,10 +289,9 @@ namespace Dorneno.Kcs.Products.SduVind
                 string sourceLocation = string.Empty;
                 try
                 {
-                    // Reads _settings directly instead of AppSettings, so it is not loaded on
-                    // demand; before the first load, or with the key absent, the empty string is
-                    // returned.
-                    sourceLocation = _settings["SOURCELOCATION"];
+                    // Reads through AppSettings, which loads the settings on first access; with
+                    // the key absent, the empty string is returned.
+                    sourceLocation = AppSettings["SOURCELOCATION"];
                 }
                 catch
                 {
@@ -379,9 +378,9 @@ namespace Dorneno.Kcs.Products.SduVind
                 int cacheScheduleTime = 7;
                 try
                 {
-                    // Like SourceLocation, this reads _settings without loading it, so it gives 7
-                    // until something else has filled the settings.
-                    cacheScheduleTime = Int32.Parse(_settings["CACHESCHEDULETIME"]);
+                    // Like SourceLocation, this reads through AppSettings, which loads the
+                    // settings on first access.
+                    cacheScheduleTime = Int32.Parse(AppSettings["CACHESCHEDULETIME"]);
                 }
                 catch
                 {
