@@ -121,5 +121,35 @@ namespace DocumentLibraries.Tests
             Assert.Equal("bravo", DornenoPDFGetContent.GetPdfPageText(single).Trim());
             Assert.Equal("bravoalphabravocharlie", DornenoPDFGetContent.GetPdfPageText(merged).Replace(" ", ""));
         }
+
+            [Fact]
+        public void DornenoPDFFile_counts_the_pages_of_the_file_opened_last()
+        {
+            string three = Path.Combine(_folder, "three.pdf");
+            string two = Path.Combine(_folder, "two.pdf");
+            foreach (var file in new[] { Tuple.Create(three, 3), Tuple.Create(two, 2) })
+            {
+                using (var fs = new FileStream(file.Item1, FileMode.Create))
+                {
+                    var document = new iTextSharp.text.Document();
+                    iTextSharp.text.pdf.PdfWriter.GetInstance(document, fs);
+                    document.Open();
+                    for (int i = 1; i <= file.Item2; i++)
+                    {
+                        document.NewPage();
+                        document.Add(new iTextSharp.text.Paragraph("page " + i));
+                    }
+                    document.Close();
+                }
+            }
+
+            using (var pdf = new DornenoPDFFile(three))
+            {
+                Assert.Equal(3, pdf.Pages);
+                Assert.True(pdf.OpenPdf(two));
+                Assert.Equal(2, pdf.Pages);
+                Assert.Equal(2, pdf.SplitAllPdfPages().Split('|').Length);
+            }
+        }
     }
 }
