@@ -245,13 +245,11 @@ namespace Dorneno.Kcs.Tasks.Qmatic
 
                             using (WebClient webClient = new WebClient())
                             {
-                                // The try wraps the whole loop, so one failed download stops the
-                                // downloads of any remaining references. Results already
-                                // downloaded are still processed below.
-                                try
+                                // Each download has its own try, so one failed download is logged
+                                // and the remaining references are still downloaded.
+                                foreach (var item in externalEntityList)
                                 {
-
-                                    foreach (var item in externalEntityList)
+                                    try
                                     {
                                         if (item != null && !string.IsNullOrEmpty(item.ReferenceId))
                                         {
@@ -263,10 +261,10 @@ namespace Dorneno.Kcs.Tasks.Qmatic
                                             webserviceResult.Add(webClient.DownloadString(url));
                                         }
                                     }
-                                }
-                                catch (Exception ex)
-                                {
-                                    _logger.Error(ex);
+                                    catch (Exception ex)
+                                    {
+                                        _logger.Error(ex);
+                                    }
                                 }
                             }
                         }
