@@ -73,7 +73,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
 
             try
             {
-                if(edcLv01Request == null || edcLv01Request.edcLv01 == null)
+                if(edcLv01Request == null || edcLv01Request.edcLv01 == null || edcLv01Request.edcLv01.scope == null)
                 {
                     throw new StUFZKNBusinessException("BE120008");
                 }
@@ -272,7 +272,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
 
             try
             {
-                if (request == null || request.geefZaakdocumentLezen_EdcLv01 == null)
+                if (request == null || request.geefZaakdocumentLezen_EdcLv01 == null || request.geefZaakdocumentLezen_EdcLv01.scope == null)
                 {
                     throw new StUFZKNBusinessException("BE120008");
                 }
