@@ -28,6 +28,8 @@ namespace Dorneno.Integrations.Common.Web
         private static readonly ILog Logger = LogManager.GetLogger(typeof(WebUtil));
         private static ConcurrentDictionary<string, X509Certificate2>
             certificateCache = new ConcurrentDictionary<string, X509Certificate2>();
+        private static readonly ConcurrentDictionary<string, bool>
+            skipValidationHosts = new ConcurrentDictionary<string, bool>(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>
         /// Validate the specified URL.
@@ -60,10 +62,12 @@ namespace Dorneno.Integrations.Common.Web
                             certificate.FriendlyName
                         );
                     }
-                    HttpWebResponse response = request.GetResponse() as HttpWebResponse;
-                    if (null != response)
+                    using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
                     {
-                        result = response.StatusCode == HttpStatusCode.OK;
+                        if (null != response)
+                        {
+                            result = response.StatusCode == HttpStatusCode.OK;
+                        }
                     }
                 }
                 Logger.DebugFormat("Result={0}", result);
@@ -150,6 +154,7 @@ namespace Dorneno.Integrations.Common.Web
                 certificateName);
 
             int? requestedVersion = null;
+            string cacheKey = certificateName;
 
             if (certificateName.IndexOf("@") != -1)
             {
@@ -224,7 +229,7 @@ namespace Dorneno.Integrations.Common.Web
                 certificate = new X509Certificate2(ms.ToArray(), certificatePassword.Password);
 
             }
-            certificateCache[certificateName] = certificate;
+            certificateCache[cacheKey] = certificate;
 
             Logger.DebugFormat(
                 "Retrieved certificate successfully.");
@@ -524,6 +529,7 @@ namespace Dorneno.Integrations.Common.Web
                     ServicePointManager.ServerCertificateValidationCallback -= AllowAksProxy;
                     if (serviceParams.SkipServerCertificateValidation)
                     {
+                        skipValidationHosts[new Uri(serviceParams.ServiceURL).Host] = true;
                         ServicePointManager.ServerCertificateValidationCallback += AcceptServerCertificate;
                     }
                     else
@@ -555,9 +561,13 @@ namespace Dorneno.Integrations.Common.Web
             return retVal;
         }
 
+        /// <summary>
+        /// Skips the validation only for the hosts of the clients created with the skip flag.
+        /// </summary>
         private static bool AcceptServerCertificate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
         {
-            return true;
+            return (sender is HttpWebRequest request && skipValidationHosts.ContainsKey(request.RequestUri.Host))
+                || AllowAksProxy(sender, certificate, chain, sslPolicyErrors);
         }
 
         /// <summary>
