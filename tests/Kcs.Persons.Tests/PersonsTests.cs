@@ -51,15 +51,16 @@ namespace Kcs.Areas.Tests
             try { return File.ReadAllText(path); } catch (IOException) { return ""; }
         }
 
-        public void AddPerson(string surname, string firstName)
+        public void AddPerson(string surname, string firstName, DateTime? dateOfBirth = null)
         {
             using (var connection = new MySqlConnection((Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs") + ";database=" + CdrDatabase))
             {
                 connection.Open();
-                var insert = new MySqlCommand("INSERT INTO Person (PersonId, Surname, FirstName, ServiceNumber, ConfidentialityLevel, Gender, RoyalTitle, NameUsage, IsMerged) VALUES (@id, @surname, @first, 0, 0, 0, 0, 0, 0)", connection);
+                var insert = new MySqlCommand("INSERT INTO Person (PersonId, Surname, FirstName, DateOfBirth, ServiceNumber, ConfidentialityLevel, Gender, RoyalTitle, NameUsage, IsMerged) VALUES (@id, @surname, @first, @born, 0, 0, 0, 0, 0, 0)", connection);
                 insert.Parameters.AddWithValue("@id", Guid.NewGuid().ToString("N"));
                 insert.Parameters.AddWithValue("@surname", surname);
                 insert.Parameters.AddWithValue("@first", firstName);
+                insert.Parameters.AddWithValue("@born", dateOfBirth);
                 insert.ExecuteNonQuery();
             }
         }
@@ -91,6 +92,23 @@ namespace Kcs.Areas.Tests
             var found = await _programs.Web.Search(surname, list => list.Count > 0);
 
             Assert.Equal(new[] { "Anna", "Piet" }, found.Select(p => (string)p["Details"]["FormalName"]["FirstNames"][0]).OrderBy(n => n));
+        }
+
+        [Fact]
+        public async Task AnAdvancedSearchBornBeforeADayLeavesOutThoseBornOnIt()
+        {
+            var surname = "Bakker" + Guid.NewGuid().ToString("N").Substring(0, 8).Replace("0", "a").Replace("1", "b").Replace("2", "c").Replace("3", "d").Replace("4", "e").Replace("5", "f").Replace("6", "g").Replace("7", "h").Replace("8", "i").Replace("9", "j");
+            _programs.AddPerson(surname, "Anna", new DateTime(1980, 5, 9));
+            _programs.AddPerson(surname, "Piet", new DateTime(1980, 5, 10));
+            var searchDto = new
+            {
+                StringCriteriaList = new[] { new { Name = "Dorneno.Kcs.Persons.Dtos.PersonDto.Details.FormalName.Surname", Value = surname, CompareType = "EqualsTo" } },
+                DateCriteriaList = new[] { new { Name = "Dorneno.Kcs.Persons.Dtos.PersonDto.Details.DateOfBirth", Value = new DateTime(1980, 5, 10), CompareType = "LessThan" } },
+            };
+
+            var found = await _programs.Web.AdvancedSearch(searchDto, list => list.Count > 0);
+
+            Assert.Equal(new[] { "Anna" }, found.Select(p => (string)p["Details"]["FormalName"]["FirstNames"][0]));
         }
 
         [Fact]

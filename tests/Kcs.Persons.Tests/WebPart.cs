@@ -74,7 +74,16 @@ namespace Kcs.Areas.Tests
         /// Calls the hub's full text search and gathers the results that it pushes, until they are
         /// complete.
         /// </summary>
-        public async Task<JArray> Search(string query, Func<JArray, bool> complete)
+        public Task<JArray> Search(string query, Func<JArray, bool> complete)
+            => SearchBy("Search", complete, query, false, AlternateSearchType.None, null, null, Guid.NewGuid().ToString());
+
+        /// <summary>
+        /// As above, with the hub's advanced search on the given criteria (a SearchDto).
+        /// </summary>
+        public Task<JArray> AdvancedSearch(object searchDto, Func<JArray, bool> complete)
+            => SearchBy("AdvancedSearch", complete, searchDto, AlternateSearchType.None, null, null, Guid.NewGuid().ToString());
+
+        async Task<JArray> SearchBy(string method, Func<JArray, bool> complete, params object[] args)
         {
             var connection = new HubConnection(Url, new Dictionary<string, string> { ["SessionId"] = AreaPrograms.SessionId, ["UICulture"] = "nl-NL" });
             var hub = connection.CreateHubProxy("KcsHub");
@@ -91,7 +100,7 @@ namespace Kcs.Areas.Tests
             await connection.Start(new LongPollingTransport());
             try
             {
-                await hub.Invoke("Search", query, false, AlternateSearchType.None, null, null, Guid.NewGuid().ToString());
+                await hub.Invoke(method, args);
                 Assert.Same(found.Task, await Task.WhenAny(found.Task, Task.Delay(TimeSpan.FromSeconds(120))));
                 return found.Task.Result;
             }
