@@ -155,19 +155,23 @@ namespace Dorneno.Kcs.Chat.Cdr
             try
             {
                 string contactValue = string.Empty;
+                bool contactFound = false;
 
                 if(SearchParser.ContainsEmailAddress(requestMessage.ChatDto.ChatHistoryList[0].Message, out contactValue))
                 {
                     requestMessage.ChatDto.ResolvedCustomer = FindCustomer(contactValue,string.Empty);
+                    contactFound = true;
                     
                 }
                 else if (SearchParser.ContainsMobileNumber(requestMessage.ChatDto.ChatHistoryList[0].Message, out contactValue))
                 {
                     requestMessage.ChatDto.ResolvedCustomer = FindCustomer(string.Empty, contactValue);
+                    contactFound = true;
                 }
 
-                // ResolvedCustomer stays as it came in when neither value is found.
-                if(requestMessage.ChatDto.ResolvedCustomer != null)
+                // ResolvedCustomer stays as it came in when neither value is found; the message
+                // is marked only when a customer is found from a value in this message.
+                if(contactFound && requestMessage.ChatDto.ResolvedCustomer != null)
                 {
                     requestMessage.ChatDto.ChatHistoryList[0].MessageType = ChatMessageType.CustomerFound;
                 }
