@@ -89,6 +89,15 @@ namespace Dorneno.Integrations.Admin.Services
             return false;
         }
 
+        private int CompareVersions(string versionA, string versionB)
+        {
+            if (IsVersionGreater(versionA, versionB))
+                return 1;
+            if (IsVersionGreater(versionB, versionA))
+                return -1;
+            return string.CompareOrdinal(versionA, versionB);
+        }
+
         /// <summary>
         /// Compare version and get script greater than current version
         /// </summary>
@@ -100,11 +109,10 @@ namespace Dorneno.Integrations.Admin.Services
                 var updateScripts = new List<string>();
 
                 string[] allFiles = Directory.GetFiles(folderPath, "*.sql");
-                // The ordering is by string, not by number. "1.10.0" sorts before "1.9.0", so
-                // scripts can run out of numeric order when the part widths differ.
+                // The ordering is by version, part by part, so "1.9.0" runs before "1.10.0".
                 List<string> fileNames = allFiles.Select(fileName => Path.GetFileNameWithoutExtension(fileName))
                 .Where(fileName => IsVersionGreater(fileName, currentDBVersion)) // Filter based on version
-                .OrderBy(fileName => fileName)
+                .OrderBy(fileName => fileName, Comparer<string>.Create(CompareVersions))
                 .ToList();
                 if (fileNames!=null && fileNames.Any())
                 {
@@ -157,10 +165,10 @@ namespace Dorneno.Integrations.Admin.Services
                 }
                 string[] allFiles = Directory.GetFiles(folderPath, "*.sql");
                 // Names with fewer than three dot-separated parts are ignored. The highest name is
-                // picked by string order, so "1.9.0" beats "1.10.0".
+                // picked by version, so "1.10.0" beats "1.9.0".
                 string latestVersion = allFiles.Select(fileName => Path.GetFileNameWithoutExtension(fileName)) // Remove extensions
                     .Where(fileName => fileName.Split('.').Length >= 3) // Ensure it has at least x.y.z
-                    .OrderByDescending(version => version) // Ensure lexicographic ordering (handles leading zeros)
+                    .OrderByDescending(version => version, Comparer<string>.Create(CompareVersions)) // Order by version, part by part
                     .FirstOrDefault(); // Get the first (highest) value
                 return latestVersion;
             }
