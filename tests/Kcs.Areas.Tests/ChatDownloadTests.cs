@@ -117,7 +117,8 @@ namespace Kcs.Areas.Tests
     }
 
     /// <summary>
-    /// The chat store's download of a chat, as the chat hub sends it.
+    /// The chat store's download of a chat and its storing of a message, as the chat hub sends
+    /// them.
     /// </summary>
     [Collection("Areas")]
     public class ChatStoreDownloadTests : IClassFixture<ChatStorePrograms>
@@ -140,6 +141,31 @@ namespace Kcs.Areas.Tests
                 new Dorneno.Kcs.Chat.Messages.DownloadChatRequest { ChatDto = chat });
 
             Assert.Null(answer.TicketId);
+        }
+
+        [Fact]
+        public async System.Threading.Tasks.Task ACustomersMessageWithoutContactDetailsIsNotMarkedCustomerFound()
+        {
+            // The chat's customer was found from an earlier message; this one holds no e-mail
+            // address or mobile number.
+            var chat = new Dorneno.Kcs.Chat.Dtos.ChatDto
+            {
+                Id = Guid.NewGuid().ToString("N"),
+                State = Dorneno.Kcs.Chat.Dtos.ChatState.Connected,
+                ResolvedCustomer = new Dorneno.Kcs.Core.Dtos.ObjectIdDto { Id = "customer-1", Source = "Dorneno.Kcs.Persons.Cdr" },
+            };
+            chat.ChatHistoryList.Add(new Dorneno.Kcs.Chat.Dtos.ChatHistoryDto
+            {
+                ChatId = chat.Id,
+                Message = "Where is my parcel?",
+                ReplyBy = Dorneno.Kcs.Chat.Dtos.ChatReplyBy.User,
+                MessageType = Dorneno.Kcs.Chat.Dtos.ChatMessageType.Normal,
+            });
+
+            var answer = await _programs.Ask<Dorneno.Kcs.Chat.Messages.SendMessageResponse>(Dorneno.Kcs.Core.Global.HubQueueName.CHAT, "dorneno.kcs.chat.cdr",
+                new Dorneno.Kcs.Chat.Messages.SendMessageRequest { ChatDto = chat });
+
+            Assert.Equal(Dorneno.Kcs.Chat.Dtos.ChatMessageType.Normal, answer.ChatDto.ChatHistoryList[0].MessageType);
         }
     }
 }
