@@ -57,7 +57,7 @@ namespace Anonymizer.Client
             _hc                     = new HttpClient(_hch);
             _hc.Timeout             = TimeSpan.FromMinutes(10);
             _client                 = new _Client(Environment.AnonymizerServiceUrl, _hc);
-            _client.JsonSerializerSettings.TypeNameHandling = Newtonsoft.Json.TypeNameHandling.None;
+            _client.JsonSerializerSettings.TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All;
 
             if(!_proxyMsgTraced)
             {

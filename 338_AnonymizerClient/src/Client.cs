@@ -113,10 +113,14 @@ namespace Anonymizer.Client
             {
                 try
                 {
+                    // A response is read into the declared types: the type names that the requests
+                    // carry are not taken from it.
+                    var serializer = JsonSerializer.Create(JsonSerializerSettings);
+                    serializer.TypeNameHandling = TypeNameHandling.None;
                     if (ReadResponseAsString)
-                        return JsonConvert.DeserializeObject<T>(await response.Content.ReadAsStringAsync().ConfigureAwait(false), JsonSerializerSettings);
+                        return (T)serializer.Deserialize(new StringReader(await response.Content.ReadAsStringAsync().ConfigureAwait(false)), typeof(T));
                     using (var reader = new JsonTextReader(new StreamReader(await response.Content.ReadAsStreamAsync().ConfigureAwait(false))))
-                        return JsonSerializer.Create(JsonSerializerSettings).Deserialize<T>(reader);
+                        return serializer.Deserialize<T>(reader);
                 }
                 catch (JsonException exception)
                 {
