@@ -130,7 +130,10 @@ namespace Dorneno.Kcs.Products.SimSearch1
                 if (string.IsNullOrEmpty(missingSettingsList))
                     result.CheckResult = HealthCheckResultType.Passed;
                 else
+                {
                     result.ResultDescription = exception.MessageText + " [" + Environment.NewLine + missingSettingsList + "]";
+                    result.CheckResult = HealthCheckResultType.Failed;
+                }
             }
             catch (Exception ex)
             {
