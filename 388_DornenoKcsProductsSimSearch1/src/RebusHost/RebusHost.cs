@@ -29,6 +29,7 @@ namespace RebusHost
         private static readonly ILog _logger = LogManager.GetLogger(typeof(RebusHost));
         public static void Main(string[] args)
         {
+            IWindsorContainer container = null;
 
             try
             {
@@ -42,7 +43,7 @@ namespace RebusHost
                 // Installing from this assembly runs every IWindsorInstaller here, and
                 // RebusInstaller starts the bus during installation, so the bus is running before
                 // the startup actions are resolved.
-                var container = new WindsorContainer()
+                container = new WindsorContainer()
                     .Install(FromAssembly.This());
 
                 // Resolved only after Install returns, which is why these actions can rely on a
@@ -60,6 +61,13 @@ namespace RebusHost
             {
                 _logger.Error(ex);
                 Console.WriteLine(ex);
+            }
+            finally
+            {
+                if (container != null)
+                {
+                    container.Dispose();
+                }
             }
 
         }
