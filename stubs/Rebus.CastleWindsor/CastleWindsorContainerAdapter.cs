@@ -1,7 +1,7 @@
 // Stand-in for Rebus.CastleWindsor, which is not served here: the container adapter hands on to
 // Castle Windsor: the handlers of the message's type and of each of its base types and interfaces
 // are resolved from the container and released after each message, and the bus is registered in
-// the container once it is started.
+// the container once it is started, which then owns it: disposing the container disposes the bus.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -67,7 +67,26 @@ namespace Rebus.Config
             _container.Register(
                 Component.For<IBus>().Instance(bus),
                 Component.For<ISyncBus>().UsingFactoryMethod(k => bus.Advanced.SyncBus).LifestyleTransient(),
-                Component.For<IMessageContext>().UsingFactoryMethod(k => MessageContext.Current).LifestyleTransient());
+                Component.For<IMessageContext>().UsingFactoryMethod(k => MessageContext.Current).LifestyleTransient(),
+                Component.For<BusOwner>().UsingFactoryMethod(k => new BusOwner(bus)));
+            // Windsor disposes no instance it was handed, so the bus is owned through this singleton:
+            // disposing the container stops the bus.
+            _container.Resolve<BusOwner>();
+        }
+
+        class BusOwner : IDisposable
+        {
+            readonly IBus _bus;
+
+            public BusOwner(IBus bus)
+            {
+                _bus = bus;
+            }
+
+            public void Dispose()
+            {
+                _bus.Dispose();
+            }
         }
     }
 }
