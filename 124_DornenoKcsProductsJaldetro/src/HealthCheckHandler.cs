@@ -146,8 +146,7 @@ namespace Dorneno.Kcs.Products.Jaldetro
                     }
                 }
 
-                // With missing keys the result stays Unknown rather than Unhealthy; only the
-                // description lists them.
+                // With missing keys the check fails and the description lists them.
                 if (string.IsNullOrEmpty(missingConfigKeys))
                 {
                     result.CheckResult = HealthCheckResultType.Passed;
@@ -155,6 +154,7 @@ namespace Dorneno.Kcs.Products.Jaldetro
                 else
                 {
                     result.ResultDescription = string.Format("{0} [{1}{2}]", busEx.MessageText, Environment.NewLine, missingConfigKeys);
+                    result.CheckResult = HealthCheckResultType.Failed;
                 }
             }
             catch (Exception ex)

@@ -149,6 +149,7 @@ namespace Dorneno.Kcs.Products.GXPublic
                 else
                 {
                     healthCheckResultDto.ResultDescription = businessException.MessageText + " [" + Environment.NewLine + missingSettings + "]";
+                    healthCheckResultDto.CheckResult = HealthCheckResultType.Failed;
                 }
             }
             catch (Exception exception)

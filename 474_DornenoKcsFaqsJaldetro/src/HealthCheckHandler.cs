@@ -112,8 +112,7 @@ namespace Dorneno.Kcs.Faqs.Jaldetro
                 HandlerSettings.AppSettings.Where(keyValue => string.IsNullOrEmpty(keyValue.Value))
                     .Aggregate(string.Empty, (current, keyValue) => current + keyValue.Key + ";");
 
-                // Ok is the initial state and is left unchanged on missing keys, so only the
-                // description marks the problem.
+                // Missing keys fail the check, and the description lists them.
                 if (string.IsNullOrEmpty(missingKeys))
                 {
                     result.CheckResult = HealthCheckResultType.Passed;
@@ -121,6 +120,7 @@ namespace Dorneno.Kcs.Faqs.Jaldetro
                 else
                 {
                     result.ResultDescription = businessException.MessageText + " [" + Environment.NewLine + missingKeys + "]";
+                    result.CheckResult = HealthCheckResultType.Failed;
                 }
             }
             catch (Exception ex)
