@@ -486,7 +486,7 @@ namespace Dorneno.EvdaBex
 				if (sBulkAction.Length > 0)
 				{
 					// Resource names are upper case, e.g. "move " becomes BULK_ACTION_MOVE_STATUS.
-					sBulkAction = sBulkAction.ToUpper().TrimEnd();
+					sBulkAction = sBulkAction.ToUpperInvariant().TrimEnd();
 					string sResultSuccess = Application.LoadString("BULK_ACTION_" + sBulkAction + "_STATUS");
 					string sResultFail = Application.LoadString("BULK_ACTION_" + sBulkAction + "_STATUS_FAIL");
 
