@@ -102,7 +102,7 @@ namespace Dorneno.SydaFen
 
 			// The action is matched in upper case, but m_sBulkAction keeps its original casing
 			// when passed on to the controls.
-			switch (m_sBulkAction.ToUpper())
+			switch (m_sBulkAction.ToUpperInvariant())
 			{
 				// CREATEDELIVERY is the only action with no right check, and it is built with new
 				// instead of InitWaplUserControl.
