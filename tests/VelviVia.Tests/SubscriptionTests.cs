@@ -150,6 +150,29 @@ namespace VelviVia.Tests
         }
 
         [Fact]
+        public void An_event_subscription_keeps_its_event_types_and_field_changes_when_its_description_changes()
+        {
+            string sKey = Dorneno.EvdaBex.DornenoGlobal.DornenoGetUID();
+            using (var conn = new MySqlConnection(Server + ";database=" + Database))
+            {
+                conn.Open();
+                var cmd = new MySqlCommand("INSERT INTO EVENTSUBSCRIPTION (EVENTSUBSCRIPTION_KEY, DESCRIPTION, URL, EVENTTYPES_KEY, FIELDCHANGES_KEY) VALUES (@k, 'Permit changes', 'http://127.0.0.1:44402/events', 'New|Update', 'SUBJECT1')", conn);
+                cmd.Parameters.AddWithValue("@k", sKey);
+                cmd.ExecuteNonQuery();
+            }
+            // Loaded by its key and saved with a new description, as the subscription service saves it.
+            var subscription = new VelviVia.Events.Subscription.EventSubscription(sKey, m_App) { Description = "Permit and shed changes" };
+            Assert.True(subscription.Update());
+            using (var conn = new MySqlConnection(Server + ";database=" + Database))
+            {
+                conn.Open();
+                var cmd = new MySqlCommand("SELECT CONCAT(DESCRIPTION, '/', EVENTTYPES_KEY, '/', FIELDCHANGES_KEY) FROM EVENTSUBSCRIPTION WHERE EVENTSUBSCRIPTION_KEY = @k", conn);
+                cmd.Parameters.AddWithValue("@k", sKey);
+                Assert.Equal("Permit and shed changes/New|Update/SUBJECT1", Convert.ToString(cmd.ExecuteScalar()));
+            }
+        }
+
+        [Fact]
         public void A_systems_password_survives_repeated_saves_and_a_change_of_case()
         {
             var system = new ConnectSystem(m_App) { SystemCode = "I69TWICE", Description = "I69TWICE" };
