@@ -73,16 +73,18 @@ namespace Dorneno.Kcs.Users.CloudSync
                                 //update changes to local native db
                                 using (var nativePersistence = pm.NativePersistenceManager())
                                 {
+                                    // The stored links of this user group and privilege set: deleted on
+                                    // a delete, looked for on an add without an id.
+                                    var existedRelationQuery = "SELECT t FROM Dorneno.Kcs.Users.Entities.UserGroupPrivilegeSet t WHERE t.PrivilegeSet.Id=:privilegeSetId and t.UserGroupId=:userGroupId";
+                                    var nE = nativePersistence.Session.CreateQuery(existedRelationQuery);
+                                    nE.SetTimeout(-1);
+                                    // Null ids are bound as empty strings so the query
+                                    // parameters are always set.
+                                    nE.SetParameter("privilegeSetId", userGroupPrivilegeSet.PrivilegeSetId ?? string.Empty);
+                                    nE.SetParameter("userGroupId", userGroupPrivilegeSet.UserGroupId ?? string.Empty);
                                     //delete rel
                                     if (isDeleteData)
                                     {
-                                        var existedRelationQuery = "SELECT t FROM Dorneno.Kcs.Users.Entities.UserGroupPrivilegeSet t WHERE t.PrivilegeSet.Id=:privilegeSetId and t.UserGroupId=:userGroupId";
-                                        var nE = nativePersistence.Session.CreateQuery(existedRelationQuery);
-                                        nE.SetTimeout(-1);
-                                        // Null ids are bound as empty strings so the query
-                                        // parameters are always set.
-                                        nE.SetParameter("privilegeSetId", userGroupPrivilegeSet.PrivilegeSetId ?? string.Empty);
-                                        nE.SetParameter("userGroupId", userGroupPrivilegeSet.UserGroupId ?? string.Empty);
                                         var existed = nE.List<UserGroupPrivilegeSet>().Distinct().ToList();
                                         // Every match is deleted, duplicates included.
                                         foreach (var existedItem in existed)
@@ -100,11 +102,7 @@ namespace Dorneno.Kcs.Users.CloudSync
                                         var alreadyLinked = false;
                                         if (string.IsNullOrWhiteSpace(localUserGroupPrivilegeSet.Id))
                                         {
-                                            var linkQuery = nativePersistence.Session.CreateQuery("SELECT t FROM Dorneno.Kcs.Users.Entities.UserGroupPrivilegeSet t WHERE t.PrivilegeSet.Id=:privilegeSetId and t.UserGroupId=:userGroupId");
-                                            linkQuery.SetTimeout(-1);
-                                            linkQuery.SetParameter("privilegeSetId", userGroupPrivilegeSet.PrivilegeSetId ?? string.Empty);
-                                            linkQuery.SetParameter("userGroupId", userGroupPrivilegeSet.UserGroupId ?? string.Empty);
-                                            alreadyLinked = linkQuery.List<UserGroupPrivilegeSet>().Any();
+                                            alreadyLinked = nE.List<UserGroupPrivilegeSet>().Any();
                                             localUserGroupPrivilegeSet.Id = Guid.NewGuid().ToString("N");
                                         }
                                         // The privilege set is linked as an id-only reference.

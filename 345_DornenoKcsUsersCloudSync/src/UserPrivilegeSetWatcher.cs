@@ -94,13 +94,15 @@ namespace Dorneno.Kcs.Users.CloudSync
                         {
                             using (IPersistenceManager persistenceManager = pm.NativePersistenceManager())
                             {
+                                // The stored assignments of this user and privilege set: deleted on a
+                                // remove, looked for on an add without an id.
+                                var hqlQuery = "SELECT t FROM Dorneno.Kcs.Users.Entities.UserPrivilegeSet t WHERE t.PrivilegeSet.Id=:privilegeSetId and t.UserId=:userId";
+                                var iquery = persistenceManager.Session.CreateQuery(hqlQuery);
+                                iquery.SetParameter("privilegeSetId", dto.PrivilegeSetId);
+                                iquery.SetParameter("userId", dto.UserId);
+                                iquery.SetTimeout(System.Threading.Timeout.Infinite);
                                 if (messageRemove)
                                 {
-                                    var hqlQuery = "SELECT t FROM Dorneno.Kcs.Users.Entities.UserPrivilegeSet t WHERE t.PrivilegeSet.Id=:privilegeSetId and t.UserId=:userId";
-                                    var iquery = persistenceManager.Session.CreateQuery(hqlQuery);
-                                    iquery.SetParameter("privilegeSetId", dto.PrivilegeSetId);
-                                    iquery.SetParameter("userId", dto.UserId);
-                                    iquery.SetTimeout(System.Threading.Timeout.Infinite);
                                     // Every match is deleted, duplicates included.
                                     var list = iquery.List<UserPrivilegeSet>().Distinct().ToList();
                                     foreach (var item in list)
@@ -118,11 +120,7 @@ namespace Dorneno.Kcs.Users.CloudSync
 
                                     if (string.IsNullOrWhiteSpace(userPrivilegeSet.Id))
                                     {
-                                        var assignedQuery = persistenceManager.Session.CreateQuery("SELECT t FROM Dorneno.Kcs.Users.Entities.UserPrivilegeSet t WHERE t.PrivilegeSet.Id=:privilegeSetId and t.UserId=:userId");
-                                        assignedQuery.SetParameter("privilegeSetId", dto.PrivilegeSetId);
-                                        assignedQuery.SetParameter("userId", dto.UserId);
-                                        assignedQuery.SetTimeout(System.Threading.Timeout.Infinite);
-                                        alreadyAssigned = assignedQuery.List<UserPrivilegeSet>().Any();
+                                        alreadyAssigned = iquery.List<UserPrivilegeSet>().Any();
                                         userPrivilegeSet.Id = Guid.NewGuid().ToString("N");
                                     }
 
