@@ -81,10 +81,16 @@ namespace Kcs.Areas.Tests
             Assert.True(_programs.Failure == null, _programs.Failure);
         }
 
+        /// <summary>
+        /// The prefix and eight letters of a new GUID, a surname no earlier run stored.
+        /// </summary>
+        static string UniqueSurname(string prefix)
+            => prefix + Guid.NewGuid().ToString("N").Substring(0, 8).Replace("0", "a").Replace("1", "b").Replace("2", "c").Replace("3", "d").Replace("4", "e").Replace("5", "f").Replace("6", "g").Replace("7", "h").Replace("8", "i").Replace("9", "j");
+
         [Fact]
         public async Task SearchOfTheHubGetsTheCdrsPersons()
         {
-            var surname = "Jansen" + Guid.NewGuid().ToString("N").Substring(0, 8).Replace("0", "a").Replace("1", "b").Replace("2", "c").Replace("3", "d").Replace("4", "e").Replace("5", "f").Replace("6", "g").Replace("7", "h").Replace("8", "i").Replace("9", "j");
+            var surname = UniqueSurname("Jansen");
             _programs.AddPerson(surname, "Anna");
             _programs.AddPerson(surname, "Piet");
             _programs.AddPerson("Other" + surname.Substring(6), "Kees");
@@ -97,7 +103,7 @@ namespace Kcs.Areas.Tests
         [Fact]
         public async Task AnAdvancedSearchBornBeforeADayLeavesOutThoseBornOnIt()
         {
-            var surname = "Bakker" + Guid.NewGuid().ToString("N").Substring(0, 8).Replace("0", "a").Replace("1", "b").Replace("2", "c").Replace("3", "d").Replace("4", "e").Replace("5", "f").Replace("6", "g").Replace("7", "h").Replace("8", "i").Replace("9", "j");
+            var surname = UniqueSurname("Bakker");
             _programs.AddPerson(surname, "Anna", new DateTime(1980, 5, 9));
             _programs.AddPerson(surname, "Piet", new DateTime(1980, 5, 10));
             var searchDto = new
