@@ -872,8 +872,9 @@ namespace Dorneno.Kcs.Phone.Mitel
                         _logger.DebugFormat("Query in recall: {0}", callDto.Query);
 
                         // These names are the values stored in Query by ProcessCallFailed and
-                        // ProcessConsultationSoftphoneHangup. DESTINATION_BUSY is not in the list.
-                        if (callDto.Query == advEventMsgCallEventCause.NETWORK_BUSY.ToString() ||
+                        // ProcessConsultationSoftphoneHangup.
+                        if (callDto.Query == advEventMsgCallEventCause.DESTINATION_BUSY.ToString() ||
+                            callDto.Query == advEventMsgCallEventCause.NETWORK_BUSY.ToString() ||
                             callDto.Query == advEventMsgCallEventCause.DESTINATION_DO_NOT_DISTURB.ToString() ||
                             callDto.Query == advEventMsgCallEventCause.CLEAR_INVOKED.ToString() ||
                             callDto.Query == advEventMsgCallEventCause.NETWORK_NOT_OBTAINABLE.ToString()
