@@ -43,9 +43,11 @@ namespace Dorneno.Kcs.Phone.Mitel
                 cancelCallResponseToPublish.MessageId = Rebus.Pipeline.MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId].ToString();
                 cancelCallResponseToPublish.UniqueId = message.UniqueId;
 
-                // The response is built from the request; the MessageId and UniqueId set just
-                // above are on a separate object.
+                // The response is built from the request, then given the MessageId and UniqueId
+                // set just above.
                 var cancelCallResponse = cancelCallResponseToPublish.InstantiateFrom<CancelCallRequest, CancelCallResponse>(message);
+                cancelCallResponse.MessageId = cancelCallResponseToPublish.MessageId;
+                cancelCallResponse.UniqueId = cancelCallResponseToPublish.UniqueId;
 
                 // Use the dialer to cancel the call
                 CallManager.Dialer.CancelCall(message.SessionId, false);
