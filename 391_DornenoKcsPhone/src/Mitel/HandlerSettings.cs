@@ -335,7 +335,7 @@ namespace Dorneno.Kcs.Phone.Mitel
                 if (_vdnNumbers == null)
                 {
                     // The map is keyed by lower-cased number, with the name as the value.
-                    _vdnNumbers = new Dictionary<string, string>();
+                    var vdnMap = new Dictionary<string, string>();
                     string vdnNumbers = AppSettings["VDNNUMBERS"];
                     if (!string.IsNullOrEmpty(vdnNumbers))
                     {
@@ -348,13 +348,14 @@ namespace Dorneno.Kcs.Phone.Mitel
                             // maps "5001" to "Sales".
                             if (vdnEntry.Length == 2)
                             {
-                                // Add throws on a repeated number, and the cache is then left
-                                // partly filled.
-                                _vdnNumbers.Add(vdnEntry[1].Trim().ToLowerInvariant(), vdnEntry[0].Trim());
+                                // A repeated number takes the last name given for it, and the
+                                // map is cached only once it is complete.
+                                vdnMap[vdnEntry[1].Trim().ToLowerInvariant()] = vdnEntry[0].Trim();
                             }
                         }
                     }
                     
+                    _vdnNumbers = vdnMap;
                 }
                 return _vdnNumbers;
             }
