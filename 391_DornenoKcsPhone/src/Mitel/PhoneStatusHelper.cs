@@ -59,9 +59,9 @@ namespace Dorneno.Kcs.Phone.Mitel
                 {
                     try
                     {
-                        // The ACD group setting is one string, so this is a substring match:
-                        // extension "12" is skipped if the string holds "1234".
-                        if ((!string.IsNullOrEmpty(acdGroupList) && acdGroupList.Contains(employeeExtension.Id)) ||
+                        // The ACD group setting is one string, so only whole numbers in it match:
+                        // extension "12" is not skipped if the string holds only "1234".
+                        if ((!string.IsNullOrEmpty(acdGroupList) && ContainsNumber(acdGroupList, employeeExtension.Id)) ||
                             (acdAgentList != null && acdAgentList.Any(x => x == employeeExtension.Id)))
                         {
                             _logger.DebugFormat("Skipping employee extension: {0}", employeeExtension.Id);
@@ -104,6 +104,23 @@ namespace Dorneno.Kcs.Phone.Mitel
                     }
                 }
             }
+        }
+
+        private static bool ContainsNumber(string list, string number)
+        {
+            if (number.Length == 0)
+                return true;
+
+            var index = list.IndexOf(number, System.StringComparison.Ordinal);
+            while (index >= 0)
+            {
+                var end = index + number.Length;
+                if ((index == 0 || !char.IsLetterOrDigit(list[index - 1])) &&
+                    (end == list.Length || !char.IsLetterOrDigit(list[end])))
+                    return true;
+                index = list.IndexOf(number, index + 1, System.StringComparison.Ordinal);
+            }
+            return false;
         }
 
     }
