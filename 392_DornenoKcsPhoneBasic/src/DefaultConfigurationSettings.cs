@@ -115,7 +115,7 @@ namespace Dorneno.Kcs.Phone.Basic
             settingDto.IsSettingVisible = true;
             settingDto.IsAdvanced = true;
             settingDto.NameKey = "HANDLERSETTINGNAME_IGNORECALLFROMNUMBERSTARTWITH";
-            settingDto.DisplayOrder = 6;
+            settingDto.DisplayOrder = 7;
             settingDto.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsSet.Add(settingDto);
 
