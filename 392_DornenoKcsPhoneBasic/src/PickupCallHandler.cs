@@ -38,6 +38,7 @@ namespace Dorneno.Kcs.Phone.Basic
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
         }
     }
