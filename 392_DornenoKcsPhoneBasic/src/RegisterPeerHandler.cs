@@ -38,6 +38,21 @@ namespace Dorneno.Kcs.Phone.Basic
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                try
+                {
+                    RegisterPeerResponse failure = new RegisterPeerResponse()
+                    {
+                        MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"],
+                        UniqueId = message.UniqueId,
+                        Success = false,
+                    }.InstantiateFrom(message);
+
+                    await Bus.Advanced.Routing.Send(message.ReturnAddress, failure);
+                }
+                catch (Exception sendEx)
+                {
+                    _logger.Error(sendEx);
+                }
             }
 
         }
