@@ -37,6 +37,21 @@ namespace Dorneno.Kcs.Phone.Basic
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                try
+                {
+                    UnregisterPeerResponse failure = new UnregisterPeerResponse()
+                    {
+                        MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"].ToString(),
+                        UniqueId = message.UniqueId,
+                        Success = false,
+                    }.InstantiateFrom(message);
+
+                    await Bus.Advanced.Routing.Send(message.ReturnAddress, failure);
+                }
+                catch (Exception sendEx)
+                {
+                    _logger.Error(sendEx);
+                }
             }
         }
     }
