@@ -29,6 +29,7 @@ namespace Dorneno.Kcs.Phone.Basic
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
         }
     }
