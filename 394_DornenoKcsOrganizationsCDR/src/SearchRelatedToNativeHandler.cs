@@ -88,7 +88,7 @@ namespace Dorneno.Kcs.Organizations.Cdr
                     var responseMessage = ExceptionTransmitter.GetMessageUsingException<OrganizationBusinessExceptionMessage>(message, e);
                     await AldevikBus.Send(Bus, message.ReturnAddress, responseMessage);
 
-                    await this.SendSearchStartedNotification(message);
+                    await this.SendSearchCompletedNotification(message);
                 }
             }
         }
