@@ -186,10 +186,11 @@ public partial class DestructionWizardControl : System.Web.UI.UserControl
     // Disable PDF signing if the DL is generated in Excel
     protected string IsPDFSigningEnabled()
     {
-        // The file check dereferences DestructionList without a null test. It runs only when
+        // The file check runs only when a list exists. It runs only when
         // signing is enabled and the list is not generated in Excel.
         if (!QuanoBexGlobal.Application.Config.DigitalSignatureEnabled ||
             QuanoBexGlobal.Application.Config.GenerateExcelDisposalList ||
+            DestructionList == null ||
             !DornenoFSO.FileExists(DestructionList.DestructionListPdf))
         {
             return "false";
