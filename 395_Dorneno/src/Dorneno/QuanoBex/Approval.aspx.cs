@@ -164,7 +164,7 @@ namespace Dorneno.QuanoBex
                         DornenoUser destListUser = new DornenoUser(DestructionList.Application, UserIdentity.JoinLoginName);
                         string sClickUser = CommonWeb.IsADUser(destListUser) ? destListUser.EmailAddress : destListUser.UserName;
 
-                        string sLandingPage = string.Format("Approval.aspx?auth={0}&t={1}&ITEM_KEY={2}&cu={3}", sAuthToken, sTimeMilliSecs, DestructionList.ItemKey, sClickUser);
+                        string sLandingPage = string.Format("Approval.aspx?auth={0}&t={1}&ITEM_KEY={2}&cu={3}", HttpUtility.UrlEncode(sAuthToken), HttpUtility.UrlEncode(sTimeMilliSecs), HttpUtility.UrlEncode(DestructionList.ItemKey), HttpUtility.UrlEncode(sClickUser));
                         // Bug 31266: As Email Address is being sent as required claim, continue with email
                         //            So we need to send the email address throught to ensure successful login.
                         string sUserEmail = sLoginName.IndexOf('@') > 0 ? sLoginName : user.EmailAddress;
@@ -209,6 +209,7 @@ namespace Dorneno.QuanoBex
             catch (Exception exc)
             {
                 System.Diagnostics.Trace.WriteLine(exc);
+                SetLoginError(Resources.LoadString("LOGIN_FAILURETEXT"), "~/images/DestructionList/check_error.png", false);
             }
         }
 
@@ -301,6 +302,7 @@ namespace Dorneno.QuanoBex
             catch (Exception exc)
             {
                 System.Diagnostics.Trace.WriteLine(exc);
+                SetLoginError(sMsg, "~/images/DestructionList/check_error.png", false);
             }
 
             return;
