@@ -71,8 +71,9 @@ namespace Dorneno.QuanoBex.HttpHandlers
 
                 string sVersion = null;
 
-                NameValueCollection sQueryStringField = HttpUtility.ParseQueryString(context.Request.UrlReferrer.Query);
-                m_sNonceItemKey = sQueryStringField["ITEM_KEY"];
+                NameValueCollection sQueryStringField = context.Request.UrlReferrer != null ? HttpUtility.ParseQueryString(context.Request.UrlReferrer.Query) : new NameValueCollection();
+                if (sQueryStringField["ITEM_KEY"] != null)
+                    m_sNonceItemKey = sQueryStringField["ITEM_KEY"];
 
                 // For database storage we need to retrieve the file raw data from the database and put this on a newly created temp file which we can than open
                 if (m_App.Config.DatabaseFileStorageEnabled && string.Compare(sAction, "UPLOAD", true) != 0)
@@ -124,7 +125,7 @@ namespace Dorneno.QuanoBex.HttpHandlers
                         bool bDbFileExists;
                         if (m_App.Config.DatabaseFileStorageEnabled)
                         {
-                            bDbFileExists = itemBlob.DatabaseBlob.CurrentFileVersion.DefaultFileRepresentation.DBinary.Exists;
+                            bDbFileExists = itemBlob != null && itemBlob.DatabaseBlob.CurrentFileVersion.DefaultFileRepresentation.DBinary.Exists;
                         }
                         else
                         {
@@ -167,7 +168,7 @@ namespace Dorneno.QuanoBex.HttpHandlers
                     case "OPENTE":   // Open document in Template Editor
                         string sNonce = string.Empty;
                         sNonce = m_sNonceItemKey;
-                        if (sNonce.Length > 0)
+                        if (!string.IsNullOrEmpty(sNonce))
                         {                            
                             string sMergePath = DornenoGlobal.AssemblePath(m_App.Config.DotRoot, "~Merge");
                             sMergePath = DornenoGlobal.AssemblePath(sMergePath, m_App.User.UserName);
