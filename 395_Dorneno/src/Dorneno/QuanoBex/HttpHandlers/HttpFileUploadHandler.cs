@@ -93,7 +93,7 @@ namespace Dorneno.QuanoBex.HttpHandlers
 
                     if (app.Config.DatabaseFileStorageEnabled)
                         sFilePath = DornenoGlobal.AssemblePath(app.Config.TempPath, @"upload\" + DornenoGlobal.StripIlligalDirChars(app.User.UserName));
-                    else if (m_CurrentContext.Request.UrlReferrer.Query.Contains("CustomButtonImg=1")) //Check for "CustomButtonImg=1", this is added in UploadControl.js in setUploadDirectory().
+                    else if (m_CurrentContext.Request.UrlReferrer != null && m_CurrentContext.Request.UrlReferrer.Query.Contains("CustomButtonImg=1")) //Check for "CustomButtonImg=1", this is added in UploadControl.js in setUploadDirectory().
                         sFilePath = QuanoBexGlobal.Application.Config.CommonPath + "\\" + "custombuttonfiles";
                     else
                         sFilePath = QuanoBexGlobal.Application.Config.CommonPath;
