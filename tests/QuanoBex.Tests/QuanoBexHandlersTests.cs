@@ -85,7 +85,7 @@ namespace QuanoBex.Tests
 			Directory.CreateDirectory(Path.Combine(sTemplates, "TemplateEditor"));
 			File.WriteAllText(Path.Combine(sTemplates, "TemplateEditor", "TemplateEditor.dll"), string.Empty);
 			File.WriteAllText(Path.Combine(sTemplates, "Reply.dotx"), "Dear sir");
-			Assert.Equal(HttpStatusCode.NotFound, Get("Templates/Reply.dotx?ItemKey=" + sKey, null).StatusCode);
+			Assert.Equal(HttpStatusCode.Forbidden, Get("Templates/Reply.dotx?ItemKey=" + sKey, null).StatusCode);
 			var answer = Get("Templates/Reply.dotx?ItemKey=" + sKey, m_sCookie);
 			Assert.Equal("Dear sir", Text(answer));
 			Assert.Equal("application/msword", answer.Content.Headers.ContentType.MediaType);

@@ -12,6 +12,8 @@ namespace Dorneno.QuanoBex.HttpHandlers
 {
     public class HttpTemplateEditorHandler : IHttpHandler
     {
+        private static readonly object s_currentDirectoryLock = new object();
+
         #region IHttpHandler Members
 
         /// <summary>
@@ -20,6 +22,8 @@ namespace Dorneno.QuanoBex.HttpHandlers
         /// <param name="context">The context.</param>
         public void ProcessRequest(HttpContext context)
         {
+            FileStream documentStream = null;
+            ServerDocument serverDocument = null;
             try
             {
                 string token = QuanoBexGlobal.GetTokenFromIP(EvdaBex.DornenoGlobal.GetRemoteIP(context));
@@ -47,20 +51,24 @@ namespace Dorneno.QuanoBex.HttpHandlers
                     }
                 }
 
-                //change to folder where document is located so referenced assembly will be loaded from the folder where document is located
-                Environment.CurrentDirectory = Path.GetDirectoryName(sDocumentPath);
+                lock (s_currentDirectoryLock)
+                {
+                    //change to folder where document is located so referenced assembly will be loaded from the folder where document is located
+                    Environment.CurrentDirectory = Path.GetDirectoryName(sDocumentPath);
 
-                string sManagedAssemblyPath = "TemplateEditor/TemplateEditor.dll";
-                if (!File.Exists(sManagedAssemblyPath))
-                    throw new HttpException(404, "Unable to locate TemplateEditor assembly on Server.");
+                    string sManagedAssemblyPath = "TemplateEditor/TemplateEditor.dll";
+                    if (!File.Exists(sManagedAssemblyPath))
+                        throw new HttpException(404, "Unable to locate TemplateEditor assembly on Server.");
 
-                //provide the document a deployment manifest URI
-                string sDocumentManifest = sBaseURL + "/Templates/TemplateEditor.application";
-                string version = "1.0.0.0";
+                    //provide the document a deployment manifest URI
+                    string sDocumentManifest = sBaseURL + "/Templates/TemplateEditor.application";
+                    string version = "1.0.0.0";
 
-                ServerDocument.AddCustomization(sDocumentPath, sManagedAssemblyPath, sDocumentManifest, version, false);
+                    ServerDocument.AddCustomization(sDocumentPath, sManagedAssemblyPath, sDocumentManifest, version, false);
+                }
 
-                ServerDocument serverDocument = new ServerDocument(new FileStream(sDocumentPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite), Path.GetFileName(sDocumentPath));
+                documentStream = new FileStream(sDocumentPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                serverDocument = new ServerDocument(documentStream, Path.GetFileName(sDocumentPath));
 
                 CachedDataHostItem hostItem = null;
 
@@ -100,9 +108,20 @@ namespace Dorneno.QuanoBex.HttpHandlers
 
                 OpenTemplateInWord(context, serverDocument.Document);
             }
+            catch (HttpException)
+            {
+                throw;
+            }
             catch (Exception exc)
             {
                 throw new HttpException(404, "Error - " + exc.Message);
+            }
+            finally
+            {
+                if (serverDocument != null)
+                    serverDocument.Close();
+                if (documentStream != null)
+                    documentStream.Close();
             }
         }
 
