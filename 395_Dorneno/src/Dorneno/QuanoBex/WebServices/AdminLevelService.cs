@@ -72,7 +72,7 @@ namespace Dorneno.QuanoBex.WebServices
                                 bHasChanged = (SaveAdminLevelInfo(z) || bHasChanged);
                                 break;
                             case "ADMINLEVELUSERS":
-                                bHasChanged = false;
+                                bHasChanged = (false || bHasChanged);
                                 break;
                             case "APPMENU":
                                 bHasChanged = (SaveAppMenuRights(z, sAdminLevelKey) || bHasChanged);
@@ -287,7 +287,11 @@ namespace Dorneno.QuanoBex.WebServices
             {
                 if (QuanoBexGlobal.ASPNETCache["APPMENUXML"] != null)
                 {
-                    pxdTree = (XmlDocument)QuanoBexGlobal.ASPNETCache["APPMENUXML"];
+                    XmlDocument pxdCached = (XmlDocument)QuanoBexGlobal.ASPNETCache["APPMENUXML"];
+                    lock (pxdCached)
+                    {
+                        pxdTree = (XmlDocument)pxdCached.CloneNode(true);
+                    }
                 }
                 else
                 {
@@ -306,7 +310,7 @@ namespace Dorneno.QuanoBex.WebServices
                                 ConvertAppNodeToTreeViewNode(pxdTree.ChildNodes[0], xn);
                             }
                         }
-                        QuanoBexGlobal.ASPNETCache["APPMENUXML"] = pxdTree;
+                        QuanoBexGlobal.ASPNETCache["APPMENUXML"] = pxdTree.CloneNode(true);
                     }
                 }
             }
