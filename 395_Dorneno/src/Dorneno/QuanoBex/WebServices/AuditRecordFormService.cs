@@ -111,6 +111,7 @@ namespace Dorneno.QuanoBex.WebServices
             catch (Exception exc)
             {
                 Trace.WriteLine(exc);
+                throw;
             }
         }
 
