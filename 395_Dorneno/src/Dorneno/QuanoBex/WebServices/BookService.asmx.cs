@@ -1661,8 +1661,9 @@ namespace Dorneno.QuanoBex.WebServices
 							{
 								// Child nodes whose InnerXml names a deleted workflow are removed
 								// from the returned memo.
-								foreach(XmlNode xmlNode in xmlstate.DocumentElement.ChildNodes)
+								for (int iNode = xmlstate.DocumentElement.ChildNodes.Count - 1; iNode >= 0; iNode--)
 								{
+									XmlNode xmlNode = xmlstate.DocumentElement.ChildNodes[iNode];
 									if (new GaltaNiaWorkFlow(xmlNode.InnerXml, m_App).IsWorkflowDeleted)
 									{
 										xmlstate.DocumentElement.RemoveChild(xmlNode);
@@ -1745,9 +1746,9 @@ namespace Dorneno.QuanoBex.WebServices
 					
 					//If formula string is empty then unlink the book formula
 					if (sFormula1.Length == 0 && sFormula2.Length == 0 && sSeparator_Value.Length == 0)
-						bChanged = m_diContainer.UnLinkBookFormula(sItemFieldKey);
+						bChanged = m_diContainer.UnLinkBookFormula(sItemFieldKey) || bChanged;
 					else
-                        bChanged = m_diContainer.LinkBookFormula(sItemFieldKey, sFormula1, sSeparator_Value, sFormula2);
+                        bChanged = m_diContainer.LinkBookFormula(sItemFieldKey, sFormula1, sSeparator_Value, sFormula2) || bChanged;
 				}
 
 			}
