@@ -385,8 +385,8 @@ namespace Dorneno.QuanoBex.WebServices
                     }
                 }
 
-                // True only means the XML was read and dispatched. The Update helpers catch and
-                // trace their own errors, so a failed part save still reports success.
+                // True means every part was dispatched without error. The Update helpers trace
+                // their own errors and rethrow them, so a failed part save reports false.
                 blnSaved = true;
             }
             catch (Exception ex)
@@ -416,7 +416,7 @@ namespace Dorneno.QuanoBex.WebServices
             {
                 // Both UpdateCatchword calls and the path update below run inside one audit
                 // transaction keyed on the catchword. If an exception is thrown before the commit,
-                // it is only traced and the transaction is never committed here.
+                // it is traced and rethrown, and the transaction is never committed here.
                 m_App.Audit.Data.StartAuditTransaction(sCatchwordKey, "CATCHWORD");
 
                 XmlNode innerNode = node.SelectSingleNode("CATCHWORD_NAME");
@@ -458,6 +458,7 @@ namespace Dorneno.QuanoBex.WebServices
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
+                throw;
             }
         }
 
@@ -524,6 +525,7 @@ namespace Dorneno.QuanoBex.WebServices
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
+                throw;
             }
         }
 
@@ -573,6 +575,7 @@ namespace Dorneno.QuanoBex.WebServices
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
+                throw;
             }
         }
 
