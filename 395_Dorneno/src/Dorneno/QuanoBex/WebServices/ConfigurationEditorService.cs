@@ -549,9 +549,11 @@ namespace Dorneno.QuanoBex.WebServices
                             m_App.Config.AlwaysWriteGlobalConfigVar = true;
                             if (!ConfigImportExport.ExportSettings(m_App.Config, sFilePath))
                                 sFilePath = string.Empty;
-
-                            sFileDetails[0] = DornenoGlobal.UrlEncode(sFileName);
-                            sFileDetails[1] = Guid.NewGuid().ToString();
+                            else
+                            {
+                                sFileDetails[0] = DornenoGlobal.UrlEncode(sFileName);
+                                sFileDetails[1] = Guid.NewGuid().ToString();
+                            }
                         }
                     }
 
