@@ -35,7 +35,7 @@ namespace Dorneno.QuanoBex.WebServices
         /// Matches any span running from a "&lt;" to a "&gt;", so "a&lt;b&gt;c" becomes "ac" once
         /// removed.
         /// </summary>
-        private static readonly System.Text.RegularExpressions.Regex rexContainMaliciousScript = new System.Text.RegularExpressions.Regex("<(.+?)*>", System.Text.RegularExpressions.RegexOptions.Compiled);
+        private static readonly System.Text.RegularExpressions.Regex rexContainMaliciousScript = new System.Text.RegularExpressions.Regex("<(.*)>", System.Text.RegularExpressions.RegexOptions.Compiled);
 
         // Members
         private App m_App;
@@ -555,10 +555,11 @@ namespace Dorneno.QuanoBex.WebServices
                                 // An invalid URL stops the loop and returns false. Fields already
                                 // assigned stay on the item, and the caller still commits if
                                 // another section changed.
-                                if (ValidateFunctionUrl(xmSubNode.InnerText))
+                                string strFunctionUrl = rexContainMaliciousScript.Replace(xmSubNode.InnerText, "");
+                                if (ValidateFunctionUrl(strFunctionUrl))
                                 {
-                                    m_diCustomFunctions.FunctionUrl = xmSubNode.InnerText;
-                                    m_diCustomFunctions.Formula = DornenoGlobal.CheckAddMissingQuotes(m_App, xmSubNode.InnerText);
+                                    m_diCustomFunctions.FunctionUrl = strFunctionUrl;
+                                    m_diCustomFunctions.Formula = DornenoGlobal.CheckAddMissingQuotes(m_App, strFunctionUrl);
                                 }
                                 else
                                 {
@@ -614,7 +615,7 @@ namespace Dorneno.QuanoBex.WebServices
         {
             bool isValid = true;
             // Spaces and anything matching the tag pattern are removed only from this local copy.
-            // The original text is what gets stored.
+            // The caller stores the text with tags removed but spaces kept.
             sFunctionUrl = sFunctionUrl.Replace(" ", "");
             try
             {
@@ -626,7 +627,7 @@ namespace Dorneno.QuanoBex.WebServices
                 // First, remove the tag. Otherwise, the URL won't resolve.
                 if (sFunctionUrl.IndexOf("%DECOSURL%", StringComparison.OrdinalIgnoreCase) >= 0)
                 {
-                    string sLocalFunctionUrl = sFunctionUrl.Replace("%DECOSURL%", "");
+                    string sLocalFunctionUrl = Regex.Replace(sFunctionUrl, "%DECOSURL%", "", RegexOptions.IgnoreCase);
                     // Remove leading "/"
                     while (sLocalFunctionUrl.StartsWith("/"))
                     {
