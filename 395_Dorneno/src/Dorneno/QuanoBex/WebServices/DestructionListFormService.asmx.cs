@@ -201,7 +201,7 @@ namespace Dorneno.QuanoBex.WebServices
                     {
                         ListDataService listDataSvc = new ListDataService();
                         // The item XML is built by concatenation, so the key is inserted as is.
-                        listDataSvc.AddItemsToAdminContainer(sToken, sAdminContainerId, "<root><item key=\"" + retVal + "\"/></root>", "DESTRUCTIONLIST|TEMPLATE");
+                        listDataSvc.AddItemsToAdminContainer(sToken, sAdminContainerId, "<root><item key=\"" + retVal + "\"/></root>", "DISPOSALLIST|TEMPLATE");
                     }
                 }
 
@@ -854,10 +854,9 @@ namespace Dorneno.QuanoBex.WebServices
                 {
                     string field = allFields[i].Trim();
                     // Excludes fields starting with IT or BOL, fields containing DATE, and MEMO,
-                    // PROCESSED, STRING_KEY and BARCODE. A field shorter than two characters, or a
-                    // two-character field other than "IT", makes Substring throw, and the whole
-                    // method returns null.
-                    if ((!(field.Substring(0, 2) == "IT") && !(field.Substring(0, 3) == "BOL")) && ((field.IndexOf("DATE") == -1) && ("|MEMO|PROCESSED|STRING_KEY|BARCODE|".IndexOf("|" + field + "|") == -1)))
+                    // PROCESSED, STRING_KEY and BARCODE. A field shorter than two characters makes
+                    // Substring throw, and the whole method returns null.
+                    if ((!(field.Substring(0, 2) == "IT") && !field.StartsWith("BOL", StringComparison.Ordinal)) && ((field.IndexOf("DATE") == -1) && ("|MEMO|PROCESSED|STRING_KEY|BARCODE|".IndexOf("|" + field + "|") == -1)))
                     {
                         allowedFields = allowedFields + ((allowedFields.Length > 0) ? "," : "") + field;
                     }
