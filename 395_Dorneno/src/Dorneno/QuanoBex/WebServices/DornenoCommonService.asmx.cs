@@ -52,6 +52,7 @@ namespace Dorneno.QuanoBex.WebServices
       catch (Exception e)
       {
         Trace.WriteLine(e);
+        str = string.Empty;
       }
       return str;
     }
