@@ -73,6 +73,7 @@ namespace Dorneno.QuanoBex.WebServices
 
                     string sEventKey = string.Empty;
                     DataRow dr;
+                    bool bAll = true;
 
                     // The cast assumes every child is an element; a text or comment node between
                     // them throws and stops the loop partway, with no audit commit.
@@ -107,14 +108,15 @@ namespace Dorneno.QuanoBex.WebServices
                                 m_App.DataConn.UpdateBlobColumn("ITEMEVENT", "ITEMEVENT_KEY", sEventKey, data, "EVENT_DATA");
 
                                 sql = "DELETE FROM ITEMEVENTFAILED WHERE ITEMEVENT_KEY= " + m_App.DataConn.SqlEncode(sEventKey);
-                                // The result reflects only the last event handled, so an earlier
-                                // failure can be hidden by a later success.
+                                // The result of each event handled is combined into the overall result.
                                 b = (m_App.DataConn.SqlExec(sql) > 0);
                             }
+                            bAll = bAll && b;
 
                         }
 
                     }
+                    b = b && bAll;
                     m_App.Audit.Data.CommitAuditTransaction();
                 }
             }
