@@ -54,10 +54,10 @@ namespace Dorneno.QuanoBex.WebServices
                     if (oGaltaNia.NewItem("RPTEXCEL", "EXCELREPORT"))
                     { 
                         sExcelReportKey = oGaltaNia.ItemKey;
-                    }
 
-                    // Grant admin level access to group Admins when applicable.
-                    m_App.ItemAdminLevel.SetDefaultAdminLevelRights(oGaltaNia.ItemKey);
+                        // Grant admin level access to group Admins when applicable.
+                        m_App.ItemAdminLevel.SetDefaultAdminLevelRights(oGaltaNia.ItemKey);
+                    }
                 }
             }
             catch (Exception ex)
@@ -91,7 +91,7 @@ namespace Dorneno.QuanoBex.WebServices
                         {
                             GaltaNiaGeneral oGaltaNia = new GaltaNiaGeneral(sExcelReportKey, this.m_App);
 
-                            XmlNode oItem = oXml.ChildNodes[0];
+                            XmlNode oItem = oXml.DocumentElement;
                             String sExcelOverviewName = String.Empty;
                             foreach (XmlNode oNode in oItem)
                             {
