@@ -243,11 +243,11 @@ namespace Dorneno.QuanoBex.WebServices
                             SetFormulaValues(ref oFormula, oNode);
                             break;
                     }
-
-                    m_App.Audit.Data.StartAuditTransaction(oFormula.FormulaKey, "FORMULA");
-                    oFormula.Commit();
-                    m_App.Audit.Data.CommitAuditTransaction(null);
                 }
+
+                m_App.Audit.Data.StartAuditTransaction(oFormula.FormulaKey, "FORMULA");
+                oFormula.Commit();
+                m_App.Audit.Data.CommitAuditTransaction(null);
 
                 return true;
             }
@@ -271,7 +271,7 @@ namespace Dorneno.QuanoBex.WebServices
                 if (oNode != null)
                     sFormulaKey = oNode.InnerText;
 
-                if (sFormulaKey.Length == 0 || (sFormulaKey.Substring(0, 3) == "NEW"))
+                if (sFormulaKey.Length == 0 || sFormulaKey.StartsWith("NEW", StringComparison.Ordinal))
                 {
                     df.NewFromula();
                     sFormulaKey = df.FormulaKey;
@@ -318,6 +318,7 @@ namespace Dorneno.QuanoBex.WebServices
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
+                throw;
             }
         }
 
