@@ -68,7 +68,8 @@ namespace Dorneno.QuanoBex.WebServices
 							switch (item.Name)
 							{
 								case "PROFILE_MAIN":   
-									SaveListItemFields(dp, sItemProfileKey, sLanguage, item);                         
+									if (!SaveListItemFields(dp, sItemProfileKey, sLanguage, item))
+										return false;
 									break;
 
 								case "PROFILE_BOOKS":
@@ -97,8 +98,9 @@ namespace Dorneno.QuanoBex.WebServices
 				Trace.WriteLine(ex);
 			}
   
-			// A failed section inside the loop does not reach this result, because each section
-			// handler catches its own exceptions.
+			// Apart from the main profile section, which returns false before the commit, a failed
+			// section inside the loop does not reach this result, because each section handler
+			// catches its own exceptions.
 			if (bReturn & BInit)
 				return true;
   
@@ -210,8 +212,14 @@ namespace Dorneno.QuanoBex.WebServices
 				// is expected to match no row, so only the schema is read.
 				MissingSchemaAction OldMissingSchemaAction = m_App.DataConn.MissingSchemaAction;
 				m_App.DataConn.MissingSchemaAction = System.Data.MissingSchemaAction.AddWithKey;
-				m_App.DataConn.SqlQuery ("SELECT * FROM ITEM WHERE ITEM_KEY='DUMMY'", ds, "ITEM");
-				m_App.DataConn.MissingSchemaAction = OldMissingSchemaAction;
+				try
+				{
+					m_App.DataConn.SqlQuery ("SELECT * FROM ITEM WHERE ITEM_KEY='DUMMY'", ds, "ITEM");
+				}
+				finally
+				{
+					m_App.DataConn.MissingSchemaAction = OldMissingSchemaAction;
+				}
 				if (ds.Tables.Count > 0)
 				{
 					foreach (DataColumn dc in ds.Tables[0].Columns)
