@@ -670,7 +670,7 @@ namespace Dorneno.QuanoBex.WebServices
                 }
                 if (sListType.ToUpper().StartsWith("ITEMPROFILES|"))
                 {
-                    sListType = "ITEMPROFILE";
+                    sListType = "ITEMPROFILES";
                 }
 
                 switch (sListType.ToUpper())
