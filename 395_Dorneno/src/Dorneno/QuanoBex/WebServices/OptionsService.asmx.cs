@@ -515,6 +515,7 @@ namespace Dorneno.QuanoBex.WebServices
                                 row["SESSION_VARIABLE"] = sVarArray[i];
                                 row["SESSION_VALUE"] = m_App.GetRegistrySetting(rk, sVarArray[i]);
                                 dt.Rows.Add(row);
+                                rk.Close();
                             }
                         }
                     }
@@ -1020,6 +1021,13 @@ namespace Dorneno.QuanoBex.WebServices
             {
                 Trace.WriteLine(exc);
             }
+            finally
+            {
+                if (rk != null)
+                {
+                    rk.Close();
+                }
+            }
 
             return false;
         }
@@ -1264,6 +1272,7 @@ namespace Dorneno.QuanoBex.WebServices
 
                             }
                         }
+                        if (!itemTypeNode.HasChildNodes) continue;
                         sConfigValue = sConfigValue.Replace("||", "|");
                         sConfigValue = sConfigValue.TrimStart(new char[] { '|' });
                         sConfigValue = sConfigValue.TrimEnd(new char[] { '|' });
@@ -1382,6 +1391,8 @@ namespace Dorneno.QuanoBex.WebServices
 
             try
             {
+                if (!InitAndAuthorizeApp(sToken)) return sData;
+
                 DataTable dt = new DataTable();
 
                 dt.Columns.Add(new DataColumn("ITEM_KEY", typeof(System.String)));
