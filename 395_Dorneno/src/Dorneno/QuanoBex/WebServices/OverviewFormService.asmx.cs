@@ -99,8 +99,9 @@ namespace Dorneno.QuanoBex.WebServices
         for (int i = 0; i < sFields.Length; i++)
         {
           sField = sFields[i].Trim();
-          if (sField.Substring(0, 2) != "IT" &&
-              sField.Substring(0, 3) != "BOL" &&
+          if (sField.Length > 0 &&
+              !sField.StartsWith("IT", StringComparison.Ordinal) &&
+              !sField.StartsWith("BOL", StringComparison.Ordinal) &&
               sField.IndexOf("DATE") == -1 &&
               "|MEMO|PROCESSED|STRING_KEY|".IndexOf("|" + sField + "|") == -1)
           {
@@ -337,6 +338,8 @@ namespace Dorneno.QuanoBex.WebServices
 
                 // oldest item is previous, remove that
                 dtBooks.Rows.Remove(previousFound);
+                dataRow["EXCLUSIVEDOCUMENT"] = true;
+                typeContainers[type] = dataRow;
               }
               else
               {
@@ -894,7 +897,10 @@ namespace Dorneno.QuanoBex.WebServices
       int iIndex = -1;
       try
       {
-        InitAndAuthorizeApp(sToken);
+        if (!InitAndAuthorizeApp(sToken))
+        {
+          return new string[2] { "", "" };
+        }
         XmlDocument xdSelectedNode = null;
         if (bCopyFilters)
         {
@@ -1668,7 +1674,7 @@ namespace Dorneno.QuanoBex.WebServices
           m_Report.Query.ItemKeys = keys;
           m_Report.Query.BookKeysWithChildBooksSelected = keysWithChildBooks;
 
-          if (string.Compare(m_Report.Query.ItemProfileKey, m_Report.ItemProfile.ItemType + "DEF", true) == 0)
+          if (keys.Count > 0 && string.Compare(m_Report.Query.ItemProfileKey, m_Report.ItemProfile.ItemType + "DEF", true) == 0)
           {
             // if default profile is to be processed, we'll serve the first book/catchword key in stead.
             // this way the system will use the ItemProfileKey from a document in stead of a foldertype.
@@ -2438,7 +2444,7 @@ namespace Dorneno.QuanoBex.WebServices
               }
 
               sReturnValueTemp = sReturnValueTemp +
-                  "<Row TEXT1='" + sValue + "' LEVEL='" + iLevel +
+                  "<Row TEXT1='" + System.Security.SecurityElement.Escape(sValue) + "' LEVEL='" + iLevel +
                   "' ITEM_KEY ='" + xnNode.Attributes["name"].Value +
                   "' IT_PARENT_KEY ='0' HASCHILDREN ='" + iHasChildren + "'></Row>";
 
@@ -2523,10 +2529,10 @@ namespace Dorneno.QuanoBex.WebServices
               sImageVal = xnNode.Attributes["icon"].Value.Trim();
             }
 
-            if (xNode.SelectSingleNode("folder") != null)
+            if (xnNode.SelectSingleNode("folder") != null)
             {
               iHasChildren = 1;
-              XmlNode xnChildNode = xNode.SelectSingleNode("folder");
+              XmlNode xnChildNode = xnNode.SelectSingleNode("folder");
             }
             else
             {
@@ -2746,8 +2752,8 @@ namespace Dorneno.QuanoBex.WebServices
 
           sXmlResult += "<Query>";
           sXmlResult = sXmlResult + "<ITEM_KEY>" + arrVal[0] + "</ITEM_KEY>";
-          sXmlResult = sXmlResult + "<TEXT1>" + arrVal[1] + "</TEXT1>";
-          sXmlResult = sXmlResult + "<TEXT2>" + arrVal[2] + "</TEXT2>";
+          sXmlResult = sXmlResult + "<TEXT1>" + System.Security.SecurityElement.Escape(arrVal[1]) + "</TEXT1>";
+          sXmlResult = sXmlResult + "<TEXT2>" + System.Security.SecurityElement.Escape(arrVal[2]) + "</TEXT2>";
           sXmlResult = sXmlResult + "<IT_SEQUENCE>" + arrVal[3] + "</IT_SEQUENCE>";
           sXmlResult = sXmlResult + "<NEW_IT_SEQUENCE>" + arrVal[3] + "</NEW_IT_SEQUENCE>";
           sXmlResult += "</Query>";
