@@ -122,6 +122,7 @@ namespace Dorneno.QuanoBex.WebServices
 			catch (Exception ex)
 			{
 				System.Diagnostics.Trace.WriteLine(ex);
+				throw;
 			}
 			return dtRet;
 		}
@@ -160,7 +161,7 @@ namespace Dorneno.QuanoBex.WebServices
                                 {
                                     if (arrValues[1] == "0")//include the child books.
                                     {
-                                        if (!sNewContainerKeys.Contains(arrValues[0]))
+                                        if (!("," + sNewContainerKeys + ",").Contains("," + arrValues[0] + ","))
                                         {
                                             m_App.Item.GetBooksAsXML(arrValues[0], null, null, ref sb, Item.BooksXmlStyle.ReadFastStrict);
                                             string sNewXml = EvdaBex.DornenoGlobal.ConvertNullAndTrim(sb);
