@@ -84,6 +84,7 @@ namespace Dorneno.QuanoBex.WebServices
 			catch (Exception ex)
 			{
 				System.Diagnostics.Trace.WriteLine(ex);
+				throw;
 			}
 			return sRet;
 		}
