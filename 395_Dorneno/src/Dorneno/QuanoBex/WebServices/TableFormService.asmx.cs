@@ -573,9 +573,10 @@ namespace Dorneno.QuanoBex.WebServices
             catch (System.Exception ex)
             {
                 Trace.WriteLine(ex);
+                return false;
             }
 
-            // Always returns true, even when authorization, parsing or saving failed.
+            // Returns true when authorization, parsing and saving completed without an exception.
             return true;
         }
 
