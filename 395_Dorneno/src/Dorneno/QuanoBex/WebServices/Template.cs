@@ -81,10 +81,12 @@ namespace Dorneno.QuanoBex.WebServices
         {
             try
             {
-                FileStream fs = new FileStream(sFilePath, FileMode.Append, FileAccess.Write, FileShare.None);
-                fs.Write(btFile, 0, btFile.Length - 1);
-                fs.Flush();
-                fs.Close();
+                using (FileStream fs = new FileStream(sFilePath, FileMode.Append, FileAccess.Write, FileShare.None))
+                {
+                    fs.Write(btFile, 0, btFile.Length);
+                    fs.Flush();
+                    fs.Close();
+                }
                 return true;
             }
             catch (Exception)
@@ -168,7 +170,7 @@ namespace Dorneno.QuanoBex.WebServices
 
         public void EndDownload(string MapPath)
         {
-            long lFileSize = DornenoFSO.FileLength(MapPath);
+            long lFileSize = DornenoFSO.FileLength(Path.Combine(MapPath, Path.GetFileName(FilePath)));
             
             if (Dorneno.TorraDex.CommonShared.DornenoApp.DailyUsage.IsUsageAllowed(DornenoDailyUsage.UsageAction.MetaDataDownload, lFileSize))
             {
@@ -232,7 +234,13 @@ namespace Dorneno.QuanoBex.WebServices
                 int intLength = BitConverter.ToInt32(BufferLength, 0);
                 SourceFile.Position = 0;
                 Buffer = new byte[intLength];
-                Decompressor.Read(Buffer, 0, Buffer.Length);
+                int iTotalRead = 0;
+                while (iTotalRead < Buffer.Length)
+                {
+                    int iRead = Decompressor.Read(Buffer, iTotalRead, Buffer.Length - iTotalRead);
+                    if (iRead == 0) break;
+                    iTotalRead += iRead;
+                }
                 SourceFile.Close();
 
                 TargetFile = new FileStream(sTargetFile, FileMode.Create, FileAccess.Write);
