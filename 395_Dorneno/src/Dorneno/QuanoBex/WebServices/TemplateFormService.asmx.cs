@@ -243,6 +243,12 @@ namespace Dorneno.QuanoBex.WebServices
                 m_Template.ItemFieldChanged("TEXT6");
                 bool isExternalTemplate = ((GaltaNiaTemplate)m_Template).IsExternalTemplate();
                 string sNewFileName = DornenoGlobal.GetXmlNodeValue(xmldoc, "//SUBJECT2");
+                string sUserTempPath = DornenoGlobal.AssemblePath(m_App.Config.TempPath, DornenoGlobal.StripIlligalDirChars(m_App.User.UserName));
+                if (bTemplateChanged && !isExternalTemplate && !string.IsNullOrEmpty(sNewFileName) && String.Compare(sNewFileName, oldFileName) != 0 && !IsPathInFolder(sUserTempPath, DornenoGlobal.AssemblePath(sUserTempPath, sNewFileName)))
+                {
+                    System.Diagnostics.Trace.WriteLine("SaveTemplateData: file name is not located in the temp folder.");
+                    return arrString;
+                }
                 if (bTemplateChanged)
                 {
                     m_Template.Commit();
@@ -346,6 +352,7 @@ namespace Dorneno.QuanoBex.WebServices
             catch (Exception ex)
             {
                 System.Diagnostics.Trace.WriteLine(ex);
+                throw;
             }
             return false;
         }
@@ -446,6 +453,7 @@ namespace Dorneno.QuanoBex.WebServices
             catch (Exception ex)
             {
                 System.Diagnostics.Trace.WriteLine(ex);
+                throw;
             }
             return false;
         }
