@@ -61,6 +61,7 @@ namespace Dorneno.QuanoBex.WebServices
             catch (Exception exp)
             {
                 Trace.WriteLine(exp);
+                throw;
             }
 
             return sResult;
