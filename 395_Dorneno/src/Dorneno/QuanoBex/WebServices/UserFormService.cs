@@ -195,6 +195,7 @@ namespace Dorneno.QuanoBex.WebServices
                     if (bMayDeleteIfNotValid)
                     {
                         m_diUser.DeleteItem();
+                        m_App.Audit.Data.CommitAuditTransaction(null);
                         return new object[] { true, false };
                     }
                 }
