@@ -266,7 +266,7 @@ namespace Dorneno.QuanoBex.WebServices
                     sItemKey = NewValidationSet(sValidationSetType, sValidationSetName);
 
                     // The audit transaction starts before a key exists and gets the key
-                    // afterwards; on failure the key is empty.
+                    // afterwards.
                     m_App.Audit.Data.SetTransactionItemKey(sItemKey);
                     m_App.Audit.Data.CommitAuditTransaction();
                 }
@@ -303,6 +303,7 @@ namespace Dorneno.QuanoBex.WebServices
             catch (Exception exp)
             {
                 Trace.WriteLine(exp);
+                throw;
             }
 
             return string.Empty;
@@ -389,8 +390,10 @@ namespace Dorneno.QuanoBex.WebServices
                 if (!InitAndAuthorizeApp(sToken))
                     return string.Empty;
 
-                // If creation fails, an empty key is still sent to the admin-container service.
+                // If creation fails, nothing is sent to the admin-container service.
                 string sItemKey = this.NewValidationSet(sToken, sValidationSetType, sValidationSetName);
+                if (string.IsNullOrEmpty(sItemKey))
+                    return string.Empty;
                 ListDataService lds = new ListDataService();
                 lds.AddItemsToAdminContainer(sToken, sAdminContainerId, "<root><item key=\"" + sItemKey + "\"/></root>", sItemType);
                 return sItemKey;
