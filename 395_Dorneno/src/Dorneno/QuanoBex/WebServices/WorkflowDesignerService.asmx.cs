@@ -1106,10 +1106,10 @@ namespace Dorneno.QuanoBex.WebServices
                         double fNum1 = DornenoGlobal.ConvertStrToNum(DornenoGlobal.ConvertNullAndTrim(oActionCode.ItemDataRow["NUM1"]));
                         int iDays = DornenoGlobal.ConvertNullToInt32(fNum1);
                         int iHours = DornenoGlobal.ConvertNullToInt32((fNum1 - iDays) / 0.04);
-                        // Days are converted back at 24 * 0.04 per day and added to the hours.
-                        // Example: 2 days and 3 hours gives 2 * 24 * 0.04 + 3 = 4.92, then "|" and
-                        // BOL2.
-                        sActionCodeData = DornenoGlobal.ConvertNumToStr(iDays * 24 * 0.04 + iHours) + "|" + oActionCode.ItemDataRow["BOL2"];
+                        // Days are converted back at 24 * 0.04 per day and hours at 0.04 per hour.
+                        // Example: 2 days and 3 hours gives 2 * 24 * 0.04 + 3 * 0.04 = 2.04, then "|"
+                        // and BOL2.
+                        sActionCodeData = DornenoGlobal.ConvertNumToStr(iDays * 24 * 0.04 + iHours * 0.04) + "|" + oActionCode.ItemDataRow["BOL2"];
                     }
                 }
             }
