@@ -95,35 +95,32 @@ namespace Dorneno.QuanoBex
                   int iRowSpanIndex = 2;
 
                   // A group with no children is shown on its own; a group with children is shown
-                  // only if at least one child passes the rights check.
+                  // only if at least one child passes the rights check and renders.
                   bool bISToBeDisplayed = xNode.ChildNodes.Count == 0 ? true : false;// If it doesn't have any chilren then Build Welcome Screen group node HTML
                   foreach (XmlNode xChildNode in xNode.ChildNodes)
                   {
                     if (ContinueToDisplayCurrentNode(xChildNode, strParentKeys + "|" + node.RightsCheckKey))
                     {
-                      bISToBeDisplayed = true;
                       bool bIsLeafNode = xChildNode.ChildNodes.Count == 0 ? true : false;
                       if (bIsLeafNode)
                       {
                         //Leaf Node
+                        bISToBeDisplayed = true;
                         strGroupNodeDetailRows = strGroupNodeDetailRows + GetLeafNodeHTML(xChildNode, strPrevNodeType);
                       }
                       else
                       {
-                        // Each non-leaf child adds a row beside the group image, so the rowspan
+                        // Each rendered non-leaf child adds a row beside the group image, so the rowspan
                         // starts at 2 and counts up from there.
-                        iRowSpanIndex++;
                         string strNonLeafNodeHTML = string.Empty;
                         strNonLeafNodeHTML = GetNonLeafNodeHTML(xChildNode, strParentKeys + "|" + node.RightsCheckKey);
                         if (strNonLeafNodeHTML.Length > 0)
                         {
+                          // A sub-group that renders empty is left out; it neither shows nor hides
+                          // the group.
+                          bISToBeDisplayed = true;
+                          iRowSpanIndex++;
                           strRemainingNodesHTMLTable = strRemainingNodesHTMLTable + strNonLeafNodeHTML;
-                        }
-                        else
-                        {
-                          // A sub-group that renders empty hides the whole group, even when other
-                          // children were visible.
-                          bISToBeDisplayed = false;
                         }
                       }
                       // The previous visible child's type decides whether the next leaf gets a
@@ -236,20 +233,14 @@ namespace Dorneno.QuanoBex
             {
               bISToBeDisplayed = true;
               bIsLeafNode = xChildNode.ChildNodes.Count == 0 ? true : false;
-              // The first visible child is marked NONLEAF so that no separator comes before it.
-              if (strPrevleafNodeType.Length == 0)
-              {
-                strPrevleafNodeType = "NONLEAF";
-              }
-              else
-              {
-                strPrevleafNodeType = bIsLeafNode ? "LEAF" : "NONLEAF";
-              }
               if (bIsLeafNode)
               {
                 //Leaf Node
                 htmlStringBuilder.Append(GetLeafNodeHTML(xChildNode, strPrevleafNodeType));
               }
+              // The marker holds the previous visible child's type; it starts empty so that no
+              // separator comes before the first one.
+              strPrevleafNodeType = bIsLeafNode ? "LEAF" : "NONLEAF";
             }
           }//End of foreach
           //Write the Remaining Non Leaf Nodes
