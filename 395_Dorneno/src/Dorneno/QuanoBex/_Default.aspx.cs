@@ -155,6 +155,10 @@ namespace Dorneno.QuanoBex
       catch (System.ArgumentNullException)
       {
       }
+      catch (ThreadAbortException)
+      {
+        throw;
+      }
       catch (Exception ex)
       {
         // A failure with no app or data connection, while app settings are missing, gets its own
