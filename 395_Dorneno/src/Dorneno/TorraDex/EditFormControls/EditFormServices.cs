@@ -63,15 +63,15 @@ namespace Dorneno.TorraDex.EditFormControls
 			[WebMethod]
 			public string WebSvcHandleLinkAction(string sSelectionItem, string sSourceItem, string sItemType,  string sRelTypeKey, bool bIsParent, string sActiveTab)
 			{
-				// Exceptions are swallowed without a trace, so "FAILED" is the only sign of an
-				// error.
+				// Exceptions are traced, and "FAILED" is returned to the caller.
 				string sStatus = "FAILED";
 				try
 				{
 					sStatus = EFService.WebSvcHandleLinkAction(sSelectionItem, sSourceItem, sItemType,  sRelTypeKey, bIsParent, sActiveTab);
 				}
-				catch 
+				catch (Exception e)
 				{
+					System.Diagnostics.Trace.WriteLine(e);
 				}
 				return sStatus;
 			}
@@ -85,8 +85,9 @@ namespace Dorneno.TorraDex.EditFormControls
 				{
 					sStatus = EFService.WebSvcHandleUnlinkAction(sSelectionItem, sSourceItem, sItemType,  sRelTypeKey, bIsParent);
 				}
-				catch 
+				catch (Exception e)
 				{
+					System.Diagnostics.Trace.WriteLine(e);
 				}
 				return sStatus;
 			}
@@ -187,8 +188,9 @@ namespace Dorneno.TorraDex.EditFormControls
 				{
 					sStatus = EFService.WebSvcHandleLinkManualWorkflowAction(sItemKey);
 				}
-				catch
+				catch (Exception e)
 				{
+					System.Diagnostics.Trace.WriteLine(e);
 				}
 				return sStatus;
 
@@ -219,8 +221,9 @@ namespace Dorneno.TorraDex.EditFormControls
 				{
 					sStatus = EFService.WebSvcHandleLinkManualActivityAction(sItemKey);
 				}
-				catch
+				catch (Exception e)
 				{
+					System.Diagnostics.Trace.WriteLine(e);
 				}
 				return sStatus;
 			}
@@ -234,8 +237,9 @@ namespace Dorneno.TorraDex.EditFormControls
 				{
 					sStatus = EFService.WebSvcValidateAndSaveMemoField(sItemKey, sMemoValue);
 				}
-				catch
+				catch (Exception e)
 				{
+					System.Diagnostics.Trace.WriteLine(e);
 				}
 				return sStatus;
 			}
@@ -450,8 +454,9 @@ namespace Dorneno.TorraDex.EditFormControls
 				}
 				catch (Exception e)
 				{
-					// The exception is dropped and only asserts in debug builds; release just
-					// returns "FAILED".
+					// The exception is traced and also asserts in debug builds; release returns
+					// "FAILED".
+					System.Diagnostics.Trace.WriteLine(e);
 					Debug.Assert(false);
 				}
 				return sStatus;
