@@ -41,8 +41,9 @@ public partial class ItemprofileControl : System.Web.UI.UserControl
             string sFromListType = Sanitizer.GetSafeHtmlFragment(Request.QueryString["FROMLISTTYPE"]);
             if (string.Compare(sFromListType, "ITEMPROFILES|DEFAULT", true) == 0)
                 sFromListType = Sanitizer.GetSafeHtmlFragment(Request.QueryString["ITEM_KEY"]);
-            // If FROMLISTTYPE is missing, the sanitized value can be null and Contains throws. The
-            // catch then leaves only the first tab.
+            // If FROMLISTTYPE is missing, the sanitized value can be null. It is then treated as
+            // empty, so the non-action tabs are shown.
+            sFromListType = sFromListType ?? string.Empty;
             if (sFromListType.Contains("WORKFLOWLINKINSTANCE") || sFromListType.Contains("ACTIVITY")) // Action types
             {
                 Tab1.AddTab(Resources.LoadString("USERPROFILE_TABS_ACTIONTYPES"), "divItemProfileActionCodes", "divItemProfileActionCodes");
