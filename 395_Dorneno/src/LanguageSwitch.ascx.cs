@@ -28,13 +28,14 @@ public partial class LanguageSwitch : System.Web.UI.UserControl
 
                         writer.Write("<img src=\"Images/Languages/" + sCodeId + ".png\" ");
 
-                        // The current language gets "btnactive", but a second class attribute
-                        // ("toolbar_button") follows on the same tag.
+                        // The current language gets "btnactive" alongside "toolbar_button" in
+                        // the single class attribute of the tag.
+                        string sClass = "toolbar_button";
                         if (string.Compare(Resources.Language, saLanguages[i], true) == 0)
-                            writer.Write("class=\"btnactive\" ");
+                            sClass = "btnactive toolbar_button";
                         string sVarLabel = Resources.LoadString("LANGUAGE", saLanguages[i].ToUpper());
                         // The label is written into the attributes unencoded.
-                        writer.Write("alt=\"" + sVarLabel + "\" title=\"" + sVarLabel + "\" class=\"toolbar_button\" onclick=\"SwitchLanguage(this)\" id=\"LANGUAGE_" + saLanguages[i].ToUpper() + "\"/>");
+                        writer.Write("alt=\"" + sVarLabel + "\" title=\"" + sVarLabel + "\" class=\"" + sClass + "\" onclick=\"SwitchLanguage(this)\" id=\"LANGUAGE_" + saLanguages[i].ToUpper() + "\"/>");
                     }
                 }
             }
