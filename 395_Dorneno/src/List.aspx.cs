@@ -33,10 +33,9 @@ public partial class List : AdminBasePage
 
 			string jsPath = "~/javascript";
 
-			// A missing "type" gives null here. The ToUpper call then throws into the catch, and
-			// only the shared scripts above it are skipped. The value is upper-cased, so the exact
-			// comparisons below match any casing of the query value.
-			string type = Sanitizer.GetSafeHtmlFragment(Request.QueryString["type"]).ToUpper();
+			// A missing "type" gives an empty string here, so only the shared scripts are added. The
+			// value is upper-cased, so the exact comparisons below match any casing of the query value.
+			string type = (Sanitizer.GetSafeHtmlFragment(Request.QueryString["type"] ?? string.Empty) ?? string.Empty).ToUpper();
 			ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "QuanoBexApp/QuanoBexAppListData.js" + CommonWeb.DornenoScriptPostfix)));
 			ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "ListControl.js" + CommonWeb.DornenoScriptPostfix)));
 			ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "DragDrop.js" + CommonWeb.DornenoScriptPostfix)));
