@@ -130,7 +130,7 @@ public partial class LoginControl : System.Web.UI.UserControl
                         {
                             // The return URL is sanitized, then accepted only if it is local;
                             // otherwise the user lands on the default page.
-                            string sRedirectUrl = Microsoft.Security.Application.Sanitizer.GetSafeHtmlFragment(Request.QueryString["MideTecUrl"]);
+                            string sRedirectUrl = HttpUtility.HtmlDecode(Microsoft.Security.Application.Sanitizer.GetSafeHtmlFragment(Request.QueryString["MideTecUrl"]));
 
                             if (string.IsNullOrEmpty(sRedirectUrl) || !IsLocalUrl(sRedirectUrl))
                             {
@@ -154,6 +154,7 @@ public partial class LoginControl : System.Web.UI.UserControl
         catch (Exception ex)
         {
             System.Diagnostics.Trace.WriteLine(ex);
+            m_sLastErrorMessage = Resources.LoadString("LOGIN_FAILURETEXT");
         }
 
     }
@@ -227,9 +228,10 @@ public partial class LoginControl : System.Web.UI.UserControl
                 {
                     txtEmail.Text = Dorneno.DornenoApp.Email.AppEmail.ObfuscateEmail(DornenoApp.User.EmailAddress);
                     txtEmail.Enabled = false;
-                    // A code is sent here on every render for non-super-admins, in addition to any
-                    // sent during Page_Load.
-                    DornenoApp.MultiFactorAuth.GenerateAndSendOTP(DornenoApp.User.EmailAddress, false);
+                    // A code is sent here only on the first render for non-super-admins; postbacks
+                    // send codes during Page_Load.
+                    if (!Page.IsPostBack)
+                        DornenoApp.MultiFactorAuth.GenerateAndSendOTP(DornenoApp.User.EmailAddress, false);
                 }
                 else
                 {
