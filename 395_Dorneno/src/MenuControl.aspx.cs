@@ -66,13 +66,13 @@ public class MenuControl : System.Web.UI.UserControl
 			TreeMenu.Nodes.Clear();
 		}
 
+		m_App = QuanoBexGlobal.Application;
+
 		// If page is not a Postback, build Tree only the first time.
 		if (TreeMenu.Nodes.Count == 0 && !Page.IsPostBack)
 		{
-			// m_App is only set on a first build. On a postback, or when the tree already has
-			// nodes, it is never assigned here, so the later calls that use it depend on a value
-			// set elsewhere.
-			m_App = QuanoBexGlobal.Application;
+			// m_App is set above on every request, so the later calls that use it also work on
+			// a postback or when the tree already has nodes.
 			BuildAppTree();
 		}
 
@@ -84,9 +84,9 @@ public class MenuControl : System.Web.UI.UserControl
 		}
 		else
 		{
-			// With false the request is not ended, so the caller must stop here. Returning skips
-			// the tooltips and base.OnPreRender.
-			Response.Redirect("NoAccess.aspx", false);
+			// With true the request is ended here, so the page content is not rendered. Returning
+			// skips the tooltips and base.OnPreRender.
+			Response.Redirect("NoAccess.aspx", true);
 			return;
 		}
 
@@ -803,6 +803,7 @@ public class MenuControl : System.Web.UI.UserControl
 							{
 								//Page is not one of the listed options to be excepted
 								blnDirectRights = true;
+								result = true;
 							}
 
 							break;
