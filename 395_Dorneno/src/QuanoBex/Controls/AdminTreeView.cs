@@ -121,6 +121,7 @@ namespace QuanoBex.Controls
                         {
                             break;
                         }
+                        endOfLastLineBreak += Environment.NewLine.Length;
                         int iTabs = 0;
                         // Counts the tabs that follow the break; the sub area ends at the next
                         // "</div>" plus row table indented by the same number of tabs.
