@@ -20,6 +20,7 @@ namespace QuanoBex.Controls
         private bool bOnSelectedDornenoBookChangeHandled;
         private bool m_bMessageShown;
         private XmlNode m_xnDuplicateItems;
+        private static readonly object s_oUndoLock = new object();
 
         protected UpdatePanel pnlBooks;
         protected DornenoTreeControl dtBooks;
@@ -135,6 +136,7 @@ namespace QuanoBex.Controls
 
                 int iNumFound = 0;
                 string sLeftSelectedItem = (string)Session[AddressMergeSessionKey("SelectedLeft")] ?? "";
+                this.rblLeft.Items.Clear();
 
                 foreach (string sItemKey in itemKeys)
                 {
@@ -296,18 +298,23 @@ namespace QuanoBex.Controls
             {
                 if (!string.IsNullOrEmpty(sItemKey))
                 {
+                    string sItemType = Dorneno.TorraDex.Common.DornenoApp.Item.GetItemType2(sItemKey);
+                    string sProfileKey = Dorneno.TorraDex.Common.DornenoApp.Item.GetItemProfile2(sItemKey);
                     Session[AddressMergeSessionKey("")] = sItemKey;
                     Session[AddressMergeSessionKey("STEP2")] = null;
-                    Session[AddressMergeSessionKey("ITEMTYPE")] = Dorneno.TorraDex.Common.DornenoApp.Item.GetItemType2(sItemKey);
+                    Session[AddressMergeSessionKey("ITEMTYPE")] = sItemType;
                     Session[AddressMergeSessionKey("CLEARFILTER")] = true;
 
                     hidBookKey.Value = DornenoGlobal.ConvertNullAndTrim(sItemKey);
-                    hidBookType.Value = Dorneno.TorraDex.Common.DornenoApp.Item.GetItemType2(sItemKey);
-                    hidProfileKey.Value = Dorneno.TorraDex.Common.DornenoApp.Item.GetItemProfile2(sItemKey);
+                    hidBookType.Value = sItemType;
+                    hidProfileKey.Value = sProfileKey;
                     Dorneno.TorraDex.Common.DornenoApp.Config.SetGlobalMemo("ADMINMERGE_" + Dorneno.TorraDex.Common.DornenoApp.User.UserName, "", false);
                 }
             }
-            catch (System.Exception) { }
+            catch (System.Exception err)
+            {
+                System.Diagnostics.Trace.WriteLine(err);
+            }
         }
 
         protected void dbtList_OnHierarchicalBookChanged(object sender, Dorneno.TorraDex.EditFormControls.BookSelectionChangedEventArgs arg)
@@ -693,6 +700,7 @@ namespace QuanoBex.Controls
                 sTitle = sTitle.Replace('|', '_');
             }
             
+            lock (s_oUndoLock)
             try
             {
                 // read current undo list
@@ -774,6 +782,7 @@ namespace QuanoBex.Controls
         /// <returns>True, if operation was performed, otherwise False. False is also returned on exceptions, see System.Diagnostics.Trace.</returns>
         private static bool ExecuteUndoOperation(string sKey, string sUid)
         {
+            lock (s_oUndoLock)
             try
             {
                 XmlDocument xUndo = GetUndoXmlDocument(sKey);
@@ -795,6 +804,8 @@ namespace QuanoBex.Controls
                             }
                         }
                     }
+                    xUndo.DocumentElement.RemoveChild(xn);
+                    SetUndoXmlDocument(sKey, xUndo);
                     return (iAffected > 0);
                 }
                 else
