@@ -539,9 +539,9 @@ namespace QuanoBex
 				if (bCanAddService) 
 				{
 					btnRestart.ImageUrl = bActive ? m_sImgDisable : m_sImgEnable;
-					// The display name is HTML-encoded and then attribute-encoded as part of the
-					// whole tooltip.
-					btnRestart.ToolTip = DornenoGlobal.HtmlAttributeEncode((bActive ? "Stop and disable " : "Enable and start ") + this.Server.HtmlEncode(displayname));
+					// The tooltip is set as plain text; the control encodes it when rendering the
+					// title attribute.
+					btnRestart.ToolTip = (bActive ? "Stop and disable " : "Enable and start ") + displayname;
 					btnRestart.ID = m_sToggleButtonPrefix + id;
 					btnRestart.CssClass = "bgstatusrestartbtn";
 				}
