@@ -356,7 +356,7 @@ namespace QuanoBex
           // produce link for URL
           if (sText.ToLower().StartsWith("http://") || sText.ToLower().StartsWith("https://"))
           {
-            spanTestMacroResult.InnerHtml = "<a href='" + sText + "' target='_blank'>" + Server.HtmlEncode(sText) + "</a>";
+            spanTestMacroResult.InnerHtml = "<a href='" + Server.HtmlEncode(sText) + "' target='_blank'>" + Server.HtmlEncode(sText) + "</a>";
           }
           else
           {
@@ -394,7 +394,12 @@ namespace QuanoBex
             int iPos = DornenoGlobal.ConvertNullToInt32(strArr[0]);
             if (iPos > 0)
             {
-              sResult += "<br />" + Server.HtmlEncode(m_sMacro.Substring(0, iPos - 1)) + "<font color='red'>" + Server.HtmlEncode(m_sMacro.Substring(iPos)) + "</font><br />";
+              string sParsed = m_sMacro.Replace("()", "#");
+              if (sParsed.StartsWith("="))
+              {
+                sParsed = sParsed.Substring(1);
+              }
+              sResult += "<br />" + Server.HtmlEncode(sParsed.Substring(0, iPos - 1)) + "<font color='red'>" + Server.HtmlEncode(sParsed.Substring(iPos - 1)) + "</font><br />";
             }
           }
         }
