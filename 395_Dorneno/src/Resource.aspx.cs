@@ -30,14 +30,15 @@ public partial class Resource : AdminBasePage
 		}
 
 		// Copies the resource in blocks of 1024 bytes until Read returns 0.
-		Stream strm = Resources.GetStream(Sanitizer.GetSafeHtmlFragment(Request.QueryString.Get("file")));
-
-		byte[] b = new byte[1024];
-		int bytesRead = strm.Read(b, 0, 1024);
-		while (bytesRead > 0)
+		using (Stream strm = Resources.GetStream(Sanitizer.GetSafeHtmlFragment(Request.QueryString.Get("file"))))
 		{
-			Page.Response.OutputStream.Write(b, 0, bytesRead);
-			bytesRead = strm.Read(b, 0, 1024);
+			byte[] b = new byte[1024];
+			int bytesRead = strm.Read(b, 0, 1024);
+			while (bytesRead > 0)
+			{
+				Page.Response.OutputStream.Write(b, 0, bytesRead);
+				bytesRead = strm.Read(b, 0, 1024);
+			}
 		}
 	}
 
