@@ -107,6 +107,7 @@ public partial class StreamFile : DornenoBasePage
                               sTempFile = Path.GetTempFileName();
                               dib.CopyBlobToFile(sTempFile);
                            }
+                           string sCopyFile = sTempFile;
 
                            bool bForceBinary = false;
 
@@ -139,6 +140,9 @@ public partial class StreamFile : DornenoBasePage
                                  {
                                     CommonWeb.StreamFile(HttpContext.Current, sTempFile, dib.ItemKey, sPath, bInline, bForceBinary, stream);
                                  }
+                                 if (bTemporaryFile)
+                                    DeleteTemporaryFile(sCopyFile);
+                                 return true;
                               }
                            }
                            else if (CommonWeb.StreamFile(HttpContext.Current, sTempFile, dib.ItemKey, sPath, bInline, bForceBinary))
@@ -157,6 +161,8 @@ public partial class StreamFile : DornenoBasePage
                               }
                               return true;
                            }
+                           if (bTemporaryFile)
+                              DeleteTemporaryFile(sCopyFile);
                         }
                      }
                      // Reached for a missing file, an extension mismatch or a failed stream.
@@ -173,6 +179,18 @@ public partial class StreamFile : DornenoBasePage
          System.Diagnostics.Trace.Write(Ex);
       }
       return false;
+   }
+
+   private static void DeleteTemporaryFile(string sFile)
+   {
+      try
+      {
+         File.Delete(sFile);
+      }
+      catch (Exception)
+      {
+         //we might get "being used by another process" here
+      }
    }
 
    /// <summary>
