@@ -80,7 +80,7 @@ public partial class TabControl : System.Web.UI.UserControl
       sAdd = "2";
     }
 
-    string sTTAdminLevel = "'" + Resources.LoadString("ADMINLEVEL_RESTRICTION_MESSAGE") + "'";
+    string sTTAdminLevel = "\"" + System.Web.HttpUtility.HtmlAttributeEncode(Resources.LoadString("ADMINLEVEL_RESTRICTION_MESSAGE")) + "\"";
 
 	  sb.AppendLine("<table class='TabControl' id='TabControl'><tr>");
     // Right-aligned strips push their tabs to the right with a 99% wide spacer cell on the left;
@@ -117,7 +117,7 @@ public partial class TabControl : System.Web.UI.UserControl
       // A tab the user may not control shows the restriction message as its tooltip instead of its
       // caption and Alt hotkey.
       if (m_bHasAdminLevel)
-        str_ttAdminLevel = "'" + ((Tab)alTabs[i]).Text + "  [Alt " + (i + 1).ToString() + "]'";
+        str_ttAdminLevel = "\"" + System.Web.HttpUtility.HtmlAttributeEncode(((Tab)alTabs[i]).Text + "  [Alt " + (i + 1).ToString() + "]") + "\"";
       else
         str_ttAdminLevel = sTTAdminLevel;
 
