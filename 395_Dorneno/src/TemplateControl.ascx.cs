@@ -132,8 +132,8 @@ public partial class TemplateControl : System.Web.UI.UserControl
           // they are handed to the page only once.
           string sTemplateFilePath = DornenoGlobal.ConvertNullAndTrim(QuanoBexGlobal.Application.Cache.InMemoryCache[QuanoBexGlobal.Application.User.UserName + "_" + sTemplateKey + "_TemplateFilePathToUpload"]);
           string sTemplateFileName = DornenoGlobal.ConvertNullAndTrim(QuanoBexGlobal.Application.Cache.InMemoryCache[QuanoBexGlobal.Application.User.UserName + "_" + sTemplateKey + "_TemplateFileNameToUpload"]);
-          sb.AppendLine(" var g_sTemplateFilePathForUpload = " + (sTemplateFilePath.Length > 0 ? "'" + sTemplateFilePath.Replace("\\", "\\\\") + "'" : "null") + ";");
-          sb.AppendLine(" var g_sTemplateFileNameForUpload = " + (sTemplateFileName.Length > 0 ? "'" + sTemplateFileName + "'" : "null") + ";");
+          sb.AppendLine(" var g_sTemplateFilePathForUpload = " + (sTemplateFilePath.Length > 0 ? "'" + System.Web.HttpUtility.JavaScriptStringEncode(sTemplateFilePath) + "'" : "null") + ";");
+          sb.AppendLine(" var g_sTemplateFileNameForUpload = " + (sTemplateFileName.Length > 0 ? "'" + System.Web.HttpUtility.JavaScriptStringEncode(sTemplateFileName) + "'" : "null") + ";");
           if (sTemplateFilePath.Length > 0)
             QuanoBexGlobal.Application.Cache.InMemoryCache.Remove(QuanoBexGlobal.Application.User.UserName + "_" + sTemplateKey + "_TemplateFilePathToUpload");
           if (sTemplateFileName.Length > 0)
