@@ -176,16 +176,20 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
         /// </summary>
         private void CheckAndConnect()
         {
-            // The staleness and state checks only apply to EntityServiceClient instances. For any
-            // other channel implementation, both checks pass, so a non-null channel of another
-            // type is never replaced here.
+            // The staleness check only applies to EntityServiceClient instances. Other channel
+            // implementations are replaced only when their state check fails.
             if (velviViaClient == null || (velviViaClient != null && SessionIsInactive()) || (velviViaClient != null && !ConnectionIsOpened()))
             {
                 logger.Debug("Trying to connect to velviViaClient.");
 
-                // The replaced channel is not closed here. Its reference is simply dropped, and
-                // the cache entry is overwritten below.
+                // The replaced channel is closed once the new one exists, and the cache entry is
+                // overwritten below.
+                VelviViaService.IEntityServiceChannel replacedClient = velviViaClient;
                 velviViaClient = GetEntityServiceClientInstance();
+                if (replacedClient != null && !ReferenceEquals(replacedClient, velviViaClient))
+                {
+                    CloseReplacedChannel(replacedClient);
+                }
 
                 // The refresh time is recorded on the instance and in the shared cache.
                 // SessionIsInactive measures the timeout from this moment, not from the last call
@@ -196,6 +200,29 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
                 velviViaProxyDetails.LastRetrievalDateTime = lastRetrievalDateTime;
                 CacheConnectClients(kcsUser, velviViaProxyDetails);
                 logger.Debug("Successfully connected to velviViaClient.");
+            }
+        }
+
+        /// <summary>
+        /// Closes a channel that is no longer used, aborting it when it cannot close cleanly.
+        /// </summary>
+        private void CloseReplacedChannel(VelviViaService.IEntityServiceChannel channel)
+        {
+            try
+            {
+                if (channel.State == CommunicationState.Opened)
+                {
+                    channel.Close();
+                }
+                else
+                {
+                    channel.Abort();
+                }
+            }
+            catch (Exception ex)
+            {
+                logger.Error(ex);
+                channel.Abort();
             }
         }
 
@@ -227,12 +254,15 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
         private bool ConnectionIsOpened()
         {
             VelviViaService.EntityServiceClient clientProxy = velviViaClient as VelviViaService.EntityServiceClient;
-            // Defaults to true, so channels that are not EntityServiceClient are always treated as
-            // open.
+            // Other channels count as open while Opened, or Created and not yet used.
             bool isConnectionOpened = true;
             if (clientProxy != null)
             {
                 isConnectionOpened = clientProxy.GetState() == CommunicationState.Opened;
+            }
+            else if (velviViaClient != null)
+            {
+                isConnectionOpened = velviViaClient.State == CommunicationState.Opened || velviViaClient.State == CommunicationState.Created;
             }
             return isConnectionOpened;
         }
@@ -327,8 +357,8 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
                 endpointAddress = new EndpointAddress(connectUrl);
             }
 
-            // A new ChannelFactory is built on every reconnect and is never closed. Only the
-            // channel is kept.
+            // A new ChannelFactory is built on every reconnect and is released when its channel
+            // closes. Only the channel is kept.
             var chanFactory = new ChannelFactory<VelviViaService.IEntityServiceChannel>(reqBinding, endpointAddress);
 
             ClientCredentials userCreds = new ClientCredentials();
@@ -349,16 +379,19 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
             System.Transactions.Transaction.Current = ambientTransaction;
 
             // VelviVia v1.1 support
+            VelviViaService.IEntityServiceChannel channel;
             if (!string.IsNullOrEmpty(connectViaUrl))
             {
                 // The via overload sends traffic to connectViaUrl. The logical To address stays
                 // connectUrl, so message security still targets the real service.
-                return chanFactory.CreateChannel(endpointAddress, new Uri(connectViaUrl));
+                channel = chanFactory.CreateChannel(endpointAddress, new Uri(connectViaUrl));
             }
             else
             {
-                return chanFactory.CreateChannel(endpointAddress);
+                channel = chanFactory.CreateChannel(endpointAddress);
             }
+            channel.Closed += (sender, e) => chanFactory.Abort();
+            return channel;
 
         }
 
@@ -371,8 +404,8 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
             {
                 if (velviViaClient != null)
                 {
-                    // Only channels in the Opened state are closed. Faulted or non-proxy channels
-                    // are left as they are. The shared cache still holds the reference after
+                    // Only channels in the Opened state, or factory channels not yet used, are
+                    // closed. Faulted channels are left as they are. The shared cache still holds the reference after
                     // closing, and the field is not cleared.
                     if (this.ConnectionIsOpened())
                     {
