@@ -163,10 +163,10 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
                 for (int i = 0; i < idList.Count; i++)
                 {
                     var nextOperator = string.Empty;
-                    // The joining operator goes only on the last condition, and only when the list
-                    // has two or more ids. For ["1","2","3"], the first two get no NextOperator
-                    // and "3" gets "or". A single id gets none.
-                    if (i != 0 && i == (idList.Count - 1))
+                    // The joining operator goes on every condition except the last one. For
+                    // ["1","2","3"], the first two get "or" and "3" gets no NextOperator. A
+                    // single id gets none.
+                    if (i < (idList.Count - 1))
                     {
                         nextOperator = "or";
                     }
@@ -1017,7 +1017,7 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
                     var file = connectServiceConnection.VelviViaClient.GetFile(fileDocumentId);
                     if (file != null)
                     {
-                        var dataStream = connectServiceConnection.VelviViaClient.DownloadFile(file);
+                        using (var dataStream = connectServiceConnection.VelviViaClient.DownloadFile(file))
                         if (dataStream != null)
                         {
                             // The whole file is copied into memory before the ticket is made, so
