@@ -231,6 +231,7 @@ namespace Dorneno.Kcs.Container.Startup
                         Process startCoordinator = new Process();
                         startCoordinator.StartInfo = new ProcessStartInfo(fullPath);
                         startCoordinator.Start();
+                        startCoordinator.Dispose();
                         WriteLogOnBoth("Started Running Component");
 
                         // Spaces out the starts so that components do not all begin initialising
@@ -571,7 +572,7 @@ namespace Dorneno.Kcs.Container.Startup
         }
 
         /// <summary>
-        /// Cancels every message still visible on the component's queue by sequence number. It
+        /// Cancels every scheduled message still visible on the component's queue by sequence number. It
         /// skips coordinators, and does nothing unless both the Service Bus URL and the environment
         /// id are set.
         /// </summary>
@@ -617,7 +618,10 @@ namespace Dorneno.Kcs.Container.Startup
                                 }
                                 var scheduleTime = responseMessage.ScheduledEnqueueTimeUtc;
 
-                                await queueClient.CancelScheduledMessageAsync(responseMessage.SystemProperties.SequenceNumber);
+                                if (scheduleTime > DateTime.UtcNow)
+                                {
+                                    await queueClient.CancelScheduledMessageAsync(responseMessage.SystemProperties.SequenceNumber);
+                                }
                             }
                             catch (Exception ex)
                             {
@@ -627,6 +631,7 @@ namespace Dorneno.Kcs.Container.Startup
                                 break;
                             }
                         }
+                        await messageReceiver.CloseAsync();
                         await queueClient.CloseAsync();
                     }
                 }
