@@ -176,7 +176,7 @@ namespace Dorneno.Kcs.Products.SimSite
                 + "         </Description>"
                 + "       </xsl:if>"
                 + "       <xsl:if test=\"content/verwijzingen/koppelbox/entry!= ''\">"
-                + "         <Description Title=\"Verwijzingen\" DisplayOrder=\"6\">"
+                + "         <Description Title=\"Verwijzingen\" DisplayOrder=\"7\">"
                 + "           <xsl:for-each select=\"content/verwijzingen/koppelbox/entry\">"
                 + "             <xsl:if test=\"title!= ''\">"
                 + "               <a href=\"{link}\">"
