@@ -37,8 +37,8 @@ namespace Dorneno.Kcs.Products.SimSite
 
             string openSearchUrl = HandlerSettings.OpenSearchUrl;
 
-            // The query is substituted as given, without URL encoding.
-            openSearchUrl = openSearchUrl.Replace("%q%", query);
+            // The query is URL encoded before it is substituted.
+            openSearchUrl = openSearchUrl.Replace("%q%", Uri.EscapeDataString(query ?? string.Empty));
             openSearchUrl = openSearchUrl.Replace("%view%", HandlerSettings.View);
             openSearchUrl = openSearchUrl.Replace("%customerid%", HandlerSettings.CustomerId);
 
@@ -116,7 +116,7 @@ namespace Dorneno.Kcs.Products.SimSite
                     // The URL is rebuilt from the template each time so that only one start
                     // parameter is ever appended.
                     openSearchUrl = HandlerSettings.OpenSearchUrl;
-                    openSearchUrl = openSearchUrl.Replace("%q%", query);
+                    openSearchUrl = openSearchUrl.Replace("%q%", Uri.EscapeDataString(query ?? string.Empty));
                     openSearchUrl = openSearchUrl.Replace("%view%", HandlerSettings.View);
                     openSearchUrl = openSearchUrl.Replace("%customerid%", HandlerSettings.CustomerId);
 
@@ -410,17 +410,29 @@ namespace Dorneno.Kcs.Products.SimSite
                 dto.Id = linkNode.Attributes["href"].Value;
                 // The offset 9 is the length of "&product=". For example, "x?a=1&product=42&b=2"
                 // gives the id "42", and if nothing follows the parameter the id runs to the end
-                // of the string. If "&product=" is absent, the index is -1 and the substring
-                // starts at offset 8.
+                // of the string. "?product=" is accepted as well; if neither is present, the id
+                // is left null.
                 int startIndex = dto.Id.IndexOf("&product=", StringComparison.OrdinalIgnoreCase);
-                int endIndex = dto.Id.IndexOf("&", startIndex + 9, StringComparison.OrdinalIgnoreCase);
-
-                if (endIndex == -1)
+                if (startIndex == -1)
                 {
-                    endIndex = dto.Id.Length;
+                    startIndex = dto.Id.IndexOf("?product=", StringComparison.OrdinalIgnoreCase);
                 }
 
-                dto.Id = dto.Id.Substring(startIndex + 9, endIndex - (startIndex + 9));
+                if (startIndex == -1)
+                {
+                    dto.Id = null;
+                }
+                else
+                {
+                    int endIndex = dto.Id.IndexOf("&", startIndex + 9, StringComparison.OrdinalIgnoreCase);
+
+                    if (endIndex == -1)
+                    {
+                        endIndex = dto.Id.Length;
+                    }
+
+                    dto.Id = dto.Id.Substring(startIndex + 9, endIndex - (startIndex + 9));
+                }
             }
 
             dto.Name = ProductUtility.GetXpathString(entry, "atom:title", nsm);
