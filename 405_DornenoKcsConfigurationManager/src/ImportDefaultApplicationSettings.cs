@@ -455,7 +455,7 @@ namespace Dorneno.Kcs.Configuration.Manager
             }
             catch
             {
-                // empty
+                throw;
             }
 
             return applicationSettingsTypeList;
