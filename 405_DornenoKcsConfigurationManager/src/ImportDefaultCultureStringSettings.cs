@@ -102,12 +102,13 @@ namespace Dorneno.Kcs.Configuration.Manager
         private void ImportCultureString(Assembly assembly)
         {
             string key = string.Empty;
+            Stream resourceStream = null;
 
             try
             {
                 // Missing embedded resource: the stream is null, Load throws, and the error is
                 // wrapped as BE15002.
-                Stream resourceStream = assembly.GetManifestResourceStream("Dorneno.Kcs.Configuration.Entities.DefaultConfiguration.CultureString.xml");
+                resourceStream = assembly.GetManifestResourceStream("Dorneno.Kcs.Configuration.Entities.DefaultConfiguration.CultureString.xml");
                 XmlDocument doc = new XmlDocument();
                 doc.Load(resourceStream);
                 if (doc != null)
@@ -161,6 +162,13 @@ namespace Dorneno.Kcs.Configuration.Manager
                 }
 
                 throw businessException;
+            }
+            finally
+            {
+                if (resourceStream != null)
+                {
+                    resourceStream.Dispose();
+                }
             }
         }
 
