@@ -159,8 +159,8 @@ namespace Dorneno.Kcs.Configuration.Manager
         }
 
         /// <summary>
-        /// Returns null for an empty fqdn, when no entity matches, or on any query error. The
-        /// privilege is then saved with no entity.
+        /// Returns null for an empty fqdn or when no entity matches. The privilege is then saved
+        /// with no entity. Query errors are thrown to the caller.
         /// </summary>
         private Entity GetEntityByFqdn(string fqdn)
         {
@@ -180,7 +180,7 @@ namespace Dorneno.Kcs.Configuration.Manager
                     }
                 }
             }
-            catch { }
+            catch { throw; }
             return entity;
         }
 
