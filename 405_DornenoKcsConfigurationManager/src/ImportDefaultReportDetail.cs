@@ -183,11 +183,17 @@ namespace Dorneno.Kcs.Configuration.Manager
                 // as BE15047.
                 Stream reportXml = assembly.GetManifestResourceStream("Dorneno.Kcs.Configuration.Entities.DefaultConfiguration.Report.xml");
                 XmlDocument doc = new XmlDocument();
-                doc.Load(reportXml);
+                using (reportXml)
+                {
+                    doc.Load(reportXml);
+                }
 
                 Stream reportSettingsXml = assembly.GetManifestResourceStream("Dorneno.Kcs.Configuration.Entities.DefaultConfiguration.ReportSettings.xml");
                 XmlDocument reportSettingdoc = new XmlDocument();
-                reportSettingdoc.Load(reportSettingsXml);
+                using (reportSettingsXml)
+                {
+                    reportSettingdoc.Load(reportSettingsXml);
+                }
 
                 string nameKey = string.Empty;
                 string key = string.Empty;
