@@ -366,7 +366,7 @@ namespace Dorneno.Kcs.Configuration.Manager
             ContactHandleType handleType = ContactHandleType.Direct;
             foreach (Dorneno.Kcs.ContactHistory.Entities.ContactObject item in contactHistory.Objects)
             {
-                if (string.Compare(item.ObjectType, "Dorneno.Kcs.Tasks.Entities.CallbackNote", true) == 0 || string.Compare(item.ObjectType, "Dorneno.Kcs.Task.Entities.Task", true) == 0)
+                if (string.Compare(item.ObjectType, "Dorneno.Kcs.Tasks.Entities.CallbackNote", true) == 0 || string.Compare(item.ObjectType, "Dorneno.Kcs.Tasks.Entities.Task", true) == 0)
                 {
                     handleType = ContactHandleType.Indirect;
                     break;
@@ -381,7 +381,8 @@ namespace Dorneno.Kcs.Configuration.Manager
         /// <summary>
         /// Exports product views. Report rows in the range are deleted first because InsertProduct
         /// adds to counts in rows that already exist. Without the delete, running the same range
-        /// twice would double every count. No other export deletes before it inserts.
+        /// twice would double every count. ExportFaq deletes in the same way; no other export
+        /// deletes before it inserts.
         /// </summary>
         internal void ExportProduct()
         {
@@ -514,6 +515,16 @@ namespace Dorneno.Kcs.Configuration.Manager
         {
             try
             {
+                WriteLog("INFO", "Deleting Faq...");
+                IQuery queryDelete = reportManager.Session.CreateQuery(
+                    @"delete from Dorneno.Kcs.Reports.Entities.Faq f
+                        where f.ViewedDate between :StartDate and :EndDate");
+                queryDelete.SetParameter("StartDate", startDate);
+                queryDelete.SetParameter("EndDate", endDate);
+                queryDelete.SetTimeout(-1);
+                int countDelete = queryDelete.ExecuteUpdate();
+                WriteLog("INFO", "Deleted " + countDelete.ToString() + " Faq(s) successfully!...");
+
                 WriteLog("INFO", "Searching Faq...");
                 Application.DoEvents();
                 IQuery query = CdrPersistenceManager.Session.CreateQuery(
@@ -758,10 +769,12 @@ namespace Dorneno.Kcs.Configuration.Manager
                 if (_nativePersistenceManager != null)
                 {
                     _nativePersistenceManager.Dispose();
+                    _nativePersistenceManager = null;
                 }
                 if (_cdrPersistenceManager != null)
                 {
                     _cdrPersistenceManager.Dispose();
+                    _cdrPersistenceManager = null;
                 }
             }
         }
@@ -783,18 +796,24 @@ namespace Dorneno.Kcs.Configuration.Manager
         }
 
         /// <summary>
-        /// Disposes only the shared static source managers. Because they are shared, this also
-        /// affects other instances.
+        /// Disposes the shared static source managers and this instance's report manager. Because
+        /// the source managers are shared, this also affects other instances.
         /// </summary>
         public void Dispose()
         {
             if (_nativePersistenceManager != null)
             {
                 _nativePersistenceManager.Dispose();
+                _nativePersistenceManager = null;
             }
             if (_cdrPersistenceManager != null)
             {
                 _cdrPersistenceManager.Dispose();
+                _cdrPersistenceManager = null;
+            }
+            if (reportManager != null)
+            {
+                reportManager.Dispose();
             }
         }
     }
