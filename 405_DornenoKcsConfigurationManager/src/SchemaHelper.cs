@@ -217,7 +217,7 @@ namespace Dorneno.Kcs.Configuration.Manager
 
                 // Ordinal, case-insensitive prefix test, so any name starting with "dorneno" in
                 // any case qualifies.
-                isTypeofDorneno = fqdnType.StartsWith("Dorneno", StringComparison.OrdinalIgnoreCase);
+                isTypeofDorneno = fqdnType != null && fqdnType.StartsWith("Dorneno", StringComparison.OrdinalIgnoreCase);
             }
 
             return isTypeofDorneno;
