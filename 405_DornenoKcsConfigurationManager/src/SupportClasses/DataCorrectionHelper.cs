@@ -195,7 +195,8 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
                     _sources.Add("Dorneno.Kcs.Handlers.ReportHandlers.Native", "Dorneno.Kcs.Reports.Native");
                     _sources.Add("Dorneno.Kcs.Handlers.SessionHandlers.Native", "Dorneno.Kcs.Sessions.Native");
                     _sources.Add("Dorneno.Kcs.Handlers.SystemHandlers", "Dorneno.Kcs.SystemComponents.Native");
-                    _sources.Add("Dorneno.Kcs.Handlers.SystemHandlers", "Dorneno.Kcs.SystemComponents.AI");
+                    if (!_sources.ContainsKey("Dorneno.Kcs.Handlers.SystemHandlers"))
+                        _sources.Add("Dorneno.Kcs.Handlers.SystemHandlers", "Dorneno.Kcs.SystemComponents.AI");
                     _sources.Add("Dorneno.Kcs.Handlers.TaskHandlers.Cdr", "Dorneno.Kcs.Tasks.Cdr");
                     _sources.Add("Dorneno.Kcs.Handlers.TaskHandlers.VelviVia", "Dorneno.Kcs.Tasks.VelviVia");
                     _sources.Add("Dorneno.Kcs.Handlers.TaskHandlers.Exchange", "Dorneno.Kcs.Tasks.Exchange");
@@ -588,9 +589,9 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
 
         /// <summary>
         /// Returns the entity type name for a task's TaskType. It returns an empty string when the
-        /// task does not exist, when its type has no case below, or when the query fails (the
-        /// failure is logged, not thrown). UniqueResult throws if more than one task shares the id,
-        /// and that is caught the same way.
+        /// task does not exist or when its type has no case below. When the query fails, the
+        /// failure is logged and rethrown. UniqueResult throws if more than one task shares the id,
+        /// and that is handled the same way.
         /// </summary>
         private string GetTaskTypeFqdnString(string taskId)
         {
@@ -640,6 +641,7 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
             catch (Exception e)
             {
                 WriteLog("ERROR", e.Message);
+                throw;
             }
 
             return result;
@@ -917,7 +919,7 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
                         // Remove any '00' at the start of the number, prior to parsing for a second time
                         if (rawInput.StartsWith("00"))
                         {
-                            rawInput = rawInput.Substring(1);
+                            rawInput = rawInput.Substring(2);
                         }
 
                         parsedNumber = util.Parse(rawInput, "NL");
@@ -1452,18 +1454,21 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
             if (handlerSettings.TryGetValue("BASEURL", out url))
             {
                 bool isSSLPage = url.StartsWith("https", StringComparison.OrdinalIgnoreCase);
-                var webClient = new KcsWebClient();
-                if (isSSLPage)
+                string strXml;
+                using (var webClient = new KcsWebClient())
                 {
-                    IgnoreCertification();
-                    if (handlerSettings.TryGetValue("USERNAME", out userName) &&
-                        handlerSettings.TryGetValue("PASSWORD", out password))
+                    if (isSSLPage)
                     {
-                        webClient.NetworkAuthentication(userName, password);
+                        IgnoreCertification();
+                        if (handlerSettings.TryGetValue("USERNAME", out userName) &&
+                            handlerSettings.TryGetValue("PASSWORD", out password))
+                        {
+                            webClient.NetworkAuthentication(userName, password);
+                        }
                     }
-                }
 
-                string strXml = webClient.DownloadString(url);
+                    strXml = webClient.DownloadString(url);
+                }
 
                 if (!string.IsNullOrEmpty(strXml))
                 {
