@@ -283,9 +283,9 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
         }
 
         /// <summary>
-        /// Errors on one employee are logged and skipped, so the others are still saved. Errors
-        /// outside the loop, such as opening the session or committing, are logged and swallowed.
-        /// The caller is not told about them.
+        /// Errors on one employee are logged and skipped, so the others are still saved; the step
+        /// then fails, so the caller keeps its loaded lists. Errors outside the loop, such as
+        /// opening the session or committing, are logged and rethrown.
         /// </summary>
         private void SaveOrUpdateEmployee(List<Employee> employees)
         {
@@ -298,6 +298,7 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
                     {
                         using (var trn = pm.Session.BeginTransaction())
                         {
+                            int failedCount = 0;
                             foreach (var employee in employees)
                             {
                                 try
@@ -318,9 +319,14 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
                                 catch (Exception ex)
                                 {
                                     WriteLog("ERROR", employee.Id + ": " + ex.Message);
+                                    failedCount++;
                                 }
                             }
                             trn.Commit();
+                            if (failedCount > 0)
+                            {
+                                throw new Exception(failedCount + " employee(s) could not be saved");
+                            }
                         }
                     }
                 }
@@ -328,11 +334,12 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
             catch (Exception ex)
             {
                 WriteLog("ERROR", ex.Message);
+                throw;
             }
         }
         /// <summary>
-        /// Like SaveOrUpdateEmployee, a failure on one department is logged and skipped. Outer
-        /// failures are logged and not rethrown.
+        /// A failure on one department is logged and skipped. Outer
+        /// failures are logged and rethrown.
         /// </summary>
         private void SaveOrUpdateDepartment(List<Department> departments)
         {
@@ -368,6 +375,7 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
             catch (Exception ex)
             {
                 WriteLog("ERROR", ex.Message);
+                throw;
             }
         }
         /// <summary>
