@@ -25,8 +25,8 @@ namespace Dorneno.Kcs.Configuration.Manager.UI.Tools
 
         private void Init()
         {
-            // The current mode comes from the environment variable and is read once, when the form
-            // loads.
+            // The current mode comes from the environment variable and is read when the form
+            // loads, then updated after each switch.
             txtCurrentAuthentication.Text = EnvironmentVariablesManager.GetEnvironmentVariable("ALDEVIK_AuthenticationMode");
             FillAuthentication();
         }
@@ -42,7 +42,7 @@ namespace Dorneno.Kcs.Configuration.Manager.UI.Tools
                     // Dorneno.Kcs.Users.Authentication, comparing the upper-cased columns.
                     IQuery query = pm.Session.CreateQuery("SELECT c FROM Dorneno.Kcs.Configuration.Entities.ConfigurationVariable c WHERE upper(c.Name) = :name AND upper(c.NamespaceFqdn) like :namespace");
                     query.SetParameter("name", "HANDLERENABLED");
-                    query.SetParameter("namespace", "Dorneno.Kcs.Users.Authentication%");
+                    query.SetParameter("namespace", "DORNENO.KCS.USERS.AUTHENTICATION%");
                     query.SetTimeout(-1);
                     IList<ConfigurationVariable> configurationVariables = query.List<ConfigurationVariable>();
                     if (configurationVariables != null && configurationVariables.Count > 0)
@@ -71,7 +71,8 @@ namespace Dorneno.Kcs.Configuration.Manager.UI.Tools
         /// Order matters. StopService reads ExecutablePaths before UpdateDeploymentComponent
         /// rewrites it, so the old mode's executables are the ones killed. The config then changes
         /// while they are down, and StartService brings the service back on the new list. An
-        /// exception that escapes a step skips every later step and is only logged.
+        /// exception that escapes a step skips every later step and is logged; the service is
+        /// then started again on the list as it stands.
         /// </summary>
         private void SwitchMode()
         {
@@ -89,6 +90,7 @@ namespace Dorneno.Kcs.Configuration.Manager.UI.Tools
                 Application.DoEvents();
                 WriteLogs("Debug", "Updating deployment service config");
                 UpdateDeploymentComponent();
+                txtCurrentAuthentication.Text = cbxAuthentication.Text;
                 Application.DoEvents();
                 WriteLogs("Debug", "Start service");
                 StartService();
@@ -101,6 +103,7 @@ namespace Dorneno.Kcs.Configuration.Manager.UI.Tools
             catch (Exception exception)
             {
                 WriteLogs("Error", exception.Message);
+                StartService();
             }
         }
 
@@ -118,8 +121,8 @@ namespace Dorneno.Kcs.Configuration.Manager.UI.Tools
                     if (executables != null && executables.Attributes["value"].Value != null)
                     {
                         string executablePath = executables.Attributes["value"].Value;
-                        // This relies on txtCurrentAuthentication still holding the mode read at
-                        // load, because the environment variable has already been overwritten.
+                        // This relies on txtCurrentAuthentication still holding the mode in effect
+                        // before this switch, because the environment variable has already been overwritten.
                         // Every occurrence is replaced: with current "A" and choice "B",
                         // "C:\x\Dorneno.Kcs.Users.Authentication.A\a.exe|C:\x\y.exe" becomes
                         // "C:\x\Dorneno.Kcs.Users.Authentication.B\a.exe|C:\x\y.exe".
@@ -133,6 +136,7 @@ namespace Dorneno.Kcs.Configuration.Manager.UI.Tools
             catch (Exception exception)
             {
                 WriteLogs("Error", exception.Message);
+                throw;
             }
         }
 
@@ -279,7 +283,7 @@ namespace Dorneno.Kcs.Configuration.Manager.UI.Tools
             {
                 var process = new Process();
                 process.StartInfo = new ProcessStartInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.System), "iisreset.exe"),
-                    "/start /timeout:0");
+                    "/restart /timeout:0");
                 process.StartInfo.UseShellExecute = false;
                 process.StartInfo.CreateNoWindow = true;
                 process.Start();
