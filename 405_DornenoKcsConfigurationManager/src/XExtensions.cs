@@ -21,14 +21,30 @@ namespace Dorneno.Kcs.Configuration.Manager
 
             // Each step keys only on its element's first attribute. Example: a Width leaf under
             // <Column Name="A"> under ReportSettings gives
-            // "/ReportSettings/Column[normalize-space(@Name)='A']/Width". The value is inserted
-            // between single quotes as it stands.
+            // "/ReportSettings/Column[normalize-space(@Name)='A']/Width". The value is space-normalized
+            // and written as an XPath string literal.
             Func<XElement, string> relativeXPath = e =>
                 e.HasAttributes ? 
-                string.Format(CultureInfo.InvariantCulture, "/{0}[normalize-space(@{1})='{2}']", e.Name.LocalName, e.FirstAttribute.Name.LocalName, e.FirstAttribute.Value) 
+                string.Format(CultureInfo.InvariantCulture, "/{0}[normalize-space(@{1})={2}]", e.Name.LocalName, e.FirstAttribute.Name.LocalName, ToXPathLiteral(e.FirstAttribute.Value)) 
                 : "/" + e.Name.LocalName;
 
             return (string.Concat(element.Ancestors().Select(e => relativeXPath(e)).Reverse().ToArray()) + relativeXPath(element));
+        }
+
+        private static string ToXPathLiteral(string value)
+        {
+            string normalized = string.Join(" ", value.Split(new[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries));
+            if (!normalized.Contains("'"))
+            {
+                return "'" + normalized + "'";
+            }
+
+            if (!normalized.Contains("\""))
+            {
+                return "\"" + normalized + "\"";
+            }
+
+            return "concat('" + normalized.Replace("'", "', \"'\", '") + "')";
         }
     }
 }
