@@ -362,6 +362,8 @@ namespace Dorneno.Kcs.Configuration.Manager
         /// </summary>
         private void ExecuteQuery()
         {
+            bool isCompleted = false;
+            bool cacheKeysRemoved = true;
             try
             {
                 btnCancel.Enabled = true;
@@ -399,16 +401,38 @@ namespace Dorneno.Kcs.Configuration.Manager
                     // The listed keys link cache tables whose user columns are rewritten one at a
                     // time. Dropping them first lets a referenced value change before its
                     // references do.
-                    this.RemoveForeignKeys(cacheDbManager, cacheForeignKeyList);
+                    List<Field> removedKeys = new List<Field>();
+                    foreach (var key in cacheForeignKeyList)
+                    {
+                        if (!this.RemoveForeignKeys(cacheDbManager, new List<Field> { key }))
+                        {
+                            break;
+                        }
+                        removedKeys.Add(key);
+                    }
 
-                    this.UpdateTable(cacheDbManager, clstCacheList, "CACHE");
-
-                    // Runs after UpdateTable whether it finished or returned on cancel, so the
-                    // dropped keys are created again.
-                    this.CreateForeignKeys(cacheDbManager, cacheForeignKeyList);
+                    try
+                    {
+                        if (removedKeys.Count == cacheForeignKeyList.Count)
+                        {
+                            this.UpdateTable(cacheDbManager, clstCacheList, "CACHE");
+                        }
+                        else
+                        {
+                            cacheKeysRemoved = false;
+                            this.WriteLog("Error", "Foreign keys could not be removed, CACHE database is not updated");
+                        }
+                    }
+                    finally
+                    {
+                        // Runs after UpdateTable whether it finished, returned on cancel or threw,
+                        // so the dropped keys are created again.
+                        this.CreateForeignKeys(cacheDbManager, removedKeys);
+                    }
                 }
 
                 this.WriteLog("Info", "Completed...");
+                isCompleted = !this.cancel && cacheKeysRemoved;
             }
             catch (Exception ex)
             {
@@ -416,7 +440,7 @@ namespace Dorneno.Kcs.Configuration.Manager
                 this.WriteLog("Error", ex.Message);
             }
 
-            lblStepInfo.Text = "Conversion is completed successfully!";
+            lblStepInfo.Text = isCompleted ? "Conversion is completed successfully!" : "Conversion is not completed!";
 
             btnClose.Enabled = true;
             btnCancel.Enabled = false;
