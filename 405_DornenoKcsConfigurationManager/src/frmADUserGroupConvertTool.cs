@@ -291,7 +291,13 @@ namespace Dorneno.Kcs.Configuration.Manager
                     // The cache tables in cacheForeignKeyList reference UserGroup.UserGroupId. The
                     // constraints are dropped first so parent and child ids can be rewritten one
                     // table at a time without violating them.
-                    RemoveForeignKeys(cacheDbManager, cacheForeignKeyList);
+                    if (!RemoveForeignKeys(cacheDbManager, cacheForeignKeyList))
+                    {
+                        // The keys dropped before the one that failed are created again; the
+                        // others still stand and fail to be added.
+                        CreateForeignKeys(cacheDbManager, cacheForeignKeyList);
+                        throw new Exception("Failed to remove foreign key(s) from CACHE database");
+                    }
 
                     // Critical -2. For CACHE DB
                     UpdateTable(cacheDbManager, clstCacheList, "CACHE");
@@ -299,7 +305,10 @@ namespace Dorneno.Kcs.Configuration.Manager
                     // Also runs when Cancel was pressed during the cache update, because
                     // UpdateTable returns normally on cancel. If UpdateTable throws, control jumps
                     // to the catch and this line is not reached.
-                    CreateForeignKeys(cacheDbManager, cacheForeignKeyList);
+                    if (!CreateForeignKeys(cacheDbManager, cacheForeignKeyList))
+                    {
+                        throw new Exception("Failed to create foreign key(s) in CACHE database");
+                    }
                 }
 
                 WriteLog("Info", "Completed...");
@@ -339,7 +348,10 @@ namespace Dorneno.Kcs.Configuration.Manager
             foreach (Field foreignKeyField in foreignKeyList)
             {
                 WriteLog("Info", string.Format("Creating foreign key for {0} ==> {1} ==> {2}", foreignKeyField.Table.ToUpperInvariant(), foreignKeyField.Name.ToUpperInvariant(), foreignKeyField.Constraint.ToUpperInvariant()));
-                databaseManager.CreateForeignKey(foreignKeyField.Table, foreignKeyField.Name, foreignKeyField.ForeignTable, foreignKeyField.ForeignField, foreignKeyField.Constraint);
+                if (!databaseManager.CreateForeignKey(foreignKeyField.Table, foreignKeyField.Name, foreignKeyField.ForeignTable, foreignKeyField.ForeignField, foreignKeyField.Constraint))
+                {
+                    isSuccess = false;
+                }
             }
             return isSuccess;
         }
