@@ -25,19 +25,19 @@ namespace Dorneno.Kcs.Configuration.Manager
         /// Both the column and the old ID are upper-cased, so the match ignores case, and only rows
         /// of the given instance are touched.
         /// </summary>
-        private const string UPDATE_QUERY = "UPDATE {0}  SET {1} = '{2}' WHERE UPPER({3}) = '{4}' AND UPPER(KCSINSTANCEID) = '{5}'";
+        private const string UPDATE_QUERY = "UPDATE [{0}]  SET {1} = '{2}' WHERE UPPER({3}) = '{4}' AND UPPER(KCSINSTANCEID) = '{5}'";
         /// <summary>
         /// For columns holding several IDs in one value, every occurrence of the old ID is
         /// replaced. {4} is used in both REPLACE and LIKE, and the old ID is not upper-cased here,
         /// so matching follows the column's collation. Any value containing the old ID as a
         /// substring matches.
         /// </summary>
-        private const string UPDATE_QUERY_MULTIPLE_VALUE = "UPDATE {0}  SET {1} = REPLACE({1},'{4}','{2}') WHERE {3} LIKE '%{4}%' AND UPPER(KCSINSTANCEID) = '{5}'";
+        private const string UPDATE_QUERY_MULTIPLE_VALUE = "UPDATE [{0}]  SET {1} = REPLACE({1},'{4}','{2}') WHERE {3} LIKE '%{4}%' AND UPPER(KCSINSTANCEID) = '{5}'";
 
         /// <summary>
         /// Lets a table with no rows for the instance be skipped before the per-row updates.
         /// </summary>
-        private const string SELECT_QUERY = "SELECT COUNT(*) FROM {0} WHERE UPPER(KCSINSTANCEID)='{1}'";
+        private const string SELECT_QUERY = "SELECT COUNT(*) FROM [{0}] WHERE UPPER(KCSINSTANCEID)='{1}'";
 
         private bool cancel;
         private DatabaseManager cloudDbManager;
@@ -289,13 +289,14 @@ namespace Dorneno.Kcs.Configuration.Manager
                 UpdateTable(cloudDbManager, clstCloudList, "CLOUD");
 
                 WriteLog("Info", "Completed...");
+                lblStepInfo.Text = cancel ? "Conversion was cancelled!" : "Conversion is completed successfully!";
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
                 WriteLog("Error", ex.Message);
+                lblStepInfo.Text = "Conversion failed!";
             }
-            lblStepInfo.Text = "Conversion is completed successfully!";
             btnClose.Enabled = true;
             btnCancel.Enabled = false;            
         }
