@@ -292,14 +292,19 @@ namespace Dorneno.Kcs.Configuration.Manager
                             string newVal = newValue.ToString().Trim('\'');
                             string oldVal = oldValue.ToString().Trim('\'');
                             string updateQuery = "";
+                            bool allUpdated = true;
 
                             foreach (var column in table.Columns)
                             {
                                 updateQuery = string.Format(UPDATE_QUERY, table.TableName, column.ToUpperInvariant(), newVal.Replace("'", "''"), column.ToUpperInvariant(), oldVal.ToUpperInvariant().Replace("'", "''"), txbKcsInstanceId.Text.Trim().ToUpperInvariant().Replace("'", "''"));
                                 var updateResult = dbManager.ExecuteQuery(updateQuery);
                                 WriteLog("Query", updateQuery, updateResult != -1);
+                                allUpdated &= updateResult != -1;
                             }
-                            successRecord++;
+                            if (allUpdated)
+                            {
+                                successRecord++;
+                            }
                         }
                         else
                         {
