@@ -103,67 +103,75 @@ namespace Dorneno.Kcs.Configuration.Manager
                 "You can not rollback your changes after running this tool, so please verify your environment and database(s) or take backup.", 
                 "Confirm anonymize", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                btnDataAnonymization.Enabled = true;
-                VisibleStatusInfo(true);
+                btnDataAnonymization.Enabled = false;
+                VisibleStatusInfo(false);
                 // Cleared so that the list shows only the rows of this run.
                 lvSchema.Items.Clear();
                 Application.DoEvents();
 
                 lblStatusSchema.Text = "Anonymizing all columns in database(s)....";
                 Application.DoEvents();
-
-                // Anonymize and Remove Cdr tables's data
-                if (checkBoxCdr.Checked)
+                try
                 {
-                    using (var persistenceManager = new PersistenceManager())
+                    // Anonymize and Remove Cdr tables's data
+                    if (checkBoxCdr.Checked)
                     {
-                        using (var cdrPersistenceManager = persistenceManager.CdrPersistenceManager())
+                        using (var persistenceManager = new PersistenceManager())
                         {
-                            AnonymizeTable(DataAnonmymizationHelper.CdrTables, cdrPersistenceManager, "CDR");
-                            RemoveObsoluteTables(DataAnonmymizationHelper.CdrObsoluteTables, cdrPersistenceManager, "CDR");
+                            using (var cdrPersistenceManager = persistenceManager.CdrPersistenceManager())
+                            {
+                                AnonymizeTable(DataAnonmymizationHelper.CdrTables, cdrPersistenceManager, "CDR");
+                                RemoveObsoluteTables(DataAnonmymizationHelper.CdrObsoluteTables, cdrPersistenceManager, "CDR");
+                            }
                         }
                     }
-                }
 
-                if (checkBoxNative.Checked)
-                {
-                    // Remove Native tables's data
-                    using (var persistenceManager = new PersistenceManager())
+                    if (checkBoxNative.Checked)
                     {
-                        using (var nativePersistenceManager = persistenceManager.NativePersistenceManager())
+                        // Remove Native tables's data
+                        using (var persistenceManager = new PersistenceManager())
                         {
-                            RemoveObsoluteTables(DataAnonmymizationHelper.NativeObsoluteTables, nativePersistenceManager, "NATIVE");
-                            RemoveEntityLinkDetailTableData(nativePersistenceManager);
+                            using (var nativePersistenceManager = persistenceManager.NativePersistenceManager())
+                            {
+                                RemoveObsoluteTables(DataAnonmymizationHelper.NativeObsoluteTables, nativePersistenceManager, "NATIVE");
+                                RemoveEntityLinkDetailTableData(nativePersistenceManager);
+                            }
                         }
                     }
-                }
 
-                if (checkBoxCache.Checked)
-                {
-                    // Remove Cache tables's data
-                    using (var persistenceManager = new PersistenceManager())
+                    if (checkBoxCache.Checked)
                     {
-                        using (var cachePersistenceManager = persistenceManager.CachePersistenceManager())
+                        // Remove Cache tables's data
+                        using (var persistenceManager = new PersistenceManager())
                         {
-                            RemoveObsoluteTables(DataAnonmymizationHelper.CacheObsoluteTables, cachePersistenceManager, "CACHE");
-                            RemoveEntityLinkDetailTableData(cachePersistenceManager);
+                            using (var cachePersistenceManager = persistenceManager.CachePersistenceManager())
+                            {
+                                RemoveObsoluteTables(DataAnonmymizationHelper.CacheObsoluteTables, cachePersistenceManager, "CACHE");
+                                RemoveEntityLinkDetailTableData(cachePersistenceManager);
+                                lvSchema.Items[lvSchema.Items.Count - 1].Text = "CACHE";
+                            }
                         }
                     }
-                }
 
-                if (checkBoxReport.Checked)
-                {
-                    // Anonymize and Remove Report tables's data
-                    using (var persistenceManager = new PersistenceManager())
+                    if (checkBoxReport.Checked)
                     {
-                        using (var reportPersistenceManager = persistenceManager.ReportPersistenceManager())
+                        // Anonymize and Remove Report tables's data
+                        using (var persistenceManager = new PersistenceManager())
                         {
-                            AnonymizeTable(DataAnonmymizationHelper.ReportTables, reportPersistenceManager, "Report");
+                            using (var reportPersistenceManager = persistenceManager.ReportPersistenceManager())
+                            {
+                                AnonymizeTable(DataAnonmymizationHelper.ReportTables, reportPersistenceManager, "Report");
+                            }
                         }
                     }
+                    lblStatusSchema.Text = "Anonymizing is completed";
                 }
-
-                lblStatusSchema.Text = "Anonymizing is completed";
+                finally
+                {
+                    // Enabled again also when a database could not be opened.
+                    btnDataAnonymization.Enabled = true;
+                    VisibleStatusInfo(true);
+                }
                 Application.DoEvents();
             }
         }
