@@ -15,6 +15,7 @@ namespace Dorneno.Kcs.Configuration.Manager
         private List<string> customerList =new List<string>();
         private List<string> questionList =new List<string>();
         private List<string> handlerList =new List<string>();
+        private static readonly Random sharedRandom = new Random();
         #endregion
 
         #region Constructors
@@ -173,10 +174,9 @@ namespace Dorneno.Kcs.Configuration.Manager
                     {
                         if (txbHandlerList.Text.Length > 0)
                         {
-                            // StringSplitOptions.None keeps empty entries, so blank lines or a
-                            // trailing newline become empty ids. When the box is empty, the list
-                            // from the previous click is kept.
-                            handlerList = txbHandlerList.Text.Split(new[] { Environment.NewLine }, StringSplitOptions.None).ToList();
+                            // Empty entries from blank lines or a trailing newline are dropped.
+                            // When the box is empty, the list from the previous click is kept.
+                            handlerList = txbHandlerList.Text.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).ToList();
                         }
 
                         // Picked once per click, so every task and history in this run gets the
@@ -333,7 +333,7 @@ namespace Dorneno.Kcs.Configuration.Manager
         /// </summary>
         private DateTime GetRandomDate()
         {
-            Random random = new Random();
+            Random random = sharedRandom;
 
             // .Days truncates, so a span of 6 days 23 hours counts as 6.
             int totalDays = (dtpTaskEndDate.Value - dtpTaskStartDate.Value).Days;
@@ -344,7 +344,7 @@ namespace Dorneno.Kcs.Configuration.Manager
 
         private string GetRandomPhoneNumber()
         {
-            Random random = new Random();
+            Random random = sharedRandom;
             // The upper bound is exclusive, so the result is a 9-digit number from 111111111 to
             // 987654320.
             return random.Next(111111111, 987654321).ToString();
@@ -352,7 +352,7 @@ namespace Dorneno.Kcs.Configuration.Manager
 
         private string GetRandomQuestioin()
         {
-            Random random = new Random();
+            Random random = sharedRandom;
             // The exclusive upper bound keeps the index within the list; the list must hold at
             // least one entry.
             return questionList[random.Next(0, questionList.Count)];
@@ -360,7 +360,7 @@ namespace Dorneno.Kcs.Configuration.Manager
 
         private string GetRandomCustomer()
         {
-            Random random = new Random();
+            Random random = sharedRandom;
             return customerList[random.Next(0, customerList.Count)];
         }
 
@@ -372,7 +372,7 @@ namespace Dorneno.Kcs.Configuration.Manager
         {
             if (handlerList.Any())
             {
-                Random random = new Random();
+                Random random = sharedRandom;
                 return handlerList[random.Next(0, handlerList.Count)];
             }
             else
