@@ -270,22 +270,37 @@ namespace Dorneno.Kcs.Configuration.Manager
             // With no resolver, DTDs and external entities are not fetched while the XML loads.
             xmlDoc.XmlResolver = null;
 
-            // HTML named entities are replaced with their characters first, because XmlDocument
-            // recognizes only the five predefined XML entities.
-            xmlDoc.LoadXml(HtmlEntity.DeEntitize(txtXmlValue.Text));
-            var elements = xmlDoc.SelectNodes(txtXmlPath.Text);
-            if (elements != null && elements.Count > 0)
+            try
             {
-                foreach (XmlNode element in elements)
+                try
                 {
-                    // Each selected node must be an element that has an attribute named exactly
-                    // "ID"; if it does not, the indexer returns null and this line throws.
-                    element.Attributes["ID"].Value = Guid.NewGuid().ToString().Replace("-", "");
+                    xmlDoc.LoadXml(txtXmlValue.Text);
                 }
+                catch (XmlException)
+                {
+                    // When the text does not parse as it is, HTML named entities are replaced with
+                    // their characters, because XmlDocument recognizes only the five predefined
+                    // XML entities.
+                    xmlDoc.LoadXml(HtmlEntity.DeEntitize(txtXmlValue.Text));
+                }
+                var elements = xmlDoc.SelectNodes(txtXmlPath.Text);
+                if (elements != null && elements.Count > 0)
+                {
+                    foreach (XmlNode element in elements)
+                    {
+                        // Each selected node must be an element that has an attribute named exactly
+                        // "ID"; if it does not, the indexer returns null and this line throws.
+                        element.Attributes["ID"].Value = Guid.NewGuid().ToString().Replace("-", "");
+                    }
+                }
+                // The document is written back in serialized form, and insignificant whitespace is
+                // dropped because PreserveWhitespace is false.
+                txtXmlValue.Text = xmlDoc.OuterXml;
             }
-            // The document is written back in serialized form, and insignificant whitespace is
-            // dropped because PreserveWhitespace is false.
-            txtXmlValue.Text = xmlDoc.OuterXml;
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Generate New Id", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         protected override void Dispose(bool disposing)
