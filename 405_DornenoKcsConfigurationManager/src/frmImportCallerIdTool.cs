@@ -247,7 +247,11 @@ namespace Dorneno.Kcs.Configuration.Manager
                     // already saved stay saved.
                     Application.DoEvents();
                     if (cancel)
+                    {
+                        btnClose.Enabled = true;
+                        btnCancel.Enabled = false;
                         return;
+                    }
                 }
                 WriteLog("Info", "Completed...");
             }
