@@ -67,8 +67,8 @@ namespace Dorneno.Kcs.Configuration.Manager
                     System.Collections.Generic.IDictionary<string, string> defaultConnectionString =
                                     Global.GetDefaultConnectionString(cbxDatabaseType.Text.Replace(" ", ""));
                     defaultConnectionString["connection.connection_string"] = txbNativeConnectionString.Text;
-                    PersistenceManager persistenceManager = new PersistenceManager();
-                    _nativePersistenceManager = persistenceManager.NativePersistenceManager();
+                    PersistenceManager persistenceManager = new PersistenceManager(defaultConnectionString);
+                    _nativePersistenceManager = persistenceManager;
                 }
                 return _nativePersistenceManager;
             }
@@ -446,6 +446,7 @@ namespace Dorneno.Kcs.Configuration.Manager
 
         private void ExecuteQuery()
         {
+            bool failed = false;
             try
             {
                 btnCancel.Enabled = true;
@@ -525,10 +526,11 @@ namespace Dorneno.Kcs.Configuration.Manager
             }
             catch (Exception ex)
             {
+                failed = true;
                 MessageBox.Show(ex.Message);
                 WriteLog("Error", ex.Message);
             }
-            lblStepInfo.Text = "Conversion is completed successfully!";
+            lblStepInfo.Text = (cancel || failed) ? "Conversion did not complete." : "Conversion is completed successfully!";
             btnClose.Enabled = true;
             btnCancel.Enabled = false;
         }
