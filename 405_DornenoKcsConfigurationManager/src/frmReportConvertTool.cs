@@ -85,7 +85,11 @@ namespace Dorneno.Kcs.Configuration.Manager
             }
             finally
             {
-                reportDataMigrator.Dispose();
+                if (reportDataMigrator != null)
+                {
+                    reportDataMigrator.Dispose();
+                    reportDataMigrator = null;
+                }
             }
         }
 
