@@ -158,6 +158,7 @@ namespace Dorneno.Kcs.Configuration.Manager
 
                 lblStatusSchema.Text = "Fixing all invalid schema in database(s)....";
                 pgbStatusBarSchema.Maximum = _failedFields.Count;
+                var failedCount = 0;
                 pgbStatusBarSchema.Value = 0;
 
                 foreach (var field in _failedFields)
@@ -205,6 +206,7 @@ namespace Dorneno.Kcs.Configuration.Manager
                     }
                     catch (Exception ex)
                     {
+                        failedCount++;
                         MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
@@ -215,7 +217,9 @@ namespace Dorneno.Kcs.Configuration.Manager
 
                 VisibleStatusInfo(false);
                 lblStatusSchema.Visible = true;
-                lblStatusSchema.Text = "Successfully updated invalid schema!!!";
+                lblStatusSchema.Text = failedCount > 0
+                    ? string.Format("Failed to update {0} of {1} invalid schema changes", failedCount, _failedFields.Count)
+                    : "Successfully updated invalid schema!!!";
             }
         }
 
