@@ -77,9 +77,8 @@ namespace VelviVia.EDI
 							}
 							else
 							{
-								// The number of stored strings rises only on a closing delimiter;
-								// a value left unclosed at the end is never stored, while its
-								// marker is already in sParsed.
+								// The number of stored strings rises on a closing delimiter;
+								// a value left unclosed at the end is stored after the loop.
 								iStringCount++;
 								oTempStrings.Add(sCurrentString);
 								sCurrentString = "";
@@ -107,6 +106,11 @@ namespace VelviVia.EDI
 
 					iX++;
 					continue;
+				}
+				if (sDelimiter.Length > 0)
+				{
+					iStringCount++;
+					oTempStrings.Add(sCurrentString);
 				}
 
 				// ----
@@ -338,6 +342,7 @@ namespace VelviVia.EDI
 				// combine everything to filters
 				sCond = "";
 				bool bOpenBrace = false;
+				bool bConditionAdded = false;
 
 				FilterCondition oFilterCondition = new FilterCondition();
 				for (iX = 0; iX < saToken.Length; iX++)
@@ -360,6 +365,7 @@ namespace VelviVia.EDI
 							// Restore filter string
 							sString = oTempStrings[iCurNumber].ToString();
 							oFilterCondition = new FilterCondition();
+							bConditionAdded = false;
 							if (bOpenBrace)
 							{
 								oFilterCondition.StartBracket = bOpenBrace;				
@@ -462,6 +468,12 @@ namespace VelviVia.EDI
 							{
 								sString = "";
 								oFilterCondition = new FilterCondition();
+								bConditionAdded = false;
+								if (bOpenBrace)
+								{
+									oFilterCondition.StartBracket = bOpenBrace;
+									bOpenBrace = false;
+								}
 								oFilterCondition.PropertyName = sPropertyName;
 								oFilterCondition.PropertyValue = sString;
 								oFilterCondition.Operator = sCurrentStar;
@@ -477,9 +489,10 @@ namespace VelviVia.EDI
 							if (oFilterCondition != null)
 							{
 								// A condition is added to the filter only when and/or follows it;
-								// the last condition is added after the loop.
+								// the last condition is added after the loop unless already added here.
 								oFilterCondition.NextOperator = sToken;
 								m_Filter.Add(oFilterCondition);
+								bConditionAdded = true;
 							}
 							break;
 						default:
@@ -488,7 +501,7 @@ namespace VelviVia.EDI
 								if (saToken[iX] == "(")
 								{
 									bOpenBrace = true;
-									sCond += ")";
+									sCond += "(";
 									sCond = sCond.Trim();
 								}
 								else
@@ -501,7 +514,8 @@ namespace VelviVia.EDI
 							break;
 					}// switch(Convert.ToInt32(Convert.ToChar(sChar)))
 				}
-				m_Filter.Add(oFilterCondition);
+				if (!bConditionAdded)
+					m_Filter.Add(oFilterCondition);
 			}//try
 			catch (Exception ex)
 			{
