@@ -55,9 +55,8 @@ namespace Dorneno.Kcs.Core.Entities
 
 
         /// <summary>
-        /// Returns null for a null country. The validity dates are not copied from the entity. Both
-        /// are set to the current time, so the DTO always gets a start equal to the end, taken at
-        /// conversion time.
+        /// Returns null for a null country. The validity dates are copied from the entity; an open
+        /// (null) date becomes the DTO's empty date.
         /// </summary>
         public static CountryDto ToDto(Country country)
         {
@@ -68,15 +67,15 @@ namespace Dorneno.Kcs.Core.Entities
                 countryDto.Id = country.Id;
                 countryDto.Code = country.Code;
                 countryDto.CodeIso = country.CodeIso;
-                countryDto.EndDateValidity = System.DateTime.Now;
+                countryDto.EndDateValidity = country.EndDateValidity.GetValueOrDefault();
                 countryDto.Name = country.Name;
-                countryDto.StartDateValidity = System.DateTime.Now;
+                countryDto.StartDateValidity = country.StartDateValidity.GetValueOrDefault();
             }
             return countryDto;
         }
         /// <summary>
-        /// As in ToDto, the validity dates are not taken from the DTO. Both become DateTime.Now, so
-        /// the stored dates are lost on every conversion.
+        /// As in ToDto, the validity dates are taken from the DTO; an empty
+        /// date stays open (null).
         /// </summary>
         public static Country FromDto(CountryDto countryDto)
         {
@@ -88,9 +87,9 @@ namespace Dorneno.Kcs.Core.Entities
                 country.Id = countryDto.Id;
                 country.Code = countryDto.Code;
                 country.CodeIso = countryDto.CodeIso;
-                country.EndDateValidity = DateTime.Now;
+                country.EndDateValidity = countryDto.EndDateValidity == default(DateTime) ? (DateTime?)null : countryDto.EndDateValidity;
                 country.Name = countryDto.Name;
-                country.StartDateValidity = DateTime.Now;
+                country.StartDateValidity = countryDto.StartDateValidity == default(DateTime) ? (DateTime?)null : countryDto.StartDateValidity;
             }
             return country;
         }
