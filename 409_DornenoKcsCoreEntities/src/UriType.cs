@@ -37,10 +37,9 @@ namespace Dorneno.Kcs.Core.Entities
 		/// </summary>
 		public new bool Equals(object x, object y)
 		{
-			// Equality is reference-free. A null x is never equal to anything, not even another
-			// null.
+			// Equality is reference-free. A null x is equal only to another null.
 			if (x == null)
-				return false;
+				return y == null;
 			return x.Equals(y);
 		}
 
