@@ -212,7 +212,7 @@ namespace Dorneno.Integrations.ConnectAdapter.BusinessAdapters
         /// <param name="caseDecisionDto">CaseDecisionDto</param>
         private CaseDecisionDto UnlinkCaseDocuments(CaseDecisionDto caseDecisionDto)
         {
-            if (caseDecisionDto != null && caseDecisionDto.DocumentList.Count > 0)
+            if (caseDecisionDto != null && caseDecisionDto.DocumentList != null && caseDecisionDto.DocumentList.Count > 0)
             {
                 logger.DebugFormat("Unlinking case-documents from case-decision... [CaseDecisionId = '{0}']", caseDecisionDto.UniqueId);
                 var dcCaseDecision = CaseDecisionAdapter.FindCaseDecisionById(caseDecisionDto.UniqueId);
@@ -1146,14 +1146,14 @@ namespace Dorneno.Integrations.ConnectAdapter.BusinessAdapters
                     dcCase.IsArchived);
 
                 var hasAccess = false;
-                if (senderType.ToUpperInvariant() == "Web".ToUpperInvariant())
+                if (senderType?.ToUpperInvariant() == "Web".ToUpperInvariant())
                 {
                     if (documentEntity.IsPublished.HasValue && documentEntity.IsPublished.Value && this.CheckForConfidentiality(dcCase) && !dcCase.IsArchived)
                     {
                         hasAccess = true;
                     }
                 }
-                else if (senderType.ToUpperInvariant() == "BackOffice".ToUpperInvariant() && this.CheckForRegisteredCaseType(dcCase.Identifier, systemEntity))
+                else if (senderType?.ToUpperInvariant() == "BackOffice".ToUpperInvariant() && this.CheckForRegisteredCaseType(dcCase.Identifier, systemEntity))
                 {
                     hasAccess = true;
                 }
@@ -1681,7 +1681,7 @@ namespace Dorneno.Integrations.ConnectAdapter.BusinessAdapters
             var citizenList = CustomerAdapter.FindCitizensByCase(dcCase);
             if (citizenList.Any())
             {
-                var newCitizenList = citizenList.FindAll(x => caseEntity.PersonList.Exists(y => (!string.IsNullOrWhiteSpace(y.BsnNumber) && y.BsnNumber == x.Identifier) || y.BsnNumber == x.CitizenServiceNumber));
+                var newCitizenList = citizenList.FindAll(x => caseEntity.PersonList.Exists(y => !string.IsNullOrWhiteSpace(y.BsnNumber) && (y.BsnNumber == x.Identifier || y.BsnNumber == x.CitizenServiceNumber)));
                 logger.DebugFormat("Total citizen to Unlink : {0}", newCitizenList.Count());
 
                 if (newCitizenList.Any())
@@ -2807,7 +2807,7 @@ namespace Dorneno.Integrations.ConnectAdapter.BusinessAdapters
                 filter.OrderBy = "DateCreated DESC";
                 arrEntity = connectEntityService.GetLinkedEntitiesWithFilter(entity, "Case", configurationProvider.CaseCollectionIdentifier, filter);
 
-                logger.Debug($"Cases found:{arrEntity.Count()}");
+                logger.Debug($"Cases found:{arrEntity?.Count() ?? 0}");
                 if (arrEntity == null || !arrEntity.Any())
                 {
                     return retValue;
