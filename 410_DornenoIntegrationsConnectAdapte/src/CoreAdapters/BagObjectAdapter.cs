@@ -123,6 +123,7 @@ namespace Dorneno.Integrations.ConnectAdapter.CoreAdapters
                 {
                     logger.ErrorFormat("FaultException{0}", ex.Message);
                 }
+                throw new ConnectBusinessException("BE130601");
             }
             catch (Exception ex)
             {
