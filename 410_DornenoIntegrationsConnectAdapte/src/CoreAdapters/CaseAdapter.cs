@@ -116,9 +116,10 @@ namespace Dorneno.Integrations.ConnectAdapter.CoreAdapters
 				this.logger.DebugFormat("Identifier {0}", dcCase.Identifier);
 				// The reference is replaced with whatever the service returns; if the service
 				// returns null, the next line throws, and the catch reports the failure with
-				// dcCase.Identifier, which then also throws because dcCase is null.
-				dcCase = (Case)this.connectEntityService.Update(dcCase);
-				this.logger.DebugFormat("Case Number {0}", dcCase.CaseNumber);
+				// the identifier of the case that was passed in.
+				var updatedCase = (Case)this.connectEntityService.Update(dcCase);
+				this.logger.DebugFormat("Case Number {0}", updatedCase.CaseNumber);
+				dcCase = updatedCase;
 			}
 			catch (Exception e)
 			{
@@ -469,6 +470,8 @@ namespace Dorneno.Integrations.ConnectAdapter.CoreAdapters
 						"FaultException{0}"
 						, fex.Message);
 				}
+
+				throw new ConnectBusinessException("BE130106", caseIdentifier);
 			}
 			catch (Exception ex)
 			{
