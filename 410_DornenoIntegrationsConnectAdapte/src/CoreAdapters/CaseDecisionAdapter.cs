@@ -133,6 +133,7 @@ namespace Dorneno.Integrations.ConnectAdapter.CoreAdapters
                 {
                     logger.ErrorFormat("FaultException{0}", ex.Message);
                 }
+                throw new ConnectBusinessException("BE130402");
             }
             catch (Exception ex)
             {
