@@ -96,8 +96,8 @@ namespace Dorneno.Integrations.ConnectAdapter.CoreAdapters
             try
             {
                 string collectionIdentifier = this.configurationProvider.DocumentCollectionIdentifier;
-                // FindDocumentById never throws for service errors, so BE130402 here mainly covers
-                // a null documentEntity or configuration failure.
+                // Service errors from FindDocumentById, a null documentEntity or a configuration
+                // failure are all reported as BE130402.
                 result = this.FindDocumentById(documentEntity.UniqueId, collectionIdentifier);
 
             }
@@ -145,10 +145,12 @@ namespace Dorneno.Integrations.ConnectAdapter.CoreAdapters
                 {
                     logger.ErrorFormat("FaultException{0}", ex.Message);
                 }
+                throw new ConnectBusinessException("BE130402");
             }
             catch (Exception ex)
             {
                 logger.Error(ex, ex);
+                throw new ConnectBusinessException("BE130402");
             }
             logger.Debug("FindDocumentById: END");
             return result;
