@@ -845,6 +845,9 @@ namespace Dorneno.Integrations.ConnectAdapter.CoreAdapters
             catch (Exception exception)
             {
                 logger.Error(exception, exception);
+
+                // Failed to Find Entity in Connect.
+                throw new ConnectBusinessException("BE130304", new object[] { "Company" });
             }
 
             logger.Debug("FindCompany(CompanyEntity): Ends");
