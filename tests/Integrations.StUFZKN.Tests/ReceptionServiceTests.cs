@@ -259,7 +259,8 @@ namespace Integrations.StUFZKN.Tests
                 + "<add key=\"CitizenCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.CitizensCollection + "\" />"
                 + "<add key=\"UnknownCitizenCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.UnknownCitizensCollection + "\" />"
                 + "<add key=\"DocumentCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.DocumentsCollection + "\" />"
-                + "<add key=\"ListDocumentCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.DocumentsCollection + "\" />";
+                + "<add key=\"ListDocumentCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.DocumentsCollection + "\" />"
+                + "<add key=\"TempFilePath\" value=\"" + Path.Combine(Path.GetTempPath(), "i37_stufzkn_connect_files") + "\" />";
         }
 
         public override void Dispose()

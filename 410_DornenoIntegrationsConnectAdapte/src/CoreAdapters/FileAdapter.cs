@@ -223,8 +223,7 @@ namespace Dorneno.Integrations.ConnectAdapter.CoreAdapters
 
         /// <summary>
         /// An empty downloaded path can mean a failed chunked attempt. TryDownloadFileInParts logs
-        /// errors other than the unsupported-action ones and still returns true, leaving a path to
-        /// a possibly partial file.
+        /// errors other than the unsupported-action ones and throws BE130408.
         /// </summary>
         public string DownloadFile(File dcFile)
         {
@@ -346,6 +345,7 @@ namespace Dorneno.Integrations.ConnectAdapter.CoreAdapters
                 else
                 {
                     this.logger.Error(ex, ex);
+                    throw new ConnectBusinessException("BE130408");
                 }
             }
 
@@ -417,9 +417,9 @@ namespace Dorneno.Integrations.ConnectAdapter.CoreAdapters
             using (FileStream fs = new FileStream(fileEntity.FilePath, FileMode.Open, FileAccess.Read))
             {
                 BinaryReader reader = new BinaryReader(fs);
-                // The cast to int overflows for files of 2 GiB or more, which breaks the size
-                // accounting.
-                int size = (int)fs.Length;
+                // The length is held as a long, so size accounting stays correct for files of
+                // 2 GiB or more.
+                long size = fs.Length;
                 logger.InfoFormat("File Length:{0}", size);
                 try
                 {
