@@ -118,7 +118,7 @@ namespace Dorneno.Integrations.ConnectAdapter.Mappers
                 logger.DebugFormat("Citizen VisitCity is {0}", dcCitizen.VisitCity);
 
                 // The country is always replaced by the lookup result, which is empty for an
-                // unknown code or a failed lookup.
+                // unknown or malformed code.
                 dcCitizen.VisitCountry = CreateCountry(personEntity.AdrVbl.CountryCode);
                 logger.DebugFormat("Citizen VisitCountry is {0}", dcCitizen.VisitCountry);
 
@@ -433,6 +433,10 @@ namespace Dorneno.Integrations.ConnectAdapter.Mappers
             {
                 logger.Error("Error occurred while Creating country from countryCode");
                 logger.Error(ex, ex);
+                if (!(ex is System.Xml.XPath.XPathException))
+                {
+                    throw;
+                }
             }
 
             logger.Debug("CreateCountry:End");
