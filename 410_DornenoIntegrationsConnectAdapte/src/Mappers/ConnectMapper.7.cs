@@ -328,6 +328,9 @@ namespace Dorneno.Integrations.ConnectAdapter.Mappers
             orgEntity.Identifier = dcOrgUnit.Identifier;
             logger.DebugFormat("Identifier:'{0}'",orgEntity.Identifier);
 
+            orgEntity.CompanyName = dcOrgUnit.CompanyName;
+            logger.DebugFormat("CompanyName='{0}'",orgEntity.CompanyName);
+
             orgEntity.EmailAddress = dcOrgUnit.EmailAddress;
             logger.DebugFormat("EmailAddress='{0}'",orgEntity.EmailAddress);
 
