@@ -446,8 +446,7 @@ namespace Dorneno.Integrations.ConnectAdapter.Mappers
 			}
 
 			// MarkSource is only pushed in when the case does not have one yet; when it already
-			// has one, the new list omits it, so the existing value is kept only if the case
-			// system preserves properties missing from the list.
+			// has one, the existing entry is copied into the new list so it is kept.
 			if (caseEntity.MarkSource != null)
 			{
 				//MarkSource is only pushed in when the case does not have one yet
@@ -469,6 +468,10 @@ namespace Dorneno.Integrations.ConnectAdapter.Mappers
 					extendedProperties.Add(VelviViaUtilities.SetExtendedProperties("MarkSource", caseEntity.MarkSource, ExtendedPropertyEnum.String));
 
 					logger.DebugFormat("Extended property {0} added with value {1}", "MarkSource", caseEntity.MarkSource);
+				}
+				else
+				{
+					extendedProperties.Add(dcCase.ExtendedProperties.Where(x => x.Name == "MarkSource").First());
 				}
 			}
 
