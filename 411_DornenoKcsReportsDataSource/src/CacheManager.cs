@@ -302,7 +302,11 @@ namespace Dorneno.Kcs.Reports.DataSource
                                 }
 
                                 //Add local groups with related userids in dictionary
-                                cachedLocalGroupList.Add(userGroup.Name.Trim(), userIdList);
+                                List<string> existingUserIds;
+                                if (cachedLocalGroupList.TryGetValue(userGroup.Name.Trim(), out existingUserIds))
+                                    existingUserIds.AddRange(userIdList);
+                                else
+                                    cachedLocalGroupList.Add(userGroup.Name.Trim(), userIdList);
                             }
                         }
                     }
