@@ -419,8 +419,9 @@ namespace Dorneno.Kcs.Reports.DataSource
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception exception)
             {
+                LogManager.GetLogger(typeof(EmailHandler)).Error(exception);
             }
 
             return emailAnswerList;
@@ -989,10 +990,9 @@ namespace Dorneno.Kcs.Reports.DataSource
                     string mailReceiverLogin = Configuration.ConfigurationSettings.GetHandlerSettingByKey("Dorneno.Kcs.Email.Receive", "MAILRECEIVERLOGIN");
                     if (!string.IsNullOrEmpty(mailReceiverLogin))
                     {
-                        // Here the key is not lower-cased, but the comparisons in the report
-                        // methods lower-case both sides. The Other filter, however, checks
-                        // Contains against the raw key.
-                        this.cachedMailboxList.Add(mailReceiverLogin, mailReceiverLogin);
+                        // The key is lower-cased to match the lower-cased sources in the Other
+                        // filter, and the raw login stays as the display name.
+                        this.cachedMailboxList.Add(mailReceiverLogin.ToLowerInvariant(), mailReceiverLogin);
                     }
                 }
             }
