@@ -129,9 +129,9 @@ namespace Dorneno.Kcs.Reports.DataSource
                                                     ContactTypeOption.Phone).Sum(ch => ch.Duration))/
                                             contactHistoryDtoList.Where(
                                                 ch => ch.ContactType == ContactTypeOption.Phone).Count(), 2));
-                                // The mm:ss format shows only minutes and seconds, so a 75-minute
-                                // average prints as 15:00.
-                                employeeSummary.AveragePhoneSession = averageTimeSpan.ToString(@"mm\:ss");
+                                // Under one hour the average shows as mm:ss; from one hour on it
+                                // shows as h:mm:ss, so a 75-minute average prints as 1:15:00.
+                                employeeSummary.AveragePhoneSession = FormatAverageTime(averageTimeSpan);
                             }
 
                             employeeSummary.TotalEmailSession =
@@ -173,10 +173,10 @@ namespace Dorneno.Kcs.Reports.DataSource
                         }
                     }
                 }
-                // Each employee average is parsed back from its mm:ss text. Rows with no phone
+                // Each employee average is parsed back from its mm:ss or h:mm:ss text. Rows with no phone
                 // sessions hold "00:00" and add nothing to the sum.
                 var averagePhoneSession =
-                     employeeSummaryList.Sum(t => TimeSpan.ParseExact(t.AveragePhoneSession, @"mm\:ss", CultureInfo.InvariantCulture).TotalMinutes);
+                     employeeSummaryList.Sum(t => TimeSpan.ParseExact(t.AveragePhoneSession, new[] { @"mm\:ss", @"h\:mm\:ss" }, CultureInfo.InvariantCulture).TotalMinutes);
                 // Only rows with a non-zero average count as divisors. The total is the plain mean
                 // of employee averages, not weighted by session count; for example, 2:00 and 4:00
                 // give 3:00.
@@ -194,7 +194,7 @@ namespace Dorneno.Kcs.Reports.DataSource
                     TotalCallbackNoteCreated = employeeSummaryList.Sum(t => t.TotalCallbackNoteCreated),
                     TotalEmailSession = employeeSummaryList.Sum(t => t.TotalEmailSession),
                     AveragePhoneSession = (averagePhoneSession != 0 && deviderPhone != 0)
-                    ? TimeSpan.FromMinutes(Math.Round(averagePhoneSession/ deviderPhone, 2)).ToString(@"mm\:ss") : "00:00",
+                    ? FormatAverageTime(TimeSpan.FromMinutes(Math.Round(averagePhoneSession/ deviderPhone, 2))) : "00:00",
                     
                     AverageEmailSession = (averageMailSession != 0 && deviderMail != 0)
                         ? TimeSpan.FromMinutes(Math.Round(averageMailSession / deviderMail,2)).ToString(@"mm\:ss")
@@ -674,12 +674,12 @@ namespace Dorneno.Kcs.Reports.DataSource
                                 prevStatus = null;
                                 statusStartTime = null;
                                 previousLoggedOutTime = status.LoggedOutTime.Value;
+                                continue;
                             }
 
-                            // After a logout, prevStatus is null, so this branch runs and the
-                            // statuses below compare against null. No interval is added when a
-                            // session closes, and this record's status and change time become the
-                            // new markers.
+                            // After a logout the loop moves on, so the markers stay cleared and no
+                            // interval is added when a session closes. Otherwise, on a change, this
+                            // record's status and change time become the new markers.
                             if (status.CurrentStatus != prevStatus)
                             {
                                 // The position of a status key in the dictionary from
@@ -721,9 +721,8 @@ namespace Dorneno.Kcs.Reports.DataSource
                         }
 
                         _logger.DebugFormat("Login time {0} for date {1}", loginTime, employeeStatusByLogin.Day);
-                        // The format reuses placeholder {1}, so the date slot prints the second
-                        // status total rather than the day.
-                        _logger.DebugFormat("Status time {0} {1} {2} {3} {4}  for date {1}", status1, status2, status3, status4, status5, employeeStatusByLogin.Day);
+                        // The date slot uses placeholder {5}, so it prints the day.
+                        _logger.DebugFormat("Status time {0} {1} {2} {3} {4}  for date {5}", status1, status2, status3, status4, status5, employeeStatusByLogin.Day);
 
                         // Each day's totals add to the running totals for the employee, so the
                         // result covers the whole report period.
@@ -973,11 +972,10 @@ namespace Dorneno.Kcs.Reports.DataSource
                                       Helper.GetFormattedTimeStringFromMinutes(avgSessionTimeInMin);
 
 
-                                    // If no phone record has this employee as handler, Average on
-                                    // an empty sequence throws. The outer catch then logs it and
-                                    // returns the rows built so far, without a total.
+                                    // If no phone record has this employee as handler, the parked
+                                    // time is zero.
                                     channelWiseEmployeeSummary.AverageParkedTime =
-                                        Helper.GetFormattedTimeStringFromTicks(Convert.ToInt64(phoneDtos.Where(a => a.HandlerId == employee.Id).Average(x => x.TotalHoldingTime)));
+                                        Helper.GetFormattedTimeStringFromTicks(Convert.ToInt64(phoneDtos.Where(a => a.HandlerId == employee.Id).Select(x => x.TotalHoldingTime).DefaultIfEmpty().Average()));
 
 
                                     var inMin =
@@ -1823,6 +1821,11 @@ namespace Dorneno.Kcs.Reports.DataSource
         }
 
         #region Private Methods
+
+        private static string FormatAverageTime(TimeSpan timeSpan)
+        {
+            return timeSpan.TotalHours >= 1 ? timeSpan.ToString(@"h\:mm\:ss") : timeSpan.ToString(@"mm\:ss");
+        }
 
         /// <summary>
         /// Loads all data that the report methods read. While _userRole has a value, nothing is
