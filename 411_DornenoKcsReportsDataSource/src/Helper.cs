@@ -506,9 +506,9 @@ namespace Dorneno.Kcs.Reports.DataSource
             var totalDuration = GetTotalDuration(startDate, endDate);
             // Snaps a duration that is at most 0.08 minutes (about 5 seconds) away from the
             // session time onto the session time. Example: total 10.05 with session 10 returns 10.
-            // Any duration below the session time also passes this check and is raised to it,
-            // since the difference is negative.
-            if (sessionTimeInMinute > 0 && totalDuration > 0 && totalDuration != sessionTimeInMinute && (totalDuration - sessionTimeInMinute) <= 0.08)
+            // Durations further away from the session time, below or above it, are kept as they
+            // are.
+            if (sessionTimeInMinute > 0 && totalDuration > 0 && totalDuration != sessionTimeInMinute && Math.Abs(totalDuration - sessionTimeInMinute) <= 0.08)
             {
                 totalDuration = sessionTimeInMinute;
             }
