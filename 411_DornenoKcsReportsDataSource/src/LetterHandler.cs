@@ -334,7 +334,10 @@ namespace Dorneno.Kcs.Reports.DataSource
                     }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                LogManager.GetLogger(typeof(LetterHandler)).Error(ex);
+            }
             return answers;
         }
     }
