@@ -250,6 +250,7 @@ namespace Dorneno.Kcs.Reports.DataSource
             this.startDate = startDate;
             this.endDate = endDate;
             this.departmentName = departmentName;
+            this._localGroup = localGroup;
             this._includeWeekend = includeWeekend;
             // Line breaks are removed from the role before it is handed to the handlers. A null or
             // empty role becomes an empty string, never null.
