@@ -205,8 +205,9 @@ namespace Dorneno.Kcs.Reports.DataSource
             }
             catch (Exception exc)
             {
-                // Errors are logged and swallowed. The cache may stay null or keep a partly built
-                // list, and later calls then rank whatever it holds.
+                // Errors are logged. The cache is cleared so that no partly built list is kept,
+                // and every Get method then returns an empty list.
+                cachedProductDtoList = null;
                 _logger.Error(exc);
             }
 
