@@ -725,8 +725,8 @@ namespace Dorneno.Kcs.Reports.DataSource
                                 taskHandler.DepartmentName = Helper.GetDepartmentName(taskHandler);
                             }
 
-                            // The location filter runs only inside the handler-list branch. Tasks
-                            // without handlers skip it and are kept whatever location is set.
+                            // The location filter runs here once Location is resolved. Tasks
+                            // without handlers are checked before they are added.
                             if (!string.IsNullOrEmpty(location))
                             {
                                 if (string.Compare(item.Location, location, StringComparison.OrdinalIgnoreCase) != 0)
@@ -743,6 +743,7 @@ namespace Dorneno.Kcs.Reports.DataSource
                             {
                                 case ForwardToEntityType.Employee:
                                     var employee = item.TaskHandlerList[0].Handler as EmployeeDto;
+                                    if (employee == null) break;
                                     item.HandlerId = employee.Id;
                                     item.HandlerName = employee.FullName;
                                     item.HandlerDepartmentName = employee.Department.Name;
@@ -753,13 +754,14 @@ namespace Dorneno.Kcs.Reports.DataSource
                                     break;
                                 case ForwardToEntityType.Department:
                                     var department = item.TaskHandlerList[0].Handler as DepartmentDto;
+                                    if (department == null) break;
                                     item.HandlerName = department.Name;
                                     item.HandlerDepartmentName = department.Name;
                                     break;
                                 case ForwardToEntityType.Mailbox:
-                                    // Department and employee handlers are cast without a null
-                                    // check, while a mailbox handler that was not found is skipped
-                                    // and leaves the handler fields empty.
+                                    // As with department and employee handlers, a mailbox handler
+                                    // that was not found is skipped and leaves the handler fields
+                                    // empty.
                                     if (item.TaskHandlerList[0].Handler != null)
                                     {
                                         var mailBox = item.TaskHandlerList[0].Handler as TaskMailboxDto;
@@ -768,6 +770,11 @@ namespace Dorneno.Kcs.Reports.DataSource
                                     }
                                     break;
                             }
+                        }
+
+                        if (!string.IsNullOrEmpty(location) && string.Compare(item.Location, location, StringComparison.OrdinalIgnoreCase) != 0)
+                        {
+                            continue;
                         }
 
                         cachedTaskDtoList.Add(item);
