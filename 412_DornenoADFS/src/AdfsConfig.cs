@@ -926,6 +926,7 @@ namespace Dorneno.ADFS
                             m_sAdfsSigningCertificateCheckResult = ex.Message;
                             Trace.Write(ex);
                             }
+                        if (bStoreOpen) store.Close();
                         return bFoundCert;
                         }
                     }
@@ -1032,6 +1033,8 @@ namespace Dorneno.ADFS
                                 "Update ADFS trusted publisher signing certificate {0}, new certificate has thumbprint {1}.",
                                 adfsSigningCert.Subject, adfsSigningCert.Thumbprint));
                             }
+                        else
+                            store.Close();
                         m_AdfsSigningCert = adfsSigningCert;
                         }
                     catch ( System.Security.Cryptography.CryptographicException ex )
@@ -1140,6 +1143,7 @@ namespace Dorneno.ADFS
                 SaveValidRpRealmHost();
 
                 bool bSaved = AdfsCommon.CopyFieldsToRegistry(this, hRegKey, m_sRegProperties, m_sGlobalProperties, OnSaveConfigSetting);
+                if (hRegKey != null) hRegKey.Close();
                 return bSaved;
                 }
             catch ( Exception ex )
@@ -1192,9 +1196,18 @@ namespace Dorneno.ADFS
 
         private void SaveRegistrySettingsToDatabase()
             {
-            UseRegistry = false;
-            SaveConfig();
-            UseRegistry = true;
+            try
+                {
+                if (InitRpRealm(RpRealm, IsAAD))
+                    {
+                    SaveValidRpRealmHost();
+                    AdfsCommon.CopyFieldsToRegistry(this, null, m_sRegProperties, m_sGlobalProperties, OnSaveConfigSetting);
+                    }
+                }
+            catch ( Exception ex )
+                {
+                Trace.Write(ex);
+                }
             }
 
         private void InitSettings(string sWebsite)
@@ -2526,7 +2539,7 @@ namespace Dorneno.ADFS
                             j += sMatch.Length;
                         }
                     i = sLoginPageHtml.IndexOf("\"Illustration\":\"https://secure.aadcdn.microsoft");
-                    if (i > 0)
+                    if (i > 0 && j <= 0)
                         j = i + "\"Illustration\":\"".Length;
                     if (j > 0)
                         {
@@ -2712,6 +2725,7 @@ namespace Dorneno.ADFS
                     if (m_sc == null)
                         m_sc = CreateServiceConfiguration();
 
+                    FederatedAuthentication.ServiceConfigurationCreated -= new EventHandler<ServiceConfigurationCreatedEventArgs>(FederatedAuthentication_ServiceConfigurationCreated);
                     FederatedAuthentication.ServiceConfigurationCreated += new EventHandler<ServiceConfigurationCreatedEventArgs>(FederatedAuthentication_ServiceConfigurationCreated);
                     m_bFederatedAuthenticationIsInitialized = m_sc != null;
                     }
