@@ -24,7 +24,7 @@ namespace Dorneno.ADFS
           for (int i = 0; i < emailAddresses.Length; i++)
           {
             if (emailAddresses[i].Length > 0)
-              bResult = System.Text.RegularExpressions.Regex.IsMatch(emailAddresses[i], @"^(([a-zA-Z0-9_\-\.\&]+)@([a-zA-Z0-9_\-\.]+)\.([a-zA-Z]{2,5}){1,25})+([;.](([a-zA-Z0-9_\-\.]+)@([a-zA-Z0-9_\-\.]+)\.([a-zA-Z]{2,5}){1,25})+)*$");
+              bResult = System.Text.RegularExpressions.Regex.IsMatch(emailAddresses[i], @"^(([a-zA-Z0-9_\-\.\&]+)@([a-zA-Z0-9_\-\.]+)\.([a-zA-Z]{2,5}){1,25})+([;.](([a-zA-Z0-9_\-\.]+)@([a-zA-Z0-9_\-\.]+)\.([a-zA-Z]{2,5}){1,25})+)*$", System.Text.RegularExpressions.RegexOptions.None, TimeSpan.FromSeconds(1));
 
             // If there is one emailaddress which is not valid get out.
             if (!bResult)
@@ -37,6 +37,7 @@ namespace Dorneno.ADFS
       catch (Exception ex)
       {
         Trace.WriteLine(ex);
+        bResult = false;
       }
 
       return bResult;
