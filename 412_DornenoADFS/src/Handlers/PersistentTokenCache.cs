@@ -38,6 +38,12 @@ namespace Dorneno.ADFS.Handlers
 
         public override bool TryAddEntry(object key, SecurityToken value)
         {
+            foreach (KeyValuePair<string, SecurityToken> entry in m_dicMemoryCache)
+            {
+                SecurityToken expired;
+                if (entry.Value == null || entry.Value.ValidTo < DateTime.UtcNow)
+                    m_dicMemoryCache.TryRemove(entry.Key, out expired);
+            }
             if (OnSetPersistentSecurityToken != null)
             {
                 string sKey = GetKeyString((SecurityTokenCacheKey)key);
@@ -121,9 +127,12 @@ namespace Dorneno.ADFS.Handlers
         public override bool TryGetAllEntries(object key, out System.Collections.Generic.IList<SecurityToken> tokens)
         {
             tokens = new List<SecurityToken>();
-            System.Collections.Generic.ICollection<SecurityToken> tokenCollection = m_dicMemoryCache.Values;
-            foreach (SecurityToken token in tokenCollection)
-                tokens.Add(token);
+            SecurityTokenCacheKey cacheKey = (SecurityTokenCacheKey)key;
+            string sPrefix = string.Format("{0}; ", cacheKey.ContextId);
+            string sSuffix = string.Format("; {0}", cacheKey.EndpointId);
+            foreach (KeyValuePair<string, SecurityToken> entry in m_dicMemoryCache)
+                if (entry.Key.StartsWith(sPrefix, StringComparison.Ordinal) && entry.Key.EndsWith(sSuffix, StringComparison.Ordinal))
+                    tokens.Add(entry.Value);
             return true;
         }
 
