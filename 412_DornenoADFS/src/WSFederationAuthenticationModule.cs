@@ -146,7 +146,9 @@ namespace Dorneno.ADFS
 
                 if (!string.IsNullOrEmpty(responseMessage.Context) &&
                     !responseMessage.Context.EndsWith("/") &&
-                    Uri.IsWellFormedUriString(responseMessage.Context, UriKind.RelativeOrAbsolute))
+                    !responseMessage.Context.StartsWith("//") && !responseMessage.Context.StartsWith("/\\") && !responseMessage.Context.StartsWith("\\") &&
+                    Uri.IsWellFormedUriString(responseMessage.Context, UriKind.RelativeOrAbsolute) &&
+                    (!string.IsNullOrEmpty(AdfsCommon.SiteRootUrl) || !Uri.IsWellFormedUriString(responseMessage.Context, UriKind.Absolute) || IsOwnUrl(responseMessage.Context)))
                     RedirectURL = responseMessage.Context;
 
                 if (m_OnLoggedIn != null && !AdfsCommon.IsWindowsFormsWebBrowserControl(System.Web.HttpContext.Current))
@@ -217,13 +219,30 @@ namespace Dorneno.ADFS
                         if(nAudienceUrlIndexEnd > nAudienceUrlIndex)
                         {
                             string sAudienceUrl = sError.Substring(nAudienceUrlIndex, nAudienceUrlIndexEnd - nAudienceUrlIndex);
-                            AdfsCommon.AddUrlToAudience(ServiceConfiguration, sAudienceUrl);
+                            if (IsOwnAudience(sAudienceUrl, Realm) || IsOwnAudience(sAudienceUrl, AdfsCommon.SiteRootUrl))
+                                AdfsCommon.AddUrlToAudience(ServiceConfiguration, sAudienceUrl);
+                            else
+                                Trace.WriteLine(string.Format("Audience {0} is not accepted.", sAudienceUrl), "WARNING");
                         }
                     }
                 }
                 else if(Reinitialize("SignInError"))
                     e.Cancel = true;
             }
+        }
+
+        private bool IsOwnUrl(string sUrl)
+        {
+            string sAuthority = AdfsCommon.GetUrlAuthority(sUrl);
+            return IsOwnAudience(sAuthority, AdfsCommon.GetUrlAuthority(AdfsCommon.ApplicationRootUrl)) || IsOwnAudience(sAuthority, AdfsCommon.GetUrlAuthority(Realm)) ||
+                IsOwnAudience(sAuthority, AdfsCommon.GetUrlAuthority(AdfsConfig.ConfigAppProxyUrl));
+        }
+
+        private static bool IsOwnAudience(string sAudienceUrl, string sOwnUrl)
+        {
+            if (string.IsNullOrEmpty(sAudienceUrl) || string.IsNullOrEmpty(sOwnUrl))
+                return false;
+            return string.Equals(sAudienceUrl.TrimEnd('/'), sOwnUrl.TrimEnd('/'), StringComparison.OrdinalIgnoreCase);
         }
 
         private bool Reinitialize(string sReason)
