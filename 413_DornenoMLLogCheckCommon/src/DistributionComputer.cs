@@ -32,12 +32,14 @@ namespace Dorneno.ML.LogCheck.Common
                 List<int> countsNighttime = new List<int>();
                 List<int> countsAllday = new List<int>();
                 // Each value holds the day and night counts of one date-hour key, so these lists
-                // get one entry per hour bucket.
+                // get one entry per hour bucket of their own period.
                 foreach (int[] countArray in allAggregations[userTypePair].Values)
                 {
-                    countsDaytime.Add(countArray[0]);
-                    countsNighttime.Add(countArray[1]);
+                    if (countArray[0] > 0) countsDaytime.Add(countArray[0]);
+                    if (countArray[1] > 0) countsNighttime.Add(countArray[1]);
                 }
+                if (countsDaytime.Count == 0) countsDaytime.Add(0);
+                if (countsNighttime.Count == 0) countsNighttime.Add(0);
 
                 // Keys look like "yyyy-MM-dd_H"; grouping on the part before '_' sums all hours of
                 // one date, e.g. 3 day + 1 night over two hours gives 4.
