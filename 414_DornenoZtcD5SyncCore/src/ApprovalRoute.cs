@@ -213,10 +213,13 @@ namespace Dorneno.Ztc.D5SyncCore
                                     Trace.WriteLine("Fetching Approval route detail for id: " + sZtcId + ", Name: " + sApprovalRouteName + ", OrganizationalUnitId: " + sOrganizationalUnitId);
                                     // If the service call fails, GetDetailsForApprovalRoute
                                     // returns an empty document and FirstChild is null.
-                                    // GetApprovalrouteDetails then throws inside its own catch and
-                                    // returns an empty list, and AssignRightstoApprovalRoutes
-                                    // skips the null node.
+                                    // The route is then skipped and tried again on a later run.
                                     XmlNode xnDetailsForAR = GetDetailsForApprovalRoute(sZtcId).FirstChild;                                    
+                                    if (xnDetailsForAR == null)
+                                    {
+                                        Trace.WriteLine("Approvalroute details not available for id: " + sZtcId + ", so skipping it from sync", "WARNING");
+                                        continue;
+                                    }
                                     List<XmlNode> lstApprovalRouteDetails = GetApprovalrouteDetails(xnDetailsForAR);
                                     // UpdatedOn is read as UTC so that it compares consistently
                                     // with the stored last-updated date in
@@ -228,8 +231,11 @@ namespace Dorneno.Ztc.D5SyncCore
                                     // sOldApprovalRouteD5ItemKey for the update branch below.
                                     if (!MappingField.ApprovalRouteExists(sZtcId, out sOldApprovalRouteD5ItemKey) && !FindExistingApprovalRouteByName(sZtcId, sApprovalRouteName, sOrganizationalUnitId, ref sOldApprovalRouteD5ItemKey))
                                     {
-                                        sApprovalRouteJoinKey = CreateApprovalRoute(sZtcId, sApprovalRouteName, lstApprovalRouteDetails, sOldApprovalRouteD5ItemKey, lastUpdateDateFromWebService, sOrganizationalUnitId);
-                                        bUpdatePermissions = true;
+                                        if (Global.IsValidEntity(xnApprovalRoute))
+                                        {
+                                            sApprovalRouteJoinKey = CreateApprovalRoute(sZtcId, sApprovalRouteName, lstApprovalRouteDetails, sOldApprovalRouteD5ItemKey, lastUpdateDateFromWebService, sOrganizationalUnitId);
+                                            bUpdatePermissions = true;
+                                        }
                                     }
                                     else
                                     {
@@ -357,11 +363,11 @@ namespace Dorneno.Ztc.D5SyncCore
                                             icApprovalRoute.ItemDataRow[DornenoFields.SALUTATION] = sOrganizationalUnitId;
                                         }
 
-                                        if (icApprovalRoute != null)
+                                        if (icApprovalRoute != null && !bShouldCreateNewApprovalRoute)
                                         {
-                                            // Commit also runs when a new route was created. The
-                                            // edits made above to the old item are then saved
-                                            // after ArchiveOldVersions has set BOL1.
+                                            // Commit is skipped when a new route was created, so
+                                            // the archive flag that ArchiveOldVersions set on the
+                                            // old item is kept.
                                             icApprovalRoute.DisableMathMacros = true;
                                             icApprovalRoute.Commit();
                                         }
