@@ -60,9 +60,9 @@ namespace Dorneno.Ztc.D5SyncCore
                                 // formatting. A template id equal to the customer id means no
                                 // proposal template should be linked.
                                 sCustomerTemplateId = sCustomerTemplateId != null ? sCustomerTemplateId.Replace("-", string.Empty) : null;
-                                // CustomerId is not null-checked. If the result is null, the catch
-                                // below skips this document and the loop moves on to the next one.
-                                string sCustomerId = DornenoGlobal.GetAttributeValueFromNode(xnDocNode, "CustomerId").Replace("-", string.Empty);
+                                // CustomerId is null-checked the same way as the template id.
+                                string sCustomerId = DornenoGlobal.GetAttributeValueFromNode(xnDocNode, "CustomerId");
+                                sCustomerId = sCustomerId != null ? sCustomerId.Replace("-", string.Empty) : null;
                                 bool bIsDecisionMakingDocument = DornenoGlobal.ConvertNullToBool(DornenoGlobal.GetAttributeValueFromNode(xnDocNode, "InitiatesDecisionMakingProcess"));
                                 if (bIsDecisionMakingDocument && m_App.Config.DecisionMakingEnabled)
                                 {
@@ -116,6 +116,7 @@ namespace Dorneno.Ztc.D5SyncCore
                                                 bExclusiveBooksHaveChanged = true;
                                                 // Add mapping between zaaktype document and exclusive doc book
                                                 MappingField.AddDocument(sCaseTypeVersionId, sZtcDocId, dicExistingOrCreatedExclusiveDocumentBook.ItemKey);
+                                                oMappedCaseTypeDocuments.Remove(sZtcDocId);
                                                 oZtcCaseDocumentWorkflow.CaseDocumentBook = dicExistingOrCreatedExclusiveDocumentBook;
                                                 oZtcCaseDocumentWorkflow.CreateOrLinkWorkflow();
                                                 // A new book links a proposal template only when one
@@ -151,14 +152,14 @@ namespace Dorneno.Ztc.D5SyncCore
                                             // first linked template is unlinked.
                                             if (String.Compare(sCustomerTemplateId, sCustomerId) == 0)
                                             {
-                                                if (rels != null)
+                                                if (rels != null && rels.Length > 0)
                                                 {
                                                     dicExistingOrCreatedExclusiveDocumentBook.UnlinkItemByKey(rels[0], DornenoConstants.ItemRelationDefinition.EXCLDOCBOOKCUSTTEMPLATE, false);
                                                 }
                                             }
                                             else
                                             {
-                                                if (rels == null)
+                                                if (rels == null || rels.Length == 0)
                                                 {
                                                     dicExistingOrCreatedExclusiveDocumentBook.LinkItemByKey(sCustomerTemplateId, DornenoConstants.ItemRelationDefinition.EXCLDOCBOOKCUSTTEMPLATE, false, DornenoConstants.ItemType.TEMPLATE);
                                                 }
@@ -326,9 +327,12 @@ namespace Dorneno.Ztc.D5SyncCore
                         {
                             IGaltaNiaContainer oStatusNotificationDocumentBook = CreateNewExclusiveDocumentBook(dic, sStatusNotificationDocumentBookDescription, "StatusNotification", null);
                             UserProfile oUserProfile = new UserProfile(m_App);
-                            // The result of CreateNewExclusiveDocumentBook is not null-checked
-                            // here, unlike in the document loop above.
-                            oUserProfile.AssignRights(oStatusNotificationDocumentBook.ItemKey);
+                            // The result of CreateNewExclusiveDocumentBook is null-checked
+                            // here, as in the document loop above.
+                            if (oStatusNotificationDocumentBook != null)
+                            {
+                                oUserProfile.AssignRights(oStatusNotificationDocumentBook.ItemKey);
+                            }
                         }
 
                         //Loop through exclusive document book
@@ -513,7 +517,7 @@ namespace Dorneno.Ztc.D5SyncCore
             // The mapping key is read even when it is marked as deleted. The mark is cleared
             // before the book itself is checked.
             string sActivatedBookKey = MappingField.GetDocumentBookKey(sCaseTypeId, sZtcDocId);
-            if (!String.IsNullOrWhiteSpace(sActivatedBookKey))
+            if (!String.IsNullOrWhiteSpace(sActivatedBookKey) && dic != null)
             {
                 MappingField.MarkDeleted("document", sZtcDocId, false, true);
 
