@@ -29,7 +29,7 @@ namespace Dorneno.Ztc.D5SyncCore
         private const int DEFAULT_TEXT_DISPLAY_WIDTH = 50;
         /// <summary>
         /// Each name is wrapped in pipes so that a lookup on "|NAME|" matches whole names only. The
-        /// leading pipe also keeps every real match at an index above zero.
+        /// first name starts at index zero, so every real match is at an index of zero or above.
         /// </summary>
         private const string CUSTOMEDADDRESSFIELDS = "|LEGALID|NUM2|COMPANY|MAILADDRESS|ZIPCODE|CITY|EMAIL1|PHONE1|SURNAME|";
         private const int DEFAULT_TEXT_MAX_LIST_DISPLAY_WIDTH = 30;
@@ -551,7 +551,7 @@ namespace Dorneno.Ztc.D5SyncCore
                                             // CustomedFieldList instead of the resource table.
                                             // These fields are compared as whole pipe-delimited
                                             // names.
-                                            if (string.Compare(sCurrentApplicantType, "4") == 0 && CUSTOMEDADDRESSFIELDS.IndexOf("|" + sD5TableField_temp + "|") > 0)
+                                            if (string.Compare(sCurrentApplicantType, "4") == 0 && CUSTOMEDADDRESSFIELDS.IndexOf("|" + sD5TableField_temp + "|") >= 0)
                                             {
                                                 iIsAnonymiseField = 1;
                                             }
@@ -815,7 +815,7 @@ namespace Dorneno.Ztc.D5SyncCore
             }
             string sQuery = string.Format("SELECT ITEMPROFILE_KEY FROM ITEMPROFILE WHERE {0} = {1} ORDER BY ITEMPROF_TIMESTAMP ASC",
                                           m_App.DataConn.UpperWhenNeeded("PROFILE_NAME"),
-                                          m_App.DataConn.SqlEncode(sProfileName));
+                                          m_App.DataConn.SqlEncode(sProfileName.ToUpper()));
 
             string sResult = m_App.DataConn.SqlFirstString(sQuery);
             if (string.IsNullOrEmpty(sResult))
