@@ -65,16 +65,15 @@ namespace Dorneno.Ztc.D5SyncCore
                         // names their own customer.
                         if (!SharedCaseType || DirectingPartner || ValidChecklistforCustomer(statusNode))
                         {
-                            // Only the first Check, Document or Property node is tested for
-                            // DeletedOn, so a status whose first entry is deleted but whose later
-                            // ones are not gets no checklist. Statuses carry no decision test
+                            // Any Check, Document or Property node without DeletedOn is enough
+                            // for the status to get a checklist. Statuses carry no decision test
                             // here, unlike results.
                             if (((statusNode.SelectNodes("Checklists/Checklist/Checks/Check").Count > 0 &&
-                                statusNode.SelectSingleNode("Checklists/Checklist/Checks/Check").Attributes["DeletedOn"] == null) ||
+                                statusNode.SelectSingleNode("Checklists/Checklist/Checks/Check[not(@DeletedOn)]") != null) ||
                                 (statusNode.SelectNodes("CaseTypeDocuments/CaseTypeDocument/Document").Count > 0 &&
-                                statusNode.SelectSingleNode("CaseTypeDocuments/CaseTypeDocument/Document").Attributes["DeletedOn"] == null) ||
+                                statusNode.SelectSingleNode("CaseTypeDocuments/CaseTypeDocument/Document[not(@DeletedOn)]") != null) ||
                                 (statusNode.SelectNodes("Properties/Property").Count > 0 &&
-                                statusNode.SelectSingleNode("Properties/Property").Attributes["DeletedOn"] == null)))
+                                statusNode.SelectSingleNode("Properties/Property[not(@DeletedOn)]") != null)))
                             {
                                 CreateChecklistInternal(sCaseTypeVersionId, casetypeName, statusNode, ChecklistFor.Status,iVersion);
                             }
@@ -499,10 +498,9 @@ namespace Dorneno.Ztc.D5SyncCore
             {
                 Trace.WriteLine(ex);
             }
-            // The return is inverted, so the method returns true for an optional check. It also
-            // returns true when the item was never created or an exception was thrown first, which
-            // then counts as an optional check.
-            return !bWithSoftCodeCheck;
+            // The method returns true for an optional check. It returns false when the item was
+            // never created or an exception was thrown first.
+            return bWithSoftCodeCheck;
         }
 
         /// <summary>
