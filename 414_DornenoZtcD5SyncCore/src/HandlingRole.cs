@@ -39,9 +39,8 @@ namespace Dorneno.Ztc.D5SyncCore
                         {
                             if (!SyncHandlingRole(xnHRole))
                             {
-                                // The role name in this message comes from the xacHandlingRole
-                                // property, not from the node that just failed.
-                                Trace.WriteLine(string.Format("Stopped syncing HandlingRoles after {0} with role '{1}'", i, DornenoGlobal.ConvertNullAndTrim(xacHandlingRole["Name"].Value)), "WARNING");
+                                // The role name in this message comes from the node that just failed.
+                                Trace.WriteLine(string.Format("Stopped syncing HandlingRoles after {0} with role '{1}'", i, DornenoGlobal.ConvertNullAndTrim(xnHRole.Attributes["Name"].Value)), "WARNING");
                                 // Returning here also skips the deleted-items check below, so a
                                 // stopped run never marks roles as deleted.
                                 return;
@@ -245,7 +244,7 @@ namespace Dorneno.Ztc.D5SyncCore
         }
 
         /// <summary>
-        /// Used only in the warning text of LoadHandlingRoles.
+        /// Not used by this class.
         /// </summary>
         public XmlAttributeCollection xacHandlingRole { get; set; }
 
