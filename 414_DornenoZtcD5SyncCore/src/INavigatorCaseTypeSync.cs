@@ -174,9 +174,10 @@ namespace Dorneno.Ztc.D5SyncCore
                 {
                     XmlDocument xmlCaselst = new XmlDocument();
                     xmlCaselst.LoadXml(sCaselst);
-                    // The sync time is stored before any case type is sent. A process that fails
-                    // or is stopped later in this run falls before the next lower bound.
-                    m_App.Config.SetGlobalVar("ZtcVhicLastSyncTime", DornenoGlobal.TimestampString());
+                    // The sync time is taken before any case type is sent, and stored only when
+                    // every process in this run was handled without error.
+                    string sSyncTime = DornenoGlobal.TimestampString();
+                    bool bAllProcessed = true;
 
                     // Errors are handled per process, so one bad process does not stop the others.
                     foreach (XmlNode xNode in xmlCaselst.SelectNodes(@"processen/proces"))
@@ -220,8 +221,13 @@ namespace Dorneno.Ztc.D5SyncCore
                         }
                         catch (Exception ex)
                         {
+                            bAllProcessed = false;
                             Trace.WriteLine(ex);
                         }
+                    }
+                    if (bAllProcessed)
+                    {
+                        m_App.Config.SetGlobalVar("ZtcVhicLastSyncTime", sSyncTime);
                     }
                 }
             }
