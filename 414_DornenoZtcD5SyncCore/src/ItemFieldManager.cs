@@ -104,7 +104,7 @@ namespace Dorneno.Ztc.D5SyncCore
                 }
 
                 // A null list means the defaults for this environment. An empty list is not null
-                // and goes on to the parallel step.
+                // and goes on to the creation step.
                 if (lstCreators == null)
                 {
                     lstCreators = GetFieldCreators();
@@ -120,7 +120,7 @@ namespace Dorneno.Ztc.D5SyncCore
                 bool? bSuccess = null;
 
                 // actually create the field
-                Parallel.ForEach<IFieldCreator>(lstCreators, creator =>
+                foreach (IFieldCreator creator in lstCreators)
                 {
                     creator.App = m_App;
                     bool bResult = creator.AddItemField(sFieldName);
@@ -143,7 +143,7 @@ namespace Dorneno.Ztc.D5SyncCore
                     {
                         bSuccess = false;
                     }
-                });
+                }
 
                 // The field cache is reset only on success, so the next FieldIsPresentInItemTable
                 // call sees the new column.
