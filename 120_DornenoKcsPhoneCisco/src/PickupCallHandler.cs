@@ -60,6 +60,7 @@ namespace Dorneno.Kcs.Phone.Cisco
                 await AldevikBus.Send(Bus, message.ReturnAddress, response);
             } catch (Exception exc) {
                 _logger.Error(exc);
+                throw;
                 }
         }
     }

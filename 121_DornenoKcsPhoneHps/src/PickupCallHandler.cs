@@ -46,6 +46,7 @@ namespace Dorneno.Kcs.Phone.Hps
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
         }
     }

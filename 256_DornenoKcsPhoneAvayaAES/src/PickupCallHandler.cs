@@ -82,6 +82,7 @@ namespace Dorneno.Kcs.Phone.AvayaAES
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
 
         }

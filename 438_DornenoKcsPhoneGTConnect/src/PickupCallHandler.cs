@@ -50,6 +50,7 @@ namespace Dorneno.Kcs.Phone.GTConnect
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
         }
     }

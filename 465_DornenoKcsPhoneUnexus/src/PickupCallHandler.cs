@@ -42,8 +42,8 @@ namespace Dorneno.Kcs.Phone.Unexus
 
 				var response = pickupCallResponse.InstantiateFrom<PickupCallRequest, PickupCallResponse>(message);
 
-				// If answering throws, the reply built above is never sent; the error is only
-				// logged.
+				// If answering throws, the reply built above is never sent; the error is logged
+				// and rethrown, so the bus retries the request.
 				CallManager.UxDialer.Answer(message.SessionId);
 
 				await AldevikBus.Send(Bus, message.ReturnAddress, response);
@@ -51,6 +51,7 @@ namespace Dorneno.Kcs.Phone.Unexus
 			catch (Exception ex)
 			{
 				_logger.Error(ex);
+				throw;
 			}
 		}
 	}

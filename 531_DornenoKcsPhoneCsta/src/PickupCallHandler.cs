@@ -36,6 +36,7 @@ namespace Dorneno.Kcs.Phone.Csta
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
         }
     }
