@@ -46,8 +46,8 @@ namespace Dorneno.Kcs.Phone.Anywhere365
         /// <returns>Task</returns>
         public async Task Handle(UpdatePhoneStatus message)
         {
-            // No response is sent for this message; errors from publishing are logged and the
-            // message is treated as handled.
+            // No response is sent for this message; errors from publishing are logged and
+            // rethrown, so the bus retries the message.
             try
             {
                 // The publish runs on a pool thread and is awaited, so the handler still completes
@@ -60,6 +60,7 @@ namespace Dorneno.Kcs.Phone.Anywhere365
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
         }
         #endregion Implementation of IHandleMessages<in UpdatePhoneStatus>
