@@ -186,6 +186,9 @@ namespace Kcs.Phone.Tests
             mitel.First(v => v.Name == "MITELOIGSERVER").Value = "127.0.0.1:" + oigPort;
             mitel.First(v => v.Name == "MITELAPPLICATIONNAME").Value = "kcs-test";
             mitel.First(v => v.Name == "ENABLEPHONESTATUS").Value = "True";
+            // Employee extension 701 is monitored; the ACD group 7011 is another number.
+            mitel.First(v => v.Name == "MONITORINGAGENTLIST").Value = "701";
+            mitel.First(v => v.Name == "ACDGROUPNUMBERS").Value = "7011";
             foreach (var setting in mitel.Where(v => v.IsEncrypted)) setting.Value = Cryptographer.Encrypt(setting.Value);
             foreach (var setting in mitel) settings.Add(setting);
             using (var persistenceManager = new PersistenceManager())
@@ -342,6 +345,10 @@ namespace Kcs.Phone.Tests
             if (context.Request.Url.AbsolutePath.EndsWith("/SessionTokens") && filter.Contains("'" + SessionId + "'"))
             {
                 body = Newtonsoft.Json.JsonConvert.SerializeObject(new[] { new SessionToken { Id = SessionId, UserId = "agent", LogOnName = "agent", Expires = DateTime.UtcNow.AddHours(1) } });
+            }
+            else if (context.Request.Url.AbsolutePath.EndsWith("/Employees") && (context.Request.QueryString["$select"] ?? string.Empty).Contains("EXTENSIONNUMBER"))
+            {
+                body = "[{\"EMAILADDRESS\":\"agent@example.org\",\"EXTENSIONNUMBER\":\"701\"}]";
             }
             var bytes = System.Text.Encoding.UTF8.GetBytes(body);
             context.Response.ContentType = "application/json";
@@ -914,6 +921,17 @@ namespace Kcs.Phone.Tests
                 Assert.Equal(PhoneStatusEnum.Busy, statuses.Single(p => p.Extension == "701").Status);
                 // An extension with no status kept today is offline for calls.
                 Assert.Equal(PhoneStatusEnum.OfflineForCalls, statuses.Single(p => p.Extension == "702").Status);
+            }
+        }
+
+        [Fact]
+        public async Task TheMitelConnectorMonitorsAnEmployeeExtensionThatIsNoAcdGroup()
+        {
+            var watch = Stopwatch.StartNew();
+            while (!_programs.OigRequests.Any(r => r.StartsWith("monitorObject\t") && r.Split('\t')[2] == "701"))
+            {
+                if (watch.Elapsed > TimeSpan.FromSeconds(120)) throw new TimeoutException("The Mitel connector did not monitor extension 701");
+                await Task.Delay(200);
             }
         }
 
