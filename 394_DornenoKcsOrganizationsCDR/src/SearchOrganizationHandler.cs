@@ -359,6 +359,9 @@ namespace Dorneno.Kcs.Organizations.Cdr
                 }
             }
 
+            if (whereClause == " where o.IsMerged=:isMerged and")
+                return string.Empty;
+
             string query = fromQuery + whereClause;
             query = query.Substring(0, query.LastIndexOf("and", StringComparison.OrdinalIgnoreCase));
             return query;
