@@ -206,7 +206,7 @@ namespace Dorneno.Kcs.Faqs.SimSite
         {
             List<QuestionAnswerDto> faqs = new List<QuestionAnswerDto>();
             string url = HandlerSettings.OpenSearchUrl;
-            url = url.Replace("%q%", query);
+            url = url.Replace("%q%", Uri.EscapeDataString(query ?? string.Empty));
             url = url.Replace("%customerid%", HandlerSettings.CustomerId); 
             IWebClient webClient;
 
@@ -292,7 +292,7 @@ namespace Dorneno.Kcs.Faqs.SimSite
                     break;
 
                 url = HandlerSettings.OpenSearchUrl;
-                url = url.Replace("%q%", query);
+                url = url.Replace("%q%", Uri.EscapeDataString(query ?? string.Empty));
                 url = url.Replace("%customerid%", HandlerSettings.CustomerId);
                 // The next page starts right after the current one, for example start=11 after
                 // startIndex 1 with 10 per page.

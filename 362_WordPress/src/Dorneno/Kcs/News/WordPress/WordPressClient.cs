@@ -29,7 +29,7 @@ namespace Dorneno.Kcs.News.WordPress
             var pageNumber = 1;
             using (KcsWebClient wc = new KcsWebClient())
             {
-                var currentOpenSearchUrl = HandlerSettings.OpenSearchUrl.Replace("%Q%", query).Replace("%NUM%", Convert.ToString(pageNumber, System.Globalization.CultureInfo.InvariantCulture));
+                var currentOpenSearchUrl = HandlerSettings.OpenSearchUrl.Replace("%Q%", Uri.EscapeDataString(query ?? string.Empty)).Replace("%NUM%", Convert.ToString(pageNumber, System.Globalization.CultureInfo.InvariantCulture));
                 _logger.Debug(string.Format("Searching NEWS through URL: {0}", currentOpenSearchUrl));
                 while (true)
                 {
@@ -59,7 +59,7 @@ namespace Dorneno.Kcs.News.WordPress
                                 allNewsObjects.Add(itemDto);
                             }
                             pageNumber++;
-                            currentOpenSearchUrl = HandlerSettings.OpenSearchUrl.Replace("%Q%", query).Replace("%NUM%", Convert.ToString(pageNumber, System.Globalization.CultureInfo.InvariantCulture));
+                            currentOpenSearchUrl = HandlerSettings.OpenSearchUrl.Replace("%Q%", Uri.EscapeDataString(query ?? string.Empty)).Replace("%NUM%", Convert.ToString(pageNumber, System.Globalization.CultureInfo.InvariantCulture));
                         }
                         else
                         {

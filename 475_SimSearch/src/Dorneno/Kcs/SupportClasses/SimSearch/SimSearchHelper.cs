@@ -161,12 +161,12 @@ namespace Dorneno.Kcs.SupportClasses.SimSearch
 
         /// <summary>
         /// Returns true when this page produced at least one reference. The query is inserted into
-        /// the URL exactly as given, without encoding.
+        /// the URL encoded.
         /// </summary>
         private bool searchAndAddProducts(List<ProductDto> productList, string query, string searchUrl)
         {
             bool moreProductsFound = false;
-            var urlOfKcsSearch = searchUrl.Replace("%q%", query);
+            var urlOfKcsSearch = searchUrl.Replace("%q%", Uri.EscapeDataString(query ?? string.Empty));
 
             _logger.DebugFormat("URL of SimSearch: {0}", urlOfKcsSearch);
             var resultInfo = GetHtmlInfo(urlOfKcsSearch);
