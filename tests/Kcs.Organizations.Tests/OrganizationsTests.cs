@@ -144,6 +144,18 @@ namespace Kcs.Areas.Tests
         }
 
         [Fact]
+        public async Task ABranchNumberSearchGetsNoneOfTheCdrsOtherOrganizations()
+        {
+            _programs.AddOrganization("Branch bakery", "branch@example.org");
+            var answers = 0;
+
+            // The Cdr and the KvK connector each answer once.
+            var found = await _programs.Web.Search("000012345678", list => ++answers == 2);
+
+            Assert.DoesNotContain(found, o => (string)o["ObjectSource"] == "Dorneno.Kcs.Organizations.Cdr");
+        }
+
+        [Fact]
         public async Task DetailOfTheHubGetsTheCdrsOrganization()
         {
             var id = _programs.AddOrganization("Detail bakery", "detail@example.org");
