@@ -76,6 +76,7 @@ namespace Dorneno.Kcs.Deployment.Service
                             //Get the parent process id
                             if (deploymentServiceId == 0)
                                 deploymentServiceId = GetParentServiceId(exeProcess.Id);
+                            exeProcess.Dispose();
 
                             _logger.Debug("Running exe");
                         }
