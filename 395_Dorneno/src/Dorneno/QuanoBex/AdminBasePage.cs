@@ -236,10 +236,14 @@ namespace Dorneno.QuanoBex
             }
             catch (Exception ex)
             {
-                // Any failure here is only traced and the page carries on loading; OnPreRender
-                // still catches unauthenticated users.
+                // Any failure here is traced; a page that needs authentication stops loading,
+                // others carry on.
                 System.Diagnostics.Trace.Write(ex);
+                if (NeedsAuthentication)
+                    throw;
             }
+
+            base.OnInit(e);
         }
 
         protected override void OnLoad(EventArgs e)
@@ -262,6 +266,7 @@ namespace Dorneno.QuanoBex
                 HttpContext.Current.ApplicationInstance.CompleteRequest();
             }
 
+            base.OnPreRender(e);
         }
     }
 }
