@@ -61,6 +61,23 @@ namespace QuanoBex.Tests
 			Assert.Empty(Text(Get("DornenoDC.ddc?DDCAction=OPEN&FilePath=ddc&FileName=Note.txt&AccessToken=" + Uri.EscapeDataString(sAccessToken + "x"), m_sCookie)));
 		}
 
+		/// <summary>A client application or a direct link sends no referrer: the DDC still gets its message.</summary>
+		[Fact]
+		public void TheDdcHandlerAnswersARequestWithoutAReferrer()
+		{
+			string sDir = Path.Combine(Path.GetDirectoryName(m_Site.WebRoot), "docroot", "ddc");
+			Directory.CreateDirectory(sDir);
+			File.WriteAllText(Path.Combine(sDir, "Memo.txt"), "Memo");
+			string sAccessToken = (string)m_Site.CallScript("DornenoCommonService", "GetAccessToken", m_sCookie, new { sPrimaryKey = "ddc/Memo.txt" });
+			var answer = m_Site.Send(() =>
+			{
+				var message = new HttpRequestMessage(HttpMethod.Get, m_Site.Url + "DornenoDC.ddc?DDCAction=OPEN&FilePath=ddc&FileName=Memo.txt&AccessToken=" + Uri.EscapeDataString(sAccessToken));
+				message.Headers.Add("Cookie", m_sCookie);
+				return message;
+			});
+			Assert.Contains("FILENAME=Memo.txt\r\n", Text(answer));
+		}
+
 		[Fact]
 		public void AnUploadIsKeptInTheCommonFolder()
 		{
