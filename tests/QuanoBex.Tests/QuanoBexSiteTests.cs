@@ -114,6 +114,21 @@ namespace QuanoBex.Tests
 			Assert.Contains("<pre>Imported 2 items</pre>", answer.Content.ReadAsStringAsync().Result);
 		}
 
+		/// <summary>A page's own Init work runs: the EDI subscription screen loads the common script its scripts need.</summary>
+		[Fact]
+		public void AScreensInitAddsItsScripts()
+		{
+			var answer = m_Site.Send(() =>
+			{
+				var message = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Get, m_Site.Url + "EDISubscription.aspx?ITEM_KEY=E1");
+				message.Headers.Add("Cookie", m_sCookie);
+				return message;
+			});
+			string sPage = answer.Content.ReadAsStringAsync().Result;
+			Assert.True(answer.IsSuccessStatusCode, sPage);
+			Assert.Contains("Dorneno.TorraDex.Common.js", sPage);
+		}
+
 		/// <summary>The item-type script (Resource.aspx?file=stringjs, which the screens load) names the item types of ITEMTYPE.</summary>
 		[Fact]
 		public void TheItemTypeScriptNamesTheItemTypes()
