@@ -1052,9 +1052,9 @@ namespace Dorneno.QuanoBex.WebServices
 					FormsAuthenticationTicket tktAuth = FormsAuthentication.Decrypt(sSplit[1]);
 
 					// The ticket must not have expired, and the first segment must equal the token computed from the caller's remote IP
-					// and the ticket name, so a token only works from the address it was issued
+					// and the ticket name normalized as GetAuthToken does, so a token only works from the address it was issued
 					// for. The comparison is case-sensitive.
-					if (!tktAuth.Expired && String.Compare(sSplit[0], DornenoGlobal.GetTokenFromIP(DornenoGlobal.GetRemoteIP(Context), tktAuth.Name)) == 0)
+					if (!tktAuth.Expired && String.Compare(sSplit[0], DornenoGlobal.GetTokenFromIP(DornenoGlobal.GetRemoteIP(Context), UserIdentity.NormalizeJoinLoginName(tktAuth.Name))) == 0)
 					{
 						bResult = true;
 						// The forms cookie is only written when the current request is not already
