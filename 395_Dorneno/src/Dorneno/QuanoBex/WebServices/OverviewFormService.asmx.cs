@@ -2547,7 +2547,7 @@ namespace Dorneno.QuanoBex.WebServices
               }
             }
 
-            sReturnValueTemp = sReturnValueTemp + "<Row TEXT1='" + sValue + "' IMAGE= '" + sImageVal + "' LEVEL='" + iLevel +
+            sReturnValueTemp = sReturnValueTemp + "<Row TEXT1='" + System.Security.SecurityElement.Escape(sValue) + "' IMAGE= '" + sImageVal + "' LEVEL='" + iLevel +
                 "' ITEM_KEY ='" + sName +
                 "' IT_PARENT_KEY ='" + sParentKey + "' HASCHILDREN ='" + iHasChildren +
                 "' TEMPLATEREFKEY = '" + sQryKey + "'></Row>";
