@@ -592,10 +592,15 @@ namespace Dorneno.QuanoBex.WebServices
                     MissingSchemaAction msa = m_App.DataConn.MissingSchemaAction;
                     m_App.DataConn.MissingSchemaAction = MissingSchemaAction.AddWithKey;
 
-                    m_App.DataConn.SqlQuery("SELECT FIELD, DESCRIPTION FROM ITEMFIELD, DORNENO_STRING WHERE ITEMPROFILE_KEY=" + m_App.DataConn.SqlEncode(strProfile) +
-                        " AND ITEMFIELD.STRING_KEY = DORNENO_STRING.STRING_KEY AND LANGUAGE_CODE=" + m_App.DataConn.SqlEncode(m_App.User.Language) + " AND DESCRIPTION IS NOT NULL", ds, "PROFILEFIELDS");
-
-                    m_App.DataConn.MissingSchemaAction = msa;
+                    try
+                    {
+                        m_App.DataConn.SqlQuery("SELECT FIELD, DESCRIPTION FROM ITEMFIELD, DORNENO_STRING WHERE ITEMPROFILE_KEY=" + m_App.DataConn.SqlEncode(strProfile) +
+                            " AND ITEMFIELD.STRING_KEY = DORNENO_STRING.STRING_KEY AND LANGUAGE_CODE=" + m_App.DataConn.SqlEncode(m_App.User.Language) + " AND DESCRIPTION IS NOT NULL", ds, "PROFILEFIELDS");
+                    }
+                    finally
+                    {
+                        m_App.DataConn.MissingSchemaAction = msa;
+                    }
 
                     if (ds.Tables.Count > 0)
                     {
