@@ -198,6 +198,21 @@ namespace QuanoBex.Tests
 			Assert.Equal("Kind regards", CallSoap("TemplateEditorFormService", "GetTemplateBlockMemo", ("sToken", sToken), ("sTemplateBlockItemKey", sBlock)).Value);
 			Assert.Equal("false", CallSoap("TemplateEditorFormService", "Authenticate", ("sToken", "")).Value);
 		}
+		/// <summary>The template editor sends a template in parts (UploadFilePart), each appended to the file in the site's
+		/// Templates folder: the file holds every byte of every part.</summary>
+		[Fact]
+		public void TheTemplateEditorsUploadKeepsEveryByteOfItsParts()
+		{
+			string sTicket = Regex.Match(m_sCookie, @"\.DORNENOADMIN=([^;]*)").Groups[1].Value;
+			string sToken = CallSoap("TemplateEditorFormService", "GetAuthToken", ("sAuth", sTicket)).Value + "|" + sTicket;
+			string sFile = System.IO.Path.Combine(System.IO.Directory.CreateDirectory(System.IO.Path.Combine(m_Site.WebRoot, "Templates")).FullName, "Offer.dotx");
+			System.IO.File.Delete(sFile);
+			byte[] abFile = Encoding.ASCII.GetBytes("Dear sir, kind regards");
+			foreach (var part in new[] { abFile.Take(10).ToArray(), abFile.Skip(10).ToArray() })
+				Assert.Equal("true", CallSoap("TemplateEditorFormService", "UploadFilePart", ("sToken", sToken), ("sFileName", "Offer.dotx"),
+					("btFilePart", System.Convert.ToBase64String(part)), ("lOffSet", "0")).Value);
+			Assert.Equal(abFile, System.IO.File.ReadAllBytes(sFile));
+		}
 			[Fact]
 		public void ADeletedTemplateIsRestored()
 		{
