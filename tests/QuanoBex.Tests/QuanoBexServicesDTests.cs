@@ -92,6 +92,17 @@ namespace QuanoBex.Tests
 			Assert.Equal("JDOE|USER|", string.Join("|", asParts.Skip(1)));
 		}
 
+		/// <summary>A chosen book with its child books is taken, also when its key is part of a book key taken before.</summary>
+		[Fact]
+		public void ThePrintRightsTakeABookWhoseKeyIsPartOfAnotherOnes()
+		{
+			m_Site.Query("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2, IT_PARENT_KEY, TEXT1) VALUES ('PRBOOK72', 'CONTAINER', 'DOCUMENT', 'PRROOT', 'Permits 2'), " +
+				"('PRBOOK7', 'CONTAINER', 'DOCUMENT', 'PRROOT', 'Permits'), ('PRBOOK7SUB', 'CONTAINER', 'DOCUMENT', 'PRBOOK7', 'Permits granted')");
+			string sRet = (string)Call("PrintRightsFormService", "PrintRights", new { sToken = m_sToken, sContainerItems = "PRBOOK72|0,PRBOOK7|0",
+				sItemKeys = "JDOE", sRightsFor = "USER", sGroupBy = "", bSelectAll = false });
+			Assert.Equal(new[] { "PRBOOK7", "PRBOOK72", "PRBOOK7SUB" }, sRet.Split('|')[0].Split(',').OrderBy(s => s, System.StringComparer.Ordinal));
+		}
+
 		[Fact]
 		public void AUsersAndAUserProfilesRightsAreFourXmlTables()
 		{
