@@ -103,6 +103,14 @@ namespace QuanoBex.Tests
 			Assert.Equal(new[] { "PRBOOK7", "PRBOOK72", "PRBOOK7SUB" }, sRet.Split('|')[0].Split(',').OrderBy(s => s, System.StringComparer.Ordinal));
 		}
 
+		/// <summary>The options page lists an item type's tabs for the token, and nothing without it.</summary>
+		[Fact]
+		public void AnItemTypesTabsAreListedOnlyWithTheToken()
+		{
+			Assert.NotEmpty((string)Call("OptionsService", "GetItemTypeTabSettings", new { sToken = m_sToken, sItemType = "DOCUMENT" }));
+			Assert.Empty((string)Call("OptionsService", "GetItemTypeTabSettings", new { sToken = "", sItemType = "DOCUMENT" }));
+		}
+
 		[Fact]
 		public void AUsersAndAUserProfilesRightsAreFourXmlTables()
 		{
