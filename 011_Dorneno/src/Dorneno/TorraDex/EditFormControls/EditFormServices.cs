@@ -106,14 +106,17 @@ namespace Dorneno.TorraDex.EditFormControls
 		[WebMethod]
 		public string WebSvcHandleLinkAction(string sSelectionItem, string sSourceItem, string sItemType, string sRelTypeKey, bool bIsParent, string sActiveTab)
 		{
-			// Any exception is swallowed, so callers see "FAILED" with nothing traced.
+			// Any exception is traced, and callers see "FAILED".
 			string sResultMessage = "FAILED";
 
 			try
 			{
 				sResultMessage = EFService.WebSvcHandleLinkAction(sSelectionItem, sSourceItem, sItemType, sRelTypeKey, bIsParent, sActiveTab);
 			}
-			catch { }
+			catch (Exception e)
+			{
+				Trace.WriteLine(e);
+			}
 
 			return sResultMessage;
 		}
@@ -184,7 +187,10 @@ namespace Dorneno.TorraDex.EditFormControls
 			{
 				sResultMessage = EFService.WebSvcHandleUnlinkAction(sSelectionItem, sSourceItem, sItemType, sRelTypeKey, bIsParent);
 			}
-			catch { }
+			catch (Exception e)
+			{
+				Trace.WriteLine(e);
+			}
 
 			return sResultMessage;
 		}
@@ -301,7 +307,10 @@ namespace Dorneno.TorraDex.EditFormControls
 			{
 				sResult = EFService.WebSvcHandleLinkManualWorkflowAction(sItemKey);
 			}
-			catch { }
+			catch (Exception e)
+			{
+				Trace.WriteLine(e);
+			}
 
 			return sResult;
 		}
@@ -331,7 +340,10 @@ namespace Dorneno.TorraDex.EditFormControls
 			{
 				sResult = EFService.WebSvcHandleLinkManualActivityAction(sItemKey);
 			}
-			catch { }
+			catch (Exception e)
+			{
+				Trace.WriteLine(e);
+			}
 
 			return sResult;
 		}
@@ -345,7 +357,10 @@ namespace Dorneno.TorraDex.EditFormControls
 			{
 				sResult = EFService.WebSvcValidateAndSaveMemoField(sItemKey, sMemoValue);
 			}
-			catch { }
+			catch (Exception e)
+			{
+				Trace.WriteLine(e);
+			}
 
 			return sResult;
 		}
@@ -639,7 +654,10 @@ namespace Dorneno.TorraDex.EditFormControls
 				}
 				sResult = EFService.WebSvcLinkNewContact(sMainItemKey, sMainItemType, sAddressKey, sRelTypeKey, bFormButtonClicked);
 			}
-			catch { }
+			catch (Exception e)
+			{
+				Trace.WriteLine(e);
+			}
 
 			return sResult;
 		}
