@@ -601,7 +601,7 @@ namespace Dorneno.SydaFen
                 // The return target is sanitized and must pass IsLocalRedirectUrl. Otherwise it
                 // falls back to Default.aspx, which keeps OTP completion from redirecting
                 // off-site.
-                string sMidetecUrl = Microsoft.Security.Application.Sanitizer.GetSafeHtmlFragment(Request.QueryString["MideTecUrl"]);
+                string sMidetecUrl = HttpUtility.HtmlDecode(Microsoft.Security.Application.Sanitizer.GetSafeHtmlFragment(Request.QueryString["MideTecUrl"]));
                 if (string.IsNullOrEmpty(sMidetecUrl) || !IsLocalRedirectUrl(sMidetecUrl))
                 {
                   sMidetecUrl = "~/Default.aspx";
