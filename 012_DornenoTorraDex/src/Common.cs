@@ -670,7 +670,7 @@ namespace Dorneno.TorraDex
           // use MidetecUrl in single logon
           else if (sPageName == "login.aspx" || sPageName == "singlelogon.aspx")
           {
-            string sMideTecUrl = Sanitizer.GetSafeHtmlFragment(HttpContext.Current.Request.QueryString["MidetecUrl"]);
+            string sMideTecUrl = HttpUtility.HtmlDecode(Sanitizer.GetSafeHtmlFragment(HttpContext.Current.Request.QueryString["MidetecUrl"]));
             if (!string.IsNullOrEmpty(sMideTecUrl) && string.Compare(CommonShared.GetWebPageName(sMideTecUrl), "item.aspx") == 0)
             {
               // Everything after the first '?' is taken as the query; with no '?' IndexOf gives -1
