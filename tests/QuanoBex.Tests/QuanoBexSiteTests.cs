@@ -99,6 +99,31 @@ namespace QuanoBex.Tests
 			Assert.Equal("/List.aspx?type=BOOK|DOCUMENT", books.Headers.Location.OriginalString);
 		}
 
+		/// <summary>A postback on the start page (its form sent back, as a button of the welcome page does) answers with the page
+		/// and its menu: the menu control's engine was set only when it built its tree, which a postback does not.</summary>
+		[Fact]
+		public void APostbackOnTheStartPageAnswersWithItsMenu()
+		{
+			string sPage = m_Site.Send(() =>
+			{
+				var message = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Get, m_Site.Url + "Default.aspx");
+				message.Headers.Add("Cookie", m_sCookie);
+				return message;
+			}).Content.ReadAsStringAsync().Result;
+			var fields = System.Text.RegularExpressions.Regex.Matches(sPage, "<input[^>]*type=\"hidden\"[^>]*name=\"([^\"]*)\"[^>]*value=\"([^\"]*)\"")
+				.Cast<System.Text.RegularExpressions.Match>().ToDictionary(m => m.Groups[1].Value, m => System.Net.WebUtility.HtmlDecode(m.Groups[2].Value));
+			Assert.True(fields.ContainsKey("__VIEWSTATE"), sPage);
+			var answer = m_Site.Send(() =>
+			{
+				var message = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Post, m_Site.Url + "Default.aspx") { Content = new System.Net.Http.FormUrlEncodedContent(fields) };
+				message.Headers.Add("Cookie", m_sCookie);
+				return message;
+			});
+			string sAnswer = answer.Content.ReadAsStringAsync().Result;
+			Assert.True(answer.IsSuccessStatusCode, sAnswer);
+			Assert.Contains("<div id=\"ctl00_Menu_TreeMenu\">", sAnswer);
+		}
+
 		/// <summary>LogFile.aspx, which takes the popup master at run time, shows a log's lines in the master's MainContent.</summary>
 		[Fact]
 		public void ALogFilesLinesAreShown()
