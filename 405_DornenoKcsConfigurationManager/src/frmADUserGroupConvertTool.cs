@@ -265,6 +265,7 @@ namespace Dorneno.Kcs.Configuration.Manager
 
         private void ExecuteQuery()
         {
+            bool isCompleted = false;
             try
             {
                 // Initialization
@@ -300,11 +301,19 @@ namespace Dorneno.Kcs.Configuration.Manager
                     }
 
                     // Critical -2. For CACHE DB
-                    UpdateTable(cacheDbManager, clstCacheList, "CACHE");
+                    try
+                    {
+                        UpdateTable(cacheDbManager, clstCacheList, "CACHE");
+                    }
+                    catch
+                    {
+                        // The dropped keys are created again before the error is reported.
+                        CreateForeignKeys(cacheDbManager, cacheForeignKeyList);
+                        throw;
+                    }
 
                     // Also runs when Cancel was pressed during the cache update, because
-                    // UpdateTable returns normally on cancel. If UpdateTable throws, control jumps
-                    // to the catch and this line is not reached.
+                    // UpdateTable returns normally on cancel.
                     if (!CreateForeignKeys(cacheDbManager, cacheForeignKeyList))
                     {
                         throw new Exception("Failed to create foreign key(s) in CACHE database");
@@ -312,6 +321,7 @@ namespace Dorneno.Kcs.Configuration.Manager
                 }
 
                 WriteLog("Info", "Completed...");
+                isCompleted = !cancel;
             }
             catch (Exception exception)
             {
@@ -319,7 +329,7 @@ namespace Dorneno.Kcs.Configuration.Manager
                 WriteLog("Error", exception.Message);
             }
 
-            lblStepInfo.Text = "Conversion is completed successfully!";
+            lblStepInfo.Text = isCompleted ? "Conversion is completed successfully!" : "Conversion is not completed!";
             btnClose.Enabled = true;
             btnCancel.Enabled = false;
         }
