@@ -247,13 +247,14 @@ namespace Dorneno.Kcs.Configuration.Manager
                 UpdateTable(cloudDbManager, clstCloudList, "CLOUD");
 
                 WriteLog("Info", "Completed...", true);
+                lblStepInfo.Text = cancel ? "Conversion was cancelled!" : "Conversion is completed successfully!";
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
                 WriteLog("Error", ex.Message, true);
+                lblStepInfo.Text = "Conversion failed!";
             }
-            lblStepInfo.Text = "Conversion is completed successfully!";
             btnClose.Enabled = true;
             btnCancel.Enabled = false;
         }
