@@ -353,6 +353,31 @@ namespace Kcs.Configuration.Tests
         }
 
         [Fact]
+        public void ReportSyncToolExportingARangeAgainCountsEachFaqViewOnce()
+        {
+            _db.Scalar("INSERT INTO " + _db.Databases["Cdr"] + ".MessageLog (MessageLogId, Name, UserId, OnDateTime, Content) VALUES ('l3', 'Dorneno.Kcs.Faqs.Messages.FetchFaqDetailRequest', 'u2', @p0, 'Waste calendar')",
+                new DateTime(2026, 10, 5, 9, 0, 0));
+            for (int run = 0; run < 2; run++)
+            {
+                using (var form = new frmReportConvertTool())
+                {
+                    form.Show();
+                    Find<DateTimePicker>(form, "dtpFromDate").Value = new DateTime(2026, 10, 5);
+                    Find<DateTimePicker>(form, "dtpToDate").Value = new DateTime(2026, 10, 5);
+                    var tables = Find<CheckedListBox>(form, "clstTableList");
+                    for (int i = 0; i < tables.Items.Count; i++)
+                    {
+                        tables.SetItemChecked(i, tables.Items[i].ToString() == "Faq");
+                    }
+                    Find<Button>(form, "btnExport").PerformClick();
+                    form.Close();
+                }
+            }
+
+            Assert.Equal("1", _db.Scalar("SELECT GROUP_CONCAT(Count) FROM " + _db.Databases["Report"] + ".Report_Faq WHERE UserId = 'u2'"));
+        }
+
+        [Fact]
         public void XsltParserTransformsTheXml()
         {
             using (var form = new frmXsltParser())
