@@ -378,6 +378,33 @@ namespace Kcs.Configuration.Tests
         }
 
         [Fact]
+        public void ReportSyncToolCountsAContactMomentLinkedToATaskAsIndirect()
+        {
+            string cdr = _db.Databases["Cdr"];
+            _db.Scalar("INSERT INTO " + cdr + ".ContactHandler (ContactHandlerId, UserId) VALUES ('ch9', 'u3')");
+            _db.Scalar("INSERT INTO " + cdr + ".ContactObject (ContactObjectId, ObjectId, ObjectType) VALUES ('co9', 't9', 'Dorneno.Kcs.Tasks.Entities.Task')");
+            _db.Scalar("INSERT INTO " + cdr + ".ContactMoment (ContactMomentId, ContactType, ContactSource, ContactHandlerId, LastChangedDate, StartDate, EndDate, Subject) VALUES ('k9', 0, 0, 'ch9', @p0, @p0, @p0, 'Call back on the permit')",
+                new DateTime(2026, 9, 7, 10, 0, 0));
+            _db.Scalar("INSERT INTO " + cdr + ".MomentObjectRelationship (ContactMomentId, ContactObjectId) VALUES ('k9', 'co9')");
+
+            using (var form = new frmReportConvertTool())
+            {
+                form.Show();
+                Find<DateTimePicker>(form, "dtpFromDate").Value = new DateTime(2026, 9, 7);
+                Find<DateTimePicker>(form, "dtpToDate").Value = new DateTime(2026, 9, 7);
+                var tables = Find<CheckedListBox>(form, "clstTableList");
+                for (int i = 0; i < tables.Items.Count; i++)
+                {
+                    tables.SetItemChecked(i, tables.Items[i].ToString() == "ContactHistory");
+                }
+                Find<Button>(form, "btnExport").PerformClick();
+                form.Close();
+            }
+
+            Assert.Equal("1", _db.Scalar("SELECT GROUP_CONCAT(HandleType) FROM " + _db.Databases["Report"] + ".Report_ContactHistory WHERE ContactHistoryId = 'k9'"));
+        }
+
+        [Fact]
         public void XsltParserTransformsTheXml()
         {
             using (var form = new frmXsltParser())
