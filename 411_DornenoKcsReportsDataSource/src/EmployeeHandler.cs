@@ -276,7 +276,7 @@ namespace Dorneno.Kcs.Reports.DataSource
                                                             ContactTypeOption.Phone).Sum(ch => ch.Duration))/
                                                     contactHistoryDtoList.Where(
                                                         ch => ch.ContactType == ContactTypeOption.Phone).Count(), 2));
-                                        employeeLocationSummary.AveragePhoneSession = averageTimeSpan.ToString(@"mm\:ss");
+                                        employeeLocationSummary.AveragePhoneSession = FormatAverageTime(averageTimeSpan);
                                     }
 
                                     employeeLocationSummary.TotalEmailSession = contactHistoryDtoList.Count(
@@ -330,7 +330,7 @@ namespace Dorneno.Kcs.Reports.DataSource
 
                 // Header rows have IsLocation set, so they are excluded from every total.
                 var averagePhoneSession =
-                     employeeLocationSummaryList.Where(x => x.IsLocation == false).Sum(t => TimeSpan.ParseExact(t.AveragePhoneSession, @"mm\:ss", CultureInfo.InvariantCulture).TotalMinutes);
+                     employeeLocationSummaryList.Where(x => x.IsLocation == false).Sum(t => TimeSpan.ParseExact(t.AveragePhoneSession, new[] { @"mm\:ss", @"h\:mm\:ss" }, CultureInfo.InvariantCulture).TotalMinutes);
                 var deviderPhone = employeeLocationSummaryList.Where(x => x.IsLocation == false).Count(t => t.AveragePhoneSession != "00:00");
                 var averageMailSession =
                      employeeLocationSummaryList.Where(x => x.IsLocation == false).Sum(t => TimeSpan.ParseExact(t.AverageEmailSession, @"mm\:ss", CultureInfo.InvariantCulture).TotalMinutes);
@@ -345,7 +345,7 @@ namespace Dorneno.Kcs.Reports.DataSource
                     TotalCallbackNoteCreated = employeeLocationSummaryList.Where(x => x.IsLocation == false).Sum(t => t.TotalCallbackNoteCreated),
                     TotalEmailSession = employeeLocationSummaryList.Where(x => x.IsLocation == false).Sum(t => t.TotalEmailSession),
                     AveragePhoneSession = (averagePhoneSession != 0 && deviderPhone != 0)
-                        ? TimeSpan.FromMinutes(Math.Round(averagePhoneSession / deviderPhone, 2)).ToString(@"mm\:ss") : "00:00",
+                        ? FormatAverageTime(TimeSpan.FromMinutes(Math.Round(averagePhoneSession / deviderPhone, 2))) : "00:00",
 
                     AverageEmailSession = (averageMailSession != 0 && deviderMail != 0)
                         ? TimeSpan.FromMinutes(Math.Round(averageMailSession / deviderMail,2)).ToString(@"mm\:ss")
