@@ -28,6 +28,14 @@ namespace Kcs.ContactHistory.Tests.Reports
         }
 
         [Fact]
+        public void AContactShorterThanItsSessionTimeKeepsItsOwnDuration()
+        {
+            var start = new DateTime(2025, 6, 2, 10, 0, 0);
+
+            Assert.Equal(1, Helper.GetDuration(start, start.AddMinutes(1), 10));
+        }
+
+        [Fact]
         public void WeeklyReportCountsContactsPerDayAndMonthlyReportPerWeek()
         {
             var handler = new ContactHistoryHandler(null, new DateTime(2025, 6, 2), new DateTime(2025, 6, 13), null, null, false, null, null, null);
