@@ -64,6 +64,27 @@ namespace Reports.Engine.Tests
 			}
 		}
 
+		/// <summary>The long-term check's medians (238 and 413): each period's median counts only its own hours.</summary>
+		[Fact]
+		public void DaytimeAndNighttimeMediansCountOnlyTheirOwnHours()
+		{
+			using (var db = new EngineDatabase("logchecklong"))
+			{
+				DateTime dtDay = DateTime.Today.AddDays(-3);
+				// Two day hours with 2 and 4 logons, one night hour with 3.
+				foreach (var (nHour, nCount) in new[] { (9, 2), (10, 4), (23, 3) })
+					for (int i = 0; i < nCount; i++)
+						Audit(db, "jdoe", "AUDIT_LOGON", "Logged on", dtDay.AddHours(nHour).AddMinutes(i));
+
+				using (var collector = new LongTermDataCollectorDORRITIA(db.App))
+				{
+					var record = Assert.Single(new DistributionComputer(50).ComputeThresholds(collector.AggregateAuditRecords()));
+					Assert.Equal(4, record.AvgDaytime);
+					Assert.Equal(3, record.AvgNighttime);
+				}
+			}
+		}
+
 		private static void Audit(EngineDatabase db, string sUser, string sType, string sMemo, DateTime? dtDate = null)
 		{
 			db.Sql("INSERT INTO DORNENO_AUDIT (AUDIT_KEY, AUDIT_DATE, USER_KEY, AUDIT_TYPE, AUDIT_DETAILS_MEMO) VALUES (@p0, @p1, @p2, @p3, @p4)",
