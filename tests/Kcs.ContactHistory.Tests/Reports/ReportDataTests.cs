@@ -36,6 +36,20 @@ namespace Kcs.ContactHistory.Tests.Reports
         }
 
         [Fact]
+        public void AnEmployeesAveragePhoneSessionOfAnHourOrMoreKeepsItsHours()
+        {
+            var handler = new EmployeeHandler();
+            var fields = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(EmployeeHandler).GetField("_cachedEmployeeDtoList", fields).SetValue(handler, new List<EmployeeDto> { new EmployeeDto { Id = "e1", FirstName = "Anna", FullName = "Anna Visser" } });
+            var call = Contact(new DateTime(2025, 6, 2, 9, 0, 0));
+            call.CreatedById = "e1";
+            call.Duration = 75;
+            typeof(EmployeeHandler).GetField("_cachedContactHistoryDtoList", fields).SetValue(handler, new List<ContactHistoryDto> { call });
+
+            Assert.Equal(new[] { "1:15:00", "1:15:00" }, handler.GetEmployeeSummary().Select(s => s.AveragePhoneSession));
+        }
+
+        [Fact]
         public void WeeklyReportCountsContactsPerDayAndMonthlyReportPerWeek()
         {
             var handler = new ContactHistoryHandler(null, new DateTime(2025, 6, 2), new DateTime(2025, 6, 13), null, null, false, null, null, null);
