@@ -176,7 +176,7 @@ namespace Dorneno.Kcs.Reports.DataSource
                 // Each employee average is parsed back from its mm:ss or h:mm:ss text. Rows with no phone
                 // sessions hold "00:00" and add nothing to the sum.
                 var averagePhoneSession =
-                     employeeSummaryList.Sum(t => TimeSpan.ParseExact(t.AveragePhoneSession, new[] { @"mm\:ss", @"h\:mm\:ss" }, CultureInfo.InvariantCulture).TotalMinutes);
+                     employeeSummaryList.Sum(t => ParseAverageTime(t.AveragePhoneSession).TotalMinutes);
                 // Only rows with a non-zero average count as divisors. The total is the plain mean
                 // of employee averages, not weighted by session count; for example, 2:00 and 4:00
                 // give 3:00.
@@ -330,7 +330,7 @@ namespace Dorneno.Kcs.Reports.DataSource
 
                 // Header rows have IsLocation set, so they are excluded from every total.
                 var averagePhoneSession =
-                     employeeLocationSummaryList.Where(x => x.IsLocation == false).Sum(t => TimeSpan.ParseExact(t.AveragePhoneSession, new[] { @"mm\:ss", @"h\:mm\:ss" }, CultureInfo.InvariantCulture).TotalMinutes);
+                     employeeLocationSummaryList.Where(x => x.IsLocation == false).Sum(t => ParseAverageTime(t.AveragePhoneSession).TotalMinutes);
                 var deviderPhone = employeeLocationSummaryList.Where(x => x.IsLocation == false).Count(t => t.AveragePhoneSession != "00:00");
                 var averageMailSession =
                      employeeLocationSummaryList.Where(x => x.IsLocation == false).Sum(t => TimeSpan.ParseExact(t.AverageEmailSession, @"mm\:ss", CultureInfo.InvariantCulture).TotalMinutes);
@@ -1825,6 +1825,11 @@ namespace Dorneno.Kcs.Reports.DataSource
         private static string FormatAverageTime(TimeSpan timeSpan)
         {
             return timeSpan.TotalHours >= 1 ? timeSpan.ToString(@"h\:mm\:ss") : timeSpan.ToString(@"mm\:ss");
+        }
+
+        private static TimeSpan ParseAverageTime(string averageTime)
+        {
+            return TimeSpan.ParseExact(averageTime, new[] { @"mm\:ss", @"h\:mm\:ss" }, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
