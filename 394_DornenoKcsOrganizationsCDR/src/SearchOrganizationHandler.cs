@@ -255,7 +255,8 @@ namespace Dorneno.Kcs.Organizations.Cdr
         private string CreateQuery(SearchDto searchDto)
         {
             string fromQuery = "select o from Dorneno.Kcs.Organizations.Entities.Organization o";
-            string whereClause = " where o.IsMerged=:isMerged and";
+            const string mergedOnlyClause = " where o.IsMerged=:isMerged and";
+            string whereClause = mergedOnlyClause;
             string operatorWithValue;
             string strValue, filter = null;
             int houseNumber = 0;
@@ -359,7 +360,7 @@ namespace Dorneno.Kcs.Organizations.Cdr
                 }
             }
 
-            if (whereClause == " where o.IsMerged=:isMerged and")
+            if (whereClause == mergedOnlyClause)
                 return string.Empty;
 
             string query = fromQuery + whereClause;
