@@ -72,7 +72,6 @@ namespace Dorneno.QuanoBex.WebServices
                                 bHasChanged = (SaveAdminLevelInfo(z) || bHasChanged);
                                 break;
                             case "ADMINLEVELUSERS":
-                                bHasChanged = (false || bHasChanged);
                                 break;
                             case "APPMENU":
                                 bHasChanged = (SaveAppMenuRights(z, sAdminLevelKey) || bHasChanged);
