@@ -333,19 +333,7 @@ namespace Kcs.Configuration.Tests
             _db.Scalar("INSERT INTO " + databases["Cdr"] + ".MessageLog (MessageLogId, Name, UserId, OnDateTime, Content) VALUES ('l1', 'Dorneno.Kcs.Cases.Messages.CreateCaseRequest', 'u1', @p0, 'Leaking roof'),"
                 + " ('l2', 'Dorneno.Kcs.Faqs.Messages.FetchFaqDetailRequest', 'u1', @p0, 'Opening hours')", new DateTime(2026, 12, 1, 11, 0, 0));
 
-            using (var form = new frmReportConvertTool())
-            {
-                form.Show();
-                Find<DateTimePicker>(form, "dtpFromDate").Value = new DateTime(2026, 12, 1);
-                Find<DateTimePicker>(form, "dtpToDate").Value = new DateTime(2026, 12, 1);
-                var tables = Find<CheckedListBox>(form, "clstTableList");
-                for (int i = 0; i < tables.Items.Count; i++)
-                {
-                    tables.SetItemChecked(i, new[] { "Product", "Case", "Faq" }.Contains(tables.Items[i].ToString()));
-                }
-                Find<Button>(form, "btnExport").PerformClick();
-                form.Close();
-            }
+            ExportReportSync(new DateTime(2026, 12, 1), "Product", "Case", "Faq");
 
             Assert.Equal("Parking permit", _db.Scalar("SELECT Detail FROM " + databases["Report"] + ".Report_Product WHERE ProductId = 'p1'"));
             Assert.Equal("Leaking roof", _db.Scalar("SELECT Detail FROM " + databases["Report"] + ".Report_CaseEntity WHERE CreatedById = 'u1'"));
@@ -359,19 +347,7 @@ namespace Kcs.Configuration.Tests
                 new DateTime(2026, 10, 5, 9, 0, 0));
             for (int run = 0; run < 2; run++)
             {
-                using (var form = new frmReportConvertTool())
-                {
-                    form.Show();
-                    Find<DateTimePicker>(form, "dtpFromDate").Value = new DateTime(2026, 10, 5);
-                    Find<DateTimePicker>(form, "dtpToDate").Value = new DateTime(2026, 10, 5);
-                    var tables = Find<CheckedListBox>(form, "clstTableList");
-                    for (int i = 0; i < tables.Items.Count; i++)
-                    {
-                        tables.SetItemChecked(i, tables.Items[i].ToString() == "Faq");
-                    }
-                    Find<Button>(form, "btnExport").PerformClick();
-                    form.Close();
-                }
+                ExportReportSync(new DateTime(2026, 10, 5), "Faq");
             }
 
             Assert.Equal("1", _db.Scalar("SELECT GROUP_CONCAT(Count) FROM " + _db.Databases["Report"] + ".Report_Faq WHERE UserId = 'u2'"));
@@ -387,21 +363,27 @@ namespace Kcs.Configuration.Tests
                 new DateTime(2026, 9, 7, 10, 0, 0));
             _db.Scalar("INSERT INTO " + cdr + ".MomentObjectRelationship (ContactMomentId, ContactObjectId) VALUES ('k9', 'co9')");
 
+            ExportReportSync(new DateTime(2026, 9, 7), "ContactHistory");
+
+            Assert.Equal("1", _db.Scalar("SELECT GROUP_CONCAT(HandleType) FROM " + _db.Databases["Report"] + ".Report_ContactHistory WHERE ContactHistoryId = 'k9'"));
+        }
+
+        /// <summary>Runs the report sync tool's export of one day for the tables named.</summary>
+        static void ExportReportSync(DateTime day, params string[] tableNames)
+        {
             using (var form = new frmReportConvertTool())
             {
                 form.Show();
-                Find<DateTimePicker>(form, "dtpFromDate").Value = new DateTime(2026, 9, 7);
-                Find<DateTimePicker>(form, "dtpToDate").Value = new DateTime(2026, 9, 7);
+                Find<DateTimePicker>(form, "dtpFromDate").Value = day;
+                Find<DateTimePicker>(form, "dtpToDate").Value = day;
                 var tables = Find<CheckedListBox>(form, "clstTableList");
                 for (int i = 0; i < tables.Items.Count; i++)
                 {
-                    tables.SetItemChecked(i, tables.Items[i].ToString() == "ContactHistory");
+                    tables.SetItemChecked(i, tableNames.Contains(tables.Items[i].ToString()));
                 }
                 Find<Button>(form, "btnExport").PerformClick();
                 form.Close();
             }
-
-            Assert.Equal("1", _db.Scalar("SELECT GROUP_CONCAT(HandleType) FROM " + _db.Databases["Report"] + ".Report_ContactHistory WHERE ContactHistoryId = 'k9'"));
         }
 
         [Fact]
