@@ -557,7 +557,7 @@ namespace Kcs.Faqs.Tests
             Assert.Equal(_programs.KnowledgeBases.SduVind["sdu-1"], faq.ChannelQuestionAnswers[0].Question);
         }
 
-        /// <summary>A FAQ that the SduVind connector loaded keeps the creator its feed names (issue 96).</summary>
+        /// <summary>A FAQ that the SduVind connector loaded keeps the creator its feed names.</summary>
         [Fact]
         public async Task TheSduVindConnectorKeepsTheCreatorOfAFaq()
         {

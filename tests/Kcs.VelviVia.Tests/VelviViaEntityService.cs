@@ -10,7 +10,7 @@ using Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
 namespace Kcs.Areas.Tests
 {
     /// <summary>
-    /// The operations of the VelviVia entity service (issue 23's WCF service) that the connectors'
+    /// The operations of the VelviVia entity service (209's WCF service) that the connectors'
     /// tests call, under the contract's own name, namespace and actions.
     /// </summary>
     [ServiceContract(Name = "IEntityService", Namespace = "www.dorneno.com/services")]
@@ -40,7 +40,7 @@ namespace Kcs.Areas.Tests
 
     /// <summary>
     /// A small working replacement of the VelviVia entity service on 127.0.0.1 (WCF, basic HTTP
-    /// binding, the only one Mono's WCF carries out), until issue 23's service runs: it keeps the
+    /// binding, the only one Mono's WCF carries out), until 209's service runs: it keeps the
     /// entities it is given by collection, and their links, and answers the collection, link and
     /// collection-list queries from them, applying
     /// the filter's conditions (=, &lt;&gt;, Like with %, &lt;, &gt;, &lt;=, &gt;=; AND/OR left to right) and

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace QuanoBex.Tests
 {
-	/// <summary>What calling the management site's web methods found (issue 70): each called as the site's scripts call it,
+	/// <summary>What calling the management site's web methods found: each called as the site's scripts call it,
 	/// signed in with the token, on the engine's database as 297 makes it.</summary>
 	[Collection("QuanoBexSite")]
 	public class QuanoBexServicesDTests
