@@ -520,283 +520,283 @@ namespace Dorneno.Kcs.Reports.Native
             // 
             // textBox1
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox1)).Name = "textBox1";
-            ((Telerik.Reporting.ReportItem)(this.textBox1)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(1.100000023841858D), Telerik.Reporting.Drawing.Unit.Inch(0.26811593770980835D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox1)).Style.BackgroundColor = System.Drawing.Color.Lavender;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox1)).Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(10D);
-            ((Telerik.Reporting.ReportItemBase)(this.textBox1)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.textBox1.Name = "textBox1";
+            this.textBox1.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(1.100000023841858D), Telerik.Reporting.Drawing.Unit.Inch(0.26811593770980835D));
+            this.textBox1.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox1.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(10D);
+            this.textBox1.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
             this.textBox1.Value = "= Fields.Period";
             // 
             // textBox3
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox3)).Name = "textBox3";
-            ((Telerik.Reporting.ReportItem)(this.textBox3)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(1.100000023841858D), Telerik.Reporting.Drawing.Unit.Inch(0.23188406229019165D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox3)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox3)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox3)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox3)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.textBox3.Name = "textBox3";
+            this.textBox3.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(1.100000023841858D), Telerik.Reporting.Drawing.Unit.Inch(0.23188406229019165D));
+            this.textBox3.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox3.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox3.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox3.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
             this.textBox3.Value = "= Fields.Location";
             // 
             // textBox89
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox89)).Name = "textBox89";
-            ((Telerik.Reporting.ReportItem)(this.textBox89)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.798930644989014D), Telerik.Reporting.Drawing.Unit.Cm(0.8037629127502441D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox89)).Style.BackgroundColor = System.Drawing.Color.Lavender;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox89)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox89)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox89)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox89)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox89)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox89)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox89)).StyleName = "Normal.TableHeader";
+            this.textBox89.Name = "textBox89";
+            this.textBox89.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.798930644989014D), Telerik.Reporting.Drawing.Unit.Cm(0.8037629127502441D));
+            this.textBox89.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox89.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox89.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox89.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox89.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
+            this.textBox89.Style.Font.Name = "Century Gothic";
+            this.textBox89.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox89.StyleName = "Normal.TableHeader";
             this.textBox89.Value = "Location";
             // 
             // textBox90
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox90)).Name = "textBox90";
-            ((Telerik.Reporting.ReportItem)(this.textBox90)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.796346187591553D), Telerik.Reporting.Drawing.Unit.Cm(0.8037629127502441D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox90)).Style.BackgroundColor = System.Drawing.Color.Lavender;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox90)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox90)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox90)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox90)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox90)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox90)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox90)).StyleName = "Normal.TableHeader";
+            this.textBox90.Name = "textBox90";
+            this.textBox90.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.796346187591553D), Telerik.Reporting.Drawing.Unit.Cm(0.8037629127502441D));
+            this.textBox90.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox90.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox90.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox90.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox90.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
+            this.textBox90.Style.Font.Name = "Century Gothic";
+            this.textBox90.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox90.StyleName = "Normal.TableHeader";
             this.textBox90.Value = "Phone";
             // 
             // textBox91
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox91)).Name = "textBox91";
-            ((Telerik.Reporting.ReportItem)(this.textBox91)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.796346187591553D), Telerik.Reporting.Drawing.Unit.Cm(0.8037629127502441D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox91)).Style.BackgroundColor = System.Drawing.Color.Lavender;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox91)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox91)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox91)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox91)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox91)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox91)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox91)).StyleName = "Normal.TableHeader";
+            this.textBox91.Name = "textBox91";
+            this.textBox91.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.796346187591553D), Telerik.Reporting.Drawing.Unit.Cm(0.8037629127502441D));
+            this.textBox91.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox91.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox91.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox91.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox91.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
+            this.textBox91.Style.Font.Name = "Century Gothic";
+            this.textBox91.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox91.StyleName = "Normal.TableHeader";
             this.textBox91.Value = "E-mail";
             // 
             // textBox94
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox94)).Name = "textBox94";
-            ((Telerik.Reporting.ReportItem)(this.textBox94)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.594974517822266D), Telerik.Reporting.Drawing.Unit.Cm(0.8037629127502441D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox94)).Style.BackgroundColor = System.Drawing.Color.Lavender;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox94)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox94)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox94)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox94)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox94)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox94)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox94)).StyleName = "Normal.TableHeader";
+            this.textBox94.Name = "textBox94";
+            this.textBox94.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.594974517822266D), Telerik.Reporting.Drawing.Unit.Cm(0.8037629127502441D));
+            this.textBox94.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox94.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox94.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox94.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox94.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
+            this.textBox94.Style.Font.Name = "Century Gothic";
+            this.textBox94.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox94.StyleName = "Normal.TableHeader";
             this.textBox94.Value = "Total";
             // 
             // textBox21
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox21)).Name = "textBox21";
-            ((Telerik.Reporting.ReportItem)(this.textBox21)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.8225791454315186D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox21)).Style.BackgroundColor = System.Drawing.Color.Lavender;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox21)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox21)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox21)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox21)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox21)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox21)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox21)).StyleName = "Normal.TableHeader";
+            this.textBox21.Name = "textBox21";
+            this.textBox21.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.8225791454315186D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
+            this.textBox21.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox21.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox21.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox21.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox21.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
+            this.textBox21.Style.Font.Name = "Century Gothic";
+            this.textBox21.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox21.StyleName = "Normal.TableHeader";
             this.textBox21.Value = "Location";
             // 
             // textBox14
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox14)).Name = "textBox14";
-            ((Telerik.Reporting.ReportItem)(this.textBox14)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.820521354675293D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox14)).Style.BackgroundColor = System.Drawing.Color.Lavender;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox14)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox14)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox14)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox14)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox14)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox14)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox14)).StyleName = "Normal.TableHeader";
+            this.textBox14.Name = "textBox14";
+            this.textBox14.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.820521354675293D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
+            this.textBox14.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox14.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox14.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox14.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox14.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
+            this.textBox14.Style.Font.Name = "Century Gothic";
+            this.textBox14.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox14.StyleName = "Normal.TableHeader";
             this.textBox14.Value = "Direct";
             // 
             // textBox6
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox6)).Name = "textBox6";
-            ((Telerik.Reporting.ReportItem)(this.textBox6)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.820521354675293D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox6)).Style.BackgroundColor = System.Drawing.Color.Lavender;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox6)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox6)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox6)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox6)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox6)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox6)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox6)).StyleName = "Normal.TableHeader";
+            this.textBox6.Name = "textBox6";
+            this.textBox6.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.820521354675293D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
+            this.textBox6.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox6.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox6.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox6.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox6.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
+            this.textBox6.Style.Font.Name = "Century Gothic";
+            this.textBox6.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox6.StyleName = "Normal.TableHeader";
             this.textBox6.Value = "Callback note";
             // 
             // textBox4
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox4)).Name = "textBox4";
-            ((Telerik.Reporting.ReportItem)(this.textBox4)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.820521354675293D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox4)).Style.BackgroundColor = System.Drawing.Color.Lavender;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox4)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox4)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox4)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox4)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox4)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox4)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox4)).StyleName = "Normal.TableHeader";
+            this.textBox4.Name = "textBox4";
+            this.textBox4.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.820521354675293D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
+            this.textBox4.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox4.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox4.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox4.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox4.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
+            this.textBox4.Style.Font.Name = "Century Gothic";
+            this.textBox4.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox4.StyleName = "Normal.TableHeader";
             this.textBox4.Value = "Transfer";
             // 
             // textBox22
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox22)).Name = "textBox22";
-            ((Telerik.Reporting.ReportItem)(this.textBox22)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.6601197719573975D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox22)).Style.BackgroundColor = System.Drawing.Color.Lavender;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox22)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox22)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox22)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox22)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox22)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox22)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox22)).StyleName = "Normal.TableHeader";
+            this.textBox22.Name = "textBox22";
+            this.textBox22.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.6601197719573975D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
+            this.textBox22.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox22.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox22.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox22.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox22.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
+            this.textBox22.Style.Font.Name = "Century Gothic";
+            this.textBox22.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox22.StyleName = "Normal.TableHeader";
             this.textBox22.Value = "Total";
             // 
             // textBox38
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox38)).Name = "textBox38";
-            ((Telerik.Reporting.ReportItem)(this.textBox38)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.356196880340576D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox38)).Style.BackgroundColor = System.Drawing.Color.Lavender;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox38)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox38)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox38)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox38)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox38)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox38)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox38)).StyleName = "Normal.TableHeader";
+            this.textBox38.Name = "textBox38";
+            this.textBox38.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.356196880340576D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
+            this.textBox38.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox38.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox38.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox38.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox38.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
+            this.textBox38.Style.Font.Name = "Century Gothic";
+            this.textBox38.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox38.StyleName = "Normal.TableHeader";
             this.textBox38.Value = "Location";
             // 
             // textBox39
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox39)).Name = "textBox39";
-            ((Telerik.Reporting.ReportItem)(this.textBox39)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.353851318359375D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox39)).Style.BackgroundColor = System.Drawing.Color.Lavender;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox39)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox39)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox39)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox39)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox39)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox39)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox39)).StyleName = "Normal.TableHeader";
+            this.textBox39.Name = "textBox39";
+            this.textBox39.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.353851318359375D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
+            this.textBox39.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox39.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox39.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox39.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox39.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
+            this.textBox39.Style.Font.Name = "Century Gothic";
+            this.textBox39.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox39.StyleName = "Normal.TableHeader";
             this.textBox39.Value = "Within standard";
             // 
             // textBox40
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox40)).Name = "textBox40";
-            ((Telerik.Reporting.ReportItem)(this.textBox40)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.353851318359375D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox40)).Style.BackgroundColor = System.Drawing.Color.Lavender;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox40)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox40)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox40)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox40)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox40)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox40)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox40)).StyleName = "Normal.TableHeader";
+            this.textBox40.Name = "textBox40";
+            this.textBox40.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.353851318359375D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
+            this.textBox40.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox40.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox40.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox40.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox40.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
+            this.textBox40.Style.Font.Name = "Century Gothic";
+            this.textBox40.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox40.StyleName = "Normal.TableHeader";
             this.textBox40.Value = "Outside standard";
             // 
             // textBox43
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox43)).Name = "textBox43";
-            ((Telerik.Reporting.ReportItem)(this.textBox43)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.171058654785156D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox43)).Style.BackgroundColor = System.Drawing.Color.Lavender;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox43)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox43)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox43)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox43)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox43)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox43)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox43)).StyleName = "Normal.TableHeader";
+            this.textBox43.Name = "textBox43";
+            this.textBox43.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.171058654785156D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
+            this.textBox43.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox43.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox43.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox43.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox43.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
+            this.textBox43.Style.Font.Name = "Century Gothic";
+            this.textBox43.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox43.StyleName = "Normal.TableHeader";
             this.textBox43.Value = "Total";
             // 
             // textBox47
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox47)).Name = "textBox47";
-            ((Telerik.Reporting.ReportItem)(this.textBox47)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.356196880340576D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox47)).Style.BackgroundColor = System.Drawing.Color.Lavender;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox47)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox47)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox47)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox47)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox47)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox47)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox47)).StyleName = "Normal.TableHeader";
+            this.textBox47.Name = "textBox47";
+            this.textBox47.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.356196880340576D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
+            this.textBox47.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox47.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox47.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox47.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox47.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
+            this.textBox47.Style.Font.Name = "Century Gothic";
+            this.textBox47.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox47.StyleName = "Normal.TableHeader";
             this.textBox47.Value = "Location";
             // 
             // textBox48
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox48)).Name = "textBox48";
-            ((Telerik.Reporting.ReportItem)(this.textBox48)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.353851318359375D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox48)).Style.BackgroundColor = System.Drawing.Color.Lavender;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox48)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox48)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox48)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox48)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox48)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox48)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox48)).StyleName = "Normal.TableHeader";
+            this.textBox48.Name = "textBox48";
+            this.textBox48.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.353851318359375D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
+            this.textBox48.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox48.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox48.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox48.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox48.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
+            this.textBox48.Style.Font.Name = "Century Gothic";
+            this.textBox48.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox48.StyleName = "Normal.TableHeader";
             this.textBox48.Value = "Within standard";
             // 
             // textBox49
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox49)).Name = "textBox49";
-            ((Telerik.Reporting.ReportItem)(this.textBox49)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.353851318359375D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox49)).Style.BackgroundColor = System.Drawing.Color.Lavender;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox49)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox49)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox49)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox49)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox49)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox49)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox49)).StyleName = "Normal.TableHeader";
+            this.textBox49.Name = "textBox49";
+            this.textBox49.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.353851318359375D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
+            this.textBox49.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox49.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox49.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox49.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox49.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
+            this.textBox49.Style.Font.Name = "Century Gothic";
+            this.textBox49.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox49.StyleName = "Normal.TableHeader";
             this.textBox49.Value = "Outside standard";
             // 
             // textBox50
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox50)).Name = "textBox50";
-            ((Telerik.Reporting.ReportItem)(this.textBox50)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.171058654785156D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox50)).Style.BackgroundColor = System.Drawing.Color.Lavender;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox50)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox50)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox50)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox50)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox50)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox50)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox50)).StyleName = "Normal.TableHeader";
+            this.textBox50.Name = "textBox50";
+            this.textBox50.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.171058654785156D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
+            this.textBox50.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox50.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox50.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox50.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox50.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.None;
+            this.textBox50.Style.Font.Name = "Century Gothic";
+            this.textBox50.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox50.StyleName = "Normal.TableHeader";
             this.textBox50.Value = "Total";
             // 
             // textBox53
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox53)).Name = "textBox53";
-            ((Telerik.Reporting.ReportItem)(this.textBox53)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(1.100000023841858D), Telerik.Reporting.Drawing.Unit.Inch(0.26811593770980835D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox53)).Style.BackgroundColor = System.Drawing.Color.Lavender;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox53)).Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(10D);
-            ((Telerik.Reporting.ReportItemBase)(this.textBox53)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.textBox53.Name = "textBox53";
+            this.textBox53.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(1.100000023841858D), Telerik.Reporting.Drawing.Unit.Inch(0.26811593770980835D));
+            this.textBox53.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox53.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(10D);
+            this.textBox53.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
             this.textBox53.Value = "= Fields.Period";
             // 
             // textBox55
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox55)).Name = "textBox55";
-            ((Telerik.Reporting.ReportItem)(this.textBox55)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(1.100000023841858D), Telerik.Reporting.Drawing.Unit.Inch(0.23188406229019165D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox55)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox55)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox55)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox55)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.textBox55.Name = "textBox55";
+            this.textBox55.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(1.100000023841858D), Telerik.Reporting.Drawing.Unit.Inch(0.23188406229019165D));
+            this.textBox55.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox55.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox55.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox55.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
             this.textBox55.Value = "= Fields.Location";
             // 
             // textBox56
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox56)).Name = "textBox56";
+            this.textBox56.Name = "textBox56";
             InitializeComponentPart2();
             InitializeComponentPart3();
             InitializeComponentPart4();
