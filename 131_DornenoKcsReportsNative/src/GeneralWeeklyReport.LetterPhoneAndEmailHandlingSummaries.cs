@@ -185,7 +185,7 @@ namespace Dorneno.Kcs.Reports.Native
             tableGroup24.ReportItem = this.textBox308;
             this.tblLetterWiseEmployeeSummary.ColumnGroups.Add(tableGroup24);
             this.tblLetterWiseEmployeeSummary.ColumnHeadersPrintOnEveryPage = true;
-            this.tblLetterWiseEmployeeSummary.DataSource = ((object)(null));
+            this.tblLetterWiseEmployeeSummary.DataSource = null;
             this.tblLetterWiseEmployeeSummary.Items.AddRange(new Telerik.Reporting.ReportItemBase[] {
             this.textBox83,
             this.textBox86,
@@ -346,7 +346,7 @@ namespace Dorneno.Kcs.Reports.Native
             this.tblEmployeeEmailHandling.ColumnGroups.Add(tableGroup68);
 
             this.tblEmployeeEmailHandling.ColumnHeadersPrintOnEveryPage = true;
-            this.tblEmployeeEmailHandling.DataSource = ((object)(null));
+            this.tblEmployeeEmailHandling.DataSource = null;
             this.tblEmployeeEmailHandling.Items.AddRange(new Telerik.Reporting.ReportItemBase[] {
             this.textBox337,
             this.textBox342,
@@ -490,7 +490,7 @@ namespace Dorneno.Kcs.Reports.Native
             tableGroup61.Name = "group27";
             tableGroup61.ReportItem = this.textBox102;
             this.tblLetterCount.ColumnGroups.Add(tableGroup61);
-            this.tblLetterCount.DataSource = ((object)(null));
+            this.tblLetterCount.DataSource = null;
             this.tblLetterCount.Items.AddRange(new Telerik.Reporting.ReportItemBase[] {
             this.textBox96,
             this.textBox98,

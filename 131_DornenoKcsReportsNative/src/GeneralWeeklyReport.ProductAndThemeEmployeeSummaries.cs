@@ -73,7 +73,7 @@ namespace Dorneno.Kcs.Reports.Native
             // 
             this.shape19.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0D), Telerik.Reporting.Drawing.Unit.Cm(8.8899993896484375D));
             this.shape19.Name = "shape19";
-            this.shape19.ShapeType = ((Telerik.Reporting.Drawing.Shapes.ShapeBase)(new Telerik.Reporting.Drawing.Shapes.LineShape(Telerik.Reporting.Drawing.Shapes.LineDirection.EW)));
+            this.shape19.ShapeType = new Telerik.Reporting.Drawing.Shapes.LineShape(Telerik.Reporting.Drawing.Shapes.LineDirection.EW);
             this.shape19.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.558000564575195D), Telerik.Reporting.Drawing.Unit.Inch(0.072004638612270355D));
             this.shape19.Style.BackgroundColor = System.Drawing.SystemColors.AppWorkspace;
             this.shape19.Style.Color = System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
@@ -302,7 +302,7 @@ namespace Dorneno.Kcs.Reports.Native
             // 
             this.shape18.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0D), Telerik.Reporting.Drawing.Unit.Cm(4.825997352600098D));
             this.shape18.Name = "shape18";
-            this.shape18.ShapeType = ((Telerik.Reporting.Drawing.Shapes.ShapeBase)(new Telerik.Reporting.Drawing.Shapes.LineShape(Telerik.Reporting.Drawing.Shapes.LineDirection.EW)));
+            this.shape18.ShapeType = new Telerik.Reporting.Drawing.Shapes.LineShape(Telerik.Reporting.Drawing.Shapes.LineDirection.EW);
             this.shape18.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.558000564575195D), Telerik.Reporting.Drawing.Unit.Inch(0.072004638612270355D));
             this.shape18.Style.BackgroundColor = System.Drawing.SystemColors.AppWorkspace;
             this.shape18.Style.Color = System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
@@ -335,7 +335,7 @@ namespace Dorneno.Kcs.Reports.Native
             // 
             this.shape21.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0D), Telerik.Reporting.Drawing.Unit.Cm(12.948705673217773D));
             this.shape21.Name = "shape21";
-            this.shape21.ShapeType = ((Telerik.Reporting.Drawing.Shapes.ShapeBase)(new Telerik.Reporting.Drawing.Shapes.LineShape(Telerik.Reporting.Drawing.Shapes.LineDirection.EW)));
+            this.shape21.ShapeType = new Telerik.Reporting.Drawing.Shapes.LineShape(Telerik.Reporting.Drawing.Shapes.LineDirection.EW);
             this.shape21.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.558000564575195D), Telerik.Reporting.Drawing.Unit.Inch(0.072004638612270355D));
             this.shape21.Style.BackgroundColor = System.Drawing.SystemColors.AppWorkspace;
             this.shape21.Style.Color = System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
@@ -564,7 +564,7 @@ namespace Dorneno.Kcs.Reports.Native
             // 
             this.shape23.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0.06340374797582626D), Telerik.Reporting.Drawing.Unit.Cm(17.272226333618164D));
             this.shape23.Name = "shape23";
-            this.shape23.ShapeType = ((Telerik.Reporting.Drawing.Shapes.ShapeBase)(new Telerik.Reporting.Drawing.Shapes.LineShape(Telerik.Reporting.Drawing.Shapes.LineDirection.EW)));
+            this.shape23.ShapeType = new Telerik.Reporting.Drawing.Shapes.LineShape(Telerik.Reporting.Drawing.Shapes.LineDirection.EW);
             this.shape23.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.558000564575195D), Telerik.Reporting.Drawing.Unit.Inch(0.072004638612270355D));
             this.shape23.Style.BackgroundColor = System.Drawing.SystemColors.AppWorkspace;
             this.shape23.Style.Color = System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
