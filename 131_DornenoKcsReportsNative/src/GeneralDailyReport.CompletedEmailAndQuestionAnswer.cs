@@ -268,7 +268,7 @@ namespace Dorneno.Kcs.Reports.Native
             // 
             // tblCompletedEmail
             // 
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.Binding>)(this.tblCompletedEmail.Bindings)).Add(new Telerik.Reporting.Binding("DataSource", "= Fields.EmailCompletedInDurationTableData"));
+            this.tblCompletedEmail.Bindings.Add(new Telerik.Reporting.Binding("DataSource", "= Fields.EmailCompletedInDurationTableData"));
             this.tblCompletedEmail.Body.Columns.Add(new Telerik.Reporting.TableBodyColumn(Telerik.Reporting.Drawing.Unit.Cm(6.779673099517822D)));
             this.tblCompletedEmail.Body.Columns.Add(new Telerik.Reporting.TableBodyColumn(Telerik.Reporting.Drawing.Unit.Cm(2.8043324947357178D)));
             this.tblCompletedEmail.Body.Columns.Add(new Telerik.Reporting.TableBodyColumn(Telerik.Reporting.Drawing.Unit.Cm(2.391000747680664D)));
@@ -497,7 +497,7 @@ namespace Dorneno.Kcs.Reports.Native
             // 
             // tblContactsPerAnswer
             // 
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.Binding>)(this.tblContactsPerAnswer.Bindings)).Add(new Telerik.Reporting.Binding("DataSource", "= Fields.ContactsPerAnswers"));
+            this.tblContactsPerAnswer.Bindings.Add(new Telerik.Reporting.Binding("DataSource", "= Fields.ContactsPerAnswers"));
             this.tblContactsPerAnswer.Body.Columns.Add(new Telerik.Reporting.TableBodyColumn(Telerik.Reporting.Drawing.Unit.Cm(12.708999633789062D)));
             this.tblContactsPerAnswer.Body.Columns.Add(new Telerik.Reporting.TableBodyColumn(Telerik.Reporting.Drawing.Unit.Cm(2.866000175476074D)));
             this.tblContactsPerAnswer.Body.Columns.Add(new Telerik.Reporting.TableBodyColumn(Telerik.Reporting.Drawing.Unit.Cm(3.431999683380127D)));
@@ -596,7 +596,7 @@ namespace Dorneno.Kcs.Reports.Native
             // 
             // tblContactsPerQuestion
             // 
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.Binding>)(this.tblContactsPerQuestion.Bindings)).Add(new Telerik.Reporting.Binding("DataSource", "= Fields.ContactsPerQuestions"));
+            this.tblContactsPerQuestion.Bindings.Add(new Telerik.Reporting.Binding("DataSource", "= Fields.ContactsPerQuestions"));
             this.tblContactsPerQuestion.Body.Columns.Add(new Telerik.Reporting.TableBodyColumn(Telerik.Reporting.Drawing.Unit.Cm(12.708999633789062D)));
             this.tblContactsPerQuestion.Body.Columns.Add(new Telerik.Reporting.TableBodyColumn(Telerik.Reporting.Drawing.Unit.Cm(2.866000175476074D)));
             this.tblContactsPerQuestion.Body.Columns.Add(new Telerik.Reporting.TableBodyColumn(Telerik.Reporting.Drawing.Unit.Cm(3.431999683380127D)));

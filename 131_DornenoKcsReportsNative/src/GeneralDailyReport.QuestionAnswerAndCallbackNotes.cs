@@ -117,7 +117,7 @@ namespace Dorneno.Kcs.Reports.Native
       this.tblQuestionWiseAnswerSummary.ColumnGroups.Add(tableGroup2);
       this.tblQuestionWiseAnswerSummary.ColumnGroups.Add(tableGroup3);
       this.tblQuestionWiseAnswerSummary.ColumnHeadersPrintOnEveryPage = true;
-      this.tblQuestionWiseAnswerSummary.DataSource = (object) null;
+      this.tblQuestionWiseAnswerSummary.DataSource = null;
       this.tblQuestionWiseAnswerSummary.Items.AddRange(new ReportItemBase[6]
       {
         (ReportItemBase) this.textBox174,
@@ -254,7 +254,7 @@ namespace Dorneno.Kcs.Reports.Native
       this.table1.ColumnGroups.Add(tableGroup7);
       this.table1.ColumnGroups.Add(tableGroup8);
       this.table1.ColumnHeadersPrintOnEveryPage = true;
-      this.table1.DataSource = (object) null;
+      this.table1.DataSource = null;
       this.table1.Items.AddRange(new ReportItemBase[6]
       {
         (ReportItemBase) this.textBox85,
@@ -396,7 +396,7 @@ namespace Dorneno.Kcs.Reports.Native
       graphGroup1.Name = "ctgGrpTasksStatus";
       this.grphTasksStatusCount.CategoryGroups.Add(graphGroup1);
       this.grphTasksStatusCount.CoordinateSystems.Add((GraphCoordinateSystem) this.polarCoordinateSystem6);
-      this.grphTasksStatusCount.DataSource = (object) null;
+      this.grphTasksStatusCount.DataSource = null;
       this.grphTasksStatusCount.Legend.Style.LineColor = Color.LightGray;
       this.grphTasksStatusCount.Legend.Style.LineWidth = Unit.Inch(0.0);
       this.grphTasksStatusCount.Location = new PointU(Unit.Cm(10.413999557495117), Unit.Cm(2.0320000648498535));
