@@ -42,41 +42,41 @@ namespace Dorneno.Kcs.Reports.Native
             Telerik.Reporting.TableGroup tableGroup37 = new Telerik.Reporting.TableGroup();
             Telerik.Reporting.TableGroup tableGroup38 = new Telerik.Reporting.TableGroup();
             Telerik.Reporting.TableGroup tableGroup39 = new Telerik.Reporting.TableGroup();
-            ((Telerik.Reporting.ReportItemBase)(this.textBox18)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox18)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox18)).StyleName = "Normal.TableBody";
+            this.textBox18.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox18.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.textBox18.StyleName = "Normal.TableBody";
             this.textBox18.Value = "= Fields.ContactType";
             // 
             // textBox19
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox19)).Name = "textBox19";
-            ((Telerik.Reporting.ReportItem)(this.textBox19)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.975764274597168D), Telerik.Reporting.Drawing.Unit.Cm(0.6826252937316895D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox19)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox19)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox19)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Dotted;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox19)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox19)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox19)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox19)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox19)).StyleName = "Normal.TableBody";
+            this.textBox19.Name = "textBox19";
+            this.textBox19.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.975764274597168D), Telerik.Reporting.Drawing.Unit.Cm(0.6826252937316895D));
+            this.textBox19.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox19.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox19.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Dotted;
+            this.textBox19.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox19.Style.Font.Name = "Century Gothic";
+            this.textBox19.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox19.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.textBox19.StyleName = "Normal.TableBody";
             this.textBox19.Value = "= Fields.Total";
             // 
             // txtTotalContactHistories_Type
             // 
             this.txtTotalContactHistories_Type.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0.2381249964237213D), Telerik.Reporting.Drawing.Unit.Cm(3.809999942779541D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtTotalContactHistories_Type)).Name = "txtTotalContactHistories_Type";
+            this.txtTotalContactHistories_Type.Name = "txtTotalContactHistories_Type";
             this.txtTotalContactHistories_Type.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(8.143875122070312D), Telerik.Reporting.Drawing.Unit.Cm(0.5080015659332275D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtTotalContactHistories_Type)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.txtTotalContactHistories_Type)).Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
+            this.txtTotalContactHistories_Type.Style.Font.Name = "Century Gothic";
+            this.txtTotalContactHistories_Type.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
             this.txtTotalContactHistories_Type.Value = resources.GetString("txtTotalContactHistories_Type.Value");
             // 
             // panelPhone
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.panelPhone)).Items.AddRange(new Telerik.Reporting.ReportItemBase[] {
+            this.panelPhone.Items.AddRange(new Telerik.Reporting.ReportItemBase[] {
             this.panelHandlingTimePhone,
             this.panelPhoneMetric});
             this.panelPhone.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Inch(0D), Telerik.Reporting.Drawing.Unit.Inch(8.40000057220459D));
-            ((Telerik.Reporting.ReportItemBase)(this.panelPhone)).Name = "panelPhone";
+            this.panelPhone.Name = "panelPhone";
             this.panelPhone.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.621402740478516D), Telerik.Reporting.Drawing.Unit.Cm(24.163997650146484D));
             // 
             // panelHandlingTimePhone
@@ -89,56 +89,56 @@ namespace Dorneno.Kcs.Reports.Native
             this.shape4,
             this.txtHandlingTimePhoneTitle,
             this.txtHandlingTimePhoneDescription});
-            ((Telerik.Reporting.ReportItemBase)(this.panelHandlingTimePhone)).Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Inch(0D), Telerik.Reporting.Drawing.Unit.Inch(0D));
-            ((Telerik.Reporting.ReportItemBase)(this.panelHandlingTimePhone)).Name = "panelHandlingTimePhone";
-            ((Telerik.Reporting.ReportItemBase)(this.panelHandlingTimePhone)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.571083068847656D), Telerik.Reporting.Drawing.Unit.Cm(12.363995552062988D));
+            this.panelHandlingTimePhone.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Inch(0D), Telerik.Reporting.Drawing.Unit.Inch(0D));
+            this.panelHandlingTimePhone.Name = "panelHandlingTimePhone";
+            this.panelHandlingTimePhone.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.571083068847656D), Telerik.Reporting.Drawing.Unit.Cm(12.363995552062988D));
             // 
             // txtTotalPhoneContacts
             // 
             this.txtTotalPhoneContacts.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0.2381249964237213D), Telerik.Reporting.Drawing.Unit.Cm(4.069291114807129D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtTotalPhoneContacts)).Name = "txtTotalPhoneContacts";
-            ((Telerik.Reporting.ReportItem)(this.txtTotalPhoneContacts)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(7.381875038146973D), Telerik.Reporting.Drawing.Unit.Cm(0.5080015659332275D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtTotalPhoneContacts)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.txtTotalPhoneContacts)).Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
+            this.txtTotalPhoneContacts.Name = "txtTotalPhoneContacts";
+            this.txtTotalPhoneContacts.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(7.381875038146973D), Telerik.Reporting.Drawing.Unit.Cm(0.5080015659332275D));
+            this.txtTotalPhoneContacts.Style.Font.Name = "Century Gothic";
+            this.txtTotalPhoneContacts.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
             this.txtTotalPhoneContacts.Value = resources.GetString("txtTotalPhoneContacts.Value");
             // 
             // grphHandlingTimePhone
             // 
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.Binding>)(((Telerik.Reporting.ReportItemBase)(this.grphHandlingTimePhone)).Bindings)).Add(new Telerik.Reporting.Binding("DataSource", "= Fields.ContactsPerHandlingTimeNormForPhone"));
-            ((Telerik.Reporting.GroupBase)(graphGroup7)).Name = "ctgGrpPhoneChannel";
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.GraphGroup>)(this.grphHandlingTimePhone.CategoryGroups)).Add(graphGroup7);
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.GraphCoordinateSystem>)(this.grphHandlingTimePhone.CoordinateSystems)).Add(this.polarCoordinateSystem3);
-            ((Telerik.Reporting.DataItem)(this.grphHandlingTimePhone)).DataSource = null;
-            ((Telerik.Reporting.GraphItem)(this.grphHandlingTimePhone.Legend)).Style.LineColor = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.GraphItem)(this.grphHandlingTimePhone.Legend)).Style.LineWidth = Telerik.Reporting.Drawing.Unit.Inch(0D);
+            this.grphHandlingTimePhone.Bindings.Add(new Telerik.Reporting.Binding("DataSource", "= Fields.ContactsPerHandlingTimeNormForPhone"));
+            graphGroup7.Name = "ctgGrpPhoneChannel";
+            this.grphHandlingTimePhone.CategoryGroups.Add(graphGroup7);
+            this.grphHandlingTimePhone.CoordinateSystems.Add(this.polarCoordinateSystem3);
+            this.grphHandlingTimePhone.DataSource = null;
+            this.grphHandlingTimePhone.Legend.Style.LineColor = System.Drawing.Color.LightGray;
+            this.grphHandlingTimePhone.Legend.Style.LineWidth = Telerik.Reporting.Drawing.Unit.Inch(0D);
             this.grphHandlingTimePhone.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(10.237506866455078D), Telerik.Reporting.Drawing.Unit.Cm(2.2965831756591797D));
-            ((Telerik.Reporting.ReportItemBase)(this.grphHandlingTimePhone)).Name = "grphHandlingTimePhone";
-            ((Telerik.Reporting.DataItem)(this.grphHandlingTimePhone)).NoDataMessage = "";
-            ((Telerik.Reporting.DataItem)(this.grphHandlingTimePhone)).NoDataStyle.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dotted;
-            ((Telerik.Reporting.DataItem)(this.grphHandlingTimePhone)).NoDataStyle.Color = System.Drawing.Color.Firebrick;
-            ((Telerik.Reporting.DataItem)(this.grphHandlingTimePhone)).NoDataStyle.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.DataItem)(this.grphHandlingTimePhone)).NoDataStyle.Font.Size = Telerik.Reporting.Drawing.Unit.Point(11D);
-            ((Telerik.Reporting.DataItem)(this.grphHandlingTimePhone)).NoDataStyle.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.DataItem)(this.grphHandlingTimePhone)).NoDataStyle.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.grphHandlingTimePhone.Name = "grphHandlingTimePhone";
+            this.grphHandlingTimePhone.NoDataMessage = "";
+            this.grphHandlingTimePhone.NoDataStyle.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dotted;
+            this.grphHandlingTimePhone.NoDataStyle.Color = System.Drawing.Color.Firebrick;
+            this.grphHandlingTimePhone.NoDataStyle.Font.Name = "Century Gothic";
+            this.grphHandlingTimePhone.NoDataStyle.Font.Size = Telerik.Reporting.Drawing.Unit.Point(11D);
+            this.grphHandlingTimePhone.NoDataStyle.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.grphHandlingTimePhone.NoDataStyle.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
             this.grphHandlingTimePhone.PlotAreaStyle.LineColor = System.Drawing.Color.LightGray;
             this.grphHandlingTimePhone.PlotAreaStyle.LineWidth = Telerik.Reporting.Drawing.Unit.Inch(0D);
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.GraphSeries>)(this.grphHandlingTimePhone.Series)).Add(this.barSeries4);
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.GraphGroup>)(this.grphHandlingTimePhone.SeriesGroups)).Add(graphGroup8);
-            ((Telerik.Reporting.ReportItem)(this.grphHandlingTimePhone)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(8.875899314880371D), Telerik.Reporting.Drawing.Unit.Cm(3.9701218605041504D));
-            ((Telerik.Reporting.ReportItemBase)(this.grphHandlingTimePhone)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.grphHandlingTimePhone)).Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
-            ((Telerik.Reporting.ReportItemBase)(this.grphHandlingTimePhone)).Style.Padding.Bottom = Telerik.Reporting.Drawing.Unit.Pixel(10D);
-            ((Telerik.Reporting.ReportItemBase)(this.grphHandlingTimePhone)).Style.Padding.Left = Telerik.Reporting.Drawing.Unit.Pixel(10D);
-            ((Telerik.Reporting.ReportItemBase)(this.grphHandlingTimePhone)).Style.Padding.Right = Telerik.Reporting.Drawing.Unit.Pixel(10D);
-            ((Telerik.Reporting.ReportItemBase)(this.grphHandlingTimePhone)).Style.Padding.Top = Telerik.Reporting.Drawing.Unit.Pixel(10D);
+            this.grphHandlingTimePhone.Series.Add(this.barSeries4);
+            this.grphHandlingTimePhone.SeriesGroups.Add(graphGroup8);
+            this.grphHandlingTimePhone.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(8.875899314880371D), Telerik.Reporting.Drawing.Unit.Cm(3.9701218605041504D));
+            this.grphHandlingTimePhone.Style.Font.Name = "Century Gothic";
+            this.grphHandlingTimePhone.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
+            this.grphHandlingTimePhone.Style.Padding.Bottom = Telerik.Reporting.Drawing.Unit.Pixel(10D);
+            this.grphHandlingTimePhone.Style.Padding.Left = Telerik.Reporting.Drawing.Unit.Pixel(10D);
+            this.grphHandlingTimePhone.Style.Padding.Right = Telerik.Reporting.Drawing.Unit.Pixel(10D);
+            this.grphHandlingTimePhone.Style.Padding.Top = Telerik.Reporting.Drawing.Unit.Pixel(10D);
             graphTitle2.Position = Telerik.Reporting.GraphItemPosition.TopCenter;
-            ((Telerik.Reporting.GraphItem)(graphTitle2)).Style.LineColor = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.GraphItem)(graphTitle2)).Style.LineWidth = Telerik.Reporting.Drawing.Unit.Inch(0D);
-            ((Telerik.Reporting.GraphItem)(graphTitle2)).Style.Visible = false;
+            graphTitle2.Style.LineColor = System.Drawing.Color.LightGray;
+            graphTitle2.Style.LineWidth = Telerik.Reporting.Drawing.Unit.Inch(0D);
+            graphTitle2.Style.Visible = false;
             graphTitle2.Text = "graph2";
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.GraphTitle>)(this.grphHandlingTimePhone.Titles)).Add(graphTitle2);
+            this.grphHandlingTimePhone.Titles.Add(graphTitle2);
             this.polarCoordinateSystem3.AngularAxis = this.graphAxis48;
-            ((Telerik.Reporting.GraphCoordinateSystem)(this.polarCoordinateSystem3)).Name = "polarCoordinateSystem3";
+            this.polarCoordinateSystem3.Name = "polarCoordinateSystem3";
             this.polarCoordinateSystem3.RadialAxis = this.graphAxis47;
             this.graphAxis48.MajorGridLineStyle.LineColor = System.Drawing.Color.LightGray;
             this.graphAxis48.MajorGridLineStyle.LineWidth = Telerik.Reporting.Drawing.Unit.Pixel(1D);
@@ -158,51 +158,51 @@ namespace Dorneno.Kcs.Reports.Native
             this.graphAxis47.Scale = categoryScale1;
             this.graphAxis47.Style.Visible = false;
             this.barSeries4.ArrangeMode = Telerik.Reporting.GraphSeriesArrangeMode.Stacked100;
-            ((Telerik.Reporting.GraphSeries)(this.barSeries4)).CategoryGroup = graphGroup7;
-            ((Telerik.Reporting.GraphSeries)(this.barSeries4)).CoordinateSystem = this.polarCoordinateSystem3;
-            ((Telerik.Reporting.GraphSeriesBase)(this.barSeries4)).DataPointLabel = "= Fields.Value";
-            ((Telerik.Reporting.GraphSeriesBase)(this.barSeries4)).LegendItem.Value = "= Fields.Period";
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.Grouping>)(((Telerik.Reporting.GroupBase)(graphGroup8)).Groupings)).Add(new Telerik.Reporting.Grouping("= Fields.Period"));
-            ((Telerik.Reporting.GroupBase)(graphGroup8)).Name = "srsGrpPhoneChannel";
-            ((Telerik.Reporting.GraphSeries)(this.barSeries4)).SeriesGroup = graphGroup8;
+            this.barSeries4.CategoryGroup = graphGroup7;
+            this.barSeries4.CoordinateSystem = this.polarCoordinateSystem3;
+            this.barSeries4.DataPointLabel = "= Fields.Value";
+            this.barSeries4.LegendItem.Value = "= Fields.Period";
+            graphGroup8.Groupings.Add(new Telerik.Reporting.Grouping("= Fields.Period"));
+            graphGroup8.Name = "srsGrpPhoneChannel";
+            this.barSeries4.SeriesGroup = graphGroup8;
             this.barSeries4.X = "= Fields.Value";
             // 
             // grphHandlingTimePhone1
             // 
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.Binding>)(((Telerik.Reporting.ReportItemBase)(this.grphHandlingTimePhone1)).Bindings)).Add(new Telerik.Reporting.Binding("DataSource", "= Fields.ContactsPerHandlingTimeForPhone"));
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.Grouping>)(((Telerik.Reporting.GroupBase)(graphGroup10)).Groupings)).Add(new Telerik.Reporting.Grouping("= Fields.Period"));
-            ((Telerik.Reporting.GroupBase)(graphGroup10)).Name = "periodGroup2";
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.GraphGroup>)(this.grphHandlingTimePhone1.CategoryGroups)).Add(graphGroup10);
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.GraphCoordinateSystem>)(this.grphHandlingTimePhone1.CoordinateSystems)).Add(this.cartesianCoordinateSystem5);
-            ((Telerik.Reporting.DataItem)(this.grphHandlingTimePhone1)).DataSource = null;
-            ((Telerik.Reporting.GraphItem)(this.grphHandlingTimePhone1.Legend)).Style.LineColor = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.GraphItem)(this.grphHandlingTimePhone1.Legend)).Style.LineWidth = Telerik.Reporting.Drawing.Unit.Inch(0D);
-            ((Telerik.Reporting.GraphItem)(this.grphHandlingTimePhone1.Legend)).Style.Visible = false;
+            this.grphHandlingTimePhone1.Bindings.Add(new Telerik.Reporting.Binding("DataSource", "= Fields.ContactsPerHandlingTimeForPhone"));
+            graphGroup10.Groupings.Add(new Telerik.Reporting.Grouping("= Fields.Period"));
+            graphGroup10.Name = "periodGroup2";
+            this.grphHandlingTimePhone1.CategoryGroups.Add(graphGroup10);
+            this.grphHandlingTimePhone1.CoordinateSystems.Add(this.cartesianCoordinateSystem5);
+            this.grphHandlingTimePhone1.DataSource = null;
+            this.grphHandlingTimePhone1.Legend.Style.LineColor = System.Drawing.Color.LightGray;
+            this.grphHandlingTimePhone1.Legend.Style.LineWidth = Telerik.Reporting.Drawing.Unit.Inch(0D);
+            this.grphHandlingTimePhone1.Legend.Style.Visible = false;
             this.grphHandlingTimePhone1.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0.30152809619903564D), Telerik.Reporting.Drawing.Unit.Cm(6.663998603820801D));
-            ((Telerik.Reporting.ReportItemBase)(this.grphHandlingTimePhone1)).Name = "grphHandlingTimePhone1";
-            ((Telerik.Reporting.DataItem)(this.grphHandlingTimePhone1)).NoDataMessage = "";
-            ((Telerik.Reporting.DataItem)(this.grphHandlingTimePhone1)).NoDataStyle.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dotted;
-            ((Telerik.Reporting.DataItem)(this.grphHandlingTimePhone1)).NoDataStyle.Color = System.Drawing.Color.Firebrick;
-            ((Telerik.Reporting.DataItem)(this.grphHandlingTimePhone1)).NoDataStyle.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.DataItem)(this.grphHandlingTimePhone1)).NoDataStyle.Font.Size = Telerik.Reporting.Drawing.Unit.Point(11D);
-            ((Telerik.Reporting.DataItem)(this.grphHandlingTimePhone1)).NoDataStyle.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.DataItem)(this.grphHandlingTimePhone1)).NoDataStyle.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.grphHandlingTimePhone1.Name = "grphHandlingTimePhone1";
+            this.grphHandlingTimePhone1.NoDataMessage = "";
+            this.grphHandlingTimePhone1.NoDataStyle.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dotted;
+            this.grphHandlingTimePhone1.NoDataStyle.Color = System.Drawing.Color.Firebrick;
+            this.grphHandlingTimePhone1.NoDataStyle.Font.Name = "Century Gothic";
+            this.grphHandlingTimePhone1.NoDataStyle.Font.Size = Telerik.Reporting.Drawing.Unit.Point(11D);
+            this.grphHandlingTimePhone1.NoDataStyle.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.grphHandlingTimePhone1.NoDataStyle.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
             this.grphHandlingTimePhone1.PlotAreaStyle.LineColor = System.Drawing.Color.LightGray;
             this.grphHandlingTimePhone1.PlotAreaStyle.LineWidth = Telerik.Reporting.Drawing.Unit.Inch(0D);
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.GraphSeries>)(this.grphHandlingTimePhone1.Series)).Add(this.barSeries5);
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.GraphGroup>)(this.grphHandlingTimePhone1.SeriesGroups)).Add(graphGroup15);
-            ((Telerik.Reporting.ReportItem)(this.grphHandlingTimePhone1)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(18.98659896850586D), Telerik.Reporting.Drawing.Unit.Cm(5.3574137687683105D));
-            ((Telerik.Reporting.ReportItemBase)(this.grphHandlingTimePhone1)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.grphHandlingTimePhone1)).Style.Padding.Bottom = Telerik.Reporting.Drawing.Unit.Pixel(10D);
-            ((Telerik.Reporting.ReportItemBase)(this.grphHandlingTimePhone1)).Style.Padding.Left = Telerik.Reporting.Drawing.Unit.Pixel(10D);
-            ((Telerik.Reporting.ReportItemBase)(this.grphHandlingTimePhone1)).Style.Padding.Right = Telerik.Reporting.Drawing.Unit.Pixel(10D);
-            ((Telerik.Reporting.ReportItemBase)(this.grphHandlingTimePhone1)).Style.Padding.Top = Telerik.Reporting.Drawing.Unit.Pixel(10D);
+            this.grphHandlingTimePhone1.Series.Add(this.barSeries5);
+            this.grphHandlingTimePhone1.SeriesGroups.Add(graphGroup15);
+            this.grphHandlingTimePhone1.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(18.98659896850586D), Telerik.Reporting.Drawing.Unit.Cm(5.3574137687683105D));
+            this.grphHandlingTimePhone1.Style.Font.Name = "Century Gothic";
+            this.grphHandlingTimePhone1.Style.Padding.Bottom = Telerik.Reporting.Drawing.Unit.Pixel(10D);
+            this.grphHandlingTimePhone1.Style.Padding.Left = Telerik.Reporting.Drawing.Unit.Pixel(10D);
+            this.grphHandlingTimePhone1.Style.Padding.Right = Telerik.Reporting.Drawing.Unit.Pixel(10D);
+            this.grphHandlingTimePhone1.Style.Padding.Top = Telerik.Reporting.Drawing.Unit.Pixel(10D);
             graphTitle3.Position = Telerik.Reporting.GraphItemPosition.TopCenter;
-            ((Telerik.Reporting.GraphItem)(graphTitle3)).Style.LineColor = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.GraphItem)(graphTitle3)).Style.LineWidth = Telerik.Reporting.Drawing.Unit.Inch(0D);
+            graphTitle3.Style.LineColor = System.Drawing.Color.LightGray;
+            graphTitle3.Style.LineWidth = Telerik.Reporting.Drawing.Unit.Inch(0D);
             graphTitle3.Text = "Average call duration";
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.GraphTitle>)(this.grphHandlingTimePhone1.Titles)).Add(graphTitle3);
-            ((Telerik.Reporting.GraphCoordinateSystem)(this.cartesianCoordinateSystem5)).Name = "cartesianCoordinateSystem5";
+            this.grphHandlingTimePhone1.Titles.Add(graphTitle3);
+            this.cartesianCoordinateSystem5.Name = "cartesianCoordinateSystem5";
             this.cartesianCoordinateSystem5.XAxis = this.graphAxis20;
             this.cartesianCoordinateSystem5.YAxis = this.graphAxis19;
             this.graphAxis20.MajorGridLineStyle.LineColor = System.Drawing.Color.LightGray;
@@ -223,22 +223,22 @@ namespace Dorneno.Kcs.Reports.Native
             this.graphAxis19.Title = "Minutes";
             this.graphAxis19.TitleStyle.Font.Name = "Century Gothic";
             this.graphAxis19.TitleStyle.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
-            ((Telerik.Reporting.GraphSeries)(this.barSeries5)).CategoryGroup = graphGroup10;
-            ((Telerik.Reporting.GraphSeries)(this.barSeries5)).CoordinateSystem = this.cartesianCoordinateSystem5;
-            ((Telerik.Reporting.GraphSeriesBase)(this.barSeries5)).DataPointLabel = "= (Fields.DoubleValue)";
-            ((Telerik.Reporting.GraphSeriesBase)(this.barSeries5)).DataPointLabelStyle.Visible = false;
-            ((Telerik.Reporting.GraphSeriesBase)(this.barSeries5)).DataPointStyle.LineWidth = Telerik.Reporting.Drawing.Unit.Inch(0D);
-            ((Telerik.Reporting.GraphSeriesBase)(this.barSeries5)).DataPointStyle.Visible = true;
-            ((Telerik.Reporting.GraphSeriesBase)(this.barSeries5)).LegendItem.Value = "= Fields.Period";
-            ((Telerik.Reporting.GraphSeriesBase)(this.barSeries5)).Name = "barSeries5";
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.Grouping>)(((Telerik.Reporting.GroupBase)(graphGroup15)).Groupings)).Add(new Telerik.Reporting.Grouping("= Fields.Period"));
-            ((Telerik.Reporting.GroupBase)(graphGroup15)).Name = "periodGroup3";
-            ((Telerik.Reporting.GraphSeries)(this.barSeries5)).SeriesGroup = graphGroup15;
+            this.barSeries5.CategoryGroup = graphGroup10;
+            this.barSeries5.CoordinateSystem = this.cartesianCoordinateSystem5;
+            this.barSeries5.DataPointLabel = "= (Fields.DoubleValue)";
+            this.barSeries5.DataPointLabelStyle.Visible = false;
+            this.barSeries5.DataPointStyle.LineWidth = Telerik.Reporting.Drawing.Unit.Inch(0D);
+            this.barSeries5.DataPointStyle.Visible = true;
+            this.barSeries5.LegendItem.Value = "= Fields.Period";
+            this.barSeries5.Name = "barSeries5";
+            graphGroup15.Groupings.Add(new Telerik.Reporting.Grouping("= Fields.Period"));
+            graphGroup15.Name = "periodGroup3";
+            this.barSeries5.SeriesGroup = graphGroup15;
             this.barSeries5.Y = "= (Fields.DoubleValue)";
             // 
             // tblHandlingTimePhone
             // 
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.Binding>)(((Telerik.Reporting.ReportItemBase)(this.tblHandlingTimePhone)).Bindings)).Add(new Telerik.Reporting.Binding("DataSource", "= Fields.ContactsPerHandlingTimeNormTableDataForPhone"));
+            this.tblHandlingTimePhone.Bindings.Add(new Telerik.Reporting.Binding("DataSource", "= Fields.ContactsPerHandlingTimeNormTableDataForPhone"));
             this.tblHandlingTimePhone.Body.Columns.Add(new Telerik.Reporting.TableBodyColumn(Telerik.Reporting.Drawing.Unit.Cm(3.762524127960205D)));
             this.tblHandlingTimePhone.Body.Columns.Add(new Telerik.Reporting.TableBodyColumn(Telerik.Reporting.Drawing.Unit.Cm(3.3044931888580322D)));
             this.tblHandlingTimePhone.Body.Columns.Add(new Telerik.Reporting.TableBodyColumn(Telerik.Reporting.Drawing.Unit.Cm(2.6061489582061768D)));
@@ -248,13 +248,13 @@ namespace Dorneno.Kcs.Reports.Native
             this.tblHandlingTimePhone.Body.SetCellContent(0, 2, this.textBox26);
             tableGroup24.ReportItem = this.textBox24;
             tableGroup25.ReportItem = this.textBox25;
-            ((Telerik.Reporting.GroupBase)(tableGroup26)).Name = "group2";
+            tableGroup26.Name = "group2";
             tableGroup26.ReportItem = this.textBox17;
             this.tblHandlingTimePhone.ColumnGroups.Add(tableGroup24);
             this.tblHandlingTimePhone.ColumnGroups.Add(tableGroup25);
             this.tblHandlingTimePhone.ColumnGroups.Add(tableGroup26);
-            ((Telerik.Reporting.DataItem)(this.tblHandlingTimePhone)).DataSource = null;
-            ((Telerik.Reporting.ReportItemBase)(this.tblHandlingTimePhone)).Items.AddRange(new Telerik.Reporting.ReportItemBase[] {
+            this.tblHandlingTimePhone.DataSource = null;
+            this.tblHandlingTimePhone.Items.AddRange(new Telerik.Reporting.ReportItemBase[] {
             this.textBox20,
             this.textBox23,
             this.textBox26,
@@ -262,94 +262,94 @@ namespace Dorneno.Kcs.Reports.Native
             this.textBox25,
             this.textBox17});
             this.tblHandlingTimePhone.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0.2381249964237213D), Telerik.Reporting.Drawing.Unit.Cm(2.2965829372406006D));
-            ((Telerik.Reporting.ReportItemBase)(this.tblHandlingTimePhone)).Name = "tblHandlingTimePhone";
-            ((Telerik.Reporting.GroupBase)(tableGroup28)).Name = "group1";
+            this.tblHandlingTimePhone.Name = "tblHandlingTimePhone";
+            tableGroup28.Name = "group1";
             tableGroup27.ChildGroups.Add(tableGroup28);
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.Grouping>)(((Telerik.Reporting.GroupBase)(tableGroup27)).Groupings)).Add(new Telerik.Reporting.Grouping(null));
-            ((Telerik.Reporting.GroupBase)(tableGroup27)).Name = "Detail";
+            tableGroup27.Groupings.Add(new Telerik.Reporting.Grouping(null));
+            tableGroup27.Name = "Detail";
             this.tblHandlingTimePhone.RowGroups.Add(tableGroup27);
-            ((Telerik.Reporting.ReportItem)(this.tblHandlingTimePhone)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(9.673166275024414D), Telerik.Reporting.Drawing.Unit.Cm(1.4446263313293457D));
-            ((Telerik.Reporting.ReportItemBase)(this.tblHandlingTimePhone)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.tblHandlingTimePhone)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.tblHandlingTimePhone)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Dotted;
-            ((Telerik.Reporting.ReportItemBase)(this.tblHandlingTimePhone)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.tblHandlingTimePhone)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.tblHandlingTimePhone)).StyleName = "Normal.TableNormal";
+            this.tblHandlingTimePhone.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(9.673166275024414D), Telerik.Reporting.Drawing.Unit.Cm(1.4446263313293457D));
+            this.tblHandlingTimePhone.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.tblHandlingTimePhone.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.tblHandlingTimePhone.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Dotted;
+            this.tblHandlingTimePhone.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.tblHandlingTimePhone.Style.Font.Name = "Century Gothic";
+            this.tblHandlingTimePhone.StyleName = "Normal.TableNormal";
             // 
             // textBox20
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox20)).Name = "textBox20";
-            ((Telerik.Reporting.ReportItem)(this.textBox20)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.762524366378784D), Telerik.Reporting.Drawing.Unit.Cm(0.6826256513595581D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox20)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox20)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox20)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Dotted;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox20)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox20)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox20)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox20)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox20)).StyleName = "Normal.TableBody";
+            this.textBox20.Name = "textBox20";
+            this.textBox20.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.762524366378784D), Telerik.Reporting.Drawing.Unit.Cm(0.6826256513595581D));
+            this.textBox20.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox20.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox20.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Dotted;
+            this.textBox20.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox20.Style.Font.Name = "Century Gothic";
+            this.textBox20.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox20.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.textBox20.StyleName = "Normal.TableBody";
             this.textBox20.Value = "= Fields.Value";
             // 
             // textBox23
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox23)).Name = "textBox23";
-            ((Telerik.Reporting.ReportItem)(this.textBox23)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.3044931888580322D), Telerik.Reporting.Drawing.Unit.Cm(0.6826256513595581D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox23)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox23)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox23)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Dotted;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox23)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox23)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox23)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox23)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox23)).StyleName = "Normal.TableBody";
+            this.textBox23.Name = "textBox23";
+            this.textBox23.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.3044931888580322D), Telerik.Reporting.Drawing.Unit.Cm(0.6826256513595581D));
+            this.textBox23.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox23.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox23.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Dotted;
+            this.textBox23.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox23.Style.Font.Name = "Century Gothic";
+            this.textBox23.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox23.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.textBox23.StyleName = "Normal.TableBody";
             this.textBox23.Value = "= Fields.Value1";
             // 
             // textBox26
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox26)).Name = "textBox26";
-            ((Telerik.Reporting.ReportItem)(this.textBox26)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(2.606149196624756D), Telerik.Reporting.Drawing.Unit.Cm(0.6826256513595581D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox26)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox26)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox26)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Dotted;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox26)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox26)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox26)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox26)).StyleName = "Normal.TableBody";
+            this.textBox26.Name = "textBox26";
+            this.textBox26.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(2.606149196624756D), Telerik.Reporting.Drawing.Unit.Cm(0.6826256513595581D));
+            this.textBox26.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox26.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox26.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Dotted;
+            this.textBox26.Style.Font.Name = "Century Gothic";
+            this.textBox26.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox26.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.textBox26.StyleName = "Normal.TableBody";
             this.textBox26.Value = "= Fields.Value2";
             // 
             // shape4
             // 
             this.shape4.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0D), Telerik.Reporting.Drawing.Unit.Cm(0.7619996666908264D));
-            ((Telerik.Reporting.ReportItemBase)(this.shape4)).Name = "shape4";
+            this.shape4.Name = "shape4";
             this.shape4.ShapeType = new Telerik.Reporting.Drawing.Shapes.LineShape(Telerik.Reporting.Drawing.Shapes.LineDirection.EW);
             this.shape4.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.558000564575195D), Telerik.Reporting.Drawing.Unit.Inch(0.07200463861227036D));
-            ((Telerik.Reporting.ReportItemBase)(this.shape4)).Style.BackgroundColor = System.Drawing.SystemColors.AppWorkspace;
-            ((Telerik.Reporting.ReportItemBase)(this.shape4)).Style.Color = System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
+            this.shape4.Style.BackgroundColor = System.Drawing.SystemColors.AppWorkspace;
+            this.shape4.Style.Color = System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
             // 
             // txtHandlingTimePhoneTitle
             // 
             this.txtHandlingTimePhoneTitle.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Inch(0.09375D), Telerik.Reporting.Drawing.Unit.Inch(0.09999974817037582D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtHandlingTimePhoneTitle)).Name = "txtHandlingTimePhoneTitle";
+            this.txtHandlingTimePhoneTitle.Name = "txtHandlingTimePhoneTitle";
             this.txtHandlingTimePhoneTitle.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(7.475039005279541D), Telerik.Reporting.Drawing.Unit.Inch(0.20000021159648895D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtHandlingTimePhoneTitle)).Style.Color = System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
-            ((Telerik.Reporting.ReportItemBase)(this.txtHandlingTimePhoneTitle)).Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(14D);
-            ((Telerik.Reporting.ReportItemBase)(this.txtHandlingTimePhoneTitle)).Style.Font.Strikeout = false;
-            ((Telerik.Reporting.ReportItemBase)(this.txtHandlingTimePhoneTitle)).Style.Font.Underline = false;
-            ((Telerik.Reporting.ReportItemBase)(this.txtHandlingTimePhoneTitle)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Bottom;
+            this.txtHandlingTimePhoneTitle.Style.Color = System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
+            this.txtHandlingTimePhoneTitle.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(14D);
+            this.txtHandlingTimePhoneTitle.Style.Font.Strikeout = false;
+            this.txtHandlingTimePhoneTitle.Style.Font.Underline = false;
+            this.txtHandlingTimePhoneTitle.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Bottom;
             this.txtHandlingTimePhoneTitle.Value = "Contacts handling time [Phone channel]";
             // 
             // txtHandlingTimePhoneDescription
             // 
             this.txtHandlingTimePhoneDescription.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0.2381249964237213D), Telerik.Reporting.Drawing.Unit.Cm(1.0001246929168701D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtHandlingTimePhoneDescription)).Name = "txtHandlingTimePhoneDescription";
+            this.txtHandlingTimePhoneDescription.Name = "txtHandlingTimePhoneDescription";
             this.txtHandlingTimePhoneDescription.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.050003051757812D), Telerik.Reporting.Drawing.Unit.Cm(1.0160002708435059D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtHandlingTimePhoneDescription)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.txtHandlingTimePhoneDescription)).Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
+            this.txtHandlingTimePhoneDescription.Style.Font.Name = "Century Gothic";
+            this.txtHandlingTimePhoneDescription.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
             this.txtHandlingTimePhoneDescription.Value = resources.GetString("txtHandlingTimePhoneDescription.Value");
             // 
             // panelPhoneMetric
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.panelPhoneMetric)).Items.AddRange(new Telerik.Reporting.ReportItemBase[] {
+            this.panelPhoneMetric.Items.AddRange(new Telerik.Reporting.ReportItemBase[] {
             this.txtPhoneMetricDescription,
             this.txtPhoneMetricTitle,
             this.shape13,
@@ -360,43 +360,43 @@ namespace Dorneno.Kcs.Reports.Native
             this.txtPhoneCallInsightDescription,
             this.tblPhoneInsights});
             this.panelPhoneMetric.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Inch(0.00624898262321949D), Telerik.Reporting.Drawing.Unit.Inch(4.946455955505371D));
-            ((Telerik.Reporting.ReportItemBase)(this.panelPhoneMetric)).Name = "panelPhoneMetric";
+            this.panelPhoneMetric.Name = "panelPhoneMetric";
             this.panelPhoneMetric.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.558000564575195D), Telerik.Reporting.Drawing.Unit.Cm(11.40000057220459D));
-            ((Telerik.Reporting.ReportItemBase)(this.panelPhoneMetric)).Style.Visible = true;
+            this.panelPhoneMetric.Style.Visible = true;
             // 
             // txtPhoneMetricDescription
             // 
             this.txtPhoneMetricDescription.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0.2381249964237213D), Telerik.Reporting.Drawing.Unit.Cm(0.9789583086967468D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtPhoneMetricDescription)).Name = "txtPhoneMetricDescription";
+            this.txtPhoneMetricDescription.Name = "txtPhoneMetricDescription";
             this.txtPhoneMetricDescription.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.050003051757812D), Telerik.Reporting.Drawing.Unit.Cm(1.0160002708435059D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtPhoneMetricDescription)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.txtPhoneMetricDescription)).Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
+            this.txtPhoneMetricDescription.Style.Font.Name = "Century Gothic";
+            this.txtPhoneMetricDescription.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
             this.txtPhoneMetricDescription.Value = "Phone metric description";
             // 
             // txtPhoneMetricTitle
             // 
             this.txtPhoneMetricTitle.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Inch(0.09375D), Telerik.Reporting.Drawing.Unit.Inch(0.0833333358168602D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtPhoneMetricTitle)).Name = "txtPhoneMetricTitle";
+            this.txtPhoneMetricTitle.Name = "txtPhoneMetricTitle";
             this.txtPhoneMetricTitle.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(7.475039005279541D), Telerik.Reporting.Drawing.Unit.Inch(0.20000021159648895D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtPhoneMetricTitle)).Style.Color = System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
-            ((Telerik.Reporting.ReportItemBase)(this.txtPhoneMetricTitle)).Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(14D);
-            ((Telerik.Reporting.ReportItemBase)(this.txtPhoneMetricTitle)).Style.Font.Strikeout = false;
-            ((Telerik.Reporting.ReportItemBase)(this.txtPhoneMetricTitle)).Style.Font.Underline = false;
-            ((Telerik.Reporting.ReportItemBase)(this.txtPhoneMetricTitle)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Bottom;
+            this.txtPhoneMetricTitle.Style.Color = System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
+            this.txtPhoneMetricTitle.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(14D);
+            this.txtPhoneMetricTitle.Style.Font.Strikeout = false;
+            this.txtPhoneMetricTitle.Style.Font.Underline = false;
+            this.txtPhoneMetricTitle.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Bottom;
             this.txtPhoneMetricTitle.Value = "Phone Metric";
             // 
             // shape13
             // 
             this.shape13.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0D), Telerik.Reporting.Drawing.Unit.Cm(0.7619996666908264D));
-            ((Telerik.Reporting.ReportItemBase)(this.shape13)).Name = "shape13";
+            this.shape13.Name = "shape13";
             this.shape13.ShapeType = new Telerik.Reporting.Drawing.Shapes.LineShape(Telerik.Reporting.Drawing.Shapes.LineDirection.EW);
             this.shape13.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.558000564575195D), Telerik.Reporting.Drawing.Unit.Inch(0.07200463861227036D));
-            ((Telerik.Reporting.ReportItemBase)(this.shape13)).Style.BackgroundColor = System.Drawing.SystemColors.AppWorkspace;
-            ((Telerik.Reporting.ReportItemBase)(this.shape13)).Style.Color = System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
+            this.shape13.Style.BackgroundColor = System.Drawing.SystemColors.AppWorkspace;
+            this.shape13.Style.Color = System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
             // 
             // tblPhoneMetric
             // 
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.Binding>)(((Telerik.Reporting.ReportItemBase)(this.tblPhoneMetric)).Bindings)).Add(new Telerik.Reporting.Binding("DataSource", "= Fields.PhoneTopic"));
+            this.tblPhoneMetric.Bindings.Add(new Telerik.Reporting.Binding("DataSource", "= Fields.PhoneTopic"));
             this.tblPhoneMetric.Body.Columns.Add(new Telerik.Reporting.TableBodyColumn(Telerik.Reporting.Drawing.Unit.Cm(4.377455234527588D)));
             this.tblPhoneMetric.Body.Columns.Add(new Telerik.Reporting.TableBodyColumn(Telerik.Reporting.Drawing.Unit.Cm(4.158998012542725D)));
             this.tblPhoneMetric.Body.Columns.Add(new Telerik.Reporting.TableBodyColumn(Telerik.Reporting.Drawing.Unit.Cm(3.248833417892456D)));
@@ -405,15 +405,15 @@ namespace Dorneno.Kcs.Reports.Native
             this.tblPhoneMetric.Body.SetCellContent(0, 1, this.textBox89);
             this.tblPhoneMetric.Body.SetCellContent(0, 2, this.textBox310);
             tableGroup29.ReportItem = this.textBox87;
-            ((Telerik.Reporting.GroupBase)(tableGroup30)).Name = "group5";
+            tableGroup30.Name = "group5";
             tableGroup30.ReportItem = this.textBox70;
-            ((Telerik.Reporting.GroupBase)(tableGroup31)).Name = "group25";
+            tableGroup31.Name = "group25";
             tableGroup31.ReportItem = this.textBox309;
             this.tblPhoneMetric.ColumnGroups.Add(tableGroup29);
             this.tblPhoneMetric.ColumnGroups.Add(tableGroup30);
             this.tblPhoneMetric.ColumnGroups.Add(tableGroup31);
-            ((Telerik.Reporting.DataItem)(this.tblPhoneMetric)).DataSource = null;
-            ((Telerik.Reporting.ReportItemBase)(this.tblPhoneMetric)).Items.AddRange(new Telerik.Reporting.ReportItemBase[] {
+            this.tblPhoneMetric.DataSource = null;
+            this.tblPhoneMetric.Items.AddRange(new Telerik.Reporting.ReportItemBase[] {
             this.textBox84,
             this.textBox89,
             this.textBox310,
@@ -421,102 +421,102 @@ namespace Dorneno.Kcs.Reports.Native
             this.textBox70,
             this.textBox309});
             this.tblPhoneMetric.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0.11844883859157562D), Telerik.Reporting.Drawing.Unit.Cm(2.6399292945861816D));
-            ((Telerik.Reporting.ReportItemBase)(this.tblPhoneMetric)).Name = "tblPhoneMetric";
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.Grouping>)(((Telerik.Reporting.GroupBase)(tableGroup32)).Groupings)).Add(new Telerik.Reporting.Grouping(null));
-            ((Telerik.Reporting.GroupBase)(tableGroup32)).Name = "Detail";
+            this.tblPhoneMetric.Name = "tblPhoneMetric";
+            tableGroup32.Groupings.Add(new Telerik.Reporting.Grouping(null));
+            tableGroup32.Name = "Detail";
             this.tblPhoneMetric.RowGroups.Add(tableGroup32);
-            ((Telerik.Reporting.ReportItem)(this.tblPhoneMetric)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(11.785286903381348D), Telerik.Reporting.Drawing.Unit.Cm(1.444625735282898D));
-            ((Telerik.Reporting.ReportItemBase)(this.tblPhoneMetric)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.tblPhoneMetric)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.tblPhoneMetric)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Dotted;
-            ((Telerik.Reporting.ReportItemBase)(this.tblPhoneMetric)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.tblPhoneMetric)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.tblPhoneMetric)).StyleName = "Normal.TableNormal";
+            this.tblPhoneMetric.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(11.785286903381348D), Telerik.Reporting.Drawing.Unit.Cm(1.444625735282898D));
+            this.tblPhoneMetric.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.tblPhoneMetric.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.tblPhoneMetric.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Dotted;
+            this.tblPhoneMetric.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.tblPhoneMetric.Style.Font.Name = "Century Gothic";
+            this.tblPhoneMetric.StyleName = "Normal.TableNormal";
             // 
             // textBox84
             // 
             this.textBox84.KeepTogether = true;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox84)).Name = "textBox84";
-            ((Telerik.Reporting.ReportItem)(this.textBox84)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.37745475769043D), Telerik.Reporting.Drawing.Unit.Cm(0.6826252937316895D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox84)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox84)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox84)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Dotted;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox84)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox84)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox84)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox84)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox84)).StyleName = "Normal.TableBody";
+            this.textBox84.Name = "textBox84";
+            this.textBox84.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.37745475769043D), Telerik.Reporting.Drawing.Unit.Cm(0.6826252937316895D));
+            this.textBox84.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox84.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox84.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Dotted;
+            this.textBox84.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox84.Style.Font.Name = "Century Gothic";
+            this.textBox84.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox84.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.textBox84.StyleName = "Normal.TableBody";
             this.textBox84.Value = "= Fields.TotalPickedUp";
             // 
             // textBox89
             // 
             this.textBox89.KeepTogether = true;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox89)).Name = "textBox89";
-            ((Telerik.Reporting.ReportItem)(this.textBox89)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.158998012542725D), Telerik.Reporting.Drawing.Unit.Cm(0.6826252937316895D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox89)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox89)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox89)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Dotted;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox89)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox89)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox89)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox89)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox89)).StyleName = "Normal.TableBody";
+            this.textBox89.Name = "textBox89";
+            this.textBox89.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.158998012542725D), Telerik.Reporting.Drawing.Unit.Cm(0.6826252937316895D));
+            this.textBox89.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox89.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox89.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Dotted;
+            this.textBox89.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox89.Style.Font.Name = "Century Gothic";
+            this.textBox89.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox89.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.textBox89.StyleName = "Normal.TableBody";
             this.textBox89.Value = "= Fields.ForwaredToBO";
             // 
             // textBox310
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox310)).Name = "textBox310";
-            ((Telerik.Reporting.ReportItem)(this.textBox310)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.248833417892456D), Telerik.Reporting.Drawing.Unit.Cm(0.6826252937316895D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox310)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox310)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox310)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Dotted;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox310)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox310)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox310)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox310)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox310)).StyleName = "Normal.TableBody";
+            this.textBox310.Name = "textBox310";
+            this.textBox310.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.248833417892456D), Telerik.Reporting.Drawing.Unit.Cm(0.6826252937316895D));
+            this.textBox310.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox310.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox310.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Dotted;
+            this.textBox310.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox310.Style.Font.Name = "Century Gothic";
+            this.textBox310.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox310.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.textBox310.StyleName = "Normal.TableBody";
             this.textBox310.Value = "= Fields.FTR";
             // 
             // grphPhoneMetric
             // 
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.Binding>)(((Telerik.Reporting.ReportItemBase)(this.grphPhoneMetric)).Bindings)).Add(new Telerik.Reporting.Binding("DataSource", "= Fields.PhoneTopicForChart"));
-            ((Telerik.Reporting.GroupBase)(graphGroup18)).Name = "ctgGrpPhoneStatus";
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.GraphGroup>)(this.grphPhoneMetric.CategoryGroups)).Add(graphGroup18);
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.GraphCoordinateSystem>)(this.grphPhoneMetric.CoordinateSystems)).Add(this.polarCoordinateSystem7);
-            ((Telerik.Reporting.DataItem)(this.grphPhoneMetric)).DataSource = null;
-            ((Telerik.Reporting.GraphItem)(this.grphPhoneMetric.Legend)).Style.LineColor = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.GraphItem)(this.grphPhoneMetric.Legend)).Style.LineWidth = Telerik.Reporting.Drawing.Unit.Inch(0D);
+            this.grphPhoneMetric.Bindings.Add(new Telerik.Reporting.Binding("DataSource", "= Fields.PhoneTopicForChart"));
+            graphGroup18.Name = "ctgGrpPhoneStatus";
+            this.grphPhoneMetric.CategoryGroups.Add(graphGroup18);
+            this.grphPhoneMetric.CoordinateSystems.Add(this.polarCoordinateSystem7);
+            this.grphPhoneMetric.DataSource = null;
+            this.grphPhoneMetric.Legend.Style.LineColor = System.Drawing.Color.LightGray;
+            this.grphPhoneMetric.Legend.Style.LineWidth = Telerik.Reporting.Drawing.Unit.Inch(0D);
             this.grphPhoneMetric.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(12.535238265991211D), Telerik.Reporting.Drawing.Unit.Cm(2.177807569503784D));
-            ((Telerik.Reporting.ReportItemBase)(this.grphPhoneMetric)).Name = "grphPhoneMetric";
-            ((Telerik.Reporting.DataItem)(this.grphPhoneMetric)).NoDataMessage = "";
-            ((Telerik.Reporting.DataItem)(this.grphPhoneMetric)).NoDataStyle.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dotted;
-            ((Telerik.Reporting.DataItem)(this.grphPhoneMetric)).NoDataStyle.Color = System.Drawing.Color.Firebrick;
-            ((Telerik.Reporting.DataItem)(this.grphPhoneMetric)).NoDataStyle.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.DataItem)(this.grphPhoneMetric)).NoDataStyle.Font.Size = Telerik.Reporting.Drawing.Unit.Point(11D);
-            ((Telerik.Reporting.DataItem)(this.grphPhoneMetric)).NoDataStyle.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.DataItem)(this.grphPhoneMetric)).NoDataStyle.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.grphPhoneMetric.Name = "grphPhoneMetric";
+            this.grphPhoneMetric.NoDataMessage = "";
+            this.grphPhoneMetric.NoDataStyle.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dotted;
+            this.grphPhoneMetric.NoDataStyle.Color = System.Drawing.Color.Firebrick;
+            this.grphPhoneMetric.NoDataStyle.Font.Name = "Century Gothic";
+            this.grphPhoneMetric.NoDataStyle.Font.Size = Telerik.Reporting.Drawing.Unit.Point(11D);
+            this.grphPhoneMetric.NoDataStyle.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.grphPhoneMetric.NoDataStyle.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
             this.grphPhoneMetric.PlotAreaStyle.LineColor = System.Drawing.Color.LightGray;
             this.grphPhoneMetric.PlotAreaStyle.LineWidth = Telerik.Reporting.Drawing.Unit.Inch(0D);
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.GraphSeries>)(this.grphPhoneMetric.Series)).Add(this.barSeries10);
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.GraphGroup>)(this.grphPhoneMetric.SeriesGroups)).Add(graphGroup19);
-            ((Telerik.Reporting.ReportItem)(this.grphPhoneMetric)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(6.807995319366455D), Telerik.Reporting.Drawing.Unit.Cm(3.8221893310546875D));
-            ((Telerik.Reporting.ReportItemBase)(this.grphPhoneMetric)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.grphPhoneMetric)).Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
-            ((Telerik.Reporting.ReportItemBase)(this.grphPhoneMetric)).Style.Padding.Bottom = Telerik.Reporting.Drawing.Unit.Pixel(10D);
-            ((Telerik.Reporting.ReportItemBase)(this.grphPhoneMetric)).Style.Padding.Left = Telerik.Reporting.Drawing.Unit.Pixel(10D);
-            ((Telerik.Reporting.ReportItemBase)(this.grphPhoneMetric)).Style.Padding.Right = Telerik.Reporting.Drawing.Unit.Pixel(10D);
-            ((Telerik.Reporting.ReportItemBase)(this.grphPhoneMetric)).Style.Padding.Top = Telerik.Reporting.Drawing.Unit.Pixel(10D);
+            this.grphPhoneMetric.Series.Add(this.barSeries10);
+            this.grphPhoneMetric.SeriesGroups.Add(graphGroup19);
+            this.grphPhoneMetric.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(6.807995319366455D), Telerik.Reporting.Drawing.Unit.Cm(3.8221893310546875D));
+            this.grphPhoneMetric.Style.Font.Name = "Century Gothic";
+            this.grphPhoneMetric.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
+            this.grphPhoneMetric.Style.Padding.Bottom = Telerik.Reporting.Drawing.Unit.Pixel(10D);
+            this.grphPhoneMetric.Style.Padding.Left = Telerik.Reporting.Drawing.Unit.Pixel(10D);
+            this.grphPhoneMetric.Style.Padding.Right = Telerik.Reporting.Drawing.Unit.Pixel(10D);
+            this.grphPhoneMetric.Style.Padding.Top = Telerik.Reporting.Drawing.Unit.Pixel(10D);
             graphTitle5.Position = Telerik.Reporting.GraphItemPosition.TopCenter;
-            ((Telerik.Reporting.GraphItem)(graphTitle5)).Style.LineColor = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.GraphItem)(graphTitle5)).Style.LineWidth = Telerik.Reporting.Drawing.Unit.Inch(0D);
-            ((Telerik.Reporting.GraphItem)(graphTitle5)).Style.Visible = false;
+            graphTitle5.Style.LineColor = System.Drawing.Color.LightGray;
+            graphTitle5.Style.LineWidth = Telerik.Reporting.Drawing.Unit.Inch(0D);
+            graphTitle5.Style.Visible = false;
             graphTitle5.Text = "graph2";
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.GraphTitle>)(this.grphPhoneMetric.Titles)).Add(graphTitle5);
+            this.grphPhoneMetric.Titles.Add(graphTitle5);
             // 
             // polarCoordinateSystem7
             // 
             this.polarCoordinateSystem7.AngularAxis = this.graphAxis42;
-            ((Telerik.Reporting.GraphCoordinateSystem)(this.polarCoordinateSystem7)).Name = "polarCoordinateSystem7";
+            this.polarCoordinateSystem7.Name = "polarCoordinateSystem7";
             this.polarCoordinateSystem7.RadialAxis = this.graphAxis41;
             // 
             // graphAxis42
@@ -545,48 +545,48 @@ namespace Dorneno.Kcs.Reports.Native
             // barSeries10
             // 
             this.barSeries10.ArrangeMode = Telerik.Reporting.GraphSeriesArrangeMode.Stacked100;
-            ((Telerik.Reporting.GraphSeries)(this.barSeries10)).CategoryGroup = graphGroup18;
-            ((Telerik.Reporting.GraphSeries)(this.barSeries10)).CoordinateSystem = this.polarCoordinateSystem7;
-            ((Telerik.Reporting.GraphSeriesBase)(this.barSeries10)).DataPointLabel = "= Fields.Total";
-            ((Telerik.Reporting.GraphSeriesBase)(this.barSeries10)).LegendItem.Value = "= Fields.Value";
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.Grouping>)(((Telerik.Reporting.GroupBase)(graphGroup19)).Groupings)).Add(new Telerik.Reporting.Grouping("= Fields.Value"));
-            ((Telerik.Reporting.GroupBase)(graphGroup19)).Name = "srsGrpPhoneStatus";
-            ((Telerik.Reporting.GraphSeries)(this.barSeries10)).SeriesGroup = graphGroup19;
+            this.barSeries10.CategoryGroup = graphGroup18;
+            this.barSeries10.CoordinateSystem = this.polarCoordinateSystem7;
+            this.barSeries10.DataPointLabel = "= Fields.Total";
+            this.barSeries10.LegendItem.Value = "= Fields.Value";
+            graphGroup19.Groupings.Add(new Telerik.Reporting.Grouping("= Fields.Value"));
+            graphGroup19.Name = "srsGrpPhoneStatus";
+            this.barSeries10.SeriesGroup = graphGroup19;
             this.barSeries10.X = "= Fields.Total";
             // 
             // txtPhoneCallInsightHeader
             // 
             this.txtPhoneCallInsightHeader.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Inch(0.0833335891366005D), Telerik.Reporting.Drawing.Unit.Inch(2.5196847915649414D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtPhoneCallInsightHeader)).Name = "txtPhoneCallInsightHeader";
+            this.txtPhoneCallInsightHeader.Name = "txtPhoneCallInsightHeader";
             this.txtPhoneCallInsightHeader.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(7.475039005279541D), Telerik.Reporting.Drawing.Unit.Inch(0.20000021159648895D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtPhoneCallInsightHeader)).Style.Color = System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
-            ((Telerik.Reporting.ReportItemBase)(this.txtPhoneCallInsightHeader)).Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(14D);
-            ((Telerik.Reporting.ReportItemBase)(this.txtPhoneCallInsightHeader)).Style.Font.Strikeout = false;
-            ((Telerik.Reporting.ReportItemBase)(this.txtPhoneCallInsightHeader)).Style.Font.Underline = false;
-            ((Telerik.Reporting.ReportItemBase)(this.txtPhoneCallInsightHeader)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Bottom;
+            this.txtPhoneCallInsightHeader.Style.Color = System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
+            this.txtPhoneCallInsightHeader.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(14D);
+            this.txtPhoneCallInsightHeader.Style.Font.Strikeout = false;
+            this.txtPhoneCallInsightHeader.Style.Font.Underline = false;
+            this.txtPhoneCallInsightHeader.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Bottom;
             this.txtPhoneCallInsightHeader.Value = "Phone call insight";
             // 
             // shape33
             // 
             this.shape33.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0D), Telerik.Reporting.Drawing.Unit.Cm(6.929165840148926D));
-            ((Telerik.Reporting.ReportItemBase)(this.shape33)).Name = "shape33";
+            this.shape33.Name = "shape33";
             this.shape33.ShapeType = new Telerik.Reporting.Drawing.Shapes.LineShape(Telerik.Reporting.Drawing.Shapes.LineDirection.EW);
             this.shape33.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.558000564575195D), Telerik.Reporting.Drawing.Unit.Inch(0.07200463861227036D));
-            ((Telerik.Reporting.ReportItemBase)(this.shape33)).Style.BackgroundColor = System.Drawing.SystemColors.AppWorkspace;
-            ((Telerik.Reporting.ReportItemBase)(this.shape33)).Style.Color = System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
+            this.shape33.Style.BackgroundColor = System.Drawing.SystemColors.AppWorkspace;
+            this.shape33.Style.Color = System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
             // 
             // txtPhoneCallInsightDescription
             // 
             this.txtPhoneCallInsightDescription.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0.21166731417179108D), Telerik.Reporting.Drawing.Unit.Cm(7.161999225616455D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtPhoneCallInsightDescription)).Name = "txtPhoneCallInsightDescription";
+            this.txtPhoneCallInsightDescription.Name = "txtPhoneCallInsightDescription";
             this.txtPhoneCallInsightDescription.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.050003051757812D), Telerik.Reporting.Drawing.Unit.Cm(1.0160002708435059D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtPhoneCallInsightDescription)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.txtPhoneCallInsightDescription)).Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
+            this.txtPhoneCallInsightDescription.Style.Font.Name = "Century Gothic";
+            this.txtPhoneCallInsightDescription.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
             this.txtPhoneCallInsightDescription.Value = "Phone call insight description";
             // 
             // tblPhoneInsights
             // 
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.Binding>)(((Telerik.Reporting.ReportItemBase)(this.tblPhoneInsights)).Bindings)).Add(new Telerik.Reporting.Binding("DataSource", "= Fields.PhoneCallInsights"));
+            this.tblPhoneInsights.Bindings.Add(new Telerik.Reporting.Binding("DataSource", "= Fields.PhoneCallInsights"));
             this.tblPhoneInsights.Body.Columns.Add(new Telerik.Reporting.TableBodyColumn(Telerik.Reporting.Drawing.Unit.Cm(4.3774542808532715D)));
             this.tblPhoneInsights.Body.Columns.Add(new Telerik.Reporting.TableBodyColumn(Telerik.Reporting.Drawing.Unit.Cm(3.7144994735717773D)));
             this.tblPhoneInsights.Body.Columns.Add(new Telerik.Reporting.TableBodyColumn(Telerik.Reporting.Drawing.Unit.Cm(4.222500324249268D)));
@@ -599,21 +599,21 @@ namespace Dorneno.Kcs.Reports.Native
             this.tblPhoneInsights.Body.SetCellContent(0, 4, this.textBox314);
             this.tblPhoneInsights.Body.SetCellContent(0, 1, this.textBox315);
             tableGroup34.ReportItem = this.textBox316;
-            ((Telerik.Reporting.GroupBase)(tableGroup35)).Name = "group26";
+            tableGroup35.Name = "group26";
             tableGroup35.ReportItem = this.textBox317;
-            ((Telerik.Reporting.GroupBase)(tableGroup36)).Name = "group";
+            tableGroup36.Name = "group";
             tableGroup36.ReportItem = this.textBox318;
-            ((Telerik.Reporting.GroupBase)(tableGroup37)).Name = "group5";
+            tableGroup37.Name = "group5";
             tableGroup37.ReportItem = this.textBox331;
-            ((Telerik.Reporting.GroupBase)(tableGroup38)).Name = "group25";
+            tableGroup38.Name = "group25";
             tableGroup38.ReportItem = this.textBox332;
             this.tblPhoneInsights.ColumnGroups.Add(tableGroup34);
             this.tblPhoneInsights.ColumnGroups.Add(tableGroup35);
             this.tblPhoneInsights.ColumnGroups.Add(tableGroup36);
             this.tblPhoneInsights.ColumnGroups.Add(tableGroup37);
             this.tblPhoneInsights.ColumnGroups.Add(tableGroup38);
-            ((Telerik.Reporting.DataItem)(this.tblPhoneInsights)).DataSource = null;
-            ((Telerik.Reporting.ReportItemBase)(this.tblPhoneInsights)).Items.AddRange(new Telerik.Reporting.ReportItemBase[] {
+            this.tblPhoneInsights.DataSource = null;
+            this.tblPhoneInsights.Items.AddRange(new Telerik.Reporting.ReportItemBase[] {
             this.textBox311,
             this.textBox312,
             this.textBox313,
@@ -625,9 +625,9 @@ namespace Dorneno.Kcs.Reports.Native
             this.textBox331,
             this.textBox332});
             this.tblPhoneInsights.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0.25584614276885986D), Telerik.Reporting.Drawing.Unit.Cm(8.59999942779541D));
-            ((Telerik.Reporting.ReportItemBase)(this.tblPhoneInsights)).Name = "tblPhoneInsights";
-            ((System.Collections.ObjectModel.Collection<Telerik.Reporting.Grouping>)(((Telerik.Reporting.GroupBase)(tableGroup39)).Groupings)).Add(new Telerik.Reporting.Grouping(null));
-            ((Telerik.Reporting.GroupBase)(tableGroup39)).Name = "Detail";
+            this.tblPhoneInsights.Name = "tblPhoneInsights";
+            tableGroup39.Groupings.Add(new Telerik.Reporting.Grouping(null));
+            tableGroup39.Name = "Detail";
             this.tblPhoneInsights.RowGroups.Add(tableGroup39);
             this.tblPhoneInsights.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.15079116821289D), Telerik.Reporting.Drawing.Unit.Cm(1.444625735282898D));
         }

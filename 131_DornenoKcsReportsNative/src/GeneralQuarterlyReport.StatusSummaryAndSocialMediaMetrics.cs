@@ -211,7 +211,7 @@ namespace Dorneno.Kcs.Reports.Native
             categoryScale14.SpacingSlotCount = 0D;
             this.graphAxis75.Scale = categoryScale14;
             this.graphAxis75.Style.Visible = false;
-            ((Telerik.Reporting.GraphSeries2D)(this.barSeries16)).ArrangeMode = Telerik.Reporting.GraphSeriesArrangeMode.Stacked100;
+            this.barSeries16.ArrangeMode = Telerik.Reporting.GraphSeriesArrangeMode.Stacked100;
             graphGroup58.Name = "ctgGrpPhoneChannel";
             this.barSeries16.CategoryGroup = graphGroup58;
             this.barSeries16.CoordinateSystem = this.polarCoordinateSystem14;
@@ -220,7 +220,7 @@ namespace Dorneno.Kcs.Reports.Native
             graphGroup59.Groupings.Add(new Telerik.Reporting.Grouping("= Fields.Period"));
             graphGroup59.Name = "srsGrpPhoneChannel";
             this.barSeries16.SeriesGroup = graphGroup59;
-            ((Telerik.Reporting.GraphSeries2D)(this.barSeries16)).X = "= Fields.Value";
+            this.barSeries16.X = "= Fields.Value";
             // 
             // graph1
             // 
@@ -279,7 +279,7 @@ namespace Dorneno.Kcs.Reports.Native
             categoryScale15.SpacingSlotCount = 0D;
             this.graphAxis77.Scale = categoryScale15;
             this.graphAxis77.Style.Visible = false;
-            ((Telerik.Reporting.GraphSeries2D)(this.barSeries17)).ArrangeMode = Telerik.Reporting.GraphSeriesArrangeMode.Stacked100;
+            this.barSeries17.ArrangeMode = Telerik.Reporting.GraphSeriesArrangeMode.Stacked100;
             graphGroup62.Name = "ctgGrpPhoneChannel";
             this.barSeries17.CategoryGroup = graphGroup62;
             this.barSeries17.CoordinateSystem = this.polarCoordinateSystem15;
@@ -288,7 +288,7 @@ namespace Dorneno.Kcs.Reports.Native
             graphGroup63.Groupings.Add(new Telerik.Reporting.Grouping("= Fields.Period"));
             graphGroup63.Name = "srsGrpPhoneChannel";
             this.barSeries17.SeriesGroup = graphGroup63;
-            ((Telerik.Reporting.GraphSeries2D)(this.barSeries17)).X = "= Fields.Value";
+            this.barSeries17.X = "= Fields.Value";
             // 
             // panelEmployeeProductivitySummary
             // 
