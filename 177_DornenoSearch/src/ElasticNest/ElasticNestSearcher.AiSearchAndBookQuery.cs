@@ -148,8 +148,7 @@ namespace Dorneno.Search.ElasticNest
                             // empty search phrase, the should list holds a match_all, so that
                             // requirement is always met and only the must clauses and the
                             // authorization filter narrow the hits.
-                            QueryContainer requestBoolQuery = q.Bool(bl => bl.Must(lstMustQueryContainer.ToArray()).Should(lstShouldQueryContainer.ToArray()).MinimumShouldMatch(lstShouldQueryContainer.Count > 0 ? 1 : 0).Filter(GetAuthorizationFilter()));
-                            return requestBoolQuery;
+                            return q.Bool(bl => bl.Must(lstMustQueryContainer.ToArray()).Should(lstShouldQueryContainer.ToArray()).MinimumShouldMatch(lstShouldQueryContainer.Count > 0 ? 1 : 0).Filter(GetAuthorizationFilter()));
                         })
                         .Functions(f =>
                         {
@@ -216,8 +215,7 @@ namespace Dorneno.Search.ElasticNest
                                                 // in the retry. The attribute should-boosts are
                                                 // dropped, and matching rests on the per-word
                                                 // queries alone.
-                                                var requestBoolQuery = q.Bool(bl => bl.Must(lstMustQueryContainer.ToArray()).Should(lstOrShouldQueryContainer.ToArray()).MinimumShouldMatch(1).Filter(GetAuthorizationFilter()));
-                                                return requestBoolQuery;
+                                                return q.Bool(bl => bl.Must(lstMustQueryContainer.ToArray()).Should(lstOrShouldQueryContainer.ToArray()).MinimumShouldMatch(1).Filter(GetAuthorizationFilter()));
                                             })
                                             .Functions(f =>
                                             {

@@ -42,17 +42,17 @@ namespace Dorneno.Search.ElasticNest
             if (searchAfter != null)
             {
                 IList<object> oSearchAfter = new List<object>() { searchAfter };
-                ((SearchRequest)(object)oRequest).SearchAfter = oSearchAfter;
+                ((SearchRequest)oRequest).SearchAfter = oSearchAfter;
             }
 
             if (pointInTime != null)
             {
-                ((SearchRequest)(object)oRequest).PointInTime = pointInTime;
+                ((SearchRequest)oRequest).PointInTime = pointInTime;
             }
 
             if (iFrom != null)
             {
-                ((SearchRequest)(object)oRequest).From = iFrom;
+                ((SearchRequest)oRequest).From = iFrom;
             }
 
             return oRequest;
@@ -240,8 +240,7 @@ namespace Dorneno.Search.ElasticNest
 
         internal string SuggestSimilar(string searchPhrase)
         {
-            string suggestedTerm = String.Empty;
-            return suggestedTerm;
+            return String.Empty;
         }
 
         /// <summary>
