@@ -280,7 +280,7 @@ namespace Dorneno.GaltaNias
 				string sUpdateSQL = GetUpdateSQL();
 				if (sUpdateSQL.Length > 0)
 				{
-					if (m_App.Config.FeatureEnabled(Feature.UseOrm, (string)null))
+					if (m_App.Config.FeatureEnabled(Feature.UseOrm, null))
 					{
 						m_App.DataConn.Orm.EntityConverter.DataRowToObject<Dorneno.EvdaBex.Orm.Model.Item>(ItemUsingORM, ItemDataRow);
 						m_App.DataConn.Orm.Item.Update(ItemUsingORM);
