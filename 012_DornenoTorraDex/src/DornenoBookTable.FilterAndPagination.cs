@@ -450,7 +450,7 @@ namespace Dorneno.TorraDex {
                 } else {
                     Trace.WriteLine(string.Format("Pending item count is corrected for book '{0}' with user '{1}' count '{2}' count old '{3}'", m_dic.ItemKey, m_App.User.UserKey18, iCountCachNew, iCountCached));
                 }
-                m_App.Cache.ExpiringCache.Insert(sCachCountCorr, (object)true, null, DateTime.Now.AddMinutes(15), Cache.NoSlidingExpiration);
+                m_App.Cache.ExpiringCache.Insert(sCachCountCorr, true, null, DateTime.Now.AddMinutes(15), Cache.NoSlidingExpiration);
             }
         }
 
