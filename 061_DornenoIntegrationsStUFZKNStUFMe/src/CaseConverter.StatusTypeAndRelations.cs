@@ -389,8 +389,7 @@ namespace Dorneno.Integrations.StUFZKN.StUFMessageManager
         static DatumMetIndicator GetDefaultIngangsdatum()
         {
             var date = new DateTime(2014, 01, 01);
-            var datumMetIndicator = new DatumMetIndicator { Value = date.ToDecimal() };
-            return datumMetIndicator;
+            return new DatumMetIndicator { Value = date.ToDecimal() };
         }
 
         /// <summary>
