@@ -38,86 +38,86 @@ namespace Dorneno.Kcs.Reports.Native
             TableGroup tableGroup42 = new TableGroup();
             TableGroup tableGroup43 = new TableGroup();
             TableGroup tableGroup44 = new TableGroup();
-            ((Telerik.Reporting.ReportItemBase)(this.textBox176)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox176)).StyleName = "Normal.TableBody";
+            this.textBox176.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.textBox176.StyleName = "Normal.TableBody";
             this.textBox176.Value = "= Fields.Percentage";
             // 
             // txtQuestionWiseAnswerSummaryDescription
             // 
-            ((Telerik.Reporting.ReportItem)(this.txtQuestionWiseAnswerSummaryDescription)).Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0.031797152012586594D), Telerik.Reporting.Drawing.Unit.Cm(10.927290916442871D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtQuestionWiseAnswerSummaryDescription)).Name = "txtQuestionWiseAnswerSummaryDescription";
-            ((Telerik.Reporting.ReportItem)(this.txtQuestionWiseAnswerSummaryDescription)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.050003051757812D), Telerik.Reporting.Drawing.Unit.Cm(1.0160002708435059D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtQuestionWiseAnswerSummaryDescription)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.txtQuestionWiseAnswerSummaryDescription)).Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
+            this.txtQuestionWiseAnswerSummaryDescription.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0.031797152012586594D), Telerik.Reporting.Drawing.Unit.Cm(10.927290916442871D));
+            this.txtQuestionWiseAnswerSummaryDescription.Name = "txtQuestionWiseAnswerSummaryDescription";
+            this.txtQuestionWiseAnswerSummaryDescription.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.050003051757812D), Telerik.Reporting.Drawing.Unit.Cm(1.0160002708435059D));
+            this.txtQuestionWiseAnswerSummaryDescription.Style.Font.Name = "Century Gothic";
+            this.txtQuestionWiseAnswerSummaryDescription.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
             this.txtQuestionWiseAnswerSummaryDescription.Value = "Contact question - answer relation description";
             // 
             // shape22
             // 
-            ((Telerik.Reporting.ReportItem)(this.shape22)).Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0.031797152012586594D), Telerik.Reporting.Drawing.Unit.Cm(10.662708282470703D));
-            ((Telerik.Reporting.ReportItemBase)(this.shape22)).Name = "shape22";
+            this.shape22.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0.031797152012586594D), Telerik.Reporting.Drawing.Unit.Cm(10.662708282470703D));
+            this.shape22.Name = "shape22";
             this.shape22.ShapeType = new Telerik.Reporting.Drawing.Shapes.LineShape(Telerik.Reporting.Drawing.Shapes.LineDirection.EW);
-            ((Telerik.Reporting.ReportItem)(this.shape22)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.558000564575195D), Telerik.Reporting.Drawing.Unit.Inch(0.07200463861227036D));
-            ((Telerik.Reporting.ReportItemBase)(this.shape22)).Style.BackgroundColor = global::System.Drawing.SystemColors.AppWorkspace;
-            ((Telerik.Reporting.ReportItemBase)(this.shape22)).Style.Color = global::System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
+            this.shape22.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.558000564575195D), Telerik.Reporting.Drawing.Unit.Inch(0.07200463861227036D));
+            this.shape22.Style.BackgroundColor = global::System.Drawing.SystemColors.AppWorkspace;
+            this.shape22.Style.Color = global::System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
             // 
             // txtQuestionWiseAnswerSummaryTitle
             // 
-            ((Telerik.Reporting.ReportItem)(this.txtQuestionWiseAnswerSummaryTitle)).Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Inch(0.022935232147574425D), Telerik.Reporting.Drawing.Unit.Inch(3.997833251953125D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtQuestionWiseAnswerSummaryTitle)).Name = "txtQuestionWiseAnswerSummaryTitle";
-            ((Telerik.Reporting.ReportItem)(this.txtQuestionWiseAnswerSummaryTitle)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(7.475039005279541D), Telerik.Reporting.Drawing.Unit.Inch(0.20000021159648895D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtQuestionWiseAnswerSummaryTitle)).Style.Color = global::System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
-            ((Telerik.Reporting.ReportItemBase)(this.txtQuestionWiseAnswerSummaryTitle)).Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(14D);
-            ((Telerik.Reporting.ReportItemBase)(this.txtQuestionWiseAnswerSummaryTitle)).Style.Font.Strikeout = false;
-            ((Telerik.Reporting.ReportItemBase)(this.txtQuestionWiseAnswerSummaryTitle)).Style.Font.Underline = false;
-            ((Telerik.Reporting.ReportItemBase)(this.txtQuestionWiseAnswerSummaryTitle)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Bottom;
+            this.txtQuestionWiseAnswerSummaryTitle.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Inch(0.022935232147574425D), Telerik.Reporting.Drawing.Unit.Inch(3.997833251953125D));
+            this.txtQuestionWiseAnswerSummaryTitle.Name = "txtQuestionWiseAnswerSummaryTitle";
+            this.txtQuestionWiseAnswerSummaryTitle.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(7.475039005279541D), Telerik.Reporting.Drawing.Unit.Inch(0.20000021159648895D));
+            this.txtQuestionWiseAnswerSummaryTitle.Style.Color = global::System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
+            this.txtQuestionWiseAnswerSummaryTitle.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(14D);
+            this.txtQuestionWiseAnswerSummaryTitle.Style.Font.Strikeout = false;
+            this.txtQuestionWiseAnswerSummaryTitle.Style.Font.Underline = false;
+            this.txtQuestionWiseAnswerSummaryTitle.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Bottom;
             this.txtQuestionWiseAnswerSummaryTitle.Value = "Contact question - answer relation";
             // 
             // txtContactPerQuestionTotalCaption
             // 
-            ((Telerik.Reporting.ReportItem)(this.txtContactPerQuestionTotalCaption)).Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0.00010012308484874666D), Telerik.Reporting.Drawing.Unit.Cm(11.943495750427246D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtContactPerQuestionTotalCaption)).Name = "txtContactPerQuestionTotalCaption";
-            ((Telerik.Reporting.ReportItem)(this.txtContactPerQuestionTotalCaption)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.050003051757812D), Telerik.Reporting.Drawing.Unit.Cm(0.5080015659332275D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtContactPerQuestionTotalCaption)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.txtContactPerQuestionTotalCaption)).Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(10D);
+            this.txtContactPerQuestionTotalCaption.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0.00010012308484874666D), Telerik.Reporting.Drawing.Unit.Cm(11.943495750427246D));
+            this.txtContactPerQuestionTotalCaption.Name = "txtContactPerQuestionTotalCaption";
+            this.txtContactPerQuestionTotalCaption.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.050003051757812D), Telerik.Reporting.Drawing.Unit.Cm(0.5080015659332275D));
+            this.txtContactPerQuestionTotalCaption.Style.Font.Name = "Century Gothic";
+            this.txtContactPerQuestionTotalCaption.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(10D);
             this.txtContactPerQuestionTotalCaption.Value = resources.GetString("txtContactPerQuestionTotalCaption.Value");
             // 
             // txtContactChannelAnswerRelationTitle
             // 
-            ((Telerik.Reporting.ReportItem)(this.txtContactChannelAnswerRelationTitle)).Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Inch(0D), Telerik.Reporting.Drawing.Unit.Inch(5.9842529296875D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtContactChannelAnswerRelationTitle)).Name = "txtContactChannelAnswerRelationTitle";
-            ((Telerik.Reporting.ReportItem)(this.txtContactChannelAnswerRelationTitle)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(7.475039005279541D), Telerik.Reporting.Drawing.Unit.Inch(0.20000021159648895D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtContactChannelAnswerRelationTitle)).Style.Color = global::System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
-            ((Telerik.Reporting.ReportItemBase)(this.txtContactChannelAnswerRelationTitle)).Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(14D);
-            ((Telerik.Reporting.ReportItemBase)(this.txtContactChannelAnswerRelationTitle)).Style.Font.Strikeout = false;
-            ((Telerik.Reporting.ReportItemBase)(this.txtContactChannelAnswerRelationTitle)).Style.Font.Underline = false;
-            ((Telerik.Reporting.ReportItemBase)(this.txtContactChannelAnswerRelationTitle)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Bottom;
+            this.txtContactChannelAnswerRelationTitle.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Inch(0D), Telerik.Reporting.Drawing.Unit.Inch(5.9842529296875D));
+            this.txtContactChannelAnswerRelationTitle.Name = "txtContactChannelAnswerRelationTitle";
+            this.txtContactChannelAnswerRelationTitle.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(7.475039005279541D), Telerik.Reporting.Drawing.Unit.Inch(0.20000021159648895D));
+            this.txtContactChannelAnswerRelationTitle.Style.Color = global::System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
+            this.txtContactChannelAnswerRelationTitle.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(14D);
+            this.txtContactChannelAnswerRelationTitle.Style.Font.Strikeout = false;
+            this.txtContactChannelAnswerRelationTitle.Style.Font.Underline = false;
+            this.txtContactChannelAnswerRelationTitle.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Bottom;
             this.txtContactChannelAnswerRelationTitle.Value = "Contact channel - answer relation";
             // 
             // htmlTextBox1
             // 
-            ((Telerik.Reporting.ReportItem)(this.htmlTextBox1)).Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0D), Telerik.Reporting.Drawing.Unit.Cm(16.999168395996094D));
-            ((Telerik.Reporting.ReportItemBase)(this.htmlTextBox1)).Name = "htmlTextBox1";
-            ((Telerik.Reporting.ReportItem)(this.htmlTextBox1)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.050003051757812D), Telerik.Reporting.Drawing.Unit.Cm(0.5080015659332275D));
-            ((Telerik.Reporting.ReportItemBase)(this.htmlTextBox1)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.htmlTextBox1)).Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(10D);
+            this.htmlTextBox1.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0D), Telerik.Reporting.Drawing.Unit.Cm(16.999168395996094D));
+            this.htmlTextBox1.Name = "htmlTextBox1";
+            this.htmlTextBox1.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.050003051757812D), Telerik.Reporting.Drawing.Unit.Cm(0.5080015659332275D));
+            this.htmlTextBox1.Style.Font.Name = "Century Gothic";
+            this.htmlTextBox1.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(10D);
             this.htmlTextBox1.Value = resources.GetString("htmlTextBox1.Value");
             // 
             // shape25
             // 
-            ((Telerik.Reporting.ReportItem)(this.shape25)).Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0D), Telerik.Reporting.Drawing.Unit.Cm(15.708002090454102D));
-            ((Telerik.Reporting.ReportItemBase)(this.shape25)).Name = "shape25";
+            this.shape25.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0D), Telerik.Reporting.Drawing.Unit.Cm(15.708002090454102D));
+            this.shape25.Name = "shape25";
             this.shape25.ShapeType = new Telerik.Reporting.Drawing.Shapes.LineShape(Telerik.Reporting.Drawing.Shapes.LineDirection.EW);
-            ((Telerik.Reporting.ReportItem)(this.shape25)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.558000564575195D), Telerik.Reporting.Drawing.Unit.Inch(0.07200463861227036D));
-            ((Telerik.Reporting.ReportItemBase)(this.shape25)).Style.BackgroundColor = global::System.Drawing.SystemColors.AppWorkspace;
-            ((Telerik.Reporting.ReportItemBase)(this.shape25)).Style.Color = global::System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
+            this.shape25.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.558000564575195D), Telerik.Reporting.Drawing.Unit.Inch(0.07200463861227036D));
+            this.shape25.Style.BackgroundColor = global::System.Drawing.SystemColors.AppWorkspace;
+            this.shape25.Style.Color = global::System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
             // 
             // txtContactChannelAnswerRelationDescription
             // 
-            ((Telerik.Reporting.ReportItem)(this.txtContactChannelAnswerRelationDescription)).Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0D), Telerik.Reporting.Drawing.Unit.Cm(15.983168601989746D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtContactChannelAnswerRelationDescription)).Name = "txtContactChannelAnswerRelationDescription";
-            ((Telerik.Reporting.ReportItem)(this.txtContactChannelAnswerRelationDescription)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.050003051757812D), Telerik.Reporting.Drawing.Unit.Cm(1.0160002708435059D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtContactChannelAnswerRelationDescription)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.txtContactChannelAnswerRelationDescription)).Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
+            this.txtContactChannelAnswerRelationDescription.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0D), Telerik.Reporting.Drawing.Unit.Cm(15.983168601989746D));
+            this.txtContactChannelAnswerRelationDescription.Name = "txtContactChannelAnswerRelationDescription";
+            this.txtContactChannelAnswerRelationDescription.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.050003051757812D), Telerik.Reporting.Drawing.Unit.Cm(1.0160002708435059D));
+            this.txtContactChannelAnswerRelationDescription.Style.Font.Name = "Century Gothic";
+            this.txtContactChannelAnswerRelationDescription.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
             this.txtContactChannelAnswerRelationDescription.Value = "Contact channel - answer relation description";
             // 
             // tblContactChannelWiseAnswer
@@ -147,8 +147,8 @@ namespace Dorneno.Kcs.Reports.Native
             this.textBox200,
             this.textBox201});
             this.tblContactChannelWiseAnswer.KeepTogether = false;
-            ((Telerik.Reporting.ReportItem)(this.tblContactChannelWiseAnswer)).Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0D), Telerik.Reporting.Drawing.Unit.Cm(17.76116943359375D));
-            ((Telerik.Reporting.ReportItemBase)(this.tblContactChannelWiseAnswer)).Name = "tblContactChannelWiseAnswer";
+            this.tblContactChannelWiseAnswer.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0D), Telerik.Reporting.Drawing.Unit.Cm(17.76116943359375D));
+            this.tblContactChannelWiseAnswer.Name = "tblContactChannelWiseAnswer";
             this.tblContactChannelWiseAnswer.NoDataMessage = "";
             this.tblContactChannelWiseAnswer.NoDataStyle.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Solid;
             this.tblContactChannelWiseAnswer.NoDataStyle.Color = System.Drawing.Color.Firebrick;
@@ -161,68 +161,68 @@ namespace Dorneno.Kcs.Reports.Native
             tableGroup28.Groupings.Add(new Telerik.Reporting.Grouping(null));
             tableGroup28.Name = "Detail";
             this.tblContactChannelWiseAnswer.RowGroups.Add(tableGroup28);
-            ((Telerik.Reporting.ReportItem)(this.tblContactChannelWiseAnswer)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.33661651611328D), Telerik.Reporting.Drawing.Unit.Cm(1.762100338935852D));
-            ((Telerik.Reporting.ReportItemBase)(this.tblContactChannelWiseAnswer)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.tblContactChannelWiseAnswer)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.tblContactChannelWiseAnswer)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.tblContactChannelWiseAnswer)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dotted;
-            ((Telerik.Reporting.ReportItemBase)(this.tblContactChannelWiseAnswer)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.tblContactChannelWiseAnswer)).StyleName = "Normal.TableNormal";
+            this.tblContactChannelWiseAnswer.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.33661651611328D), Telerik.Reporting.Drawing.Unit.Cm(1.762100338935852D));
+            this.tblContactChannelWiseAnswer.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.tblContactChannelWiseAnswer.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.tblContactChannelWiseAnswer.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.tblContactChannelWiseAnswer.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dotted;
+            this.tblContactChannelWiseAnswer.Style.Font.Name = "Century Gothic";
+            this.tblContactChannelWiseAnswer.StyleName = "Normal.TableNormal";
             formattingRule3.Filters.Add(new Telerik.Reporting.Filter("=Fields.IsChannel", Telerik.Reporting.FilterOperator.Equal, "True"));
             formattingRule3.Style.Font.Bold = true;
             formattingRule4.Filters.Add(new Telerik.Reporting.Filter("=Fields.IsChannel", Telerik.Reporting.FilterOperator.Equal, "False"));
             formattingRule4.Filters.Add(new Telerik.Reporting.Filter("=Fields.IsLocation", Telerik.Reporting.FilterOperator.Equal, "False"));
             formattingRule4.Style.Padding.Left = Telerik.Reporting.Drawing.Unit.Inch(1D);
-            ((Telerik.Reporting.ReportItemBase)(this.textBox190)).ConditionalFormatting.AddRange(new Telerik.Reporting.Drawing.FormattingRule[] {
+            this.textBox190.ConditionalFormatting.AddRange(new Telerik.Reporting.Drawing.FormattingRule[] {
             formattingRule3,
             formattingRule4});
             this.textBox190.KeepTogether = false;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox190)).Name = "textBox190";
-            ((Telerik.Reporting.ReportItem)(this.textBox190)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(12.475570678710938D), Telerik.Reporting.Drawing.Unit.Cm(0.8326413035392761D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox190)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox190)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox190)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox190)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dotted;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox190)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox190)).Style.Padding.Left = Telerik.Reporting.Drawing.Unit.Inch(0.10000000149011612D);
-            ((Telerik.Reporting.ReportItemBase)(this.textBox190)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Left;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox190)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox190)).StyleName = "Normal.TableBody";
+            this.textBox190.Name = "textBox190";
+            this.textBox190.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(12.475570678710938D), Telerik.Reporting.Drawing.Unit.Cm(0.8326413035392761D));
+            this.textBox190.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox190.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox190.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox190.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dotted;
+            this.textBox190.Style.Font.Name = "Century Gothic";
+            this.textBox190.Style.Padding.Left = Telerik.Reporting.Drawing.Unit.Inch(0.10000000149011612D);
+            this.textBox190.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Left;
+            this.textBox190.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.textBox190.StyleName = "Normal.TableBody";
             this.textBox190.Value = "= Fields.ChannelAnswer";
             formattingRule5.Filters.Add(new Telerik.Reporting.Filter("= Fields.IsChannel", Telerik.Reporting.FilterOperator.Equal, "true"));
             formattingRule5.Style.Font.Bold = true;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox196)).ConditionalFormatting.AddRange(new Telerik.Reporting.Drawing.FormattingRule[] {
+            this.textBox196.ConditionalFormatting.AddRange(new Telerik.Reporting.Drawing.FormattingRule[] {
             formattingRule5});
             this.textBox196.KeepTogether = false;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox196)).Name = "textBox196";
-            ((Telerik.Reporting.ReportItem)(this.textBox196)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.2206313610076904D), Telerik.Reporting.Drawing.Unit.Cm(0.8326413035392761D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox196)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox196)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox196)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox196)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dotted;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox196)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox196)).Style.Padding.Left = Telerik.Reporting.Drawing.Unit.Inch(0.10000000149011612D);
-            ((Telerik.Reporting.ReportItemBase)(this.textBox196)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox196)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox196)).StyleName = "Normal.TableBody";
+            this.textBox196.Name = "textBox196";
+            this.textBox196.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.2206313610076904D), Telerik.Reporting.Drawing.Unit.Cm(0.8326413035392761D));
+            this.textBox196.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox196.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox196.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox196.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dotted;
+            this.textBox196.Style.Font.Name = "Century Gothic";
+            this.textBox196.Style.Padding.Left = Telerik.Reporting.Drawing.Unit.Inch(0.10000000149011612D);
+            this.textBox196.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox196.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.textBox196.StyleName = "Normal.TableBody";
             this.textBox196.Value = "= Fields.Total";
             formattingRule6.Filters.Add(new Telerik.Reporting.Filter("= Fields.IsChannel", Telerik.Reporting.FilterOperator.Equal, "true"));
             formattingRule6.Style.Font.Bold = true;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox198)).ConditionalFormatting.AddRange(new Telerik.Reporting.Drawing.FormattingRule[] {
+            this.textBox198.ConditionalFormatting.AddRange(new Telerik.Reporting.Drawing.FormattingRule[] {
             formattingRule6});
             this.textBox198.Format = "{0:0.00}";
             this.textBox198.KeepTogether = false;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox198)).Name = "textBox198";
-            ((Telerik.Reporting.ReportItem)(this.textBox198)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.640416383743286D), Telerik.Reporting.Drawing.Unit.Cm(0.8326413035392761D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox198)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox198)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox198)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox198)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dotted;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox198)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox198)).Style.Padding.Left = Telerik.Reporting.Drawing.Unit.Inch(0.10000000149011612D);
-            ((Telerik.Reporting.ReportItemBase)(this.textBox198)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox198)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox198)).StyleName = "Normal.TableBody";
+            this.textBox198.Name = "textBox198";
+            this.textBox198.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.640416383743286D), Telerik.Reporting.Drawing.Unit.Cm(0.8326413035392761D));
+            this.textBox198.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox198.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox198.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox198.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dotted;
+            this.textBox198.Style.Font.Name = "Century Gothic";
+            this.textBox198.Style.Padding.Left = Telerik.Reporting.Drawing.Unit.Inch(0.10000000149011612D);
+            this.textBox198.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox198.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.textBox198.StyleName = "Normal.TableBody";
             this.textBox198.Value = "= Fields.Percentage";
             // 
             // panelCallbackNotes
@@ -234,47 +234,47 @@ namespace Dorneno.Kcs.Reports.Native
             this.txtTotalCallbackNotesCreated,
             this.grphTasksStatusCount,
             this.tblCreatedCallbackNotes});
-            ((Telerik.Reporting.ReportItem)(this.panelCallbackNotes)).Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Inch(0D), Telerik.Reporting.Drawing.Unit.Inch(62.360450744628906D));
-            ((Telerik.Reporting.ReportItemBase)(this.panelCallbackNotes)).Name = "panelCallbackNotes";
-            ((Telerik.Reporting.ReportItem)(this.panelCallbackNotes)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.571083068847656D), Telerik.Reporting.Drawing.Unit.Cm(12.953989028930664D));
+            this.panelCallbackNotes.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Inch(0D), Telerik.Reporting.Drawing.Unit.Inch(62.360450744628906D));
+            this.panelCallbackNotes.Name = "panelCallbackNotes";
+            this.panelCallbackNotes.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.571083068847656D), Telerik.Reporting.Drawing.Unit.Cm(12.953989028930664D));
             // 
             // txtCallbackNotesDescription
             // 
-            ((Telerik.Reporting.ReportItem)(this.txtCallbackNotesDescription)).Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0.2381249964237213D), Telerik.Reporting.Drawing.Unit.Cm(0.9789583086967468D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtCallbackNotesDescription)).Name = "txtCallbackNotesDescription";
-            ((Telerik.Reporting.ReportItem)(this.txtCallbackNotesDescription)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.050003051757812D), Telerik.Reporting.Drawing.Unit.Cm(1.0160002708435059D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtCallbackNotesDescription)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.txtCallbackNotesDescription)).Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
+            this.txtCallbackNotesDescription.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0.2381249964237213D), Telerik.Reporting.Drawing.Unit.Cm(0.9789583086967468D));
+            this.txtCallbackNotesDescription.Name = "txtCallbackNotesDescription";
+            this.txtCallbackNotesDescription.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.050003051757812D), Telerik.Reporting.Drawing.Unit.Cm(1.0160002708435059D));
+            this.txtCallbackNotesDescription.Style.Font.Name = "Century Gothic";
+            this.txtCallbackNotesDescription.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
             this.txtCallbackNotesDescription.Value = resources.GetString("txtCallbackNotesDescription.Value");
             // 
             // txtCallbackNotesTitle
             // 
-            ((Telerik.Reporting.ReportItem)(this.txtCallbackNotesTitle)).Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Inch(0.09375D), Telerik.Reporting.Drawing.Unit.Inch(0.0833333358168602D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtCallbackNotesTitle)).Name = "txtCallbackNotesTitle";
-            ((Telerik.Reporting.ReportItem)(this.txtCallbackNotesTitle)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(7.475039005279541D), Telerik.Reporting.Drawing.Unit.Inch(0.20000021159648895D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtCallbackNotesTitle)).Style.Color = global::System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
-            ((Telerik.Reporting.ReportItemBase)(this.txtCallbackNotesTitle)).Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(14D);
-            ((Telerik.Reporting.ReportItemBase)(this.txtCallbackNotesTitle)).Style.Font.Strikeout = false;
-            ((Telerik.Reporting.ReportItemBase)(this.txtCallbackNotesTitle)).Style.Font.Underline = false;
-            ((Telerik.Reporting.ReportItemBase)(this.txtCallbackNotesTitle)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Bottom;
+            this.txtCallbackNotesTitle.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Inch(0.09375D), Telerik.Reporting.Drawing.Unit.Inch(0.0833333358168602D));
+            this.txtCallbackNotesTitle.Name = "txtCallbackNotesTitle";
+            this.txtCallbackNotesTitle.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(7.475039005279541D), Telerik.Reporting.Drawing.Unit.Inch(0.20000021159648895D));
+            this.txtCallbackNotesTitle.Style.Color = global::System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
+            this.txtCallbackNotesTitle.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(14D);
+            this.txtCallbackNotesTitle.Style.Font.Strikeout = false;
+            this.txtCallbackNotesTitle.Style.Font.Underline = false;
+            this.txtCallbackNotesTitle.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Bottom;
             this.txtCallbackNotesTitle.Value = "Callback notes";
             // 
             // shape7
             // 
-            ((Telerik.Reporting.ReportItem)(this.shape7)).Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0D), Telerik.Reporting.Drawing.Unit.Cm(0.7619996666908264D));
-            ((Telerik.Reporting.ReportItemBase)(this.shape7)).Name = "shape7";
+            this.shape7.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0D), Telerik.Reporting.Drawing.Unit.Cm(0.7619996666908264D));
+            this.shape7.Name = "shape7";
             this.shape7.ShapeType = new Telerik.Reporting.Drawing.Shapes.LineShape(Telerik.Reporting.Drawing.Shapes.LineDirection.EW);
-            ((Telerik.Reporting.ReportItem)(this.shape7)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.558000564575195D), Telerik.Reporting.Drawing.Unit.Inch(0.07200463861227036D));
-            ((Telerik.Reporting.ReportItemBase)(this.shape7)).Style.BackgroundColor = global::System.Drawing.SystemColors.AppWorkspace;
-            ((Telerik.Reporting.ReportItemBase)(this.shape7)).Style.Color = global::System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
+            this.shape7.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.558000564575195D), Telerik.Reporting.Drawing.Unit.Inch(0.07200463861227036D));
+            this.shape7.Style.BackgroundColor = global::System.Drawing.SystemColors.AppWorkspace;
+            this.shape7.Style.Color = global::System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
             // 
             // txtTotalCallbackNotesCreated
             // 
-            ((Telerik.Reporting.ReportItem)(this.txtTotalCallbackNotesCreated)).Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0.2381249964237213D), Telerik.Reporting.Drawing.Unit.Cm(3.8100059032440186D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtTotalCallbackNotesCreated)).Name = "txtTotalCallbackNotesCreated";
-            ((Telerik.Reporting.ReportItem)(this.txtTotalCallbackNotesCreated)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(9.159875869750977D), Telerik.Reporting.Drawing.Unit.Cm(0.5080015659332275D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtTotalCallbackNotesCreated)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.txtTotalCallbackNotesCreated)).Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(10D);
+            this.txtTotalCallbackNotesCreated.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0.2381249964237213D), Telerik.Reporting.Drawing.Unit.Cm(3.8100059032440186D));
+            this.txtTotalCallbackNotesCreated.Name = "txtTotalCallbackNotesCreated";
+            this.txtTotalCallbackNotesCreated.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(9.159875869750977D), Telerik.Reporting.Drawing.Unit.Cm(0.5080015659332275D));
+            this.txtTotalCallbackNotesCreated.Style.Font.Name = "Century Gothic";
+            this.txtTotalCallbackNotesCreated.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(10D);
             this.txtTotalCallbackNotesCreated.Value = resources.GetString("txtTotalCallbackNotesCreated.Value");
             // 
             // grphTasksStatusCount
@@ -285,10 +285,10 @@ namespace Dorneno.Kcs.Reports.Native
             this.grphTasksStatusCount.CoordinateSystems.Add(this.cartesianCoordinateSystem6);
             this.grphTasksStatusCount.DataSource = null;
             this.grphTasksStatusCount.Legend.Position = Telerik.Reporting.GraphItemPosition.RightCenter;
-            ((Telerik.Reporting.GraphItem)(this.grphTasksStatusCount.Legend)).Style.LineColor = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.GraphItem)(this.grphTasksStatusCount.Legend)).Style.LineWidth = Telerik.Reporting.Drawing.Unit.Inch(0D);
-            ((Telerik.Reporting.ReportItem)(this.grphTasksStatusCount)).Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0.21166665852069855D), Telerik.Reporting.Drawing.Unit.Cm(4.571994781494141D));
-            ((Telerik.Reporting.ReportItemBase)(this.grphTasksStatusCount)).Name = "grphTasksStatusCount";
+            this.grphTasksStatusCount.Legend.Style.LineColor = System.Drawing.Color.LightGray;
+            this.grphTasksStatusCount.Legend.Style.LineWidth = Telerik.Reporting.Drawing.Unit.Inch(0D);
+            this.grphTasksStatusCount.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0.21166665852069855D), Telerik.Reporting.Drawing.Unit.Cm(4.571994781494141D));
+            this.grphTasksStatusCount.Name = "grphTasksStatusCount";
             this.grphTasksStatusCount.NoDataMessage = "";
             this.grphTasksStatusCount.NoDataStyle.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Solid;
             this.grphTasksStatusCount.NoDataStyle.Color = System.Drawing.Color.Firebrick;
@@ -300,17 +300,17 @@ namespace Dorneno.Kcs.Reports.Native
             this.grphTasksStatusCount.PlotAreaStyle.LineWidth = Telerik.Reporting.Drawing.Unit.Inch(0D);
             this.grphTasksStatusCount.Series.Add(this.barSeries7);
             this.grphTasksStatusCount.SeriesGroups.Add(graphGroup3);
-            ((Telerik.Reporting.ReportItem)(this.grphTasksStatusCount)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.101171493530273D), Telerik.Reporting.Drawing.Unit.Cm(7.873995780944824D));
-            ((Telerik.Reporting.ReportItemBase)(this.grphTasksStatusCount)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.grphTasksStatusCount)).Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
-            ((Telerik.Reporting.ReportItemBase)(this.grphTasksStatusCount)).Style.Padding.Bottom = Telerik.Reporting.Drawing.Unit.Pixel(10D);
-            ((Telerik.Reporting.ReportItemBase)(this.grphTasksStatusCount)).Style.Padding.Left = Telerik.Reporting.Drawing.Unit.Pixel(10D);
-            ((Telerik.Reporting.ReportItemBase)(this.grphTasksStatusCount)).Style.Padding.Right = Telerik.Reporting.Drawing.Unit.Pixel(10D);
-            ((Telerik.Reporting.ReportItemBase)(this.grphTasksStatusCount)).Style.Padding.Top = Telerik.Reporting.Drawing.Unit.Pixel(10D);
+            this.grphTasksStatusCount.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.101171493530273D), Telerik.Reporting.Drawing.Unit.Cm(7.873995780944824D));
+            this.grphTasksStatusCount.Style.Font.Name = "Century Gothic";
+            this.grphTasksStatusCount.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
+            this.grphTasksStatusCount.Style.Padding.Bottom = Telerik.Reporting.Drawing.Unit.Pixel(10D);
+            this.grphTasksStatusCount.Style.Padding.Left = Telerik.Reporting.Drawing.Unit.Pixel(10D);
+            this.grphTasksStatusCount.Style.Padding.Right = Telerik.Reporting.Drawing.Unit.Pixel(10D);
+            this.grphTasksStatusCount.Style.Padding.Top = Telerik.Reporting.Drawing.Unit.Pixel(10D);
             graphTitle2.Position = Telerik.Reporting.GraphItemPosition.TopCenter;
-            ((Telerik.Reporting.GraphItem)(graphTitle2)).Style.LineColor = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.GraphItem)(graphTitle2)).Style.LineWidth = Telerik.Reporting.Drawing.Unit.Inch(0D);
-            ((Telerik.Reporting.GraphItem)(graphTitle2)).Style.Visible = false;
+            graphTitle2.Style.LineColor = System.Drawing.Color.LightGray;
+            graphTitle2.Style.LineWidth = Telerik.Reporting.Drawing.Unit.Inch(0D);
+            graphTitle2.Style.Visible = false;
             graphTitle2.Text = "graph1";
             this.grphTasksStatusCount.Titles.Add(graphTitle2);
             this.cartesianCoordinateSystem6.Name = "cartesianCoordinateSystem6";
@@ -334,7 +334,7 @@ namespace Dorneno.Kcs.Reports.Native
             this.barSeries7.ArrangeMode = Telerik.Reporting.GraphSeriesArrangeMode.Clustered;
             this.barSeries7.CategoryGroup = graphGroup2;
             this.barSeries7.CoordinateSystem = this.cartesianCoordinateSystem6;
-            ((Telerik.Reporting.GraphSeriesBase)(this.barSeries7)).LegendItem.Value = "= Fields.Period";
+            this.barSeries7.LegendItem.Value = "= Fields.Period";
             graphGroup3.Groupings.Add(new Telerik.Reporting.Grouping("= Fields.Period"));
             graphGroup3.Name = "srsGrpTaskStatus";
             graphGroup3.Sortings.Add(new Telerik.Reporting.Sorting("= Fields.Period", Telerik.Reporting.SortDirection.Asc));
@@ -357,8 +357,8 @@ namespace Dorneno.Kcs.Reports.Native
             this.textBox68,
             this.textBox69});
             this.tblCreatedCallbackNotes.KeepTogether = false;
-            ((Telerik.Reporting.ReportItem)(this.tblCreatedCallbackNotes)).Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Inch(0.1041666641831398D), Telerik.Reporting.Drawing.Unit.Inch(0.8999989628791809D));
-            ((Telerik.Reporting.ReportItemBase)(this.tblCreatedCallbackNotes)).Name = "tblCreatedCallbackNotes";
+            this.tblCreatedCallbackNotes.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Inch(0.1041666641831398D), Telerik.Reporting.Drawing.Unit.Inch(0.8999989628791809D));
+            this.tblCreatedCallbackNotes.Name = "tblCreatedCallbackNotes";
             this.tblCreatedCallbackNotes.NoDataStyle.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Solid;
             this.tblCreatedCallbackNotes.NoDataStyle.Color = System.Drawing.Color.Firebrick;
             this.tblCreatedCallbackNotes.NoDataStyle.Font.Name = "Century Gothic";
@@ -369,32 +369,32 @@ namespace Dorneno.Kcs.Reports.Native
             tableGroup32.Name = "rowGroup";
             tableGroup32.ReportItem = this.textBox69;
             this.tblCreatedCallbackNotes.RowGroups.Add(tableGroup32);
-            ((Telerik.Reporting.ReportItem)(this.tblCreatedCallbackNotes)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(2.200000047683716D), Telerik.Reporting.Drawing.Unit.Inch(0.5D));
-            ((Telerik.Reporting.ReportItemBase)(this.tblCreatedCallbackNotes)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.tblCreatedCallbackNotes)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.tblCreatedCallbackNotes)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.tblCreatedCallbackNotes)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.tblCreatedCallbackNotes)).Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
-            ((Telerik.Reporting.ReportItemBase)(this.tblCreatedCallbackNotes)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.tblCreatedCallbackNotes)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.tblCreatedCallbackNotes.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(2.200000047683716D), Telerik.Reporting.Drawing.Unit.Inch(0.5D));
+            this.tblCreatedCallbackNotes.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.tblCreatedCallbackNotes.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.tblCreatedCallbackNotes.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.tblCreatedCallbackNotes.Style.Font.Name = "Century Gothic";
+            this.tblCreatedCallbackNotes.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
+            this.tblCreatedCallbackNotes.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.tblCreatedCallbackNotes.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
             // 
             // textBox52
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox52)).Name = "textBox52";
-            ((Telerik.Reporting.ReportItem)(this.textBox52)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(1.100000023841858D), Telerik.Reporting.Drawing.Unit.Inch(0.23188406229019165D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox52)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox52)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox52)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox52)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.textBox52.Name = "textBox52";
+            this.textBox52.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(1.100000023841858D), Telerik.Reporting.Drawing.Unit.Inch(0.23188406229019165D));
+            this.textBox52.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox52.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox52.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox52.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
             this.textBox52.Value = "= Fields.Value";
             // 
             // textBox68
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox68)).Name = "textBox68";
-            ((Telerik.Reporting.ReportItem)(this.textBox68)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(1.100000023841858D), Telerik.Reporting.Drawing.Unit.Inch(0.26811593770980835D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox68)).Style.BackgroundColor = System.Drawing.Color.Lavender;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox68)).Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(10D);
-            ((Telerik.Reporting.ReportItemBase)(this.textBox68)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.textBox68.Name = "textBox68";
+            this.textBox68.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(1.100000023841858D), Telerik.Reporting.Drawing.Unit.Inch(0.26811593770980835D));
+            this.textBox68.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox68.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(10D);
+            this.textBox68.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
             this.textBox68.Value = "Location";
             // 
             // panelCallbackNotesAverageHandlingTime
@@ -404,41 +404,41 @@ namespace Dorneno.Kcs.Reports.Native
             this.txtCallbackNotesAverageHandlingTimeTitle,
             this.shape8,
             this.tblCallbackNotesAverageHandlingTime});
-            ((Telerik.Reporting.ReportItem)(this.panelCallbackNotesAverageHandlingTime)).Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Inch(0D), Telerik.Reporting.Drawing.Unit.Inch(67.46053314208984D));
-            ((Telerik.Reporting.ReportItemBase)(this.panelCallbackNotesAverageHandlingTime)).Name = "panelCallbackNotesAverageHandlingTime";
-            ((Telerik.Reporting.ReportItem)(this.panelCallbackNotesAverageHandlingTime)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.571083068847656D), Telerik.Reporting.Drawing.Unit.Cm(4.825809001922607D));
+            this.panelCallbackNotesAverageHandlingTime.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Inch(0D), Telerik.Reporting.Drawing.Unit.Inch(67.46053314208984D));
+            this.panelCallbackNotesAverageHandlingTime.Name = "panelCallbackNotesAverageHandlingTime";
+            this.panelCallbackNotesAverageHandlingTime.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.571083068847656D), Telerik.Reporting.Drawing.Unit.Cm(4.825809001922607D));
             // 
             // txtCallbackNotesAverageHandlingTimeDescription
             // 
-            ((Telerik.Reporting.ReportItem)(this.txtCallbackNotesAverageHandlingTimeDescription)).Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0.2381249964237213D), Telerik.Reporting.Drawing.Unit.Cm(0.9789583086967468D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtCallbackNotesAverageHandlingTimeDescription)).Name = "txtCallbackNotesAverageHandlingTimeDescription";
-            ((Telerik.Reporting.ReportItem)(this.txtCallbackNotesAverageHandlingTimeDescription)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.050003051757812D), Telerik.Reporting.Drawing.Unit.Cm(0.5450406670570374D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtCallbackNotesAverageHandlingTimeDescription)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.txtCallbackNotesAverageHandlingTimeDescription)).Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
+            this.txtCallbackNotesAverageHandlingTimeDescription.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0.2381249964237213D), Telerik.Reporting.Drawing.Unit.Cm(0.9789583086967468D));
+            this.txtCallbackNotesAverageHandlingTimeDescription.Name = "txtCallbackNotesAverageHandlingTimeDescription";
+            this.txtCallbackNotesAverageHandlingTimeDescription.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.050003051757812D), Telerik.Reporting.Drawing.Unit.Cm(0.5450406670570374D));
+            this.txtCallbackNotesAverageHandlingTimeDescription.Style.Font.Name = "Century Gothic";
+            this.txtCallbackNotesAverageHandlingTimeDescription.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(9D);
             this.txtCallbackNotesAverageHandlingTimeDescription.Value = "<span style=\"font-size: 13px\"><span style=\"font-size: 9pt\"><p>De terugbelnotities" +
     " die in deze periode zijn afgehandeld, duurden van aanmaak tot afhandeling geme" +
     "iddeld:</p></span></span>";
             // 
             // txtCallbackNotesAverageHandlingTimeTitle
             // 
-            ((Telerik.Reporting.ReportItem)(this.txtCallbackNotesAverageHandlingTimeTitle)).Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Inch(0.09375D), Telerik.Reporting.Drawing.Unit.Inch(0.0833333358168602D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtCallbackNotesAverageHandlingTimeTitle)).Name = "txtCallbackNotesAverageHandlingTimeTitle";
-            ((Telerik.Reporting.ReportItem)(this.txtCallbackNotesAverageHandlingTimeTitle)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(7.475039005279541D), Telerik.Reporting.Drawing.Unit.Inch(0.20000021159648895D));
-            ((Telerik.Reporting.ReportItemBase)(this.txtCallbackNotesAverageHandlingTimeTitle)).Style.Color = global::System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
-            ((Telerik.Reporting.ReportItemBase)(this.txtCallbackNotesAverageHandlingTimeTitle)).Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(14D);
-            ((Telerik.Reporting.ReportItemBase)(this.txtCallbackNotesAverageHandlingTimeTitle)).Style.Font.Strikeout = false;
-            ((Telerik.Reporting.ReportItemBase)(this.txtCallbackNotesAverageHandlingTimeTitle)).Style.Font.Underline = false;
-            ((Telerik.Reporting.ReportItemBase)(this.txtCallbackNotesAverageHandlingTimeTitle)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Bottom;
+            this.txtCallbackNotesAverageHandlingTimeTitle.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Inch(0.09375D), Telerik.Reporting.Drawing.Unit.Inch(0.0833333358168602D));
+            this.txtCallbackNotesAverageHandlingTimeTitle.Name = "txtCallbackNotesAverageHandlingTimeTitle";
+            this.txtCallbackNotesAverageHandlingTimeTitle.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(7.475039005279541D), Telerik.Reporting.Drawing.Unit.Inch(0.20000021159648895D));
+            this.txtCallbackNotesAverageHandlingTimeTitle.Style.Color = global::System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
+            this.txtCallbackNotesAverageHandlingTimeTitle.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(14D);
+            this.txtCallbackNotesAverageHandlingTimeTitle.Style.Font.Strikeout = false;
+            this.txtCallbackNotesAverageHandlingTimeTitle.Style.Font.Underline = false;
+            this.txtCallbackNotesAverageHandlingTimeTitle.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Bottom;
             this.txtCallbackNotesAverageHandlingTimeTitle.Value = "Callback notes average handling time";
             // 
             // shape8
             // 
-            ((Telerik.Reporting.ReportItem)(this.shape8)).Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0D), Telerik.Reporting.Drawing.Unit.Cm(0.7619996666908264D));
-            ((Telerik.Reporting.ReportItemBase)(this.shape8)).Name = "shape8";
+            this.shape8.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0D), Telerik.Reporting.Drawing.Unit.Cm(0.7619996666908264D));
+            this.shape8.Name = "shape8";
             this.shape8.ShapeType = new Telerik.Reporting.Drawing.Shapes.LineShape(Telerik.Reporting.Drawing.Shapes.LineDirection.EW);
-            ((Telerik.Reporting.ReportItem)(this.shape8)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.558000564575195D), Telerik.Reporting.Drawing.Unit.Inch(0.07200463861227036D));
-            ((Telerik.Reporting.ReportItemBase)(this.shape8)).Style.BackgroundColor = global::System.Drawing.SystemColors.AppWorkspace;
-            ((Telerik.Reporting.ReportItemBase)(this.shape8)).Style.Color = global::System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
+            this.shape8.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(19.558000564575195D), Telerik.Reporting.Drawing.Unit.Inch(0.07200463861227036D));
+            this.shape8.Style.BackgroundColor = global::System.Drawing.SystemColors.AppWorkspace;
+            this.shape8.Style.Color = global::System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(21)))), ((int)(((byte)(19)))));
             // 
             // tblCallbackNotesAverageHandlingTime
             // 
@@ -489,8 +489,8 @@ namespace Dorneno.Kcs.Reports.Native
             this.textBox82,
             this.textBox83});
             this.tblCallbackNotesAverageHandlingTime.KeepTogether = false;
-            ((Telerik.Reporting.ReportItem)(this.tblCallbackNotesAverageHandlingTime)).Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0.29104167222976685D), Telerik.Reporting.Drawing.Unit.Cm(1.7780051231384277D));
-            ((Telerik.Reporting.ReportItemBase)(this.tblCallbackNotesAverageHandlingTime)).Name = "tblCallbackNotesAverageHandlingTime";
+            this.tblCallbackNotesAverageHandlingTime.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0.29104167222976685D), Telerik.Reporting.Drawing.Unit.Cm(1.7780051231384277D));
+            this.tblCallbackNotesAverageHandlingTime.Name = "tblCallbackNotesAverageHandlingTime";
             this.tblCallbackNotesAverageHandlingTime.NoDataMessage = "";
             this.tblCallbackNotesAverageHandlingTime.NoDataStyle.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Solid;
             this.tblCallbackNotesAverageHandlingTime.NoDataStyle.Color = System.Drawing.Color.Firebrick;
@@ -503,82 +503,82 @@ namespace Dorneno.Kcs.Reports.Native
             tableGroup43.Groupings.Add(new Telerik.Reporting.Grouping(null));
             tableGroup43.Name = "Detail";
             this.tblCallbackNotesAverageHandlingTime.RowGroups.Add(tableGroup43);
-            ((Telerik.Reporting.ReportItem)(this.tblCallbackNotesAverageHandlingTime)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(18.94426155090332D), Telerik.Reporting.Drawing.Unit.Cm(1.7780038118362427D));
-            ((Telerik.Reporting.ReportItemBase)(this.tblCallbackNotesAverageHandlingTime)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.tblCallbackNotesAverageHandlingTime)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.tblCallbackNotesAverageHandlingTime)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.tblCallbackNotesAverageHandlingTime)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dotted;
-            ((Telerik.Reporting.ReportItemBase)(this.tblCallbackNotesAverageHandlingTime)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.tblCallbackNotesAverageHandlingTime)).StyleName = "Normal.TableNormal";
+            this.tblCallbackNotesAverageHandlingTime.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(18.94426155090332D), Telerik.Reporting.Drawing.Unit.Cm(1.7780038118362427D));
+            this.tblCallbackNotesAverageHandlingTime.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.tblCallbackNotesAverageHandlingTime.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.tblCallbackNotesAverageHandlingTime.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.tblCallbackNotesAverageHandlingTime.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dotted;
+            this.tblCallbackNotesAverageHandlingTime.Style.Font.Name = "Century Gothic";
+            this.tblCallbackNotesAverageHandlingTime.StyleName = "Normal.TableNormal";
             // 
             // textBox64
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox64)).Name = "textBox64";
-            ((Telerik.Reporting.ReportItem)(this.textBox64)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.8225793838500977D), Telerik.Reporting.Drawing.Unit.Cm(0.8401557803153992D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox64)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox64)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox64)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox64)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dotted;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox64)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox64)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox64)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox64)).StyleName = "Normal.TableBody";
+            this.textBox64.Name = "textBox64";
+            this.textBox64.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.8225793838500977D), Telerik.Reporting.Drawing.Unit.Cm(0.8401557803153992D));
+            this.textBox64.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox64.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox64.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox64.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dotted;
+            this.textBox64.Style.Font.Name = "Century Gothic";
+            this.textBox64.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox64.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.textBox64.StyleName = "Normal.TableBody";
             this.textBox64.Value = "= Fields.Location";
             // 
             // textBox74
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox74)).Name = "textBox74";
-            ((Telerik.Reporting.ReportItem)(this.textBox74)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.66011905670166D), Telerik.Reporting.Drawing.Unit.Cm(0.8401557803153992D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox74)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox74)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox74)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox74)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dotted;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox74)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox74)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox74)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox74)).StyleName = "Normal.TableBody";
+            this.textBox74.Name = "textBox74";
+            this.textBox74.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.66011905670166D), Telerik.Reporting.Drawing.Unit.Cm(0.8401557803153992D));
+            this.textBox74.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox74.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox74.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox74.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dotted;
+            this.textBox74.Style.Font.Name = "Century Gothic";
+            this.textBox74.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox74.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.textBox74.StyleName = "Normal.TableBody";
             this.textBox74.Value = "= Fields.Total";
             // 
             // textBox75
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox75)).Name = "textBox75";
-            ((Telerik.Reporting.ReportItem)(this.textBox75)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.820521116256714D), Telerik.Reporting.Drawing.Unit.Cm(0.8401557803153992D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox75)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox75)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox75)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox75)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dotted;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox75)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox75)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox75)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox75)).StyleName = "Normal.TableBody";
+            this.textBox75.Name = "textBox75";
+            this.textBox75.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.820521116256714D), Telerik.Reporting.Drawing.Unit.Cm(0.8401557803153992D));
+            this.textBox75.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox75.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox75.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox75.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dotted;
+            this.textBox75.Style.Font.Name = "Century Gothic";
+            this.textBox75.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox75.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.textBox75.StyleName = "Normal.TableBody";
             this.textBox75.Value = "= Fields.Total3 + \'          \' + Fields.Total4";
             // 
             // textBox76
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox76)).Name = "textBox76";
-            ((Telerik.Reporting.ReportItem)(this.textBox76)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.820521116256714D), Telerik.Reporting.Drawing.Unit.Cm(0.8401557803153992D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox76)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox76)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox76)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox76)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dotted;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox76)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox76)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox76)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox76)).StyleName = "Normal.TableBody";
+            this.textBox76.Name = "textBox76";
+            this.textBox76.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.820521116256714D), Telerik.Reporting.Drawing.Unit.Cm(0.8401557803153992D));
+            this.textBox76.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox76.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox76.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox76.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dotted;
+            this.textBox76.Style.Font.Name = "Century Gothic";
+            this.textBox76.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox76.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.textBox76.StyleName = "Normal.TableBody";
             this.textBox76.Value = "= Fields.Total1 + \'          \' + Fields.Total2";
             // 
             // textBox78
             // 
-            ((Telerik.Reporting.ReportItemBase)(this.textBox78)).Name = "textBox78";
-            ((Telerik.Reporting.ReportItem)(this.textBox78)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.820521116256714D), Telerik.Reporting.Drawing.Unit.Cm(0.8401557803153992D));
-            ((Telerik.Reporting.ReportItemBase)(this.textBox78)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox78)).Style.BorderColor.Default = System.Drawing.Color.Transparent;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox78)).Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox78)).Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dotted;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox78)).Style.Font.Name = "Century Gothic";
-            ((Telerik.Reporting.ReportItemBase)(this.textBox78)).Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox78)).Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
-            ((Telerik.Reporting.ReportItemBase)(this.textBox78)).StyleName = "Normal.TableBody";
+            this.textBox78.Name = "textBox78";
+            this.textBox78.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.820521116256714D), Telerik.Reporting.Drawing.Unit.Cm(0.8401557803153992D));
+            this.textBox78.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox78.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox78.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox78.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dotted;
+            this.textBox78.Style.Font.Name = "Century Gothic";
+            this.textBox78.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
+            this.textBox78.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.textBox78.StyleName = "Normal.TableBody";
             this.textBox78.Value = "= Fields.Value";
             // 
             // panelCallbackFailedAttempts
