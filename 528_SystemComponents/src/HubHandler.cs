@@ -61,8 +61,7 @@ public partial class HubHandler : IHandleMessages<LogMainEntityResponse>, IHandl
     /// </summary>
     public async Task Handle(TokenFailedResponse message)
     {
-        var kcsHub = HubHelper.GetClient<KcsHub>();
-        await kcsHub.getTokenFailedResponse();
+        await HubHelper.GetClient<KcsHub>().getTokenFailedResponse();
     }
 
     public async Task Handle(EmplyeeStatusUpdateRequest message)
@@ -75,8 +74,7 @@ public partial class HubHandler : IHandleMessages<LogMainEntityResponse>, IHandl
     /// </summary>
     public async Task Handle(BusinessExceptionMessage message)
     {
-        var kcsHub = HubHelper.GetClient<KcsHub>();
-        await kcsHub.getMessageErrorResponse(message);
+        await HubHelper.GetClient<KcsHub>().getMessageErrorResponse(message);
     }
 
     public async Task Handle(LogMainEntityResponse message)
@@ -85,23 +83,19 @@ public partial class HubHandler : IHandleMessages<LogMainEntityResponse>, IHandl
 
     public async Task Handle(SendEmailResponse message)
     {
-        var kcsHub = HubHelper.GetClient<KcsHub>();
-        await kcsHub.sendEmailResponseReceived(message);
+        await HubHelper.GetClient<KcsHub>().sendEmailResponseReceived(message);
     }
     public async Task Handle(GetEntityLinksResponse message)
     {
-        var kcsHub = HubHelper.GetClient<KcsHub>();
-        await kcsHub.getEntityLinkResponseReceived(message);
+        await HubHelper.GetClient<KcsHub>().getEntityLinkResponseReceived(message);
     }
     public async Task Handle(GetSourceLocationResponse message)
     {
-        var kcsHub = HubHelper.GetClient<KcsHub>();
-        await kcsHub.getSourceLocationResponseReceived(message);
+        await HubHelper.GetClient<KcsHub>().getSourceLocationResponseReceived(message);
     }
     public async Task Handle(CreateOrUpdateEntityLinkResponse message)
     {
-        var kcsHub = HubHelper.GetClient<KcsHub>();
-        await kcsHub.createOrUpdateEntityLinkResponseReceived(message);
+        await HubHelper.GetClient<KcsHub>().createOrUpdateEntityLinkResponseReceived(message);
     }
     public async Task Handle(GetLicenseSpecificFeatureResponse message)
     {
@@ -110,18 +104,15 @@ public partial class HubHandler : IHandleMessages<LogMainEntityResponse>, IHandl
     }
     public async Task Handle(GetCustomContextMenuItemsResponse message)
     {
-        var kcsHub = HubHelper.GetClient<KcsHub>();
-        await kcsHub.getCustomContextMenuItemsResponseReceived(message);
+        await HubHelper.GetClient<KcsHub>().getCustomContextMenuItemsResponseReceived(message);
     }
     public async Task Handle(SearchAuditLogResponse message)
     {
-        var kcsHub = HubHelper.GetClient<KcsHub>();
-        await kcsHub.searchAuditLogResponseReceived(message);
+        await HubHelper.GetClient<KcsHub>().searchAuditLogResponseReceived(message);
     }
     public async Task Handle(GetEntityHistoryResponse message)
     {
-        var kcsHub = HubHelper.GetClient<KcsHub>();
-        await kcsHub.getEntityHistoryResponseReceived(message);
+        await HubHelper.GetClient<KcsHub>().getEntityHistoryResponseReceived(message);
     }
 
     /// <summary>
@@ -131,46 +122,39 @@ public partial class HubHandler : IHandleMessages<LogMainEntityResponse>, IHandl
     /// </summary>
     public async Task Handle(SearchStarted message)
     {
-        var kcsHub = HubHelper.GetClient<KcsHub>();
-        await kcsHub.startMessageReceived(message);
+        await HubHelper.GetClient<KcsHub>().startMessageReceived(message);
     }
     /// <summary>
     /// Completion maps to the client's stop callback, not a method named after the message.
     /// </summary>
     public async Task Handle(SearchCompleted message)
     {
-        var kcsHub = HubHelper.GetClient<KcsHub>();
-        await kcsHub.stopMessageReceived(message);
+        await HubHelper.GetClient<KcsHub>().stopMessageReceived(message);
     }
 
     public async Task Handle(CreateReportResponse message)
     {
-        var kcsHub = HubHelper.GetClient<KcsHub>();
-        await kcsHub.createReportResponseReceived(message);
+        await HubHelper.GetClient<KcsHub>().createReportResponseReceived(message);
     }
 
     public async Task Handle(SearchNewsResponse message)
     {
-        var kcsHub = HubHelper.GetClient<KcsHub>();
-        await kcsHub.getSearchNewsResponseReceived(message);
+        await HubHelper.GetClient<KcsHub>().getSearchNewsResponseReceived(message);
     }
 
     public async Task Handle(MergeLetterTemplateResponse message)
     {
-        var kcsHub = HubHelper.GetClient<KcsHub>();
-        await kcsHub.mergeLetterTemplateResponseReceived(message);
+        await HubHelper.GetClient<KcsHub>().mergeLetterTemplateResponseReceived(message);
     }
 
     public async Task Handle(SearchRelatedResponse message)
     {
-        var kcsHub = HubHelper.GetClient<KcsHub>();
-        await kcsHub.getSearchRelatedResponseReceived(message);
+        await HubHelper.GetClient<KcsHub>().getSearchRelatedResponseReceived(message);
     }
 
     public async Task Handle(FetchNewsDetailResponse message)
     {
-        var kcsHub = HubHelper.GetClient<KcsHub>();
-        await kcsHub.getFetchNewsDetailResponseReceived(message);
+        await HubHelper.GetClient<KcsHub>().getFetchNewsDetailResponseReceived(message);
     }
 
     /// <summary>
@@ -178,34 +162,29 @@ public partial class HubHandler : IHandleMessages<LogMainEntityResponse>, IHandl
     /// </summary>
     public async Task Handle(SearchStatusUpdated message)
     {
-        var kcsHub = HubHelper.GetClient<KcsHub>();
-        await kcsHub.updateProgressBarStatus(message);
+        await HubHelper.GetClient<KcsHub>().updateProgressBarStatus(message);
     }
 
     public async Task Handle(UpdateApplicationSettingResponse message)
     {
-        var kcsHub = HubHelper.GetClient<KcsHub>();
-        await kcsHub.updateApplicationSettingResponseReceived(message);
+        await HubHelper.GetClient<KcsHub>().updateApplicationSettingResponseReceived(message);
     }
     public async Task Handle(LockEntityResponse message)
     {
-        var kcsHub = HubHelper.GetClient<KcsHub>();
-        await kcsHub.lockEntityResponseReceived(message);
+        await HubHelper.GetClient<KcsHub>().lockEntityResponseReceived(message);
     }
     public async Task Handle(ActionResponse message)
     {
     }
     public async Task Handle(SearchMostSelectedResponse message)
     {
-        var kcsHub = HubHelper.GetClient<KcsHub>();
-        await kcsHub.searchMostSelectedResponseReceived(message);
+        await HubHelper.GetClient<KcsHub>().searchMostSelectedResponseReceived(message);
     }
     public async Task Handle(SearchFavouriteResponse message)
     {
         // SearchFavouriteResponse is delivered through the client's favourites-fetch callback, so
         // renaming either side must keep this pairing.
-        var kcsHub = HubHelper.GetClient<KcsHub>();
-        await kcsHub.fetchFavouritesResponseReceived(message);
+        await HubHelper.GetClient<KcsHub>().fetchFavouritesResponseReceived(message);
     }
     /// <summary>
     /// The misspelt message and client method names must match the client-side handler exactly, so
@@ -213,13 +192,11 @@ public partial class HubHandler : IHandleMessages<LogMainEntityResponse>, IHandl
     /// </summary>
     public async Task Handle(FetchEmploeeWiseEntityStatisticResponse message)
     {
-        var kcsHub = HubHelper.GetClient<KcsHub>();
-        await kcsHub.fetchEmploeeWiseEntityStatisticResponseReceived(message);
+        await HubHelper.GetClient<KcsHub>().fetchEmploeeWiseEntityStatisticResponseReceived(message);
     }
     public async Task Handle(FetchEntityStatisticResponse message)
     {
-        var kcsHub = HubHelper.GetClient<KcsHub>();
-        await kcsHub.fetchEntityStatisticResponseReceived(message);
+        await HubHelper.GetClient<KcsHub>().fetchEntityStatisticResponseReceived(message);
     }
     /// <summary>
     /// Summary replies use a send-style client method rather than the usual "ResponseReceived"
@@ -227,7 +204,6 @@ public partial class HubHandler : IHandleMessages<LogMainEntityResponse>, IHandl
     /// </summary>
     public async Task Handle(SummarizeDocumentResponse message)
     {
-        var kcsHub = HubHelper.GetClient<KcsHub>();
-        await kcsHub.sendSummarizeDocument(message);
+        await HubHelper.GetClient<KcsHub>().sendSummarizeDocument(message);
     }
 }
