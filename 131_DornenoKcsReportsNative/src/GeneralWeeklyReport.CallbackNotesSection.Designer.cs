@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Reports.Native
     /// </summary>
     public partial class GeneralWeeklyReport : Telerik.Reporting.Report
     {  
-        private void InitializeComponentPart11()
+        private void InitializeCallbackNotesSection()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GeneralWeeklyReport));
             Telerik.Reporting.Drawing.FormattingRule formattingRule1 = new Telerik.Reporting.Drawing.FormattingRule();

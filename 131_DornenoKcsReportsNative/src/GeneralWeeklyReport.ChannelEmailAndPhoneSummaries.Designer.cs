@@ -6,7 +6,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Required method for telerik Reporting designer support
         /// </summary>
-        private void InitializeComponentPart17()
+        private void InitializeChannelEmailAndPhoneSummaries()
         {
             Telerik.Reporting.TableGroup tableGroup53 = new Telerik.Reporting.TableGroup();
             Telerik.Reporting.TableGroup tableGroup54 = new Telerik.Reporting.TableGroup();

@@ -12,7 +12,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// Graphs and tables take their data from bindings to ContactsPerDay, ContactsPerChannel
         /// and ContactsPerHandling.
         /// </summary>
-        private void InitializeComponentPart6()
+        private void InitializeContactsPerDayChannelAndHandling()
         {
             Telerik.Reporting.GraphGroup graphGroup1 = new Telerik.Reporting.GraphGroup();
             Telerik.Reporting.GraphTitle graphTitle2 = new Telerik.Reporting.GraphTitle();

@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// Required method for telerik Reporting designer support - do not modify
         /// the contents of this method with the code editor.
         /// </summary>
-        private void InitializeComponentPart13()
+        private void InitializePopularFaqsEmployeeAndQuestionSummaries()
         {
             Telerik.Reporting.GraphGroup graphGroup1 = new Telerik.Reporting.GraphGroup();
             Telerik.Reporting.Drawing.ColorPalette colorPalette1 = new Telerik.Reporting.Drawing.ColorPalette();

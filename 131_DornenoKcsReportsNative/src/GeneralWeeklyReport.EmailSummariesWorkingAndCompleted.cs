@@ -11,7 +11,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Tables take their data from report fields; non-mailbox summary rows are indented.
         /// </summary>
-        private void InitializeComponentPart9()
+        private void InitializeEmailSummariesWorkingAndCompleted()
         {
 
             var resources = new ComponentResourceManager(typeof(GeneralWeeklyReport));

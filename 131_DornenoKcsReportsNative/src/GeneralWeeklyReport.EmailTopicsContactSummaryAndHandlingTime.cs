@@ -15,7 +15,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// Required method for telerik Reporting designer support - do not modify
         /// the contents of this method with the code editor.
         /// </summary>
-        private void InitializeComponentPart8()
+        private void InitializeEmailTopicsContactSummaryAndHandlingTime()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GeneralWeeklyReport));
             Telerik.Reporting.TableGroup tableGroup46 = new Telerik.Reporting.TableGroup();

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Reports.Native {
         /// Styles table header cells, each repeating the same Lavender fill, bottom border and
         /// font.
         /// </summary>
-        private void InitializeComponentPart4() {
+        private void InitializeEmployeeAndSocialMediaTableHeaders() {
 			this.textBox167.Style.Padding.Left = Telerik.Reporting.Drawing.Unit.Inch(0.10000000149011612D);
 			this.textBox167.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Left;
 			this.textBox167.StyleName = "Normal.TableHeader";

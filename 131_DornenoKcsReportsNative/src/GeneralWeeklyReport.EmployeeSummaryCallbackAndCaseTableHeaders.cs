@@ -14,7 +14,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Header cells get a lavender fill and only a light-gray bottom border.
         /// </summary>
-        private void InitializeComponentPart3()
+        private void InitializeEmployeeSummaryCallbackAndCaseTableHeaders()
         {
             this.textBox334.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
             this.textBox334.Style.BorderColor.Default = System.Drawing.Color.Transparent;

@@ -13,7 +13,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// Header captions read report parameters Title, StartDate, EndDate, Location, Department
         /// and LocalGroup.
         /// </summary>
-        private void InitializeComponentPart5()
+        private void InitializeHeaderLetterAndEmployeeProductivity()
         {
             this.textBox296.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
             this.textBox296.Style.BorderColor.Default = System.Drawing.Color.Transparent;

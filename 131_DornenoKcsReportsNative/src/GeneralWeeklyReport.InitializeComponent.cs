@@ -17,13 +17,13 @@ namespace Dorneno.Kcs.Reports.Native
 
         /// <summary>
         /// Builds the whole report layout. Every control is constructed in one block before any
-        /// property is set or any InitializeComponentPart method runs. A part can therefore refer
+        /// property is set or any of the section methods runs. A part can therefore refer
         /// to any field, whichever part configures it. A control added later must also be
         /// constructed in that block; otherwise a part that touches it meets a null field and
         /// throws NullReferenceException. BeginInit is called through ISupportInitialize on the
         /// report itself before the first property assignment, so the settings are applied as one
-        /// initialization batch rather than one at a time. The parts are called in numeric order, 2
-        /// through 21, right after the first header cells are styled. Keep that order, because a
+        /// initialization batch rather than one at a time. The parts are called in order, from
+        /// InitializeEmailPhoneAndQuestionTableHeaders to InitializeReportParametersAndStyles, right after the first header cells are styled. Keep that order, because a
         /// later part may depend on a setting an earlier one made. textBox25 gets only its Name in
         /// this method, so its other settings are not here.
         /// </summary>
@@ -887,26 +887,26 @@ namespace Dorneno.Kcs.Reports.Native
             // textBox25
             // 
             this.textBox25.Name = "textBox25";
-            this.InitializeComponentPart2();
-            this.InitializeComponentPart3();
-            this.InitializeComponentPart4();
-            this.InitializeComponentPart5();
-            this.InitializeComponentPart6();
-            this.InitializeComponentPart7();
-            this.InitializeComponentPart8();
-            this.InitializeComponentPart9();
-            this.InitializeComponentPart10();
-            this.InitializeComponentPart11();
-            this.InitializeComponentPart12();
-            this.InitializeComponentPart13();
-            this.InitializeComponentPart14();
-            this.InitializeComponentPart15();
-            this.InitializeComponentPart16();
-            this.InitializeComponentPart17();
-            this.InitializeComponentPart18();
-            this.InitializeComponentPart19();
-            this.InitializeComponentPart20();
-            this.InitializeComponentPart21();
+            this.InitializeEmailPhoneAndQuestionTableHeaders();
+            this.InitializeEmployeeSummaryCallbackAndCaseTableHeaders();
+            this.InitializeEmployeeAndSocialMediaTableHeaders();
+            this.InitializeHeaderLetterAndEmployeeProductivity();
+            this.InitializeContactsPerDayChannelAndHandling();
+            this.InitializePhoneSection();
+            this.InitializeEmailTopicsContactSummaryAndHandlingTime();
+            this.InitializeEmailSummariesWorkingAndCompleted();
+            this.InitializeQuestionAnswerSection();
+            this.InitializeCallbackNotesSection();
+            this.InitializeCasesHandlingTimeCounterAndPopularProducts();
+            this.InitializePopularFaqsEmployeeAndQuestionSummaries();
+            this.InitializeProductAndThemeEmployeeSummaries();
+            this.InitializeSocialMediaAndPopularThemepages();
+            this.InitializeStatusSummaryAndSocialMediaMetrics();
+            this.InitializeChannelEmailAndPhoneSummaries();
+            this.InitializeLetterPhoneAndEmailHandlingSummaries();
+            this.InitializeLetterSummariesAndPopularTags();
+            this.InitializePopularTagsAndPageFooter();
+            this.InitializeReportParametersAndStyles();
         }
 
         #region Component Designer generated code

@@ -5,7 +5,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Table rows come from parent fields; cells with the IsTotal rule turn bold on "True".
         /// </summary>
-        private void InitializeComponentPart18()
+        private void InitializeLetterPhoneAndEmailHandlingSummaries()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GeneralWeeklyReport));
             Telerik.Reporting.Drawing.FormattingRule formattingRule22 = new Telerik.Reporting.Drawing.FormattingRule();

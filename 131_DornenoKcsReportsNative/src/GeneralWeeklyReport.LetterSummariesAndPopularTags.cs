@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.Reports.Native {
         /// <summary>
         /// Required method for telerik Reporting designer support
         /// </summary>
-        private void InitializeComponentPart19() {
+        private void InitializeLetterSummariesAndPopularTags() {
             Telerik.Reporting.GraphGroup graphGroup = new Telerik.Reporting.GraphGroup();
             Telerik.Reporting.GraphTitle graphTitle = new Telerik.Reporting.GraphTitle();
             Telerik.Reporting.NumericalScale numericalScale = new Telerik.Reporting.NumericalScale();

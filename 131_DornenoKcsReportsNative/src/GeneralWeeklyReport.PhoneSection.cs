@@ -3,7 +3,7 @@ namespace Dorneno.Kcs.Reports.Native {
         /// <summary>
         /// Tables and charts take data from bindings; their static DataSource stays null.
         /// </summary>
-        private void InitializeComponentPart7() {
+        private void InitializePhoneSection() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GeneralWeeklyReport));
             Telerik.Reporting.GraphGroup ctgGrpPhoneChannel = new Telerik.Reporting.GraphGroup();
             Telerik.Reporting.GraphTitle graphTitle15 = new Telerik.Reporting.GraphTitle();

@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Report items used here must already be created, or NullReferenceException is thrown.
         /// </summary>
-        private void InitializeComponentPart20()
+        private void InitializePopularTagsAndPageFooter()
         {
             Telerik.Reporting.GraphGroup popularTagsCategoryGroup = new Telerik.Reporting.GraphGroup();
             Telerik.Reporting.Drawing.ColorPalette popularTagsColorPalette = new Telerik.Reporting.Drawing.ColorPalette();

@@ -13,7 +13,7 @@ namespace Dorneno.Kcs.Reports.Native
 	/// Lays out the product, theme-page and question tables; their rows come only from the
 	/// DataSource bindings.
 	/// </summary>
-	private void InitializeComponentPart14() {
+	private void InitializeProductAndThemeEmployeeSummaries() {
             Telerik.Reporting.TableGroup tableGroup35 = new Telerik.Reporting.TableGroup();
             Telerik.Reporting.TableGroup tableGroup36 = new Telerik.Reporting.TableGroup();
             Telerik.Reporting.TableGroup tableGroup37 = new Telerik.Reporting.TableGroup();

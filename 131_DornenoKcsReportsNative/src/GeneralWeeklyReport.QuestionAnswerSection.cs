@@ -14,7 +14,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Required method for telerik Reporting designer support
         /// </summary>
-        private void InitializeComponentPart10()
+        private void InitializeQuestionAnswerSection()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GeneralWeeklyReport));
             Telerik.Reporting.Drawing.FormattingRule formattingRule4 = new Telerik.Reporting.Drawing.FormattingRule();

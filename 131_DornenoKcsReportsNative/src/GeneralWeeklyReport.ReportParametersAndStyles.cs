@@ -6,7 +6,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// Required method for telerik Reporting designer support - do not modify
         /// the contents of this method with the code editor.
         /// </summary>
-        private void InitializeComponentPart21()
+        private void InitializeReportParametersAndStyles()
         {
             Telerik.Reporting.NumericalScale numericalScale1;
             Telerik.Reporting.CategoryScale categoryScale1;

@@ -5,7 +5,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Lays out Q&amp;A table, theme chart and social media section; bindings supply data.
         /// </summary>
-        private void InitializeComponentPart15()
+        private void InitializeSocialMediaAndPopularThemepages()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GeneralWeeklyReport));
             Telerik.Reporting.TableGroup group3 = new Telerik.Reporting.TableGroup();

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Reports.Native
 		/// <summary>
 		/// Required method for telerik Reporting designer support
 		/// </summary>
-		private void InitializeComponentPart16() {
+		private void InitializeStatusSummaryAndSocialMediaMetrics() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GeneralWeeklyReport));
             Telerik.Reporting.GraphGroup graphGroup2 = new Telerik.Reporting.GraphGroup();
             Telerik.Reporting.GraphGroup graphGroup3 = new Telerik.Reporting.GraphGroup();
