@@ -1,7 +1,7 @@
 namespace Dorneno.Kcs.Reports.Native
 {
     partial class GeneralDailyReport {
-        private void InitializeComponentPart11()
+        private void InitializeCallbackAttemptsCasesAndPopularProducts()
         {
             Telerik.Reporting.TableGroup tableGroup17 = new Telerik.Reporting.TableGroup();
             Telerik.Reporting.TableGroup tableGroup18 = new Telerik.Reporting.TableGroup();

@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Reports.Native {
         /// <summary>
         /// Rows with IsTotal equal to "True" turn bold; tables get their data from bindings.
         /// </summary>
-        private void InitializeComponentPart16() {
+        private void InitializeChannelStatusAndEmailSummaries() {
             Telerik.Reporting.Drawing.FormattingRule formattingrule1 = new Telerik.Reporting.Drawing.FormattingRule();
             Telerik.Reporting.TableGroup group21 = new Telerik.Reporting.TableGroup();
             Telerik.Reporting.TableGroup group22 = new Telerik.Reporting.TableGroup();

@@ -12,7 +12,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Mailbox and total rows render bold; non-mailbox summary rows indent 1 cm.
         /// </summary>
-        private void InitializeComponentPart9()
+        private void InitializeCompletedEmailAndQuestionAnswer()
         {
             #region Initialize
 

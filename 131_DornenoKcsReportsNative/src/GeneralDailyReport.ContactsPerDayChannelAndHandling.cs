@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// do not modify
         /// the contents of this method with the code editor.
         /// </summary>        
-        private void InitializeComponentPart6() {
+        private void InitializeContactsPerDayChannelAndHandling() {
             Telerik.Reporting.GraphGroup periodGroup = new Telerik.Reporting.GraphGroup();
             Telerik.Reporting.GraphTitle graph1titleNew = new Telerik.Reporting.GraphTitle();
             Telerik.Reporting.CategoryScale graphAxis6Scale = new Telerik.Reporting.CategoryScale();

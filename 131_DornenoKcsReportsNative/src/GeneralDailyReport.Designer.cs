@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Reports.Native
 {
     public partial class GeneralDailyReport : Telerik.Reporting.Report
     {
-        void InitializeComponentPart7()
+        void InitializePhoneSection()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GeneralDailyReport));
             Telerik.Reporting.GraphGroup graphGroup13 = new Telerik.Reporting.GraphGroup();

@@ -11,7 +11,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Email sections: the pie is Stacked100 bars on polar axes; IsTotal rows are bold.
         /// </summary>
-        private void InitializeComponentPart8()
+        private void InitializeEmailContactSummaryAndWorking()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GeneralDailyReport));
             Telerik.Reporting.TableGroup tableGroup24 = new Telerik.Reporting.TableGroup();

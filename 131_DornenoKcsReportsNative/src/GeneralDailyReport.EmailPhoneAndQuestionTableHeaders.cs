@@ -15,7 +15,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// Header cells share Lavender fill, dotted LightGray bottom border, Century Gothic and
         /// centred text.
         /// </summary>
-        private void InitializeComponentPart2()
+        private void InitializeEmailPhoneAndQuestionTableHeaders()
         {
             //Apply styles
             this.textBox17.Style.BorderStyle.Default = BorderType.Solid;

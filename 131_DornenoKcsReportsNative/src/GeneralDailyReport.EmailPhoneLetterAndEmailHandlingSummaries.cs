@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Rows whose IsTotal equals True print bold in phone and letter tables.
         /// </summary>
-        private void InitializeComponentPart17()
+        private void InitializeEmailPhoneLetterAndEmailHandlingSummaries()
         {
             Telerik.Reporting.Drawing.FormattingRule formattingRule4 = new Telerik.Reporting.Drawing.FormattingRule();
             Telerik.Reporting.TableGroup tableGroup70 = new Telerik.Reporting.TableGroup();

@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Header cells share 0.762 cm height; only the light-gray bottom border shows.
         /// </summary>
-        private void InitializeComponentPart4()
+        private void InitializeEmployeeAndSocialMediaTableHeaders()
         {
             textBox173.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(1.9819999933242798D), Telerik.Reporting.Drawing.Unit.Cm(0.76200002431869507D));
             textBox173.Style.BackgroundColor = System.Drawing.Color.Lavender;

@@ -2,7 +2,7 @@ namespace Dorneno.Kcs.Reports.Native
 {
     partial class GeneralDailyReport
     {
-        void InitializeComponentPart13()
+        void InitializeEmployeeQuestionAndProductSummaries()
         {
             Telerik.Reporting.Drawing.FormattingRule formattingRule1 = new Telerik.Reporting.Drawing.FormattingRule();
             Telerik.Reporting.TableGroup tableGroup39 = new Telerik.Reporting.TableGroup();

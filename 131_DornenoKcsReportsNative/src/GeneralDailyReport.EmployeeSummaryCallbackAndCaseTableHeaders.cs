@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// Header cells share one Lavender style with a dotted bottom border; match it when adding
         /// headers.
         /// </summary>
-        private void InitializeComponentPart3()
+        private void InitializeEmployeeSummaryCallbackAndCaseTableHeaders()
         {
             this.textBox336.Style.BorderStyle.Default = BorderType.Solid;
             this.textBox336.Style.Font.Name = "Century Gothic";

@@ -18,7 +18,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// Counter panel starts hidden; FAQ graph and employee table get data only through
         /// bindings.
         /// </summary>
-        private void InitializeComponentPart12()
+        private void InitializeHandlingTimeCounterPopularFaqsAndEmployeeSummary()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GeneralDailyReport));
             Telerik.Reporting.NumericalScale numericalScale11 = new Telerik.Reporting.NumericalScale();

@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Reports.Native {
         /// Department, local group and role header lines share one position; contacts-per-day panel
         /// starts hidden.
         /// </summary>
-        private void InitializeComponentPart5() {
+        private void InitializeHeaderLetterAndEmployeeProductivity() {
             this.textBox294.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
             this.textBox294.Style.BorderColor.Default = System.Drawing.Color.Transparent;
             this.textBox294.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;

@@ -858,25 +858,25 @@ namespace Dorneno.Kcs.Reports.Native
             this.textBox17.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
             this.textBox17.Style.BorderColor.Default = System.Drawing.Color.Transparent;
             this.textBox17.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Dotted;
-            InitializeComponentPart2();
-            InitializeComponentPart3();
-            InitializeComponentPart4();
-            InitializeComponentPart5();
-            InitializeComponentPart6();
-            InitializeComponentPart7();
-            InitializeComponentPart8();
-            InitializeComponentPart9();
-            InitializeComponentPart10();
-            InitializeComponentPart11();
-            InitializeComponentPart12();
-            InitializeComponentPart13();
-            InitializeComponentPart14();
-            InitializeComponentPart15();
-            InitializeComponentPart16();
-            InitializeComponentPart17();
-            InitializeComponentPart18();
-            InitializeComponentPart19();
-            InitializeComponentPart20();
+            InitializeEmailPhoneAndQuestionTableHeaders();
+            InitializeEmployeeSummaryCallbackAndCaseTableHeaders();
+            InitializeEmployeeAndSocialMediaTableHeaders();
+            InitializeHeaderLetterAndEmployeeProductivity();
+            InitializeContactsPerDayChannelAndHandling();
+            InitializePhoneSection();
+            InitializeEmailContactSummaryAndWorking();
+            InitializeCompletedEmailAndQuestionAnswer();
+            InitializeQuestionAnswerAndCallbackNotes();
+            InitializeCallbackAttemptsCasesAndPopularProducts();
+            InitializeHandlingTimeCounterPopularFaqsAndEmployeeSummary();
+            InitializeEmployeeQuestionAndProductSummaries();
+            InitializeThemeQuestionAnswerSummariesAndPopularThemepages();
+            InitializeSocialMediaAndStatusSummary();
+            InitializeChannelStatusAndEmailSummaries();
+            InitializeEmailPhoneLetterAndEmailHandlingSummaries();
+            InitializeLetterContactSummaryAndEmailHandling();
+            InitializeLetterHandlingSummaryPopularTagsAndPageFooter();
+            InitializeReportParametersAndStyles();
         }
 
         #endregion

@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Reports.Native {
         /// <summary>
         /// Lays out email and letter sections; rows with IsTotal "True" render bold.
         /// </summary>
-        private void InitializeComponentPart18() {
+        private void InitializeLetterContactSummaryAndEmailHandling() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GeneralDailyReport));
             this.tblEmployeeEmailHandling.DataSource = null;
             this.tblEmployeeEmailHandling.Items.AddRange(new Telerik.Reporting.ReportItemBase[] {

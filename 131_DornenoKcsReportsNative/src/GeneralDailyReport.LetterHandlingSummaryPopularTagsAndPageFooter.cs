@@ -11,7 +11,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// Builds the letter summary table, popular-tags bar chart sorted by ascending count, and
         /// count panel.
         /// </summary>
-        private void InitializeComponentPart19()
+        private void InitializeLetterHandlingSummaryPopularTagsAndPageFooter()
         {
             Telerik.Reporting.TableGroup tableGroup44 = new Telerik.Reporting.TableGroup();
             Telerik.Reporting.TableGroup tableGroup45 = new Telerik.Reporting.TableGroup();

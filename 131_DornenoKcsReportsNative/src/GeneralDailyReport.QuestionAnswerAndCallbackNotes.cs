@@ -11,7 +11,7 @@ namespace Dorneno.Kcs.Reports.Native
     /// Required method for telerik Reporting designer support - do not modify
     /// the contents of this method with the code editor.
     /// </summary>
-    private void InitializeComponentPart10()
+    private void InitializeQuestionAnswerAndCallbackNotes()
     {
       ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof (GeneralDailyReport));
       TableGroup tableGroup1 = new TableGroup();

@@ -5,7 +5,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Calls EndInit on the report, so it must run after all other setup.
         /// </summary>
-        private void InitializeComponentPart20()
+        private void InitializeReportParametersAndStyles()
         {
             Telerik.Reporting.CategoryScale categoryScale1 = new Telerik.Reporting.CategoryScale();
             Telerik.Reporting.NumericalScale numericalScale1 = new Telerik.Reporting.NumericalScale();

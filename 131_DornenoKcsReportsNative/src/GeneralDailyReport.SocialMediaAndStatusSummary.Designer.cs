@@ -5,7 +5,7 @@ namespace Dorneno.Kcs.Reports.Native
     /// </summary>
     public partial class GeneralDailyReport : Telerik.Reporting.Report
     {
-        private void InitializeComponentPart15()
+        private void InitializeSocialMediaAndStatusSummary()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GeneralDailyReport));
             Telerik.Reporting.TableGroup group14 = new Telerik.Reporting.TableGroup();

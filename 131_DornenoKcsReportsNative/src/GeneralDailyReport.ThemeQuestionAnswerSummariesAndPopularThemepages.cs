@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.Reports.Native {
         /// <summary>
         /// Tables and chart bind per record; question rows bold, answers indented.
         /// </summary>
-        private void InitializeComponentPart14() {
+        private void InitializeThemeQuestionAnswerSummariesAndPopularThemepages() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GeneralDailyReport));
             Telerik.Reporting.TableGroup tableGroup33 = new Telerik.Reporting.TableGroup();
             Telerik.Reporting.TableGroup tableGroup34 = new Telerik.Reporting.TableGroup();
