@@ -12,7 +12,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Stacked100 bars on a polar coordinate system draw the cases/documents pie.
         /// </summary>
-        private void InitializeComponentPart12()
+        private void InitializeCallbackAttemptsCasesPopularProductsAndFaqs()
         {
             Telerik.Reporting.TableGroup tableGroup1 = new Telerik.Reporting.TableGroup();
             Telerik.Reporting.TableGroup tableGroup2 = new Telerik.Reporting.TableGroup();

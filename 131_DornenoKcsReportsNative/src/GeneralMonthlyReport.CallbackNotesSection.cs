@@ -12,7 +12,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// - do not modify
         /// (the contents of this method can be generated using the telerik Reporting designer)
         /// </summary>
-        private void InitializeComponentPart11()
+        private void InitializeCallbackNotesSection()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GeneralMonthlyReport));
             Telerik.Reporting.Drawing.FormattingRule formattingRule2 = new Telerik.Reporting.Drawing.FormattingRule();

@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Each table's cells share one rule that bolds rows where IsTotal is True.
         /// </summary>
-        private void InitializeComponentPart17()
+        private void InitializeChannelEmailAndLetterSummaries()
         {
             Telerik.Reporting.Drawing.FormattingRule formattingRule50 = new Telerik.Reporting.Drawing.FormattingRule();
             Telerik.Reporting.Drawing.FormattingRule formattingRule51 = new Telerik.Reporting.Drawing.FormattingRule();

@@ -11,7 +11,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Each panel's chart and table bind the same field, so their rows match.
         /// </summary>
-        private void InitializeComponentPart6()
+        private void InitializeContactsPerDayChannelAndHandling()
         {
             Telerik.Reporting.GraphGroup graphGroup1 = new Telerik.Reporting.GraphGroup();
             Telerik.Reporting.GraphTitle graphTitle5 = new Telerik.Reporting.GraphTitle();

@@ -5,7 +5,7 @@ namespace Dorneno.Kcs.Reports.Native {
     /// </summary>
     public partial class GeneralMonthlyReport
     {
-    	private void InitializeComponentPart2()
+    	private void InitializeEmailPhoneAndQuestionTableHeaders()
     	{
     		((Telerik.Reporting.ReportItem)(this.textBox25)).Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.3044931888580322D), Telerik.Reporting.Drawing.Unit.Cm(0.76200062036514282D));
     		((Telerik.Reporting.ReportItemBase)(this.textBox25)).Style.BackgroundColor = System.Drawing.Color.Lavender;

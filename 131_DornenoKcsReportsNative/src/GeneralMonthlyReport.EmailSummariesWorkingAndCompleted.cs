@@ -5,7 +5,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Lays out the email tables; IsMailbox and IsTotal rows render bold.
         /// </summary>
-        private void InitializeComponentPart9()
+        private void InitializeEmailSummariesWorkingAndCompleted()
         {
             Telerik.Reporting.TableGroup tableGroup121 = new Telerik.Reporting.TableGroup();
             Telerik.Reporting.TableGroup tableGroup122 = new Telerik.Reporting.TableGroup();

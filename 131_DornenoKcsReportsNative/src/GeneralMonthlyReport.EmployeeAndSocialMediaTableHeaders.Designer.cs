@@ -2,7 +2,7 @@ namespace Dorneno.Kcs.Reports.Native
 {
     public partial class GeneralMonthlyReport : global::Telerik.Reporting.Report
     {
-        private void InitializeComponentPart4()
+        private void InitializeEmployeeAndSocialMediaTableHeaders()
         {
             ((global::Telerik.Reporting.ReportItemBase)(this.textBox169)).Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
             ((global::Telerik.Reporting.ReportItemBase)(this.textBox169)).Style.BorderColor.Default = System.Drawing.Color.Transparent;

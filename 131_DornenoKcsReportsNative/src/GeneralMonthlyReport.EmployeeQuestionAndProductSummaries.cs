@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Reports.Native {
         /// <summary>
         /// Builds the summary tables; employee-summary rows with IsTotal set to True render bold.
         /// </summary>
-        private void InitializeComponentPart13() {
+        private void InitializeEmployeeQuestionAndProductSummaries() {
             Telerik.Reporting.TableGroup group1 = new Telerik.Reporting.TableGroup();
             Telerik.Reporting.TableGroup group22 = new Telerik.Reporting.TableGroup();
             Telerik.Reporting.TableGroup group32 = new Telerik.Reporting.TableGroup();

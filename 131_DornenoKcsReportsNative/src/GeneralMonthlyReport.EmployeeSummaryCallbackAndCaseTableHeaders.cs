@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.Reports.Native
 		/// <summary>
 		/// Header cells share a lavender fill and a dotted light-gray bottom border.
 		/// </summary>
-		private void InitializeComponentPart3()
+		private void InitializeEmployeeSummaryCallbackAndCaseTableHeaders()
 		{
 
 			textBox175.Style.BorderColor.Default = System.Drawing.Color.Transparent;

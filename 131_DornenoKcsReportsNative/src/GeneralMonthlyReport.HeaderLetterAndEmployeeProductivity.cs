@@ -15,7 +15,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Header is 1.378 in (3.5 cm); the bottom-docked splitter at 3.29 cm + 0.21 cm fills it.
         /// </summary>
-        private void InitializeComponentPart5()
+        private void InitializeHeaderLetterAndEmployeeProductivity()
         {
             this.textBox297.StyleName = "Normal.TableHeader";
             this.textBox297.Value = "Average parked time";

@@ -871,26 +871,26 @@ namespace Dorneno.Kcs.Reports.Native
             // textBox25
             // 
             this.textBox25.Name = "textBox25";
-            this.InitializeComponentPart2();
-            this.InitializeComponentPart3();
-            this.InitializeComponentPart4();
-            this.InitializeComponentPart5();
-            this.InitializeComponentPart6();
-            this.InitializeComponentPart7();
-            this.InitializeComponentPart8();
-            this.InitializeComponentPart9();
-            this.InitializeComponentPart10();
-            this.InitializeComponentPart11();
-            this.InitializeComponentPart12();
-            this.InitializeComponentPart13();
-            this.InitializeComponentPart14();
-            this.InitializeComponentPart15();
-            this.InitializeComponentPart16();
-            this.InitializeComponentPart17();
-            this.InitializeComponentPart18();
-            this.InitializeComponentPart19();
-            this.InitializeComponentPart20();
-            this.InitializeComponentPart21();
+            this.InitializeEmailPhoneAndQuestionTableHeaders();
+            this.InitializeEmployeeSummaryCallbackAndCaseTableHeaders();
+            this.InitializeEmployeeAndSocialMediaTableHeaders();
+            this.InitializeHeaderLetterAndEmployeeProductivity();
+            this.InitializeContactsPerDayChannelAndHandling();
+            this.InitializePhoneSection();
+            this.InitializePhoneInsightsAndEmailHandlingTime();
+            this.InitializeEmailSummariesWorkingAndCompleted();
+            this.InitializeQuestionAnswerSection();
+            this.InitializeCallbackNotesSection();
+            this.InitializeCallbackAttemptsCasesPopularProductsAndFaqs();
+            this.InitializeEmployeeQuestionAndProductSummaries();
+            this.InitializeThemeQuestionAnswerSummariesAndPopularThemepages();
+            this.InitializeSocialMediaAndPopularThemepages();
+            this.InitializeStatusChannelSummariesAndSocialMediaMetrics();
+            this.InitializeChannelEmailAndLetterSummaries();
+            this.InitializePhoneSummaryEmailHandlingAndLetterCount();
+            this.InitializeLetterSummariesAndHandlingTimeCounter();
+            this.InitializePopularTagsAndPageFooter();
+            this.InitializeReportParametersAndStyles();
         }
     }
 }

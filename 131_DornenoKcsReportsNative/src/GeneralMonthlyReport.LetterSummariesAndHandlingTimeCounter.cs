@@ -11,7 +11,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Cell sizes match their table column widths; the counter panel starts hidden.
         /// </summary>
-        private void InitializeComponentPart19() {
+        private void InitializeLetterSummariesAndHandlingTimeCounter() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GeneralMonthlyReport));
             Telerik.Reporting.TableGroup tableGroup44 = new Telerik.Reporting.TableGroup();
             Telerik.Reporting.TableGroup tableGroup45 = new Telerik.Reporting.TableGroup();

@@ -6,7 +6,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// Required method for telerik Reporting designer support - do not modify
         /// the contents of this method with the code editor.
         /// </summary>
-        private void InitializeComponentPart8()
+        private void InitializePhoneInsightsAndEmailHandlingTime()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Dorneno.Kcs.Reports.Native.GeneralMonthlyReport));
             Telerik.Reporting.TableGroup tableGroup1 = new Telerik.Reporting.TableGroup();

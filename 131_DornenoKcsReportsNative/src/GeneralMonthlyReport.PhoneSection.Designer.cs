@@ -2,7 +2,7 @@ namespace Dorneno.Kcs.Reports.Native
 {
     public partial class GeneralMonthlyReport : Telerik.Reporting.Report
     {        
-        private void InitializeComponentPart7()
+        private void InitializePhoneSection()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GeneralMonthlyReport));
             Telerik.Reporting.GraphGroup graphGroup3 = new Telerik.Reporting.GraphGroup();

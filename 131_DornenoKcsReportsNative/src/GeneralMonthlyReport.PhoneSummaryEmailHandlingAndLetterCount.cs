@@ -11,7 +11,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Lays out phone, email and letter sections; rows whose IsTotal is True render bold.
         /// </summary>
-        private void InitializeComponentPart18()
+        private void InitializePhoneSummaryEmailHandlingAndLetterCount()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GeneralMonthlyReport));
             Telerik.Reporting.TableGroup tableGroup3 = new Telerik.Reporting.TableGroup();

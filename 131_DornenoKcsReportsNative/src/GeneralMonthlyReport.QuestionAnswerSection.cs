@@ -16,7 +16,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// Empty NoDataMessage leaves tables blank without rows; IsTotal, IsQuestion and IsChannel
         /// rows bold, while non-question, non-channel rows indent one inch.
         /// </summary>
-        private void InitializeComponentPart10()
+        private void InitializeQuestionAnswerSection()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GeneralMonthlyReport));
             Telerik.Reporting.TableGroup tableGroup19 = new Telerik.Reporting.TableGroup();

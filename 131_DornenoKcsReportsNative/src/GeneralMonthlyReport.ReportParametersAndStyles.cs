@@ -5,13 +5,13 @@ namespace Dorneno.Kcs.Reports.Native
         public GeneralMonthlyReport()
         {
             // Required for telerik Reporting designer support
-            this.InitializeComponentPart21();
+            this.InitializeReportParametersAndStyles();
         }
 
         /// <summary>
         /// Report parameter names must match the data source's Parameters expressions.
         /// </summary>
-        private void InitializeComponentPart21()
+        private void InitializeReportParametersAndStyles()
         {
             Telerik.Reporting.NumericalScale numericalScale1 = new Telerik.Reporting.NumericalScale();
             Telerik.Reporting.CategoryScale categoryScale1 = new Telerik.Reporting.CategoryScale();

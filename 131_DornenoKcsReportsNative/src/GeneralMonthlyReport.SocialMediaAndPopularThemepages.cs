@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Lays out the social media panel; bound charts and tables take data from parent fields.
         /// </summary>
-        private void InitializeComponentPart15()
+        private void InitializeSocialMediaAndPopularThemepages()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GeneralMonthlyReport));
             Telerik.Reporting.GraphGroup graphGroup226 = new Telerik.Reporting.GraphGroup();

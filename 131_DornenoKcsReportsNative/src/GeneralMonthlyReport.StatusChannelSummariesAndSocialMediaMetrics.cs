@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Reports.Native {
         /// Status-table rows turn bold when IsTotal is True; column groups match body columns by
         /// order.
         /// </summary>
-        private void InitializeComponentPart16() {
+        private void InitializeStatusChannelSummariesAndSocialMediaMetrics() {
             Telerik.Reporting.GraphGroup categoryGroup90 = new Telerik.Reporting.GraphGroup();
             Telerik.Reporting.GraphGroup graphGroup90 = new Telerik.Reporting.GraphGroup();
             Telerik.Reporting.GraphTitle graphTitle8 = new Telerik.Reporting.GraphTitle();

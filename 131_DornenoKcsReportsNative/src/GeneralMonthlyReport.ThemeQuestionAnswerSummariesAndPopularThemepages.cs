@@ -14,7 +14,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// Required method for telerik Reporting designer support - 
         /// do not modify the contents of this method with the code editor.
         /// </summary>
-        private void InitializeComponentPart14()
+        private void InitializeThemeQuestionAnswerSummariesAndPopularThemepages()
         {
             Telerik.Reporting.TableGroup group11 = new Telerik.Reporting.TableGroup();
             Telerik.Reporting.TableGroup group12 = new Telerik.Reporting.TableGroup();
