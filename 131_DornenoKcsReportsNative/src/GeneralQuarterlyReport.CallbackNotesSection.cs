@@ -18,7 +18,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// Lays out the callback note and failed attempt sections; tables and chart get rows
         /// through DataSource bindings.
         /// </summary>
-        void InitializeComponentPart11()
+        void InitializeCallbackNotesSection()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Dorneno.Kcs.Reports.Native.GeneralQuarterlyReport));
             Telerik.Reporting.Drawing.FormattingRule formattingRule6 = new Telerik.Reporting.Drawing.FormattingRule();

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Builds three employee tables; cells turn bold only where Fields.IsTotal equals "True".
         /// </summary>
-        private void InitializeComponentPart17()
+        private void InitializeChannelEmailAndPhoneSummaries()
         {
 			Telerik.Reporting.TableGroup tableGroup1 = new Telerik.Reporting.TableGroup();
 			Telerik.Reporting.TableGroup tableGroup2 = new Telerik.Reporting.TableGroup();

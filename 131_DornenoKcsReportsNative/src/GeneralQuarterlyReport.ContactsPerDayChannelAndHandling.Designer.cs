@@ -4,7 +4,7 @@ namespace Dorneno.Kcs.Reports.Native
     {
         #region Designer generated code
 
-        private void InitializeComponentPart6()
+        private void InitializeContactsPerDayChannelAndHandling()
         {
             Telerik.Reporting.GraphGroup graphGroup1 = new Telerik.Reporting.GraphGroup();
             Telerik.Reporting.GraphTitle graphTitle1 = new Telerik.Reporting.GraphTitle();

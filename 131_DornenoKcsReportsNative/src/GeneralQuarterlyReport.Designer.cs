@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Reports.Native
 		/// Required method for telerik Reporting designer support.
 		/// Do not modify the contents of this method with the code editor.
 		/// </summary>
-		private void InitializeComponentPart5()
+		private void InitializeHeaderLetterAndEmployeeProductivity()
 		{
             this.textBox296.Size  = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.6100544929504395), Telerik.Reporting.Drawing.Unit.Cm(0.7620000839233398));  
             this.textBox296.Style.BackgroundColor = System.Drawing.Color.Lavender; 

@@ -4,7 +4,7 @@ namespace Dorneno.Kcs.Reports.Native {
         /// <summary>
         /// Every header cell repeats its own styling, so a restyle means editing each one.
         /// </summary>
-        private void InitializeComponentPart2() {
+        private void InitializeEmailPhoneAndQuestionTableHeaders() {
 
             // textBox24
 

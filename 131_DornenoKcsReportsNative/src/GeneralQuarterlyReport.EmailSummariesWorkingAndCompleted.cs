@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Builds three e-mail tables; rows with IsTotal or IsMailbox true render bold.
         /// </summary>
-        private void InitializeComponentPart9()
+        private void InitializeEmailSummariesWorkingAndCompleted()
         {
             Telerik.Reporting.Drawing.FormattingRule formattingRule15 = new Telerik.Reporting.Drawing.FormattingRule();
             Telerik.Reporting.TableGroup tableGroup315 = new Telerik.Reporting.TableGroup();

@@ -20,7 +20,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// Header cells share the lavender fill, light grey bottom border and Century Gothic, so
         /// keep them matching. A height of 0.762 cm is 0.3 inch, and the padding is 0.1 inch.
         /// </summary>
-        private void InitializeComponentPart4()
+        private void InitializeEmployeeAndSocialMediaTableHeaders()
         {
             this.textBox167.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
             this.textBox167.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dotted;

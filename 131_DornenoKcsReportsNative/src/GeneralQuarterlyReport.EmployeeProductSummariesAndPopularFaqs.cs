@@ -18,7 +18,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// Required method for telerik Reporting designer support - 
         /// do not modify the contents of this method with the code editor.
         /// </summary>
-        private void InitializeComponentPart13()
+        private void InitializeEmployeeProductSummariesAndPopularFaqs()
         {
             Telerik.Reporting.GraphGroup graphGroup85 = new Telerik.Reporting.GraphGroup();
             Telerik.Reporting.Drawing.ColorPalette colorPalette31 = new Telerik.Reporting.Drawing.ColorPalette();

@@ -6,7 +6,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// Every header cell repeats the same lavender, dotted-bottom styling; restyle all
         /// together.
         /// </summary>
-        private void InitializeComponentPart3()
+        private void InitializeEmployeeSummaryCallbackAndCaseTableHeaders()
         {
             this.textBox334.Style.BackgroundColor = System.Drawing.Color.Lavender;
             this.textBox334.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;

@@ -876,26 +876,26 @@ namespace Dorneno.Kcs.Reports.Native
             this.textBox24.Style.Font.Name = "Century Gothic";
             this.textBox24.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Center;
             this.textBox24.StyleName = "Normal.TableHeader";
-            InitializeComponentPart2();
-            InitializeComponentPart3();
-            InitializeComponentPart4();
-            InitializeComponentPart5();
-            InitializeComponentPart6();
-            InitializeComponentPart7();
-            InitializeComponentPart8();
-            InitializeComponentPart9();
-            InitializeComponentPart10();
-            InitializeComponentPart11();
-            InitializeComponentPart12();
-            InitializeComponentPart13();
-            InitializeComponentPart14();
-            InitializeComponentPart15();
-            InitializeComponentPart16();
-            InitializeComponentPart17();
-            InitializeComponentPart18();
-            InitializeComponentPart19();
-            InitializeComponentPart20();
-            InitializeComponentPart21();
+            InitializeEmailPhoneAndQuestionTableHeaders();
+            InitializeEmployeeSummaryCallbackAndCaseTableHeaders();
+            InitializeEmployeeAndSocialMediaTableHeaders();
+            InitializeHeaderLetterAndEmployeeProductivity();
+            InitializeContactsPerDayChannelAndHandling();
+            InitializePhoneSection();
+            InitializePhoneInsightsAndEmailHandlingTime();
+            InitializeEmailSummariesWorkingAndCompleted();
+            InitializeQuestionAnswerSection();
+            InitializeCallbackNotesSection();
+            InitializeCasesHandlingTimeCounterAndPopularProducts();
+            InitializeEmployeeProductSummariesAndPopularFaqs();
+            InitializeQuestionAndThemeEmployeeSummaries();
+            InitializeSocialMediaAndPopularThemepages();
+            InitializeStatusSummaryAndSocialMediaMetrics();
+            InitializeChannelEmailAndPhoneSummaries();
+            InitializeLetterPhoneAndEmailHandlingSummaries();
+            InitializeLetterSummariesAndPopularTags();
+            InitializePopularTagsAndPageFooter();
+            InitializeReportParametersAndStyles();
         }
         #endregion
     }

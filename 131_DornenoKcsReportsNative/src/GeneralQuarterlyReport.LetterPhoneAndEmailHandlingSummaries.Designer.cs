@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// Required method for telerik Reporting designer support - do not modify
         /// the contents of this method with the code editor.
         /// </summary>
-        private void InitializeComponentPart18()
+        private void InitializeLetterPhoneAndEmailHandlingSummaries()
         {
             Telerik.Reporting.Drawing.FormattingRule formattingRule117 = new Telerik.Reporting.Drawing.FormattingRule();
             Telerik.Reporting.TableGroup tableGroup3 = new Telerik.Reporting.TableGroup();

@@ -12,7 +12,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Letter pie chart is a 100%-stacked bar series on polar axes.
         /// </summary>
-        private void InitializeComponentPart19()
+        private void InitializeLetterSummariesAndPopularTags()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GeneralQuarterlyReport));
             Telerik.Reporting.GraphGroup graphGroup9 = new Telerik.Reporting.GraphGroup();

@@ -5,7 +5,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// DataSource stays null here; each table and graph gets its data through Bindings.
         /// </summary>
-        private void InitializeComponentPart8()
+        private void InitializePhoneInsightsAndEmailHandlingTime()
         {
             Telerik.Reporting.TableGroup tableGroup7 = new Telerik.Reporting.TableGroup();
             Telerik.Reporting.TableGroup tableGroup8 = new Telerik.Reporting.TableGroup();

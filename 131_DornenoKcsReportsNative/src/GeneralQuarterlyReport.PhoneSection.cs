@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// Required method for telerik Reporting designer support - do not modify
         /// the contents of this method with the code editor.
         /// </summary>
-        private void InitializeComponentPart7()
+        private void InitializePhoneSection()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GeneralQuarterlyReport));
             Telerik.Reporting.GraphGroup graphGroup7 = new Telerik.Reporting.GraphGroup();

@@ -6,7 +6,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Sets chart axes and tables; tag bars sort by ascending count.
         /// </summary>
-        private void InitializeComponentPart20()
+        private void InitializePopularTagsAndPageFooter()
         {
             Telerik.Reporting.GraphGroup popularTagsCategoryGroup = new Telerik.Reporting.GraphGroup();
             Telerik.Reporting.Drawing.ColorPalette popularTagsColorPalette = new Telerik.Reporting.Drawing.ColorPalette();

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Reports.Native
 		/// Required method for telerik Reporting designer support - do not modify
 		/// the contents of this method with the code editor.
 		/// </summary>
-		private void InitializeComponentPart14()
+		private void InitializeQuestionAndThemeEmployeeSummaries()
 		{
             Telerik.Reporting.TableGroup tableGroup87 = new Telerik.Reporting.TableGroup();
             Telerik.Reporting.TableGroup tableGroup88 = new Telerik.Reporting.TableGroup();

@@ -16,7 +16,7 @@ namespace Dorneno.Kcs.Reports.Native
 		/// Rows with IsTotal print bold; question and channel rows print bold, answer rows indent
 		/// one inch.
 		/// </summary>
-		private void InitializeComponentPart10()
+		private void InitializeQuestionAnswerSection()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GeneralQuarterlyReport));
 			Telerik.Reporting.Drawing.FormattingRule formattingRule36 = new Telerik.Reporting.Drawing.FormattingRule();

@@ -6,7 +6,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Calls EndInit, so run it last, once the fields it configures exist.
         /// </summary>
-        void InitializeComponentPart21()
+        void InitializeReportParametersAndStyles()
         {
             Telerik.Reporting.NumericalScale numericalScale11 = new Telerik.Reporting.NumericalScale();
             Telerik.Reporting.CategoryScale categoryScale17 = new Telerik.Reporting.CategoryScale();

@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// Required method for telerik Reporting designer support - do not modify
         /// the contents of this method with the code editor.
         /// </summary>
-        private void InitializeComponentPart15()
+        private void InitializeSocialMediaAndPopularThemepages()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GeneralQuarterlyReport));
             Telerik.Reporting.TableGroup tableGroup45 = new Telerik.Reporting.TableGroup();

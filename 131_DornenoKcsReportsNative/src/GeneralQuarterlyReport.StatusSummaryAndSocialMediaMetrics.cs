@@ -15,7 +15,7 @@ namespace Dorneno.Kcs.Reports.Native
 		/// Rows with IsTotal equal to True render bold; every status-wise body cell shares one
 		/// rule.
 		/// </summary>
-		private void InitializeComponentPart16()
+		private void InitializeStatusSummaryAndSocialMediaMetrics()
 		{
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GeneralQuarterlyReport));
             Telerik.Reporting.GraphGroup graphGroup56 = new Telerik.Reporting.GraphGroup();
