@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// Lays out the callback-note, handling-time, failed-attempt and created-cases/documents
         /// report sections.
         /// </summary>
-        private void InitializeComponentPart7()
+        private void InitializeCallbackNotesAndAttempts()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LocationWeeklyReport));
             Telerik.Reporting.Drawing.FormattingRule styleRule40 = new Telerik.Reporting.Drawing.FormattingRule();

@@ -5,7 +5,7 @@ namespace Dorneno.Kcs.Reports.Native
 		/// <summary>
 		/// The cases chart groups bars by location; the other charts group by period.
 		/// </summary>
-		private void InitializeComponentPart8()
+		private void InitializeCasesPopularProductsAndFaqs()
         {
             Telerik.Reporting.GraphGroup graphGroup14 = new Telerik.Reporting.GraphGroup();
             Telerik.Reporting.GraphTitle graphTitle4 = new Telerik.Reporting.GraphTitle();

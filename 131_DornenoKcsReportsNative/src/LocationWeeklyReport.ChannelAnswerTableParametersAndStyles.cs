@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Reports.Native {
         /// <summary>
         /// Builds the channel answer table, parameters and styles, then calls EndInit last.
         /// </summary>
-        private void InitializeComponentPart13() {
+        private void InitializeChannelAnswerTableParametersAndStyles() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LocationWeeklyReport));
             Telerik.Reporting.CategoryScale categoryScale47 = new Telerik.Reporting.CategoryScale();
             Telerik.Reporting.NumericalScale numericalScale24 = new Telerik.Reporting.NumericalScale();

@@ -5,7 +5,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Computed total cells add Fields.Value and Fields.Value1, e.g. 3 + 4 shows 7.
         /// </summary>
-        private void InitializeComponentPart12()
+        private void InitializeChartAxesAndPageFooter()
         {
             Telerik.Reporting.CategoryScale categoryScale49 = new Telerik.Reporting.CategoryScale();
             Telerik.Reporting.NumericalScale numericalScale25 = new Telerik.Reporting.NumericalScale();

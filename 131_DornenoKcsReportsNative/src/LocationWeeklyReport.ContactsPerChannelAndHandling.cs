@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Reports.Native
 	/// Required method for telerik Reporting designer support - do not modify
 	/// the contents of this method with the code editor.
 	/// </summary>
-	private void InitializeComponentPart4()
+	private void InitializeContactsPerChannelAndHandling()
 	{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LocationWeeklyReport));
 			Telerik.Reporting.GraphGroup graphGroup1 = new Telerik.Reporting.GraphGroup();

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// Summary rows bold questions and indent rows that are neither question nor location by
         /// one inch.
         /// </summary>
-        private void InitializeComponentPart6()
+        private void InitializeEmailTopicsAndQuestionAnswer()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LocationWeeklyReport));
             Telerik.Reporting.GraphTitle graphTitle3 = new Telerik.Reporting.GraphTitle();

@@ -5,7 +5,7 @@ namespace Dorneno.Kcs.Reports.Native {
         /// <summary>
         /// Bolds rows whose IsTotal field equals True; both employee tables start unbound.
         /// </summary>
-        private void InitializeComponentPart9() {
+        private void InitializeEmployeeQuestionAndProductSummaries() {
             Telerik.Reporting.TableGroup group46 = new Telerik.Reporting.TableGroup();
             Telerik.Reporting.TableGroup group47 = new Telerik.Reporting.TableGroup();
             Telerik.Reporting.Drawing.FormattingRule s_cond20 = new Telerik.Reporting.Drawing.FormattingRule();

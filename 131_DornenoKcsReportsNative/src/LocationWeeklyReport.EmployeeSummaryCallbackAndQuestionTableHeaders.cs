@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// Header cells share the Normal.TableHeader style; row cells bind Fields.Location or
         /// Fields.Period.
         /// </summary>
-        void InitializeComponentPart2() {
+        void InitializeEmployeeSummaryCallbackAndQuestionTableHeaders() {
 
 
             this.textBox56.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(1.1000000238418579D), Telerik.Reporting.Drawing.Unit.Inch(0.21453857421875D));

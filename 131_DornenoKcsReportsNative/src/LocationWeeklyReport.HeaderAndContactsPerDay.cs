@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Reports.Native
 		/// Required method for telerik Reporting designer support - do not modify
 		/// the contents of this method with the code editor.
 		/// </summary>
-		private void InitializeComponentPart3()
+		private void InitializeHeaderAndContactsPerDay()
 		{
             Telerik.Reporting.GraphGroup graphGroup = new Telerik.Reporting.GraphGroup();
             Telerik.Reporting.CategoryScale categoryScale = new Telerik.Reporting.CategoryScale();

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Reports.Native
     public partial class LocationWeeklyReport : Telerik.Reporting.Report
     {
         /// <summary>
-        /// Creates every item first, because InitializeComponentPart2 to Part13 go on to configure
+        /// Creates every item first, because InitializeEmployeeSummaryCallbackAndQuestionTableHeaders to InitializeChannelAnswerTableParametersAndStyles go on to configure
         /// them.
         /// </summary>
         private void InitializeComponent()
@@ -801,18 +801,18 @@ namespace Dorneno.Kcs.Reports.Native
             // textBox56
             // 
             this.textBox56.Name = "textBox56";
-            InitializeComponentPart2();
-            InitializeComponentPart3();
-            InitializeComponentPart4();
-            InitializeComponentPart5();
-            InitializeComponentPart6();
-            InitializeComponentPart7();
-            InitializeComponentPart8();
-            InitializeComponentPart9();
-            InitializeComponentPart10();
-            InitializeComponentPart11();
-            InitializeComponentPart12();
-            InitializeComponentPart13();
+            InitializeEmployeeSummaryCallbackAndQuestionTableHeaders();
+            InitializeHeaderAndContactsPerDay();
+            InitializeContactsPerChannelAndHandling();
+            InitializePhoneSectionAndEmailHandlingTime();
+            InitializeEmailTopicsAndQuestionAnswer();
+            InitializeCallbackNotesAndAttempts();
+            InitializeCasesPopularProductsAndFaqs();
+            InitializeEmployeeQuestionAndProductSummaries();
+            InitializeThemeQuestionAnswerSummariesAndPopularThemepages();
+            InitializeSocialMediaSection();
+            InitializeChartAxesAndPageFooter();
+            InitializeChannelAnswerTableParametersAndStyles();
         }
     }
 }

@@ -16,7 +16,7 @@ namespace Dorneno.Kcs.Reports.Native
         ///(the contents of this method with the
         /// code editor)
         ///</summary>
-        private void InitializeComponentPart11()
+        private void InitializeSocialMediaSection()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LocationWeeklyReport));
             Telerik.Reporting.GraphGroup graphGroup1 = new Telerik.Reporting.GraphGroup();

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// - do not modify
         /// the contents of this method with the code editor.
         /// </summary>
-        private void InitializeComponentPart10()
+        private void InitializeThemeQuestionAnswerSummariesAndPopularThemepages()
         {
             Telerik.Reporting.TableGroup tableGroup3 = new Telerik.Reporting.TableGroup();
             Telerik.Reporting.TableGroup tableGroup4 = new Telerik.Reporting.TableGroup();
