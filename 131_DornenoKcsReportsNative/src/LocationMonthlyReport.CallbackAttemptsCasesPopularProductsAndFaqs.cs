@@ -11,7 +11,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Popular products and FAQ charts put values on X, periods on Y.
         /// </summary>
-        private void InitializeComponentPart8()
+        private void InitializeCallbackAttemptsCasesPopularProductsAndFaqs()
         {
             Telerik.Reporting.TableGroup tableGroup = new Telerik.Reporting.TableGroup();
             Telerik.Reporting.TableGroup tableGroup1 = new Telerik.Reporting.TableGroup();

@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Reports.Native
 {
     public partial class LocationMonthlyReport : global::Telerik.Reporting.Report
     {
-        private void InitializeComponentPart7()
+        private void InitializeChannelAnswerTableAndCallbackNotes()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(LocationMonthlyReport));
             TableGroup tableGroup25 = new TableGroup();

@@ -11,7 +11,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Social-media total column adds Total1 and Total2, e.g. 3 + 4 = 7.
         /// </summary>
-        private void InitializeComponentPart12()
+        private void InitializeChartAxesAndPageFooter()
         {
             Telerik.Reporting.TableGroup tableGroup14 = new Telerik.Reporting.TableGroup();
             Telerik.Reporting.TableGroup tableGroup3 = new Telerik.Reporting.TableGroup();

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Reports.Native
 		/// <summary>
 		/// Each chart stacks one bar segment per period, ascending, within each location.
 		/// </summary>
-		private void InitializeComponentPart4()
+		private void InitializeContactsPerChannelAndHandling()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LocationMonthlyReport));
             Telerik.Reporting.GraphGroup graphGroup17 = new Telerik.Reporting.GraphGroup();

@@ -14,7 +14,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Calls EndInit at the end, so all report setup must come before it.
         /// </summary>
-        private void InitializeComponentPart13()
+        private void InitializeCoordinateSystemsParametersAndStyles()
         {
             Telerik.Reporting.Drawing.StyleRule styleRule1 = new Telerik.Reporting.Drawing.StyleRule();
             Telerik.Reporting.Drawing.StyleRule styleRule2 = new Telerik.Reporting.Drawing.StyleRule();

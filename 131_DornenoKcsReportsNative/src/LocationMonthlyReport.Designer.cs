@@ -2,7 +2,7 @@ namespace Dorneno.Kcs.Reports.Native
 {
     public partial class LocationMonthlyReport : Telerik.Reporting.Report
     {
-        private void InitializeComponentPart11()
+        private void InitializePopularThemepagesAndSocialMedia()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LocationMonthlyReport));
             Telerik.Reporting.Drawing.FormattingRule formattingRule1 = new Telerik.Reporting.Drawing.FormattingRule();

@@ -5,7 +5,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Email table puts periods in columns; contact tables put locations there.
         /// </summary>
-        private void InitializeComponentPart6()
+        private void InitializeEmailTopicsAndQuestionAnswer()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Dorneno.Kcs.Reports.Native.LocationMonthlyReport));
             Telerik.Reporting.GraphTitle graphTitle1 = new Telerik.Reporting.GraphTitle();

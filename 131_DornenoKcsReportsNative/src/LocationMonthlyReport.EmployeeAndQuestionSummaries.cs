@@ -13,7 +13,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// Required method for telerik Reporting designer support - do not modify
         /// the contents of this method with the code editor.
         /// </summary>
-        private void InitializeComponentPart9()
+        private void InitializeEmployeeAndQuestionSummaries()
         {
 			Telerik.Reporting.GraphGroup graphgroup9 = new Telerik.Reporting.GraphGroup();
 			Telerik.Reporting.Drawing.ColorPalette colorpalette3 = new Telerik.Reporting.Drawing.ColorPalette();

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Text boxes must already exist; this only sets their size, style and values.
         /// </summary>
-        private void InitializeComponentPart2()
+        private void InitializeEmployeeSummaryCallbackAndQuestionTableHeaders()
         {
 
             this.textBox56.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(1.100000023841858), Telerik.Reporting.Drawing.Unit.Inch(0.21453857421875));

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Reports.Native
 		/// Lays out the page header, table headers and per-day chart and crosstab, grouped by
 		/// Period and Location.
 		/// </summary>
-		private void InitializeComponentPart3()
+		private void InitializeHeaderAndContactsPerDay()
 		{
 			Telerik.Reporting.GraphGroup graphGroup = new Telerik.Reporting.GraphGroup();
 			Telerik.Reporting.CategoryScale categoryScale = new Telerik.Reporting.CategoryScale();

@@ -13,7 +13,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Initializes the component part5.
         /// </summary>
-        private void InitializeComponentPart5()
+        private void InitializePhoneSectionAndEmailHandlingTime()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LocationMonthlyReport));
             Telerik.Reporting.TableGroup group6 = new Telerik.Reporting.TableGroup();

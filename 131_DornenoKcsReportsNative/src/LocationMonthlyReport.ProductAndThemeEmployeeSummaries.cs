@@ -5,7 +5,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Rows with IsQuestion "True" render bold; "False" rows indent half an inch.
         /// </summary>
-        private void InitializeComponentPart10()
+        private void InitializeProductAndThemeEmployeeSummaries()
         {
             Telerik.Reporting.TableGroup tableGroup17 = new Telerik.Reporting.TableGroup();
             Telerik.Reporting.TableGroup tableGroup18 = new Telerik.Reporting.TableGroup();
