@@ -17,7 +17,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// - do not modify
         /// the contents of this method with the code editor.
         /// </summary>
-        private void InitializeComponentPart7()
+        private void InitializeCallbackAttemptsCasesAndPopularProducts()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(LocationQuarterlyReport));
             Telerik.Reporting.Drawing.FormattingRule formattingRule1 = new Telerik.Reporting.Drawing.FormattingRule();

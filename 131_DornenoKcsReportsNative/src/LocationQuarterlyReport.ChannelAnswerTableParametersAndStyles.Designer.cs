@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// Required method for telerik Reporting designer support - do not modify
         /// the contents of this method with the code editor.
         /// </summary>
-        private void InitializeComponentPart13()
+        private void InitializeChannelAnswerTableParametersAndStyles()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LocationQuarterlyReport));
             Telerik.Reporting.CategoryScale categoryScale13 = new Telerik.Reporting.CategoryScale();

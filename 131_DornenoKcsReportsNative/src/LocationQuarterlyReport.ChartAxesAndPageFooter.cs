@@ -12,7 +12,7 @@ namespace Dorneno.Kcs.Reports.Native {
         /// <summary>
         /// Each axis gets its own new scale object; no scale is shared.
         /// </summary>
-        private void InitializeComponentPart12() {
+        private void InitializeChartAxesAndPageFooter() {
             Telerik.Reporting.CategoryScale categoryScale41 = new Telerik.Reporting.CategoryScale();
             Telerik.Reporting.NumericalScale numericalScale39 = new Telerik.Reporting.NumericalScale();
             Telerik.Reporting.NumericalScale numericalScale40 = new Telerik.Reporting.NumericalScale();

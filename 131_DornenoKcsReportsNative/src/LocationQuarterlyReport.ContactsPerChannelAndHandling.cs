@@ -11,7 +11,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Graphs group bars by location and stack one ascending-sorted series per period.
         /// </summary>
-        private void InitializeComponentPart4()
+        private void InitializeContactsPerChannelAndHandling()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LocationQuarterlyReport));
             Telerik.Reporting.GraphGroup coalGroup1 = new Telerik.Reporting.GraphGroup();

@@ -2,7 +2,7 @@ namespace Dorneno.Kcs.Reports.Native
 {
     partial class LocationQuarterlyReport
     {
-        private void InitializeComponentPart8()
+        private void InitializePopularFaqsUnsuccessfulProductAttemptsAndEmployeeSummary()
         {
             Telerik.Reporting.GraphGroup graphGroup3 = new Telerik.Reporting.GraphGroup();
             Telerik.Reporting.Drawing.ColorPalette colorPalette2 = new Telerik.Reporting.Drawing.ColorPalette();

@@ -13,7 +13,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Question rows print bold; non-location answer rows are indented one inch.
         /// </summary>
-        private void InitializeComponentPart6()
+        private void InitializeEmailTopicsAndQuestionAnswer()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LocationQuarterlyReport));
 			Telerik.Reporting.GraphTitle graphTitle3 = new Telerik.Reporting.GraphTitle();

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// Designer layout: header cells share Lavender fill, dotted light-gray bottom border,
         /// Century Gothic.
         /// </summary>
-        private void InitializeComponentPart2()
+        private void InitializeEmployeeSummaryCallbackAndQuestionTableHeaders()
         {
             //
             // textBox56

@@ -16,7 +16,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Part 3 of the initialization of the component desing
         /// </summary>
-        private void InitializeComponentPart3()
+        private void InitializeHeaderAndContactsPerDay()
         {
             GraphGroup graphGroup = new GraphGroup();
             CategoryScale categoryScale = new CategoryScale();

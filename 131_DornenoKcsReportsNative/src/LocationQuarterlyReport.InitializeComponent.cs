@@ -798,18 +798,18 @@ namespace Dorneno.Kcs.Reports.Native
             // textBox56
             // 
             this.textBox56.Name = "textBox56";
-            InitializeComponentPart2();
-            InitializeComponentPart3();
-            InitializeComponentPart4();
-            InitializeComponentPart5();
-            InitializeComponentPart6();
-            InitializeComponentPart7();
-            InitializeComponentPart8();
-            InitializeComponentPart9();
-            InitializeComponentPart10();
-            InitializeComponentPart11();
-            InitializeComponentPart12();
-            InitializeComponentPart13();
+            InitializeEmployeeSummaryCallbackAndQuestionTableHeaders();
+            InitializeHeaderAndContactsPerDay();
+            InitializeContactsPerChannelAndHandling();
+            InitializePhoneSectionAndEmailHandlingTime();
+            InitializeEmailTopicsAndQuestionAnswer();
+            InitializeCallbackAttemptsCasesAndPopularProducts();
+            InitializePopularFaqsUnsuccessfulProductAttemptsAndEmployeeSummary();
+            InitializeQuestionProductAndThemeEmployeeSummaries();
+            InitializeQuestionAnswerSummariesPopularThemepagesAndCallbackNotes();
+            InitializeSocialMediaSection();
+            InitializeChartAxesAndPageFooter();
+            InitializeChannelAnswerTableParametersAndStyles();
         }
     }
 }

@@ -16,7 +16,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// Phone chart groups by Period with one series per Location; grphHandlingTimeEmail swaps
         /// both.
         /// </summary>
-        private void InitializeComponentPart5()
+        private void InitializePhoneSectionAndEmailHandlingTime()
         {
             //Resources
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LocationQuarterlyReport));

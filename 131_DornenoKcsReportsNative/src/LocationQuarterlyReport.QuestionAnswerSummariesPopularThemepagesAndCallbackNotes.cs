@@ -14,7 +14,7 @@ namespace Dorneno.Kcs.Reports.Native
 		/// <summary>
 		/// Lays out the employee Q&amp;A table and charts; question rows bold, answers indented.
 		/// </summary>
-		private void InitializeComponentPart10()
+		private void InitializeQuestionAnswerSummariesPopularThemepagesAndCallbackNotes()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LocationQuarterlyReport));
             Telerik.Reporting.TableGroup group9 = new Telerik.Reporting.TableGroup();

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// <summary>
         /// Builds three employee summary tables that share the same eight columns and fields.
         /// </summary>
-        private void InitializeComponentPart9()
+        private void InitializeQuestionProductAndThemeEmployeeSummaries()
         {
             Telerik.Reporting.TableGroup tableGroup94 = new Telerik.Reporting.TableGroup();
             Telerik.Reporting.TableGroup tableGroup95 = new Telerik.Reporting.TableGroup();

@@ -5,7 +5,7 @@ public partial class LocationQuarterlyReport : Telerik.Reporting.Report {
     /// Builds the social-channel panel; its two charts swap location and period between categories
     /// and series.
     /// </summary>
-    private void InitializeComponentPart11() {
+    private void InitializeSocialMediaSection() {
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LocationQuarterlyReport));
         Telerik.Reporting.GraphGroup graphGroup2 = new Telerik.Reporting.GraphGroup();
         Telerik.Reporting.GraphTitle graphTitle2 = new Telerik.Reporting.GraphTitle();
