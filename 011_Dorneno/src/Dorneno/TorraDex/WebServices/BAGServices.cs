@@ -108,7 +108,7 @@ namespace Dorneno.TorraDex.WebServices
               if (dataSet != null)
               {
                 System.Collections.Generic.List<string> stringList = new System.Collections.Generic.List<string>();
-                foreach (DataRow row in (InternalDataCollectionBase) dataSet.Tables[0].Rows)
+                foreach (DataRow row in dataSet.Tables[0].Rows)
                 {
                   string coordsFromDornenoGeoRow = DornenoGMap.CoordsFromDornenoGeoRow(row, (EPSG) iCS);
                   if (coordsFromDornenoGeoRow.Length > 0)
@@ -122,7 +122,7 @@ namespace Dorneno.TorraDex.WebServices
         }
         catch (Exception ex)
         {
-          System.Diagnostics.Trace.Write((object) ex);
+          System.Diagnostics.Trace.Write(ex);
         }
       }
       return string.Empty;
@@ -142,7 +142,7 @@ namespace Dorneno.TorraDex.WebServices
           IGaltaNia target = GaltaNia.GetIGaltaNiaFromExpiringCache(sItemKey, app, sItemType);
           if (target != null && target.Rights.MayEdit)
           {
-            string str1 = (string) null;
+            string errorStringId = null;
             XmlDocument xmlDocument = new XmlDocument();
             xmlDocument.LoadXml(sSearchResultXml);
             XmlNamespaceManager nameSpaces = DbXml.GetNameSpaces(xmlDocument.DocumentElement);
@@ -158,14 +158,14 @@ namespace Dorneno.TorraDex.WebServices
                 {
                   if (string.IsNullOrEmpty(ediService.EDIBookKey))
                   {
-                    str1 = "BAGEDIBOOKNOTSET";
+                    errorStringId = "BAGEDIBOOKNOTSET";
                   }
                   else
                   {
-                    BAGObject entity = (BAGObject) ediService.QueryByPostcodeHouseNumber(identification, searchSubdivision);
+                    BAGObject entity = ediService.QueryByPostcodeHouseNumber(identification, searchSubdivision);
                     if (entity == null)
                     {
-                      str1 = "BAGOBJECTNOTFOUND";
+                      errorStringId = "BAGOBJECTNOTFOUND";
                     }
                     else
                     {
@@ -173,15 +173,15 @@ namespace Dorneno.TorraDex.WebServices
                       IGaltaNia bagItem = ediService.InsertOrUpdateBAGObjectInEDIBook(entity, out vabota_was_updated);
                       if (bagItem == null)
                       {
-                        str1 = "BAGITEMUPDATEFAILED";
+                        errorStringId = "BAGITEMUPDATEFAILED";
                       }
                       else
                       {
                         string relType = app.Item.GetRelType("COBJECT", target.ItemType);
                         if (vabota_was_updated || !app.Item.ItemRelExists(bagItem.ItemKey, sItemKey))
                           target.LinkItemByKey(bagItem.ItemKey, relType, true);
-                        int num = app.Item.CountParents(target.ItemKey, "COBJECT", relType);
-                        string str2 = "OK|" + bagItem.ItemKey + "|" + relType + "|" + num.ToString();
+                        int linkCount = app.Item.CountParents(target.ItemKey, "COBJECT", relType);
+                        string result = "OK|" + bagItem.ItemKey + "|" + relType + "|" + linkCount.ToString();
                         if (string.Compare(entity.ObjectType, "verblijfsobject", true) != 0)
                         {
                           string lotId = (entity.ObjectType + ":" + entity.Identification).ToUpper();
@@ -192,7 +192,7 @@ namespace Dorneno.TorraDex.WebServices
                             double[] mapCoordinates = new double[4]{ pntsXY[0], pntsXY[1], pntsXY[0], pntsXY[1] };
                             GeoCommon.AddPointsToBBox(pntsXY, mapCoordinates);
                             System.Text.StringBuilder sb = new System.Text.StringBuilder();
-                            sb.AppendFormat("<gd status=\"{0}\" identificatie=\"{1}\"><geom><L>", (object) entity.Status, (object) entity.Identification);
+                            sb.AppendFormat("<gd status=\"{0}\" identificatie=\"{1}\"><geom><L>", entity.Status, entity.Identification);
                             for (int i = 0; i < base36CodesXY.Length; i += 2)
                             {
                               if (i > 0)
@@ -203,13 +203,13 @@ namespace Dorneno.TorraDex.WebServices
                             XmlDocument geoDataXml = new XmlDocument();
                             geoDataXml.LoadXml(sb.ToString());
                             DornenoGMap.StoreMapFeatureData(app, lotId, bagItem, mapCoordinates, geoDataXml);
-                            string str3;
-                            string str4;
-                            if (DornenoGMap.GetMapFeatureDataByItemKey(app, bagItem.ItemKey, (EPSG) iCS, out str3, out str4))
-                              str2 = str2 + "|OUTLINE|" + str4 + ";" + str3;
+                            string layerName;
+                            string geoData;
+                            if (DornenoGMap.GetMapFeatureDataByItemKey(app, bagItem.ItemKey, (EPSG) iCS, out layerName, out geoData))
+                              result = result + "|OUTLINE|" + geoData + ";" + layerName;
                           }
                         }
-                        return str2;
+                        return result;
                       }
                     }
                   }
@@ -217,21 +217,21 @@ namespace Dorneno.TorraDex.WebServices
               }
               catch (Exception ex)
               {
-                System.Diagnostics.Trace.Write((object) ex);
-                str1 = "BAGLVNOTCONFIGURED";
+                System.Diagnostics.Trace.Write(ex);
+                errorStringId = "BAGLVNOTCONFIGURED";
               }
             }
             else
             {
-              str1 = "BAGNOADDRESS";
+              errorStringId = "BAGNOADDRESS";
             }
-            if (str1 != null)
-              return "ERROR|" + str1 + "|" + DornenoGlobal.JSEscape(app.LoadString(str1));
+            if (errorStringId != null)
+              return "ERROR|" + errorStringId + "|" + DornenoGlobal.JSEscape(app.LoadString(errorStringId));
           }
         }
         catch (Exception ex)
         {
-          System.Diagnostics.Trace.Write((object) ex);
+          System.Diagnostics.Trace.Write(ex);
         }
       }
       return string.Empty;
@@ -239,15 +239,15 @@ namespace Dorneno.TorraDex.WebServices
 
     private string GetXmlNodeText(string sXmlData, string sQualifiedNodeName)
     {
-      string str1 = string.Format("<{0}>", (object) sQualifiedNodeName);
-      int index1 = sXmlData.IndexOf(str1);
-      if (index1 >= 0)
+      string openingTag = string.Format("<{0}>", sQualifiedNodeName);
+      int openingTagIndex = sXmlData.IndexOf(openingTag);
+      if (openingTagIndex >= 0)
       {
-        int num = index1 + str1.Length;
-        string str2 = string.Format("</{0}>", (object) sQualifiedNodeName);
-        int index2 = sXmlData.IndexOf(str2, num);
-        if (index2 > num)
-          return sXmlData.Substring(num, index2 - num);
+        int textStart = openingTagIndex + openingTag.Length;
+        string closingTag = string.Format("</{0}>", sQualifiedNodeName);
+        int closingTagIndex = sXmlData.IndexOf(closingTag, textStart);
+        if (closingTagIndex > textStart)
+          return sXmlData.Substring(textStart, closingTagIndex - textStart);
       }
       return string.Empty;
     }
@@ -266,21 +266,21 @@ namespace Dorneno.TorraDex.WebServices
           IGaltaNia target = GaltaNia.GetIGaltaNiaFromExpiringCache(sItemKey, app, sItemType);
           if (target != null && target.Rights.MayEdit)
           {
-            string str = (string) null;
+            string errorStringId = null;
             try
             {
               using (EDIService ediService = new EDIService(app, true))
               {
                 if (string.IsNullOrEmpty(ediService.EDIBookKey))
                 {
-                  str = "BAGEDIBOOKNOTSET";
+                  errorStringId = "BAGEDIBOOKNOTSET";
                 }
                 else
                 {
-                  BAGObject entity = (BAGObject) ediService.QueryByPostcodeHouseNumber(sBAGId, (string) null);
+                  BAGObject entity = ediService.QueryByPostcodeHouseNumber(sBAGId, null);
                   if (entity == null)
                   {
-                    str = "BAGOBJECTNOTFOUND";
+                    errorStringId = "BAGOBJECTNOTFOUND";
                   }
                   else
                   {
@@ -288,7 +288,7 @@ namespace Dorneno.TorraDex.WebServices
                     IGaltaNia bagItem = ediService.InsertOrUpdateBAGObjectInEDIBook(entity, out vabota_was_updated);
                     if (bagItem == null)
                     {
-                      str = "BAGITEMUPDATEFAILED";
+                      errorStringId = "BAGITEMUPDATEFAILED";
                     }
                     else
                     {
@@ -303,16 +303,16 @@ namespace Dorneno.TorraDex.WebServices
             }
             catch (Exception ex)
             {
-              System.Diagnostics.Trace.Write((object) ex);
-              str = "BAGLVNOTCONFIGURED";
+              System.Diagnostics.Trace.Write(ex);
+              errorStringId = "BAGLVNOTCONFIGURED";
             }
-            if (str != null)
-              return "ERROR|" + str + "|" + DornenoGlobal.JSEscape(app.LoadString(str));
+            if (errorStringId != null)
+              return "ERROR|" + errorStringId + "|" + DornenoGlobal.JSEscape(app.LoadString(errorStringId));
           }
         }
         catch (Exception ex)
         {
-          System.Diagnostics.Trace.Write((object) ex);
+          System.Diagnostics.Trace.Write(ex);
         }
       }
       return string.Empty;
@@ -399,7 +399,7 @@ namespace Dorneno.TorraDex.WebServices
                   if (featureID.Length < 16)
                     featureID = featureID.PadLeft(16, '0');
 
-                  BAGObject entity = (BAGObject) bagService.QueryByPostcodeHouseNumber(featureID + char.ToUpper(sFeatureType[0]), (string) null);
+                  BAGObject entity = bagService.QueryByPostcodeHouseNumber(featureID + char.ToUpper(sFeatureType[0]), null);
                   bagService.SetExtendedAttributes(entity, attributeFieldContent);
                   if (entity == null)
                   {
@@ -458,7 +458,7 @@ namespace Dorneno.TorraDex.WebServices
         }
         catch (Exception ex)
         {
-          System.Diagnostics.Trace.Write((object) ex);
+          System.Diagnostics.Trace.Write(ex);
         }
         finally
         {
@@ -472,7 +472,7 @@ namespace Dorneno.TorraDex.WebServices
     [WebMethod]
     public string GetItemMarker(string sItemKey, string sItemType, int iCS)
     {
-      string str1 = string.Empty;
+      string marker = string.Empty;
       if (this.User.Identity.IsAuthenticated)
       {
         try
@@ -493,7 +493,7 @@ namespace Dorneno.TorraDex.WebServices
 
           string bookKey = sItemType == "FOLDER" ? app.Config.FolderLocationsBookKey : string.Empty;
           DataRow geoLocationForItem = DornenoGMap.GetGeoLocationForItem(app, sItemKey, sItemType);
-          string mapObjectGeoDataString = (string) null;
+          string mapObjectGeoDataString = null;
           string row2_data = string.Empty;
           if (geoLocationForItem != null)
           {
@@ -502,18 +502,18 @@ namespace Dorneno.TorraDex.WebServices
             double numxlng = DornenoGlobal.ConvertNullToDouble(geoLocationForItem["NUMXLNG"]);
             double numylat = DornenoGlobal.ConvertNullToDouble(geoLocationForItem["NUMYLAT"]);
             if ((DornenoGlobal.ConvertNullToInt32(geoLocationForItem["NUMADDRESS"]) & 4) != 4 || !DornenoGMap.GetMapFeatureDataByItemKey(app, sItemKey, (EPSG) iCS, out mapObjectGeoDataString, out row2_data))
-              row2_data = DornenoGMap.GeoTooltip(app, geoLocationForItem, (string) null, (XmlAttributeCollection) null);
+              row2_data = DornenoGMap.GeoTooltip(app, geoLocationForItem, null, null);
 
             if (Dorneno.Geo.GeoCommon.ValidCoordinates(numxlng, numylat, EPSG.WGS84Geographic))
             {
-              int result1;
-              int result2;
+              int rdX;
+              int rdY;
               if (iCS != (int)EPSG.WebmercatorPseudo)
               {
-                Dorneno.Geo.GeoBAG.LatLongToRD(numylat, numxlng, out result1, out result2);
-                if (Dorneno.Geo.GeoBAG.ValidRDCoordinates(result1, result2))
+                Dorneno.Geo.GeoBAG.LatLongToRD(numylat, numxlng, out rdX, out rdY);
+                if (Dorneno.Geo.GeoBAG.ValidRDCoordinates(rdX, rdY))
                 {
-                  str1 = string.Format((IFormatProvider) null, "{0}|{1}|{2}", (object) sItemKey, (object) result1, (object) result2);
+                  marker = string.Format("{0}|{1}|{2}", sItemKey, rdX, rdY);
                 }
                 else
                 {
@@ -524,10 +524,10 @@ namespace Dorneno.TorraDex.WebServices
               {
                 double[] LongLat = new double[2]{ numxlng, numylat };
                 if (Dorneno.Geo.Mercator.FromLongLat(LongLat))
-                  str1 = string.Format((IFormatProvider) System.Globalization.CultureInfo.InvariantCulture, "{0}|{1}|{2}", (object) sItemKey, (object) LongLat[0], (object) LongLat[1]);
+                  marker = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}|{1}|{2}", sItemKey, LongLat[0], LongLat[1]);
               }
-              if (str1.Length > 0)
-                str1 += string.Format((IFormatProvider) null, "|{0}|{1}|{2}", (object) parent_key, (object) row2_data, (object) iCS);
+              if (marker.Length > 0)
+                marker += string.Format("|{0}|{1}|{2}", parent_key, row2_data, iCS);
             }
           }
           else if (bookKey.Length > 0 && GaltaNia.GetIGaltaNiaFromExpiringCache(sItemKey, app, "FOLDER") is IGaltaNiaFolder folder)
@@ -535,19 +535,19 @@ namespace Dorneno.TorraDex.WebServices
             string folderAddress;
             int x1;
             int y1;
-            if (DornenoGMap.LookupRelatedAddressLocationInGeoBAG((IGaltaNia) folder, (EPSG) iCS, out x1, out y1, out folderAddress))
-              str1 = string.Format((IFormatProvider) null, "{0}|{1}|{2}|{3}|{4}|{5}", (object) sItemKey, (object) x1, (object) y1, (object) folderAddress, (object) row2_data, (object) iCS);
+            if (DornenoGMap.LookupRelatedAddressLocationInGeoBAG(folder, (EPSG) iCS, out x1, out y1, out folderAddress))
+              marker = string.Format("{0}|{1}|{2}|{3}|{4}|{5}", sItemKey, x1, y1, folderAddress, row2_data, iCS);
           }
 
           if (!string.IsNullOrEmpty(mapObjectGeoDataString))
-            str1 = str1 + "|" + mapObjectGeoDataString;
+            marker = marker + "|" + mapObjectGeoDataString;
         }
         catch (Exception ex)
         {
-          System.Diagnostics.Trace.Write((object) ex);
+          System.Diagnostics.Trace.Write(ex);
         }
       }
-      return str1;
+      return marker;
     }
 
     [WebMethod]
@@ -563,7 +563,7 @@ namespace Dorneno.TorraDex.WebServices
         }
         catch (Exception ex)
         {
-          System.Diagnostics.Trace.Write((object) ex);
+          System.Diagnostics.Trace.Write(ex);
         }
       }
       return string.Empty;
@@ -581,7 +581,7 @@ namespace Dorneno.TorraDex.WebServices
         }
         catch (Exception ex)
         {
-          System.Diagnostics.Trace.Write((object) ex);
+          System.Diagnostics.Trace.Write(ex);
         }
       }
       return sb.ToString();
@@ -608,7 +608,7 @@ namespace Dorneno.TorraDex.WebServices
       }
       catch (Exception ex)
       {
-        System.Diagnostics.Trace.Write((object) ex);
+        System.Diagnostics.Trace.Write(ex);
       }
       return string.Empty;
     }
@@ -625,7 +625,7 @@ namespace Dorneno.TorraDex.WebServices
         }
         catch (Exception ex)
         {
-          System.Diagnostics.Trace.Write((object) ex);
+          System.Diagnostics.Trace.Write(ex);
         }
       }
       return string.Empty;
@@ -643,7 +643,7 @@ namespace Dorneno.TorraDex.WebServices
         }
         catch (Exception ex)
         {
-          System.Diagnostics.Trace.Write((object) ex);
+          System.Diagnostics.Trace.Write(ex);
         }
       }
       return string.Empty;
@@ -680,7 +680,7 @@ namespace Dorneno.TorraDex.WebServices
                 itemTypes = new string[rows];
 
                 string multipleItemTypeText = app.LoadString("MAP_ITEMTYPE_ITEMS", sLangCode);
-                sItemType = (string) null;
+                sItemType = null;
                 itemTypeHeaders = new System.Collections.Generic.Dictionary<string, string>();
                 
                 for (int i = 0; i < rows; ++i)
@@ -695,7 +695,7 @@ namespace Dorneno.TorraDex.WebServices
                     itemTypeHeaders[sItemType] = DornenoGlobal.FirstUpper(string.Format(multipleItemTypeText, app.GetDornenoStringFromTable("ITEMTYPE", sItemType, "SINGULAR", sLangCode)));
                   }
                 }
-                sItemType = (string) null;
+                sItemType = null;
               }
               else
               {
@@ -735,7 +735,7 @@ namespace Dorneno.TorraDex.WebServices
         }
         catch (Exception ex)
         {
-          System.Diagnostics.Trace.Write((object) ex);
+          System.Diagnostics.Trace.Write(ex);
         }
       }
       return string.Empty;
@@ -808,7 +808,7 @@ namespace Dorneno.TorraDex.WebServices
         }
         catch (Exception ex)
         {
-          System.Diagnostics.Trace.Write((object) ex);
+          System.Diagnostics.Trace.Write(ex);
         }
       }
       return string.Empty;
@@ -855,29 +855,29 @@ namespace Dorneno.TorraDex.WebServices
           {
             sb.AppendFormat("<tr title='%1' class='olGaltaNia' onclick=\"return DornenoShowItemPopup({0},null)\"><td>", DornenoGlobal.JSEncodeQuoted(sItemKey));
             string[] fieldNames = showFields.Split('|');
-            string result1 = string.Empty;
-            string result2 = string.Empty;
+            string htmlText = string.Empty;
+            string plainText = string.Empty;
             foreach (string fieldName in fieldNames)
             {
               if (fieldName.Length > 0)
               {
-                if (result1.Length > 0) result1 += divider;
-                if (result2.Length > 0) result2 += spacer;
+                if (htmlText.Length > 0) htmlText += divider;
+                if (plainText.Length > 0) plainText += spacer;
                 string fieldContent = DornenoGlobal.ConvertNullAndTrim(item.ItemDataRow[fieldName]);
                 if (fieldContent.StartsWith(sStripFieldPrefix))
                   fieldContent = DornenoGlobal.FirstUpper(fieldContent.Substring(sStripFieldPrefix.Length).TrimStart());
-                result2 += fieldContent;
-                result1 += HttpUtility.HtmlEncode(fieldContent);
+                plainText += fieldContent;
+                htmlText += HttpUtility.HtmlEncode(fieldContent);
               }
             }
-            if (result1.Length == 0 && item is IGaltaNiaBlob)
+            if (htmlText.Length == 0 && item is IGaltaNiaBlob)
             {
-              result2 = System.IO.Path.GetFileNameWithoutExtension((item as IGaltaNiaBlob).FileName);
-              result1 = HttpUtility.HtmlEncode(result2);
+              plainText = System.IO.Path.GetFileNameWithoutExtension((item as IGaltaNiaBlob).FileName);
+              htmlText = HttpUtility.HtmlEncode(plainText);
             }
-            sb.Replace("%1", HttpUtility.HtmlAttributeEncode(result2));
-            if (result1.Length > 0)
-              sb.Append(result1);
+            sb.Replace("%1", HttpUtility.HtmlAttributeEncode(plainText));
+            if (htmlText.Length > 0)
+              sb.Append(htmlText);
             sb.Append("</td></tr>");
             return true;
           }
@@ -932,7 +932,7 @@ namespace Dorneno.TorraDex.WebServices
           {
             if (!(di.ParentItem == ediService.EDIBookKey))
               return;
-            BAGObject entity = (BAGObject) ediService.EntityFromBAGXml(bq.xd);
+            BAGObject entity = ediService.EntityFromBAGXml(bq.xd);
             if (entity != null)
               ediService.UpdateEntityInDorneno(entity, di);
           }
@@ -940,7 +940,7 @@ namespace Dorneno.TorraDex.WebServices
       }
       catch (Exception ex)
       {
-        System.Diagnostics.Trace.Write((object) ex);
+        System.Diagnostics.Trace.Write(ex);
       }
     }
   }
