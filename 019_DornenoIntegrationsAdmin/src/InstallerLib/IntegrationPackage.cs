@@ -20,7 +20,7 @@ namespace Dorneno.Integrations.Admin.InstallerLib
     private string packageFolderPath = string.Empty;
     private string packageZipPath = string.Empty;
 
-    private Dorneno.Integrations.Admin.IXML.IntegrationMetadata metaData = (Dorneno.Integrations.Admin.IXML.IntegrationMetadata) null;
+    private Dorneno.Integrations.Admin.IXML.IntegrationMetadata metaData = null;
     private string metadataXml = string.Empty;
     private string token = string.Empty;
 
@@ -115,10 +115,10 @@ namespace Dorneno.Integrations.Admin.InstallerLib
       }
       else
       {
-        int num = new Version(metaData.Version).CompareTo(new Version(entity.Version));
-        if (num == 0)
+        int versionComparison = new Version(metaData.Version).CompareTo(new Version(entity.Version));
+        if (versionComparison == 0)
           packageStatus = PackageStatus.AlreadyExist;
-        else if (num > 0)
+        else if (versionComparison > 0)
           packageStatus = PackageStatus.Upgrade;
         else
           packageStatus = PackageStatus.CanNotInstall;
@@ -196,7 +196,7 @@ namespace Dorneno.Integrations.Admin.InstallerLib
       metaData = new Dorneno.Integrations.Admin.IXML.IntegrationMetadata();
       // GetIntegrationFromIXml swallows parse errors and returns null, which is turned into an
       // exception on the next line.
-      metaData = (Dorneno.Integrations.Admin.IXML.IntegrationMetadata) GetIntegrationFromIXml(metadataXml, ((object) metaData).GetType());
+      metaData = (Dorneno.Integrations.Admin.IXML.IntegrationMetadata) GetIntegrationFromIXml(metadataXml, metaData.GetType());
       if (metaData == null)
         throw new Exception("Package metadata file is not valid.");
       metadataXml = dataXml;
@@ -204,33 +204,33 @@ namespace Dorneno.Integrations.Admin.InstallerLib
 
     private object GetIntegrationFromIXml(string ixmlData, Type intg)
     {
-      object obj = (object) null;
+      object integration = null;
       try
       {
-        logger.Debug((object) "GetIntegrationFromIXml : Start");
-        obj = DeserializeObject(ixmlData, intg);
-        logger.Debug((object) "GetIntegrationFromIXml : End");
+        logger.Debug("GetIntegrationFromIXml : Start");
+        integration = DeserializeObject(ixmlData, intg);
+        logger.Debug("GetIntegrationFromIXml : End");
       }
       catch (Exception ex)
       {
-        logger.Debug((object) ex.Message);
-        logger.Error((object) ex);
+        logger.Debug(ex.Message);
+        logger.Error(ex);
       }
-      return obj;
+      return integration;
     }
 
     private object DeserializeObject(string serializationData, Type type)
     {
-      object obj;
+      object deserialized;
       try
       {
         XmlSerializer xmlSerializer = new XmlSerializer(type);
         byte[] bytes = System.Text.Encoding.UTF8.GetBytes(serializationData);
-        Stream innerStream = (Stream) new MemoryStream(bytes);
+        Stream innerStream = new MemoryStream(bytes);
         // DTDs are prohibited and no resolver is set, so the metadata cannot pull in external
         // entities or files.
         using (XmlReader xmlReader = XmlReader.Create(innerStream, new XmlReaderSettings() { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }))
-          obj = xmlSerializer.Deserialize(xmlReader);
+          deserialized = xmlSerializer.Deserialize(xmlReader);
         innerStream.Close();
         innerStream.Dispose();
       }
@@ -239,7 +239,7 @@ namespace Dorneno.Integrations.Admin.InstallerLib
         // Rethrowing with "throw ex" resets the stack trace to this line.
         throw ex;
       }
-      return obj;
+      return deserialized;
     }
   }
 }

@@ -32,7 +32,7 @@ namespace Dorneno.Integrations.Admin.InstallerLib
 
     public static bool RemoveUploadedPackage(string token)
     {
-      bool flag = false;
+      bool removed = false;
       lock (syncRoot)
       {
         if (uploadedPackages.ContainsKey(token))
@@ -44,7 +44,7 @@ namespace Dorneno.Integrations.Admin.InstallerLib
           throw new ArgumentNullException(nameof (token), "Invalid token");
       }
       // Always returns false; a bad token throws instead of returning false.
-      return flag;
+      return removed;
     }
 
     /// <summary>
@@ -53,7 +53,7 @@ namespace Dorneno.Integrations.Admin.InstallerLib
     /// </summary>
     public static string UploadLocalFile(string filePath)
     {
-      string str = string.Empty;
+      string uploadedToken = string.Empty;
       try
       {
         if (!System.IO.File.Exists(filePath))
@@ -73,14 +73,14 @@ namespace Dorneno.Integrations.Admin.InstallerLib
             PackageUploadManager.RemoveUploadedPackage(token);
             throw;
           }
-          str = token;
+          uploadedToken = token;
         }
       }
       catch (Exception ex)
       {
-        logger.Error((object) ex);
+        logger.Error(ex);
       }
-      return str;
+      return uploadedToken;
     }
 
     /// <summary>
@@ -89,24 +89,24 @@ namespace Dorneno.Integrations.Admin.InstallerLib
     /// </summary>
     public static string StartUploadPackage()
     {
-      string str = string.Empty;
+      string startedToken = string.Empty;
       try
       {
         InstallUtil.CheckPrerequisite();
-        string s = Guid.NewGuid().ToString("N");
-        string path = Path.Combine(IntegrationAdminDBUtility.TempPath, s + ".zip");
+        string token = Guid.NewGuid().ToString("N");
+        string path = Path.Combine(IntegrationAdminDBUtility.TempPath, token + ".zip");
         FileStream fileStream = System.IO.File.Create(path);
         fileStream.Close();
         fileStream.Dispose();
         lock (PackageUploadManager.syncRoot)
-          PackageUploadManager.uploadingPackages.Add(s, path);
-        str = s;
+          PackageUploadManager.uploadingPackages.Add(token, path);
+        startedToken = token;
       }
       catch (Exception ex)
       {
-        PackageUploadManager.logger.Error((object) ex);
+        PackageUploadManager.logger.Error(ex);
       }
-      return str;
+      return startedToken;
     }
 
     /// <summary>
@@ -127,7 +127,7 @@ namespace Dorneno.Integrations.Admin.InstallerLib
       }
       catch (Exception ex)
       {
-        PackageUploadManager.logger.Error((object) ex);
+        PackageUploadManager.logger.Error(ex);
       }
       return Result;
     }
@@ -137,7 +137,7 @@ namespace Dorneno.Integrations.Admin.InstallerLib
     /// </summary>
     public static bool FinishUpload(string token)
     {
-      bool flag = false;
+      bool finished = false;
       try
       {
         lock (PackageUploadManager.syncRoot)
@@ -147,13 +147,13 @@ namespace Dorneno.Integrations.Admin.InstallerLib
           PackageUploadManager.uploadedPackages.Add(token, PackageUploadManager.uploadingPackages[token]);
           PackageUploadManager.uploadingPackages.Remove(token);
         }
-        flag = true;
+        finished = true;
       }
       catch (Exception ex)
       {
-        PackageUploadManager.logger.Error((object) ex);
+        PackageUploadManager.logger.Error(ex);
       }
-      return flag;
+      return finished;
     }
 
     private static bool WriteFileChunk(string packagePath, byte[] chunk)
@@ -173,7 +173,7 @@ namespace Dorneno.Integrations.Admin.InstallerLib
       }
       catch (Exception ex)
       {
-        PackageUploadManager.logger.Error((object) ex);
+        PackageUploadManager.logger.Error(ex);
       }
       return Result;
     }
@@ -188,7 +188,7 @@ namespace Dorneno.Integrations.Admin.InstallerLib
       }
       catch (Exception ex)
       {
-        PackageUploadManager.logger.Error((object) ex);
+        PackageUploadManager.logger.Error(ex);
       }
     }
   }

@@ -16,17 +16,17 @@ namespace Dorneno.Integrations.Admin.InstallerLib
     /// </summary>
     public static void SaveSetting(string sApplicationKey, string sSetting, string sValue)
     {
-      logger.Debug((object) "SaveSetting:Start");
+      logger.Debug("SaveSetting:Start");
       RegistryKey settingKey = Persisting.GetSettingKey(sApplicationKey);
       try
       {
-        settingKey.SetValue(sSetting, (object) sValue);
-        logger.Debug((object) "SaveSetting:End");
+        settingKey.SetValue(sSetting, sValue);
+        logger.Debug("SaveSetting:End");
       }
       catch (Exception ex)
       {
-        Persisting.logger.ErrorFormat("Failed to save registry setting   {0}", (object) ex.Message);
-        Persisting.logger.Debug((object) ex);
+        Persisting.logger.ErrorFormat("Failed to save registry setting   {0}", ex.Message);
+        Persisting.logger.Debug(ex);
       }
       finally
       {
@@ -41,17 +41,17 @@ namespace Dorneno.Integrations.Admin.InstallerLib
     /// </summary>
     public static string GetSetting(string sApplicationKey, string sSetting)
     {
-      logger.Debug((object) "GetSetting:Start");
+      logger.Debug("GetSetting:Start");
       RegistryKey settingKey = Persisting.GetSettingKey(sApplicationKey);
       try
       {
-        logger.Debug((object) "GetSetting:End");
+        logger.Debug("GetSetting:End");
         return settingKey.GetValue(sSetting).ToString();
       }
       catch (Exception ex)
       {
-        Persisting.logger.ErrorFormat("Failed to get registry setting   {0}", (object) ex.Message);
-        Persisting.logger.Debug((object) ex);
+        Persisting.logger.ErrorFormat("Failed to get registry setting   {0}", ex.Message);
+        Persisting.logger.Debug(ex);
         return "";
       }
       finally
@@ -67,18 +67,18 @@ namespace Dorneno.Integrations.Admin.InstallerLib
     /// </summary>
     public static void ClearSetting(string sApplicationKey, string sSetting)
     {
-      logger.Debug((object) "ClearSetting:Start");
+      logger.Debug("ClearSetting:Start");
       RegistryKey settingKey = Persisting.GetSettingKey(sApplicationKey);
       try
       {
         settingKey.DeleteValue(sSetting);
         settingKey.DeleteSubKey("InstallDir");
-        logger.Debug((object) "ClearSetting:End");
+        logger.Debug("ClearSetting:End");
       }
       catch (Exception ex)
       {
-        Persisting.logger.ErrorFormat("Failed to clear registry setting   {0}", (object) ex.Message);
-        Persisting.logger.Debug((object) ex);
+        Persisting.logger.ErrorFormat("Failed to clear registry setting   {0}", ex.Message);
+        Persisting.logger.Debug(ex);
       }
       finally
       {
@@ -95,28 +95,28 @@ namespace Dorneno.Integrations.Admin.InstallerLib
     {
       try
       {
-        logger.Debug((object) "GetSettingKey:Start");
-        RegistryKey registryKey1 = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Dorneno", true);
-        if (registryKey1 == null)
-          registryKey1 = Registry.LocalMachine.CreateSubKey("SOFTWARE\\Dorneno");
-        RegistryKey registryKey2 = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Dorneno\\Integrations", true);
-        if (registryKey2 == null)
-          registryKey2 = Registry.LocalMachine.CreateSubKey("SOFTWARE\\Dorneno\\Integrations");
-        RegistryKey registryKey3 = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Dorneno\\Integrations\\" + sApplicationKey, true);
-        if (registryKey3 == null)
-          registryKey3 = Registry.LocalMachine.CreateSubKey("SOFTWARE\\Dorneno\\Integrations\\" + sApplicationKey);
-        if (registryKey1 != null)
-          registryKey1.Close();
-        if (registryKey2 != null)
-          registryKey2.Close();
-        logger.Debug((object) "GetSettingKey:End");
-        return registryKey3;
+        logger.Debug("GetSettingKey:Start");
+        RegistryKey dornenoKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Dorneno", true);
+        if (dornenoKey == null)
+          dornenoKey = Registry.LocalMachine.CreateSubKey("SOFTWARE\\Dorneno");
+        RegistryKey integrationsKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Dorneno\\Integrations", true);
+        if (integrationsKey == null)
+          integrationsKey = Registry.LocalMachine.CreateSubKey("SOFTWARE\\Dorneno\\Integrations");
+        RegistryKey applicationKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Dorneno\\Integrations\\" + sApplicationKey, true);
+        if (applicationKey == null)
+          applicationKey = Registry.LocalMachine.CreateSubKey("SOFTWARE\\Dorneno\\Integrations\\" + sApplicationKey);
+        if (dornenoKey != null)
+          dornenoKey.Close();
+        if (integrationsKey != null)
+          integrationsKey.Close();
+        logger.Debug("GetSettingKey:End");
+        return applicationKey;
       }
       catch (Exception ex)
       {
-        Persisting.logger.ErrorFormat("Failed to get registry setting   {0}", (object) ex.Message);
-        Persisting.logger.Debug((object) ex);
-        return (RegistryKey) null;
+        Persisting.logger.ErrorFormat("Failed to get registry setting   {0}", ex.Message);
+        Persisting.logger.Debug(ex);
+        return null;
       }
     }
   }

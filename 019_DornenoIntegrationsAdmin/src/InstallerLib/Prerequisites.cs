@@ -20,30 +20,30 @@ namespace Dorneno.Integrations.Admin.InstallerLib
     {
       try
       {
-        Prerequisites.logger.Debug((object) "GetIisversion:Start");
-        using (Microsoft.Win32.RegistryKey registryKey1 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\InetStp", false))
+        Prerequisites.logger.Debug("GetIisversion:Start");
+        using (Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\InetStp", false))
         {
-          if (registryKey1 != null)
+          if (registryKey != null)
           {
             // The (int) cast assumes DWORD values. Any other registry type throws and falls
             // through to 0.0.
-            int num1 = (int) registryKey1.GetValue("MajorVersion", (object) -1);
-            int num2 = (int) registryKey1.GetValue("MinorVersion", (object) -1);
-            string str = Convert.ToString(registryKey1.GetValue("VersionString"));
-            if (num1 != -1 && num2 != -1)
+            int majorVersion = (int) registryKey.GetValue("MajorVersion", -1);
+            int minorVersion = (int) registryKey.GetValue("MinorVersion", -1);
+            string versionString = Convert.ToString(registryKey.GetValue("VersionString"));
+            if (majorVersion != -1 && minorVersion != -1)
             {
-              Prerequisites.logger.Debug((object) "GetIisversion:End");
-              return new Version(num1, num2);
+              Prerequisites.logger.Debug("GetIisversion:End");
+              return new Version(majorVersion, minorVersion);
             }
           }
-          Prerequisites.logger.Debug((object) "GetIisversion:End");
+          Prerequisites.logger.Debug("GetIisversion:End");
           return new Version(0, 0);
         }
       }
       catch (Exception ex)
       {
         Prerequisites.logger.ErrorFormat(ex.Message);
-        Prerequisites.logger.Debug((object) ex);
+        Prerequisites.logger.Debug(ex);
         return new Version(0, 0);
       }
     }
@@ -52,12 +52,12 @@ namespace Dorneno.Integrations.Admin.InstallerLib
     {
       try
       {
-        Prerequisites.logger.Debug((object) "CheckDotNetFramework:Start");
+        Prerequisites.logger.Debug("CheckDotNetFramework:Start");
       }
       catch (Exception ex)
       {
         Prerequisites.logger.ErrorFormat(ex.Message);
-        Prerequisites.logger.Debug((object) ex);
+        Prerequisites.logger.Debug(ex);
       }
     }
 
@@ -77,179 +77,179 @@ namespace Dorneno.Integrations.Admin.InstallerLib
     /// </summary>
     private static bool IsNetfx40Installed()
     {
-      bool flag = false;
+      bool installed = false;
       try
       {
-        Prerequisites.logger.Debug((object) "IsNetfx40Installed:Start");
-        string str = string.Empty;
-        using (Microsoft.Win32.RegistryKey registryKey1 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\NET Framework Setup\\NDP\\v4\\Full", false))
+        Prerequisites.logger.Debug("IsNetfx40Installed:Start");
+        string installValue = string.Empty;
+        using (Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\NET Framework Setup\\NDP\\v4\\Full", false))
         {
-          if (registryKey1 != null)
-            str = registryKey1.GetValue("Install").ToString();
+          if (registryKey != null)
+            installValue = registryKey.GetValue("Install").ToString();
         }
-        if (!string.IsNullOrEmpty(str) && str == "1")
-          flag = true;
-        Prerequisites.logger.Debug((object) "IsNetfx40Installed:End");
-        return flag;
+        if (!string.IsNullOrEmpty(installValue) && installValue == "1")
+          installed = true;
+        Prerequisites.logger.Debug("IsNetfx40Installed:End");
+        return installed;
       }
       catch (Exception ex)
       {
         Prerequisites.logger.ErrorFormat(ex.Message);
-        Prerequisites.logger.Debug((object) ex);
-        return flag;
+        Prerequisites.logger.Debug(ex);
+        return installed;
       }
     }
 
     private static bool IsNetfx35Installed()
     {
-      bool flag = false;
+      bool installed = false;
       try
       {
-        Prerequisites.logger.Debug((object) "IsNetfx35Installed:Start");
-        string str = string.Empty;
-        using (Microsoft.Win32.RegistryKey registryKey1 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\NET Framework Setup\\NDP\\v3.5", false))
+        Prerequisites.logger.Debug("IsNetfx35Installed:Start");
+        string installValue = string.Empty;
+        using (Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\NET Framework Setup\\NDP\\v3.5", false))
         {
-          if (registryKey1 != null)
-            str = registryKey1.GetValue("Install").ToString();
+          if (registryKey != null)
+            installValue = registryKey.GetValue("Install").ToString();
         }
-        if (!string.IsNullOrEmpty(str) && str == "1")
-          flag = true;
-        Prerequisites.logger.Debug((object) "IsNetfx35Installed:End");
-        return flag;
+        if (!string.IsNullOrEmpty(installValue) && installValue == "1")
+          installed = true;
+        Prerequisites.logger.Debug("IsNetfx35Installed:End");
+        return installed;
       }
       catch (Exception ex)
       {
         Prerequisites.logger.ErrorFormat(ex.Message);
-        Prerequisites.logger.Debug((object) ex);
-        return flag;
+        Prerequisites.logger.Debug(ex);
+        return installed;
       }
     }
 
     private static bool IsNetfx30Installed()
     {
-      bool flag = false;
+      bool installed = false;
       try
       {
-        Prerequisites.logger.Debug((object) "IsNetfx30Installed:Start");
-        string str = string.Empty;
-        using (Microsoft.Win32.RegistryKey registryKey1 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\NET Framework Setup\\NDP\\v3.0\\Setup", false))
+        Prerequisites.logger.Debug("IsNetfx30Installed:Start");
+        string installValue = string.Empty;
+        using (Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\NET Framework Setup\\NDP\\v3.0\\Setup", false))
         {
-          if (registryKey1 != null)
-            str = registryKey1.GetValue("InstallSuccess").ToString();
+          if (registryKey != null)
+            installValue = registryKey.GetValue("InstallSuccess").ToString();
         }
-        if (!string.IsNullOrEmpty(str) && str == "1")
-          flag = true;
-        Prerequisites.logger.Debug((object) "IsNetfx30Installed:End");
-        return flag;
+        if (!string.IsNullOrEmpty(installValue) && installValue == "1")
+          installed = true;
+        Prerequisites.logger.Debug("IsNetfx30Installed:End");
+        return installed;
       }
       catch (Exception ex)
       {
         Prerequisites.logger.ErrorFormat(ex.Message);
-        Prerequisites.logger.Debug((object) ex);
-        return flag;
+        Prerequisites.logger.Debug(ex);
+        return installed;
       }
     }
 
     private static bool IsNetfx20Installed()
     {
-      bool flag = false;
+      bool installed = false;
       try
       {
-        Prerequisites.logger.Debug((object) "IsNetfx20Installed:Start");
-        string str = string.Empty;
-        using (Microsoft.Win32.RegistryKey registryKey1 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\NET Framework Setup\\NDP\\v2.0.50727", false))
+        Prerequisites.logger.Debug("IsNetfx20Installed:Start");
+        string installValue = string.Empty;
+        using (Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\NET Framework Setup\\NDP\\v2.0.50727", false))
         {
-          if (registryKey1 != null)
-            str = registryKey1.GetValue("Install").ToString();
+          if (registryKey != null)
+            installValue = registryKey.GetValue("Install").ToString();
         }
-        if (!string.IsNullOrEmpty(str) && str == "1")
-          flag = true;
-        Prerequisites.logger.Debug((object) "IsNetfx20Installed:End");
-        return flag;
+        if (!string.IsNullOrEmpty(installValue) && installValue == "1")
+          installed = true;
+        Prerequisites.logger.Debug("IsNetfx20Installed:End");
+        return installed;
       }
       catch (Exception ex)
       {
         Prerequisites.logger.ErrorFormat(ex.Message);
-        Prerequisites.logger.Debug((object) ex);
-        return flag;
+        Prerequisites.logger.Debug(ex);
+        return installed;
       }
     }
 
     private static bool IsNetfx11Installed()
     {
-      bool flag = false;
+      bool installed = false;
       try
       {
-        Prerequisites.logger.Debug((object) "IsNetfx11Installed:Start");
-        string str = string.Empty;
-        using (Microsoft.Win32.RegistryKey registryKey1 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\NET Framework Setup\\NDP\\v1.1.4322", false))
+        Prerequisites.logger.Debug("IsNetfx11Installed:Start");
+        string installValue = string.Empty;
+        using (Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\NET Framework Setup\\NDP\\v1.1.4322", false))
         {
-          if (registryKey1 != null)
-            str = registryKey1.GetValue("Install").ToString();
+          if (registryKey != null)
+            installValue = registryKey.GetValue("Install").ToString();
         }
-        if (!string.IsNullOrEmpty(str) && str == "1")
-          flag = true;
-        Prerequisites.logger.Debug((object) "IsNetfx11Installed:End");
-        return flag;
+        if (!string.IsNullOrEmpty(installValue) && installValue == "1")
+          installed = true;
+        Prerequisites.logger.Debug("IsNetfx11Installed:End");
+        return installed;
       }
       catch (Exception ex)
       {
         Prerequisites.logger.ErrorFormat(ex.Message);
-        Prerequisites.logger.Debug((object) ex);
-        return flag;
+        Prerequisites.logger.Debug(ex);
+        return installed;
       }
     }
 
     private static bool IsNetfx10Installed()
     {
-      bool flag = false;
+      bool installed = false;
       try
       {
-        Prerequisites.logger.Debug((object) "IsNetfx10Installed:Start");
-        string str = string.Empty;
-        using (Microsoft.Win32.RegistryKey registryKey1 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\.NETFramework\\policy\\v1.0", false))
+        Prerequisites.logger.Debug("IsNetfx10Installed:Start");
+        string installValue = string.Empty;
+        using (Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\.NETFramework\\policy\\v1.0", false))
         {
-          if (registryKey1 != null)
-            str = registryKey1.GetValue("3705").ToString();
+          if (registryKey != null)
+            installValue = registryKey.GetValue("3705").ToString();
         }
-        if (!string.IsNullOrEmpty(str) && str == "1")
-          flag = true;
-        Prerequisites.logger.Debug((object) "IsNetfx10Installedk:End");
-        return flag;
+        if (!string.IsNullOrEmpty(installValue) && installValue == "1")
+          installed = true;
+        Prerequisites.logger.Debug("IsNetfx10Installedk:End");
+        return installed;
       }
       catch (Exception ex)
       {
         Prerequisites.logger.ErrorFormat(ex.Message);
-        Prerequisites.logger.Debug((object) ex);
-        return flag;
+        Prerequisites.logger.Debug(ex);
+        return installed;
       }
     }
 
     private static bool IsFrameworkInstalled(Prerequisites.FrameworkVersion frameworkVersion)
     {
-      bool flag = false;
+      bool installed = false;
       switch (frameworkVersion)
       {
         case Prerequisites.FrameworkVersion.Fx10:
-          flag = Prerequisites.IsNetfx10Installed();
+          installed = Prerequisites.IsNetfx10Installed();
           break;
         case Prerequisites.FrameworkVersion.Fx11:
-          flag = Prerequisites.IsNetfx11Installed();
+          installed = Prerequisites.IsNetfx11Installed();
           break;
         case Prerequisites.FrameworkVersion.Fx20:
-          flag = Prerequisites.IsNetfx20Installed();
+          installed = Prerequisites.IsNetfx20Installed();
           break;
         case Prerequisites.FrameworkVersion.Fx30:
-          flag = Prerequisites.IsNetfx30Installed();
+          installed = Prerequisites.IsNetfx30Installed();
           break;
         case Prerequisites.FrameworkVersion.Fx35:
-          flag = Prerequisites.IsNetfx35Installed();
+          installed = Prerequisites.IsNetfx35Installed();
           break;
         case Prerequisites.FrameworkVersion.Fx40:
-          flag = Prerequisites.IsNetfx40Installed();
+          installed = Prerequisites.IsNetfx40Installed();
           break;
       }
-      return flag;
+      return installed;
     }
 
     /// <summary>

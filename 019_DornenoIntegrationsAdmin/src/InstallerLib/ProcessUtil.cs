@@ -17,7 +17,7 @@ namespace Dorneno.Integrations.Admin.InstallerLib
       bool Result = false;
       try
       {
-        logger.DebugFormat("Executing process... [ExecutableFile='{0}' Arguments='{1}'", (object) executableFile, (object) args);
+        logger.DebugFormat("Executing process... [ExecutableFile='{0}' Arguments='{1}'", executableFile, args);
         using (Process process = new Process())
         {
         process.StartInfo = new ProcessStartInfo(executableFile)
@@ -34,21 +34,21 @@ namespace Dorneno.Integrations.Admin.InstallerLib
         string end = process.StandardOutput.ReadToEnd();
         process.WaitForExit();
         string end1 = errorTask.Result;
-        logger.DebugFormat("Process output {0}", (object) end);
+        logger.DebugFormat("Process output {0}", end);
         if (string.IsNullOrWhiteSpace(end1))
         {
-          logger.Debug((object) "Request exceuted successfully.");
+          logger.Debug("Request exceuted successfully.");
           Result = true;
         }
         else
         {
-          logger.DebugFormat("Failed to execute request, details are as follows {0}{1}", (object) Environment.NewLine, (object) end1);
+          logger.DebugFormat("Failed to execute request, details are as follows {0}{1}", Environment.NewLine, end1);
         }
         }
       }
       catch (Exception ex)
       {
-        logger.Error((object) ex);
+        logger.Error(ex);
       }
 
       return Result;

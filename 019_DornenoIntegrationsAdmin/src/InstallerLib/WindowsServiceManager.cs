@@ -14,25 +14,25 @@ namespace Dorneno.Integrations.Admin.InstallerLib
     /// </summary>
     public static bool StartService(string serviceName)
     {
-      bool flag = false;
+      bool started = false;
       try
       {
-        WindowsServiceManager.logger.DebugFormat("Starting '{0}' service...", (object) serviceName);
+        WindowsServiceManager.logger.DebugFormat("Starting '{0}' service...", serviceName);
         using (ServiceController serviceController = new ServiceController(serviceName))
         {
           if (serviceController.Status != ServiceControllerStatus.Running)
           {
             serviceController.Start();
-            flag = true;
+            started = true;
           }
         }
-        WindowsServiceManager.logger.DebugFormat("Service '{0}' started successfully.", (object) serviceName);
+        WindowsServiceManager.logger.DebugFormat("Service '{0}' started successfully.", serviceName);
       }
       catch (Exception ex)
       {
-        WindowsServiceManager.logger.Error((object) ex);
+        WindowsServiceManager.logger.Error(ex);
       }
-      return flag;
+      return started;
     }
 
     /// <summary>
@@ -41,29 +41,29 @@ namespace Dorneno.Integrations.Admin.InstallerLib
     /// </summary>
     public static bool StopService(string serviceName)
     {
-      bool flag = false;
+      bool stopped = false;
       try
       {
-        logger.DebugFormat("Stopping '{0}' service...", (object) serviceName);
+        logger.DebugFormat("Stopping '{0}' service...", serviceName);
         using (ServiceController serviceController = new ServiceController(serviceName))
         {
           if (serviceController.Status != ServiceControllerStatus.Stopped)
           {
             serviceController.Stop();
             serviceController.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(15.0));
-            flag = serviceController.Status == ServiceControllerStatus.Stopped;
-            if (flag)
-              WindowsServiceManager.logger.DebugFormat("Service '{0}' stopped successfully.", (object) serviceName);
+            stopped = serviceController.Status == ServiceControllerStatus.Stopped;
+            if (stopped)
+              WindowsServiceManager.logger.DebugFormat("Service '{0}' stopped successfully.", serviceName);
             else
-              WindowsServiceManager.logger.WarnFormat("Failed to stop Service '{0}'.", (object) serviceName);
+              WindowsServiceManager.logger.WarnFormat("Failed to stop Service '{0}'.", serviceName);
           }
         }
       }
       catch (Exception ex)
       {
-        logger.Error((object) ex);
+        logger.Error(ex);
       }
-      return flag;
+      return stopped;
     }
 
     /// <summary>
@@ -72,20 +72,20 @@ namespace Dorneno.Integrations.Admin.InstallerLib
     /// </summary>
     public static bool IsServiceExist(string serviceName)
     {
-      bool flag = false;
+      bool exists = false;
       try
       {
         using (ServiceController serviceController = new ServiceController(serviceName))
         {
           ServiceControllerStatus status = serviceController.Status;
-          flag = true;
+          exists = true;
         }
       }
       catch (InvalidOperationException)
       {
       }
-      logger.DebugFormat("'{0}' service exist = '{1}'.", (object) serviceName, (object) flag);
-      return flag;
+      logger.DebugFormat("'{0}' service exist = '{1}'.", serviceName, exists);
+      return exists;
     }
   }
 }

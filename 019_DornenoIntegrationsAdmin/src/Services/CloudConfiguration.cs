@@ -29,7 +29,7 @@ namespace Dorneno.Integrations.Admin.Services
     /// </summary>
     public static CloudConfiguration LoadByFile(string configFilePath)
     {
-      CloudConfiguration cloudConfiguration = (CloudConfiguration) null;
+      CloudConfiguration cloudConfiguration = null;
       try
       {
         if (string.IsNullOrEmpty(configFilePath))
@@ -48,26 +48,26 @@ namespace Dorneno.Integrations.Admin.Services
       }
       catch (Exception ex)
       {
-        cloudConfiguration = (CloudConfiguration) null;
-        CloudConfiguration.logger.Error((object) ex);
+        cloudConfiguration = null;
+        CloudConfiguration.logger.Error(ex);
       }
       return cloudConfiguration;
     }
 
     private static string GetAttribute(XDocument xmldoc, string attributeName)
     {
-      string str = string.Empty;
+      string attributeValue = string.Empty;
       if (xmldoc != null)
       {
         // Matches appSettings-style add elements with an exact, case-sensitive key. An add element
         // without a key or value attribute causes a NullReferenceException.
-        var enumerable = xmldoc.Root.Descendants(XName.Get("add")).Where(add => add.Attribute(XName.Get("key")).Value.Equals(attributeName)).Select(add => add.Attribute(XName.Get("value")).Value);
+        var values = xmldoc.Root.Descendants(XName.Get("add")).Where(add => add.Attribute(XName.Get("key")).Value.Equals(attributeName)).Select(add => add.Attribute(XName.Get("value")).Value);
         // Select never returns null; FirstOrDefault gives null when the key is absent, so callers
         // can receive null rather than an empty string.
-        if (enumerable != null)
-          str = enumerable.FirstOrDefault();
+        if (values != null)
+          attributeValue = values.FirstOrDefault();
       }
-      return str;
+      return attributeValue;
     }
   }
 }
