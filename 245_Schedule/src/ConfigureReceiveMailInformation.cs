@@ -50,7 +50,7 @@ public class ConfigureReceiveMailInformation
     private bool setMailConfiguration(string location)
     {
         string configuredXmlValue = this.ConfiguredXmlValue;
-        bool flag = true;
+        bool useDefaultConfiguration = true;
         if (!string.IsNullOrEmpty(configuredXmlValue))
         {
             if (!string.IsNullOrEmpty(location))
@@ -58,60 +58,60 @@ public class ConfigureReceiveMailInformation
                 // UTF-8 encoding keeps non-ASCII characters in the XML intact.
                 using (MemoryStream memoryStream = new MemoryStream(Encoding.UTF8.GetBytes(configuredXmlValue)))
                 {
-                    XPathNavigator navigator = new XPathDocument((Stream) memoryStream).CreateNavigator();
+                    XPathNavigator navigator = new XPathDocument(memoryStream).CreateNavigator();
                     // The NAME attribute is compared after normalize-space, while the location is
                     // only upper-cased, so attribute names must be stored in upper case.
                     XPathNodeIterator xpathNodeIterator = navigator.Select(navigator.Compile("EMAILCONFIGURATIONS/LOCATION[normalize-space(@NAME)=" + ToXPathLiteral(location.ToUpperInvariant()) + "]"));
                     if (xpathNodeIterator != null && xpathNodeIterator.Count > 0)
                     {
-                        this._logger.Debug((object) "Got the Node in Xml");
-                        foreach (XPathNavigator xpathNavigator in xpathNodeIterator)
+                        this._logger.Debug("Got the Node in Xml");
+                        foreach (XPathNavigator locationNode in xpathNodeIterator)
                         {
-                            XPathNavigator xpathNavigator1 = xpathNavigator.SelectSingleNode("MAILRECEIVERSERVER");
-                            if (xpathNavigator1 != null)
-                                this.MailReceiveServer = xpathNavigator1.Value;
-                            XPathNavigator xpathNavigator2 = xpathNavigator.SelectSingleNode("MAILRECEIVERBOX");
-                            if (xpathNavigator2 != null)
-                                this.MailReceiverBox = xpathNavigator2.Value;
-                            XPathNavigator xpathNavigator3 = xpathNavigator.SelectSingleNode("SENTBOXFOLDERNAME");
-                            if (xpathNavigator3 != null)
-                                this.SentBoxFolderName = xpathNavigator3.Value;
-                            XPathNavigator xpathNavigator4 = xpathNavigator.SelectSingleNode("ARCHIVEFOLDERNAME");
-                            if (xpathNavigator4 != null)
-                                this.ArchiveFolderName = xpathNavigator4.Value;
-                            XPathNavigator xpathNavigator5 = xpathNavigator.SelectSingleNode("CALLBACKNOTEFOLDERNAME");
-                            if (xpathNavigator5 != null)
-                                this.CallbackNoteFolderName = xpathNavigator5.Value;
-                            XPathNavigator xpathNavigator6 = xpathNavigator.SelectSingleNode("MAILRECEIVERPORTNUMBER");
-                            if (xpathNavigator6 != null)
-                                this.MailReceiverPortNumber = xpathNavigator6.Value;
-                            XPathNavigator xpathNavigator7 = xpathNavigator.SelectSingleNode("MAILRECEIVERAUTHENTICATIONMODE");
-                            if (xpathNavigator7 != null)
-                                this.MailReceiverAuthenticationMode = xpathNavigator7.Value;
-                            XPathNavigator xpathNavigator8 = xpathNavigator.SelectSingleNode("MAILRECEIVERLOGIN");
-                            if (xpathNavigator8 != null)
-                                this.MailReceiverLogin = xpathNavigator8.Value;
-                            XPathNavigator xpathNavigator9 = xpathNavigator.SelectSingleNode("MAILRECEIVERPASSWORD");
+                            XPathNavigator receiveServerNode = locationNode.SelectSingleNode("MAILRECEIVERSERVER");
+                            if (receiveServerNode != null)
+                                this.MailReceiveServer = receiveServerNode.Value;
+                            XPathNavigator receiverBoxNode = locationNode.SelectSingleNode("MAILRECEIVERBOX");
+                            if (receiverBoxNode != null)
+                                this.MailReceiverBox = receiverBoxNode.Value;
+                            XPathNavigator sentBoxFolderNode = locationNode.SelectSingleNode("SENTBOXFOLDERNAME");
+                            if (sentBoxFolderNode != null)
+                                this.SentBoxFolderName = sentBoxFolderNode.Value;
+                            XPathNavigator archiveFolderNode = locationNode.SelectSingleNode("ARCHIVEFOLDERNAME");
+                            if (archiveFolderNode != null)
+                                this.ArchiveFolderName = archiveFolderNode.Value;
+                            XPathNavigator callbackNoteFolderNode = locationNode.SelectSingleNode("CALLBACKNOTEFOLDERNAME");
+                            if (callbackNoteFolderNode != null)
+                                this.CallbackNoteFolderName = callbackNoteFolderNode.Value;
+                            XPathNavigator portNumberNode = locationNode.SelectSingleNode("MAILRECEIVERPORTNUMBER");
+                            if (portNumberNode != null)
+                                this.MailReceiverPortNumber = portNumberNode.Value;
+                            XPathNavigator authenticationModeNode = locationNode.SelectSingleNode("MAILRECEIVERAUTHENTICATIONMODE");
+                            if (authenticationModeNode != null)
+                                this.MailReceiverAuthenticationMode = authenticationModeNode.Value;
+                            XPathNavigator loginNode = locationNode.SelectSingleNode("MAILRECEIVERLOGIN");
+                            if (loginNode != null)
+                                this.MailReceiverLogin = loginNode.Value;
+                            XPathNavigator passwordNode = locationNode.SelectSingleNode("MAILRECEIVERPASSWORD");
                             // The password is stored encrypted and decrypted here.
-                            if (xpathNavigator9 != null)
-                                this.MailReceiverPassword = Cryptographer.Decrypt(xpathNavigator9.Value);
-                            XPathNavigator xpathNavigator10 = xpathNavigator.SelectSingleNode("MAILRECEIVERENABLESSL");
+                            if (passwordNode != null)
+                                this.MailReceiverPassword = Cryptographer.Decrypt(passwordNode.Value);
+                            XPathNavigator enableSslNode = locationNode.SelectSingleNode("MAILRECEIVERENABLESSL");
                             // bool.Parse throws on anything but "true" or "false" in any case; the
                             // exception is not caught in this method.
-                            if (xpathNavigator10 != null)
-                                this.EnableSsl = bool.Parse(xpathNavigator10.Value);
+                            if (enableSslNode != null)
+                                this.EnableSsl = bool.Parse(enableSslNode.Value);
                             // Any matching node disables the defaults, even if it has no child
                             // elements.
-                            flag = false;
+                            useDefaultConfiguration = false;
                         }
                     }
                     else
-                        this._logger.Debug((object) "Didnt found the Node in Xml");
+                        this._logger.Debug("Didnt found the Node in Xml");
                 }
-                this._logger.Debug((object) ("Value of useDefaultConfiguration " + flag.ToString()));
+                this._logger.Debug("Value of useDefaultConfiguration " + useDefaultConfiguration.ToString());
             }
         }
-        return flag;
+        return useDefaultConfiguration;
     }
 
     /// <summary>
@@ -138,31 +138,30 @@ public class ConfigureReceiveMailInformation
     /// </summary>
     private string GetEmployeeById(string employeeId)
     {
-        string str = string.Empty;
-        IList<Employee> source = (IList<Employee>) null;
+        string location = string.Empty;
+        IList<Employee> source = null;
         if (!string.IsNullOrEmpty(employeeId))
         {
             try
             {
-                this._logger.Debug((object) ("Employee Id " + employeeId));
+                this._logger.Debug("Employee Id " + employeeId);
                 using (KcsWebClient kcsWebClient = new KcsWebClient())
                 {
                     // Single quotes are doubled for the OData string literal, then the result is
                     // URL-escaped.
-                    string str1 = string.Format("{0}Employees?$filter=ID%20eq%20%27{1}%27&callback=?", (object) EnvironmentVariable.ODataBaseURL, (object) Uri.EscapeDataString(employeeId.Replace("'", "''")));
-                    string json = kcsWebClient.DownloadString(str1);
+                    string json = kcsWebClient.DownloadString(string.Format("{0}Employees?$filter=ID%20eq%20%27{1}%27&callback=?", EnvironmentVariable.ODataBaseURL, Uri.EscapeDataString(employeeId.Replace("'", "''"))));
                     if (!string.IsNullOrEmpty(json))
                         source = JsonConvert.DeserializeObject<Employee[]>(json.TrimStart('?', '(').TrimEnd(')', ';'));
                 }
                 if (source != null && source.Any<Employee>())
-                    str = source.ElementAt<Employee>(0).Location;
-                this._logger.Debug((object) ("Found Employee Location " + str));
+                    location = source.ElementAt<Employee>(0).Location;
+                this._logger.Debug("Found Employee Location " + location);
             }
             catch (Exception ex)
             {
-                this._logger.Error((object) ex);
+                this._logger.Error(ex);
             }
         }
-        return str;
+        return location;
     }
 }
