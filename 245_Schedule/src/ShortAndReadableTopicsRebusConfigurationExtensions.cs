@@ -12,7 +12,7 @@ public static class ShortAndReadableTopicsRebusConfigurationExtensions
 {
     public static void UseShortTopicNames(this OptionsConfigurer configurer)
     {
-        configurer.Register<ITopicNameConvention>((Func<IResolutionContext, ITopicNameConvention>) (c => (ITopicNameConvention) new ShortAndReadableTopicsRebusConfigurationExtensions.ShortTopicNamesConvention()), (string) null);
+        configurer.Register<ITopicNameConvention>(c => new ShortAndReadableTopicsRebusConfigurationExtensions.ShortTopicNamesConvention(), null);
     }
 
     private class ShortTopicNamesConvention : ITopicNameConvention
@@ -21,13 +21,13 @@ public static class ShortAndReadableTopicsRebusConfigurationExtensions
         {
             // Example: type CheckEmailCountRequest with environment id "dev" gives
             // "CheckEmailCountRequest-dev"; with no environment id it is just the type name.
-            string str = type.Name;
+            string topic = type.Name;
             string environmentVariable = EnvironmentVariablesManager.GetEnvironmentVariable("ALDEVIK_EnvironmentId");
             if (!string.IsNullOrEmpty(environmentVariable))
             {
-                str = str + "-" + environmentVariable;
+                topic = topic + "-" + environmentVariable;
             }
-            return str;
+            return topic;
         }
     }
 }
