@@ -54,10 +54,10 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
             {
                 // Returns the injected provider when one was set. Otherwise it falls back to the
                 // shared DataProviderService instance on every call and never caches it here.
-                IDataProviderService obj = ConnectEntityService.singleton;
-                if (obj == null)
-                    obj = (IDataProviderService)DataProviderService.Instance;
-                return obj;
+                IDataProviderService dataProviderService = ConnectEntityService.singleton;
+                if (dataProviderService == null)
+                    dataProviderService = (IDataProviderService)DataProviderService.Instance;
+                return dataProviderService;
             }
             set => ConnectEntityService.singleton = value;
         }
@@ -97,7 +97,7 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
                 return;
             if (bSuccess)
             {
-                message = string.Format("Het bericht voor het {1} van de {2} is succesvol verstuurd naar [{0}]", (object)asyncDataBrokerApplication, (object)action, (object)indication);
+                message = string.Format("Het bericht voor het {1} van de {2} is succesvol verstuurd naar [{0}]", asyncDataBrokerApplication, action, indication);
             }
             else
             {
@@ -108,24 +108,24 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
                     sErrorMessage = "Onbekende fout";
                 else if (sErrorMessage.Length > 100)
                     sErrorMessage = sErrorMessage.Substring(0, 100);
-                message = string.Format("Er is een fout opgetreden bij het versturen van het bericht voor het {1} van de {2}: {0}", (object)sErrorMessage, (object)action, (object)indication);
+                message = string.Format("Er is een fout opgetreden bij het versturen van het bericht voor het {1} van de {2}: {0}", sErrorMessage, action, indication);
             }
             if (string.IsNullOrEmpty(message))
                 return;
             try
             {
-                ConnectEntityService.Logger.DebugFormat("AuditLog: {0}", (object)message);
+                ConnectEntityService.Logger.DebugFormat("AuditLog: {0}", message);
                 // Uses the lazily built EntityService, so this can be the call that first creates
                 // it from configuration.
                 ConnectEntityService.EntityService.LogAudit(ent, message);
             }
             catch (VelviViaBusinessException ex)
             {
-                ConnectEntityService.Logger.InfoFormat("Failed to write AuditLog. Connect error message: {0}", (object)((System.Exception)ex).Message);
+                ConnectEntityService.Logger.InfoFormat("Failed to write AuditLog. Connect error message: {0}", ((System.Exception)ex).Message);
             }
             catch (System.Exception ex)
             {
-                ConnectEntityService.Logger.InfoFormat("Failed to write AuditLog, assuming old connect service and disabling Audit functionality. Error message: {0}", (object)ex.Message);
+                ConnectEntityService.Logger.InfoFormat("Failed to write AuditLog, assuming old connect service and disabling Audit functionality. Error message: {0}", ex.Message);
                 // Any failure other than a business exception switches auditing off for the rest
                 // of the process, because the flag is static and nothing sets it back to true. A
                 // single unexpected error therefore silences every later audit write until
@@ -136,7 +136,7 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
 
         public static void Insert(CompanyDto company, string uniqueId, bool queryDetails = true)
         {
-            ConnectEntityService.Logger.Debug((object)"Insert(Company): Starts");
+            ConnectEntityService.Logger.Debug("Insert(Company): Starts");
             // A record can be found but have no DornenoUniqueID. The Find methods can return such
             // an object, because the backend lookup may hand back an empty entity instead of null.
             CompanyNHR companyNhr = ConnectEntityService.FindCompany(company);
@@ -153,7 +153,7 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
                 }
                 else
                 {
-                    ConnectEntityService.Logger.InfoFormat("Company with Identifier {0} already exists ! Updating record", (object)((Entity)companyNhr).Identifier);
+                    ConnectEntityService.Logger.InfoFormat("Company with Identifier {0} already exists ! Updating record", ((Entity)companyNhr).Identifier);
                     ConnectEntityService.UpdateCompany(company, uniqueId, companyNhr, queryDetails);
                 }
             }
@@ -164,12 +164,12 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
                 // true, so the provider is queried even when the caller passed false.
                 ConnectEntityService.UpdateCompany(company, uniqueId, companyNhr);
             }
-            ConnectEntityService.Logger.Debug((object)"Insert(Company): Ends");
+            ConnectEntityService.Logger.Debug("Insert(Company): Ends");
         }
 
         public static void Update(CompanyDto company, string uniqueId, bool queryDetails = true)
         {
-            ConnectEntityService.Logger.Debug((object)"Update(Company): Starts");
+            ConnectEntityService.Logger.Debug("Update(Company): Starts");
             CompanyNHR companyNhr = ConnectEntityService.FindCompany(company);
             if (companyNhr != null)
             {
@@ -179,14 +179,14 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
                 if (!string.IsNullOrWhiteSpace(((Entity)companyNhr).DornenoUniqueID))
                     ConnectEntityService.UpdateCompany(company, uniqueId, companyNhr, queryDetails);
                 else
-                    ConnectEntityService.Logger.WarnFormat("Company with Trade Registration Number {0} does not exist in Dorneno.", (object)company.TradeRegistrationNumber);
+                    ConnectEntityService.Logger.WarnFormat("Company with Trade Registration Number {0} does not exist in Dorneno.", company.TradeRegistrationNumber);
             }
-            ConnectEntityService.Logger.Debug((object)"Update(Company): Ends");
+            ConnectEntityService.Logger.Debug("Update(Company): Ends");
         }
 
         public static void Insert(PersonDto personDto, string uniqueId, bool queryDetails = true)
         {
-            ConnectEntityService.Logger.Debug((object)"Insert(PersonDto): Starts");
+            ConnectEntityService.Logger.Debug("Insert(PersonDto): Starts");
             Citizen citizen = ConnectEntityService.FindCitizen(personDto);
             bool addRecordOnNotification = ConnectEntityService.Settings.AddRecordOnNotification;
             if (citizen != null)
@@ -198,13 +198,13 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
                 }
                 else
                 {
-                    ConnectEntityService.Logger.InfoFormat("Citizen with Identifier {0} already exists ! Updating record", (object)((Entity)citizen).Identifier);
+                    ConnectEntityService.Logger.InfoFormat("Citizen with Identifier {0} already exists ! Updating record", ((Entity)citizen).Identifier);
                     // Notifications found by key alone may carry no BSN. The stored identifier is
                     // copied into the DTO so that the later provider search can filter by BSN.
                     // This changes the caller's object.
                     if (string.IsNullOrWhiteSpace(personDto.BsnNumber))
                     {
-                        ConnectEntityService.Logger.Debug((object)"Notification request does not have BSN.Assigning BSN to SearchDto");
+                        ConnectEntityService.Logger.Debug("Notification request does not have BSN.Assigning BSN to SearchDto");
                         personDto.BsnNumber = ((Entity)citizen).Identifier;
                     }
                     ConnectEntityService.UpdateCitizen(personDto, uniqueId, citizen, queryDetails);
@@ -217,12 +217,12 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
                 // of the caller's queryDetails value.
                 ConnectEntityService.UpdateCitizen(personDto, uniqueId, citizen);
             }
-            ConnectEntityService.Logger.Debug((object)"Insert(PersonDto): Ends");
+            ConnectEntityService.Logger.Debug("Insert(PersonDto): Ends");
         }
 
         public static void Update(PersonDto personDto, string uniqueId, bool queryDetails = true)
         {
-            ConnectEntityService.Logger.Debug((object)"Update(PersonDto): Starts");
+            ConnectEntityService.Logger.Debug("Update(PersonDto): Starts");
             Citizen citizen = ConnectEntityService.FindCitizen(personDto);
             if (citizen != null)
             {
@@ -232,15 +232,15 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
                     // search.
                     if (string.IsNullOrWhiteSpace(personDto.BsnNumber))
                     {
-                        ConnectEntityService.Logger.Debug((object)"Notification request does not have BSN.Assigning BSN to SearchDto");
+                        ConnectEntityService.Logger.Debug("Notification request does not have BSN.Assigning BSN to SearchDto");
                         personDto.BsnNumber = ((Entity)citizen).Identifier;
                     }
                     ConnectEntityService.UpdateCitizen(personDto, uniqueId, citizen, queryDetails);
                 }
                 else
-                    ConnectEntityService.Logger.WarnFormat("Citizen: with BSN number {0} does not exist in Dorneno.", (object)personDto.BsnNumber);
+                    ConnectEntityService.Logger.WarnFormat("Citizen: with BSN number {0} does not exist in Dorneno.", personDto.BsnNumber);
             }
-            ConnectEntityService.Logger.Debug((object)"Update(PersonDto): Ends");
+            ConnectEntityService.Logger.Debug("Update(PersonDto): Ends");
         }
 
         private static PersonDto RetrivePersonDetails(PersonDto person, string uniqueId)
@@ -248,12 +248,12 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
             PersonDto personDto = (PersonDto)null;
             try
             {
-                ConnectEntityService.Logger.Debug((object)"RetrivePersonDetails: Starts");
+                ConnectEntityService.Logger.Debug("RetrivePersonDetails: Starts");
                 // "0" counts as no BSN. With no usable BSN and no KeySender there is nothing to
                 // search on, so null is returned and the caller skips the update.
                 if ((string.IsNullOrWhiteSpace(person.BsnNumber) || person.BsnNumber == "0") && string.IsNullOrWhiteSpace(person.KeySender))
                 {
-                    ConnectEntityService.Logger.Warn((object)"Can not find person as no search criteria is available.");
+                    ConnectEntityService.Logger.Warn("Can not find person as no search criteria is available.");
                     return personDto;
                 }
                 StructuredSearchDto structuredSearchDto = new StructuredSearchDto
@@ -270,18 +270,18 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
                         // Search options for the provider. BsnSearch and SkipMunicipalityCheck are
                         // on, so a citizen is found by BSN even outside this municipality, while
                         // national and partner-surname searches stay off.
-                        new SettingDto(){ Key = "IgnorePersonWithInvalidAddress", Value = (object) false },
-                        new SettingDto(){ Key = "EnablePartnerSurnameSearch", Value = (object) false },
-                        new SettingDto(){ Key = "BsnSearch", Value = (object) true },
-                        new SettingDto(){ Key = "SkipMunicipalityCheck", Value = (object) true },
-                        new SettingDto(){ Key = "EnableNationalSearch", Value = (object) false },
+                        new SettingDto(){ Key = "IgnorePersonWithInvalidAddress", Value = false },
+                        new SettingDto(){ Key = "EnablePartnerSurnameSearch", Value = false },
+                        new SettingDto(){ Key = "BsnSearch", Value = true },
+                        new SettingDto(){ Key = "SkipMunicipalityCheck", Value = true },
+                        new SettingDto(){ Key = "EnableNationalSearch", Value = false },
                     }
                 };
                 // BSN takes precedence. KeySender is only used when the BSN is missing or "0", so
                 // the filter never holds both.
                 if (!string.IsNullOrEmpty(person.BsnNumber) && person.BsnNumber != "0")
                 {
-                    ConnectEntityService.Logger.DebugFormat("Person.Bsn={0}", (object)person.BsnNumber);
+                    ConnectEntityService.Logger.DebugFormat("Person.Bsn={0}", person.BsnNumber);
                     structuredSearchDto.Filter.Conditions.Add((Dtos.FilterCondition)new StringFilterCondition()
                     {
                         Name = "BsnNumber",
@@ -291,7 +291,7 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
                 }
                 else if (!string.IsNullOrEmpty(person.KeySender))
                 {
-                    ConnectEntityService.Logger.DebugFormat("Person.KeySender={0}", (object)person.KeySender);
+                    ConnectEntityService.Logger.DebugFormat("Person.KeySender={0}", person.KeySender);
                     structuredSearchDto.Filter.Conditions.Add((Dtos.FilterCondition)new StringFilterCondition()
                     {
                         Name = "KeySender",
@@ -305,13 +305,13 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
                 if (searchResultDto != null && searchResultDto.Result != null && searchResultDto.Result.Any<BaseDto>())
                     personDto = searchResultDto.Result[0] as PersonDto;
                 else
-                    ConnectEntityService.Logger.Debug((object)"No citizens found.");
-                ConnectEntityService.Logger.Debug((object)"RetrivePersonDetails: Ends");
+                    ConnectEntityService.Logger.Debug("No citizens found.");
+                ConnectEntityService.Logger.Debug("RetrivePersonDetails: Ends");
             }
             catch (System.Exception ex)
             {
-                ConnectEntityService.Logger.Error((object)"Error occurred while retriving citizen details from provider.");
-                ConnectEntityService.Logger.Error((object)ex);
+                ConnectEntityService.Logger.Error("Error occurred while retriving citizen details from provider.");
+                ConnectEntityService.Logger.Error(ex);
             }
             return personDto;
         }
@@ -322,9 +322,9 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
             // Each provider query gets its own session id in the log context, so all log lines
             // written during that call can be grouped together.
             string newGuid = Guid.NewGuid().ToString("N");
-            ConnectEntityService.Logger.DebugFormat("Querying details with SessionId : '{0}'", (object)newGuid);
+            ConnectEntityService.Logger.DebugFormat("Querying details with SessionId : '{0}'", newGuid);
             object previousSessionId = log4net.LogicalThreadContext.Properties["SessionId"];
-            log4net.LogicalThreadContext.Properties["SessionId"] = (object)newGuid;
+            log4net.LogicalThreadContext.Properties["SessionId"] = newGuid;
             try
             {
                 // Blocks on the asynchronous query so that this static API can stay synchronous.
@@ -344,18 +344,18 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
             CompanyDto companyDto = (CompanyDto)null;
             try
             {
-                ConnectEntityService.Logger.Debug((object)"RetriveCompanyDetails: Starts");
+                ConnectEntityService.Logger.Debug("RetriveCompanyDetails: Starts");
                 // A legal person needs a trade registration number above zero or a KeySender. Any
                 // other company needs a branch number or a KeySender. Without these no search is
                 // sent and null is returned.
                 if (company.IsLegalPerson && company.TradeRegistrationNumber <= 0 && string.IsNullOrEmpty(company.KeySender))
                 {
-                    ConnectEntityService.Logger.Warn((object)"Can not find company as no search criteria is available.");
+                    ConnectEntityService.Logger.Warn("Can not find company as no search criteria is available.");
                     return companyDto;
                 }
                 if (!company.IsLegalPerson && string.IsNullOrEmpty(company.VestigingsNummer) && string.IsNullOrEmpty(company.KeySender))
                 {
-                    ConnectEntityService.Logger.Warn((object)"Can not find company as no search criteria is available.");
+                    ConnectEntityService.Logger.Warn("Can not find company as no search criteria is available.");
                     return companyDto;
                 }
                 StructuredSearchDto structuredSearchDto = new StructuredSearchDto
@@ -369,14 +369,14 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
                     UserName = ConnectEntityService.Settings.SenderUser,
                     Settings = (IList<SettingDto>)new List<SettingDto>()
                     {
-                        new SettingDto(){ Key = "IgnorePersonWithInvalidAddress", Value = (object) false },
+                        new SettingDto(){ Key = "IgnorePersonWithInvalidAddress", Value = false },
                     }
                 };
                 // For legal persons the LegalPerson flag is always added to the filter, next to
                 // whichever key follows.
                 if (company.IsLegalPerson)
                 {
-                    ConnectEntityService.Logger.Debug((object)string.Format("company.IsLegalPerson:'{0}'", (object)company.IsLegalPerson));
+                    ConnectEntityService.Logger.Debug(string.Format("company.IsLegalPerson:'{0}'", company.IsLegalPerson));
                     structuredSearchDto.Filter.Conditions.Add((Dtos.FilterCondition)new BooleanFilterCondition()
                     {
                         Name = "LegalPerson",
@@ -388,7 +388,7 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
                 // absent, both of those can be combined when present.
                 if (!string.IsNullOrWhiteSpace(company.KeySender))
                 {
-                    ConnectEntityService.Logger.DebugFormat("Company.KeySender:'{0}'", (object)company.KeySender);
+                    ConnectEntityService.Logger.DebugFormat("Company.KeySender:'{0}'", company.KeySender);
                     structuredSearchDto.Filter.Conditions.Add((Dtos.FilterCondition)new StringFilterCondition()
                     {
                         Name = "KeySender",
@@ -400,7 +400,7 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
                 {
                     if (!string.IsNullOrWhiteSpace(company.VestigingsNummer))
                     {
-                        ConnectEntityService.Logger.DebugFormat("company.VestigingsNummer:'{0}'", (object)company.VestigingsNummer);
+                        ConnectEntityService.Logger.DebugFormat("company.VestigingsNummer:'{0}'", company.VestigingsNummer);
                         structuredSearchDto.Filter.Conditions.Add((Dtos.FilterCondition)new StringFilterCondition()
                         {
                             Name = "VestigingsNumber",
@@ -411,7 +411,7 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
                     // Zero and negative trade registration numbers are treated as absent.
                     if (company.TradeRegistrationNumber > 0)
                     {
-                        ConnectEntityService.Logger.Debug((object)string.Format("company.TradeRegistrationNumber:'{0}'", (object)company.TradeRegistrationNumber));
+                        ConnectEntityService.Logger.Debug(string.Format("company.TradeRegistrationNumber:'{0}'", company.TradeRegistrationNumber));
                         structuredSearchDto.Filter.Conditions.Add((Dtos.FilterCondition)new StringFilterCondition()
                         {
                             Name = "TradeRegistrationNumber",
@@ -424,48 +424,48 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
                 if (searchResultDto != null && searchResultDto.Result != null && searchResultDto.Result.Any<BaseDto>())
                     companyDto = searchResultDto.Result[0] as CompanyDto;
                 else
-                    ConnectEntityService.Logger.Debug((object)"No companies found.");
-                ConnectEntityService.Logger.Debug((object)"RetriveCompanyDetails: Ends");
+                    ConnectEntityService.Logger.Debug("No companies found.");
+                ConnectEntityService.Logger.Debug("RetriveCompanyDetails: Ends");
             }
             catch (System.Exception ex)
             {
-                ConnectEntityService.Logger.Error((object)string.Format("Error occurred while retriving company details from provider. Exception:{0}", (object)ex));
+                ConnectEntityService.Logger.Error(string.Format("Error occurred while retriving company details from provider. Exception:{0}", ex));
             }
             return companyDto;
         }
 
         public static void DeleteCompany(CompanyDto company)
         {
-            ConnectEntityService.Logger.Debug((object)"Delete(Company): Starts");
+            ConnectEntityService.Logger.Debug("Delete(Company): Starts");
             CompanyNHR companyNhr = ConnectEntityService.FindCompany(company);
             if (companyNhr != null)
             {
                 // Delete reports failure through its return value, and that failure is only
                 // logged. No exception reaches the caller.
                 if (ConnectEntityService.EntityService.Delete((Entity)companyNhr))
-                    ConnectEntityService.Logger.DebugFormat("Successfully deleted company [Identifier:'{0}' ItemKey='{1}'].", (object)((Entity)companyNhr).Identifier, (object)((Entity)companyNhr).DornenoUniqueID);
+                    ConnectEntityService.Logger.DebugFormat("Successfully deleted company [Identifier:'{0}' ItemKey='{1}'].", ((Entity)companyNhr).Identifier, ((Entity)companyNhr).DornenoUniqueID);
                 else
-                    ConnectEntityService.Logger.ErrorFormat("Failed to delete company [Identifier:'{0}' ItemKey='{1}'].", (object)((Entity)companyNhr).Identifier, (object)((Entity)companyNhr).DornenoUniqueID);
+                    ConnectEntityService.Logger.ErrorFormat("Failed to delete company [Identifier:'{0}' ItemKey='{1}'].", ((Entity)companyNhr).Identifier, ((Entity)companyNhr).DornenoUniqueID);
             }
             else
-                ConnectEntityService.Logger.WarnFormat("Company with Trade Registration Number {0} does not exist in Dorneno.", (object)company.TradeRegistrationNumber);
-            ConnectEntityService.Logger.Debug((object)"Delete(Company): Ends");
+                ConnectEntityService.Logger.WarnFormat("Company with Trade Registration Number {0} does not exist in Dorneno.", company.TradeRegistrationNumber);
+            ConnectEntityService.Logger.Debug("Delete(Company): Ends");
         }
 
         public static void DeleteCitizen(PersonDto personDto)
         {
-            ConnectEntityService.Logger.Debug((object)"Delete(PersonDto): Starts");
+            ConnectEntityService.Logger.Debug("Delete(PersonDto): Starts");
             Citizen citizen = ConnectEntityService.FindCitizen(personDto);
             if (citizen != null)
             {
                 if (ConnectEntityService.EntityService.Delete((Entity)citizen))
-                    ConnectEntityService.Logger.DebugFormat("Successfully deleted citizen [Identifier:'{0}' ItemKey='{1}'].", (object)((Entity)citizen).Identifier, (object)((Entity)citizen).DornenoUniqueID);
+                    ConnectEntityService.Logger.DebugFormat("Successfully deleted citizen [Identifier:'{0}' ItemKey='{1}'].", ((Entity)citizen).Identifier, ((Entity)citizen).DornenoUniqueID);
                 else
-                    ConnectEntityService.Logger.ErrorFormat("Failed to delete citizen [Identifier:'{0}' ItemKey='{1}'].", (object)((Entity)citizen).Identifier, (object)((Entity)citizen).DornenoUniqueID);
+                    ConnectEntityService.Logger.ErrorFormat("Failed to delete citizen [Identifier:'{0}' ItemKey='{1}'].", ((Entity)citizen).Identifier, ((Entity)citizen).DornenoUniqueID);
             }
             else
-                ConnectEntityService.Logger.WarnFormat("Citizen: with BSN number {0} does not exist in Dorneno.", (object)personDto.BsnNumber);
-            ConnectEntityService.Logger.Debug((object)"Delete(PersonDto): Ends");
+                ConnectEntityService.Logger.WarnFormat("Citizen: with BSN number {0} does not exist in Dorneno.", personDto.BsnNumber);
+            ConnectEntityService.Logger.Debug("Delete(PersonDto): Ends");
         }
 
         /// <summary>
@@ -474,27 +474,27 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
         /// </summary>
         public static bool HasLinkedEntities(PersonDto personDto)
         {
-            ConnectEntityService.Logger.Debug((object)"HasLinkedEntities(PersonDto): Starts");
+            ConnectEntityService.Logger.Debug("HasLinkedEntities(PersonDto): Starts");
             Citizen citizen = ConnectEntityService.FindCitizen(personDto);
             if (citizen != null)
                 return ConnectEntityService.HasLinkedEntities((Entity)citizen);
-            ConnectEntityService.Logger.WarnFormat("Citizen: with BSN number {0} does not exist in Dorneno.", (object)personDto.BsnNumber);
+            ConnectEntityService.Logger.WarnFormat("Citizen: with BSN number {0} does not exist in Dorneno.", personDto.BsnNumber);
             return false;
         }
 
         public static bool HasLinkedEntities(CompanyDto company)
         {
-            ConnectEntityService.Logger.Debug((object)"HasLinkedEntities(Company): Starts");
+            ConnectEntityService.Logger.Debug("HasLinkedEntities(Company): Starts");
             Company existingCompany = ConnectEntityService.FindCompany(company);
             if (existingCompany != null)
                 return ConnectEntityService.HasLinkedEntities((Entity)existingCompany);
-            ConnectEntityService.Logger.WarnFormat("Company with Trade Registration Number {0} does not exist in Dorneno.", (object)company.TradeRegistrationNumber);
+            ConnectEntityService.Logger.WarnFormat("Company with Trade Registration Number {0} does not exist in Dorneno.", company.TradeRegistrationNumber);
             return false;
         }
 
         public static Citizen FindCitizen(PersonDto personDto)
         {
-            ConnectEntityService.Logger.Debug((object)"FindCitizen(PersonDto): Starts");
+            ConnectEntityService.Logger.Debug("FindCitizen(PersonDto): Starts");
             Citizen citizenFromCollection = (Citizen)null;
             string searchKey = string.Empty;
             // A BSN, when present, is the only key tried. It is normalised first with
@@ -502,7 +502,7 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
             // BSN lookup finds nothing.
             if (!string.IsNullOrWhiteSpace(personDto.BsnNumber))
             {
-                ConnectEntityService.Logger.DebugFormat("Searching citizen with BSN : {0}", (object)personDto.BsnNumber);
+                ConnectEntityService.Logger.DebugFormat("Searching citizen with BSN : {0}", personDto.BsnNumber);
                 searchKey = CommonUtility.ConvertToValidBSN(personDto.BsnNumber);
                 citizenFromCollection = ConnectEntityService.EntityService.GetCitizenFromCollection(searchKey, ConnectEntityService.Settings.CitizenCollectionIdentifier);
             }
@@ -511,7 +511,7 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
                 if (!string.IsNullOrWhiteSpace(personDto.ItemKey))
                 {
                     searchKey = personDto.ItemKey;
-                    ConnectEntityService.Logger.DebugFormat("Searching citizen with KeyReceiver : {0}", (object)searchKey);
+                    ConnectEntityService.Logger.DebugFormat("Searching citizen with KeyReceiver : {0}", searchKey);
                     citizenFromCollection = ConnectEntityService.EntityService.GetCitizenFromCollection(searchKey, ConnectEntityService.Settings.CitizenCollectionIdentifier);
                 }
                 // The KeySender search runs only when the ItemKey lookup gave nothing with a
@@ -519,23 +519,23 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
                 if (string.IsNullOrWhiteSpace(citizenFromCollection?.DornenoUniqueID) && !string.IsNullOrWhiteSpace(personDto.KeySender))
                 {
                     searchKey = personDto.KeySender;
-                    ConnectEntityService.Logger.DebugFormat("Searching citizen with KeySender : {0}", (object)searchKey);
+                    ConnectEntityService.Logger.DebugFormat("Searching citizen with KeySender : {0}", searchKey);
                     citizenFromCollection = ConnectEntityService.FindCitizenWithKeySender(personDto);
                 }
             }
             // May return a non-null citizen without a unique id. Callers test DornenoUniqueID
             // themselves.
             if (citizenFromCollection?.DornenoUniqueID == null)
-                ConnectEntityService.Logger.Warn((object)"Citizen not found.");
+                ConnectEntityService.Logger.Warn("Citizen not found.");
             else
-                ConnectEntityService.Logger.DebugFormat("Citizen found with SearchKey:'{0}'", (object)searchKey);
-            ConnectEntityService.Logger.Debug((object)"FindCitizen(PersonDto): Ends");
+                ConnectEntityService.Logger.DebugFormat("Citizen found with SearchKey:'{0}'", searchKey);
+            ConnectEntityService.Logger.Debug("FindCitizen(PersonDto): Ends");
             return citizenFromCollection;
         }
 
         public static CompanyNHR FindCompany(CompanyDto company)
         {
-            ConnectEntityService.Logger.Debug((object)"FindCompany: Starts");
+            ConnectEntityService.Logger.Debug("FindCompany: Starts");
             CompanyNHR companyNhr = (CompanyNHR)null;
             string searchKey = string.Empty;
             // Keys are tried in a fixed order: ItemKey, then "V" plus the branch number, then
@@ -546,13 +546,13 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
             if (!string.IsNullOrEmpty(company.ItemKey))
             {
                 searchKey = company.ItemKey;
-                ConnectEntityService.Logger.DebugFormat("Searching company with KeyReceiver as Identifier:'{0}' ....", (object)searchKey);
+                ConnectEntityService.Logger.DebugFormat("Searching company with KeyReceiver as Identifier:'{0}' ....", searchKey);
                 companyNhr = ConnectEntityService.EntityService.GetCompanyNHRFromCollection(searchKey, ConnectEntityService.Settings.CompanyCollectionIdentifier);
             }
             if (companyNhr?.DornenoUniqueID == null && !string.IsNullOrEmpty(company.VestigingsNummer))
             {
-                searchKey = string.Format("V{0}", (object)company.VestigingsNummer);
-                ConnectEntityService.Logger.DebugFormat("Searching company with VestigingsNummer:'{0}'", (object)searchKey);
+                searchKey = string.Format("V{0}", company.VestigingsNummer);
+                ConnectEntityService.Logger.DebugFormat("Searching company with VestigingsNummer:'{0}'", searchKey);
                 companyNhr = ConnectEntityService.EntityService.GetCompanyNHRFromCollection(searchKey, ConnectEntityService.Settings.CompanyCollectionIdentifier);
             }
             // For non-legal persons KeySender is used directly as the record identifier. For legal
@@ -560,7 +560,7 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
             if (companyNhr?.DornenoUniqueID == null && !company.IsLegalPerson && !string.IsNullOrEmpty(company.KeySender))
             {
                 searchKey = company.KeySender;
-                ConnectEntityService.Logger.DebugFormat("Searching company with KeySender as Identifier:'{0}' ....", (object)searchKey);
+                ConnectEntityService.Logger.DebugFormat("Searching company with KeySender as Identifier:'{0}' ....", searchKey);
                 companyNhr = ConnectEntityService.EntityService.GetCompanyNHRFromCollection(searchKey, ConnectEntityService.Settings.CompanyCollectionIdentifier);
             }
             if (companyNhr?.DornenoUniqueID == null && company.IsLegalPerson)
@@ -569,14 +569,14 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
                 {
                     // A trade registration number of 12345678 is looked up as identifier
                     // "K12345678". Zero or less skips this step.
-                    searchKey = string.Format("K{0}", (object)company.TradeRegistrationNumber);
-                    ConnectEntityService.Logger.Debug((object)("Searching company with TradeRegistrationNumber/kvkNumber:'" + searchKey + "'"));
+                    searchKey = string.Format("K{0}", company.TradeRegistrationNumber);
+                    ConnectEntityService.Logger.Debug("Searching company with TradeRegistrationNumber/kvkNumber:'" + searchKey + "'");
                     companyNhr = ConnectEntityService.EntityService.GetCompanyNHRFromCollection(searchKey, ConnectEntityService.Settings.CompanyCollectionIdentifier);
                 }
                 if (companyNhr?.DornenoUniqueID == null && !string.IsNullOrEmpty(company.KeySender))
                 {
                     searchKey = company.KeySender;
-                    ConnectEntityService.Logger.Debug((object)("Searching company with KeySender/SourceKey as Identifier:'" + searchKey + "'"));
+                    ConnectEntityService.Logger.Debug("Searching company with KeySender/SourceKey as Identifier:'" + searchKey + "'");
                     Filter filter = new Filter()
                     {
                         FilterConditions = new List<IFilterCondition>()
@@ -593,7 +593,7 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
                     companyNhr = companiesFromCollection != null ? companiesFromCollection.FirstOrDefault<CompanyNHR>() : (CompanyNHR)null;
                     if (companyNhr != null)
                     {
-                        ConnectEntityService.Logger.DebugFormat("Company found with TradeRegistrationNumber={0},DornenoUniqueID={1}", (object)((Entity)companyNhr).Identifier, (object)((Entity)companyNhr).DornenoUniqueID);
+                        ConnectEntityService.Logger.DebugFormat("Company found with TradeRegistrationNumber={0},DornenoUniqueID={1}", ((Entity)companyNhr).Identifier, ((Entity)companyNhr).DornenoUniqueID);
                         if (((Entity)companyNhr).ExtendedProperties != null && ((Entity)companyNhr).ExtendedProperties.Any<ExtendedPropertyValue>())
                         {
                             // The filter result is checked again against the record's own
@@ -603,13 +603,13 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
                             if (string.Compare(VelviViaUtilities.GetExtendedPropertyStringValue(((Entity)companyNhr).ExtendedProperties.ToList<ExtendedPropertyValue>(), "SourceKey"), searchKey, true) != 0)
                             {
                                 companyNhr = (CompanyNHR)null;
-                                ConnectEntityService.Logger.DebugFormat("Company not found with SourceKey value '{0}' because 'SourceKey' property is not set in extended properties", (object)searchKey);
+                                ConnectEntityService.Logger.DebugFormat("Company not found with SourceKey value '{0}' because 'SourceKey' property is not set in extended properties", searchKey);
                             }
                         }
                         else
                         {
                             companyNhr = (CompanyNHR)null;
-                            ConnectEntityService.Logger.DebugFormat("Company not found with SourceKey value '{0}' because extended properties not set", (object)searchKey);
+                            ConnectEntityService.Logger.DebugFormat("Company not found with SourceKey value '{0}' because extended properties not set", searchKey);
                         }
                     }
                 }
@@ -617,8 +617,8 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
             if (companyNhr?.DornenoUniqueID == null)
                 ConnectEntityService.Logger.DebugFormat("Company not found.");
             else
-                ConnectEntityService.Logger.DebugFormat("Company found with SearchKey:'{0}'", (object)searchKey);
-            ConnectEntityService.Logger.Debug((object)"FindCompany: Ends");
+                ConnectEntityService.Logger.DebugFormat("Company found with SearchKey:'{0}'", searchKey);
+            ConnectEntityService.Logger.Debug("FindCompany: Ends");
             return companyNhr;
         }
 
@@ -629,53 +629,53 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
         /// </summary>
         private static bool HasLinkedEntities(Entity entity)
         {
-            ConnectEntityService.Logger.Debug((object)"Getting linked cases...");
+            ConnectEntityService.Logger.Debug("Getting linked cases...");
             Filter filter = new Filter();
             filter.StartRecord = 0;
             filter.EndRecord = 1;
             Entity[] linkedCases = ConnectEntityService.EntityService.GetLinkedEntitiesWithFilter((Entity)entity, "Case", ConnectEntityService.Settings.CaseCollectionIdentifier, filter);
             if (linkedCases != null && ((IEnumerable<Entity>)linkedCases).Any<Entity>())
             {
-                ConnectEntityService.Logger.DebugFormat("Total linked Cases found:{0}", (object)((IEnumerable<Entity>)linkedCases).Count<Entity>());
+                ConnectEntityService.Logger.DebugFormat("Total linked Cases found:{0}", ((IEnumerable<Entity>)linkedCases).Count<Entity>());
                 return true;
             }
-            ConnectEntityService.Logger.Debug((object)"Getting linked case documents...");
+            ConnectEntityService.Logger.Debug("Getting linked case documents...");
             Entity[] linkedCaseDocuments = ConnectEntityService.EntityService.GetLinkedEntitiesWithFilter((Entity)entity, "CASEDOCUMENT", ConnectEntityService.Settings.DocumentCollectionIdentifier, filter);
             if (linkedCaseDocuments != null && ((IEnumerable<Entity>)linkedCaseDocuments).Any<Entity>())
             {
-                ConnectEntityService.Logger.DebugFormat("Total linked CaseDocuments found:{0}", (object)((IEnumerable<Entity>)linkedCaseDocuments).Count<Entity>());
+                ConnectEntityService.Logger.DebugFormat("Total linked CaseDocuments found:{0}", ((IEnumerable<Entity>)linkedCaseDocuments).Count<Entity>());
                 return true;
             }
-            ConnectEntityService.Logger.Debug((object)"Getting linked folders...");
+            ConnectEntityService.Logger.Debug("Getting linked folders...");
             Entity[] linkedFolders = ConnectEntityService.EntityService.GetLinkedEntitiesWithFilter((Entity)entity, "FOLDER", ConnectEntityService.Settings.CaseCollectionIdentifier, filter);
             if (linkedFolders != null && ((IEnumerable<Entity>)linkedFolders).Any<Entity>())
             {
-                ConnectEntityService.Logger.DebugFormat("Total linked folders found:{0}", (object)((IEnumerable<Entity>)linkedFolders).Count<Entity>());
+                ConnectEntityService.Logger.DebugFormat("Total linked folders found:{0}", ((IEnumerable<Entity>)linkedFolders).Count<Entity>());
                 return true;
             }
-            ConnectEntityService.Logger.Debug((object)"Getting linked documents...");
+            ConnectEntityService.Logger.Debug("Getting linked documents...");
             Entity[] linkedDocuments = ConnectEntityService.EntityService.GetLinkedEntitiesWithFilter((Entity)entity, "DOCUMENT", ConnectEntityService.Settings.DocumentCollectionIdentifier, filter);
             if (linkedDocuments != null && ((IEnumerable<Entity>)linkedDocuments).Any<Entity>())
             {
-                ConnectEntityService.Logger.DebugFormat("Total linked documents found:{0}", (object)((IEnumerable<Entity>)linkedDocuments).Count<Entity>());
+                ConnectEntityService.Logger.DebugFormat("Total linked documents found:{0}", ((IEnumerable<Entity>)linkedDocuments).Count<Entity>());
                 return true;
             }
-            ConnectEntityService.Logger.Debug((object)"Getting linked addresses...");
+            ConnectEntityService.Logger.Debug("Getting linked addresses...");
             Entity[] linkedAddresses = ConnectEntityService.EntityService.GetLinkedEntitiesWithFilter((Entity)entity, "ADDRESS", ConnectEntityService.Settings.AddressCollectionIdentifier, filter);
             if (linkedAddresses != null && ((IEnumerable<Entity>)linkedAddresses).Any<Entity>())
             {
-                ConnectEntityService.Logger.DebugFormat("Total linked addresses found:{0}", (object)((IEnumerable<Entity>)linkedAddresses).Count<Entity>());
+                ConnectEntityService.Logger.DebugFormat("Total linked addresses found:{0}", ((IEnumerable<Entity>)linkedAddresses).Count<Entity>());
                 return true;
             }
-            ConnectEntityService.Logger.Debug((object)"No linked entities found.");
+            ConnectEntityService.Logger.Debug("No linked entities found.");
             return false;
         }
 
         public static List<Citizen> GetLinkedCitizen(string identifier, string toEntityType)
         {
-            ConnectEntityService.Logger.Debug((object)"GetLinkedCitizen: Start");
+            ConnectEntityService.Logger.Debug("GetLinkedCitizen: Start");
             Entity entity = (Entity)null;
-            ConnectEntityService.Logger.DebugFormat("ToEntityType={0}", (object)toEntityType);
+            ConnectEntityService.Logger.DebugFormat("ToEntityType={0}", toEntityType);
             // Only CASE and CASEDOCUMENT are accepted, in any letter case. Any other value throws
             // before the backend is called. A null toEntityType throws a NullReferenceException
             // here.
@@ -697,29 +697,29 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
                     };
                     break;
                 default:
-                    throw new System.Exception(string.Format("'{0}' is not supported.", (object)toEntityType));
+                    throw new System.Exception(string.Format("'{0}' is not supported.", toEntityType));
             }
-            ConnectEntityService.Logger.DebugFormat("Finding linked Citizen(s) to {0} [Id={1}].", (object)toEntityType, (object)entity.Identifier);
-            List<Citizen> list = new List<Citizen>();
+            ConnectEntityService.Logger.DebugFormat("Finding linked Citizen(s) to {0} [Id={1}].", toEntityType, entity.Identifier);
+            List<Citizen> linkedCitizens = new List<Citizen>();
             Entity[] linkedEntities = ConnectEntityService.EntityService.GetLinkedEntities(entity, "Citizen", ConnectEntityService.Settings.CitizenCollectionIdentifier);
             if (linkedEntities != null && ((IEnumerable<Entity>)linkedEntities).Any<Entity>())
             {
                 // OfType keeps only real Citizen objects, so linked entities of other types are
                 // silently left out.
-                list = ((IEnumerable<Entity>)linkedEntities).OfType<Citizen>().ToList<Citizen>();
-                ConnectEntityService.Logger.DebugFormat("'{0}' Citizen(s) are linked to {0} [Id={1}].", (object)toEntityType, (object)entity.Identifier);
+                linkedCitizens = ((IEnumerable<Entity>)linkedEntities).OfType<Citizen>().ToList<Citizen>();
+                ConnectEntityService.Logger.DebugFormat("'{0}' Citizen(s) are linked to {0} [Id={1}].", toEntityType, entity.Identifier);
             }
             else
-                ConnectEntityService.Logger.DebugFormat("No Citizen linked to {0} [Id={1}]", (object)toEntityType, (object)entity.Identifier);
-            ConnectEntityService.Logger.Debug((object)"GetLinkedCitizen: End");
-            return list;
+                ConnectEntityService.Logger.DebugFormat("No Citizen linked to {0} [Id={1}]", toEntityType, entity.Identifier);
+            ConnectEntityService.Logger.Debug("GetLinkedCitizen: End");
+            return linkedCitizens;
         }
 
         public static List<CompanyNHR> GetLinkedCompany(string identifier, string toEntityType)
         {
-            ConnectEntityService.Logger.Debug((object)"GetLinkedCompany: Start");
+            ConnectEntityService.Logger.Debug("GetLinkedCompany: Start");
             Entity entity = (Entity)null;
-            ConnectEntityService.Logger.DebugFormat("ToEntityType={0}", (object)toEntityType);
+            ConnectEntityService.Logger.DebugFormat("ToEntityType={0}", toEntityType);
             string upper = toEntityType.ToUpper();
             switch (upper)
             {
@@ -738,63 +738,63 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
                     };
                     break;
                 default:
-                    throw new System.Exception(string.Format("'{0}' is not supported.", (object)toEntityType));
+                    throw new System.Exception(string.Format("'{0}' is not supported.", toEntityType));
             }
-            ConnectEntityService.Logger.DebugFormat("Finding linked Company(s) to {0} [Id={1}].", (object)toEntityType, (object)entity.Identifier);
-            List<CompanyNHR> list = new List<CompanyNHR>();
+            ConnectEntityService.Logger.DebugFormat("Finding linked Company(s) to {0} [Id={1}].", toEntityType, entity.Identifier);
+            List<CompanyNHR> linkedCompanies = new List<CompanyNHR>();
             Entity[] linkedEntities = ConnectEntityService.EntityService.GetLinkedEntities(entity, "COMPANYNHR", ConnectEntityService.Settings.CompanyCollectionIdentifier);
             if (linkedEntities != null)
             {
                 // An empty array still takes this branch and gives an empty list.
-                list = ((IEnumerable<Entity>)linkedEntities).OfType<CompanyNHR>().ToList<CompanyNHR>();
-                ConnectEntityService.Logger.DebugFormat("'{0}' Company(s) are linked to {0} [Id={1}].", (object)toEntityType, (object)entity.Identifier);
+                linkedCompanies = ((IEnumerable<Entity>)linkedEntities).OfType<CompanyNHR>().ToList<CompanyNHR>();
+                ConnectEntityService.Logger.DebugFormat("'{0}' Company(s) are linked to {0} [Id={1}].", toEntityType, entity.Identifier);
             }
             else
-                ConnectEntityService.Logger.DebugFormat("No Company linked to {0} [Id={1}].", (object)toEntityType, (object)entity.Identifier);
-            ConnectEntityService.Logger.Debug((object)"GetLinkedCompany: End");
-            return list;
+                ConnectEntityService.Logger.DebugFormat("No Company linked to {0} [Id={1}].", toEntityType, entity.Identifier);
+            ConnectEntityService.Logger.Debug("GetLinkedCompany: End");
+            return linkedCompanies;
         }
 
         public static Citizen GetCitizen(string key)
         {
-            ConnectEntityService.Logger.Debug((object)"GetCitizen: Start");
-            ConnectEntityService.Logger.DebugFormat("CitizenKey={0}", (object)key);
+            ConnectEntityService.Logger.Debug("GetCitizen: Start");
+            ConnectEntityService.Logger.DebugFormat("CitizenKey={0}", key);
             Citizen citizenFromCollection = ConnectEntityService.EntityService.GetCitizenFromCollection(key, ConnectEntityService.Settings.CitizenCollectionIdentifier);
             // Unlike the Find methods, a miss here throws. An entity returned without a unique id
             // also counts as not found.
             if (citizenFromCollection == null || string.IsNullOrWhiteSpace(((Entity)citizenFromCollection).DornenoUniqueID))
-                throw new System.Exception(string.Format("Citizen with '{0}' key not found", (object)key));
+                throw new System.Exception(string.Format("Citizen with '{0}' key not found", key));
             ConnectEntityService.Logger.DebugFormat("Citizen found successfully.");
-            ConnectEntityService.Logger.Debug((object)"GetCitizen: End");
+            ConnectEntityService.Logger.Debug("GetCitizen: End");
             return citizenFromCollection;
         }
 
         public static CompanyNHR GetCompany(string key)
         {
-            ConnectEntityService.Logger.Debug((object)"GetCompany: Start");
-            ConnectEntityService.Logger.DebugFormat("Company Key={0}", (object)key);
+            ConnectEntityService.Logger.Debug("GetCompany: Start");
+            ConnectEntityService.Logger.DebugFormat("Company Key={0}", key);
             CompanyNHR companyNhrFromCollection = ConnectEntityService.EntityService.GetCompanyNHRFromCollection(key, ConnectEntityService.Settings.CompanyCollectionIdentifier);
             if (companyNhrFromCollection == null || string.IsNullOrWhiteSpace(((Entity)companyNhrFromCollection).DornenoUniqueID))
-                throw new System.Exception(string.Format("Company with '{0}' key not found", (object)key));
+                throw new System.Exception(string.Format("Company with '{0}' key not found", key));
             ConnectEntityService.Logger.DebugFormat("Company found successfully.");
-            ConnectEntityService.Logger.Debug((object)"GetCompany: End");
+            ConnectEntityService.Logger.Debug("GetCompany: End");
             return companyNhrFromCollection;
         }
 
         public static List<Case> GetLinkedCases(Entity entity, Filter filter = null)
         {
-            ConnectEntityService.Logger.Debug((object)"GetLinkedCases: Start");
-            List<Case> list = new List<Case>();
+            ConnectEntityService.Logger.Debug("GetLinkedCases: Start");
+            List<Case> linkedCases = new List<Case>();
             // Without a filter, every linked case is fetched. With one, the filter's paging and
             // conditions apply.
-            Entity[] entityArray = filter != null ? ConnectEntityService.EntityService.GetLinkedEntitiesWithFilter(entity, "Case", ConnectEntityService.Settings.CaseCollectionIdentifier, filter) : ConnectEntityService.EntityService.GetLinkedEntities(entity, "Case", ConnectEntityService.Settings.CaseCollectionIdentifier);
-            if (entityArray != null)
+            Entity[] linkedEntities = filter != null ? ConnectEntityService.EntityService.GetLinkedEntitiesWithFilter(entity, "Case", ConnectEntityService.Settings.CaseCollectionIdentifier, filter) : ConnectEntityService.EntityService.GetLinkedEntities(entity, "Case", ConnectEntityService.Settings.CaseCollectionIdentifier);
+            if (linkedEntities != null)
             {
-                list = ((IEnumerable<Entity>)entityArray).OfType<Case>().ToList<Case>();
-                ConnectEntityService.Logger.DebugFormat("Linked case count = {0}", (object)list.Count);
+                linkedCases = ((IEnumerable<Entity>)linkedEntities).OfType<Case>().ToList<Case>();
+                ConnectEntityService.Logger.DebugFormat("Linked case count = {0}", linkedCases.Count);
             }
-            ConnectEntityService.Logger.Debug((object)"GetLinkedCases: End");
-            return list;
+            ConnectEntityService.Logger.Debug("GetLinkedCases: End");
+            return linkedCases;
         }
 
         public static List<CaseDocument> GetLinkedCaseDocuments(
@@ -804,96 +804,96 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
             List<CaseDocument> caseDocumentList = new List<CaseDocument>();
             try
             {
-                ConnectEntityService.Logger.Debug((object)"GetLinkedCaseDocuments: Start");
-                Entity[] entityArray = filter != null ? ConnectEntityService.EntityService.GetLinkedEntitiesWithFilter(entity, "CASEDOCUMENT", ConnectEntityService.Settings.DocumentCollectionIdentifier, filter) : ConnectEntityService.EntityService.GetLinkedEntities(entity, "CASEDOCUMENT", ConnectEntityService.Settings.DocumentCollectionIdentifier);
-                if (entityArray != null)
+                ConnectEntityService.Logger.Debug("GetLinkedCaseDocuments: Start");
+                Entity[] linkedEntities = filter != null ? ConnectEntityService.EntityService.GetLinkedEntitiesWithFilter(entity, "CASEDOCUMENT", ConnectEntityService.Settings.DocumentCollectionIdentifier, filter) : ConnectEntityService.EntityService.GetLinkedEntities(entity, "CASEDOCUMENT", ConnectEntityService.Settings.DocumentCollectionIdentifier);
+                if (linkedEntities != null)
                 {
-                    caseDocumentList = ((IEnumerable<Entity>)entityArray).OfType<CaseDocument>().ToList<CaseDocument>();
-                    ConnectEntityService.Logger.DebugFormat("Linked CaseDocument count = {0}", (object)caseDocumentList.Count);
+                    caseDocumentList = ((IEnumerable<Entity>)linkedEntities).OfType<CaseDocument>().ToList<CaseDocument>();
+                    ConnectEntityService.Logger.DebugFormat("Linked CaseDocument count = {0}", caseDocumentList.Count);
                 }
-                ConnectEntityService.Logger.Debug((object)"GetLinkedCaseDocuments: End");
+                ConnectEntityService.Logger.Debug("GetLinkedCaseDocuments: End");
             }
             catch (System.Exception ex)
             {
-                ConnectEntityService.Logger.Error((object)ex);
+                ConnectEntityService.Logger.Error(ex);
             }
             return caseDocumentList;
         }
 
         public static void UpdateSubscriptionStatus(Citizen citizen, bool status)
         {
-            ConnectEntityService.Logger.DebugFormat("Updating subscribed field [Value='{0}'] for citizen [BSN={1}]...", (object)status, (object)((Entity)citizen).Identifier);
+            ConnectEntityService.Logger.DebugFormat("Updating subscribed field [Value='{0}'] for citizen [BSN={1}]...", status, ((Entity)citizen).Identifier);
             try
             {
                 string identifier = ((Entity)citizen).Identifier;
                 // Subscribed gets status. When it is false, a Dutch feedback text saying the data
                 // is no longer kept current is stored, and when it is true the feedback is cleared
                 // to empty.
-                string str = status ? string.Empty : "Deze gegevens worden niet bijgewerkt door het gegevensmagazijn en zijn wellicht niet meer actueel";
+                string feedback = status ? string.Empty : "Deze gegevens worden niet bijgewerkt door het gegevensmagazijn en zijn wellicht niet meer actueel";
                 ((Entity)citizen).ExtendedProperties = new List<ExtendedPropertyValue>()
         {
-          (ExtendedPropertyValue) new ExtendedPropertyStringValue()
+          new ExtendedPropertyStringValue()
           {
             Name = "Feedback",
-            Value = str
+            Value = feedback
           }
         };
-                citizen.Subscribed = string.IsNullOrEmpty(str);
+                citizen.Subscribed = string.IsNullOrEmpty(feedback);
                 // A null result or a missing unique id counts as failure. That failure is thrown
                 // only to be caught below, so callers are never told.
                 citizen = ConnectEntityService.EntityService.Update((Entity)citizen) as Citizen;
                 if (citizen == null || string.IsNullOrWhiteSpace(((Entity)citizen).DornenoUniqueID))
-                    throw new System.Exception(string.Format("Failed to update feedback for citizen [BSN={0}].", (object)identifier));
+                    throw new System.Exception(string.Format("Failed to update feedback for citizen [BSN={0}].", identifier));
                 ConnectEntityService.Logger.DebugFormat("Successfully updated subscribed field.");
             }
             catch (System.Exception ex)
             {
-                ConnectEntityService.Logger.Error((object)ex);
+                ConnectEntityService.Logger.Error(ex);
                 // By this point citizen may be the null returned by Update, and this line then
                 // throws from inside the catch block.
-                ConnectEntityService.Logger.ErrorFormat("Failed to update subscription status for Citizen[BSN:'{0}']", (object)((Entity)citizen).Identifier);
+                ConnectEntityService.Logger.ErrorFormat("Failed to update subscription status for Citizen[BSN:'{0}']", ((Entity)citizen).Identifier);
             }
         }
 
         public static void UpdateSubscriptionStatus(CompanyNHR company, bool status)
         {
-            ConnectEntityService.Logger.DebugFormat("Updating subscribed field [Value='{0}'] for Company [ID={1} Name={2}]...", (object)status, (object)((Entity)company).Identifier, (object)((Company)company).CompanyName);
+            ConnectEntityService.Logger.DebugFormat("Updating subscribed field [Value='{0}'] for Company [ID={1} Name={2}]...", status, ((Entity)company).Identifier, ((Company)company).CompanyName);
             try
             {
                 string identifier = ((Entity)company).Identifier;
-                string str = status ? string.Empty : "Deze gegevens worden niet bijgewerkt door het gegevensmagazijn en zijn wellicht niet meer actueel";
+                string feedback = status ? string.Empty : "Deze gegevens worden niet bijgewerkt door het gegevensmagazijn en zijn wellicht niet meer actueel";
                 ((Entity)company).ExtendedProperties = new List<ExtendedPropertyValue>()
         {
-          (ExtendedPropertyValue) new ExtendedPropertyStringValue()
+          new ExtendedPropertyStringValue()
           {
             Name = "Feedback",
-            Value = str
+            Value = feedback
           }
         };
-                company.Subscribed = string.IsNullOrEmpty(str);
+                company.Subscribed = string.IsNullOrEmpty(feedback);
                 company = ConnectEntityService.EntityService.Update((Entity)company) as CompanyNHR;
                 if (company == null || string.IsNullOrWhiteSpace(((Entity)company).DornenoUniqueID))
-                    throw new System.Exception(string.Format("Failed to update feedback for Company [ID={0}].", (object)identifier));
+                    throw new System.Exception(string.Format("Failed to update feedback for Company [ID={0}].", identifier));
                 ConnectEntityService.Logger.DebugFormat("Successfully updated subscribed field.");
             }
             catch (System.Exception ex)
             {
-                ConnectEntityService.Logger.Error((object)ex);
+                ConnectEntityService.Logger.Error(ex);
                 // The same holds here: company may be null after a failed Update.
-                ConnectEntityService.Logger.ErrorFormat("Failed to update subscription status for Company[Id:'{0}']", (object)((Entity)company).Identifier);
+                ConnectEntityService.Logger.ErrorFormat("Failed to update subscription status for Company[Id:'{0}']", ((Entity)company).Identifier);
             }
         }
 
         private static Citizen FindCitizenWithKeySender(PersonDto personDto)
         {
-            ConnectEntityService.Logger.Debug((object)"FindCitizenWithKeySender: Starts");
+            ConnectEntityService.Logger.Debug("FindCitizenWithKeySender: Starts");
             Citizen citizen = (Citizen)null;
             // Throws business error BE10008 when there is no KeySender. FindCitizen only calls
             // this when one is present.
             if (string.IsNullOrWhiteSpace(personDto.KeySender))
                 throw new EdpBusinessException("BE10008", "Keysender");
             string keySender = personDto.KeySender;
-            ConnectEntityService.Logger.DebugFormat("SearchKey : {0}", (object)keySender);
+            ConnectEntityService.Logger.DebugFormat("SearchKey : {0}", keySender);
             Filter filter = new Filter();
             FilterCondition filterCondition = new FilterCondition();
             filterCondition.StartBracket = false;
@@ -912,7 +912,7 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
             citizen = ((IEnumerable<Citizen>)citizensFromCollection).ToList<Citizen>().FirstOrDefault<Citizen>((Func<Citizen, bool>)(x => ((Entity)x).DornenoUniqueID != null));
             if (citizen != null)
             {
-                ConnectEntityService.Logger.DebugFormat("Citizen found with BSN Number={0},DornenoUniqueID={1}", (object)((Entity)citizen).Identifier, (object)((Entity)citizen).DornenoUniqueID);
+                ConnectEntityService.Logger.DebugFormat("Citizen found with BSN Number={0},DornenoUniqueID={1}", ((Entity)citizen).Identifier, ((Entity)citizen).DornenoUniqueID);
                 if (((Entity)citizen).ExtendedProperties != null && ((Entity)citizen).ExtendedProperties.Any<ExtendedPropertyValue>())
                 {
                     // The result is confirmed against the KeySender extended property, compared
@@ -921,16 +921,16 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
                     if (string.Compare(VelviViaUtilities.GetExtendedPropertyStringValue(((Entity)citizen).ExtendedProperties.ToList<ExtendedPropertyValue>(), "KeySender"), keySender, true) != 0)
                     {
                         citizen = (Citizen)null;
-                        ConnectEntityService.Logger.DebugFormat("Citizen not found with KeySender value '{0}' because 'KeySender' property is not set in extended properties", (object)keySender);
+                        ConnectEntityService.Logger.DebugFormat("Citizen not found with KeySender value '{0}' because 'KeySender' property is not set in extended properties", keySender);
                     }
                 }
                 else
                 {
                     citizen = (Citizen)null;
-                    ConnectEntityService.Logger.DebugFormat("Citizen not found with KeySender value '{0}' because extended properties not set", (object)keySender);
+                    ConnectEntityService.Logger.DebugFormat("Citizen not found with KeySender value '{0}' because extended properties not set", keySender);
                 }
             }
-            ConnectEntityService.Logger.Debug((object)"FindCitizenWithKeySender: Ends");
+            ConnectEntityService.Logger.Debug("FindCitizenWithKeySender: Ends");
             return citizen;
         }
 
