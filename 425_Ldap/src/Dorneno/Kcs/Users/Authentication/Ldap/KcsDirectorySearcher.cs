@@ -98,8 +98,7 @@ namespace Dorneno.Kcs.Users.Authentication.Ldap
                         {
                             // The Guid constructor needs exactly 16 bytes; any other length throws
                             // and is logged below, leaving Id unset.
-                            var guid = new Guid(id);
-                            user.Id = guid.ToString();
+                            user.Id = new Guid(id).ToString();
                         }
                         else
                         {
