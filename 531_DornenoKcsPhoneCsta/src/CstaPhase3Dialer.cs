@@ -822,12 +822,12 @@ namespace Dorneno.Kcs.Phone.Csta
 
                         case cerd_CallControlEvents.choice_Enum.serviceInitiated:
                             var      siniEvent      = cstaMessage.GetElement() as ServiceInitiatedEvent;
-                            var      sourceExt1     = NumberFromDeviceID(siniEvent.initiatingDevice);
-                            var      destNoOrExt1   = NumberFromDeviceID(siniEvent.calledDevice);
-                            if (IsDuplicateEvent(sourceExt1, cstaMessage.ChoiceID) == false)
+                            var      initiatingExt  = NumberFromDeviceID(siniEvent.initiatingDevice);
+                            var      calledNoOrExt  = NumberFromDeviceID(siniEvent.calledDevice);
+                            if (IsDuplicateEvent(initiatingExt, cstaMessage.ChoiceID) == false)
                             {
-                                _logger.DebugFormat("Received ServiceInitiated for {0}, cause {1}", sourceExt1, siniEvent.cause);
-                                Manager.ProcessCallDialing(sourceExt1, destNoOrExt1, siniEvent.initiatedConnection, siniEvent.cause.ToString());
+                                _logger.DebugFormat("Received ServiceInitiated for {0}, cause {1}", initiatingExt, siniEvent.cause);
+                                Manager.ProcessCallDialing(initiatingExt, calledNoOrExt, siniEvent.initiatedConnection, siniEvent.cause.ToString());
                             }
 
                             break;
@@ -978,9 +978,9 @@ namespace Dorneno.Kcs.Phone.Csta
                         returnObject.Decode(decodeBuffer);
                         return returnObject;
                     }
-                    catch (Asn1Exception a1)
+                    catch (Asn1Exception decodeException)
                     {
-                        Console.WriteLine("Error decoding result:  " + a1.Message);
+                        Console.WriteLine("Error decoding result:  " + decodeException.Message);
                     }
                 }
                 else if (csta is ReturnError returnError)
