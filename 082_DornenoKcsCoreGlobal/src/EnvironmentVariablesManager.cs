@@ -153,9 +153,9 @@ namespace Dorneno.Kcs.Core.Global
             {
                 result = (IsTargetMachine.GetValueOrDefault() ? Environment.GetEnvironmentVariable(name, EnvironmentVariableTarget.Machine) : Environment.GetEnvironmentVariable(name));
             }
-            catch (Exception value)
+            catch (Exception ex)
             {
-                _log.Error(value);
+                _log.Error(ex);
             }
             return result;
         }
@@ -173,44 +173,44 @@ namespace Dorneno.Kcs.Core.Global
                     Environment.SetEnvironmentVariable(name, value);
                 }
             }
-            catch (Exception value2)
+            catch (Exception ex)
             {
-                _log.Error(value2);
+                _log.Error(ex);
             }
         }
 
         private static string GetConnectionString(string database, string user, string password)
         {
-            string text = string.Empty;
-            string text2 = GetEnvironmentVariable("ALDEVIK_DatabaseServer");
+            string connectionString = string.Empty;
+            string databaseServer = GetEnvironmentVariable("ALDEVIK_DatabaseServer");
             // Convert.ToBoolean treats a null value as false, but a non-boolean text value throws
             // FormatException.
             bool isWindowAuthenticationEnabled = Convert.ToBoolean(GetEnvironmentVariable("ALDEVIK_EnableWindowAuthentication"));
-            string text3 = GetEnvironmentVariable("ALDEVIK_DatabaseType");
+            string databaseType = GetEnvironmentVariable("ALDEVIK_DatabaseType");
             bool? isContainerEnvironment = IsContainerEnvironment;
             // The values are decrypted only when IsContainerEnvironment is known to be false. In a
             // container the plain environment values are used as they are.
             if (isContainerEnvironment.GetValueOrDefault() == false && isContainerEnvironment.HasValue)
             {
-                text2 = Cryptographer.Decrypt(text2);
+                databaseServer = Cryptographer.Decrypt(databaseServer);
                 database = Cryptographer.Decrypt(database);
                 user = Cryptographer.Decrypt(user);
                 password = Cryptographer.Decrypt(password);
             }
             // A missing ALDEVIK_DatabaseType makes ToUpperInvariant throw here. An unknown type
             // returns an empty string, so the getter will try again on the next read.
-            switch (text3.ToUpperInvariant())
+            switch (databaseType.ToUpperInvariant())
             {
                 case "SQL":
-                    return GetSqlConnectionString(text2, database, user, password, isWindowAuthenticationEnabled);
+                    return GetSqlConnectionString(databaseServer, database, user, password, isWindowAuthenticationEnabled);
                 case "ORA":
                     // The Oracle string uses the database value as the Data Source and does not
                     // use the server variable.
                     return GetOracleConnectionString(database, user, password, isWindowAuthenticationEnabled);
                 case "MYS":
-                    return GetMySqlConnectionString(text2, database, user, password, isWindowAuthenticationEnabled);
+                    return GetMySqlConnectionString(databaseServer, database, user, password, isWindowAuthenticationEnabled);
                 default:
-                    return text;
+                    return connectionString;
             }
         }
 
