@@ -330,8 +330,8 @@ namespace Dorneno.GaltaNias
             get
             {
                 string result = string.Empty;
-                string text = m_App.User.Language.ToUpper();
-                switch (text)
+                string language = m_App.User.Language.ToUpper();
+                switch (language)
                 {
                     // This first result is the neutral form, used when no gender can be
                     // determined. The switch further down always overwrites it.
@@ -350,74 +350,74 @@ namespace Dorneno.GaltaNias
                 }
                 // The SEX column wins. Only when it is empty is a gender guessed from the
                 // salutation text.
-                string text2 = Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SEX"]).ToUpper();
-                if (text2.Length == 0)
+                string sex = Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SEX"]).ToUpper();
+                if (sex.Length == 0)
                 {
-                    text2 = Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(
+                    sex = Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(
                         ItemDataRow["SALUTATION"]).ToUpper();
                     // Substring tests run in this order on purpose. "MRS" must be tested before
                     // "MR", because "MR" also matches "MRS". "MEVROUW" is caught by "VROUW". Any
                     // text containing "FR" that reaches this point counts as female.
-                    if (text2.IndexOf("HEER") >= 0)
+                    if (sex.IndexOf("HEER") >= 0)
                     {
-                        text2 = "M";
+                        sex = "M";
                     }
-                    else if (text2.IndexOf("VROUW") >= 0)
+                    else if (sex.IndexOf("VROUW") >= 0)
                     {
-                        text2 = "V";
+                        sex = "V";
                     }
-                    else if (text2.IndexOf("MISS") >= 0)
+                    else if (sex.IndexOf("MISS") >= 0)
                     {
-                        text2 = "F";
+                        sex = "F";
                     }
-                    else if (text2.IndexOf("MRS") >= 0)
+                    else if (sex.IndexOf("MRS") >= 0)
                     {
                         // "FM" marks the married female form. "V" and "F" both mean female without
                         // that form.
-                        text2 = "FM";
+                        sex = "FM";
                     }
-                    else if (text2.IndexOf("MR") >= 0)
+                    else if (sex.IndexOf("MR") >= 0)
                     {
-                        text2 = "M";
+                        sex = "M";
                     }
-                    else if (text2.IndexOf("HERR") >= 0)
+                    else if (sex.IndexOf("HERR") >= 0)
                     {
-                        text2 = "M";
+                        sex = "M";
                     }
-                    else if (text2.IndexOf("FR") >= 0)
+                    else if (sex.IndexOf("FR") >= 0)
                     {
-                        text2 = "V";
+                        sex = "V";
                     }
-                    else if (text2.IndexOf("MONSIEUR") >= 0)
+                    else if (sex.IndexOf("MONSIEUR") >= 0)
                     {
-                        text2 = "M";
+                        sex = "M";
                     }
-                    else if (text2.IndexOf("MADAME") >= 0)
+                    else if (sex.IndexOf("MADAME") >= 0)
                     {
-                        text2 = "FM";
+                        sex = "FM";
                     }
-                    else if (text2.IndexOf("MME") >= 0)
+                    else if (sex.IndexOf("MME") >= 0)
                     {
-                        text2 = "FM";
+                        sex = "FM";
                     }
-                    else if (text2.IndexOf("MADEMOISELLE") >= 0)
+                    else if (sex.IndexOf("MADEMOISELLE") >= 0)
                     {
-                        text2 = "F";
+                        sex = "F";
                     }
-                    else if (text2.IndexOf("MLLE") >= 0)
+                    else if (sex.IndexOf("MLLE") >= 0)
                     {
-                        text2 = "F";
+                        sex = "F";
                     }
                 }
                 // Example: salutation "Mrs." with an English user gives FM, which gives "Mrs".
                 // With an empty SEX and an unmatched salutation, the neutral pair is returned.
-                switch (text2)
+                switch (sex)
                 {
                     case "M":
                     case "MAN":
                     case "MALE":
                     case "M�NNLICH":
-                        switch (text)
+                        switch (language)
                         {
                             default:
                                 result = "Mr.";
@@ -438,7 +438,7 @@ namespace Dorneno.GaltaNias
                     case "VROUW":
                     case "FEMALE":
                     case "WEI�L�CH":
-                        switch (text)
+                        switch (language)
                         {
                             default:
                                 result = "Miss";
@@ -455,7 +455,7 @@ namespace Dorneno.GaltaNias
                         }
                         break;
                     case "FM":
-                        switch (text)
+                        switch (language)
                         {
                             default:
                                 result = "Mrs";
@@ -472,7 +472,7 @@ namespace Dorneno.GaltaNias
                         }
                         break;
                     default:
-                        switch (text)
+                        switch (language)
                         {
                             default:
                                 result = "Mr./Miss";
@@ -547,17 +547,17 @@ namespace Dorneno.GaltaNias
         {
             // The other item's memo is appended after a newline, or used on its own when this memo
             // is empty.
-            string text = Application.Item.GetItemMemo(sKey);
-            if ((text != null) && (text.Length > 0))
+            string itemMemo = Application.Item.GetItemMemo(sKey);
+            if ((itemMemo != null) && (itemMemo.Length > 0))
             {
                 // * The memo has to be appended
-                string text2 = Memo;
+                string currentMemo = Memo;
                 if (Memo.Length > 0)
                 {
-                    Memo = text2 + System.Environment.NewLine + text;
+                    Memo = currentMemo + System.Environment.NewLine + itemMemo;
                     return;
                 }
-                Memo = text;
+                Memo = itemMemo;
             }
         }
         // * XmlData
