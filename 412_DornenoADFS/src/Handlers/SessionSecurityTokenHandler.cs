@@ -199,23 +199,23 @@ namespace Dorneno.ADFS.Handlers
                     // perform some validation
                     if (token != null && token.ContextId != contextId)
                     {
-                        string str0 = (token.ContextId != null ?
+                        string tokenContextIdText = (token.ContextId != null ?
                                        token.ContextId.ToString() : "null");
-                        string str1 = (contextId != null ?
+                        string contextIdText = (contextId != null ?
                                        contextId.ToString() : "null");
                         string formatSRDisplayString2 =
-                            "ID4229: " + str0 + "," + str1;
+                            "ID4229: " + tokenContextIdText + "," + contextIdText;
                         throw new SecurityTokenException(formatSRDisplayString2);
                     }
 
                     if (token != null && token.Id != wsuInstanceTemp)
                     {
-                        string str3 = (token.Id != null ?
+                        string tokenIdText = (token.Id != null ?
                                        token.Id : "null");
-                        string str4 = (wsuInstanceTemp != null ?
+                        string instanceIdText = (wsuInstanceTemp != null ?
                                        wsuInstanceTemp : "null");
                         string formatSRDisplayString4 =
-                            "ID4227: " + str3 + "," + str4;
+                            "ID4227: " + tokenIdText + "," + instanceIdText;
                         throw new SecurityTokenException(formatSRDisplayString4);
                     }
                 }
@@ -233,13 +233,13 @@ namespace Dorneno.ADFS.Handlers
 
             if (token == null)
             {
-                string str1 = contextId == null ? "[null]" : contextId.ToString();
-                string str2 = keyGeneration == null ? "[null]" : keyGeneration.ToString();
+                string contextIdText = contextId == null ? "[null]" : contextId.ToString();
+                string keyGenerationText = keyGeneration == null ? "[null]" : keyGeneration.ToString();
                 string formatSRDisplayString5 =
                     String.Format(null,
                                   "ID4243: uniquId={0}, uniqueId1={1}",
-                                  str1,
-                                  str2);
+                                  contextIdText,
+                                  keyGenerationText);
                 throw new SecurityTokenException(formatSRDisplayString5);
             }
 
