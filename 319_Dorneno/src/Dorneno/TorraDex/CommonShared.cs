@@ -3150,14 +3150,14 @@ namespace Dorneno.TorraDex
 				XmlNode root = doc.ChildNodes[0]; // get the ROOT node
 				if (root != null)
 				{
-					string text1 = string.Empty;
+					string sUserName = string.Empty;
 					string strItemKey = string.Empty;
 					sTmpStringBuilder.Append("<ul class='submenu submenuaccount pendingitemcontainers'>");
 					sTmpStringBuilder.Append("<div class='joinNowDelegateContainer'>");
 					foreach (XmlNode node in root.ChildNodes)
 					{
 						
-						text1 = DornenoGlobal.ConvertNullAndTrim(node.Attributes["TEXT1"].Value);
+						sUserName = DornenoGlobal.ConvertNullAndTrim(node.Attributes["TEXT1"].Value);
 						string sImageUrl = DornenoGlobal.ConvertNullAndTrim(node.Attributes["IMAGEURL"].Value);
 						bool bOwnUser = (sImageUrl.EndsWith("userroles.gif", StringComparison.InvariantCultureIgnoreCase) || sImageUrl.EndsWith(@"b_userroles.png", StringComparison.InvariantCultureIgnoreCase));
 						strItemKey = DornenoGlobal.ConvertNullAndTrim(node.Attributes["ITEM_KEY"].Value).Replace("AB_ROOT", "AB_ACTIVE"); 
@@ -3169,7 +3169,7 @@ namespace Dorneno.TorraDex
 						if(String.Compare(strItemKey, sCurrentUserKey, true) == 0)
 						{
 							sCssClass += " activeMenu";
-							sCurrentUserName = HttpUtility.HtmlEncode(text1);
+							sCurrentUserName = HttpUtility.HtmlEncode(sUserName);
 						}
 						JoinNowStepChangedArgs args = new JoinNowStepChangedArgs();
 						args.BookKey = strItemKey;
@@ -3177,7 +3177,7 @@ namespace Dorneno.TorraDex
 						args.PreviousStep = JoinNowStep.ItemList;
 						args.Action = "ItemList";
 
-						var sDelegatedUserName = HttpUtility.HtmlEncode(text1);
+						var sDelegatedUserName = HttpUtility.HtmlEncode(sUserName);
 						sTmpStringBuilder.AppendFormat("<li class='submenu-item {0}' onclick=\"HideUserMenuPopup();{1}\"><img src=\"{2}\"/><div class='menubutton' title='{4}'>{3}</div></li>",
 							String.Compare(strItemKey, sCurrentUserKey, true) == 0 ? "joinNowDelegatedUserMenu activeMenu" : "joinNowDelegatedUserMenu",
 							"ShowJoinNowStep(" + Dorneno.Utils.JoinNow.JoinNowGlobal.GetJoinNowStepChangeJSON(args) + ");",
