@@ -268,10 +268,10 @@ namespace Dorneno.TorraDex
                 // Label is book name and sequence, e.g. "B12/7", with SUBJECT1 appended in
                 // parentheses when set.
                 string sFileName = rd.BookName + "/" + rd.Sequence;
-                string text3 = DornenoGlobal.ConvertNullAndTrim(rd.DocumentItem.ItemDataRow["SUBJECT1"]);
-                if (text3.Length > 0)
+                string subject = DornenoGlobal.ConvertNullAndTrim(rd.DocumentItem.ItemDataRow["SUBJECT1"]);
+                if (subject.Length > 0)
                 {
-                    sFileName = sFileName + " (" + text3 + ")";
+                    sFileName = sFileName + " (" + subject + ")";
                 }
                 AddAttributes(
                     xdDoc,
