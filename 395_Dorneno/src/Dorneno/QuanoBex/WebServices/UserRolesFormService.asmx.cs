@@ -167,20 +167,20 @@ namespace Dorneno.QuanoBex.WebServices
                     XmlNode childNode = xml.ChildNodes[0];
                     m_App.Audit.Data.StartAuditTransaction(sUserRoleKey, "ITEM");
                     m_diUserRole = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sUserRoleKey, m_App);
-                    bool flag = false;
-                    bool flag2 = false;
-                    foreach (XmlNode childNode2 in childNode.ChildNodes)
+                    bool changed = false;
+                    bool nameClash = false;
+                    foreach (XmlNode itemNode in childNode.ChildNodes)
                     {
-                        if (childNode2.Name == "ITEM")
+                        if (itemNode.Name == "ITEM")
                         {
-                            // flag2 keeps only the last ITEM section's clash result, while flag
+                            // nameClash keeps only the last ITEM section's clash result, while changed
                             // ORs the change results together.
-                            flag = SaveUserRoleInfo(childNode2, out flag2) | flag;
+                            changed = SaveUserRoleInfo(itemNode, out nameClash) | changed;
                         }
                     }
                     m_App.Audit.Data.CommitAuditTransaction(null);
                     // The audit commit runs even when a name clash stopped the save.
-                    return new object[] { flag, flag2 };
+                    return new object[] { changed, nameClash };
                 }
             }
             catch (Exception ex)
