@@ -1347,18 +1347,18 @@ namespace Dorneno.Ztc.D5SyncCore
             IGaltaNia diTableValue = GaltaNia.GaltaNia.GetIGaltaNiaFromType("TABLECON");
             diTableValue.Application = m_App;
             var pipeSepArrArgs = sPipeSepTableValues.Split('|');
-            var text1 = 1;
+            var tableLevel = 1;
 
-            if (!TableValueExists(sParentKey, text1, pipeSepArrArgs, false,false, false))
+            if (!TableValueExists(sParentKey, tableLevel, pipeSepArrArgs, false,false, false))
             {
                 diTableValue.NewItem(sParentKey, "TABLECON");
                 diTableValue.Commit();
 
                 if (pipeSepArrArgs.Length > 0)
                 {
-                    diTableValue.ItemDataRow["TEXT1"] = pipeSepArrArgs[text1 - 1];
-                    diTableValue.ItemDataRow["SUBJECT1"] = pipeSepArrArgs[text1 - 1];
-                    diTableValue.ItemDataRow["URL"] = pipeSepArrArgs[text1];
+                    diTableValue.ItemDataRow["TEXT1"] = pipeSepArrArgs[tableLevel - 1];
+                    diTableValue.ItemDataRow["SUBJECT1"] = pipeSepArrArgs[tableLevel - 1];
+                    diTableValue.ItemDataRow["URL"] = pipeSepArrArgs[tableLevel];
                 }
                 diTableValue.Commit();
             }
