@@ -81,7 +81,7 @@ namespace Decos.SydaFen.WebServices
             }
             catch (Exception ex)
             {
-                System.Diagnostics.Trace.Write((object)ex);
+                System.Diagnostics.Trace.Write(ex);
             }
 
             return sResult;
@@ -108,7 +108,7 @@ namespace Decos.SydaFen.WebServices
             }
             catch (Exception ex)
             {
-                System.Diagnostics.Trace.Write((object)ex);
+                System.Diagnostics.Trace.Write(ex);
             }
 
             return false;
@@ -137,7 +137,7 @@ namespace Decos.SydaFen.WebServices
             }
             catch (Exception ex)
             {
-                System.Diagnostics.Trace.Write((object)ex);
+                System.Diagnostics.Trace.Write(ex);
             }
 
             return false;
@@ -189,7 +189,7 @@ namespace Decos.SydaFen.WebServices
             }
             catch (Exception ex)
             {
-                System.Diagnostics.Trace.Write((object)ex);
+                System.Diagnostics.Trace.Write(ex);
             }
 
             return string.Empty;
@@ -212,7 +212,7 @@ namespace Decos.SydaFen.WebServices
             }
             catch (Exception ex)
             {
-                System.Diagnostics.Trace.Write((object)ex);
+                System.Diagnostics.Trace.Write(ex);
             }
 
             return false;
@@ -256,7 +256,7 @@ namespace Decos.SydaFen.WebServices
                 }
                 catch (Exception ex)
                 {
-                    System.Diagnostics.Trace.Write((object)ex);
+                    System.Diagnostics.Trace.Write(ex);
                 }
             }
             return sResult;
@@ -784,7 +784,7 @@ namespace Decos.SydaFen.WebServices
             }
             catch (Exception ex)
             {
-                System.Diagnostics.Trace.Write((object)ex);
+                System.Diagnostics.Trace.Write(ex);
             }
         }
         
