@@ -386,7 +386,7 @@ namespace Dorneno.ADFS.Forms
 								// result-handler branch and not back here.
 								this.m_bJoinServerBeforeLogin = false;
 								sJoinServerSubmitAdfsUrl = sJoinServerSubmitAdfsUrl.Replace("&amp;", "&");
-								AdfsCommon.AddPrefillUserNameToSignInUrl(ref sJoinServerSubmitAdfsUrl, this.PrefillUserName, (string)null);
+								AdfsCommon.AddPrefillUserNameToSignInUrl(ref sJoinServerSubmitAdfsUrl, this.PrefillUserName, null);
 								// wctx is set to the result handler so that the federation service
 								// returns to the page recognised in DocumentCompleted.
 								AdfsCommon.AddOrReplaceWctx(ref sJoinServerSubmitAdfsUrl, AdfsLoginForm.JoinServerAdfsLoginResultPage);
