@@ -226,7 +226,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandler
             //The eindGeldigheid is optional. Send it as NOVALUE
             t.tijdvakGeldigheid.eindGeldigheid = new TijdstipMetIndicator
             {
-                Value = (string)null,
+                Value = null,
                 noValueSpecified = true,
                 noValue = NoValue.geenWaardeOnbekend
             };
