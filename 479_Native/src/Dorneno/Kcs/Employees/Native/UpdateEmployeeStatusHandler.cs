@@ -234,9 +234,9 @@ namespace Dorneno.Kcs.Employees.Native
                     }
                 }
             }
-            catch (Exception value)
+            catch (Exception ex)
             {
-                Logger.Error(value);
+                Logger.Error(ex);
                 throw;
             }
 
