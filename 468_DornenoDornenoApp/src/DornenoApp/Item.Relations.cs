@@ -110,7 +110,7 @@ namespace Dorneno.DornenoApp
 
 		public int CountChildren(string sParentKey, string sChildType)
 		{
-			return CountChildren(sParentKey, sChildType, (string)null);
+			return CountChildren(sParentKey, sChildType, null);
 		}
 
 		/// <summary>The live children of that type (and relation type, when given) linked to the parent.</summary>

@@ -16,7 +16,7 @@ namespace Dorneno.EvdaBex
 		/// <summary>Sets CTW_LEVEL and CTW_PATH_DESC of every live term from its CTW_PATH; a term with no path gets its own key.</summary>
 		public void Reindex()
 		{
-			Reindex((string)null);
+			Reindex(null);
 		}
 
 		/// <summary>As Reindex(), for the thesaurus (root term key) given only; for all terms when none is given.</summary>
