@@ -42,7 +42,7 @@ namespace Dorneno.Kcs.Employees.BraneRa
         {
             // Stays false on any exception or when no employee with an e-mail address was parsed,
             // so a caller can tell an empty cache from a filled one.
-            bool flag = false;
+            bool hasEmployees = false;
             try
             {
                 using (KcsWebClient webClient = new KcsWebClient())
@@ -88,13 +88,13 @@ namespace Dorneno.Kcs.Employees.BraneRa
                 }
                 // A repeated call keeps earlier entries, so this is true whenever anything was
                 // ever cached.
-                flag = cachedEmployeeList.Count > 0;
+                hasEmployees = cachedEmployeeList.Count > 0;
             }
             catch (Exception ex)
             {
                 _logger.Error(ex);
             }
-            return flag;
+            return hasEmployees;
         }
 
         /// <summary>
@@ -150,13 +150,13 @@ namespace Dorneno.Kcs.Employees.BraneRa
         /// </summary>
         string GetNote(XmlNode entry)
         {
-            string str = string.Empty;
+            string note = string.Empty;
             try
             {
-                str = GetStringValue(entry, "bijzonderheden");
-                if (!string.IsNullOrEmpty(str))
+                note = GetStringValue(entry, "bijzonderheden");
+                if (!string.IsNullOrEmpty(note))
                 {
-                    str = Dorneno.Kcs.Core.Global.HtmlParser.ToPlaintext(str);
+                    note = Dorneno.Kcs.Core.Global.HtmlParser.ToPlaintext(note);
                 }
             }
             catch (Exception ex)
@@ -164,36 +164,36 @@ namespace Dorneno.Kcs.Employees.BraneRa
                 _logger.Error(ex);
 
             }
-            return str;
+            return note;
         }
 
         string GetFunction(XmlNode entry)
         {
-            string str = string.Empty;
+            string jobFunction = string.Empty;
             try
             {
-                str = GetStringValue(entry, "functie");
-                if (!string.IsNullOrEmpty(str))
+                jobFunction = GetStringValue(entry, "functie");
+                if (!string.IsNullOrEmpty(jobFunction))
                 {
-                    str = Dorneno.Kcs.Core.Global.HtmlParser.ToPlaintext(str);
+                    jobFunction = Dorneno.Kcs.Core.Global.HtmlParser.ToPlaintext(jobFunction);
                 }
             }
             catch (Exception ex)
             {
                 _logger.Error(ex);
             }
-            return str;
+            return jobFunction;
         }
 
         string GetProxy(XmlNode entry)
         {
-            string str = string.Empty;
+            string proxy = string.Empty;
             try
             {
-                str = GetStringValue(entry, "vervanging");
-                if (!string.IsNullOrEmpty(str))
+                proxy = GetStringValue(entry, "vervanging");
+                if (!string.IsNullOrEmpty(proxy))
                 {
-                    str = Dorneno.Kcs.Core.Global.HtmlParser.ToPlaintext(str);
+                    proxy = Dorneno.Kcs.Core.Global.HtmlParser.ToPlaintext(proxy);
                 }
             }
             catch (Exception ex)
@@ -201,7 +201,7 @@ namespace Dorneno.Kcs.Employees.BraneRa
                 _logger.Error(ex);
 
             }
-            return str;
+            return proxy;
         }
 
         /// <summary>
@@ -238,7 +238,7 @@ namespace Dorneno.Kcs.Employees.BraneRa
         /// </summary>
         string GetWorkingHours(XmlNode entry)
         {
-            string str = string.Empty;
+            string workingDaysAndHours = string.Empty;
             try
             {
                 if (entry != null)
@@ -258,14 +258,14 @@ namespace Dorneno.Kcs.Employees.BraneRa
                         }
                     }
                     string workingHours = GetStringValue(entry, "werktijden");
-                    str = (string.IsNullOrEmpty(days)) ? workingHours : days + workingHours;
+                    workingDaysAndHours = (string.IsNullOrEmpty(days)) ? workingHours : days + workingHours;
                 }
             }
             catch (Exception ex)
             {
                 _logger.Error(ex);
             }
-            return str;
+            return workingDaysAndHours;
         }
 
         /// <summary>
@@ -339,16 +339,16 @@ namespace Dorneno.Kcs.Employees.BraneRa
 
         string GetStringValue(XmlNode xn, String xpath)
         {
-            string str = string.Empty;
+            string value = string.Empty;
             // The XPath can select an attribute or an element; an attribute yields its value, an
             // element its text including descendants.
             XmlNode node = xn.SelectSingleNode(xpath);
             if(node != null)
-                str = (node.NodeType == XmlNodeType.Attribute) ? node.Value : node.InnerText;
+                value = (node.NodeType == XmlNodeType.Attribute) ? node.Value : node.InnerText;
             // The feed uses "-" for an empty field, so it is treated like a missing node.
-            if (str == "-")
-                str = string.Empty;
-            return str;
+            if (value == "-")
+                value = string.Empty;
+            return value;
         }
 
 
