@@ -321,8 +321,7 @@ namespace Dorneno.BAG
 						rkDorneno.SetValue(name, bytes, RegistryValueKind.Binary);
 					if (app != null) 
 					{
-						string str = Convert.ToBase64String(bytes);
-						app.Config.SetGlobalMemo(ToDbVarName(name, 64), str);
+						app.Config.SetGlobalMemo(ToDbVarName(name, 64), Convert.ToBase64String(bytes));
 					}
 					// Saving a certificate turns basic authentication off, and SetBasicAuth turns
 					// it on. This flag decides which mode is used.
@@ -381,9 +380,9 @@ namespace Dorneno.BAG
 						// The database copy takes precedence; the registry is read only when the
 						// database has no value.
 						if (app != null) {
-							string str = app.Config.GetGlobalMemo(ToDbVarName(name, 64));
-							if(!string.IsNullOrEmpty(str)) {
-								data = Convert.FromBase64String(str);
+							string sCertBase64 = app.Config.GetGlobalMemo(ToDbVarName(name, 64));
+							if(!string.IsNullOrEmpty(sCertBase64)) {
+								data = Convert.FromBase64String(sCertBase64);
 							}
 						}
 						if (data == null) {
@@ -860,22 +859,22 @@ namespace Dorneno.BAG
 					// The UseBasicAuth flag is stored as a plain DWord; every other value is
 					// encrypted.
 					bool bIsRawString = sName.EndsWith("-UseBasicAuth", StringComparison.OrdinalIgnoreCase);
-					string str = (app != null) ? app.Config.GetGlobalVar(ToDbVarName(sName, 50)) : null;
-					if (string.IsNullOrEmpty(str) && rkDorneno != null)
+					string sValue = (app != null) ? app.Config.GetGlobalVar(ToDbVarName(sName, 50)) : null;
+					if (string.IsNullOrEmpty(sValue) && rkDorneno != null)
 					{
 						if(bIsRawString) {
 							// A missing registry value reads as "0".
-							str = rkDorneno.GetValue(sName, 0).ToString();
+							sValue = rkDorneno.GetValue(sName, 0).ToString();
 						}
 						else {
-							str = rkDorneno.GetValue(sName, null) as string;
+							sValue = rkDorneno.GetValue(sName, null) as string;
 						}
 					}
-					if (!string.IsNullOrEmpty(str))
+					if (!string.IsNullOrEmpty(sValue))
 					{
 						if (!bIsRawString)
-							str = Encryption.RijndaelDecrypt(str, ToDbVarName(sName, 50) + ZIPPWD);
-						return str;
+							sValue = Encryption.RijndaelDecrypt(sValue, ToDbVarName(sName, 50) + ZIPPWD);
+						return sValue;
 					}
 				}
 			}
