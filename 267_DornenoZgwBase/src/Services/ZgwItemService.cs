@@ -65,12 +65,12 @@ namespace Dorneno.Zgw.Base.Services
 				throw new BadRequestException("No zaaktype provided.");
 
 			string cacheKey = string.Format("ZGW_CaseType_{0}", zaakTypeUri.ToString());
-			object obj = App.Cache.ExpiringCache[cacheKey];
-			ZaakType caseType = obj as ZaakType;
+			object cachedCaseType = App.Cache.ExpiringCache[cacheKey];
+			ZaakType caseType = cachedCaseType as ZaakType;
 
-			if (obj is ZaakType)
+			if (cachedCaseType is ZaakType)
 			{
-				caseType = (obj as ZaakType);
+				caseType = (cachedCaseType as ZaakType);
 			}
 			else
 			{
@@ -100,8 +100,8 @@ namespace Dorneno.Zgw.Base.Services
 			// differ from version to version leading to cache miss; despite it being a same logical case type
 			string cacheKey = string.Format("ZGW_CaseTypeId_{0}", zaakTypeVersionGuid);
 
-			var obj = App.Cache.ExpiringCache[cacheKey];
-			var caseTypeBookKey = obj == null ? null : obj.ToString();
+			var cachedBookKey = App.Cache.ExpiringCache[cacheKey];
+			var caseTypeBookKey = cachedBookKey == null ? null : cachedBookKey.ToString();
 
 			if (!string.IsNullOrEmpty(caseTypeBookKey))
 				return caseTypeBookKey;
@@ -127,12 +127,12 @@ namespace Dorneno.Zgw.Base.Services
 				throw new BadRequestException("No InformatieObjectType provided.");
 
 			string cacheKey = string.Format("ZGW_InformatieObjectType_{0}", requestUri.ToString());
-			object obj = App.Cache.ExpiringCache[cacheKey];
-			InformatieObjectType informatieObjectType = obj as InformatieObjectType;
+			object cachedDocumentType = App.Cache.ExpiringCache[cacheKey];
+			InformatieObjectType informatieObjectType = cachedDocumentType as InformatieObjectType;
 
 			if (informatieObjectType is InformatieObjectType)
 			{
-				informatieObjectType = (obj as InformatieObjectType);
+				informatieObjectType = (cachedDocumentType as InformatieObjectType);
 			}
 			else
 			{
@@ -241,11 +241,11 @@ namespace Dorneno.Zgw.Base.Services
 			string confidentiality = null;
 			string cacheKey = string.Format("ZGW_CaseDocument_{0}_DocumentType_Confidentiality", uuid);
 
-			object obj = App.Cache.ExpiringCache[cacheKey];
+			object cachedConfidentiality = App.Cache.ExpiringCache[cacheKey];
 
-			if (obj != null)
+			if (cachedConfidentiality != null)
 			{
-				confidentiality = obj.ToString();
+				confidentiality = cachedConfidentiality.ToString();
 			}
 			else if ((itemDocument ?? null)?.Container?.MetaDataItem != null)
             {
