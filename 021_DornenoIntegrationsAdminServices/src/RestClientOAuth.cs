@@ -142,7 +142,7 @@ namespace Dorneno.Integrations.Admin.Services
 
         public bool VerifyAccessToken(RESTToken Token)
         {
-            bool flag = false;
+            bool isValid = false;
             try
             {
                 //call Session API to verify accesss_token.
@@ -151,21 +151,21 @@ namespace Dorneno.Integrations.Admin.Services
                     httpService.SetOAuthHeader(Token.access_token);
                     HttpResponseMessage response = httpService.GetAsync(SessionUrl);
                     if (response.IsSuccessStatusCode)
-                        flag = true;
+                        isValid = true;
                 }
             }
             catch (Exception ex)
             {
-                flag = false;
+                isValid = false;
                 Logger.ErrorFormat("Error while verifying access_token. : {0}", ex);
             }
-            return flag;
+            return isValid;
         }
 
         public bool IsAdminUser(RESTToken Token)
         {
             Logger.Debug("Checking if user is administrator or not...");
-            bool flag = false;
+            bool isAdmin = false;
             try
             {
                 if (Token != null)
@@ -188,7 +188,7 @@ namespace Dorneno.Integrations.Admin.Services
                             if (user != null && user.fields != null && user.fields.bol1)
                             {
                                 Logger.DebugFormat("User has administrative rights.");
-                                flag = true;
+                                isAdmin = true;
                             }
                             else
                             Logger.Debug("User don't have administrative rights.");
@@ -205,7 +205,7 @@ namespace Dorneno.Integrations.Admin.Services
             {
                 Logger.ErrorFormat("Error while checking if user is Administrator or not. {0}", ex);
             }
-            return flag;
+            return isAdmin;
         }
 
         public string GetCurrentUserName(RESTToken Token)
