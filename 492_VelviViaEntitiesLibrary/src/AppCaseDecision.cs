@@ -220,9 +220,9 @@ namespace VelviVia.Entities.Library
                 // the Case must be read only after this call.
                 if (ValidateCase())
                 {
-                    // flag remains true, falling back to a plain entity link, when the item is not
+                    // needsCaseLink remains true, falling back to a plain entity link, when the item is not
                     // a decision or when either the decision item or the Case is missing.
-                    bool flag = true;
+                    bool needsCaseLink = true;
                     if (String.Compare(this.Mapping.GaltaNiaType, "CDECISION", true) == 0) // TYPE: Decision
                     {
                         IGaltaNiaDecision decDecision = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(this.Item.ItemKey, this.Application, "CDECISION") as IGaltaNiaDecision;
@@ -230,7 +230,7 @@ namespace VelviVia.Entities.Library
                         {
                             // The decision path manages its own FOLDERCDECISION link, so the
                             // generic LinkCase fallback is skipped.
-                            flag = false;
+                            needsCaseLink = false;
                             //Check if the Case Decision Item is exclusive Decision Item
                             bool IsLinkedCaseDecision = true;
                             IGaltaNiaFolder fold = decDecision.ExclusiveParentFolderItem;
@@ -255,7 +255,7 @@ namespace VelviVia.Entities.Library
                             }
                         }
                     }
-                    if (flag)
+                    if (needsCaseLink)
                     {
                         LinkCase();
                     }
@@ -287,7 +287,7 @@ namespace VelviVia.Entities.Library
                 // This searches the Up, Down and NonHierarchical relations for CASE entities and
                 // returns null when there are none.
                 Entity[] oColEntities = GetLinkedEntities();
-                bool flag = true;
+                bool needsCaseLink = true;
                 if (oColEntities != null && oColEntities.Length > 0)
                 {
                     foreach (Entity entity in oColEntities)
@@ -296,12 +296,12 @@ namespace VelviVia.Entities.Library
                         // to the same Case is never duplicated.
                         if (String.Compare(entity.DornenoUniqueID, this.CaseDecisionEntity.Case.DornenoUniqueID, true) == 0)
                         {
-                            flag = false;
+                            needsCaseLink = false;
                             break;
                         }
                     }
                 }
-                if (flag)
+                if (needsCaseLink)
                 {
                     // This assumes Case is non-null. Callers only reach this point after
                     // ValidateCase has returned true.

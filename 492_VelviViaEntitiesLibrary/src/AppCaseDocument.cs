@@ -286,10 +286,10 @@ namespace VelviVia.Entities.Library
         {
             try
             {
-                bool flag = true;
+                bool needsCaseLink = true;
                 if (fold != null)
                 {
-                    flag = false;
+                    needsCaseLink = false;
                     // This assumes Case is non-null. Update validates the Case before reaching
                     // this point.
                     if (String.Compare(fold.ItemKey, this.CaseDocumentEntity.Case.DornenoUniqueID, true) != 0)
@@ -298,11 +298,11 @@ namespace VelviVia.Entities.Library
                         this.Item.UnlinkItemByKey(fold.ItemKey, "FOLDERDOC1", true);
                         // A document already in this Case's folder is left alone, and no
                         // recalculation happens.
-                        flag = true;
+                        needsCaseLink = true;
                     }
                 }
                 
-                if (flag)
+                if (needsCaseLink)
                 {
                     // Linking with FOLDERDOC1 makes the Case folder the exclusive parent, since
                     // any other exclusive folder has just been unlinked.
@@ -333,7 +333,7 @@ namespace VelviVia.Entities.Library
                 // This searches the Up, Down and NonHierarchical relations for CASE entities and
                 // returns null when there are none.
                 Entity[] oColEntities = GetLinkedEntities();
-                bool flag = true;
+                bool needsCaseLink = true;
                 if (oColEntities != null && oColEntities.Length > 0)
                 {
                     foreach (Entity entity in oColEntities)
@@ -342,12 +342,12 @@ namespace VelviVia.Entities.Library
                         // to the same Case is never duplicated.
                         if (String.Compare(entity.DornenoUniqueID, this.CaseDocumentEntity.Case.DornenoUniqueID, true) == 0)
                         {
-                            flag = false;
+                            needsCaseLink = false;
                             break;
                         }
                     }
                 }
-                if (flag)
+                if (needsCaseLink)
                 {
                     this.LinkEntity(this.CaseDocumentEntity.Case);
                 }
