@@ -199,31 +199,31 @@ namespace Dorneno.QuanoBex.WebServices
                         return new object[] { true, false };
                     }
                 }
-                foreach (XmlNode node2 in doc.ChildNodes[0].ChildNodes)
+                foreach (XmlNode sectionNode in doc.ChildNodes[0].ChildNodes)
                 {
-                    switch (node2.Name)
+                    switch (sectionNode.Name)
                     {
                         case "ITEM":
-                            bChanged |= SaveUserPersonalInfo(node2, ref bUserNameAvailable, ref valErrorMessage);
+                            bChanged |= SaveUserPersonalInfo(sectionNode, ref bUserNameAvailable, ref valErrorMessage);
                             break;
 
                         case "RIGHTS":
-                            bChanged |= SaveUserRightsInfo(node2);
+                            bChanged |= SaveUserRightsInfo(sectionNode);
                             break;
 
                         case "LABELS":
-                            bChanged |= SaveUserLabels(node2);
+                            bChanged |= SaveUserLabels(sectionNode);
                             break;
 
                         case "EMAIL":
-                            bChanged |= SaveUserEmail(sToken, node2);
+                            bChanged |= SaveUserEmail(sToken, sectionNode);
                             break;
 
                         case "MAILBOX":
-                            if (node2.InnerText.Length > 0)
+                            if (sectionNode.InnerText.Length > 0)
                             {
                                 string sMailboxItemKey = string.Empty;
-                                foreach (XmlNode mailboxNode in node2.ChildNodes)
+                                foreach (XmlNode mailboxNode in sectionNode.ChildNodes)
                                 {
                                     if (mailboxNode.Name.ToUpper() == "CHANGE" && string.Compare(mailboxNode.SelectSingleNode("FIELD").InnerText, "ITEM_KEY", true) == 0)
                                     {
@@ -231,7 +231,7 @@ namespace Dorneno.QuanoBex.WebServices
                                     }
                                 }
                                 MailboxFormService mailboxService = new MailboxFormService();
-                                string xmlData = "<EMAILDATA>" + node2.OuterXml + "</EMAILDATA>";
+                                string xmlData = "<EMAILDATA>" + sectionNode.OuterXml + "</EMAILDATA>";
                                 mailboxService.SaveMailboxData(sToken, DornenoGlobal.ConvertNullAndTrim(sMailboxItemKey), xmlData);
                             }
                             break;
@@ -255,7 +255,7 @@ namespace Dorneno.QuanoBex.WebServices
 
         private bool SaveUserPersonalInfo(XmlNode UserNode, ref bool bUserNameAvailable, ref string sErrorMessage)
         {
-            bool flag = false;
+            bool bChanged = false;
             string sUserName;
             string sPassword;
             string sPasswordRepeat;
@@ -449,12 +449,12 @@ namespace Dorneno.QuanoBex.WebServices
                             m_diUser.UpdateHandlerOfActivities(bUserNameChanged ? null : sOldFullName);
                         }
                     }
-                    flag = true;
+                    bChanged = true;
 
                     if (iChangePasswordResult != ChangePasswordResult.NoError)
                     {
                         sErrorMessage = m_App.User.GetChangePasswordResultMessage(iChangePasswordResult, sPassword, -1);
-                        flag = false;
+                        bChanged = false;
                     }
 
                 }
@@ -463,7 +463,7 @@ namespace Dorneno.QuanoBex.WebServices
             {
                 Trace.WriteLine(exception);
             }
-            return flag;
+            return bChanged;
         }
 
         private bool SaveUserRightsInfo(XmlNode UserNode)
@@ -473,12 +473,12 @@ namespace Dorneno.QuanoBex.WebServices
 
         private bool SaveUserLabels(XmlNode UserNode)
         {
-            bool flag = false;
+            bool bChanged = false;
             try
             {
                 if (UserNode.Attributes["changed"].Value == "1")
                 {
-                    flag = true;
+                    bChanged = true;
                     foreach (XmlNode node in UserNode.ChildNodes)
                     {
                         m_App.Audit.Data.AddAuditData("DEF_" + node.Name, node.InnerText);
@@ -490,12 +490,12 @@ namespace Dorneno.QuanoBex.WebServices
             {
                 Trace.WriteLine(exception);
             }
-            return flag;
+            return bChanged;
         }
 
         private bool SaveUserEmail(string sToken, XmlNode UserNode)
         {
-            bool flag = false;
+            bool bChanged = false;
             try
             {
                 if (UserNode.Attributes["changed"].Value == "1")
@@ -513,14 +513,14 @@ namespace Dorneno.QuanoBex.WebServices
                     m_diUser.ItemDataRow["NUM3"] = Convert.ToInt32(DornenoGlobal.ConvertStrToNum(s.Value));
                     s = xpn.SelectSingleNode("//EMAIL/EMAIL_SIGNATURE");
                     m_App.User.SetUserVar(m_diUser.UserName, "SIGNATURE", s.Value);
-                    flag = true;
+                    bChanged = true;
                 }
             }
             catch (Exception exception)
             {
                 Trace.WriteLine(exception);
             }
-            return flag;
+            return bChanged;
         }
 
         /// <summary>

@@ -83,7 +83,7 @@ namespace Dorneno.QuanoBex.WebServices
         {
             try
             {
-                bool flag = false;
+                bool bChanged = false;
                 if (!InitAndAuthorizeApp(sToken))
                 {
                     return false;
@@ -98,7 +98,7 @@ namespace Dorneno.QuanoBex.WebServices
                 if (xml == null)
                 {
                     Trace.WriteLine("SaveUserProfileData:XML is null.");
-                    return flag;
+                    return bChanged;
                 }
                 m_App.Audit.Data.StartAuditTransaction(sUserProfileKey, "USERPROFILE");
                 m_diUserProfile = new DornenoUserProfile(sUserProfileKey, m_App);
@@ -111,10 +111,10 @@ namespace Dorneno.QuanoBex.WebServices
                         case "ITEM":
                             // The non-short-circuit | makes every section save even after an
                             // earlier one reports a change.
-                            flag = SaveUserProfileInfo(childNode) | flag;
+                            bChanged = SaveUserProfileInfo(childNode) | bChanged;
                             break;
                         case "RIGHTS":
-                            flag = SaveUserProfileRights(childNode) | flag;
+                            bChanged = SaveUserProfileRights(childNode) | bChanged;
                             break;
                     }
                 }
@@ -236,7 +236,7 @@ namespace Dorneno.QuanoBex.WebServices
         private bool SaveUserProfileInfo(XmlNode UserProfileNode)
         {
             _ = string.Empty;
-            bool flag = false;
+            bool bChanged = false;
             try
             {
                 if (UserProfileNode.Attributes["changed"].Value == "1")
@@ -252,12 +252,12 @@ namespace Dorneno.QuanoBex.WebServices
                                 {
                                     break;
                                 }
-                                flag = m_diUserProfile.UpdateProfileName(trim) | flag;
+                                bChanged = m_diUserProfile.UpdateProfileName(trim) | bChanged;
                                 break;
                             case "ADFSGROUP_KEY":
                                 if (trim != m_diUserProfile.AdfsGroupKey)
                                 {
-                                    flag = m_diUserProfile.UpdateAdfsGroupKey(trim) | flag;
+                                    bChanged = m_diUserProfile.UpdateAdfsGroupKey(trim) | bChanged;
                                 }
                                 break;
                         }
@@ -268,7 +268,7 @@ namespace Dorneno.QuanoBex.WebServices
             {
                 Trace.WriteLine(ex);
             }
-            return flag;
+            return bChanged;
         }
 
         /// <summary>
@@ -277,7 +277,7 @@ namespace Dorneno.QuanoBex.WebServices
         /// </summary>
         private bool SaveUserProfileRights(XmlNode UserProfileNode)
         {
-            bool flag = false;
+            bool bChanged = false;
             _ = string.Empty;
             _ = string.Empty;
             try
@@ -292,14 +292,14 @@ namespace Dorneno.QuanoBex.WebServices
                     m_diUserProfile.UpdateUsersDetails();
                     // The section counts as changed once it is applied, even when the profile has
                     // no linked users.
-                    flag = true;
+                    bChanged = true;
                 }
             }
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
             }
-            return flag;
+            return bChanged;
         }
     }
 }
