@@ -14,30 +14,30 @@ namespace Dorneno.Kcs.Core.Global
 		public static HouseAddress ExtractHouseAddress(string mailAddress)
 		{
 			HouseAddress result = default(HouseAddress);
-			int num = 0;
-			int result2 = 0;
+			int wordIndex = 0;
+			int parsedNumber = 0;
 			string[] array = new string[1] { string.Empty };
 			if (!string.IsNullOrEmpty(mailAddress) && mailAddress.Length > 0)
 			{
 				array = mailAddress.Split(" ".ToCharArray());
-				num = array.Length - 1;
-				while (num >= 0)
+				wordIndex = array.Length - 1;
+				while (wordIndex >= 0)
 				{
 					// Only the first digit run in the word counts. A run too large for int fails
 					// TryParse and is skipped.
-					if (int.TryParse(System.Text.RegularExpressions.Regex.Match(array[num], "\\d+").ToString(), out result2))
+					if (int.TryParse(System.Text.RegularExpressions.Regex.Match(array[wordIndex], "\\d+").ToString(), out parsedNumber))
 					{
-						result.HouseNumber = result2;
+						result.HouseNumber = parsedNumber;
 					}
 					// A parsed value of 0 counts as not found, so the scan continues to earlier
 					// words.
 					if (result.HouseNumber != 0)
 					{
-						result.StreetName = string.Join(" ", array, 0, num);
+						result.StreetName = string.Join(" ", array, 0, wordIndex);
 						// Removing the number's text leaves the suffix. For example, "12b" gives
 						// "b". This also removes every other occurrence of the same digits in that
 						// word.
-						result.HouseLetter = array[num].Replace(System.Text.RegularExpressions.Regex.Match(array[num], "\\d+").Value, "");
+						result.HouseLetter = array[wordIndex].Replace(System.Text.RegularExpressions.Regex.Match(array[wordIndex], "\\d+").Value, "");
 						// A suffix longer than one character is treated as an addition and not as
 						// a letter. For example, "12bis" gives the addition "bis".
 						if (result.HouseLetter.Length > 1)
@@ -47,21 +47,21 @@ namespace Dorneno.Kcs.Core.Global
 						}
 						// A single-character word directly after the number becomes the letter,
 						// and any words after that become the addition.
-						if (num < array.Length - 1 && result.HouseLetter.Length == 0 && array[num + 1].Length == 1)
+						if (wordIndex < array.Length - 1 && result.HouseLetter.Length == 0 && array[wordIndex + 1].Length == 1)
 						{
-							result.HouseLetter = array[num + 1];
-							if (num < array.Length - 2)
+							result.HouseLetter = array[wordIndex + 1];
+							if (wordIndex < array.Length - 2)
 							{
-								result.HouseNumberAddition = string.Join(" ", array, num + 2, array.Length - num - 2);
+								result.HouseNumberAddition = string.Join(" ", array, wordIndex + 2, array.Length - wordIndex - 2);
 							}
 						}
-						else if (num < array.Length - 1)
+						else if (wordIndex < array.Length - 1)
 						{
-							result.HouseNumberAddition = string.Join(" ", array, num + 1, array.Length - num - 1);
+							result.HouseNumberAddition = string.Join(" ", array, wordIndex + 1, array.Length - wordIndex - 1);
 						}
 						break;
 					}
-					num--;
+					wordIndex--;
 				}
 				// When no house number is found, the whole input is used as the street name.
 				if (string.IsNullOrEmpty(result.StreetName) && string.IsNullOrEmpty(result.HouseLetter) && string.IsNullOrEmpty(result.HouseNumberAddition) && result.HouseNumber == 0)
