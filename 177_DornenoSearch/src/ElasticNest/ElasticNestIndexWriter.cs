@@ -173,7 +173,7 @@ namespace Dorneno.Search.ElasticNest
 		#region DeleteIndexedItem
 		internal bool DeleteIndexedItem(Search.Entities.IndexItemObject indexEntity)
 		{
-			bool flag = false;
+			bool deleted = false;
 			// Documents are stored under lower-cased keys, so the delete has to use the same
 			// casing.
 			string itemKey = indexEntity.ItemKey.ToLower();
@@ -187,10 +187,10 @@ namespace Dorneno.Search.ElasticNest
 					var deleteResponse = SearchEngine.ElasticClientObject.Delete(new DeleteRequest(SearchEngine.IndexName, itemKey));
 					// NotFound counts as success, so deleting an item that is already gone is not
 					// an error.
-					flag = deleteResponse != null && (deleteResponse.Result == Nest.Result.Deleted || deleteResponse.Result == Nest.Result.NotFound);
+					deleted = deleteResponse != null && (deleteResponse.Result == Nest.Result.Deleted || deleteResponse.Result == Nest.Result.NotFound);
 					// Any other result throws. The catch below traces it and rethrows, so callers
 					// always see the failure.
-					if (!flag) // Not deleted? Oh no!
+					if (!deleted) // Not deleted? Oh no!
 					{
 						throw new Exception(string.Format("Error deleting {0} from index {1}: \r\n{2}", itemKey, SearchEngine.IndexName, deleteResponse));
 					}
@@ -198,11 +198,11 @@ namespace Dorneno.Search.ElasticNest
 			}
 			catch (Exception er)
 			{
-				flag = false;
+				deleted = false;
 				Trace.WriteLine("Unable to delete object with ItemKey:" + itemKey + er);
                 throw;
             }
-			return flag;
+			return deleted;
 		}
 		#endregion
 
