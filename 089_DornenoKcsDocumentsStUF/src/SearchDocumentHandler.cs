@@ -43,14 +43,14 @@ namespace Dorneno.Kcs.Documents.StUF
             {
                 // Stays true for a plain request to this handler; only an all-sources request with
                 // searching turned off, or an alternate-search redirect, stops the search.
-                bool flag = true;
+                bool runSearch = true;
 
                 if (message.IsAllSourceRequest)
                 {
                     using (ApplicationSettings appSettings = new ApplicationSettings()) {
                         // An all-sources request runs only when settings enable all-source search
                         // for this namespace.
-                        flag = appSettings.IsAllSourcesSearchEnabled(this.GetType().Namespace);
+                        runSearch = appSettings.IsAllSourcesSearchEnabled(this.GetType().Namespace);
                     }
                 }
                 else if (SupportClasses.AllHandlers.Utility.IsAlternateSearchEnabled(message.AlternateSearchType, message.Handler, this.GetType().Namespace))
@@ -58,9 +58,9 @@ namespace Dorneno.Kcs.Documents.StUF
                     // When alternate search applies, the hub gets an alternate search response
                     // instead of results, and no started or completed notice is sent.
                     await this.SendAlternateSearchResponse(message);
-                    flag = false;
+                    runSearch = false;
                 }
-                if (flag)
+                if (runSearch)
                 {
                     await this.SendSearchStartedNotification(message);
                     this.SearchDocument(message);
