@@ -120,10 +120,10 @@ public class RebusHost
                         }
                     });
                 }));
-                string str = EnvironmentVariablesManager.GetEnvironmentVariable("ALDEVIK_AzureServiceBusUrl");
+                string azureServiceBusUrl = EnvironmentVariablesManager.GetEnvironmentVariable("ALDEVIK_AzureServiceBusUrl");
                 // A Service Bus connection string selects Azure; otherwise MSMQ with in-memory
                 // timeouts, so deferred messages are lost on restart in that mode.
-                if (!string.IsNullOrWhiteSpace(str))
+                if (!string.IsNullOrWhiteSpace(azureServiceBusUrl))
                 {
                     string enableCompression = EnvironmentVariablesManager.GetEnvironmentVariable("ALDEVIK_EnableMessageCompression");
                     rebusConfigurer.Options((Action<OptionsConfigurer>)(o =>
@@ -133,7 +133,7 @@ public class RebusHost
                         if (!string.IsNullOrEmpty(enableCompression) && string.Compare(enableCompression, "true", StringComparison.OrdinalIgnoreCase) == 0)
                             o.EnableCompression(RebusConfigSettings.MessageCompressionSize);
                         o.UseShortTopicNames();
-                    })).Transport((Action<StandardConfigurer<Rebus.Transport.ITransport>>)(t => t.UseAzureServiceBus(str, RebusConfigSettings.InputQueue).AutomaticallyRenewPeekLock()))
+                    })).Transport((Action<StandardConfigurer<Rebus.Transport.ITransport>>)(t => t.UseAzureServiceBus(azureServiceBusUrl, RebusConfigSettings.InputQueue).AutomaticallyRenewPeekLock()))
                         .Start();
                 }
                 else
