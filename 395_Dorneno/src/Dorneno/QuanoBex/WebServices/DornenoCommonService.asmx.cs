@@ -43,18 +43,18 @@ namespace Dorneno.QuanoBex.WebServices
     [WebMethod]
     public string GetAccessToken(string sPrimaryKey)
     {
-      string str = sPrimaryKey;
+      string sAccessToken = sPrimaryKey;
       try
       {
-        str = QuanoBexGlobal.GetAccessToken(sPrimaryKey);
+        sAccessToken = QuanoBexGlobal.GetAccessToken(sPrimaryKey);
       }
 
       catch (Exception e)
       {
         Trace.WriteLine(e);
-        str = string.Empty;
+        sAccessToken = string.Empty;
       }
-      return str;
+      return sAccessToken;
     }
 
     [WebMethod]

@@ -113,7 +113,7 @@ namespace Dorneno.QuanoBex.WebServices
         [WebMethod]
         public string DeleteUserRole(string sToken, string sUserRoleKey)
         {
-            string str = string.Empty;
+            string sResult = string.Empty;
             try
             {
                 if (InitAndAuthorizeApp(sToken))
@@ -129,11 +129,11 @@ namespace Dorneno.QuanoBex.WebServices
                             m_App.Audit.Data.CommitAuditTransaction(null);
                             // "OK" means success. Any other non-empty value is a localized reason
                             // the role cannot be deleted.
-                            str = "OK";
+                            sResult = "OK";
                         }
                         else
                         {
-                            str = Resources.LoadString("CANNOT_DELETE_USERROLE");
+                            sResult = Resources.LoadString("CANNOT_DELETE_USERROLE");
                         }
                     }
                 }
@@ -142,7 +142,7 @@ namespace Dorneno.QuanoBex.WebServices
             {
                 Trace.WriteLine(ex);
             }
-            return str;
+            return sResult;
         }
 
         [WebMethod]
@@ -222,11 +222,11 @@ namespace Dorneno.QuanoBex.WebServices
                     // The final argument to GetUserRoleKeyFromName is true. The result is later
                     // checked by Length, so an empty string means no role has that name.
                     string userRoleKeyFromName = DornenoUserRole.GetUserRoleKeyFromName(sNewUserRoleName, m_App, true);
-                    bool flag = false;
+                    bool bUserNameTaken = false;
                     // A role name must not match an existing user's item either.
                     if (DornenoUser.FindUserByName(m_App, sNewUserRoleName, out string itemKey))
                     {
-                        flag = m_App.Item.ItemExists(itemKey);
+                        bUserNameTaken = m_App.Item.ItemExists(itemKey);
                     }
                     sOldUserRoleName = (m_diUserRole.ItemDataRow["SUBJECT1"] == DBNull.Value) ? null : DornenoGlobal.ConvertNullAndTrim(m_diUserRole.ItemDataRow["SUBJECT1"]);
                     // A null SUBJECT1 marks a role that has never been named, so it is handled
@@ -237,7 +237,7 @@ namespace Dorneno.QuanoBex.WebServices
                     }
                     // A deleted role is brought back only when no user holds the name. Otherwise
                     // the clash branch below rejects the change.
-                    if (!flag && !m_diUserRole.Exists)
+                    if (!bUserNameTaken && !m_diUserRole.Exists)
                     {
                         m_diUserRole.UndeleteItem();
                         bUndeleteUserRole = true;
@@ -245,7 +245,7 @@ namespace Dorneno.QuanoBex.WebServices
                     string sUserRoleKey = DornenoGlobal.ConvertNullAndTrim(m_diUserRole.ItemDataRow["ITEM_KEY"]);
                     // Key comparison ignores case. A clash with a role that was only just created
                     // or undeleted deletes it again, so no nameless role is left behind.
-                    if ((userRoleKeyFromName.Length > 0 && string.Compare(sUserRoleKey, userRoleKeyFromName, true) != 0) || flag)
+                    if ((userRoleKeyFromName.Length > 0 && string.Compare(sUserRoleKey, userRoleKeyFromName, true) != 0) || bUserNameTaken)
                     {
                         bUserRoleExistWithSameName = true;
                         if (bUndeleteUserRole)
