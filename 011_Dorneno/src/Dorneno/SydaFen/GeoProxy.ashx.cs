@@ -353,7 +353,7 @@ namespace Dorneno.SydaFen
 
         // transform BBOX values, we're assuming the names are the same for POST (SLD) and GET (WMS) request
         XmlNodeList nodes = dummy.SelectNodes("//gml_coordinates");
-        int num = 0;
+        int validCoordinatesCount = 0;
         foreach (XmlNode node in nodes)
         {
           double[] ptLL = GeoCommon.ParseCoordinatesList(node.InnerText, 0);
@@ -369,7 +369,7 @@ namespace Dorneno.SydaFen
               {
                 // POINT
                 if (GeoCommon.PointInBBox(ptLL, GeoCommon.MaxRDWGS84BBox))
-                  num++;
+                  validCoordinatesCount++;
               }
               else if (ptLL.Length == 4)
               {
@@ -378,11 +378,11 @@ namespace Dorneno.SydaFen
                 if (ptLL == null)
                   return false;
 
-                num++;
+                validCoordinatesCount++;
               }
             }
             else
-              num++;
+              validCoordinatesCount++;
 
             if (bToReCRSRD)
               GeoCommon.FromLongLat(ptLL, iTargetCS);
@@ -396,7 +396,7 @@ namespace Dorneno.SydaFen
         }
 
         // only block is some filtering applied to geo.o.n.n.l, but has BBOX outside RD bounds
-        if (nodes.Count > 0 && num == 0)
+        if (nodes.Count > 0 && validCoordinatesCount == 0)
           return false;
 
         sbRequest.Length = 0;
