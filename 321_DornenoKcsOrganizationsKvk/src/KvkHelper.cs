@@ -241,7 +241,7 @@ namespace Dorneno.Kcs.Organizations.Kvk
             {
                 foreach (var stringCriteria in searchDto.StringCriteriaList)
                 {
-                    var str = String.Empty;
+                    var queryParameter = String.Empty;
                     string zipCode;
                     var houseNumber = 0;
 
@@ -249,23 +249,23 @@ namespace Dorneno.Kcs.Organizations.Kvk
                     {
                         case "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.NAME":
                             _logger.DebugFormat("[SearchParameter] CompanyName: {0}", stringCriteria.Value);
-                            str = String.Format("naam={0}", Uri.EscapeDataString(stringCriteria.Value ?? String.Empty));
+                            queryParameter = String.Format("naam={0}", Uri.EscapeDataString(stringCriteria.Value ?? String.Empty));
                             break;
                         case "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.STATUTORYNAME":
                             _logger.DebugFormat("[SearchParameter] StatutoryName: {0}", stringCriteria.Value);
-                            str = String.Format("naam={0}", Uri.EscapeDataString(stringCriteria.Value ?? String.Empty));
+                            queryParameter = String.Format("naam={0}", Uri.EscapeDataString(stringCriteria.Value ?? String.Empty));
                             break;
                         case "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.ADMINISTEREDORGANIZATIONDTO.IDENTIFICATION":
                             _logger.DebugFormat("[SearchParameter] Identification: {0}", stringCriteria.Value);
-                            str = String.Format("kvkNummer={0}", Uri.EscapeDataString(stringCriteria.Value ?? String.Empty));
+                            queryParameter = String.Format("kvkNummer={0}", Uri.EscapeDataString(stringCriteria.Value ?? String.Empty));
                             break;
                         case "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.BRANCHNUMBER":
                             _logger.DebugFormat("[SearchParameter] BranchNumber: {0}", stringCriteria.Value);
-                            str = String.Format("vestigingsnummer={0}", Uri.EscapeDataString(stringCriteria.Value ?? String.Empty));
+                            queryParameter = String.Format("vestigingsnummer={0}", Uri.EscapeDataString(stringCriteria.Value ?? String.Empty));
                             break;
                         case "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.RSINUMBER":
                             _logger.DebugFormat("[SearchParameter] RSINumber: {0}", stringCriteria.Value);
-                            str = String.Format("rsin={0}", Uri.EscapeDataString(stringCriteria.Value ?? String.Empty));
+                            queryParameter = String.Format("rsin={0}", Uri.EscapeDataString(stringCriteria.Value ?? String.Empty));
                             break;
                         case "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.REGISTRATIONADDRESS.ADDRESS.ZIPCODE":
                             _logger.DebugFormat("[SearchParameter] ZipCode: {0}", stringCriteria.Value);
@@ -273,10 +273,10 @@ namespace Dorneno.Kcs.Organizations.Kvk
                                 break;
 
                             if (!String.IsNullOrEmpty(zipCode))
-                                str = String.Format("postcode={0}", zipCode);
+                                queryParameter = String.Format("postcode={0}", zipCode);
 
                             if (houseNumber > 0)
-                                str = str + String.Format("&huisnummer={0}", houseNumber);
+                                queryParameter = queryParameter + String.Format("&huisnummer={0}", houseNumber);
 
                             break;
                         case "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.REGISTRATIONADDRESS.ADDRESS.STREETNAME":
@@ -284,20 +284,20 @@ namespace Dorneno.Kcs.Organizations.Kvk
                             var address = HouseNumberExtract.ExtractHouseAddress(stringCriteria.Value);
 
                             if (!String.IsNullOrEmpty(address.StreetName))
-                                str = String.Format("straatnaam={0}", Uri.EscapeDataString(address.StreetName));
+                                queryParameter = String.Format("straatnaam={0}", Uri.EscapeDataString(address.StreetName));
 
                             if (address.HouseNumber != 0)
-                                str = str + String.Format("&huisnummer={0}", address.HouseNumber);
+                                queryParameter = queryParameter + String.Format("&huisnummer={0}", address.HouseNumber);
 
                             break;
                     }
 
-                    if (!String.IsNullOrEmpty(str))
+                    if (!String.IsNullOrEmpty(queryParameter))
                     {
                         if (String.IsNullOrEmpty(searchParameter))
-                            searchParameter = str;
+                            searchParameter = queryParameter;
                         else
-                            searchParameter = searchParameter + "&" + str;
+                            searchParameter = searchParameter + "&" + queryParameter;
                     }
                 }
             }
