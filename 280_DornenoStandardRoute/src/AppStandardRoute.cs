@@ -17,7 +17,7 @@ namespace Dorneno.StandardRoute
 			{
 				return -1;
 			}
-			int num = 0;
+			int routeCount = 0;
 			if (m_App.MainItemTypes.IndexOf(sItemType) >= 0)
 			{
 				// Single quotes are doubled so an item type containing an apostrophe stays inside
@@ -25,15 +25,15 @@ namespace Dorneno.StandardRoute
 				string cmd = string.Format("SELECT COUNT(*) FROM ITEM WHERE IT_PARENT_KEY = 'STDROUTE_{0}' AND ITEMTYPE_KEY = 'STDROUTE' AND ITEM_DELETED IS NULL", sItemType == null ? null : sItemType.Replace("'", "''"));
 				try
 				{
-					num = m_App.DataConn.SqlFirstNum(cmd);
+					routeCount = m_App.DataConn.SqlFirstNum(cmd);
 				}
 				catch
 				{
 					// Any query failure yields -1, matching the result for an unset application.
-					num = -1;
+					routeCount = -1;
 				}
 			}
-			return num;
+			return routeCount;
 		}
 	}
 }
