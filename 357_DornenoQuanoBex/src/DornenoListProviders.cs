@@ -814,13 +814,13 @@ namespace Dorneno.QuanoBex
 
     private string FieldInfoString(string sId, string sType)
     {
-      string str = m_App.GetDornenoString(sId, Language, sType);
+      string sFieldInfo = m_App.GetDornenoString(sId, Language, sType);
       // When the store has no text for this language and type, the resource string with the same
       // id is used.
-      if (str.Length == 0)
-        str = Resources.LoadString(sId);
+      if (sFieldInfo.Length == 0)
+        sFieldInfo = Resources.LoadString(sId);
 
-      return DornenoGlobal.FirstUpper(str);
+      return DornenoGlobal.FirstUpper(sFieldInfo);
     }
 
     private string FieldInfoString(string sId)
