@@ -505,18 +505,18 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310
         /// </summary>
         string DutchActionString(Dorneno.Integrations.Base.Dtos.Action action)
         {
-            string str=string.Empty;
+            string dutchAction=string.Empty;
             switch (action)
             {
                 case Dorneno.Integrations.Base.Dtos.Action.New:
-                    str = "toevoeging";
+                    dutchAction = "toevoeging";
                     break;
                 case Dorneno.Integrations.Base.Dtos.Action.Update:
-                    str = "wijziging";
+                    dutchAction = "wijziging";
                     break;
             }
 
-            return str;
+            return dutchAction;
         }
 
         
