@@ -469,9 +469,9 @@ namespace Dorneno.Integrations.DataLayer.SQLite
         {
             // Anything other than "true" or "false" (ignoring case and surrounding spaces),
             // including empty text, gives false.
-            bool flag;
-            bool.TryParse(value, out flag);
-            return flag;
+            bool boolValue;
+            bool.TryParse(value, out boolValue);
+            return boolValue;
         }
 
         /// <summary>
