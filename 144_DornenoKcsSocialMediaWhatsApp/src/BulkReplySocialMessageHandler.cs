@@ -60,10 +60,10 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
 
                                     // SendReplyMessage sets request.MessageId, and may replace
                                     // request.ReplyMessage, which is copied back below.
-                                    bool flag = whatsAppApiHelper.SendReplyMessage(request);
+                                    bool sent = whatsAppApiHelper.SendReplyMessage(request);
 
                                     messageId = request.MessageId;
-                                    if (flag && !string.IsNullOrEmpty(messageId))
+                                    if (sent && !string.IsNullOrEmpty(messageId))
                                     {
                                         item.ReplyMessage = request.ReplyMessage;
 
