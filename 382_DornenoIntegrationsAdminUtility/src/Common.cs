@@ -34,8 +34,7 @@ namespace Dorneno.Integrations.Admin.Utility
             XmlSerializer ser = new XmlSerializer(type);
             byte[] data = Encoding.UTF8.GetBytes(serializationSubject);
             Stream stream = new MemoryStream(data);
-            object obj = ser.Deserialize(stream);
-            return obj;
+            return ser.Deserialize(stream);
         }
 
         public static void CheckAndCreateDirectory(string path)
