@@ -740,10 +740,10 @@ namespace Dorneno.Kcs.Tasks.Cdr
 
                 if (employeeMailboxPrefArray != null && employeeMailboxPrefArray.Count > 0)
                 {
-                    var obj = (JObject)employeeMailboxPrefArray[0];
-                    if (obj != null && obj.Property("VALUE") != null)
+                    var mailboxPreference = (JObject)employeeMailboxPrefArray[0];
+                    if (mailboxPreference != null && mailboxPreference.Property("VALUE") != null)
                     {
-                        var value = obj["VALUE"];
+                        var value = mailboxPreference["VALUE"];
                         var separatorValue = value.ToString().Split('|');
                         // The ids are used only when the value holds a '|'; a value without one
                         // yields no mailboxes.
