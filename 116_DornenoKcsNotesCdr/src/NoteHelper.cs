@@ -51,10 +51,10 @@ namespace Dorneno.Kcs.Notes.Cdr
 
                 // Only the first matching employee is used; a missing DepartmentId leaves the
                 // result empty.
-                var obj = (JObject)entities[0];
-                if (obj != null && obj["DepartmentId"] != null)
+                var firstEntity = (JObject)entities[0];
+                if (firstEntity != null && firstEntity["DepartmentId"] != null)
                 {
-                    departmentId = obj["DepartmentId"].ToString();
+                    departmentId = firstEntity["DepartmentId"].ToString();
                 }
             }
             return departmentId;
