@@ -139,10 +139,10 @@ namespace Dorneno.Kcs.Employees.Lync
 
                     foreach (var emp in allEmployees)
                     {
-                        var obj = (JObject)emp;
-                        if (obj != null && obj.Property("EMAILADDRESS") != null)
+                        var employeeJson = (JObject)emp;
+                        if (employeeJson != null && employeeJson.Property("EMAILADDRESS") != null)
                         {
-                            employeeEmailList.Add(obj["EMAILADDRESS"].ToString());
+                            employeeEmailList.Add(employeeJson["EMAILADDRESS"].ToString());
                         }
                     }
                 }
