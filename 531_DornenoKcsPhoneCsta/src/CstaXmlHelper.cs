@@ -154,8 +154,8 @@ namespace Dorneno.Kcs.Phone.Csta
             // Writes the length big-endian. Example: 300 gives bytes 00 00 01 2C.
             for (int index = 3; index > -1; index--)
             {
-                var num = length & 0xFF;
-                intBytes[index] = (Byte)num;
+                var lowByte = length & 0xFF;
+                intBytes[index] = (Byte)lowByte;
                 length = length >> 8;
             }
 
