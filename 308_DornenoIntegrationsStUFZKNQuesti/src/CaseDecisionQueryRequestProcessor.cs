@@ -211,9 +211,9 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandler
                 logger.DebugFormat("Mapping {0} decision.", decisions.Count);
                 foreach (CaseDecisionDto item in decisions)
                 {
-                    var obj = new Dorneno.Integrations.StUF.ZKN.v0310.ZAKBSLbasis();
-                    obj.gerelateerde = ToStUFEntity<Dorneno.Integrations.StUF.ZKN.v0310.BSLbasis>(item, system, false);
-                    list.Add(obj);
+                    var caseDecision = new Dorneno.Integrations.StUF.ZKN.v0310.ZAKBSLbasis();
+                    caseDecision.gerelateerde = ToStUFEntity<Dorneno.Integrations.StUF.ZKN.v0310.BSLbasis>(item, system, false);
+                    list.Add(caseDecision);
                 }
             }
             logger.Debug("SetDecisions: Ends");
