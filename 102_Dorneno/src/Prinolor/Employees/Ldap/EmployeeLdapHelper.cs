@@ -179,9 +179,9 @@ namespace Dorneno.Kcs.Employees.Ldap
                         }
                         else
                         {
-                            var objArray = val as object[];
+                            var values = val as object[];
                             // Multi-valued non-binary attributes use only their first value.
-                            id = objArray != null ? objArray[0].ToString() : val.ToString();
+                            id = values != null ? values[0].ToString() : val.ToString();
                         }
                     }
                 }
