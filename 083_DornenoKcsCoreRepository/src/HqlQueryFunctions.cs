@@ -103,6 +103,30 @@ namespace Dorneno.Kcs.Core.Repository
             return op;
         }
 
+        /// <summary>
+        /// GetOperatorWithValue's operator, with the value it would write into the
+        /// query text (its quotes and wildcards included) bound as a parameter instead.
+        /// </summary>
+        public static string GetOperatorWithParameter(this string compareType, string value, IDictionary<string, object> queryParameters)
+        {
+            const string marker = "\u0001";
+            var operatorWithValue = GetOperatorWithValue(compareType, marker);
+            if (string.IsNullOrEmpty(value) || !operatorWithValue.Contains(marker))
+            {
+                return GetOperatorWithValue(compareType, value);
+            }
+            var start = operatorWithValue.IndexOf('\'');
+            var literal = start < 0 ? marker : operatorWithValue.Substring(start, operatorWithValue.LastIndexOf('\'') - start + 1);
+            return operatorWithValue.Replace(literal, AddQueryParameter(queryParameters, literal.Trim('\'').Replace(marker, value.Trim())));
+        }
+
+        public static string AddQueryParameter(this IDictionary<string, object> queryParameters, object value)
+        {
+            var parameterName = "criteriaValue" + queryParameters.Count;
+            queryParameters.Add(parameterName, value);
+            return ":" + parameterName;
+        }
+
         public static string GetFieldName(string propertyFqdn)
         {
             string actualFieldName = propertyFqdn;

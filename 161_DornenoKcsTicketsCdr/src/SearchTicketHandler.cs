@@ -200,7 +200,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                                         whereQuery += " (";
                                         foreach (var currentdescription in description)
                                         {
-                                            whereQuery += (databaseType == DatabaseType.SQLLite ? "UPPER(t.Description) " : "t.Description ") + GetOperatorWithParameter(queryParameters, Enum.GetName(typeof(StringCompareType), stringCriterias.CompareType == 0 ? StringCompareType.Contains : stringCriterias.CompareType), currentdescription) + " AND ";
+                                            whereQuery += (databaseType == DatabaseType.SQLLite ? "UPPER(t.Description) " : "t.Description ") + HqlQueryFunctions.GetOperatorWithParameter(Enum.GetName(typeof(StringCompareType), stringCriterias.CompareType == 0 ? StringCompareType.Contains : stringCriterias.CompareType), currentdescription, queryParameters) + " AND ";
                                         }
                                         whereQuery = whereQuery.TrimEnd(Array.Empty<char>()).TrimEnd("AND".ToArray()) + ") " + operation + " ";
                                         break;
@@ -211,7 +211,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                                         whereQuery += " (";
                                         foreach (var currentresult in result)
                                         {
-                                            whereQuery += (databaseType == DatabaseType.SQLLite ? "UPPER(t.Result) " : "t.Result ") + GetOperatorWithParameter(queryParameters, Enum.GetName(typeof(StringCompareType), stringCriterias.CompareType == 0 ? StringCompareType.Contains : stringCriterias.CompareType), currentresult) + " AND ";
+                                            whereQuery += (databaseType == DatabaseType.SQLLite ? "UPPER(t.Result) " : "t.Result ") + HqlQueryFunctions.GetOperatorWithParameter(Enum.GetName(typeof(StringCompareType), stringCriterias.CompareType == 0 ? StringCompareType.Contains : stringCriterias.CompareType), currentresult, queryParameters) + " AND ";
                                         }
                                         whereQuery = whereQuery.TrimEnd(Array.Empty<char>()).TrimEnd("AND".ToArray()) + ") " + operation + " ";
                                         break;
@@ -222,7 +222,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                                         whereQuery += " (";
                                         foreach (var currentCustomerName in customerName)
                                         {
-                                            whereQuery += "UPPER(t.CustomerName) " + GetOperatorWithParameter(queryParameters, Enum.GetName(typeof(StringCompareType), stringCriterias.CompareType == 0 ? StringCompareType.Contains : stringCriterias.CompareType), currentCustomerName) + " AND ";
+                                            whereQuery += "UPPER(t.CustomerName) " + HqlQueryFunctions.GetOperatorWithParameter(Enum.GetName(typeof(StringCompareType), stringCriterias.CompareType == 0 ? StringCompareType.Contains : stringCriterias.CompareType), currentCustomerName, queryParameters) + " AND ";
                                         }
                                         whereQuery = whereQuery.TrimEnd(Array.Empty<char>()).TrimEnd("AND".ToArray()) + ") " + operation + " ";
                                         break;
@@ -236,12 +236,12 @@ namespace Dorneno.Kcs.Tickets.Cdr
                                         //58236 clorsed State comparison with single value
                                         if (stringCriterias.CompareType == StringCompareType.NotEqualsTo)
                                         {
-                                            whereQuery = whereQuery + "t.State != " + AddQueryParameter(queryParameters, stringCriterias.Value) + " " + operation + " ";
+                                            whereQuery = whereQuery + "t.State != " + HqlQueryFunctions.AddQueryParameter(queryParameters, stringCriterias.Value) + " " + operation + " ";
                                         }
                                         else
                                         {
                                             var statuses = stringCriterias.Value.Split(';');
-                                            whereQuery = whereQuery + "t.State IN (" + AddQueryParameter(queryParameters, statuses) + ") " + operation + " ";
+                                            whereQuery = whereQuery + "t.State IN (" + HqlQueryFunctions.AddQueryParameter(queryParameters, statuses) + ") " + operation + " ";
                                         }
                                     }
                                     break;
@@ -249,14 +249,14 @@ namespace Dorneno.Kcs.Tickets.Cdr
                                     if (!string.IsNullOrEmpty(stringCriterias.Value))
                                     {
                                         var priorities = stringCriterias.Value.Split(';');
-                                        whereQuery = whereQuery + "t.Priority IN (" + AddQueryParameter(queryParameters, priorities) + ") " + operation + " ";
+                                        whereQuery = whereQuery + "t.Priority IN (" + HqlQueryFunctions.AddQueryParameter(queryParameters, priorities) + ") " + operation + " ";
                                     }
                                     break;
                                 case "DORNENO.KCS.TICKETS.DTOS.TICKETDTO.CONTACTEMAIL":
                                     stringCriterias.Value = stringCriterias.Value.Trim().TrimEnd(",".ToArray());
                                     if (!string.IsNullOrEmpty(stringCriterias.Value))
                                     {
-                                        var emailParameter = AddQueryParameter(queryParameters, stringCriterias.Value.ToUpperInvariant());
+                                        var emailParameter = HqlQueryFunctions.AddQueryParameter(queryParameters, stringCriterias.Value.ToUpperInvariant());
                                         whereQuery = whereQuery + "(UPPER(t.ContactEmail) = " + emailParameter + " OR UPPER(t.RepresentativeContactEmail) = " + emailParameter + ") " + operation + " ";
                                     }
                                     break;
@@ -264,7 +264,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                                     stringCriterias.Value = SearchParser.ParseContactNumber(stringCriterias.Value.Trim().TrimEnd(",".ToArray()));
                                     if (!string.IsNullOrEmpty(stringCriterias.Value))
                                     {
-                                        var phoneParameter = AddQueryParameter(queryParameters, "%" + stringCriterias.Value + "%");
+                                        var phoneParameter = HqlQueryFunctions.AddQueryParameter(queryParameters, "%" + stringCriterias.Value + "%");
                                         whereQuery = whereQuery + "(t.ContactPhoneNumber LIKE " + phoneParameter + " OR t.RepresentativeContactPhoneNumber LIKE " + phoneParameter + ") " + operation + " ";
                                     }
                                     break;
@@ -272,7 +272,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                                     stringCriterias.Value = SearchParser.ParseContactNumber(stringCriterias.Value.Trim().TrimEnd(",".ToArray()));
                                     if (!string.IsNullOrEmpty(stringCriterias.Value))
                                     {
-                                        var mobileParameter = AddQueryParameter(queryParameters, "%" + stringCriterias.Value + "%");
+                                        var mobileParameter = HqlQueryFunctions.AddQueryParameter(queryParameters, "%" + stringCriterias.Value + "%");
                                         whereQuery = whereQuery + "(t.ContactMobileNumber LIKE " + mobileParameter + " OR t.RepresentativeContactMobileNumber LIKE " + mobileParameter + ") " + operation + " ";
                                     }
                                     break;
@@ -281,7 +281,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                                     {
                                         var handlers = stringCriterias.Value.Split(';');
                                         baseQuery += "LEFT JOIN FETCH t.HandlerList th ";
-                                        whereQuery = whereQuery + "th.HandlerId IN (" + AddQueryParameter(queryParameters, handlers) + ") AND th.IsActive =:IsActive " + operation + " ";
+                                        whereQuery = whereQuery + "th.HandlerId IN (" + HqlQueryFunctions.AddQueryParameter(queryParameters, handlers) + ") AND th.IsActive =:IsActive " + operation + " ";
                                     }
                                     break;
                                 case "DORNENO.KCS.TICKETS.DTOS.TICKETDTO.FILTER":
@@ -294,10 +294,10 @@ namespace Dorneno.Kcs.Tickets.Cdr
                                             baseQuery += "LEFT JOIN FETCH t.FieldDataList tfd ";
                                         }
 
-                                        whereQuery = whereQuery + " (tfd.FieldId =" + AddQueryParameter(queryParameters, stringCriterias.DisplayName) + " AND (";
+                                        whereQuery = whereQuery + " (tfd.FieldId =" + HqlQueryFunctions.AddQueryParameter(queryParameters, stringCriterias.DisplayName) + " AND (";
                                         foreach (var filter in filters)
                                         {
-                                            whereQuery = whereQuery + "tfd.Data " + GetOperatorWithParameter(queryParameters, Enum.GetName(typeof(StringCompareType), StringCompareType.Equals), filter) + " OR ";
+                                            whereQuery = whereQuery + "tfd.Data " + HqlQueryFunctions.GetOperatorWithParameter(Enum.GetName(typeof(StringCompareType), StringCompareType.Equals), filter, queryParameters) + " OR ";
                                         }
                                         whereQuery = whereQuery.TrimEnd(Array.Empty<char>()).TrimEnd("OR".ToArray()) + ")) " + operation + " ";
                                         break;
@@ -307,14 +307,14 @@ namespace Dorneno.Kcs.Tickets.Cdr
                                     baseQuery += "LEFT JOIN FETCH t.ThirdParties ttp ";
                                     //AssingedThirdParty Search
                                     var compareOperator = stringCriterias.CompareType != StringCompareType.None ? stringCriterias.CompareType.ToString() : StringCompareType.Contains.ToString();
-                                    var searchQuery = GetOperatorWithParameter(queryParameters, compareOperator, stringCriterias.Value?.ToUpperInvariant());
+                                    var searchQuery = HqlQueryFunctions.GetOperatorWithParameter(compareOperator, stringCriterias.Value?.ToUpperInvariant(), queryParameters);
                                     whereQuery += "UPPER(ttp.Name) " + searchQuery + " " + operation + " ";
                                     break;
                                 case "DORNENO.KCS.TICKETS.DTOS.TICKETDTO.CREATEDBYID":
                                     if (!string.IsNullOrEmpty(stringCriterias.Value))
                                     {
                                         var createdByValue = stringCriterias.Value.Split(',');
-                                        whereQuery = whereQuery + "t.CreatedBy" + " IN (" + AddQueryParameter(queryParameters, createdByValue) + ")" + " " + operation + " ";
+                                        whereQuery = whereQuery + "t.CreatedBy" + " IN (" + HqlQueryFunctions.AddQueryParameter(queryParameters, createdByValue) + ")" + " " + operation + " ";
                                     }
                                     break;
                                 default:
@@ -405,30 +405,6 @@ namespace Dorneno.Kcs.Tickets.Cdr
                 throw new ArgumentException("Unsupported search operation.", nameof(value));
             }
             return parsedOperation.ToString();
-        }
-
-        private static string AddQueryParameter(Dictionary<string, object> queryParameters, object value)
-        {
-            var parameterName = "criteriaValue" + queryParameters.Count;
-            queryParameters.Add(parameterName, value);
-            return ":" + parameterName;
-        }
-
-        /// <summary>
-        /// HqlQueryFunctions.GetOperatorWithValue's operator, with the value it would write into the
-        /// query text (its quotes and wildcards included) bound as a parameter instead.
-        /// </summary>
-        private static string GetOperatorWithParameter(Dictionary<string, object> queryParameters, string compareType, string value)
-        {
-            const string marker = "\u0001";
-            var operatorWithValue = HqlQueryFunctions.GetOperatorWithValue(compareType, marker);
-            if (string.IsNullOrEmpty(value) || !operatorWithValue.Contains(marker))
-            {
-                return HqlQueryFunctions.GetOperatorWithValue(compareType, value);
-            }
-            var start = operatorWithValue.IndexOf('\'');
-            var literal = start < 0 ? marker : operatorWithValue.Substring(start, operatorWithValue.LastIndexOf('\'') - start + 1);
-            return operatorWithValue.Replace(literal, AddQueryParameter(queryParameters, literal.Trim('\'').Replace(marker, value.Trim())));
         }
 
         private async Task SendSearchTicketResponseMessage(List<TicketDto> ticketDtoList, Message message)
