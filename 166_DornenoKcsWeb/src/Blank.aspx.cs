@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Linq;
 using System.Reflection;
 using System.Web.UI;
 using Dorneno.Kcs.Core.Global;
@@ -18,7 +19,11 @@ namespace Dorneno.Kcs.Web
             string appSettingsValue = string.Empty;
             if (Request.QueryString["appsettingkey"] != null)
             {
-                appSettingsValue = ConfigurationManager.AppSettings[Request.QueryString["appsettingkey"]];
+                // Only the settings that the pages ask for (the sign-in modes below) are handed out.
+                if (new[] { "enablesso", "enableadfs", "enableoidc", "enablesaml2" }.Contains(Request.QueryString["appsettingkey"].ToLowerInvariant()))
+                {
+                    appSettingsValue = ConfigurationManager.AppSettings[Request.QueryString["appsettingkey"]];
+                }
 
                 if ((Request.QueryString["appsettingkey"].ToLowerInvariant() == "enablesso") && Convert.ToBoolean(ConfigurationManager.AppSettings[Request.QueryString["appsettingkey"]]))
                 {

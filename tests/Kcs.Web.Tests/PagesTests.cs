@@ -191,6 +191,18 @@ namespace Kcs.Web.Tests
         }
 
         [Fact]
+        public void KcsBlankHandsOutNoSettingThatThePagesDoNotAsk()
+        {
+            using (var client = new WebClient())
+            {
+                client.Headers[HttpRequestHeader.AcceptLanguage] = "nl-NL";
+
+                // A setting of the site's Web.config, which the page answers as any key it does not know.
+                Assert.Equal("nl-NL", client.DownloadString(_hosts.WebUrl + "Blank.aspx?appsettingkey=EnableSecureConnection"));
+            }
+        }
+
+        [Fact]
         public void LoggedOutPagesAskForTheSignOutThroughTheApplicationRoot()
         {
             foreach (var url in new[] { _hosts.WebUrl, _hosts.ConsoleUrl })
