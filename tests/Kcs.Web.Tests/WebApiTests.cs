@@ -72,6 +72,26 @@ namespace Kcs.Web.Tests
         }
 
         [Fact]
+        public async Task ContactHistoryOfAnInstallationWithItsOwnPasswordRefusesTheBuiltInOne()
+        {
+            var url = _programs.OwnPasswordApiUrl + "ContactHistory?objectType=Person&objectId=P-" + Guid.NewGuid().ToString("N");
+            using (var client = new WebClient())
+            {
+                client.Headers["AuthToken"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes("kcs:" + WebPrograms.OwnPassword));
+                var feed = XDocument.Parse(await client.DownloadStringTaskAsync(url));
+
+                Assert.Empty(feed.Descendants("item"));
+            }
+            using (var client = new WebClient())
+            {
+                client.Headers["AuthToken"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes("kcs:<password>"));
+                var refused = await Assert.ThrowsAsync<WebException>(() => client.DownloadStringTaskAsync(url));
+
+                Assert.Equal(HttpStatusCode.Unauthorized, ((HttpWebResponse)refused.Response).StatusCode);
+            }
+        }
+
+        [Fact]
         public async Task KcsClientGetsTheContactHistoryOfAnEntityAsNotes()
         {
             var person = "P-" + Guid.NewGuid().ToString("N");

@@ -42,15 +42,19 @@ namespace Kcs.Web.Tests
         public string Folder { get; } = Path.Combine(Path.GetTempPath(), "kcs-web-tests-" + Guid.NewGuid().ToString("N"));
         public string WebUrl { get; }
         public string ApiUrl { get; }
+        /// <summary>A second installation of the web API, whose Web.config sets its own basic-authentication password.</summary>
+        public string OwnPasswordApiUrl { get; }
+        public const string OwnPassword = "a password of this installation";
         string NativeDatabase => "kcstest_whn_" + _suffix;
         string CdrDatabase => "kcstest_whc_" + _suffix;
 
         public WebPrograms()
         {
             var builder = new MySqlConnectionStringBuilder(Server);
-            int webPort = FreePort(), apiPort = FreePort(), odataPort = FreePort(), rssPort = FreePort();
+            int webPort = FreePort(), apiPort = FreePort(), odataPort = FreePort(), rssPort = FreePort(), ownPasswordApiPort = FreePort();
             WebUrl = "http://127.0.0.1:" + webPort + "/";
             ApiUrl = "http://127.0.0.1:" + apiPort + "/";
+            OwnPasswordApiUrl = "http://127.0.0.1:" + ownPasswordApiPort + "/";
             var environment = new Dictionary<string, string>
             {
                 ["REBUS_MSMQ_FOLDER"] = Folder,
@@ -107,11 +111,20 @@ namespace Kcs.Web.Tests
             File.WriteAllText(Path.Combine(api, "Web.config"), File.ReadAllText(Path.Combine(parts, "167_DornenoKcsWebApi", "Web.config")).Replace(":12312/", ":" + rssPort + "/"));
             // Signed in through OIDC: the web API hands on the user of the session cookie.
             Start(Path.Combine(bin, "Xsp4Host.exe"), "--root \"" + api + "\" --port " + apiPort, new Dictionary<string, string>(environment) { ["ALDEVIK_AuthenticationMode"] = "OIDC" });
+            var ownPasswordApi = Path.Combine(Folder, "Web", "OwnPassword");
+            Directory.CreateDirectory(Path.Combine(ownPasswordApi, "bin"));
+            foreach (var file in Directory.GetFiles(Path.Combine(api, "bin")))
+            {
+                File.Copy(file, Path.Combine(ownPasswordApi, "bin", Path.GetFileName(file)));
+            }
+            File.Copy(Path.Combine(api, "Global.asax"), Path.Combine(ownPasswordApi, "Global.asax"));
+            File.WriteAllText(Path.Combine(ownPasswordApi, "Web.config"), File.ReadAllText(Path.Combine(api, "Web.config")).Replace("<appSettings>", "<appSettings><add key=\"BasicAuthPassword\" value=\"" + OwnPassword + "\" />"));
+            Start(Path.Combine(bin, "Xsp4Host.exe"), "--root \"" + ownPasswordApi + "\" --port " + ownPasswordApiPort, environment);
             // Ready once the Cdr's subscription to the searches is stored and the web part answers.
             var subscriptions = Path.Combine(Folder, "subscriptions.json");
             var watch = Stopwatch.StartNew();
             while (watch.Elapsed < TimeSpan.FromSeconds(90) && Failure == null
-                && !(File.Exists(subscriptions) && File.ReadAllText(subscriptions).Contains(CdrQueue) && Answers(WebUrl + "signalr/ping") && Answers(ApiUrl + "AppData?param=versionNumber&sessionId=s")))
+                && !(File.Exists(subscriptions) && File.ReadAllText(subscriptions).Contains(CdrQueue) && Answers(WebUrl + "signalr/ping") && Answers(ApiUrl + "AppData?param=versionNumber&sessionId=s") && Answers(OwnPasswordApiUrl + "AppData?param=versionNumber&sessionId=s")))
             {
                 System.Threading.Thread.Sleep(500);
             }

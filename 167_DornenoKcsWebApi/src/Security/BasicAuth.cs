@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Linq;
 using System.Text;
 using System.Web;
@@ -18,8 +19,9 @@ namespace Dorneno.Kcs.Web.Api.Security
             string[] usernamePassword = ParseAuthHeader(ctx.Request.Headers["AuthToken"]);
             if (usernamePassword != null)
             {
-                const string userName = "kcs";
-                const string password = "<password>";
+                // The built-in account, unless the installation's Web.config sets its own.
+                string userName = ConfigurationManager.AppSettings["BasicAuthUserName"] ?? "kcs";
+                string password = ConfigurationManager.AppSettings["BasicAuthPassword"] ?? "<password>";
                 if (string.Compare(usernamePassword[0], userName, StringComparison.OrdinalIgnoreCase) == 0 && string.Compare(usernamePassword[1], password, StringComparison.Ordinal) == 0)
                 {
                     return true;
