@@ -378,6 +378,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 			DateTime startCreatedDate = DateTime.MinValue, endCreatedDate = DateTime.MinValue, startRequiredCallbackDate = DateTime.MinValue, endRequiredCallbackDate = DateTime.MinValue, startHandledDate = DateTime.MinValue, endHandledDate = DateTime.MinValue;
 			bool isConditionFound = false;
 			List<string> createdByIdList = null;
+			var queryParameters = new Dictionary<string, object>();
 			if (searchDto.StringCriteriaList != null && searchDto.StringCriteriaList.Count > 0)
 			{
 				foreach (StringCriteriaDto s in searchDto.StringCriteriaList)
@@ -387,7 +388,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 					{
 						case "DORNENO.KCS.TASKS.DTOS.TASKDTO.CUSTOMERQUESTION":
 							isConditionFound = true;
-							string operatorCQ = HqlQueryFunctions.GetOperatorWithValue((s.CompareType != 0) ? s.CompareType.ToString() : StringCompareType.Contains.ToString(), s.Value.ToUpperInvariant());
+							string operatorCQ = HqlQueryFunctions.GetOperatorWithParameter((s.CompareType != 0) ? s.CompareType.ToString() : StringCompareType.Contains.ToString(), s.Value.ToUpperInvariant(), queryParameters);
 							if (databaseType == DatabaseType.Oracle)
 								whereCondition = whereCondition + " upper(t.CustomerQuestion) " + operatorCQ + " and";
 							else
@@ -395,7 +396,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 							break;
 						case "DORNENO.KCS.TASKS.DTOS.TASKDTO.CONTACTPERSON":
 							isConditionFound = true;
-							string operatorCP = HqlQueryFunctions.GetOperatorWithValue((s.CompareType != 0) ? s.CompareType.ToString() : StringCompareType.Contains.ToString(), s.Value.ToUpperInvariant());
+							string operatorCP = HqlQueryFunctions.GetOperatorWithParameter((s.CompareType != 0) ? s.CompareType.ToString() : StringCompareType.Contains.ToString(), s.Value.ToUpperInvariant(), queryParameters);
 							if (databaseType == DatabaseType.Oracle)
 								whereCondition = whereCondition + " upper(t.ContactPerson) " + operatorCP + " and";
 							else
@@ -403,7 +404,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 							break;
 						case "DORNENO.KCS.TASKS.DTOS.TASKDTO.EMAIL":
 							isConditionFound = true;
-							string operatorEmail = HqlQueryFunctions.GetOperatorWithValue((s.CompareType != 0) ? s.CompareType.ToString() : StringCompareType.Contains.ToString(), s.Value.ToUpperInvariant());
+							string operatorEmail = HqlQueryFunctions.GetOperatorWithParameter((s.CompareType != 0) ? s.CompareType.ToString() : StringCompareType.Contains.ToString(), s.Value.ToUpperInvariant(), queryParameters);
 							if (databaseType == DatabaseType.Oracle)
 								whereCondition = whereCondition + " upper(t.ContactEmail) " + operatorEmail + " and";
 							else
@@ -412,7 +413,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 						case "DORNENO.KCS.TASKS.DTOS.TASKDTO.PHONENUMBER":
 						case "DORNENO.KCS.TASKS.DTOS.TASKDTO.MOBILENUMBER":
 							isConditionFound = true;
-							string operatorPN = HqlQueryFunctions.GetOperatorWithValue((s.CompareType != 0) ? s.CompareType.ToString() : StringCompareType.Contains.ToString(), s.Value.ToUpperInvariant());
+							string operatorPN = HqlQueryFunctions.GetOperatorWithParameter((s.CompareType != 0) ? s.CompareType.ToString() : StringCompareType.Contains.ToString(), s.Value.ToUpperInvariant(), queryParameters);
 							if (databaseType == DatabaseType.Oracle)
 								whereCondition = whereCondition + " upper(t.ContactPhoneNumber) " + operatorPN + " and";
 							else
@@ -437,7 +438,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 							for (int i = 0; i < tagsArr.Length; i++)
 							{
 								string tagS = tagsArr[i];
-								string searchCriteria = HqlQueryFunctions.GetOperatorWithValue(StringCompareType.Contains.ToString(), tagS.ToUpperInvariant());
+								string searchCriteria = HqlQueryFunctions.GetOperatorWithParameter(StringCompareType.Contains.ToString(), tagS.ToUpperInvariant(), queryParameters);
 								if (string.IsNullOrEmpty(tagWhereCondition))
 									tagWhereCondition = " upper(t.Tags) " + searchCriteria;
 								else
@@ -451,7 +452,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 							var createdByIds = s.Value.Split(',');
 							if (createdByIds.Length == 1)
 							{
-								string operatorCreatedById = HqlQueryFunctions.GetOperatorWithValue(s.CompareType.ToString(), s.Value);
+								string operatorCreatedById = HqlQueryFunctions.GetOperatorWithParameter(s.CompareType.ToString(), s.Value, queryParameters);
 								whereCondition = whereCondition + " t.CreatedById " + operatorCreatedById + " and";
 								searchDto.ObjectSource = "createdbyid";
 							}
@@ -463,7 +464,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 							break;
 						case "DORNENO.KCS.TASKS.DTOS.TASKDTO.CREATEDBYROLE":
 							isConditionFound = true;
-							string operatorCreatedByRole = HqlQueryFunctions.GetOperatorWithValue(s.CompareType.ToString(), s.Value);
+							string operatorCreatedByRole = HqlQueryFunctions.GetOperatorWithParameter(s.CompareType.ToString(), s.Value, queryParameters);
 							whereCondition = whereCondition + " t.RoleId " + operatorCreatedByRole + " and";
 							break;
 						case "DORNENO.KCS.TASKS.DTOS.TASKDTO.ROLE":
@@ -576,6 +577,10 @@ namespace Dorneno.Kcs.Tasks.Cdr
 				if (finalQuery.Split(' ').Last().ToLowerInvariant() == "where") { finalQuery = finalQuery.Substring(0, finalQuery.LastIndexOf("where", StringComparison.OrdinalIgnoreCase)); }
 				if (finalQuery.LastIndexOf("and", StringComparison.OrdinalIgnoreCase) != -1) { finalQuery = finalQuery.Substring(0, finalQuery.LastIndexOf("and", StringComparison.OrdinalIgnoreCase)); }
 				iQuery = cdrPersistenceManager.Session.CreateQuery(finalQuery);
+				foreach (var queryParameter in queryParameters)
+				{
+					iQuery.SetParameter(queryParameter.Key, queryParameter.Value);
+				}
 				if (createdByIdList != null && finalQuery.Contains(":createdByIds"))
 				{
 					iQuery.SetParameterList("createdByIds", createdByIdList);

@@ -67,6 +67,18 @@ namespace Kcs.Areas.Tests
         }
 
         [Fact]
+        public async Task SearchFindsTheTaskByAWordWithAnApostrophe()
+        {
+            var word = "Jan's" + Guid.NewGuid().ToString("N");
+            var created = await Create("Call about " + word + " report");
+            var search = new SearchDto { StringCriteriaList = new List<StringCriteriaDto> { new StringCriteriaDto { Name = "DORNENO.KCS.TASKS.DTOS.TASKDTO.CUSTOMERQUESTION", Value = word, CompareType = StringCompareType.Contains } } };
+
+            var response = await _programs.Ask<SearchTaskResponse>(HubQueueName.TASK, TasksPrograms.Queue, new SearchTaskRequest { SearchDto = search, ReturnAddress = HubQueueName.TASK });
+
+            Assert.Equal(created.TaskId, Assert.Single(response.TaskDtoList).Id);
+        }
+
+        [Fact]
         public async Task ForwardAssignsTheTaskToTheNewHandler()
         {
             var created = await Create("Forward " + Guid.NewGuid().ToString("N"));
