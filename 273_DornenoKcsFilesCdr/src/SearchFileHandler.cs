@@ -120,6 +120,7 @@ namespace Dorneno.Kcs.Files.Cdr
                     string where = " where (";
                     //If atleast one handler property is configured, then only allow the dynamic query
                     bool isHandlerConfigured = false;
+                    var queryParameters = new Dictionary<string, object>();
                     //for date
                     DateTime startCreationDate = DateTime.MinValue;
                     DateTime endCreationDate = DateTime.MinValue;
@@ -132,19 +133,19 @@ namespace Dorneno.Kcs.Files.Cdr
                                 case "DORNENO.KCS.FILES.DTOS.FILEDTO.TITLE":
                                     isHandlerConfigured = true;
                                     string titleComparisonType = (stringCriteria.CompareType == StringCompareType.None) ? StringCompareType.Contains.ToString() : stringCriteria.CompareType.ToString();
-                                    string titleOpValues = titleComparisonType.GetOperatorWithValue(stringCriteria.Value.ToUpperInvariant());
+                                    string titleOpValues = titleComparisonType.GetOperatorWithParameter(stringCriteria.Value.ToUpperInvariant(), queryParameters);
                                     where += " upper(t.Title) " + titleOpValues;
                                     break;
                                 case "DORNENO.KCS.FILES.DTOS.FILEDTO.DESCRIPTION":
                                     isHandlerConfigured = true;
                                     string descComparisonType = (stringCriteria.CompareType == StringCompareType.None) ? StringCompareType.Contains.ToString() : stringCriteria.CompareType.ToString();
-                                    string descOpValues = descComparisonType.GetOperatorWithValue(stringCriteria.Value.ToUpperInvariant());
+                                    string descOpValues = descComparisonType.GetOperatorWithParameter(stringCriteria.Value.ToUpperInvariant(), queryParameters);
                                     where += (where.EndsWith("(", StringComparison.Ordinal) ? " " : " or ") + "upper(t.Description) " + descOpValues;
                                     break;
                                 case "DORNENO.KCS.FILES.DTOS.FILEDTO.NAME":
                                     isHandlerConfigured = true;
                                     string nameComparisonType = (stringCriteria.CompareType == StringCompareType.None) ? StringCompareType.Contains.ToString() : stringCriteria.CompareType.ToString();
-                                    string nameOpValues = nameComparisonType.GetOperatorWithValue(stringCriteria.Value.ToUpperInvariant());
+                                    string nameOpValues = nameComparisonType.GetOperatorWithParameter(stringCriteria.Value.ToUpperInvariant(), queryParameters);
                                     where += (where.EndsWith("(", StringComparison.Ordinal) ? " " : " or ") + "upper(t.Name) " + nameOpValues;
                                     break;
                             }
@@ -176,6 +177,10 @@ namespace Dorneno.Kcs.Files.Cdr
                         where += ") and IsInternal = 0";
                         string queryStr = hql + where;
                         IQuery query = m.Session.CreateQuery(queryStr);
+                        foreach (var queryParameter in queryParameters)
+                        {
+                            query.SetParameter(queryParameter.Key, queryParameter.Value);
+                        }
                         if (queryStr.Contains(":StartCreatedDate", StringComparison.OrdinalIgnoreCase))
                         {
                             query.SetParameter("StartCreatedDate", startCreationDate);

@@ -83,6 +83,18 @@ namespace Kcs.Areas.Tests
         }
 
         [Fact]
+        public async Task SearchFindsTheFileByAWordWithAnApostrophe()
+        {
+            var word = "Jan's" + Guid.NewGuid().ToString("N");
+            var created = await Create(word + " report", "report.pdf");
+            var search = new SearchDto { StringCriteriaList = new List<StringCriteriaDto> { new StringCriteriaDto { Name = "DORNENO.KCS.FILES.DTOS.FILEDTO.TITLE", Value = word, CompareType = StringCompareType.Contains } } };
+
+            var response = await _programs.Ask<SearchFileResponse>(HubQueueName.FILE, FilesPrograms.Queue, new SearchFileRequest(search, null));
+
+            Assert.Equal(created.FileDto.Id, Assert.Single(response.FileDtoList).Id);
+        }
+
+        [Fact]
         public async Task DownloadOfAnUnknownFileIsAnsweredWithoutTicket()
         {
             var response = await _programs.Ask<FileDownloadResponse>(HubQueueName.FILE, FilesPrograms.Queue, new FileDownloadRequest { FileDocument = new FileDto { Id = Guid.NewGuid().ToString("N") } });
