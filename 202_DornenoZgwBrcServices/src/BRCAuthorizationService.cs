@@ -81,7 +81,11 @@ namespace Dorneno.Zgw.Brc.Services
 
         public void AuthorizeBesluitListAsync(Uri zaakUrl)
         {
-            // Nothing for now.
+            // A case's decisions, of any of its decision types: the read scope up to the case's confidentiality.
+            Guid caseUuid = Utility.GetUuidFromUrl(zgwUriDict["zrcRootUri"], zaakUrl, "/zaken/");
+            ClaimsAuthorizationModel authModel = GetAuthorizationModel(_zgwItemSvc.GetCase(caseUuid), null);
+
+            Authorize(authModel, "Besluitregistratiecomponent", new[] { "besluiten.lezen" });
         }
 
         public void AuthorizeBesluitInformatieObjectCreateAsync(Uri besluitUrl)

@@ -16,7 +16,7 @@ namespace Zgw.Tests
 		private readonly Guid m_CaseTypeVersion = Guid.NewGuid();
 		private readonly Guid m_DecisionType = Guid.NewGuid();
 
-		public BrcDecisionTests() : base("i2_zgw_brc", string.Empty)
+		public BrcDecisionTests() : base("i2_zgw_brc", "ZGWDEFAULTPAGESIZE=100\n")
 		{
 			string xml = "<CaseType Id=\"" + Guid.NewGuid() + "\" VersionId=\"" + m_CaseTypeVersion + "\" Description=\"Omgevingsvergunning\"><CaseTypeDecisions><CaseTypeDecision>" +
 				"<Decision Id=\"" + m_DecisionType + "\" DecisionBookKey=\"BESLUITEN\" Description=\"Vergunning\" /></CaseTypeDecision></CaseTypeDecisions></CaseType>";
@@ -77,6 +77,31 @@ namespace Zgw.Tests
 				HttpResponseMessage response = await Send(client, Create(caseUrl, ZtcUrl + "v1.0/besluittypen/" + Guid.NewGuid()));
 				Assert.Equal(HttpStatusCode.NotFound, response.StatusCode);
 				Assert.Equal("0", m_App.DataConn.SqlFirstString("SELECT COUNT(*) FROM ITEM WHERE ITEMTYPE_KEY = 'CDECISION'"));
+			}
+		}
+
+		[Fact]
+		public async Task TheDecisionsOfACaseAreListedOnlyToAnApplicationThatMayReadDecisions()
+		{
+			using (var server = new HttpServer(WebPartsTests.LicensedConfiguration()))
+			using (var client = new HttpClient(server))
+			{
+				string caseUrl = WebPartsTests.BaseUrl + "zrcapi/v1.0/zaken/" + AddCase();
+				string typeUrl = ZtcUrl + "v1.0/besluittypen/" + m_DecisionType;
+				HttpResponseMessage response = await Send(client, Create(caseUrl, typeUrl));
+				string url = (string)JObject.Parse(await response.Content.ReadAsStringAsync())["url"];
+				string list = "brcapi/v1/besluiten?zaak=" + Uri.EscapeDataString(caseUrl);
+
+				// The application may create decisions of the type, but not read them.
+				Applicaties["zaaksysteem"] = "{\"heeftAlleAutorisaties\":false,\"autorisaties\":[{\"component\":\"brc\",\"scopes\":[\"besluiten.aanmaken\"],\"besluittype\":\"" + typeUrl + "\"}]}";
+				response = await Send(client, WebPartsTests.Request(HttpMethod.Get, list));
+				Assert.Equal(HttpStatusCode.Forbidden, response.StatusCode);
+
+				Applicaties["zaaksysteem"] = "{\"heeftAlleAutorisaties\":false,\"autorisaties\":[{\"component\":\"brc\",\"scopes\":[\"besluiten.lezen\"],\"besluittype\":\"" + typeUrl + "\"}]}";
+				response = await Send(client, WebPartsTests.Request(HttpMethod.Get, list));
+				string body = await response.Content.ReadAsStringAsync();
+				Assert.True(response.StatusCode == HttpStatusCode.OK, body);
+				Assert.Contains(url, body);
 			}
 		}
 	}

@@ -75,6 +75,7 @@ namespace Dorneno.Zgw.Brc.Web.Controllers
 			{
 				throw new BadRequestException("Zaak Url is mandatory");
 			}
+			BrcAuthService.AuthorizeBesluitListAsync(zaak);
 			return await BesluitService.ListAsync(identificatie, verantwoordelijkeOrganisatie, besluittype, zaak, page);
 		}
 
