@@ -59,10 +59,10 @@ namespace Dorneno.ADFS
       {
          AdfsConfig.ReplaceSessionSecurityTokenHandler(FederatedAuthentication.ServiceConfiguration, false);
          bool bIsJoinNow = IsJoinNowDesktopClient;
-         // The token is renewed once less than half the lifetime is left; with the default 10080
+         // A token still valid is renewed once less than half the lifetime is left; with the default 10080
          // minutes, that means under 3.5 days. Desktop clients with a non-persistent token are
-         // always reissued.
-         if (args.SessionToken.ValidTo < DateTime.UtcNow.AddMinutes(SecurityTokenTimeOutMinutes / 2) || (bIsJoinNow && !args.SessionToken.IsPersistent))
+         // always reissued while it is valid. An expired token is left to the handler, which refuses it.
+         if (args.SessionToken.ValidTo > DateTime.UtcNow && (args.SessionToken.ValidTo < DateTime.UtcNow.AddMinutes(SecurityTokenTimeOutMinutes / 2) || (bIsJoinNow && !args.SessionToken.IsPersistent)))
          {
             SessionSecurityToken newToken = Microsoft.IdentityModel.Web.FederatedAuthentication.SessionAuthenticationModule.CreateSessionSecurityToken(
                      args.SessionToken.ClaimsPrincipal, 

@@ -1,4 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Web;
+using Microsoft.IdentityModel.Claims;
 using Xunit;
 
 namespace Dorneno.ADFS.Graph.Tests
@@ -41,6 +46,44 @@ namespace Dorneno.ADFS.Graph.Tests
                     Assert.Contains(ug, m.MemberOf);
                 }
             }
+        }
+
+        [Fact]
+        public void AnExpiredSessionCookieSignsNoUserIn()
+        {
+            Assert.Equal("J.Jansen@example.nl", SignInWithSessionCookie(DateTime.UtcNow.AddHours(1)));
+            Assert.Null(SignInWithSessionCookie(DateTime.UtcNow.AddHours(-1)));
+        }
+
+        /// <summary>A request with a session cookie valid until validTo, through 412's session module: the name of the user it signs in.</summary>
+        private static string SignInWithSessionCookie(DateTime validTo)
+        {
+            var identity = new ClaimsIdentity("Federation");
+            identity.Claims.Add(new Claim(ClaimTypes.Name, "J.Jansen@example.nl"));
+            var token = new Microsoft.IdentityModel.Tokens.SessionSecurityToken(new ClaimsPrincipal(identity), "ru=/Index.aspx", validTo.AddDays(-7), validTo);
+            var context = new HttpContext(new HttpRequest("Index.aspx", "http://127.0.0.1/Index.aspx", ""), new HttpResponse(new StringWriter()));
+            context.Request.Cookies.Add(new HttpCookie("FedAuth", Convert.ToBase64String(new Microsoft.IdentityModel.Tokens.SessionSecurityTokenHandler().WriteToken(token))));
+            var sam = new SessionAuthenticationModule();
+            sam.Init(new HttpApplication());
+            sam.CookieHandler = new ResponseCookiesLeftUnset(2016) { Path = "/" };
+            HttpContext.Current = context;
+            try
+            {
+                typeof(SessionAuthenticationModule).GetMethod("OnAuthenticateRequest", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sam, new object[] { null, EventArgs.Empty });
+                return context.User == null ? null : context.User.Identity.Name;
+            }
+            finally
+            {
+                HttpContext.Current = null;
+            }
+        }
+
+        /// <summary>412's cookie handler without the response cookies it writes or deletes: a cookie is made only inside an ASP.NET host.</summary>
+        private sealed class ResponseCookiesLeftUnset : CookieHandler
+        {
+            public ResponseCookiesLeftUnset(int iChunkSize) : base(iChunkSize) { }
+            protected override void WriteCore(byte[] value, string name, string path, string domain, DateTime expirationTime, bool secure, bool httpOnly, HttpContext context) { }
+            protected override void DeleteCore(string name, string path, string domain, HttpContext context) { }
         }
     }
 }

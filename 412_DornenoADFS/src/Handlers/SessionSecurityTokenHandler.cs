@@ -75,7 +75,7 @@ namespace Dorneno.ADFS.Handlers
             {
                 throw new ArgumentNullException();
             }
-            return sessionToken.ClaimsPrincipal.Identities;
+            return base.ValidateToken(sessionToken);
         }
 
         public override SecurityToken ReadToken(XmlReader reader, SecurityTokenResolver tokenResolver)
