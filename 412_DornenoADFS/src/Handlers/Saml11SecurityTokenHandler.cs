@@ -57,7 +57,8 @@ namespace Dorneno.ADFS.Handlers
             else
                 System.Diagnostics.Trace.WriteLine("issuerToken is null");
 
-            if (issuerToken != null && samlAssertion != null)
+            // only a signer that the configuration allowed above is trusted; without a configuration the issuers already registered decide
+            if (issuerToken != null && samlAssertion != null && AdfsConfig.GlobalConfig != null)
                 AdfsConfig.AddTrustedIssuer(issuerToken.Certificate.Thumbprint, samlAssertion.Issuer);
 
             try

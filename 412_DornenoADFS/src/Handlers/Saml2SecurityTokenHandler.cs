@@ -73,7 +73,9 @@ namespace Dorneno.ADFS.Handlers
                 throw new SecurityTokenValidationException(String.Format("Invalid issuer token certificate. \r\nExpected [{0}], \r\nreceived [{1}]", AdfsCommon.CertToString(allowedAdfsCert), AdfsCommon.CertToString(issuerToken.Certificate)));
             }
 
-            AdfsConfig.AddTrustedIssuer(samlToken);
+            // only a signer that the configuration allowed above is trusted; without a configuration the issuers already registered decide
+            if (AdfsConfig.GlobalConfig != null)
+                AdfsConfig.AddTrustedIssuer(samlToken);
 
             try
             {
