@@ -63,11 +63,14 @@ namespace Dorneno.ADFS.Handlers
 
             try
             {
-                return base.ValidateToken(token);
+                ClaimsIdentityCollection identities = base.ValidateToken(token);
+                if (System.Web.HttpContext.Current != null)
+                    System.Web.HttpContext.Current.Items["ValidatedSecurityToken:" + token.Id] = true;
+                return identities;
             }
-            catch (Microsoft.IdentityModel.Tokens.SecurityTokenReplayDetectedException ex)
+            catch (Microsoft.IdentityModel.Tokens.SecurityTokenReplayDetectedException ex) when (System.Web.HttpContext.Current != null && System.Web.HttpContext.Current.Items.Contains("ValidatedSecurityToken:" + token.Id))
             {
-                // May get a replay exception
+                // A replay of a token validated earlier in this request: the module retries a failed sign-in with the same token
                 System.Diagnostics.Trace.Write(ex);
                 return new ClaimsIdentityCollection(new IClaimsIdentity[] { CreateClaims(samlToken) });
             }
