@@ -44,7 +44,7 @@ namespace Kcs.Web.Tests
         public string ApiUrl { get; }
         /// <summary>A second installation of the web API, whose Web.config sets its own basic-authentication password.</summary>
         public string OwnPasswordApiUrl { get; }
-        public const string OwnPassword = "a password of this installation";
+        public const string OwnPassword = "a password: of this installation";
         string NativeDatabase => "kcstest_whn_" + _suffix;
         string CdrDatabase => "kcstest_whc_" + _suffix;
 

@@ -44,7 +44,7 @@ namespace Dorneno.Kcs.Web.Api.Security
             try
             {
                 string base64Credentials = authHeader.Substring(6);
-                credentials = Encoding.ASCII.GetString(Convert.FromBase64String(base64Credentials)).Split(new char[] { ':' });
+                credentials = Encoding.ASCII.GetString(Convert.FromBase64String(base64Credentials)).Split(new char[] { ':' }, 2);
             }
             catch (FormatException)
             {
