@@ -297,7 +297,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                                         whereQuery = whereQuery + " (tfd.FieldId =" + HqlQueryFunctions.AddQueryParameter(queryParameters, stringCriterias.DisplayName) + " AND (";
                                         foreach (var filter in filters)
                                         {
-                                            whereQuery = whereQuery + "tfd.Data " + HqlQueryFunctions.GetOperatorWithParameter(Enum.GetName(typeof(StringCompareType), StringCompareType.Equals), filter, queryParameters) + " OR ";
+                                            whereQuery = whereQuery + "tfd.Data " + HqlQueryFunctions.GetOperatorWithParameter(Enum.GetName(typeof(StringCompareType), StringCompareType.EqualsTo), filter, queryParameters) + " OR ";
                                         }
                                         whereQuery = whereQuery.TrimEnd(Array.Empty<char>()).TrimEnd("OR".ToArray()) + ")) " + operation + " ";
                                         break;

@@ -96,6 +96,20 @@ namespace Kcs.Areas.Tests
         }
 
         [Fact]
+        public async Task SearchFindsTheTicketByAValueOfItsField()
+        {
+            var ticket = NewTicket("Field " + Guid.NewGuid().ToString("N"));
+            var district = "North" + Guid.NewGuid().ToString("N");
+            ticket.FieldDataList.Add(new TicketFieldDataDto { FieldId = "district", Data = district });
+            var created = await _programs.Ask<CreateOrUpdateTicketResponse>(HubQueueName.TICKET, TicketsPrograms.Queue, new CreateOrUpdateTicketRequest { Ticket = ticket, UniqueId = ticket.Id }, r => r.UniqueId == ticket.Id);
+            var search = new SearchDto { StringCriteriaList = new List<StringCriteriaDto> { new StringCriteriaDto { Name = "DORNENO.KCS.TICKETS.DTOS.TICKETDTO.FILTER", DisplayName = "district", Value = district } } };
+
+            var response = await _programs.Ask<SearchTicketResponse>(HubQueueName.TICKET, TicketsPrograms.Queue, new SearchTicketRequest(search));
+
+            Assert.Equal(created.Ticket.Id, Assert.Single(response.TicketDtoList).Id);
+        }
+
+        [Fact]
         public async Task DetailAnswersTheTicketWithItsHandler()
         {
             var created = await Create("Detail " + Guid.NewGuid().ToString("N"));
