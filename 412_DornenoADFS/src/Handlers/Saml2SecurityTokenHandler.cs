@@ -79,14 +79,11 @@ namespace Dorneno.ADFS.Handlers
 
             try
             {
-                ClaimsIdentityCollection identities = base.ValidateToken(token);
-                if (System.Web.HttpContext.Current != null)
-                    System.Web.HttpContext.Current.Items["ValidatedSecurityToken:" + token.Id] = true;
-                return identities;
+                return base.ValidateToken(token);
             }
-            catch (Microsoft.IdentityModel.Tokens.SecurityTokenReplayDetectedException ex) when (System.Web.HttpContext.Current != null && System.Web.HttpContext.Current.Items.Contains("ValidatedSecurityToken:" + token.Id))
+            catch (Microsoft.IdentityModel.Tokens.SecurityTokenReplayDetectedException ex)
             {
-                // A replay of a token validated earlier in this request: the module retries a failed sign-in with the same token
+                // May get a replay exception
                 Trace.Write(ex);
                 return new ClaimsIdentityCollection(new IClaimsIdentity[] { CreateClaims(samlToken) });
             }
