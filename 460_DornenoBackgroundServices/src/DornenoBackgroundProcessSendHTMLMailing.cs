@@ -49,6 +49,7 @@ namespace Dorneno.BackgroundServices
 			{
 				this.SetStartTime();
 				m_App = this.CreateDornenoApp(GetName());
+				m_App.User.LoadUserData(this.User);
 
 				sArrParameters = null;
 				if(this.Parameters.Length > 0)

@@ -306,6 +306,59 @@ namespace BackgroundServices.Tests
 		}
 
 		[Fact]
+		public void AnHtmlMailingIsSentForTheUserWhoMayChangeItsDocument()
+		{
+			// Only ALICE has rights on the letter; the mailing goes to the letter's own address.
+			Exec("INSERT INTO " + Database + ".ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEM_CREATED, ITEM_TIMESTAMP, EMAIL1) VALUES ('D1', 'DOCUMENT', '20260101000000', '20260101000000', 'applicant@example.org')");
+			Exec("INSERT INTO " + Database + ".ITEMPROFILE_USER (ITEMPROFILE_USER_KEY, ITEM_KEY, ITEMRIGHT_KEY, USER_KEY) VALUES ('P1', 'D1', '0CAD', 'ALICE')");
+			using (var app = new App(m_sIni, null))
+			{
+				app.Config.SetGlobalVar("SMTPSERVER", "127.0.0.1");
+				app.Config.SetGlobalVar("SMTPPORT", "9126");
+			}
+			var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 9126);
+			listener.Start();
+			string sReceived = null;
+			var server = new Thread(() =>
+			{
+				using (var client = listener.AcceptTcpClient())
+				using (var stream = client.GetStream())
+				using (var reader = new StreamReader(stream))
+				using (var writer = new StreamWriter(stream) { AutoFlush = true, NewLine = "\r\n" })
+				{
+					var sb = new System.Text.StringBuilder();
+					writer.WriteLine("220 localhost");
+					for (string line; (line = reader.ReadLine()) != null;)
+					{
+						sb.AppendLine(line);
+						if (line.StartsWith("EHLO") || line.StartsWith("HELO")) writer.WriteLine("250 localhost");
+						else if (line == "DATA") writer.WriteLine("354 go on");
+						else if (line == ".") writer.WriteLine("250 kept");
+						else if (line == "QUIT") { writer.WriteLine("221 bye"); break; }
+						else if (line.StartsWith("MAIL") || line.StartsWith("RCPT")) writer.WriteLine("250 ok");
+					}
+					sReceived = sb.ToString();
+				}
+			}) { IsBackground = true };
+			server.Start();
+			try
+			{
+				var job = new DornenoBackgroundProcessSendHTMLMailing { User = "alice" };
+				job.SetParameters("D1||Your permit|registry@town.example|Town registry|0|0");
+				job.Work();
+
+				server.Join(10000);
+				Assert.Contains("RCPT TO:<applicant@example.org>", sReceived ?? string.Empty);
+				Assert.Contains("Subject: Your permit", sReceived);
+				Assert.Equal("0", Exec("SELECT SESSION_VALUE FROM " + Database + ".USER_VAR WHERE USER_KEY = 'ALICE' AND SESSION_VARIABLE = 'NOSENDFILESBYDEF'"));
+			}
+			finally
+			{
+				listener.Stop();
+			}
+		}
+
+		[Fact]
 		public void TheCatchwordImportOfAMissingFileIsNotReportedDone()
 		{
 			CreateThesaurusTables();
