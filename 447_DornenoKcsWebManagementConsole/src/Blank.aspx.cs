@@ -5,6 +5,7 @@ using Dorneno.Kcs.Users.Authentication.Common;
 using log4net;
 using System;
 using System.Configuration;
+using System.Linq;
 using System.Reflection;
 using System.Web.UI;
 
@@ -18,7 +19,11 @@ namespace Dorneno.Kcs.Web.ManagementConsole
 
             if (Request.QueryString["appsettingkey"] != null)
             {
-                result = System.Configuration.ConfigurationManager.AppSettings[Request.QueryString["appsettingkey"]];
+                // Only the settings that the pages ask for (the sign-in modes below) are handed out.
+                if (new[] { "enablesso", "enableadfs", "enableoidc", "enablesaml2" }.Contains(Request.QueryString["appsettingkey"].ToLowerInvariant()))
+                {
+                    result = System.Configuration.ConfigurationManager.AppSettings[Request.QueryString["appsettingkey"]];
+                }
 
                 if (Request.QueryString["appsettingkey"].ToLowerInvariant() == "enablesso" && System.Convert.ToBoolean(System.Configuration.ConfigurationManager.AppSettings[Request.QueryString["appsettingkey"]]))
                 {

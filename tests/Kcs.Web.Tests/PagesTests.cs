@@ -197,8 +197,11 @@ namespace Kcs.Web.Tests
             {
                 client.Headers[HttpRequestHeader.AcceptLanguage] = "nl-NL";
 
-                // A setting of the site's Web.config, which the page answers as any key it does not know.
-                Assert.Equal("nl-NL", client.DownloadString(_hosts.WebUrl + "Blank.aspx?appsettingkey=EnableSecureConnection"));
+                // A setting of each site's Web.config, which the page answers as any key it does not know.
+                foreach (var url in new[] { _hosts.WebUrl, _hosts.ConsoleUrl })
+                {
+                    Assert.Equal("nl-NL", client.DownloadString(url + "Blank.aspx?appsettingkey=EnableSecureConnection"));
+                }
             }
         }
 
