@@ -199,5 +199,14 @@ namespace MideTec.Tests
 			Assert.Equal(picture, m_Site.Send(() => new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Get, m_Site.Url + "images/b_document.png")).Content.ReadAsByteArrayAsync().Result);
 			Assert.True(string.IsNullOrEmpty((string)Call("GetItemTypeImageAsBytes", "JDOE", ("sItemType", "NOSUCHTYPE"))));
 		}
+
+		/// <summary>The desktop client (its user agent names JoinNow) that has not signed in from this browser is refused, though
+		/// it sends the plain 32 digits as its client id and names a DornenoDirect user.</summary>
+		[Fact]
+		public void TheServerServiceRefusesADesktopClientThatHasNotSignedIn()
+		{
+			m_sUserAgent = "JoinNow/" + Guid.NewGuid().ToString("N");
+			Assert.True(string.IsNullOrEmpty((string)Call("GetDocumentTitle", "JDOE", ("sDocumentId", m_Site.BlobKey))));
+		}
 	}
 }

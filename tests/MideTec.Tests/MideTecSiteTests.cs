@@ -50,6 +50,10 @@ namespace MideTec.Tests
 		protected override void Prepare(App app)
 		{
 			app.DataConn.SqlExec("UPDATE ITEM SET NUM5 = 4 WHERE ITEM_KEY = 'U1'");
+			// A second DornenoDirect user, who has not signed in.
+			app.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, TEXT7, SURNAME, NUM5) VALUES ('U2', 'USRINFO', 'USERMENU', 'ASMITH', 'Smith', 4)");
+			app.DataConn.SqlExec("INSERT INTO DORNENO_USER (USER_KEY, USER_KCV, ITEM_KEY, ITEM_KCV) VALUES ('" + NortaLia.DornenoEncrypt("ASMITH") + "', '" +
+				NortaLia.DornenoGetKCV("ASMITH") + "', '" + NortaLia.DornenoEncrypt("U2") + "', '" + NortaLia.DornenoGetKCV("U2") + "')");
 			// The server service's jobs (MideTecServerServiceTests): a second field of the letters' profile, a second letter
 			// (TEXT2 tells them apart) with a file, two sub-books of the letters, two addressees of the first letter (ADDRESSDOC1) in
 			// an address book, a case (FOLDERDOC1) holding both letters, a book of a custom item type and a file item without a file.
@@ -131,6 +135,8 @@ namespace MideTec.Tests
 		private readonly MideTecSite m_Site;
 		/// <summary>The client's id (32 hexadecimal digits) and its session id, the id encrypted, as the client sends them.</summary>
 		private readonly string m_sClientId = Guid.NewGuid().ToString("N").ToUpperInvariant();
+		/// <summary>The user agent the client's calls send (none unless a test sets one).</summary>
+		private string m_sUserAgent;
 
 		public MideTecSiteTests(MideTecSite site)
 		{
@@ -157,6 +163,8 @@ namespace MideTec.Tests
 				var message = new HttpRequestMessage(HttpMethod.Post, m_Site.Url + sService)
 				{ Content = new StringContent(envelope.ToString(), Encoding.UTF8, "text/xml") };
 				message.Headers.Add("SOAPAction", "\"" + ns.NamespaceName + "/" + sMethod + "\"");
+				if (m_sUserAgent != null)
+					message.Headers.UserAgent.ParseAdd(m_sUserAgent);
 				return message;
 			});
 			string sAnswer = response.Content.ReadAsStringAsync().Result;

@@ -67,7 +67,7 @@ namespace Dorneno.SydaFen
               }
             }
           }
-          else if ((UserId.IndexOf(sEncryptedPart) == 0) && (OLDAPP.IsDecosDirectUser(UserId)))
+          else if ((sEncryptedPart.Length > 0) && (UserId.IndexOf(sEncryptedPart) == 0) && (OLDAPP.IsDecosDirectUser(UserId)))
           {
             result = true;
             // We can still fix the cached header thing
