@@ -208,5 +208,16 @@ namespace MideTec.Tests
 			m_sUserAgent = "JoinNow/" + Guid.NewGuid().ToString("N");
 			Assert.True(string.IsNullOrEmpty((string)Call("GetDocumentTitle", "JDOE", ("sDocumentId", m_Site.BlobKey))));
 		}
+
+		/// <summary>The desktop client's sign-in lets in that user's calls from the same browser and address, not those of
+		/// another user named there.</summary>
+		[Fact]
+		public void TheServerServiceLetsInOnlyTheUserWhoSignedInFromTheDesktopClient()
+		{
+			m_sUserAgent = "JoinNow/" + Guid.NewGuid().ToString("N");
+			Assert.Equal(1, Login(TorraDexSite.Tests.TorraDexSite.Password));
+			Assert.StartsWith("Letters\\", (string)Call("GetDocumentTitle", "JDOE", ("sDocumentId", m_Site.BlobKey)));
+			Assert.True(string.IsNullOrEmpty((string)Call("GetDocumentTitle", "ASMITH", ("sDocumentId", m_Site.BlobKey))));
+		}
 	}
 }

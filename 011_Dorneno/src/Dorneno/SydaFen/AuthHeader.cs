@@ -30,7 +30,7 @@ namespace Dorneno.SydaFen
 
     /// <summary>
     /// Returns true only when the header passes one of two checks: a login entry stored for this
-    /// browser and IP, or SessionId decrypting to the same first 32 characters as ClientId. A null
+    /// user, browser and IP, or SessionId decrypting to the same first 32 characters as ClientId. A null
     /// SessionId or ClientId always fails.
     /// </summary>
     public bool Authenticated()
@@ -93,7 +93,7 @@ namespace Dorneno.SydaFen
     }
 
     /// <summary>
-    /// Stores a login ticket for this user agent and IP in the web cache with a 24-hour sliding
+    /// Stores a login ticket for this user, user agent and IP in the web cache with a 24-hour sliding
     /// expiry, and also as a user variable, so later calls pass VerifyLoginEntry without a new
     /// login.
     /// </summary>
@@ -110,7 +110,7 @@ namespace Dorneno.SydaFen
         // Its first 10 characters are "UA" plus that 8-character prefix.
         string sLastLoginSetVariable = "UA" + DornenoGlobal.TimestampString().Substring(0, 8) + "|" + sCacheFieldId;
 
-        HttpRuntime.Cache.Insert(sCacheFieldId, sLastLoginSetVariable, null, Cache.NoAbsoluteExpiration, new TimeSpan(24, 0, 0));
+        HttpRuntime.Cache.Insert(sCacheFieldId + "|" + sUserId, sLastLoginSetVariable, null, Cache.NoAbsoluteExpiration, new TimeSpan(24, 0, 0));
         App OLDAPP = DornenoGlobal.GetWebAppObject(HttpContext.Current, "ClientHeaderValidation", DornenoGlobal.WebAppCacheProperties.UserOnly);
         if ((OLDAPP != null) && (!OLDAPP.DataConn.DatabaseConnectionError))
         {
@@ -149,7 +149,7 @@ namespace Dorneno.SydaFen
         string sCacheFieldId = GetUserAgentCRC();
         // The web cache is checked first, and the database is read only when the cache holds no
         // entry.
-        string sLastLoginCachedVariable = DornenoGlobal.ConvertNullAndTrim(HttpRuntime.Cache[sCacheFieldId]);
+        string sLastLoginCachedVariable = DornenoGlobal.ConvertNullAndTrim(HttpRuntime.Cache[sCacheFieldId + "|" + sUserId]);
         if (sLastLoginCachedVariable.Length == 0)
         {
           App OLDAPP = DornenoGlobal.GetWebAppObject(HttpContext.Current, "ClientHeaderValidation", DornenoGlobal.WebAppCacheProperties.UserOnly);
