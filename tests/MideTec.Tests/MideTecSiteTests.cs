@@ -111,7 +111,7 @@ namespace MideTec.Tests
 			foreach (var setting in new[] { ("USEOIDC", "true"), ("OIDCVALIDCONFIGURATION", "true"), ("OIDC-CLIENTID", ClientId), ("OIDC-CLIENTSECRET", ClientSecret), ("RSSSERVERENABLED", "true"), ("PROXYALLOWEDDOMAINS", "127.0.0.1"),
 				("SCANSOURCE", System.IO.Path.Combine(ScanRoot, "%USER%")), ("CADASTRALLOTSBOOKKEY", "LOTSBOOK"), ("SCANROOT", ScanRoot),
 				("TEMPPATH", System.IO.Directory.CreateDirectory(System.IO.Path.Combine(ScanRoot, "temp")).FullName),
-				("OIDC-METADATAURL", Provider.Url + ".well-known/openid-configuration") })
+				("OIDC-METADATAURL", Provider.Url + ".well-known/openid-configuration"), ("HASDDC", "true") })
 				appSettings.Add(new XElement("add", new XAttribute("key", setting.Item1), new XAttribute("value", setting.Item2)));
 		}
 
@@ -362,7 +362,7 @@ namespace MideTec.Tests
 			Assert.Equal("", m_Site.Query(sStored));
 		}
 		/// <summary>With SCANSOURCE holding %USER%, the scan viewer finds the user's batches in the user's folder under it
-		/// (ScanServices.asmx) and turns a batch's black and white page.</summary>
+		/// (ScanServices.asmx) and turns a batch's black and white page, not a page named in another user's folder.</summary>
 		[Fact]
 		public void ScanServicesFindAUsersBatchAndTurnItsPage()
 		{
@@ -390,6 +390,42 @@ namespace MideTec.Tests
 				Assert.Equal(200, page.Width);
 				Assert.Equal(300, page.Height);
 			}
+			// A page named in another user's folder beside the user's is not turned.
+			string sOther = System.IO.Path.Combine(System.IO.Directory.CreateDirectory(System.IO.Path.Combine(m_Site.ScanRoot, "ASMITH")).FullName, "1.000");
+			System.IO.File.Copy(sPage, sOther, true);
+			Assert.True((bool)m_Site.CallScript("ScanServices", "WebSvcRotatePages", sCookie, new { sSelection = "../ASMITH/1.000", counterClockwise = false }));
+			using (var page = new System.Drawing.Bitmap(sOther))
+				Assert.Equal(200, page.Width);
+		}
+
+		/// <summary>The scan viewer reads the text of a page in the user's scan folder (ScanServices.asmx; a PDF by its text
+		/// layer); a page named in another user's folder beside it is not read.</summary>
+		[Fact]
+		public void ScanServicesReadTheTextOfAPageInTheUsersFolderOnly()
+		{
+			string sCookie = SignedInCookie();
+			foreach (string sUser in new[] { "JDOE", "ASMITH" })
+				using (var fs = System.IO.File.Create(System.IO.Path.Combine(System.IO.Directory.CreateDirectory(System.IO.Path.Combine(m_Site.ScanRoot, sUser)).FullName, "letter.pdf")))
+				{
+					var doc = new iTextSharp.text.Document();
+					iTextSharp.text.pdf.PdfWriter.GetInstance(doc, fs);
+					doc.Open();
+					doc.Add(new iTextSharp.text.Paragraph("Letter to " + sUser));
+					doc.Close();
+				}
+			Func<string, string> text = sScanKey => (string)m_Site.CallScript("ScanServices", "WebSvcOCRSelection", sCookie, new { sScanKey, dLeft = 0, dTop = 0, dWidth = 1, dHeight = 1 });
+			Assert.Contains("Letter to JDOE", text("letter.pdf"));
+			Assert.Equal("", text("../ASMITH/letter.pdf"));
+		}
+
+		/// <summary>The scan viewer's link that opens a queued file with the desktop client (HASDDC) is made for a file in the
+		/// queue folder, not for one named beside it.</summary>
+		[Fact]
+		public void ScanServicesGiveALinkToAQueuedFileInTheQueueOnly()
+		{
+			string sCookie = SignedInCookie();
+			Assert.Contains("FileName=letter.pdf", (string)m_Site.CallScript("ScanServices", "WebSvcGetQueuedFileRef", sCookie, new { sFileName = "letter.pdf" }));
+			Assert.Equal("", (string)m_Site.CallScript("ScanServices", "WebSvcGetQueuedFileRef", sCookie, new { sFileName = "../letter.pdf" }));
 		}
 
 		/// <summary>The map layers page's service (WebServices/BAGServices.asmx) links a cadastral lot drawn on the map to the

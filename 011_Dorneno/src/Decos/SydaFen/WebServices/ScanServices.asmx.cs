@@ -235,7 +235,9 @@ namespace Decos.SydaFen.WebServices
                     }
                     else
                     {
-                        string sScansDir = da.Config.ScanSource.ToUpper().Replace("%USER%", Dorneno.ADFS.UserIdentity.GetJoinLoginName(User));
+                        string sScansDir = da.Config.ScanSource.Replace("%USER%", Dorneno.ADFS.UserIdentity.GetJoinLoginName(User));
+                        if (!IsInsideFolder(DornenoGlobal.AssemblePath(sScansDir, sScanKey), sScansDir))
+                            return sResult;
                         sScansDir = DornenoGlobal.AssemblePath(sScansDir, sScanKey);
                         if (System.IO.DornenoFso.FileExists(sScansDir))
                         {
@@ -466,6 +468,8 @@ namespace Decos.SydaFen.WebServices
                     sFileName = DornenoGlobal.NbspToSpaces(sFileName);
 
                     string sFilePath = DornenoGlobal.AssemblePath(queuingPath, sFileName);
+                    if (!IsInsideFolder(sFilePath, queuingPath))
+                        return string.Empty;
                     string sAccessToken = DornenoGlobal.GetAccessCookie(DornenoApplication.User.UserName, DornenoGlobal.GetRemoteIP(Context)).Replace("|", string.Empty);
 
                     string sRef = string.Format("decos{0:yyyyMMddHHmmss}.ddc?FilePath={1}&FileName={2}&DDCACTION=open", System.DateTime.Now, queuingPath, sFileName);
@@ -630,6 +634,8 @@ namespace Decos.SydaFen.WebServices
                 foreach (string sNode in lstSelectedScans)
                 {
                     string sScanFile = DornenoGlobal.AssemblePath(bsScanDir, ScanListManager.RemoveParentIDsFromNode(sNode));
+                    if (!IsInsideFolder(sScanFile, bsScanDir))
+                        continue;
 
                     if (!sScanFile.ToUpper().EndsWith(".DSI"))
                     {
