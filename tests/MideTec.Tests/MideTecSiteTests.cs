@@ -27,6 +27,8 @@ namespace MideTec.Tests
 		/// <summary>The test classes that share the site (one host on its port).</summary>
 		public const string Collection = "MideTec site";
 		public const string ClientId = "midetec";
+		/// <summary>The account the client's installer runs as (WINDOWSUSER, WINDOWSPASSWORD, WINDOWSDOMAIN: 32 characters each).</summary>
+		public static readonly string[] InstallAccount = { "installer".PadRight(32, '1'), "password".PadRight(32, '2'), "office".PadRight(32, '3') };
 		private const string ClientSecret = "midetec-secret";
 
 		public OidcProvider Provider { get; private set; }
@@ -111,7 +113,7 @@ namespace MideTec.Tests
 			foreach (var setting in new[] { ("USEOIDC", "true"), ("OIDCVALIDCONFIGURATION", "true"), ("OIDC-CLIENTID", ClientId), ("OIDC-CLIENTSECRET", ClientSecret), ("RSSSERVERENABLED", "true"), ("PROXYALLOWEDDOMAINS", "127.0.0.1"),
 				("SCANSOURCE", System.IO.Path.Combine(ScanRoot, "%USER%")), ("CADASTRALLOTSBOOKKEY", "LOTSBOOK"), ("SCANROOT", ScanRoot),
 				("TEMPPATH", System.IO.Directory.CreateDirectory(System.IO.Path.Combine(ScanRoot, "temp")).FullName),
-				("OIDC-METADATAURL", Provider.Url + ".well-known/openid-configuration"), ("HASDDC", "true") })
+				("OIDC-METADATAURL", Provider.Url + ".well-known/openid-configuration"), ("WINDOWSUSER", InstallAccount[0]), ("WINDOWSPASSWORD", InstallAccount[1]), ("WINDOWSDOMAIN", InstallAccount[2]), ("HASDDC", "true") })
 				appSettings.Add(new XElement("add", new XAttribute("key", setting.Item1), new XAttribute("value", setting.Item2)));
 		}
 
@@ -426,6 +428,23 @@ namespace MideTec.Tests
 			string sCookie = SignedInCookie();
 			Assert.Contains("FileName=letter.pdf", (string)m_Site.CallScript("ScanServices", "WebSvcGetQueuedFileRef", sCookie, new { sFileName = "letter.pdf" }));
 			Assert.Equal("", (string)m_Site.CallScript("ScanServices", "WebSvcGetQueuedFileRef", sCookie, new { sFileName = "../letter.pdf" }));
+		}
+
+		/// <summary>The version page answers anyone; the account the client's installer runs as it gives a signed-in user only.</summary>
+		[Fact]
+		public void TheVersionPageGivesTheInstallAccountToASignedInUserOnly()
+		{
+			Func<string, string> version = sCookie => m_Site.Send(() =>
+			{
+				var message = new HttpRequestMessage(HttpMethod.Get, m_Site.Url + "JVersion.aspx");
+				if (sCookie != null)
+					message.Headers.Add("Cookie", sCookie);
+				return message;
+			}).Content.ReadAsStringAsync().Result;
+			Assert.Contains("INSTALLINFO|" + string.Concat(MideTecSite.InstallAccount), version(SignedInCookie()));
+			string sAnonymous = version(null);
+			Assert.Contains("|END", sAnonymous);
+			Assert.DoesNotContain("INSTALLINFO", sAnonymous);
 		}
 
 		/// <summary>The map layers page's service (WebServices/BAGServices.asmx) links a cadastral lot drawn on the map to the

@@ -39,7 +39,7 @@ namespace Dorneno.SydaFen
                 string sWinUser = base.DornenoApp.Config.WindowsUser;
                 string sWinPassword = base.DornenoApp.Config.WindowsPassword;
                 string sWinDomain = base.DornenoApp.Config.WindowsDomain;
-                if ((sWinUser.Length + sWinPassword.Length + sWinDomain.Length) == 96)
+                if (User.Identity.IsAuthenticated && (sWinUser.Length + sWinPassword.Length + sWinDomain.Length) == 96)
                 {
                     sData += "INSTALLINFO|" + sWinUser + sWinPassword + sWinDomain + "%OBJECT%";
                 }
