@@ -447,6 +447,25 @@ namespace MideTec.Tests
 			Assert.DoesNotContain("INSTALLINFO", sAnonymous);
 		}
 
+		/// <summary>The OAuth page sends a signed-in user back with a code to an address that the Connect system allows
+		/// (ALLOWED_URLS), and refuses another address.</summary>
+		[Fact]
+		public void TheOAuthPageSendsACodeToAnAllowedAddressOnly()
+		{
+			m_Site.Query("INSERT IGNORE INTO CONNECTSYSTEMS (SYSTEM_KEY, SYSTEM_CODE, ALLOWED_URLS) VALUES ('PORTALSYS', 'PORTAL', 'http://portal.example/cb')");
+			string sCookie = SignedInCookie();
+			Func<string, HttpResponseMessage> authorize = sRedirect => m_Site.Send(() =>
+			{
+				var message = new HttpRequestMessage(HttpMethod.Get, m_Site.Url + "OAuth.aspx?client_id=PORTAL&redirect_uri=" + Uri.EscapeDataString(sRedirect) + "&state=s1");
+				message.Headers.Add("Cookie", sCookie);
+				return message;
+			});
+			Assert.StartsWith("http://portal.example/cb?state=s1&code=", authorize("http://portal.example/cb").Headers.Location.OriginalString);
+			var answer = authorize("http://elsewhere.example/cb");
+			Assert.Equal(HttpStatusCode.BadRequest, answer.StatusCode);
+			Assert.Null(answer.Headers.Location);
+		}
+
 		/// <summary>The map layers page's service (WebServices/BAGServices.asmx) links a cadastral lot drawn on the map to the
 		/// document: the lot plug-in (452) makes the lot in the lots book, and the same lot linked again is found, not made anew.</summary>
 		[Fact]

@@ -26,6 +26,12 @@ namespace Dorneno.SydaFen
                 {
                     redirectUri = redirectUri + "?state=" + state;
                     IAuthService authService = new AuthService(DornenoApp);
+                    if (!authService.ValidateRedirectURL(redirectUri, client_id))
+                    {
+                        lblMsg.Text = "Invalid Redirect uri";
+                        Response.StatusCode = 400;
+                        return;
+                    }
                     String host = DornenoGlobal.ConvertNullAndTrim(Request.Headers.Get("Host"));
                     AuthRequestErrors error = authService.ValidateClientApp(client_id, null);
                     if (error == AuthRequestErrors.NoError)
