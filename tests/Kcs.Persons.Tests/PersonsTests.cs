@@ -118,6 +118,21 @@ namespace Kcs.Areas.Tests
         }
 
         [Fact]
+        public async Task AnAdvancedSearchFindsASurnameWithAnApostrophe()
+        {
+            var surname = UniqueSurname("O'Brien");
+            _programs.AddPerson(surname, "Sean");
+            var searchDto = new
+            {
+                StringCriteriaList = new[] { new { Name = "Dorneno.Kcs.Persons.Dtos.PersonDto.Details.FormalName.Surname", Value = surname, CompareType = "EqualsTo" } },
+            };
+
+            var found = await _programs.Web.AdvancedSearch(searchDto, list => list.Count > 0);
+
+            Assert.Equal(new[] { "Sean" }, found.Select(p => (string)p["Details"]["FormalName"]["FirstNames"][0]));
+        }
+
+        [Fact]
         public async Task AnEmptyQueryIsAnsweredWithNoPersons()
         {
             _programs.AddPerson("Empty", "Query");

@@ -32,6 +32,7 @@ namespace Dorneno.Kcs.Persons.Cdr
         private DateTime _startDate;
         private DateTime _endDate;
         private string _identificationQuery;
+        private Dictionary<string, object> _queryParameters;
         public IBus Bus { get { return _bus; } }
         public SearchPersonHandler(IBus bus)
         {
@@ -205,6 +206,10 @@ namespace Dorneno.Kcs.Persons.Cdr
                                 {
                                     query.SetParameter("IdentificationQuery", _identificationQuery);
                                 }
+                                foreach (var queryParameter in _queryParameters)
+                                {
+                                    query.SetParameter(queryParameter.Key, queryParameter.Value);
+                                }
                                 query.SetTimeout(-1);
                                 query.SetParameter("isMerged", false);
                                 // find and return list of PersonDto from entity list
@@ -265,6 +270,7 @@ namespace Dorneno.Kcs.Persons.Cdr
         {
             string mainQuery = "select p from Dorneno.Kcs.Persons.Entities.Person p left join fetch p.PersonAddresses personAddresses left join fetch personAddresses.Address address";
             string whereCondition = " where p.IsMerged=:isMerged and";
+            _queryParameters = new Dictionary<string, object>();
 
             if (searchDto.StringCriteriaList != null && searchDto.StringCriteriaList.Count > 0)
             {
@@ -276,54 +282,54 @@ namespace Dorneno.Kcs.Persons.Cdr
                     switch (searchCriteria.Name.ToUpperInvariant())
                     {
                         case "DORNENO.KCS.PERSONS.DTOS.PERSONDTO.DETAILS.FORMALNAME.FIRSTNAMES[0]":
-                            strValue = HqlQueryFunctions.GetOperatorWithValue(searchCriteria.CompareType.ToString(), searchCriteria.Value);
-                            whereCondition += " upper(p.FirstName) " + strValue.ToUpperInvariant() + " and";
+                            strValue = HqlQueryFunctions.GetOperatorWithParameter(searchCriteria.CompareType.ToString(), searchCriteria.Value?.ToUpperInvariant(), _queryParameters);
+                            whereCondition += " upper(p.FirstName) " + strValue + " and";
                             break;
                         case "DORNENO.KCS.PERSONS.DTOS.PERSONDTO.RESIDENTIALADDRESS.ADDRESS.ZIPCODE":
-                            strValue = HqlQueryFunctions.GetOperatorWithValue(searchCriteria.CompareType.ToString(), searchCriteria.Value);
-                            whereCondition += " upper(address.ZipCode) " + strValue.ToUpperInvariant() + " and";
+                            strValue = HqlQueryFunctions.GetOperatorWithParameter(searchCriteria.CompareType.ToString(), searchCriteria.Value?.ToUpperInvariant(), _queryParameters);
+                            whereCondition += " upper(address.ZipCode) " + strValue + " and";
                             break;
                         case "DORNENO.KCS.PERSONS.DTOS.PERSONDTO.RESIDENTIALADDRESS.ADDRESS.STREETNAME":
                             var houseAddress = HouseNumberExtract.ExtractHouseAddress(searchCriteria.Value);
                             if (!string.IsNullOrEmpty(houseAddress.StreetName))
                             {
-                                strValue = HqlQueryFunctions.GetOperatorWithValue(searchCriteria.CompareType.ToString(), houseAddress.StreetName);
-                                whereCondition += " upper(address.StreetName) " + strValue.ToUpperInvariant() + " and";
+                                strValue = HqlQueryFunctions.GetOperatorWithParameter(searchCriteria.CompareType.ToString(), houseAddress.StreetName.ToUpperInvariant(), _queryParameters);
+                                whereCondition += " upper(address.StreetName) " + strValue + " and";
                             }
                             if (houseAddress.HouseNumber != 0)
                                 whereCondition += " address.HouseNumber = " + houseAddress.HouseNumber.ToString(CultureInfo.InvariantCulture) + " and";
                             if (!string.IsNullOrEmpty(houseAddress.HouseNumberAddition))
                             {
-                                strValue = HqlQueryFunctions.GetOperatorWithValue(searchCriteria.CompareType.ToString(), houseAddress.HouseNumberAddition);
-                                whereCondition += " upper(address.HouseNumberAddition) " + strValue.ToUpperInvariant() + " and";
+                                strValue = HqlQueryFunctions.GetOperatorWithParameter(searchCriteria.CompareType.ToString(), houseAddress.HouseNumberAddition.ToUpperInvariant(), _queryParameters);
+                                whereCondition += " upper(address.HouseNumberAddition) " + strValue + " and";
                             }
                             break;
                         case "DORNENO.KCS.PERSONS.DTOS.PERSONDTO.DETAILS.FORMALNAME.SURNAME":
-                            strValue = HqlQueryFunctions.GetOperatorWithValue(searchCriteria.CompareType.ToString(), searchCriteria.Value);
-                            whereCondition += " upper(p.Surname) " + strValue.ToUpperInvariant() + " and";
+                            strValue = HqlQueryFunctions.GetOperatorWithParameter(searchCriteria.CompareType.ToString(), searchCriteria.Value?.ToUpperInvariant(), _queryParameters);
+                            whereCondition += " upper(p.Surname) " + strValue + " and";
                             break;
                         case "DORNENO.KCS.PERSONS.DTOS.PERSONDTO.ADMINISTEREDPERSONDTO.SERVICENUMBER":
-                            strValue = HqlQueryFunctions.GetOperatorWithValue(searchCriteria.CompareType.ToString(), searchCriteria.Value);
+                            strValue = HqlQueryFunctions.GetOperatorWithParameter(searchCriteria.CompareType.ToString(), searchCriteria.Value, _queryParameters);
                             whereCondition += " p.ServiceNumber " + strValue + " and";
                             break;
                         case "DORNENO.KCS.PERSONS.DTOS.PERSONDTO.EMAILADDRESS":
-                            strValue = HqlQueryFunctions.GetOperatorWithValue(searchCriteria.CompareType.ToString(), searchCriteria.Value);
-                            whereCondition += " upper(p.EmailAddress) " + strValue.ToUpperInvariant() + " and";
+                            strValue = HqlQueryFunctions.GetOperatorWithParameter(searchCriteria.CompareType.ToString(), searchCriteria.Value?.ToUpperInvariant(), _queryParameters);
+                            whereCondition += " upper(p.EmailAddress) " + strValue + " and";
                             break;
                         case "DORNENO.KCS.PERSONS.DTOS.PERSONDTO.PHONENUMBER":
-                            strValue = HqlQueryFunctions.GetOperatorWithValue(searchCriteria.CompareType.ToString(), searchCriteria.Value);
+                            strValue = HqlQueryFunctions.GetOperatorWithParameter(searchCriteria.CompareType.ToString(), searchCriteria.Value, _queryParameters);
                             whereCondition += " p.PhoneNumber " + strValue + " and";
                             break;
                         case "DORNENO.KCS.PERSONS.DTOS.PERSONDTO.MOBILENUMBER":
-                            strValue = HqlQueryFunctions.GetOperatorWithValue(searchCriteria.CompareType.ToString(), searchCriteria.Value);
+                            strValue = HqlQueryFunctions.GetOperatorWithParameter(searchCriteria.CompareType.ToString(), searchCriteria.Value, _queryParameters);
                             whereCondition += " p.MobileNumber " + strValue + " and";
                             break;
                         case "DORNENO.KCS.PERSONS.DTOS.PERSONDTO.ID":
-                            strValue = HqlQueryFunctions.GetOperatorWithValue(searchCriteria.CompareType.ToString(), searchCriteria.Value);
+                            strValue = HqlQueryFunctions.GetOperatorWithParameter(searchCriteria.CompareType.ToString(), searchCriteria.Value, _queryParameters);
                             whereCondition += " p.Identification " + strValue + " and";
                             break;
                         case "DORNENO.KCS.PERSONS.DTOS.PERSONDTO.RESIDENTIALADDRESS.ADDRESS.HOUSENUMBER":
-                            strValue = HqlQueryFunctions.GetOperatorWithValue(searchCriteria.CompareType.ToString(), searchCriteria.Value);
+                            strValue = HqlQueryFunctions.GetOperatorWithParameter(searchCriteria.CompareType.ToString(), searchCriteria.Value, _queryParameters);
                             whereCondition += " address.HouseNumber " + strValue + " and";
                             break;
                         default:
