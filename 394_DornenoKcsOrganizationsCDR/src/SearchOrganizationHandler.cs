@@ -225,12 +225,18 @@ namespace Dorneno.Kcs.Organizations.Cdr
                     {
                         using (IPersistenceManager persistenceManager = PersistenceManager.CdrPersistenceManager())
                         {
-                            var strQuery = CreateQuery(searchDto);
+                            var queryParameters = new Dictionary<string, object>();
+                            var strQuery = CreateQuery(searchDto, queryParameters);
                             if (!string.IsNullOrEmpty(strQuery))
                             {
                                 IQuery query = persistenceManager.Session.CreateQuery(strQuery);
                                 query.SetTimeout(-1);
                                 query.SetParameter("isMerged", false);
+                                foreach (var queryParameter in queryParameters)
+                                {
+                                    if (query.NamedParameters.Contains(queryParameter.Key))
+                                        query.SetParameter(queryParameter.Key, queryParameter.Value);
+                                }
 
                                 IList<Organization> organizationList = query.List<Organization>();
 
@@ -252,7 +258,7 @@ namespace Dorneno.Kcs.Organizations.Cdr
             return organizationDtoList;
         }
 
-        private string CreateQuery(SearchDto searchDto)
+        private string CreateQuery(SearchDto searchDto, Dictionary<string, object> queryParameters)
         {
             string fromQuery = "select o from Dorneno.Kcs.Organizations.Entities.Organization o";
             const string mergedOnlyClause = " where o.IsMerged=:isMerged and";
@@ -268,19 +274,16 @@ namespace Dorneno.Kcs.Organizations.Cdr
                     strValue = string.Empty;
                     strValue = stringCriteria.Value;
 
-                    if (strValue.Contains("'"))
-                        strValue = stringCriteria.Value.Replace("'", "''");
-
-                    operatorWithValue = HqlQueryFunctions.GetOperatorWithValue(stringCriteria.CompareType.ToString(), strValue);
+                    operatorWithValue = HqlQueryFunctions.GetOperatorWithParameter(stringCriteria.CompareType.ToString(), strValue?.ToUpperInvariant(), queryParameters);
 
                     switch (stringCriteria.Name.ToUpperInvariant())
                     {
                         case "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.NAME":
-                            whereClause += " upper(o.Name) " + operatorWithValue.ToUpperInvariant() + " and";
+                            whereClause += " upper(o.Name) " + operatorWithValue + " and";
                             break;
 
                         case "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.STATUTORYNAME":
-                            whereClause += " upper(o.StatutoryName) " + operatorWithValue.ToUpperInvariant() + " and";
+                            whereClause += " upper(o.StatutoryName) " + operatorWithValue + " and";
                             break;
 
                         case "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.REGISTRATIONADDRESS.ADDRESS.ZIPCODE":
@@ -298,8 +301,8 @@ namespace Dorneno.Kcs.Organizations.Cdr
 
                             if (!string.IsNullOrEmpty(filter))
                             {
-                                operatorWithValue = HqlQueryFunctions.GetOperatorWithValue(stringCriteria.CompareType.ToString(), filter);
-                                whereClause += " upper(a.ZipCode) " + operatorWithValue.ToUpperInvariant() + " and";
+                                operatorWithValue = HqlQueryFunctions.GetOperatorWithParameter(stringCriteria.CompareType.ToString(), filter.ToUpperInvariant(), queryParameters);
+                                whereClause += " upper(a.ZipCode) " + operatorWithValue + " and";
                             }
 
                             if (houseNumber > 0)
@@ -320,8 +323,8 @@ namespace Dorneno.Kcs.Organizations.Cdr
 
                             if (!string.IsNullOrEmpty(houseAddress.StreetName))
                             {
-                                operatorWithValue = HqlQueryFunctions.GetOperatorWithValue(stringCriteria.CompareType.ToString(), houseAddress.StreetName);
-                                whereClause += " upper(a.StreetName) " + operatorWithValue.ToUpperInvariant() + " and";
+                                operatorWithValue = HqlQueryFunctions.GetOperatorWithParameter(stringCriteria.CompareType.ToString(), houseAddress.StreetName.ToUpperInvariant(), queryParameters);
+                                whereClause += " upper(a.StreetName) " + operatorWithValue + " and";
                             }
 
                             if (houseAddress.HouseNumber != 0)
@@ -329,15 +332,15 @@ namespace Dorneno.Kcs.Organizations.Cdr
 
                             if (!string.IsNullOrEmpty(houseAddress.HouseNumberAddition))
                             {
-                                operatorWithValue = HqlQueryFunctions.GetOperatorWithValue(stringCriteria.CompareType.ToString(), houseAddress.HouseNumberAddition);
-                                whereClause += " upper(a.HouseNumberAddition) " + operatorWithValue.ToUpperInvariant() + " and";
+                                operatorWithValue = HqlQueryFunctions.GetOperatorWithParameter(stringCriteria.CompareType.ToString(), houseAddress.HouseNumberAddition.ToUpperInvariant(), queryParameters);
+                                whereClause += " upper(a.HouseNumberAddition) " + operatorWithValue + " and";
                             }
 
                             break;
 
                         case "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.ADMINISTEREDORGANIZATIONDTO.IDENTIFICATION":
 
-                            operatorWithValue = HqlQueryFunctions.GetOperatorWithValue(stringCriteria.CompareType.ToString(), strValue + ".0");
+                            operatorWithValue = HqlQueryFunctions.GetOperatorWithParameter(stringCriteria.CompareType.ToString(), strValue + ".0", queryParameters);
                             whereClause += " o.KvkNumber " + operatorWithValue + " and";
                             break;
 
@@ -347,13 +350,13 @@ namespace Dorneno.Kcs.Organizations.Cdr
                             break;
 
                         case "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.EMAILADDRESS":
-                            operatorWithValue = HqlQueryFunctions.GetOperatorWithValue(stringCriteria.CompareType.ToString(), strValue);
-                            whereClause += " upper(o.EmailAddress) " + operatorWithValue.ToUpperInvariant() + " and";
+                            operatorWithValue = HqlQueryFunctions.GetOperatorWithParameter(stringCriteria.CompareType.ToString(), strValue?.ToUpperInvariant(), queryParameters);
+                            whereClause += " upper(o.EmailAddress) " + operatorWithValue + " and";
                             break;
 
                         case "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.MOBILENUMBER":
                         case "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.PHONENUMBER":
-                            operatorWithValue = HqlQueryFunctions.GetOperatorWithValue(stringCriteria.CompareType.ToString(), strValue);
+                            operatorWithValue = HqlQueryFunctions.GetOperatorWithParameter(stringCriteria.CompareType.ToString(), strValue, queryParameters);
                             whereClause += " o.PhoneNumber " + operatorWithValue + " and";
                             break;
                     }

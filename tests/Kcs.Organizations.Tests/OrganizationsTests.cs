@@ -134,6 +134,18 @@ namespace Kcs.Areas.Tests
         }
 
         [Fact]
+        public async Task AnAdvancedSearchFindsANameWithAnApostropheAndABackslash()
+        {
+            var name = "O'Brien\\Smit " + new string(Guid.NewGuid().ToString("N").Where(char.IsLetter).ToArray());
+            _programs.AddOrganization(name, "obrien@example.org");
+            var searchDto = new { StringCriteriaList = new[] { new { Name = "Dorneno.Kcs.Organizations.Dtos.OrganizationDto.Name", Value = name, CompareType = "EqualsTo" } } };
+
+            var found = await _programs.Web.AdvancedSearch(searchDto, all => all.Count > 0);
+
+            Assert.Equal(new[] { name }, found.Select(o => (string)o["Name"]));
+        }
+
+        [Fact]
         public async Task AnEmptyQueryIsAnsweredWithNoOrganizations()
         {
             _programs.AddOrganization("Empty query", "empty@example.org");
