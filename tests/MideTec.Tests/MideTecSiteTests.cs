@@ -448,20 +448,21 @@ namespace MideTec.Tests
 		}
 
 		/// <summary>The OAuth page sends a signed-in user back with a code to an address that the Connect system allows
-		/// (ALLOWED_URLS), and refuses another address.</summary>
+		/// (ALLOWED_URLS), with the client's state as sent (a base64 state too), and refuses another address.</summary>
 		[Fact]
 		public void TheOAuthPageSendsACodeToAnAllowedAddressOnly()
 		{
 			m_Site.Query("INSERT IGNORE INTO CONNECTSYSTEMS (SYSTEM_KEY, SYSTEM_CODE, ALLOWED_URLS) VALUES ('PORTALSYS', 'PORTAL', 'http://portal.example/cb')");
 			string sCookie = SignedInCookie();
-			Func<string, HttpResponseMessage> authorize = sRedirect => m_Site.Send(() =>
+			Func<string, string, HttpResponseMessage> authorize = (sRedirect, sState) => m_Site.Send(() =>
 			{
-				var message = new HttpRequestMessage(HttpMethod.Get, m_Site.Url + "OAuth.aspx?client_id=PORTAL&redirect_uri=" + Uri.EscapeDataString(sRedirect) + "&state=s1");
+				var message = new HttpRequestMessage(HttpMethod.Get, m_Site.Url + "OAuth.aspx?client_id=PORTAL&redirect_uri=" + Uri.EscapeDataString(sRedirect) + "&state=" + Uri.EscapeDataString(sState));
 				message.Headers.Add("Cookie", sCookie);
 				return message;
 			});
-			Assert.StartsWith("http://portal.example/cb?state=s1&code=", authorize("http://portal.example/cb").Headers.Location.OriginalString);
-			var answer = authorize("http://elsewhere.example/cb");
+			Assert.StartsWith("http://portal.example/cb?state=s1&code=", authorize("http://portal.example/cb", "s1").Headers.Location.OriginalString);
+			Assert.Equal("a+b/c=", System.Web.HttpUtility.ParseQueryString(authorize("http://portal.example/cb", "a+b/c=").Headers.Location.Query)["state"]);
+			var answer = authorize("http://elsewhere.example/cb", "s1");
 			Assert.Equal(HttpStatusCode.BadRequest, answer.StatusCode);
 			Assert.Null(answer.Headers.Location);
 		}

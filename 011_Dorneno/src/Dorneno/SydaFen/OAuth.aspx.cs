@@ -24,7 +24,7 @@ namespace Dorneno.SydaFen
                 String state = DornenoGlobal.ConvertNullAndTrim(Request.QueryString["state"]);
                 if (!String.IsNullOrEmpty(redirectUri))
                 {
-                    redirectUri = redirectUri + "?state=" + state;
+                    redirectUri = redirectUri + "?state=" + HttpUtility.UrlEncode(state);
                     IAuthService authService = new AuthService(DornenoApp);
                     if (!authService.ValidateRedirectURL(redirectUri, client_id))
                     {
