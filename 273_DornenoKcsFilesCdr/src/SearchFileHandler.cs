@@ -165,7 +165,7 @@ namespace Dorneno.Kcs.Files.Cdr
                                 var tsEnd = new TimeSpan(23, 59, 59);
                                 endCreationDate = dateCriteria.Value.Value.Date;
                                 endCreationDate = endCreationDate.Date.Add(tsEnd);
-                                string firstDateOpValues = dateCriteria.CompareType.ToString().GetOperator();
+                                string firstDateOpValues = (dateCriteria.CompareType == DateCompareType.EqualsTo ? "Between" : dateCriteria.CompareType.ToString()).GetOperator();
                                 string valuesToCheck = ":StartCreatedDate and :EndCreatedDate";
 
                                 where += string.Format(CultureInfo.InvariantCulture, " t.CreatedOn " + firstDateOpValues + " {0}", valuesToCheck);

@@ -95,6 +95,17 @@ namespace Kcs.Areas.Tests
         }
 
         [Fact]
+        public async Task SearchFindsTheFileByTheDateItWasStored()
+        {
+            var created = await Create("Minutes " + Guid.NewGuid().ToString("N"), "minutes.pdf");
+            var search = new SearchDto { DateCriteriaList = new List<DateCriteriaDto> { new DateCriteriaDto { Name = "DORNENO.KCS.FILES.DTOS.FILEDTO.CREATEDON", Value = created.FileDto.CreatedOn, CompareType = DateCompareType.EqualsTo } } };
+
+            var response = await _programs.Ask<SearchFileResponse>(HubQueueName.FILE, FilesPrograms.Queue, new SearchFileRequest(search, null));
+
+            Assert.Contains(created.FileDto.Id, response.FileDtoList.Select(f => f.Id));
+        }
+
+        [Fact]
         public async Task DownloadOfAnUnknownFileIsAnsweredWithoutTicket()
         {
             var response = await _programs.Ask<FileDownloadResponse>(HubQueueName.FILE, FilesPrograms.Queue, new FileDownloadRequest { FileDocument = new FileDto { Id = Guid.NewGuid().ToString("N") } });
