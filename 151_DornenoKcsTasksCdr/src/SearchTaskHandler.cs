@@ -652,7 +652,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 
 		private string GetDateCondition(DateCompareType dateCompareType, string field, string fieldCaption)
 		{
-			string dateCondition = HqlQueryFunctions.GetOperator(dateCompareType.ToString());
+			string dateCondition = HqlQueryFunctions.GetOperator(dateCompareType == DateCompareType.Between ? "Between" : dateCompareType.ToString());
 			string finalDateCondition = "";
 			switch (dateCompareType)
 			{

@@ -79,6 +79,25 @@ namespace Kcs.Areas.Tests
         }
 
         [Fact]
+        public async Task SearchFindsTheTaskCreatedBetweenTwoDates()
+        {
+            var word = "Permit" + Guid.NewGuid().ToString("N");
+            var task = NewTask("Call about the " + word);
+            task.CreatedDate = DateTime.Now;
+            var uniqueId = Guid.NewGuid().ToString("N");
+            var created = await _programs.Ask<CreateTaskResponse>(HubQueueName.TASK, TasksPrograms.Queue, new CreateTaskRequest { TaskDto = task, UniqueId = uniqueId, ReturnAddress = HubQueueName.TASK }, r => r.UniqueId == uniqueId);
+            var search = new SearchDto
+            {
+                StringCriteriaList = new List<StringCriteriaDto> { new StringCriteriaDto { Name = "DORNENO.KCS.TASKS.DTOS.TASKDTO.CUSTOMERQUESTION", Value = word, CompareType = StringCompareType.Contains } },
+                DateCriteriaList = new List<DateCriteriaDto> { new DateCriteriaDto { Name = "DORNENO.KCS.TASKS.DTOS.TASKDTO.CREATEDDATE", Value = DateTime.Today.AddDays(-1), ToDate = DateTime.Today.AddDays(1), CompareType = DateCompareType.Between } },
+            };
+
+            var response = await _programs.Ask<SearchTaskResponse>(HubQueueName.TASK, TasksPrograms.Queue, new SearchTaskRequest { SearchDto = search, ReturnAddress = HubQueueName.TASK });
+
+            Assert.Equal(created.TaskId, Assert.Single(response.TaskDtoList).Id);
+        }
+
+        [Fact]
         public async Task ForwardAssignsTheTaskToTheNewHandler()
         {
             var created = await Create("Forward " + Guid.NewGuid().ToString("N"));
