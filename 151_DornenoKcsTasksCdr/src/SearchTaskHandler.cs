@@ -672,6 +672,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 					fieldCaption = "Start" + fieldCaption;
 					finalDateCondition = finalDateCondition + " " + field + " " + dateCondition + " :" + fieldCaption + " and";
 					break;
+				case DateCompareType.EQUAL_INCLUDE:
 				case DateCompareType.EqualsTo:
 					finalDateCondition = finalDateCondition + " (year(" + field + ") =:Year and month(" + field + ") =:Month and day(" + field + ")=:Day) and";
 					break;

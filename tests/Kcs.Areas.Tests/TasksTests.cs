@@ -98,6 +98,21 @@ namespace Kcs.Areas.Tests
         }
 
         [Fact]
+        public async Task SearchFindsTheTaskByItsCallbackDate()
+        {
+            var task = NewTask("Call back on the day " + Guid.NewGuid().ToString("N"));
+            task.RequiredCallbackDate = new DateTime(2031, 3, 14, 10, 0, 0);
+            var uniqueId = Guid.NewGuid().ToString("N");
+            var created = await _programs.Ask<CreateTaskResponse>(HubQueueName.TASK, TasksPrograms.Queue, new CreateTaskRequest { TaskDto = task, UniqueId = uniqueId, ReturnAddress = HubQueueName.TASK }, r => r.UniqueId == uniqueId);
+            await Create("Something else " + Guid.NewGuid().ToString("N"));
+            var search = new SearchDto { DateCriteriaList = new List<DateCriteriaDto> { new DateCriteriaDto { Name = "DORNENO.KCS.TASKS.DTOS.TASKDTO.REQUIREDCALLBACKDATE", Value = new DateTime(2031, 3, 14), CompareType = DateCompareType.EQUAL_INCLUDE } } };
+
+            var response = await _programs.Ask<SearchTaskResponse>(HubQueueName.TASK, TasksPrograms.Queue, new SearchTaskRequest { SearchDto = search, ReturnAddress = HubQueueName.TASK });
+
+            Assert.Equal(created.TaskId, Assert.Single(response.TaskDtoList).Id);
+        }
+
+        [Fact]
         public async Task ForwardAssignsTheTaskToTheNewHandler()
         {
             var created = await Create("Forward " + Guid.NewGuid().ToString("N"));
