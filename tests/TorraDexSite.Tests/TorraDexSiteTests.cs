@@ -650,20 +650,20 @@ namespace TorraDexSite.Tests
 		}
 
 		/// <summary>The OAuth page (011's, with 173's sign-in service) sends a signed-in user back to a Connect system's
-		/// redirect address with a code; an unknown client gets an error.</summary>
+		/// allowed redirect address with a code; an unknown client is refused without a redirect.</summary>
 		[Fact]
 		public void TheOAuthPageSendsASignedInUserBackWithACode()
 		{
-			m_Site.Query("INSERT INTO CONNECTSYSTEMS (SYSTEM_KEY, SYSTEM_CODE) VALUES ('K72PORTAL', 'PORTAL72')");
+			m_Site.Query("INSERT INTO CONNECTSYSTEMS (SYSTEM_KEY, SYSTEM_CODE, ALLOWED_URLS) VALUES ('K72PORTAL', 'PORTAL72', 'http://portal.example/cb')");
 			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
-			Func<string, string> redirect = sClient =>
-			{
-				var answer = m_Site.Send(() => { var message = new HttpRequestMessage(HttpMethod.Get, m_Site.Url + "OAuth.aspx?client_id=" + sClient + "&redirect_uri=http%3A%2F%2Fportal.example%2Fcb&state=s1"); message.Headers.Add("Cookie", sCookie); return message; });
-				Assert.True(answer.StatusCode == HttpStatusCode.Found, answer.Content.ReadAsStringAsync().Result);
-				return answer.Headers.Location.OriginalString;
-			};
-			Assert.StartsWith("http://portal.example/cb?state=s1&code=", redirect("PORTAL72"));
-			Assert.Equal("http://portal.example/cb?state=s1&error=invalid_client", redirect("NOSUCH"));
+			Func<string, HttpResponseMessage> redirect = sClient =>
+				m_Site.Send(() => { var message = new HttpRequestMessage(HttpMethod.Get, m_Site.Url + "OAuth.aspx?client_id=" + sClient + "&redirect_uri=http%3A%2F%2Fportal.example%2Fcb&state=s1"); message.Headers.Add("Cookie", sCookie); return message; });
+			var answer = redirect("PORTAL72");
+			Assert.True(answer.StatusCode == HttpStatusCode.Found, answer.Content.ReadAsStringAsync().Result);
+			Assert.StartsWith("http://portal.example/cb?state=s1&code=", answer.Headers.Location.OriginalString);
+			answer = redirect("NOSUCH");
+			Assert.Equal(HttpStatusCode.BadRequest, answer.StatusCode);
+			Assert.Null(answer.Headers.Location);
 		}
 
 		/// <summary>
