@@ -127,6 +127,25 @@ namespace Dorneno.Kcs.Core.Repository
             return ":" + parameterName;
         }
 
+        /// <summary>
+        /// Binds the values that GetOperatorWithParameter and AddQueryParameter gathered; a string array as a list.
+        /// </summary>
+        public static void SetQueryParameters(IQuery query, IDictionary<string, object> queryParameters)
+        {
+            foreach (var queryParameter in queryParameters)
+            {
+                var parameterValues = queryParameter.Value as string[];
+                if (parameterValues != null)
+                {
+                    query.SetParameterList(queryParameter.Key, parameterValues);
+                }
+                else
+                {
+                    query.SetParameter(queryParameter.Key, queryParameter.Value);
+                }
+            }
+        }
+
         public static string GetFieldName(string propertyFqdn)
         {
             string actualFieldName = propertyFqdn;

@@ -577,10 +577,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 				if (finalQuery.Split(' ').Last().ToLowerInvariant() == "where") { finalQuery = finalQuery.Substring(0, finalQuery.LastIndexOf("where", StringComparison.OrdinalIgnoreCase)); }
 				if (finalQuery.LastIndexOf("and", StringComparison.OrdinalIgnoreCase) != -1) { finalQuery = finalQuery.Substring(0, finalQuery.LastIndexOf("and", StringComparison.OrdinalIgnoreCase)); }
 				iQuery = cdrPersistenceManager.Session.CreateQuery(finalQuery);
-				foreach (var queryParameter in queryParameters)
-				{
-					iQuery.SetParameter(queryParameter.Key, queryParameter.Value);
-				}
+				HqlQueryFunctions.SetQueryParameters(iQuery, queryParameters);
 				if (createdByIdList != null && finalQuery.Contains(":createdByIds"))
 				{
 					iQuery.SetParameterList("createdByIds", createdByIdList);

@@ -375,18 +375,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                             {
                                 queryTicketByTicketType.SetParameter("IsActive", true);
                             }
-                            foreach (var queryParameter in queryParameters)
-                            {
-                                var parameterValues = queryParameter.Value as string[];
-                                if (parameterValues != null)
-                                {
-                                    queryTicketByTicketType.SetParameterList(queryParameter.Key, parameterValues);
-                                }
-                                else
-                                {
-                                    queryTicketByTicketType.SetParameter(queryParameter.Key, queryParameter.Value);
-                                }
-                            }
+                            HqlQueryFunctions.SetQueryParameters(queryTicketByTicketType, queryParameters);
                             HqlQueryFunctions.SetParameterDate(queryTicketByTicketType, message.SearchDto.DateCriteriaList);
                             queryTicketByTicketType.SetTimeout(-1);
                             ticketDtoList = Ticket.ToDto(queryTicketByTicketType.List<Ticket>().Distinct().ToList());

@@ -177,10 +177,7 @@ namespace Dorneno.Kcs.Files.Cdr
                         where += ") and IsInternal = 0";
                         string queryStr = hql + where;
                         IQuery query = m.Session.CreateQuery(queryStr);
-                        foreach (var queryParameter in queryParameters)
-                        {
-                            query.SetParameter(queryParameter.Key, queryParameter.Value);
-                        }
+                        HqlQueryFunctions.SetQueryParameters(query, queryParameters);
                         if (queryStr.Contains(":StartCreatedDate", StringComparison.OrdinalIgnoreCase))
                         {
                             query.SetParameter("StartCreatedDate", startCreationDate);

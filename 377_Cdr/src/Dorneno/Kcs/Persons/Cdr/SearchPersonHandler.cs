@@ -206,10 +206,7 @@ namespace Dorneno.Kcs.Persons.Cdr
                                 {
                                     query.SetParameter("IdentificationQuery", _identificationQuery);
                                 }
-                                foreach (var queryParameter in _queryParameters)
-                                {
-                                    query.SetParameter(queryParameter.Key, queryParameter.Value);
-                                }
+                                HqlQueryFunctions.SetQueryParameters(query, _queryParameters);
                                 query.SetTimeout(-1);
                                 query.SetParameter("isMerged", false);
                                 // find and return list of PersonDto from entity list
