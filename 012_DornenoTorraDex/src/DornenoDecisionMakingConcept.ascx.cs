@@ -277,9 +277,10 @@ namespace Dorneno.TorraDex
                               }
                               dr["ChapterName"] = chapter.ItemDataRow["TEXT1"].ConvertNullAndTrim();
                               dr["ChapterKey"] = chapter.ItemKey;
-                              // The editor shows the Decision memo node of the chapter, read by
-                              // chapter key.
-                              dr["Memo"] = m_App.Item.GetMemoDataFromXml(s, MemoNode.Decision, string.Empty);
+                              // The editor shows the chapter's concept text (its memo, which the
+                              // chapters' save writes) on the concept step, else its Decision memo
+                              // node, read by chapter key.
+                              dr["Memo"] = LayoutType == ConceptLayout.ConceptStep ? m_App.Item.GetItemMemo(s, string.Empty) : m_App.Item.GetMemoDataFromXml(s, MemoNode.Decision, string.Empty);
                               dr["User"] = chapter.ItemDataRow["ITEM_CREATED_BY"].ConvertNullAndTrim();
                               dt.Rows.Add(dr);
                           }                        
