@@ -202,6 +202,10 @@ namespace Dorneno.TorraDex
 						this.radDecisions.DataBind();
 					}
 					
+					// The saved decision is matched by display text, so it runs before the
+					// descriptions are added to the texts in brackets below.
+					this.radDecisions.SelectedIndex = this.radDecisions.Items.IndexOf(this.radDecisions.Items.FindByText(DornenoGlobal.ConvertNullAndTrim(DecisionLinkInstance.ItemDataRow["TEXT5"])));
+					
 					// Items map to rows by index, which holds only while binding adds one item per
 					// row in order.
 					for(int iCountRow=0;iCountRow < this.radDecisions.Items.Count; iCountRow++) 
@@ -220,11 +224,6 @@ namespace Dorneno.TorraDex
 							this.radDecisions.Items[iCountRow].Text = this.radDecisions.Items[iCountRow].Text + " [" +  DornenoGlobal.ConvertNullAndTrim(dsSet.Tables["TABLEVALUES"].Rows[iCountRow]["DESCRIPTION"]) + "]";
 						}
 					}
-					
-					// The saved decision is matched by display text, so it must run before any
-					// text change; as it runs after the brackets are added, entries with a
-					// description are not found and the index becomes -1.
-					this.radDecisions.SelectedIndex = this.radDecisions.Items.IndexOf(this.radDecisions.Items.FindByText(DornenoGlobal.ConvertNullAndTrim(DecisionLinkInstance.ItemDataRow["TEXT5"])));
 					
 					Common.AddDecisionNotification(phNotification, LinkDecisionType.edlkdecManualDecision, string.Empty);
 				}
