@@ -183,7 +183,7 @@ namespace Dorneno.Kcs.Core.Repository
                 {
                     try
                     {
-                        var binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                        var binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new PersistenceManagerBinder() };
 
                         fileStream = File.Open("PersistenceManagerForCache_3_1.osl", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
 
@@ -272,7 +272,7 @@ namespace Dorneno.Kcs.Core.Repository
                 {
                     try
                     {
-                        var binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                        var binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new PersistenceManagerBinder() };
 
                         fileStream = File.Open("PersistenceManagerForReport_3_1.osl", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
 
@@ -671,6 +671,26 @@ namespace Dorneno.Kcs.Core.Repository
             }
 
             return settings;
+        }
+
+        /// <summary>
+        /// Reads back only the types that the manager writes to its file (the manager, its database
+        /// type, and the session factory with its query plan cache, which stands for the factory of
+        /// this process); a file holding any other type is not read, and a new manager is made.
+        /// </summary>
+        private sealed class PersistenceManagerBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                foreach (Type type in new[] { typeof(PersistenceManager), typeof(DatabaseType), typeof(NHibernate.Impl.SessionFactoryImpl), typeof(NHibernate.Engine.Query.QueryPlanCache), typeof(SimpleMRUCache), typeof(SoftLimitMRUCache), typeof(object) })
+                {
+                    if (type.FullName == typeName && type.Assembly.GetName().Name == new AssemblyName(assemblyName).Name)
+                    {
+                        return type;
+                    }
+                }
+                throw new System.Runtime.Serialization.SerializationException("Type not expected in the persistence manager file: " + typeName);
+            }
         }
 
     }
