@@ -416,6 +416,40 @@ namespace TorraDexSite.Tests
 			Assert.Equal("Scanned page", File.ReadAllText(sFile));
 		}
 
+		/// <summary>A COPY with Overwrite onto a file that another user has locked (here the link's own file, which the
+		/// server takes for the destination) is refused as DELETE refuses it (423), and the file is kept.</summary>
+		[Fact]
+		public void CopyWithOverwriteKeepsAFileAnotherUserHasLocked()
+		{
+			string sLink, sBlobKey;
+			using (App app = m_Site.OpenApp("JDOE"))
+			{
+				IGaltaNia doc = app.Item.CreateItem("LETTERSBOOK", "DOCUMENT");
+				doc.ItemDataRow["SUBJECT1"] = "Minutes";
+				doc.Commit();
+				string sUpload = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
+				File.WriteAllText(sUpload, "Minutes of the meeting");
+				var blob = (IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromType("BLOB");
+				blob.Application = app;
+				Assert.True(blob.NewItem(doc.ItemKey, "BLOB", "", sUpload));
+				File.Delete(sUpload);
+				sBlobKey = blob.ItemKey;
+				sLink = CommonWebDAV.CreateWebDAVUrl(blob, "minutes.txt", null);
+			}
+			string sToken = (string)Call("Token", null, ("sUnlockCode", DornenoGlobal.DornenoEncrypt("rkbo1nn")));
+			Assert.Equal("OK", (string)Call("LockFile", sToken, ("sUserName", "ASMITH"), ("sBlobItemKey", sBlobKey)));
+			var copy = m_Site.Send(() =>
+			{
+				var message = new HttpRequestMessage(new HttpMethod("COPY"), sLink);
+				message.Headers.UserAgent.ParseAdd(OfficeAgent);
+				message.Headers.Add("Destination", sLink.Substring(0, sLink.LastIndexOf('/') + 1) + "minutes-copy.txt");
+				message.Headers.Add("Overwrite", "T");
+				return message;
+			});
+			Assert.Equal((HttpStatusCode)423, copy.StatusCode);
+			Assert.Equal("", m_Site.Query("SELECT ITEM_DELETED FROM ITEM WHERE ITEM_KEY = '" + sBlobKey + "'"));
+		}
+
 		/// <summary>
 		/// The DDC client asks the DDC web service for a session token, then locks a stored file for its user: the lock is
 		/// granted, and another user's request is answered with the holder's name; a request naming no file fails.

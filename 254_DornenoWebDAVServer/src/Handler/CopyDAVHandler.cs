@@ -47,6 +47,18 @@ namespace Dorneno.WebDAV.Server.Handler
                     {
                         if (string.Compare(base.Context.Request.Headers["Overwrite"], "T", true) == 0)
                         {
+                            DeleteDAVHandler deleteHandler = new DeleteDAVHandler(Handler);
+                            if (deleteHandler.CheckRights(destItem))
+                            {
+                                Context.Response.AppendHeader("Allow", OptionsBuilder(destItem).ToString());
+                                GenerateResponse(405, "Method Not Allowed");
+                                return;
+                            }
+                            if (deleteHandler.CheckLock(destItem))
+                            {
+                                GenerateResponse(423, "Locked");
+                                return;
+                            }
                             destItem.BaseItem.DeleteItem();
                         }
                         else

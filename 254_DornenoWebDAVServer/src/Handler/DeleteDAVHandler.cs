@@ -53,7 +53,7 @@ namespace Dorneno.WebDAV.Server.Handler
             }
         }
 
-        private bool CheckLock(IWebDavItem item)
+        internal bool CheckLock(IWebDavItem item)
         {
             if (item is Blob)
             {
@@ -96,7 +96,7 @@ namespace Dorneno.WebDAV.Server.Handler
             return false;
         }
 
-        private bool CheckRights(IWebDavItem item)
+        internal bool CheckRights(IWebDavItem item)
         {
             if (item is Blob)
             {
