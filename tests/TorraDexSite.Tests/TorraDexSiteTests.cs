@@ -516,6 +516,34 @@ namespace TorraDexSite.Tests
 				Assert.Equal(content, File.ReadAllBytes(((IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromKey(sBlobKey, app, "BLOB")).FileName));
 		}
 
+		/// <summary>The DDC client downloads a file (kept in the service's Download folder, where the client fetches it) and
+		/// says it has finished: the kept copy is removed, whether the client names it by its address or by its place as a
+		/// Windows path (WebServices\Download\name).</summary>
+		[Fact]
+		public void DdcWebServiceRemovesAFinishedDownload()
+		{
+			string sFile;
+			using (App app = m_Site.OpenApp("JDOE"))
+				sFile = ((IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromKey(m_Site.BlobKey, app, "BLOB")).FileName;
+			m_Site.Query("INSERT INTO GLOBAL_VAR (SESSION_VARIABLE, SESSION_VALUE) VALUES ('DDCDISABLENONCESECURITY', '1')");
+			try
+			{
+				string sToken = (string)Call("Token", null, ("sUnlockCode", DornenoGlobal.DornenoEncrypt("rkbo1nn")));
+				foreach (Func<string, string> finished in new Func<string, string>[] { n => m_Site.Url + "WebServices/Download/" + n, n => "WebServices\\Download\\" + n })
+				{
+					string sName = (string)Call("Download", sToken, ("sFileLocation", sFile), ("lFileSize", "0"));
+					Assert.False(string.IsNullOrEmpty(sName));
+					Assert.Equal(HttpStatusCode.OK, m_Site.Send(() => new HttpRequestMessage(HttpMethod.Get, m_Site.Url + "WebServices/Download/" + sName)).StatusCode);
+					Call("DownloadHasFinished", sToken, ("sDownloadUrl", finished(sName)));
+					Assert.Equal(HttpStatusCode.NotFound, m_Site.Send(() => new HttpRequestMessage(HttpMethod.Get, m_Site.Url + "WebServices/Download/" + sName)).StatusCode);
+				}
+			}
+			finally
+			{
+				m_Site.Query("DELETE FROM GLOBAL_VAR WHERE SESSION_VARIABLE = 'DDCDISABLENONCESECURITY'");
+			}
+		}
+
 		/// <summary>The edit-form service prints an item as HTML (429's item XML through its default print stylesheet), kept
 		/// as a report page for the report handler; an unknown item is refused.</summary>
 		[Fact]

@@ -200,7 +200,7 @@ namespace Decos.TorraDex
 				DecosApplication.Config.ToFullDornenoPath(ref sDownloadUrl, true);				
 
 				sDownloadUrl = HttpUtility.UrlDecode(sDownloadUrl);
-				int iLastIndex = sDownloadUrl.LastIndexOf("/");
+				int iLastIndex = sDownloadUrl.LastIndexOfAny(new char[] { '/', '\\', ':' });
 				string sFileLocation = Path.Combine(this.Server.MapPath("Download"), sDownloadUrl.Substring(iLastIndex + 1));
                 if (File.Exists(sFileLocation))
                 {
