@@ -334,7 +334,8 @@ namespace Decos.TorraDex
 		[SoapHeader("ClientHeader", Direction = SoapHeaderDirection.In)]
 		public void ItemEvent(string sEventType, string sAppId, string sUserKey, string sItemType, string sItemKey, string sEventData)
 		{
-			clsFileSystemObject.ItemEvent(sEventType, sAppId, sUserKey, sItemType, sItemKey, System.Web.HttpUtility.UrlDecode(sEventData));
+			if (ClientHeader != null && ClientHeader.Authenticated())
+				clsFileSystemObject.ItemEvent(sEventType, sAppId, sUserKey, sItemType, sItemKey, System.Web.HttpUtility.UrlDecode(sEventData));
 		}
 
 		[WebMethod]
