@@ -447,6 +447,26 @@ namespace MideTec.Tests
 			Assert.DoesNotContain("INSTALLINFO", sAnonymous);
 		}
 
+		/// <summary>The item data page's script asks the page for the shown item's timestamp (ViewXmlData.aspx/GetItemTimestamp,
+		/// JSON): a signed-in user gets the one the database holds.</summary>
+		[Fact]
+		public void TheItemDataPageGivesTheItemsTimestamp()
+		{
+			string sCookie = SignedInCookie();
+			var answer = m_Site.Send(() =>
+			{
+				var message = new HttpRequestMessage(HttpMethod.Post, m_Site.Url + "ViewXmlData.aspx/GetItemTimestamp?I=" + m_Site.DocumentKey)
+				{ Content = new StringContent("{}", Encoding.UTF8, "application/json") };
+				message.Headers.Add("Cookie", sCookie);
+				return message;
+			});
+			string sAnswer = answer.Content.ReadAsStringAsync().Result;
+			Assert.True(answer.IsSuccessStatusCode, sAnswer);
+			string sTimestamp = m_Site.Query("SELECT ITEM_TIMESTAMP FROM ITEM WHERE ITEM_KEY = '" + m_Site.DocumentKey + "'");
+			Assert.False(string.IsNullOrEmpty(sTimestamp));
+			Assert.Equal(sTimestamp, (string)Newtonsoft.Json.Linq.JObject.Parse(sAnswer)["d"]);
+		}
+
 		/// <summary>The OAuth page sends a signed-in user back with a code to an address that the Connect system allows
 		/// (ALLOWED_URLS), with the client's state as sent (a base64 state too), and refuses another address.</summary>
 		[Fact]

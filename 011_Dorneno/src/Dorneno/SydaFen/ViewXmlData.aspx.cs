@@ -78,10 +78,10 @@ namespace Dorneno.SydaFen {
 		}
 
 		[WebMethod]
-		public string GetItemTimestamp() {
+		public static string GetItemTimestamp() {
 			// Unauthenticated callers get null instead of a timestamp.
-			if (User.Identity.IsAuthenticated) {
-				return DornenoApp.Item.GetItemTimeStamp(Dorneno.TorraDex.Common.GetSafeHtmlQueryString("I"));
+			if (HttpContext.Current.User.Identity.IsAuthenticated) {
+				return CommonWeb.GetDornenoApp(HttpContext.Current).Item.GetItemTimeStamp(Dorneno.TorraDex.Common.GetSafeHtmlQueryString("I"));
 			}
 			return null;
 		}
