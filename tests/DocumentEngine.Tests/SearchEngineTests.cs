@@ -140,6 +140,41 @@ namespace DocumentEngine.Tests
 			}
 			app.Dispose();
 		}
+
+		[Fact]
+		public void TextSearchLeavesOutADocumentDeniedToTheUser()
+		{
+			var app = new App(m_sIni, null);
+			app.DataConn.UpgradeDbVersion();
+			// ADMIN has a user item (U1), so the search has a key of the user to authorize against.
+			Exec("USE " + Database + "; INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, TEXT7, BOL1) VALUES ('U1', 'USRINFO', 'USERMENU', 'ADMIN', 1);" +
+				" INSERT INTO DORNENO_USER (USER_KEY, USER_KCV, ITEM_KEY, ITEM_KCV) VALUES ('" + Dorneno.NortaLia.DornenoEncrypt("ADMIN") + "', '" + Dorneno.NortaLia.DornenoGetKCV("ADMIN") +
+				"', '" + Dorneno.NortaLia.DornenoEncrypt("U1") + "', '" + Dorneno.NortaLia.DornenoGetKCV("U1") + "')");
+			app.User = new DornenoUser(app, "ADMIN");
+			var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+			book.Application = app;
+			Assert.True(book.NewItem("ROOT", "DOCUMENT", "LETTERSBOOK", "Letters", "LETTERS"));
+			string sOpen = StoreDocument(app, "LETTERSBOOK", "Market parking permit");
+			string sDenied = StoreDocument(app, "LETTERSBOOK", "Harbour parking permit");
+
+			using (IExternalSearchEngine engine = ExternalSearchEngine.GetSearchEngineEntity(app))
+			{
+				GC.SuppressFinalize(engine);
+				engine.AddOrUpdateItem(new IndexItemObject { ItemKey = sOpen, ItemType = "DOCUMENT" });
+				engine.AddOrUpdateItem(new IndexItemObject { ItemKey = sDenied, ItemType = "DOCUMENT" });
+				// The second document is denied to the user's key (the default right gives access, and no access has no priority).
+				using (var client = new WebClient())
+				{
+					client.Headers[HttpRequestHeader.ContentType] = "application/json";
+					client.UploadString("http://127.0.0.1:" + Port + "/g25search/_update/" + sDenied.ToLower(), "{\"doc\":{\"deny_search_authorization_flags\":[\"u1\"]}}");
+				}
+
+				TextSearchResult found = engine.TextSearch(new TextSearchRequest { SearchPhrase = "parking", Take = 10 });
+				Assert.True(String.IsNullOrEmpty(found.ErrorCode), found.ErrorDescription);
+				Assert.Equal(new[] { sOpen }, found.SearchResult.Select(r => r.ItemKey).ToArray());
+			}
+			app.Dispose();
+		}
 	}
 
 	/// <summary>

@@ -363,8 +363,8 @@ namespace Dorneno.Search.ElasticNest
                 else
                 {
                     // Without priority and a default of noAccessRight, only items denied to the
-                    // user's keys are excluded. Otherwise the result is the allowed, not-denied
-                    // items OR any denied item.
+                    // user's keys are excluded. Otherwise the result is the allowed items OR any
+                    // item not denied to the user's keys.
                     if (docRightForUserAlias == noAccessRight)
                     {
                         oQCFilters = qcDescriptor.Bool(r => r.MustNot(denyAuthorizationCondition));
@@ -372,10 +372,9 @@ namespace Dorneno.Search.ElasticNest
                     else if (docRightForUserAlias != noAccessRight || (dornenoUser.IsAdminUser(false) && docRightForAdmin != noAccessRight))
                     {
                         oQCFilters =
-                            qcDescriptor.Bool(r => r.Must(authorizationCondition)
-                                .MustNot(denyAuthorizationCondition))
+                            qcDescriptor.Bool(r => r.Must(authorizationCondition))
                             ||
-                            qcDescriptor.Bool(r => r.Must(denyAuthorizationCondition));
+                            qcDescriptor.Bool(r => r.MustNot(denyAuthorizationCondition));
                     }
                 }
             }
