@@ -108,6 +108,34 @@ namespace Kcs.Email.Tests
         }
     
         [Fact]
+        public async Task SentMailEmbedsImagesOfTheCacheFolderOnly()
+        {
+            var subject = "Logo " + Guid.NewGuid().ToString("N");
+            // An image of the web's cache folder, named as the web names it, and a file elsewhere on the server.
+            string cache = System.IO.Path.Combine(_programs.Folder, "Web", "Dorneno.Kcs.Web", "CachedData");
+            System.IO.Directory.CreateDirectory(cache);
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(cache, "logo.png"), new byte[] { 1, 2, 3 });
+            string elsewhere = System.IO.Path.Combine(_programs.Folder, "photo.png");
+            System.IO.File.WriteAllBytes(elsewhere, new byte[] { 4, 5, 6 });
+            var mail = new EmailDto
+            {
+                Header = new EmailHeaderDto { To = new List<string> { "citizen@kcs.test" }, Subject = subject },
+                Body = new EmailBodyDto { Body = "<p><img src=\"CachedData/logo.png\"> Your permit. <img src=\"" + elsewhere + "\"></p>", IsBodyHtml = true },
+            };
+            var sent = await _programs.Ask<SendEmailResponse>(EmailPrograms.BasketsQueue, EmailPrograms.CoordinatorQueue,
+                new SendEmailRequest(mail, null) { UniqueId = Guid.NewGuid().ToString() });
+            Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Success, sent.Result);
+            var delivered = EmailPrograms.Mail.Messages("INBOX").Single(m => m.Subject == subject);
+            var images = delivered.BodyParts.OfType<MimePart>().Where(p => p.ContentType.MediaType == "image").Select(p =>
+            {
+                var bytes = new System.IO.MemoryStream();
+                p.Content.DecodeTo(bytes);
+                return bytes.ToArray();
+            }).ToList();
+            Assert.Equal(new[] { new byte[] { 1, 2, 3 } }, images);
+        }
+
+        [Fact]
         public async Task MailSentThroughExchangeReachesTheCitizen()
         {
             var subject = "Call back " + Guid.NewGuid().ToString("N");
