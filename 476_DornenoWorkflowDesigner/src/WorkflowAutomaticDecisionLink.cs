@@ -649,9 +649,9 @@ namespace Dorneno.Workflow.Designer
 
         /// <summary>
         /// Builds "FIELD OP VALUE" for one row. An unknown operator gives an empty string, which
-        /// adds nothing usable when the group is committed. For text fields the value is quoted and
-        /// single quotes are doubled, so O'Neil becomes 'O''Neil'. Other field types insert the
-        /// value unquoted.
+        /// adds nothing usable when the group is committed. The value is quoted and single quotes
+        /// are doubled, so O'Neil becomes 'O''Neil', for every field type: the database converts
+        /// the quoted value to the field's number, date or flag.
         /// </summary>
         public String ToSql()
         {
@@ -695,15 +695,7 @@ namespace Dorneno.Workflow.Designer
 
                 if (!String.IsNullOrEmpty(sOperator))
                 {
-                    String sValue = Value;
-                    if (App.ItemFieldType(FieldName) == App.FieldType.Text)
-                    {
-                        sValue = @"'" + (Value ?? String.Empty).Replace("'", "''") + @"'";
-                    }
-                    else
-                    {
-                        sValue = Value;                        
-                    }
+                    String sValue = @"'" + (Value ?? String.Empty).Replace("'", "''") + @"'";
                     sSql = FieldName + " " + sOperator + (Operator == OperatorTypes.IsEmpty || Operator == OperatorTypes.IsNotEmpty ? String.Empty : " " + sValue);
                 }
             }

@@ -224,6 +224,16 @@ namespace WorkflowDesigner.Tests
 			Assert.Equal("Forms", books[1].DisplayMember.Trim((char)160));
 		}
 
+		/// <summary>An automatic decision's condition on a date field (a value typed in the decision grid) is stored as SQL that
+		/// finds the item of that date.</summary>
+		[Fact]
+		public void ADecisionOnADateFieldFindsTheItemOfThatDate()
+		{
+			WorkflowDesignerSite.Scalar("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, DATE1) VALUES ('DD1', 'DOCUMENT', 'ROOT', '2024-01-31')");
+			var condition = new AutomaticCondition { FieldName = "DATE1", Operator = OperatorTypes.Equals, Value = "2024-01-31" };
+			Assert.Equal("1", WorkflowDesignerSite.Scalar("SELECT COUNT(*) FROM ITEM WHERE ITEM_KEY = 'DD1' AND " + condition.ToSql()));
+		}
+
 		/// <summary>A caller who has not signed in is refused, and what he sends is not saved.</summary>
 		[Fact]
 		public void ACallerWhoHasNotSignedInIsRefused()
