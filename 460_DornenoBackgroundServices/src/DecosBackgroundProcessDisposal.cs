@@ -493,8 +493,8 @@ namespace Dorneno.BackgroundServices
         }
 
         /// <summary>
-        /// Returns one name per signature field; any error yields the names collected so far,
-        /// possibly an empty array.
+        /// Returns one name per signature field whose signature matches the signed content; any
+        /// error yields the names collected so far, possibly an empty array.
         /// </summary>
         private string[] GetDigitalSignatures(string sFilePath)
         {
@@ -509,6 +509,11 @@ namespace Dorneno.BackgroundServices
                     if (sSignatureName != null)
                     {
                         PdfPkcs7 pdfpkcs7 = oAcroFields.VerifySignature(sSignatureName);
+                        // A signature whose digest no longer matches the signed content names no signer.
+                        if (!pdfpkcs7.Verify())
+                        {
+                            continue;
+                        }
                         string sSignerName = pdfpkcs7.SignName;
                         // Falls back to the certificate subject CN when the signature holds no
                         // signer name.
