@@ -92,6 +92,11 @@ namespace Kcs.SystemComponents.Tests
             ai.First(v => v.Name == "DCPAICONFIGURATION").Value = "<Configurations><Configuration Name='SUMMARIZE' ClientId='kcs' ClientSecret='secret' Scope='summarize'"
                 + " Model='plain' APIPayload='[\"summary\"]' APIURL='" + dcp + "summarize' TokenURL='" + dcp + "token'></Configuration></Configurations>";
             settings.AddRange(ai);
+            // The manager stores the value of an encrypted setting encrypted.
+            foreach (var variable in settings.Where(v => v.IsEncrypted))
+            {
+                variable.Value = Cryptographer.Encrypt(variable.Value);
+            }
             using (var persistenceManager = new PersistenceManager())
             using (var native = persistenceManager.NativePersistenceManager())
             {
@@ -374,6 +379,16 @@ namespace Kcs.SystemComponents.Tests
                 Assert.True(response.Success, response.ErrorMessage);
                 Assert.Equal("The parking permit is renewed each year.", response.SummarizedContent);
             }
+        }
+
+        [Fact]
+        public void TheAiClientSecretIsStoredEncrypted()
+        {
+            var stored = _programs.Column("Native", "SELECT Value FROM ConfigurationVariable WHERE Name = @p", "DCPAICONFIGURATION");
+
+            Assert.Single(stored);
+            Assert.DoesNotContain("ClientSecret='secret'", stored[0]);
+            Assert.Contains("ClientSecret='secret'", Cryptographer.Decrypt(stored[0]));
         }
 
         [Fact]

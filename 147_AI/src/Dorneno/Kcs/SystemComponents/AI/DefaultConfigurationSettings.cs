@@ -59,7 +59,7 @@ namespace Dorneno.Kcs.SystemComponents.AI
             configurationVariableDto.HelpContextKey = "HELP_DCPAICONFIGURATION_CONFIGURATION";
             configurationVariableDto.ValueType = ConfigurationValueType.Xml;
             configurationVariableDto.LastChangedDate = DateTime.Now;
-            configurationVariableDto.IsEncrypted = false;
+            configurationVariableDto.IsEncrypted = true;
             configurationVariableDto.IsSettingVisible = true;
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_DCPAICONFIGURATION";
