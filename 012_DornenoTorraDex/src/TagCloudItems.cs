@@ -157,18 +157,19 @@ namespace Dorneno.TorraDex
 
 								m_CloudData.Add(sWord, cdi);
 							}
-
-							m_asCloudWords = new string[m_CloudData.Count];
-							m_asCloudWordsItemKeys = new string[m_CloudData.Count];
-							int n = 0;
-							foreach (string sWord in m_CloudData.Keys)
-							{
-								m_asCloudWords[n] = sWord;
-								m_asCloudWordsItemKeys[n] = (m_hdCloudWordsItemKeys.Contains(sWord) ? DornenoGlobal.ConvertNullAndTrim(m_hdCloudWordsItemKeys[sWord]) : string.Empty);
-								n++;
-							}
 						}
 
+						// The words and their item keys in the cloud's order, also where no
+						// resize was needed.
+						m_asCloudWords = new string[m_CloudData.Count];
+						m_asCloudWordsItemKeys = new string[m_CloudData.Count];
+						int n = 0;
+						foreach (string sWord in m_CloudData.Keys)
+						{
+							m_asCloudWords[n] = sWord;
+							m_asCloudWordsItemKeys[n] = (m_hdCloudWordsItemKeys.Contains(sWord) ? DornenoGlobal.ConvertNullAndTrim(m_hdCloudWordsItemKeys[sWord]) : string.Empty);
+							n++;
+						}
 					}
 				}
 			}

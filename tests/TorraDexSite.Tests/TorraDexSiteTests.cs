@@ -1028,6 +1028,53 @@ namespace TorraDexSite.Tests
 			Assert.Contains("title=\"1 search result\">Lighthouse keeper</a>", sCloud);
 		}
 
+		/// <summary>A word clicked in the search's tag cloud (its postback, with the word's index as the event argument) narrows the
+		/// result to the documents holding that word: the cloud of the answer shows that word only.</summary>
+		[Fact]
+		public void ATagCloudWordClickedNarrowsTheResultToItsDocuments()
+		{
+			using (App app = m_Site.OpenApp("JDOE"))
+			{
+				var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+				book.Application = app;
+				Assert.True(book.NewItem("ROOT", "DOCUMENT", "HARBOURBOOK", "Harbours", "HARBOURS"));
+				foreach (string sSubject in new[] { "Harbour pilot", "Harbour master" })
+				{
+					IGaltaNia doc = app.Item.CreateItem("HARBOURBOOK", "DOCUMENT");
+					doc.ItemDataRow["SUBJECT1"] = sSubject;
+					doc.Commit();
+				}
+			}
+			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+			Func<string, HttpContent, string> open = (sPath, content) => m_Site.Send(() =>
+			{
+				var message = new HttpRequestMessage(content == null ? HttpMethod.Get : HttpMethod.Post, m_Site.Url + sPath) { Content = content };
+				message.Headers.Add("Cookie", sCookie);
+				return message;
+			}).Content.ReadAsStringAsync().Result;
+			var found = m_Site.Send(() => { var message = new HttpRequestMessage(HttpMethod.Get, m_Site.Url + "SearchResults.aspx?Query=harbour"); message.Headers.Add("Cookie", sCookie); return message; });
+			Assert.Equal(HttpStatusCode.Found, found.StatusCode);
+			sCookie += "; " + string.Join("; ", found.Headers.GetValues("Set-Cookie").Select(c => c.Split(';')[0]));
+			string sPath = "FullTextVisual.aspx?VisualType=1&SessionStateKey=" + found.Headers.Location.OriginalString.Split('=')[1];
+			string sCloud = open(sPath, null);
+			// The words in the cloud's order, which is their index.
+			var asWords = System.Text.RegularExpressions.Regex.Matches(sCloud, "title=\"1 search result\">([^<]*)</a>").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Value).ToList();
+			Assert.Contains("Harbour pilot", asWords);
+			Assert.Contains("Harbour master", asWords);
+			var fields = System.Text.RegularExpressions.Regex.Matches(sCloud, "<input[^>]*type=\"hidden\"[^>]*name=\"([^\"]*)\"[^>]*value=\"([^\"]*)\"")
+				.Cast<System.Text.RegularExpressions.Match>().Where(m => m.Groups[1].Value != "__EVENTTARGET" && m.Groups[1].Value != "__EVENTARGUMENT")
+				.Select(m => new System.Collections.Generic.KeyValuePair<string, string>(m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value))).ToList();
+			// The postback's event target and argument come first, as the page's __doPostBack posts them.
+			fields.InsertRange(0, new[] { new System.Collections.Generic.KeyValuePair<string, string>("__EVENTTARGET", ""),
+				new System.Collections.Generic.KeyValuePair<string, string>("__EVENTARGUMENT", asWords.IndexOf("Harbour master").ToString()) });
+			string sNarrowed = open(sPath, new FormUrlEncodedContent(fields));
+			// The answer carries the key of the narrowed result, whose cloud holds that word only.
+			string sKey = System.Text.RegularExpressions.Regex.Match(sNarrowed, "name=\"[^\"]*hfSessionState\"[^>]*value=\"([^\"]*)\"").Groups[1].Value;
+			sCloud = open("FullTextVisual.aspx?VisualType=1&SessionStateKey=" + sKey, null);
+			Assert.Contains("title=\"1 search result\">Harbour master</a>", sCloud);
+			Assert.DoesNotContain("Harbour pilot", sCloud);
+		}
+
 		/// <summary>
 		/// The auto-complete service lists a book's documents when its drop-down opens (no text typed, no limit), and nothing
 		/// with a limit and no text typed, or when the field names no context.
