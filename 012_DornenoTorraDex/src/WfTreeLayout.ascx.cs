@@ -198,13 +198,13 @@ namespace Dorneno.TorraDex
 
 			if( sHandler.Length > 0 )
 			{
-				// Only the handler is sanitized. The description is placed into the node text as
-				// it is.
-				tnNode.Text = hwlWfLinkNode.NodeDefinition.Description + " - [" + Sanitizer.GetSafeHtmlFragment( sHandler ) + "]" ;
+				// The description and the handler are sanitized, as the node text is rendered as
+				// markup.
+				tnNode.Text = Sanitizer.GetSafeHtmlFragment( hwlWfLinkNode.NodeDefinition.Description ) + " - [" + Sanitizer.GetSafeHtmlFragment( sHandler ) + "]" ;
 			}
 			else
 			{
-				tnNode.Text = hwlWfLinkNode.NodeDefinition.Description;
+				tnNode.Text = Sanitizer.GetSafeHtmlFragment( hwlWfLinkNode.NodeDefinition.Description );
 			}
 			tnNode.CssClass = GetStyleFromInstantiatedWfLink( ref hwlWfLinkNode );
 			tnNode.NavigateUrl = "javascript:ShowDetails(" + DornenoGlobal.JSEncodeQuoted( "wfdetails.aspx?I=" + DornenoGlobal.ConvertNullAndTrim( hwlWfLinkNode.ItemDataRow["ITEM_KEY"] ) ) + ");";
@@ -341,16 +341,16 @@ namespace Dorneno.TorraDex
 					string sHandler = wfn.Handler;
 					if( sHandler.Length > 0 )
 					{
-						tn.Text = wfn.Description + " - [" + Sanitizer.GetSafeHtmlFragment(sHandler) + "]" ;
+						tn.Text = Sanitizer.GetSafeHtmlFragment(wfn.Description) + " - [" + Sanitizer.GetSafeHtmlFragment(sHandler) + "]" ;
 					}
 					else
 					{
-						tn.Text = wfn.Description;
+						tn.Text = Sanitizer.GetSafeHtmlFragment(wfn.Description);
 					}
 				}
 					break;
 				default:
-					tn.Text = wfn.Description;
+					tn.Text = Sanitizer.GetSafeHtmlFragment(wfn.Description);
 					break;
 			}
 		}
