@@ -28,8 +28,8 @@ namespace Dorneno.TorraDex
 		#region Private members
 		private string m_sWfInstanceKey = string.Empty;
 		private string m_sWfLinkInstanceKey = string.Empty;
-		private static ArrayList m_alSubWfLnm = new ArrayList();
-		private static ArrayList m_alSubWfLh = new ArrayList();
+		private static ArrayList m_alSubWfLnm = ArrayList.Synchronized( new ArrayList() );
+		private static ArrayList m_alSubWfLh = ArrayList.Synchronized( new ArrayList() );
 		private WfLinkHistory m_wlh;
 		private WfLinkNodeManager m_wnm;
 		#endregion
@@ -543,13 +543,16 @@ namespace Dorneno.TorraDex
 				
 			if( !m_wnm.AllLInks.ContainsKey( sWfLinkKey ) )
 			{
-				foreach( object o in m_alSubWfLnm )
+				lock( m_alSubWfLnm.SyncRoot )
 				{
-					wnm = o as WfLinkNodeManager;
-					if( wnm.AllLInks.ContainsKey( sWfLinkKey ) )
-						break;
+					foreach( object o in m_alSubWfLnm )
+					{
+						wnm = o as WfLinkNodeManager;
+						if( wnm.AllLInks.ContainsKey( sWfLinkKey ) )
+							break;
 
-					wnm = null;
+						wnm = null;
+					}
 				}
 			}
 
@@ -563,14 +566,19 @@ namespace Dorneno.TorraDex
 			bHandled = IsLinkHandled( sLink, m_wlh );
 		
 			// When the link is not found in the main history, each collected sub workflow history
-			// is checked in turn. The result comes from the last history checked, and m_wlh is
-			// left pointing at that history.
+			// is checked in turn, up to the first that has it handled, and m_wlh is left pointing
+			// at the last history checked.
 			if( bHandled == false )
 			{
-				foreach( object o in m_alSubWfLh )
+				lock( m_alSubWfLh.SyncRoot )
 				{
-					m_wlh = o as WfLinkHistory;
-					bHandled = IsLinkHandled( sLink, m_wlh );
+					foreach( object o in m_alSubWfLh )
+					{
+						m_wlh = o as WfLinkHistory;
+						bHandled = IsLinkHandled( sLink, m_wlh );
+						if( bHandled )
+							break;
+					}
 				}
 			}
 
