@@ -424,7 +424,11 @@ namespace TorraDexSite.Tests
 			string sLink, sBlobKey;
 			using (App app = m_Site.OpenApp("JDOE"))
 			{
-				IGaltaNia doc = app.Item.CreateItem("LETTERSBOOK", "DOCUMENT");
+				// In a book of its own, which the other tests do not list.
+				var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+				book.Application = app;
+				Assert.True(book.NewItem("ROOT", "DOCUMENT", "QUAYBOOK", "Quays", "QUAYS"));
+				IGaltaNia doc = app.Item.CreateItem("QUAYBOOK", "DOCUMENT");
 				doc.ItemDataRow["SUBJECT1"] = "Minutes";
 				doc.Commit();
 				string sUpload = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
@@ -1037,10 +1041,10 @@ namespace TorraDexSite.Tests
 			{
 				var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
 				book.Application = app;
-				Assert.True(book.NewItem("ROOT", "DOCUMENT", "HARBOURBOOK", "Harbours", "HARBOURS"));
-				foreach (string sSubject in new[] { "Harbour pilot", "Harbour master" })
+				Assert.True(book.NewItem("ROOT", "DOCUMENT", "BUOYBOOK", "Buoys", "BUOYS"));
+				foreach (string sSubject in new[] { "Buoy pilot", "Buoy master" })
 				{
-					IGaltaNia doc = app.Item.CreateItem("HARBOURBOOK", "DOCUMENT");
+					IGaltaNia doc = app.Item.CreateItem("BUOYBOOK", "DOCUMENT");
 					doc.ItemDataRow["SUBJECT1"] = sSubject;
 					doc.Commit();
 				}
@@ -1052,27 +1056,27 @@ namespace TorraDexSite.Tests
 				message.Headers.Add("Cookie", sCookie);
 				return message;
 			}).Content.ReadAsStringAsync().Result;
-			var found = m_Site.Send(() => { var message = new HttpRequestMessage(HttpMethod.Get, m_Site.Url + "SearchResults.aspx?Query=harbour"); message.Headers.Add("Cookie", sCookie); return message; });
+			var found = m_Site.Send(() => { var message = new HttpRequestMessage(HttpMethod.Get, m_Site.Url + "SearchResults.aspx?Query=buoy"); message.Headers.Add("Cookie", sCookie); return message; });
 			Assert.Equal(HttpStatusCode.Found, found.StatusCode);
 			sCookie += "; " + string.Join("; ", found.Headers.GetValues("Set-Cookie").Select(c => c.Split(';')[0]));
 			string sPath = "FullTextVisual.aspx?VisualType=1&SessionStateKey=" + found.Headers.Location.OriginalString.Split('=')[1];
 			string sCloud = open(sPath, null);
 			// The words in the cloud's order, which is their index.
 			var asWords = System.Text.RegularExpressions.Regex.Matches(sCloud, "title=\"1 search result\">([^<]*)</a>").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Value).ToList();
-			Assert.Contains("Harbour pilot", asWords);
-			Assert.Contains("Harbour master", asWords);
+			Assert.Contains("Buoy pilot", asWords);
+			Assert.Contains("Buoy master", asWords);
 			var fields = System.Text.RegularExpressions.Regex.Matches(sCloud, "<input[^>]*type=\"hidden\"[^>]*name=\"([^\"]*)\"[^>]*value=\"([^\"]*)\"")
 				.Cast<System.Text.RegularExpressions.Match>().Where(m => m.Groups[1].Value != "__EVENTTARGET" && m.Groups[1].Value != "__EVENTARGUMENT")
 				.Select(m => new System.Collections.Generic.KeyValuePair<string, string>(m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value))).ToList();
 			// The postback's event target and argument come first, as the page's __doPostBack posts them.
 			fields.InsertRange(0, new[] { new System.Collections.Generic.KeyValuePair<string, string>("__EVENTTARGET", ""),
-				new System.Collections.Generic.KeyValuePair<string, string>("__EVENTARGUMENT", asWords.IndexOf("Harbour master").ToString()) });
+				new System.Collections.Generic.KeyValuePair<string, string>("__EVENTARGUMENT", asWords.IndexOf("Buoy master").ToString()) });
 			string sNarrowed = open(sPath, new FormUrlEncodedContent(fields));
 			// The answer carries the key of the narrowed result, whose cloud holds that word only.
 			string sKey = System.Text.RegularExpressions.Regex.Match(sNarrowed, "name=\"[^\"]*hfSessionState\"[^>]*value=\"([^\"]*)\"").Groups[1].Value;
 			sCloud = open("FullTextVisual.aspx?VisualType=1&SessionStateKey=" + sKey, null);
-			Assert.Contains("title=\"1 search result\">Harbour master</a>", sCloud);
-			Assert.DoesNotContain("Harbour pilot", sCloud);
+			Assert.Contains("title=\"1 search result\">Buoy master</a>", sCloud);
+			Assert.DoesNotContain("Buoy pilot", sCloud);
 		}
 
 		/// <summary>
