@@ -269,6 +269,37 @@ namespace Dorneno.Kcs.Core.Global
             return Path.Combine(GetApplicationInstallFolderPath(), "Web", "Dorneno.Kcs.Web");
         }
 
+        /// <summary>
+        /// The address a mail's image is fetched from: a web address, or a file inside the web's
+        /// folder <paramref name="cachingFolder"/>; any other source gives null and is not fetched.
+        /// </summary>
+        public static Uri ResolveImageUri(string imagePathUrl, string cachingFolder)
+        {
+            Uri uri = ToAbsoluteUri(imagePathUrl);
+            if (uri == null) return null;
+            if (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps) return uri;
+            if (!uri.IsFile) return null;
+            Uri cacheUri = ToAbsoluteUri(GetPhysicalPathForWeb() + "/" + cachingFolder);
+            if (cacheUri == null || !cacheUri.IsFile) return null;
+            string cacheRoot = Path.GetFullPath(cacheUri.LocalPath).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
+            string target = Path.GetFullPath(uri.LocalPath);
+            return target.StartsWith(cacheRoot, StringComparison.OrdinalIgnoreCase) ? uri : null;
+        }
+
+        private static Uri ToAbsoluteUri(string path)
+        {
+            Uri uri;
+            if (Uri.TryCreate(path, UriKind.Absolute, out uri)) return uri;
+            try
+            {
+                return new Uri(Path.GetFullPath(path));
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
         public static string GetPhysicalPathForManagementConsole()
         {
             return Path.Combine(GetApplicationInstallFolderPath(), "Web", "Dorneno.Kcs.Web.ManagementConsole");

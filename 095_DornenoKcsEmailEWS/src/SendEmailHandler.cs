@@ -383,7 +383,7 @@ namespace Dorneno.Kcs.Email.EWS
                                                         imagePathUrl = StringFunctions.GetPhysicalPathForWeb() + "/" + imagePathUrl;
                                                     }
                                                     imagePathUrl = imagePathUrl.Replace("\\", "/");
-                                                    Uri imageUri = ResolveImageUri(imagePathUrl);
+                                                    Uri imageUri = StringFunctions.ResolveImageUri(imagePathUrl, CACHING_FOLDER);
                                                     byte[] imageBytes = null;
                                                     if (imageUri != null)
                                                     {
@@ -442,33 +442,6 @@ namespace Dorneno.Kcs.Email.EWS
                 newContent = bodyContent;
             }
             return newContent;
-        }
-
-        private static Uri ResolveImageUri(string imagePathUrl)
-        {
-            Uri uri = ToAbsoluteUri(imagePathUrl);
-            if (uri == null) return null;
-            if (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps) return uri;
-            if (!uri.IsFile) return null;
-            Uri cacheUri = ToAbsoluteUri(StringFunctions.GetPhysicalPathForWeb() + "/" + CACHING_FOLDER);
-            if (cacheUri == null || !cacheUri.IsFile) return null;
-            string cacheRoot = Path.GetFullPath(cacheUri.LocalPath).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
-            string target = Path.GetFullPath(uri.LocalPath);
-            return target.StartsWith(cacheRoot, StringComparison.OrdinalIgnoreCase) ? uri : null;
-        }
-
-        private static Uri ToAbsoluteUri(string path)
-        {
-            Uri uri;
-            if (Uri.TryCreate(path, UriKind.Absolute, out uri)) return uri;
-            try
-            {
-                return new Uri(Path.GetFullPath(path));
-            }
-            catch (Exception)
-            {
-                return null;
-            }
         }
 
         private async Task SendMail(EmailMessage mailMessage, SendEmailRequest requestMessage, EmailDto emailDto, bool sendResponse)

@@ -661,7 +661,7 @@ namespace Dorneno.Kcs.Email.Send
                                                 imageUrl = StringFunctions.GetPhysicalPathForWeb() + "/" + imageUrl;
                                             }
                                             imageUrl = imageUrl.Replace("\\", "/");
-                                            Uri imageUri = ResolveImageUri(imageUrl);
+                                            Uri imageUri = StringFunctions.ResolveImageUri(imageUrl, CACHING_FOLDER);
                                             byte[] imageBytes = null;
                                             if (imageUri != null)
                                             {
@@ -710,37 +710,6 @@ namespace Dorneno.Kcs.Email.Send
             }
             return newBody;
 
-        }
-
-        /// <summary>
-        /// An image is fetched from a web address, or from a file inside the web's cache folder;
-        /// any other source gives null and is not fetched.
-        /// </summary>
-        private static Uri ResolveImageUri(string imageUrl)
-        {
-            Uri uri = ToAbsoluteUri(imageUrl);
-            if (uri == null) return null;
-            if (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps) return uri;
-            if (!uri.IsFile) return null;
-            Uri cacheUri = ToAbsoluteUri(StringFunctions.GetPhysicalPathForWeb() + "/" + CACHING_FOLDER);
-            if (cacheUri == null || !cacheUri.IsFile) return null;
-            string cacheRoot = Path.GetFullPath(cacheUri.LocalPath).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
-            string target = Path.GetFullPath(uri.LocalPath);
-            return target.StartsWith(cacheRoot, StringComparison.OrdinalIgnoreCase) ? uri : null;
-        }
-
-        private static Uri ToAbsoluteUri(string path)
-        {
-            Uri uri;
-            if (Uri.TryCreate(path, UriKind.Absolute, out uri)) return uri;
-            try
-            {
-                return new Uri(Path.GetFullPath(path));
-            }
-            catch (Exception)
-            {
-                return null;
-            }
         }
 
         private void PostProcess(MailMessage mailMessage, SendEmailRequest requestMessage)
