@@ -72,7 +72,8 @@ namespace Dorneno.Workflow.Designer.Client
         /// <summary>
         /// The completed handler is attached once, on first use, together with the manager. The
         /// service is called only when AddRequest returns true. sSenderId goes by ref because
-        /// AddRequest may set it before it is passed to the service.
+        /// AddRequest may set it before it is passed to the service. The cache key goes as the
+        /// call's user state, so that a failed call releases it.
         /// </summary>
         public static void GetListData(string sListType,RequestManager<ListData>.Callback callback, string sSenderId = null)
         {
@@ -83,7 +84,7 @@ namespace Dorneno.Workflow.Designer.Client
             }
             if (m_GetListData.AddRequest(callback, ref sSenderId, sListType))
             {
-                ServiceProxy.GetListDataAsync(string.Empty, sListType, sSenderId);
+                ServiceProxy.GetListDataAsync(string.Empty, sListType, sSenderId, sListType);
             }
         }
 
@@ -146,7 +147,7 @@ namespace Dorneno.Workflow.Designer.Client
             }
 
             if (m_GetListDataWithFieldInfo.AddRequest(callback, ref sSenderId, sListType))
-                ServiceProxy.GetListDataWithFieldInfoAsync(string.Empty, sListType, sSenderId);
+                ServiceProxy.GetListDataWithFieldInfoAsync(string.Empty, sListType, sSenderId, sListType);
         }
 
         private static RequestManager<ComputerActionProperties> m_GetComputerActionPropertiesData = null;
@@ -228,7 +229,7 @@ namespace Dorneno.Workflow.Designer.Client
             }
 
             if (m_GetBookItemType.AddRequest(callback, ref sSenderId, sBookKey))
-                ServiceProxy.GetBookItemTypeAsync(sBookKey,  sSenderId);
+                ServiceProxy.GetBookItemTypeAsync(sBookKey,  sSenderId, sBookKey);
              
         }
 
@@ -246,7 +247,7 @@ namespace Dorneno.Workflow.Designer.Client
             }
 
             if (m_GetBookName.AddRequest(callback, ref sSenderId, sBookKey))  
-                ServiceProxy.GetBookNameAsync(sBookKey , sSenderId);
+                ServiceProxy.GetBookNameAsync(sBookKey , sSenderId, sBookKey);
         }
         
         private static RequestManager<WorkflowTableData> m_GetResultTableDataForWorkflow = null;
@@ -265,7 +266,7 @@ namespace Dorneno.Workflow.Designer.Client
             }
             
             if (m_GetResultTableDataForWorkflow.AddRequest(callback, ref sSenderId, sWorkflowItemKey))  
-                ServiceProxy.GetResultTableDataForWorkflowAsync(string.Empty , sWorkflowItemKey, sSenderId);
+                ServiceProxy.GetResultTableDataForWorkflowAsync(string.Empty , sWorkflowItemKey, sSenderId, sWorkflowItemKey);
       
         }
 

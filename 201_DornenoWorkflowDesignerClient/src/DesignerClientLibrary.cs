@@ -177,6 +177,11 @@ namespace Dorneno.Workflow.Designer.Client
 
         public void OnRequestCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
+            // A failed or cancelled call has no result, and reading it throws: its cache key (the
+            // call's user state) is released first, so that a later request for it calls again.
+            if ((e.Error != null || e.Cancelled) && m_bCacheResults && e.UserState is string)
+                m_dicPendingCachedRequests.Remove((string)e.UserState);
+
             // The Result property is looked up once from the first event args type and reused, so
             // all completions must share that type.
             if (m_piResult == null)
