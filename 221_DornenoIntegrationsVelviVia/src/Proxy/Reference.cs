@@ -1717,9 +1717,10 @@ namespace Dorneno.Integrations.VelviVia.Proxy {
             return base.Channel.UploadFile(request);
         }
         
-        public VelviVia.Entities.File UploadFile(VelviVia.Entities.File Item0) {
+        public VelviVia.Entities.File UploadFile(VelviVia.Entities.File Item0, string sToken) {
             Dorneno.Integrations.VelviVia.Proxy.FileMessage inValue = new Dorneno.Integrations.VelviVia.Proxy.FileMessage();
             inValue.entity = Item0;
+            inValue.token = sToken;
             Dorneno.Integrations.VelviVia.Proxy.FileMessage retVal = ((Dorneno.Integrations.VelviVia.Proxy.IBasicHttpEntityService)(this)).UploadFile(inValue);
             return retVal.entity;
         }
