@@ -106,11 +106,12 @@ namespace Dorneno.SydaFen
         if (!IsPostBack)
         {
           // Set the SearchRequest to dornenoSearchRequest onMenuSelect instead of getting value from querystring
+          DornenoSearchType searchType = dornenoSearchRequest.SearchType;
           dornenoSearchRequest.SearchType = DornenoSearchType.Related;
 
           dbtDocumentList.Query = dornenoSearchRequest.Query;
       
-          if (dornenoSearchRequest.SearchType != DornenoSearchType.Related)
+          if (searchType != DornenoSearchType.Related)
           {
             dbtDocumentList.ViewId = dornenoSearchRequest.SearchView;
           }
