@@ -115,7 +115,7 @@ namespace Teams.Client
             _tenantInstallationName = tenantInstallationName;
             _tenantHash = tenantHash;
             _hc = new HttpClient(_hch);
-            _client = new _Client(Shared.Environment.TeamsServiceUrl);
+            _client = new _Client(Shared.Environment.TeamsServiceUrl, _hc);
             // Type names in JSON are never read or written for this client.
             _client.JsonSerializerSettings.TypeNameHandling = Newtonsoft.Json.TypeNameHandling.None;
 

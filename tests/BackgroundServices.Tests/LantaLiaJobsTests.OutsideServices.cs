@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
 using System.Security;
@@ -92,6 +94,41 @@ namespace BackgroundServices.Tests
 			{
 				Environment.SetEnvironmentVariable("ANONYMIZER_SERVICE_URL", null);
 				Environment.SetEnvironmentVariable("TEAMS_SERVICE_URL", null);
+			}
+		}
+
+		[Fact]
+		public void TheTeamsClientReachesTheServiceThroughTheDefaultProxy()
+		{
+			// The service's host is known only to the proxy, which answers the call with an empty list.
+			var proxy = new TcpListener(IPAddress.Loopback, 0);
+			proxy.Start();
+			string sRequest = null;
+			proxy.AcceptTcpClientAsync().ContinueWith(t =>
+			{
+				using (var c = t.Result)
+				{
+					var s = c.GetStream();
+					var b = new byte[8192];
+					sRequest = System.Text.Encoding.ASCII.GetString(b, 0, s.Read(b, 0, b.Length));
+					byte[] r = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: application/json\r\nContent-Length: 2\r\nConnection: close\r\n\r\n[]");
+					s.Write(r, 0, r.Length);
+				}
+			});
+			IWebProxy previous = WebRequest.DefaultWebProxy;
+			WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)proxy.LocalEndpoint).Port);
+			Environment.SetEnvironmentVariable("TEAMS_SERVICE_URL", "http://teams.test/teams/");
+			try
+			{
+				using (var client = new Teams.Client.TeamsClient(Guid.NewGuid(), "i116", "hash"))
+					Assert.Empty(client.GetAllTransactionsAsync().Result);
+				Assert.StartsWith("GET http://teams.test/teams/api/tenants/", sRequest);
+			}
+			finally
+			{
+				WebRequest.DefaultWebProxy = previous;
+				Environment.SetEnvironmentVariable("TEAMS_SERVICE_URL", null);
+				proxy.Stop();
 			}
 		}
 	}
