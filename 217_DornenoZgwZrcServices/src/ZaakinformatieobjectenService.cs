@@ -44,8 +44,8 @@ namespace Dorneno.Zgw.Zrc.Services
             
             //Get information object details
             IGaltaNiaBlob galtaNiaBlob = _zgwItemSvc.GetItem(uuid, "BLOB") as IGaltaNiaBlob;
-            // No null check on the blob, so an unknown uuid throws a NullReferenceException rather
-            // than not-found.
+            if (galtaNiaBlob == null)
+                throw new NotFoundException("InformatieObject not found for UUID : " + uuid);
             IGaltaNiaDocument galtaNiaDocument = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(galtaNiaBlob.ParentItem, App, "DOCUMENT") as IGaltaNiaDocument;
 
             //Get the linked zaak key

@@ -311,6 +311,19 @@ namespace Zgw.Tests
 		}
 
 		[Fact]
+		public async Task ACaseDocumentLinkIsNotFoundByACasesUuid()
+		{
+			string caseUrl = AddTypedCase(out string decisionType);
+			using (var server = new HttpServer(WebPartsTests.LicensedConfiguration()))
+			using (var client = new HttpClient(server))
+			{
+				// The list reads the case, which the item cache then holds under its uuid.
+				await Call(client, HttpMethod.Get, "zrcapi/v1/zaakinformatieobjecten?zaak=" + Uri.EscapeDataString(caseUrl), null);
+				await Call(client, HttpMethod.Get, "zrcapi/v1/zaakinformatieobjecten/" + caseUrl.Substring(caseUrl.LastIndexOf('/') + 1), null, HttpStatusCode.NotFound);
+			}
+		}
+
+		[Fact]
 		public async Task ADocumentsCreatiedatumIsReadBackAsPosted()
 		{
 			using (var server = new HttpServer(WebPartsTests.LicensedConfiguration()))
