@@ -423,13 +423,24 @@ namespace Kcs.ContactHistory.Tests
             }
         }
 
-        async Task<CreateContactHistoryResponse> Create(string subject, string handlerUserId = UserId, ContactHistoryType type = ContactHistoryType.ContactHistory, string objectId = "P-42", int minutesAgo = 5)
+        /// <summary>An edit of a contact moment that is not stored saves nothing and fails.</summary>
+        [Fact]
+        public async Task EditOfAContactMomentThatIsNotStoredFails()
+        {
+            var edited = await Create("Question edited after its removal", id: Guid.NewGuid().ToString("N"));
+
+            Assert.Equal(ActionResult.Failed, edited.Result);
+            Assert.Null(edited.EntityId);
+        }
+
+        async Task<CreateContactHistoryResponse> Create(string subject, string handlerUserId = UserId, ContactHistoryType type = ContactHistoryType.ContactHistory, string objectId = "P-42", int minutesAgo = 5, string id = null)
         {
             var answered = new TaskCompletionSource<CreateContactHistoryResponse>();
             using (var hub = _programs.StartHub(h => h.Handle<CreateContactHistoryResponse>(r => { answered.TrySetResult(r); return Task.CompletedTask; })))
             {
                 var moment = new ContactMomentDto
                 {
+                    Id = id,
                     ContactType = ContactTypeOption.Phone,
                     ContactSource = ContactSourceOption.Manual,
                     ContactHistoryType = type,

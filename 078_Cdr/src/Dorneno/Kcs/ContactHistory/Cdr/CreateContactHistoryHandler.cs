@@ -66,8 +66,8 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                     var response = new CreateContactHistoryResponse { Handler = GetType().FullName, Result = resultStatus, 
                         UserId = message.UserId, SessionId = message.SessionId, 
                         MessageId = message.MessageId, IsEditMode = _isEditMode, CallId = message.ContactHistoryDto.CallId};
-                    // EntityId stays unset on FAILED, and also in edit mode when no moment with
-                    // that Id exists, because _contactMomentId is then left as it was.
+                    // EntityId stays unset on FAILED, which is also the result in edit mode when
+                    // no moment with that Id exists.
                     if (resultStatus == ActionResult.Success)
                         response.EntityId = _contactMomentId;
                     // Requests without FromHandler answer through the contact history hub queue;
@@ -127,6 +127,11 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                                 ctx.Save(editContactMoment);
                                 _contactMomentId = contactMomentDto.Id;
                                 _logger.Debug("Id for Existing Updated Contact Moment " + _contactMomentId);
+                            }
+                            else
+                            {
+                                // No stored moment has that Id: nothing is saved, so the request fails.
+                                return result;
                             }
                         }
                         else
