@@ -303,6 +303,29 @@ namespace Kcs.Email.Tests
                 "select UserId from UserMailRelationship where EmailUniqueId = @id", mailId, colleague));
         }
 
+        /// <summary>A mail that a colleague holds is shown with that colleague as its handler.</summary>
+        [Fact]
+        public async Task FetchedMailHeldByAColleagueNamesTheColleague()
+        {
+            var subject = "Held " + Guid.NewGuid().ToString("N");
+            const string colleague = "c011ea9ec011ea9ec011ea9ec011ea9e";
+            var question = new MimeMessage();
+            question.From.Add(new MailboxAddress("Citizen", "citizen@kcs.test"));
+            question.To.Add(new MailboxAddress("Desk", "desk@kcs.test"));
+            question.Subject = subject;
+            question.Date = DateTimeOffset.Now;
+            question.Body = new TextPart("plain") { Text = "Who handles this?" };
+            EmailPrograms.Mail.Deliver("INBOX", question);
+            var mail = (await _programs.Ask<SearchEmailResponse>(HubQueueName.EMAIL, EmailPrograms.CoordinatorQueue,
+                new FullTextSearchEmailRequest { Query = subject, EmailSource = EmailSource.Inbox })).EmailDtoList.Single();
+            await _programs.Ask<AssignEmailResponse>(HubQueueName.EMAIL, EmailPrograms.CoordinatorQueue, new AssignEmailRequest(mail.Id, colleague));
+            _programs.ColumnOnceEqual(_programs.NativeDatabase, "select UserId from UserMailRelationship where EmailUniqueId = @id", mail.Id, colleague);
+
+            var detail = (EmailDto)(await _programs.Ask<FetchEmailResponse>(HubQueueName.EMAIL, "dorneno.kcs.email.receive", new FetchEmailRequest { PartialDto = mail })).DetailDto;
+            Assert.True(detail.Disabled);
+            Assert.Equal(colleague, detail.Header.HandlerId);
+        }
+
         [Fact]
         public async Task MailNotYetHeldIsAssignedToAUser()
         {

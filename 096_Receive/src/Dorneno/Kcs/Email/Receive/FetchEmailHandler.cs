@@ -100,10 +100,12 @@ namespace Dorneno.Kcs.Email.Receive
                     // The body is read even when GetMail returned null. In that case Header comes
                     // from the incoming partial DTO, because the IMAP header was never loaded.
                     emailDto.Body = Global.GetBody(imapMail, message.SessionId);
-                    // This runs after SetHandlerId, so the header always leaves here with the
-                    // requesting user's id as HandlerId. Only IsMarked and Disabled keep what the
-                    // stored relationship set.
-                    emailDto.Header.HandlerId = message.UserId;
+                    // A mail that no stored relationship names a handler for leaves with the
+                    // requesting user's id as HandlerId; a held mail keeps its holder.
+                    if (string.IsNullOrEmpty(emailDto.Header.HandlerId))
+                    {
+                        emailDto.Header.HandlerId = message.UserId;
+                    }
                     emailDto.HeaderOnly = false;
                     EmailHelper.AssignLookingOn(emailDto);
                 }
