@@ -61,11 +61,9 @@ namespace Dorneno.Kcs.PrerequisiteCheck
             int passwordLength = 0;
             StringWriter sb = new StringWriter();
             sb.Write("SERVER=");
-            // This reads the native database's server and database keys, not csql keys, so the cdr
-            // check connects to the native database's location.
-            sb.Write(Settings["nsqlServer"]);
+            sb.Write(Settings["csqlServer"]);
             sb.Write(";DATABASE=");
-            sb.Write(Settings["nsqlDatabase"]);
+            sb.Write(Settings["csqlDatabase"]);
             if (IsWindowsAuthenticateEnabled())
             {
                 sb.Write(";Integrated Security=yes");

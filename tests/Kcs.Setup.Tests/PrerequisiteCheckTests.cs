@@ -59,5 +59,21 @@ namespace Kcs.Setup.Tests
                 File.Delete(report);
             }
         }
+
+        /// <summary>With SQL Server the cdr check connects to the cdr database, not the native one.</summary>
+        [Fact]
+        public void CdrCheckOnSqlServerConnectsToTheCdrDatabase()
+        {
+            var check = new Dorneno.Kcs.PrerequisiteCheck.PreDatabaseCdr
+            {
+                Settings = new System.Collections.Generic.Dictionary<string, string>
+                {
+                    ["database"] = "SQL", ["nsqlServer"] = "127.0.0.1,1", ["nsqlDatabase"] = "kcs_native",
+                    ["csqlServer"] = "127.0.0.1,2", ["csqlDatabase"] = "kcs_cdr", ["csqlUser"] = "kcs", ["csqlPassword"] = "kcs", ["csqlPassword2"] = "kcs",
+                },
+            };
+
+            Assert.Contains("SERVER=127.0.0.1,2;DATABASE=kcs_cdr", check.Check().Details);
+        }
     }
 }
