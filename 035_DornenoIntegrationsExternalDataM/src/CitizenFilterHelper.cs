@@ -299,6 +299,9 @@ namespace Dorneno.Integrations.ExternalData.Mappers.Kcs
                 case StringCompareType.EqualsTo:
                     op = Operator.EqualsTo;
                     break;
+                case StringCompareType.Contains:
+                    op = Operator.Contains;
+                    break;
                 case StringCompareType.StartsWith:
                 case StringCompareType.EndsWith:
                     op = Operator.StartsWith;
@@ -334,7 +337,8 @@ namespace Dorneno.Integrations.ExternalData.Mappers.Kcs
                     op = Operator.SmallerThenOrEqualTo;
                     break;
                 case DateCompareType.GreaterThanEqualsTo:
-                    op = Operator.LessThan;
+                    // The registry operators have no greater-than-or-equal; greater-than is the nearest.
+                    op = Operator.BiggerThen;
                     break;
                 case DateCompareType.NotEqualTo:
                     op = Operator.NotEqualTo;

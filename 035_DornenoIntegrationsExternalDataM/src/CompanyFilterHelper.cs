@@ -191,6 +191,9 @@ namespace Dorneno.Integrations.ExternalData.Mappers.Kcs
                 case StringCompareType.EqualsTo:
                     op = Operator.EqualsTo;
                     break;
+                case StringCompareType.Contains:
+                    op = Operator.Contains;
+                    break;
                 case StringCompareType.StartsWith:
                 case StringCompareType.EndsWith:
                     op = Operator.StartsWith;

@@ -5,9 +5,12 @@ using System.IO;
 using System.Linq;
 using System.ServiceModel;
 using Dorneno.Integrations.ExternalData.Dtos;
+using Dorneno.Integrations.ExternalData.Mappers.Kcs;
 using Dorneno.Integrations.ExternalData.Wcf;
+using Dorneno.Kcs.Core.Dtos;
 using Xunit;
 using KcsPersonDto = Dorneno.Kcs.Persons.Dtos.PersonDto;
+using KcsStructuredSearchDto = Dorneno.Integrations.ExternalData.Dtos.Kcs.StructuredSearchDto;
 using KcsUniqueIdSearchDto = Dorneno.Integrations.ExternalData.Dtos.Kcs.UniqueIdSearchDto;
 
 namespace ExternalData.Tests
@@ -70,6 +73,21 @@ namespace ExternalData.Tests
             {
                 factory.Abort();
             }
+        }
+
+        // A KCS person search born on or after a day asks the register for later births, and a surname that the
+        // search may contain (the person connector's inexact surname search) is no exact surname.
+        [Fact]
+        public void KcsPersonCriteriaKeepTheirComparison()
+        {
+            var search = new SearchDto();
+            search.DateCriteriaList.Add(new DateCriteriaDto { Name = "DORNENO.KCS.PERSONS.DTOS.PERSONDTO.DETAILS.DATEOFBIRTH", CompareType = DateCompareType.GreaterThanEqualsTo, Value = new DateTime(1980, 1, 1) });
+            search.StringCriteriaList.Add(new StringCriteriaDto { Name = "DORNENO.KCS.PERSONS.DTOS.PERSONDTO.DETAILS.FORMALNAME.SURNAME", CompareType = StringCompareType.Contains, Value = "Bak" });
+
+            var conditions = new KcsStructuredSearchDto { EntityType = QueryableEntityType.Person, Criateria = search }.ToCommonDto().Filter.Conditions;
+
+            Assert.Equal(Operator.BiggerThen, conditions.Single(c => c.Name == "Birthday").Operator);
+            Assert.Equal(Operator.Contains, conditions.Single(c => c.Name == "LastName").Operator);
         }
 
         [Fact]
