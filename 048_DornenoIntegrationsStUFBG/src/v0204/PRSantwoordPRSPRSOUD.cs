@@ -8,7 +8,7 @@ namespace Dorneno.Integrations.StUF.BG.v0204
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.egem.nl/StUF/sector/bg/0204")]
-    public partial class PRSantwoordPRSPRSOUD : PRSPRSKNDrel
+    public partial class PRSantwoordPRSPRSOUD : PRSPRSOUDrel
     {
         private PRSkennisgeving pRSField;
 
