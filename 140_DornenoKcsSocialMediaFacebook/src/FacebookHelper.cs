@@ -477,10 +477,10 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
                                     : Convert.ToInt32(sender.message_count);
                                 totalMessage = normalMessageCount;
                                 unAssignedMessage = normalMessageCount;
-                                // The loop walks from the highest index down and stops at the
-                                // first message not sent by the page itself. For example, with 5
-                                // messages it checks index 4 first.
-                                for (int i = normalMessageCount - 1; i >= 0; i--)
+                                // The loop walks the returned messages from the highest index
+                                // down and stops at the first message not sent by the page
+                                // itself. For example, with 5 messages it checks index 4 first.
+                                for (int i = (normalMessages?.data?.Count ?? 0) - 1; i >= 0; i--)
                                 {
                                     if (normalMessages.data[i].from.id != _facebookSetting.PageId)
                                     {
@@ -1017,7 +1017,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
                 Id = ToFormattedId(Convert.ToString(msg.id)),
                 IsPrivate = true,
                 DateTime = msg.created_time,
-                ReplyBy = Convert.ToString(msg.from.id) == _facebookSetting.PageId ? SocialMediaReplyBy.User : SocialMediaReplyBy.Handler
+                ReplyBy = Convert.ToString(msg.from.id) == _facebookSetting.PageId ? SocialMediaReplyBy.Handler : SocialMediaReplyBy.User
             };
 
             socialMediaDto.User = new SocialMediaUserDto();

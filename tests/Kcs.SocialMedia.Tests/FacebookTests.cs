@@ -429,6 +429,37 @@ namespace Kcs.SocialMedia.Tests
             }
         }
 
+        /// <summary>The detail of a post or conversation, as the web part's hub asks for it.</summary>
+        async Task<FacebookDto> Detail(FacebookDto partial)
+        {
+            var response = await _programs.Ask<FetchSocialMediaDetailResponse>(new FetchSocialMediaDetailRequest { PartialDto = partial, Type = SocialMediaType.Facebook, UserId = "u-1", SessionId = "s-1" }, r => r.Handler == typeof(Dorneno.Kcs.SocialMedia.Facebook.FetchFacebookDetailHandler).FullName);
+            return (FacebookDto)response.DetailDto;
+        }
+
+        /// <summary>
+        /// A visitor writes to the page and is answered; another conversation whose only message
+        /// is gone (its message count still 1) does not stop the New search, and the detail tells
+        /// the visitor's message from the page's answer.
+        /// </summary>
+        [Fact]
+        public async Task APrivateMessageIsFoundBesideAnEmptiedConversationAndItsDetailTellsTheVisitorFromThePage()
+        {
+            var text = "Where can I park? " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var visitor = new FacebookClient("visitor-" + Guid.NewGuid().ToString("N"));
+            string visitorId = visitor.Get("/me").id;
+            visitor.Post("/me/messages", new { recipient = new { id = SocialMediaPrograms.PageId }, message = new { text } });
+            var page = new FacebookClient(SocialMediaPrograms.PageToken);
+            page.Post("/me/messages", new { recipient = new { id = visitorId }, message = new { text = "Behind the hall." } });
+            dynamic gone = new FacebookClient("visitor-" + Guid.NewGuid().ToString("N")).Post("/me/messages", new { recipient = new { id = SocialMediaPrograms.PageId }, message = new { text = "Never mind." } });
+            page.Delete("/" + (string)gone.message_id);
+
+            var found = await _programs.SearchThroughTheHub(SocialMediaType.Facebook, text);
+            var detail = await Detail(new FacebookDto { Id = (string)found["Id"], User = new SocialMediaUserDto { Id = visitorId }, Message = new SocialMediaMessageDto { IsPrivate = true } });
+
+            Assert.Equal(SocialMediaReplyBy.User, detail.MessageHistoryList.Single(m => m.Message == text).ReplyBy);
+            Assert.Equal(SocialMediaReplyBy.Handler, detail.MessageHistoryList.Single(m => m.Message == "Behind the hall.").ReplyBy);
+        }
+
         [Fact]
         public async Task StopHandlingOfAnUnknownContactIsAnsweredWithoutAContact()
         {
