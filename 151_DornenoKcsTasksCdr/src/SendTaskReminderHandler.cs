@@ -36,13 +36,13 @@ namespace Dorneno.Kcs.Tasks.Cdr
         /// Counts handlers expected to answer, taken from the number of groups; groups skipped for
         /// an empty id or disabled notification still count, so the saga then stays open.
         /// </summary>
-        private int NumberOfReminders { get; set; }
+        private int NumberOfReminders { get { return Data.NumberOfReminders; } set { Data.NumberOfReminders = value; } }
         private string TaskReminderRunId { get; set; }
         /// <summary>
-        /// Plain handler fields, not saga data: they are not persisted with the saga, so an
-        /// ActionResponse handled by another handler instance finds them empty or zero.
+        /// Kept in the saga data, as the count above, so that the ActionResponses, each handled
+        /// by a new handler instance, find the groups still waiting.
         /// </summary>
-        private Dictionary<string, Dictionary<string, string>> SentEmailHandlerDictionary { get; set; }
+        private Dictionary<string, Dictionary<string, string>> SentEmailHandlerDictionary { get { return Data.SentEmailHandlerDictionary; } set { Data.SentEmailHandlerDictionary = value; } }
 
         public IBus Bus
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Rebus.Sagas;
 
 namespace Dorneno.Kcs.Tasks.Cdr
@@ -14,5 +15,11 @@ namespace Dorneno.Kcs.Tasks.Cdr
         /// </summary>
         public Guid Id { get; set; }//Must Have
         public int Revision { get; set; }//Must Have
+        /// <summary>
+        /// The reminder groups whose email response is still awaited, and for each email's
+        /// MessageId the reminder ids and handler it covers.
+        /// </summary>
+        public int NumberOfReminders { get; set; }
+        public Dictionary<string, Dictionary<string, string>> SentEmailHandlerDictionary { get; set; }
     }
 }

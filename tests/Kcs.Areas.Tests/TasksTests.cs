@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Messages;
+using SendEmailRequest = Dorneno.Kcs.Email.Messages.SendEmailRequest;
 using Dorneno.Kcs.Tasks.Dtos;
 using Dorneno.Kcs.Tasks.Messages;
 using Microsoft.AspNet.SignalR.Client;
@@ -270,6 +271,22 @@ namespace Kcs.Areas.Tests
                 r => r.TaskReminderRunList.Any(run => run.TaskReminderList != null && run.TaskReminderList.Any(t => t.TaskId == created.TaskId)));
 
             Assert.Equal(DateTime.Today, response.TaskReminderRunList.Single(run => run.TaskReminderList.Any(t => t.TaskId == created.TaskId)).RunDate.Value.Date);
+        }
+
+        [Fact]
+        public async Task ReminderRecordsTheMailsAnswerForTheHandler()
+        {
+            var created = await Create("Answered " + Guid.NewGuid().ToString("N"));
+            // The Email Coordinator's part: take the mail and answer the sender as it does.
+            using (_programs.StartHub(ComponentQueueName.EMAIL_COORDINATOR, r => r.Map<ActionResponse>(TasksPrograms.Queue), h => h.Handle<SendEmailRequest>((bus, context, m) =>
+                m.SendEmailRequestFrom != SendEmailRequestFrom.Task ? Task.CompletedTask
+                    : bus.Send(new ActionResponse { MessageId = m.MessageId, UniqueId = m.OriginalSagaUniqueId, SessionId = m.SessionId, Result = ActionResult.Success }))))
+            {
+                var recorded = await _programs.SendAndWait(HubQueueName.TASK, TasksPrograms.Queue, new SendTaskReminderRequest(new List<string> { created.TaskId }), _programs.CdrDatabase,
+                    "select d.HandlerId from TaskReminderDetail d join TaskReminder r on r.TaskReminderId = d.TaskReminderId where r.TaskId = @id and d.Status", created.TaskId);
+
+                Assert.Equal(new[] { AreaPrograms.UserId }, recorded);
+            }
         }
 
         [Fact]
