@@ -1194,8 +1194,8 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
             }
 
             // Checks the attachment before indexing into media, image and src; a comment without
-            // an attachment gets no media type and no media list.
-            if ((comment["attachment"] != null) && (comment["attachment"]["media"]["image"]["src"] != null))
+            // an attachment, or whose attachment has no image, gets no media type and no media list.
+            if ((comment["attachment"] != null) && (comment["attachment"]["media"]?["image"]?["src"] != null))
             {
                 commentMessage.MediaType = MessageMediaType.Image;
                 commentMessage.MediaList = new List<string>();
@@ -1584,7 +1584,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
 
             // Only a comment whose attachment carries an image source gets an image media type.
             // Otherwise the media fields keep their defaults.
-            if ((comment["attachment"] != null && comment["attachment"]["media"]["image"]["src"] != null))
+            if ((comment["attachment"] != null && comment["attachment"]["media"]?["image"]?["src"] != null))
             {
                 entity.MediaType = MessageMediaType.Image;
 
