@@ -2579,7 +2579,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
 					facebookDto.Message.MediaList = new List<string>();
 					facebookDto.Message.MediaList.Add(Convert.ToString(result.full_picture));
 				}
-				if (result.MediaType == null)
+				if (result["full_picture"] == null)
 					facebookDto.Message.MediaType = MessageMediaType.Text;
 				facebookDto.StringRepresentation = facebookDto.Message.Message;
 				facebookDto.ObjectSource = GetType().Namespace;

@@ -497,6 +497,31 @@ namespace Kcs.SocialMedia.Tests
             Assert.Equal(MessageMediaType.Text, detail.MessageHistoryList.Single(m => m.Message == "Same here:").MediaType);
         }
 
+        /// <summary>
+        /// A new post with a photo, published to the page as an outside publisher does; it is stored
+        /// with its picture as a hyperlink.
+        /// </summary>
+        [Fact]
+        public async Task APublishedPostWithAPhotoIsStoredWithItsPictureAsAHyperlink()
+        {
+            var text = "Open day on Saturday. " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var photo = Guid.NewGuid().ToString("N") + ".jpg";
+            File.WriteAllBytes(Path.Combine(StringFunctions.GetApplicationTempFolderPath(), photo), new byte[] { 1, 2, 3 });
+            var answered = new TaskCompletionSource<CreateSocialMediaMessageResponse>();
+            using (var hub = _programs.StartHub(h => h.Handle<CreateSocialMediaMessageResponse>(r => Task.FromResult(answered.TrySetResult(r)))))
+            {
+                await hub.Bus.Publish(new CreateSocialMediaMessageRequest(new SocialMediaMessageDto { Message = text, MediaList = new List<string> { photo } }) { SocialMediaType = SocialMediaType.Facebook, FacebookPage = SocialMediaPrograms.PageId, UserId = "u-1", SessionId = "s-1", ReturnAddress = "kcs.socialmedia.tests" });
+                Assert.True(await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(60))) == answered.Task, "No answer" + _programs.Failure);
+            }
+
+            using (var persistenceManager = new PersistenceManager())
+            using (var cdr = persistenceManager.CdrPersistenceManager())
+            {
+                var stored = cdr.Session.CreateQuery("select h from " + typeof(SocialMediaContactHistory).FullName + " h where h.Message = :Text").SetParameter("Text", text).List<SocialMediaContactHistory>();
+                Assert.Equal(MessageMediaType.Hyperlink, stored.Single().MediaType);
+            }
+        }
+
         [Fact]
         public async Task StopHandlingOfAnUnknownContactIsAnsweredWithoutAContact()
         {
