@@ -65,13 +65,18 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
             {
                 if (_singleTonFacebookObject == null) 
                 {
-                    if (!_singletonFacebookClientList.ContainsKey(this._facebookSetting.PageId))
+                    // Handlers run on several threads and share the list, so it is read and
+                    // filled under its lock.
+                    lock (_singletonFacebookClientListLock)
                     {
-                        // Clients are keyed by page id only, so a later helper for the same page
-                        // reuses the client built from the first helper's access token.
-                        _singletonFacebookClientList.Add(this._facebookSetting.PageId, new FacebookClient(this._facebookSetting.PageAccessToken));
+                        if (!_singletonFacebookClientList.ContainsKey(this._facebookSetting.PageId))
+                        {
+                            // Clients are keyed by page id only, so a later helper for the same page
+                            // reuses the client built from the first helper's access token.
+                            _singletonFacebookClientList.Add(this._facebookSetting.PageId, new FacebookClient(this._facebookSetting.PageAccessToken));
+                        }
+                        _singleTonFacebookObject = _singletonFacebookClientList[this._facebookSetting.PageId];
                     }
-                    _singleTonFacebookObject = _singletonFacebookClientList[this._facebookSetting.PageId];
                 }
                 return _singleTonFacebookObject;
             }
@@ -82,7 +87,10 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
 		{
 			// Helpers that already cached a client in _singleTonFacebookObject keep using it after
 			// this reset.
-			_singletonFacebookClientList = new Dictionary<string, FacebookClient>(); 
+			lock (_singletonFacebookClientListLock)
+			{
+				_singletonFacebookClientList = new Dictionary<string, FacebookClient>(); 
+			}
 		}
 
         /// <summary>
@@ -2592,6 +2600,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
 		#endregion
 
         private static Dictionary<String, FacebookClient> _singletonFacebookClientList = new Dictionary<string, FacebookClient>();
+        private static readonly object _singletonFacebookClientListLock = new object();
 
         /// <summary>
         /// Tries the delete up to three times and returns true only when a reply carries a
