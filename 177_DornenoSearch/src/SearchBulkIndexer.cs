@@ -456,6 +456,8 @@ namespace Dorneno.Search
                         // The first row starts with an empty ITEM_KEY, so the first scan row
                         // always takes the branch that only starts a memo.
                         DataRow prevRow = dt.NewRow();
+                        // The scan text gathered for prevRow's BLOB, kept from row to row.
+                        StringBuilder sbSearchableMemo = new StringBuilder();
 
                         while (dbReader.Read())
                         {
@@ -484,8 +486,6 @@ namespace Dorneno.Search
 
                             if (string.Compare(sProgressItemTypeText, "Scans", true) == 0)
                             {
-                                StringBuilder sbSearchableMemo = new StringBuilder();
-
                                 // A BLOB row is queued only once a row with a different ITEM_KEY
                                 // arrives, or when the reader reports no further result.
                                 if (DornenoGlobal.ConvertNullAndTrim(prevRow["ITEM_KEY"]).Length > 0)
@@ -499,6 +499,7 @@ namespace Dorneno.Search
 
                                         if (dbReader.NextResult() == false)
                                         {
+                                            prevRow["MEMO"] = sbSearchableMemo.ToString();
                                             if (AddItemDataRowToBatch(prevRow, sProgressItemTypeText))
                                             {
                                                 dt.Clear();
