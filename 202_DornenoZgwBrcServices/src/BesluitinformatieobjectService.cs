@@ -54,10 +54,10 @@ namespace Dorneno.Zgw.Brc.Services
             if (!string.IsNullOrEmpty(informatieobjectKey))
             {
                 IGaltaNiaBlob galtaNiaBlob = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(informatieobjectKey, App, "BLOB") as IGaltaNiaBlob;
-                IGaltaNiaDocument galtaNiaDocument = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(galtaNiaBlob.ParentItem, App, "DOCUMENT") as IGaltaNiaDocument;
+                IGaltaNiaDocument galtaNiaDocument = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(galtaNiaBlob?.ParentItem, App, "DOCUMENT") as IGaltaNiaDocument;
 
                 // Only if informatieObjecteKey is valid linked with passed besluit.
-                string[] linkedBesluitKeys = galtaNiaDocument.GetRelItemKeys("CDECISION", relType, true, $"CHILD_KEY = '{besluitKey}'");
+                string[] linkedBesluitKeys = galtaNiaDocument?.GetRelItemKeys("CDECISION", relType, true, $"CHILD_KEY = '{besluitKey}'");
 
                 if (linkedBesluitKeys?.Any() == true)
                 {

@@ -88,7 +88,7 @@ namespace Dorneno.Zgw.Zrc.Services
             if (!string.IsNullOrEmpty(informationObjectItemKey))
             {
                 IGaltaNiaBlob galtaNiaBlob = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(informationObjectItemKey, App, "BLOB") as IGaltaNiaBlob;
-                IGaltaNiaDocument galtaNiaDocument = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(galtaNiaBlob.ParentItem, App, "DOCUMENT") as IGaltaNiaDocument;
+                IGaltaNiaDocument galtaNiaDocument = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(galtaNiaBlob?.ParentItem, App, "DOCUMENT") as IGaltaNiaDocument;
 
                 // Restricts the relation lookup to the requested case through a raw filter on
                 // PARENT_KEY.

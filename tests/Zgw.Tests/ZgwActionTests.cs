@@ -142,6 +142,7 @@ namespace Zgw.Tests
 				Assert.Equal(documents.OrderBy(d => d), (await Call(client, HttpMethod.Get, list, null)).Select(l => (string)l["informatieobject"]).OrderBy(d => d));
 				JToken byDocument = await Call(client, HttpMethod.Get, list + "&informatieobject=" + Uri.EscapeDataString(documents[1]), null);
 				Assert.Equal(documents[1], (string)byDocument.Single()["informatieobject"]);
+				Assert.Empty(await Call(client, HttpMethod.Get, list + "&informatieobject=" + Uri.EscapeDataString(WebPartsTests.BaseUrl + "drcapi/v1.0/enkelvoudiginformatieobjecten/" + Guid.NewGuid()), null));
 			}
 		}
 
@@ -311,15 +312,17 @@ namespace Zgw.Tests
 		}
 
 		[Fact]
-		public async Task ACaseDocumentLinkIsNotFoundByACasesUuid()
+		public async Task ACaseDocumentLinkIsNotFoundByACasesUuidNorListedForAnUnknownDocument()
 		{
 			string caseUrl = AddTypedCase(out string decisionType);
 			using (var server = new HttpServer(WebPartsTests.LicensedConfiguration()))
 			using (var client = new HttpClient(server))
 			{
 				// The list reads the case, which the item cache then holds under its uuid.
-				await Call(client, HttpMethod.Get, "zrcapi/v1/zaakinformatieobjecten?zaak=" + Uri.EscapeDataString(caseUrl), null);
+				string list = "zrcapi/v1/zaakinformatieobjecten?zaak=" + Uri.EscapeDataString(caseUrl);
+				await Call(client, HttpMethod.Get, list, null);
 				await Call(client, HttpMethod.Get, "zrcapi/v1/zaakinformatieobjecten/" + caseUrl.Substring(caseUrl.LastIndexOf('/') + 1), null, HttpStatusCode.NotFound);
+				Assert.Empty(await Call(client, HttpMethod.Get, list + "&informatieobject=" + Uri.EscapeDataString(WebPartsTests.BaseUrl + "drcapi/v1.0/enkelvoudiginformatieobjecten/" + Guid.NewGuid()), null));
 			}
 		}
 
