@@ -73,6 +73,9 @@ namespace Facebook
                         {
                             var comment = graph.Add(id, "comments", from, "c");
                             comment["message"] = values["message"];
+                            // A comment that shares a link carries it as an attachment without media.
+                            if (values["attachment_url"] != null)
+                                comment["attachment"] = new JObject { ["url"] = values["attachment_url"] };
                             var parent = graph.Node(id);
                             if ((string)parent?["kind"] == "comment")
                                 comment["parent"] = new JObject { ["id"] = id };

@@ -470,27 +470,7 @@ namespace Kcs.SocialMedia.Tests
             var text = "The street light is out. " + Guid.NewGuid().ToString("N").Substring(0, 6);
             var post = await PostAndFind(text);
             var postId = (string)post["Id"];
-            string commentId = new FacebookClient("visitor-" + Guid.NewGuid().ToString("N")).Post("/" + postId.Split('|')[1] + "/comments", new { message = "Same here:" }).id;
-            // The graph file is changed as the stand-in changes it: whole, under its lock.
-            for (var attempt = 0; ; attempt++)
-            {
-                try
-                {
-                    using (var stream = new FileStream(GraphStore.FilePath, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
-                    {
-                        var graph = JObject.Parse(new StreamReader(stream).ReadToEnd());
-                        graph["nodes"][commentId]["attachment"] = new JObject { ["url"] = "https://example.org/lights" };
-                        var bytes = System.Text.Encoding.UTF8.GetBytes(graph.ToString());
-                        stream.SetLength(0);
-                        stream.Write(bytes, 0, bytes.Length);
-                    }
-                    break;
-                }
-                catch (IOException) when (attempt < 200)
-                {
-                    System.Threading.Thread.Sleep(25);
-                }
-            }
+            new FacebookClient("visitor-" + Guid.NewGuid().ToString("N")).Post("/" + postId.Split('|')[1] + "/comments", new { message = "Same here:", attachment_url = "https://example.org/lights" });
 
             var detail = await Detail(new FacebookDto { Id = postId, User = new SocialMediaUserDto { Id = (string)post["User"]["Id"] }, Message = new SocialMediaMessageDto { Message = text } });
 
