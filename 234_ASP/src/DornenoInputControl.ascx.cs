@@ -142,7 +142,7 @@ public partial class DornenoInputControl : System.Web.UI.UserControl
   /// Set the server object filter.
   /// </summary>
   /// <param name="filter">The filter.</param>
-  public void SetServerObjectFilter(string filter)
+  public void SetServerObjectFilter(ref string filter)
   {
     XElement xFilterSpec = XElement.Parse(filter);
     // Both address and contact values are added under the same "SearchConstraint" attribute name.
