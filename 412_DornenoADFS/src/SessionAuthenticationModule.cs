@@ -70,6 +70,7 @@ namespace Dorneno.ADFS
                      DateTime.UtcNow, 
                      DateTime.UtcNow.AddMinutes(bIsJoinNow ? DEFAULT_SECURITYTOKENTIMEOUTMINUTES : SecurityTokenTimeOutMinutes), 
                      bIsJoinNow || args.SessionToken.IsPersistent);
+            newToken.IsSessionMode = args.SessionToken.IsSessionMode;
 
             LogNonStandardTokenTimeOut (newToken);
             // The cookie must be reissued, or the browser keeps the old expiry.

@@ -55,12 +55,21 @@ namespace Dorneno.ADFS.Graph.Tests
             Assert.Null(SignInWithSessionCookie(DateTime.UtcNow.AddHours(-1)));
         }
 
+        [Fact]
+        public void ARenewedSessionModeCookieStaysInSessionMode()
+        {
+            Microsoft.IdentityModel.Tokens.SessionSecurityToken renewed = null;
+            Assert.Equal("J.Jansen@example.nl", SignInWithSessionCookie(DateTime.UtcNow.AddHours(1), true, t => renewed = t));
+            Assert.True(renewed.ValidTo > DateTime.UtcNow.AddDays(1));
+            Assert.True(renewed.IsSessionMode);
+        }
+
         /// <summary>A request with a session cookie valid until validTo, through 412's session module: the name of the user it signs in.</summary>
-        private static string SignInWithSessionCookie(DateTime validTo)
+        private static string SignInWithSessionCookie(DateTime validTo, bool sessionMode = false, Action<Microsoft.IdentityModel.Tokens.SessionSecurityToken> signedIn = null)
         {
             var identity = new ClaimsIdentity("Federation");
             identity.Claims.Add(new Claim(ClaimTypes.Name, "J.Jansen@example.nl"));
-            var token = new Microsoft.IdentityModel.Tokens.SessionSecurityToken(new ClaimsPrincipal(identity), "ru=/Index.aspx", validTo.AddDays(-7), validTo);
+            var token = new Microsoft.IdentityModel.Tokens.SessionSecurityToken(new ClaimsPrincipal(identity), "ru=/Index.aspx", validTo.AddDays(-7), validTo) { IsSessionMode = sessionMode };
             var context = new HttpContext(new HttpRequest("Index.aspx", "http://127.0.0.1/Index.aspx", ""), new HttpResponse(new StringWriter()));
             context.Request.Cookies.Add(new HttpCookie("FedAuth", Convert.ToBase64String(new Microsoft.IdentityModel.Tokens.SessionSecurityTokenHandler().WriteToken(token))));
             var sam = new SessionAuthenticationModule();
@@ -70,6 +79,7 @@ namespace Dorneno.ADFS.Graph.Tests
             try
             {
                 typeof(SessionAuthenticationModule).GetMethod("OnAuthenticateRequest", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sam, new object[] { null, EventArgs.Empty });
+                if (signedIn != null) signedIn(sam.ContextSessionSecurityToken);
                 return context.User == null ? null : context.User.Identity.Name;
             }
             finally
