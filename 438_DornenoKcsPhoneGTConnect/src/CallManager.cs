@@ -486,8 +486,8 @@ namespace Dorneno.Kcs.Phone.GTConnect
 
         /// <summary>
         /// Rolls a failed warm transfer back to the held outbound call with the original caller.
-        /// The secondary reference is cleared only after the publish call, which itself clears and
-        /// restores both references.
+        /// The secondary reference is cleared before the publish call, which itself clears and
+        /// restores both references, so the unawaited publish cannot restore the consult leg.
         /// </summary>
         internal void ProcessTransferCallFailed(CallDto callDto)
         {
@@ -500,8 +500,8 @@ namespace Dorneno.Kcs.Phone.GTConnect
                 // OriginalCallerId; otherwise the caller id becomes null.
                 callDto.CallerId.Id = callDto.CallerId.OriginalCallerId;
                 callDto.CallerId.RawCallerId = callDto.CallerId.Id;
-                PublishCallChange(callDto);
                 callDto.SecondaryCallReference = null;
+                PublishCallChange(callDto);
                 _logger.Debug("[END]: Processing transfer call failed");
             }
         }
