@@ -546,7 +546,7 @@ namespace Dorneno.Kcs.Reports.DataSource
                     retValue.Add(new ContactsPerPeriod()
                     {
                         Period = entry.Key,
-                        DoubleValue = (Double)(totalDuration / entry.Value.Count)
+                        DoubleValue = entry.Value.Count != 0 ? (Double)(totalDuration / entry.Value.Count) : 0
                     });
                 }
             }

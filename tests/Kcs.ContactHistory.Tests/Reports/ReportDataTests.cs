@@ -71,6 +71,17 @@ namespace Kcs.ContactHistory.Tests.Reports
         }
 
         [Fact]
+        public void AWeeklyHandlingTimeIsZeroOnADayWithoutCalls()
+        {
+            var handler = new ContactHistoryHandler(null, new DateTime(2025, 6, 2), new DateTime(2025, 6, 6), null, null, false, null, null, null);
+            var call = Contact(new DateTime(2025, 6, 2, 9, 0, 0));
+            call.Duration = 4;
+            handler.cachedContactHistoryDtoList = new List<ContactHistoryDto> { call };
+
+            Assert.Equal(new double[] { 4, 0, 0, 0, 0 }, handler.GetHandlingTimesPerPeriod(ContactTypeOption.Phone, ReportType.Weekly).Select(p => p.DoubleValue));
+        }
+
+        [Fact]
         public void HandlingSplitsDirectIndirectAndTransferredContacts()
         {
             var day = new DateTime(2025, 6, 2, 9, 0, 0);
