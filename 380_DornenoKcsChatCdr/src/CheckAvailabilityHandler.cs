@@ -49,7 +49,7 @@ namespace Dorneno.Kcs.Chat.Cdr
                 }
 
                 // Any employee online, or one the queue allocation would offer a chat to.
-                if (employees.Any(e => requestMessage.CheckForOnline || e.CurrentStatus == FreeBusyStatus.Busy))
+                if (employees.Any(e => requestMessage.CheckForOnline || e.CurrentStatus == FreeBusyStatus.Free))
                 {
                     await AldevikBus.Send(Bus, HubQueueName.CHAT, new CheckAvailabilityResponse
                     {

@@ -95,11 +95,11 @@ namespace Dorneno.Kcs.Chat.Cdr
                                     }
                                     else
                                     {
-                                        // Total busy employees who are handling chat channel
-                                        var busyEmployeeList = allEmployeesOfChatChannel.FindAll(e => e.CurrentStatus == FreeBusyStatus.Busy).OrderByDescending(e => e.StatusChangeTime);
+                                        // Total free employees who are handling chat channel
+                                        var freeEmployeeList = allEmployeesOfChatChannel.FindAll(e => e.CurrentStatus == FreeBusyStatus.Free).OrderByDescending(e => e.StatusChangeTime);
 
                                         // Just a single thread operations is required for allocation
-                                        List<EmployeeStatus> analysingEmployeeList = busyEmployeeList.ToList();
+                                        List<EmployeeStatus> analysingEmployeeList = freeEmployeeList.ToList();
 
                                         if (analysingEmployeeList == null || analysingEmployeeList.Count == 0)
                                         {

@@ -371,8 +371,8 @@ namespace Kcs.Areas.Tests
                 await hub.Invoke("CheckAvailability", true);
                 Assert.Equal(ChatMessageType.Offline, (await answered("sendNotificationMessage"))["ChatDto"]["ChatHistoryList"][0]["MessageType"].ToObject<ChatMessageType>());
 
-                // An employee of the chat channel, signed in with the hub's session.
-                _programs.Column(_programs.CacheDatabase, "INSERT INTO EmployeeStatus (EmployeeStatusId, EmployeeId, CurrentStatus, StatusChangeTime, Channels, ChannelChangeTime, LoggedInTime, SessionId) VALUES (UUID(), 'chat-employee', 0, NOW(), '12', NOW(), NOW(), @id)", AreaPrograms.SessionId);
+                // A free employee of the chat channel and a busy one, signed in with the hub's session.
+                _programs.Column(_programs.CacheDatabase, "INSERT INTO EmployeeStatus (EmployeeStatusId, EmployeeId, CurrentStatus, StatusChangeTime, Channels, ChannelChangeTime, LoggedInTime, SessionId) VALUES (UUID(), 'chat-employee', 1, NOW(), '12', NOW(), NOW(), @id), (UUID(), 'busy-employee', 0, NOW(), '12', NOW(), NOW(), @id)", AreaPrograms.SessionId);
                 await hub.Invoke("CheckAvailability", false);
                 await answered("checkAvailabilityResponse");
 
