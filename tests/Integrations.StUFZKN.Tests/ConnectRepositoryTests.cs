@@ -70,5 +70,35 @@ namespace Integrations.StUFZKN.Tests
             Assert.Equal("BE120006", refused.ExceptionId);
             connect.Verify(c => c.Insert(It.IsAny<Entity>()), Times.Never());
         }
+
+        [Fact]
+        public void ALinkedCompanysMailingAddressKeepsItsOwnHouseNumberIndication()
+        {
+            var company = new VelviVia.Entities.Government.CompanyNHR
+            {
+                Identifier = "B1", MailingStreetName = "Postbusweg", MailingHouseNumber = "1", VisitingStreetName = "Dorpsstraat", VisitingHouseNumber = "2",
+                ExtendedProperties = new List<ExtendedPropertyValue>
+                {
+                    new ExtendedPropertyStringValue { Name = "HouseNumberIndication", Value = "by" },
+                    new ExtendedPropertyStringValue { Name = "VisitHouseNumberIndication", Value = "to" }
+                }
+            };
+            var connect = new Mock<IConnectEntityService>();
+            connect.Setup(c => c.GetCaseFromCollection("ZK1", "ZC")).Returns(new VelviVia.Entities.Case { Identifier = "ZK1" });
+            connect.Setup(c => c.GetLinkedEntities(It.IsAny<Entity>(), "CompanyNHR", "BC")).Returns(new Entity[] { company });
+            var settings = new Mock<IConnectConfigurationProvider>();
+            settings.Setup(s => s.CaseCollectionIdentifier).Returns("ZC");
+            settings.Setup(s => s.CompanyCollectionIdentifier).Returns("BC");
+            var repository = new ConnectRepository(new Mock<IConfigurationSettingManager>().Object)
+            {
+                ServiceFactory = new ServiceFactory(new DataServiceContext { ConnectEntityService = connect.Object, ConfigurationProvider = settings.Object })
+            };
+            var filter = new FilterDto { Filters = new System.Collections.Specialized.NameValueCollection { { "CaseNumber", "ZK1" }, { "ApplicationCode", "SkipApplicationCode" } } };
+
+            var mapped = repository.CaseQueryRequest(filter, LinkedObjectEnum.Company)[0].CompanyList[0];
+
+            Assert.Equal("by", mapped.AdrCor.HouseNumberIndication);
+            Assert.Equal("to", mapped.AdrVbl.HouseNumberIndication);
+        }
     }
 }

@@ -205,9 +205,9 @@ namespace Dorneno.Integrations.ConnectAdapter.Mappers
 
                     if (parsedCompany.AdrCor != null)
                     {
-                        parsedCompany.AdrCor.HouseNumberIndication = extdProperties.GetExtendedPropertyStringValue("VisitHouseNumberIndication");
-                        parsedCompany.AdrCor.MailAddress = extdProperties.GetExtendedPropertyStringValue("VisitMailAddress");
-                        parsedCompany.AdrCor.ForeignAddress = extdProperties.GetExtendedPropertyStringValue("VisitForeignAddress");
+                        parsedCompany.AdrCor.HouseNumberIndication = extdProperties.GetExtendedPropertyStringValue("HouseNumberIndication");
+                        parsedCompany.AdrCor.MailAddress = extdProperties.GetExtendedPropertyStringValue("MailAddress");
+                        parsedCompany.AdrCor.ForeignAddress = extdProperties.GetExtendedPropertyStringValue("ForeignAddress");
                     }
                     // For authentic companies, email and phone always come from the secondary
                     // properties and overwrite the primary values copied earlier, even when those
