@@ -426,6 +426,8 @@ namespace Dorneno.QuanoBex
             {
                 if (sAuthorizationHeader != null && sAuthorizationHeader.Length > 0)
                 {
+                    if (sAuthorizationHeader.IndexOf("Basic") == 0)
+                        userInfo = System.Text.Encoding.ASCII.GetString(Convert.FromBase64String(sAuthorizationHeader.Substring(6))).Split(':');
                     isAuthenticated = IsLoginCorrect(oApp, ctxContext, userInfo);
                 }
             }

@@ -75,5 +75,17 @@ namespace QuanoBex.Tests
 
 			Assert.True(provider.ValidateUser("jdoe@example.org", "Secret-42"));
 		}
+
+		[Fact]
+		public void AnAdministratorSignsInWithABasicAuthorizationHeader()
+		{
+			Exec("USE " + Database + "; UPDATE ITEM SET BOL1 = 1 WHERE ITEM_KEY = 'U1'");
+			using (var app = new App(m_sIni, null))
+			{
+				app.User = new DornenoUser(app, "jdoe");
+				Assert.True(Dorneno.QuanoBex.QuanoBexGlobal.CheckLogin(app, "Basic " + Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("jdoe:Secret-42")), null));
+				Assert.False(Dorneno.QuanoBex.QuanoBexGlobal.CheckLogin(app, "Basic " + Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("jdoe:secret-42")), null));
+			}
+		}
 	}
 }
