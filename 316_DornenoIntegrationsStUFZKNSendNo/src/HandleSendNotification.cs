@@ -14,6 +14,7 @@ using Dorneno.Integrations.StUFZKN.Common.db;
 using Dorneno.Integrations.StUFZKN.Messages;
 using System.Text.RegularExpressions;
 using Dorneno.Integrations.Apm;
+using Dorneno.Integrations.Messaging;
 using Dorneno.Integrations.StUFZKN.Messages.StUFZKN0310;
 
 using SendCaseNotificationTypeDto = Dorneno.Integrations.Base.Dtos.SendCaseNotificationTypeDto;
@@ -86,7 +87,7 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
                         else
                         {
                             // If another handler already holds the lock for this case number, the
-                            // message is dropped without retry or logging.
+                            // notification goes back to this service's queue (see the else below).
                             if (!DbUtility.GetLock(RequestMessage.NewCase.Number))
                             {
                                 DbUtility.SetLock(RequestMessage.NewCase.Number);
@@ -105,6 +106,13 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
                                 // covers the query and not the sending.
                                 DbUtility.RemoveLock(RequestMessage.NewCase.Number);
                                 SendNotification(cases);
+                            }
+                            else
+                            {
+                                // Handed back as a new notification of the case, so its timer sends it
+                                // again once the other handler has loaded the case.
+                                logger.InfoFormat("Case '{0}' is locked by another notification; the notification is queued again.", RequestMessage.NewCase.Number);
+                                ServiceBus.SendLocal(new SendCaseNotificationRequest { CorrelationId = message.CorrelationId, NewCase = message.NewCase, OldCase = message.OldCase, ChangeType = message.ChangeType, InitiatedBy = message.InitiatedBy }).GetAwaiter().GetResult();
                             }
                         }
                     }

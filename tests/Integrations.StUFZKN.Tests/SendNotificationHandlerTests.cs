@@ -285,6 +285,35 @@ namespace Integrations.StUFZKN.Tests
         }
 
         /// <summary>
+        /// A case update that comes while another notification of the case holds its lock (059's LockStatus) is not
+        /// dropped: it is sent to the case system once that lock is released.
+        /// </summary>
+        [Fact]
+        public async Task ACaseUpdateThatFindsTheCaseLockedIsSentOnceTheLockIsReleased()
+        {
+            _program.Connect.AddCaseType("KL", "Klacht", "ZSA", "ZSA");
+            _program.Connect.AddCitizen("123456793", "Anna");
+            _program.Connect.AddCase("ZK2026-000083", "Klacht over afval", "KL", "123456793");
+            _program.Execute("insert into LockStatus (CaseId, IsLocked, InstanceId) values ('ZK2026-000083', 'true', '" + SendNotificationHandlerProgram.InstanceId + "')");
+            var caseType = new CaseType { Identifier = "KL", ExtendedProperties = new List<ExtendedPropertyValue> { new ExtendedPropertyStringValue { Name = "Subscribers", Value = "ZSA" } } };
+            var updated = new Case { Identifier = "ZK2026-000083", ExternalId = "ZK2026-000083", Description = "Klacht over afval", DateCreated = new DateTime(2026, 12, 1), CaseType = caseType };
+            var old = new Case { Identifier = "ZK2026-000083", ExternalId = "ZK2026-000083", Description = "Klacht", DateCreated = new DateTime(2026, 12, 1), CaseType = caseType };
+
+            var factory = new ChannelFactory<IEventHandler>(new BasicHttpBinding(), new EndpointAddress(_program.EventHandlerUrl));
+            Assert.True(factory.CreateChannel().HandleEvent(new ItemEventData { EventType = "Update", Entity = updated, OldEntity = old }));
+            factory.Close();
+            await Task.Delay(3000);
+            _program.Execute("delete from LockStatus where CaseId = 'ZK2026-000083'");
+
+            var waited = Stopwatch.StartNew();
+            while (!_program.CaseSystem.Cases.Any(c => (string)c.Element(ZknRegister.ZKN + "identificatie") == "ZK2026-000083") && waited.Elapsed < TimeSpan.FromSeconds(60))
+            {
+                await Task.Delay(250);
+            }
+            Assert.Contains(_program.CaseSystem.Cases, c => (string)c.Element(ZknRegister.ZKN + "identificatie") == "ZK2026-000083");
+        }
+
+        /// <summary>
         /// Connect reports a case document's link to its case to 186; the handler (316) loads the case document, its file
         /// and its case from Connect and sends the file, as a document of the case, to the case system that follows the case type.
         /// </summary>
