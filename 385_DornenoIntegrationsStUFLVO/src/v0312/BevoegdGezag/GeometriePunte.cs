@@ -16,7 +16,7 @@ namespace Dorneno.Integrations.StUF.LVO.v0312.BevoegdGezag {
         
         private bool exactFieldSpecified;
         
-        private bool valueField;
+        private System.Xml.XmlElement[] anyField;
 
         public GeometriePunte() {
             this.exactField = true;
@@ -63,13 +63,13 @@ namespace Dorneno.Integrations.StUF.LVO.v0312.BevoegdGezag {
             }
         }
         
-        [System.Xml.Serialization.XmlTextAttribute()]
-        public bool Value {
+        [System.Xml.Serialization.XmlAnyElementAttribute()]
+        public System.Xml.XmlElement[] Any {
             get {
-                return this.valueField;
+                return this.anyField;
             }
             set {
-                this.valueField = value;
+                this.anyField = value;
             }
         }
     }
