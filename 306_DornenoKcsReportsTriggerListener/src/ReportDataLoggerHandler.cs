@@ -378,71 +378,74 @@ namespace Dorneno.Kcs.Reports.TriggerListener
         {
             try
             {
-                if (action == LogReportAction.Insert || action == LogReportAction.Update)
+                lock (rootObject)
                 {
-                    // The day window runs from 00:00:00 to 23:59:59 local time. A view stamped
-                    // during the final second (23:59:59.5, for example) falls outside it and
-                    // starts a new row.
-                    DateTime startDate = DateTime.Today;
-                    DateTime endDate = startDate.Add(new TimeSpan(23, 59, 59));
-                    if (entity is Product)
+                    if (action == LogReportAction.Insert || action == LogReportAction.Update)
                     {
-                        Product product = entity as Product;
-                        // Detail is trimmed before matching and before storing. That way " Foo"
-                        // and "Foo" count as the same row. A null Detail throws, and that
-                        // exception is logged.
-                        Product foundProduct = persistenceManager.StatelessSession.QueryOver<Product>()
-                                    .Where(p => p.Detail == product.Detail.Trim() && p.UserId == product.UserId && p.ViewedDate.Value >= startDate && p.ViewedDate.Value <= endDate)
-                                    .SingleOrDefault();
-                        if (foundProduct != null)
+                        // The day window runs from 00:00:00 to 23:59:59 local time. A view stamped
+                        // during the final second (23:59:59.5, for example) falls outside it and
+                        // starts a new row.
+                        DateTime startDate = DateTime.Today;
+                        DateTime endDate = startDate.Add(new TimeSpan(23, 59, 59));
+                        if (entity is Product)
                         {
-                            ++foundProduct.Count;
-                            foundProduct.ViewedDate = DateTime.Now;
-                            // ProductId and ObjectSource on the stored row are only filled in when
-                            // empty, so the first non-empty value is kept.
-                            if (!string.IsNullOrEmpty(product.ProductId) && string.IsNullOrEmpty(foundProduct.ProductId)) { 
-                                foundProduct.ProductId = product.ProductId; 
+                            Product product = entity as Product;
+                            // Detail is trimmed before matching and before storing. That way " Foo"
+                            // and "Foo" count as the same row. A null Detail throws, and that
+                            // exception is logged.
+                            Product foundProduct = persistenceManager.StatelessSession.QueryOver<Product>()
+                                        .Where(p => p.Detail == product.Detail.Trim() && p.UserId == product.UserId && p.ViewedDate.Value >= startDate && p.ViewedDate.Value <= endDate)
+                                        .SingleOrDefault();
+                            if (foundProduct != null)
+                            {
+                                ++foundProduct.Count;
+                                foundProduct.ViewedDate = DateTime.Now;
+                                // ProductId and ObjectSource on the stored row are only filled in when
+                                // empty, so the first non-empty value is kept.
+                                if (!string.IsNullOrEmpty(product.ProductId) && string.IsNullOrEmpty(foundProduct.ProductId)) { 
+                                    foundProduct.ProductId = product.ProductId; 
+                                }
+                                if (!string.IsNullOrEmpty(product.ObjectSource) && string.IsNullOrEmpty(foundProduct.ObjectSource)) {
+                                    foundProduct.ObjectSource = product.ObjectSource;
+                                }
+                                entity = foundProduct;
                             }
-                            if (!string.IsNullOrEmpty(product.ObjectSource) && string.IsNullOrEmpty(foundProduct.ObjectSource)) {
-                                foundProduct.ObjectSource = product.ObjectSource;
+                            else
+                            {
+                                // The Count from the DTO is incremented, not set to 1, so a new row
+                                // begins at whatever value the DTO carried plus one.
+                                ++product.Count;
+                                product.Detail = product.Detail.Trim();
+                                entity = product;
                             }
-                            entity = foundProduct;
                         }
-                        else
+                        else if (entity is Faq)
                         {
-                            // The Count from the DTO is incremented, not set to 1, so a new row
-                            // begins at whatever value the DTO carried plus one.
-                            ++product.Count;
-                            product.Detail = product.Detail.Trim();
-                            entity = product;
+                            Faq faq = entity as Faq;
+                            Faq foundFaq = persistenceManager.StatelessSession.QueryOver<Faq>()
+                                        .Where(f => f.Detail == faq.Detail.Trim() && f.UserId == faq.UserId && f.ViewedDate >= startDate && f.ViewedDate <= endDate)
+                                        .SingleOrDefault();
+                            if (foundFaq != null)
+                            {
+                                ++foundFaq.Count;
+                                foundFaq.ViewedDate = DateTime.Now;
+                                if (!string.IsNullOrEmpty(faq.FaqId) && string.IsNullOrEmpty(foundFaq.FaqId)) { 
+                                    foundFaq.FaqId = faq.FaqId; 
+                                }
+                                if (!string.IsNullOrEmpty(faq.ObjectSource) && string.IsNullOrEmpty(foundFaq.ObjectSource)) {
+                                    foundFaq.ObjectSource = faq.ObjectSource;
+                                }
+                                entity = foundFaq;
+                            }
+                            else
+                            {
+                                ++faq.Count;
+                                faq.Detail = faq.Detail.Trim();
+                                entity = faq;
+                            }
                         }
+                        persistenceManager.Save(entity);
                     }
-                    else if (entity is Faq)
-                    {
-                        Faq faq = entity as Faq;
-                        Faq foundFaq = persistenceManager.StatelessSession.QueryOver<Faq>()
-                                    .Where(f => f.Detail == faq.Detail.Trim() && f.UserId == faq.UserId && f.ViewedDate >= startDate && f.ViewedDate <= endDate)
-                                    .SingleOrDefault();
-                        if (foundFaq != null)
-                        {
-                            ++foundFaq.Count;
-                            foundFaq.ViewedDate = DateTime.Now;
-                            if (!string.IsNullOrEmpty(faq.FaqId) && string.IsNullOrEmpty(foundFaq.FaqId)) { 
-                                foundFaq.FaqId = faq.FaqId; 
-                            }
-                            if (!string.IsNullOrEmpty(faq.ObjectSource) && string.IsNullOrEmpty(foundFaq.ObjectSource)) {
-                                foundFaq.ObjectSource = faq.ObjectSource;
-                            }
-                            entity = foundFaq;
-                        }
-                        else
-                        {
-                            ++faq.Count;
-                            faq.Detail = faq.Detail.Trim();
-                            entity = faq;
-                        }
-                    }
-                    persistenceManager.Save(entity);
                 }
             }
             catch (Exception ex)
@@ -459,30 +462,33 @@ namespace Dorneno.Kcs.Reports.TriggerListener
         {
             try
             {
-                if (action == LogReportAction.Insert || action == LogReportAction.Update)
+                lock (rootObject)
                 {
-                    DateTime startDate = DateTime.Today;
-                    DateTime endDate = startDate.Add(new TimeSpan(23, 59, 59));
-                    Themepage themepage = entity as Themepage;
-                    Themepage foundThemepage = persistenceManager.StatelessSession.QueryOver<Themepage>()
-                                                    .Where(p => p.ThemepageId == themepage.ThemepageId && p.UserId == themepage.UserId
-                                                                && p.ViewedDate.Value >= startDate && p.ViewedDate.Value <= endDate)
-                                                    .SingleOrDefault();
-                    if (foundThemepage != null)
+                    if (action == LogReportAction.Insert || action == LogReportAction.Update)
                     {
-                        ++foundThemepage.Count;
-                        foundThemepage.ViewedDate = DateTime.Now;
-                        // ObjectSource is overwritten only when the stored row already has one. An
-                        // empty stored value stays empty.
-                        if (!string.IsNullOrEmpty(foundThemepage.ObjectSource)) { foundThemepage.ObjectSource = entity.ObjectSource; }
-                        entity = foundThemepage;
+                        DateTime startDate = DateTime.Today;
+                        DateTime endDate = startDate.Add(new TimeSpan(23, 59, 59));
+                        Themepage themepage = entity as Themepage;
+                        Themepage foundThemepage = persistenceManager.StatelessSession.QueryOver<Themepage>()
+                                                        .Where(p => p.ThemepageId == themepage.ThemepageId && p.UserId == themepage.UserId
+                                                                    && p.ViewedDate.Value >= startDate && p.ViewedDate.Value <= endDate)
+                                                        .SingleOrDefault();
+                        if (foundThemepage != null)
+                        {
+                            ++foundThemepage.Count;
+                            foundThemepage.ViewedDate = DateTime.Now;
+                            // ObjectSource is overwritten only when the stored row already has one. An
+                            // empty stored value stays empty.
+                            if (!string.IsNullOrEmpty(foundThemepage.ObjectSource)) { foundThemepage.ObjectSource = entity.ObjectSource; }
+                            entity = foundThemepage;
+                        }
+                        else
+                        {
+                            ++themepage.Count;
+                            entity = themepage;
+                        }
+                        persistenceManager.Save(entity);
                     }
-                    else
-                    {
-                        ++themepage.Count;
-                        entity = themepage;
-                    }
-                    persistenceManager.Save(entity);
                 }
             }
             catch (Exception ex)

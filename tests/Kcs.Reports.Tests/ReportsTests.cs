@@ -312,6 +312,25 @@ namespace Kcs.Reports.Tests
             }
         }
 
+        /// <summary>
+        /// Views of one product by one user that the trigger listener's workers handle at once
+        /// count in one row.
+        /// </summary>
+        [Fact]
+        public async Task ViewsOfAProductHandledAtOnceCountInOneRow()
+        {
+            var user = Guid.NewGuid().ToString("N");
+            var handler = new Dorneno.Kcs.Reports.TriggerListener.ReportDataLoggerHandler(null);
+
+            await Task.WhenAll(Enumerable.Range(0, 10).Select(_ => handler.Handle(new LogReportDataRequest
+            {
+                EntityDto = new ProductDto { Detail = "Parking permit", UserId = user, ViewedDate = DateTime.Now },
+                Action = LogReportAction.Insert,
+            })));
+
+            Assert.Equal(new[] { "10" }, _databases.Column("Report", "SELECT `Count` FROM Report_Product WHERE UserId = @user", ("@user", user)));
+        }
+
         static IBus StartBus(BuiltinHandlerActivator activator, string queue)
         {
             return Configure.With(activator)
