@@ -31,7 +31,8 @@ namespace Kcs.Areas.Tests
             var settings = new Dorneno.Kcs.Tickets.Cdr.DefaultConfigurationSettings().GetSettingsList();
             var configuration = new TicketsConfigurationDto();
             configuration.TicketTypes.Add(new TicketTypeDto { Id = TicketTypeId, Title = "Melding", DefaultState = "nieuw", WarnDueDateInNumberOfDays = 2, IsPublished = true,
-                EmailNotifications = new List<EmailNotificationDto> { new EmailNotificationDto { Type = EmailNotificationType.FirstReminder, IsEnabled = true, Subject = "Herinnering", HtmlBody = "<table><tbody><tr><td>melding</td></tr></tbody></table>" } } });
+                EmailNotifications = new List<EmailNotificationDto> { new EmailNotificationDto { Type = EmailNotificationType.FirstReminder, IsEnabled = true, Subject = "Herinnering", HtmlBody = "<table><tbody><tr><td>melding</td></tr></tbody></table>" },
+                    new EmailNotificationDto { Type = EmailNotificationType.SecondReminder, IsEnabled = true, Subject = "Herinnering", HtmlBody = settings.Single(s => s.Name == "REMINDEREMAILBODY").Value } } });
             settings.Single(s => s.Name == "TICKETSCONFIGURATION").Value = JsonConvert.SerializeObject(configuration);
             // Saved filters as the settings screen stores them: one for everyone, one switched off, one for another user.
             settings.Single(s => s.Name == "TICKETFILTERCONFIGURATION").Value = JsonConvert.SerializeObject(new[]
@@ -233,8 +234,37 @@ namespace Kcs.Areas.Tests
                 return;
             }
             var created = await Create("Remind " + Guid.NewGuid().ToString("N"), DateTime.Today);
+
+            var reminded = await Remind(created.Ticket.Id, "select ReminderCount from Ticket where TicketId = @id and ReminderCount > 0");
+
+            Assert.Equal(new[] { "1" }, reminded.Counted);
+            Assert.Equal(new[] { AreaPrograms.UserEmail }, reminded.Mail.EmailDetail.Header.To);
+        }
+
+        [Fact]
+        public async Task SecondReminderRendersTheDefaultReminderBodysTicketList()
+        {
+            if (DateTime.Now.DayOfWeek == DayOfWeek.Saturday || DateTime.Now.DayOfWeek == DayOfWeek.Sunday)
+            {
+                return;
+            }
+            var created = await Create("Remind again " + Guid.NewGuid().ToString("N"), DateTime.Today);
+            await Remind(created.Ticket.Id, "select ReminderCount from Ticket where TicketId = @id and ReminderCount > 0");
+
+            // The ticket was reminded once: the type's SecondReminder, the settings' default body (no <tbody>).
+            var reminded = await Remind(created.Ticket.Id, "select ReminderCount from Ticket where TicketId = @id and ReminderCount > 1");
+
+            Assert.Contains(">" + created.Ticket.Description + "<", reminded.Mail.EmailDetail.Body.Body);
+            Assert.DoesNotContain("{%", reminded.Mail.EmailDetail.Body.Body);
+        }
+
+        /// <summary>
+        /// A reminder run for the ticket, with the Email Coordinator's part (take the mail and answer the sender as it
+        /// does): the query's rows once it gives one, and the mail.
+        /// </summary>
+        async Task<(List<string> Counted, SendEmailRequest Mail)> Remind(string ticketId, string counted)
+        {
             var mailed = new TaskCompletionSource<SendEmailRequest>();
-            // The Email Coordinator's part: take the mail and answer the sender as it does.
             using (var mail = _programs.StartHub(ComponentQueueName.EMAIL_COORDINATOR, r => r.Map<ActionResponse>(TicketsPrograms.Queue), h => h.Handle<SendEmailRequest>(async (bus, context, m) =>
             {
                 if (m.SendEmailRequestFrom != SendEmailRequestFrom.Ticket) return;
@@ -242,11 +272,9 @@ namespace Kcs.Areas.Tests
                 await bus.Send(new ActionResponse { MessageId = m.MessageId, UniqueId = m.OriginalSagaUniqueId, SessionId = m.SessionId, Result = ActionResult.Success });
             })))
             {
-                var counted = await _programs.SendAndWait(HubQueueName.TICKET, TicketsPrograms.Queue, new SendTicketReminderRequest { TicketIdList = new List<string> { created.Ticket.Id } },
-                    _programs.CdrDatabase, "select ReminderCount from Ticket where TicketId = @id and ReminderCount > 0", created.Ticket.Id);
-
-                Assert.Equal(new[] { "1" }, counted);
-                Assert.Equal(new[] { AreaPrograms.UserEmail }, (await mailed.Task).EmailDetail.Header.To);
+                var rows = await _programs.SendAndWait(HubQueueName.TICKET, TicketsPrograms.Queue, new SendTicketReminderRequest { TicketIdList = new List<string> { ticketId } },
+                    _programs.CdrDatabase, counted, ticketId);
+                return (rows, await mailed.Task);
             }
         }
 

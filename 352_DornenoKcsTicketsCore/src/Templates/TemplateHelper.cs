@@ -55,8 +55,8 @@ namespace Dorneno.Kcs.Tickets.Core.Templates
         htmlBody = temp[0] + "<tbody> {% for Ticket in TicketList %} " + temp[1];
         temp = htmlBody.Split(new string[] { "</tbody>" }, StringSplitOptions.None);
         htmlBody = temp[0] + " {% endfor %} </tbody>" + temp[1];
-        htmlBody = htmlBody.Render(variables);
       }
+      htmlBody = htmlBody.Render(variables);
 
       if (sendEmailRequest != null && sendEmailRequest.EmailDetail != null)
       {
