@@ -5,6 +5,9 @@ using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
 using System.Web.Http;
+using Dorneno.GaltaNia;
+using Dorneno.Zgw.Base.Clients;
+using Dorneno.Zgw.Base.Services;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -91,6 +94,22 @@ namespace Zgw.Tests
 				// The document says it is public; its type, as the catalogue keeps it, is secret.
 				response = await Send(client, Create(secretType));
 				Assert.Equal(HttpStatusCode.Forbidden, response.StatusCode);
+			}
+		}
+
+		[Fact]
+		public async Task ADocumentWhoseBookHasNoMetadataTakesItsConfidentialityFromItsType()
+		{
+			string typeUrl = ZtcUrl + "v1.0/informatieobjecttypen/" + NewType("intern");
+			using (var server = new HttpServer(WebPartsTests.LicensedConfiguration()))
+			using (var client = new HttpClient(server))
+			{
+				HttpResponseMessage response = await Send(client, Create(typeUrl));
+				string url = (string)JObject.Parse(await response.Content.ReadAsStringAsync())["url"];
+				Guid uuid = new Guid(url.Substring(url.LastIndexOf('/') + 1));
+				var itemSvc = new ZgwItemService(new ZtcClient(new HttpService(), new TokenService())) { App = m_App };
+				var document = (IGaltaNiaDocument)itemSvc.GetItem(uuid, "DOCUMENT");
+				Assert.Equal("intern", itemSvc.GetInformatieobjectConfidentiality(document, uuid, typeUrl));
 			}
 		}
 	}

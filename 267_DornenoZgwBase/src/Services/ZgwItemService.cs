@@ -267,6 +267,7 @@ namespace Dorneno.Zgw.Base.Services
 				if (informatieObjectType == null)
 					throw new Exception($"Unable to retrieve DocumentType Confidentiality for Uuid:'{uuid}'");
 
+				confidentiality = informatieObjectType.Vertrouwelijkheidaanduiding.ToString();
 				App.Cache.ExpiringCache.Insert(cacheKey, confidentiality, null, System.Web.Caching.Cache.NoAbsoluteExpiration, new TimeSpan(0, 10, 0));
 			}
 
