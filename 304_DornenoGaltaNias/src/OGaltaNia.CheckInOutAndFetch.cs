@@ -38,7 +38,7 @@ namespace Dorneno.GaltaNias
                     string sCheckedOutByKey = "CheckedOutBy." + ItemKey;
                     // The instance field is checked before the shared cache, so once set on this
                     // object the value is reused for the object's lifetime even after the shared
-                    // cache entry expires.
+                    // cache entry expires, until a check-in or check-out on this object clears it.
                     if (m_sCheckOutUser == null)
                     {
                         m_sCheckOutUser = m_App.Cache.ExpiringCache[sCheckedOutByKey] as string;
@@ -419,6 +419,7 @@ namespace Dorneno.GaltaNias
 
                 // Force new query of actual check in checkout status
                 m_MayCheckInOutItem = (App.CheckInOutStatus)(-1);
+                m_sCheckOutUser = null;
                 // The audit and cache removal happen only when a check-in or check-out was
                 // performed.
                 if (bCheckInOutRecord)

@@ -151,5 +151,29 @@ namespace DocumentEngine.Tests
 			Assert.True(app.Item.ItemExists(first.ItemKey));
 			Assert.False(app.Item.ItemExists(second.ItemKey));
 		}
+
+		[Fact]
+		public void ADocumentCheckedOutAndInByOneObjectTakesBackItsEditedFile()
+		{
+			var app = new App(m_sIni, null);
+			app.DataConn.UpgradeDbVersion();
+			app.User = new DornenoUser(app, "ADMIN");
+			// ADMIN has a user item (U1) as an administrator, who may check documents out and in.
+			Exec("USE " + Database + "; INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, TEXT7, BOL1) VALUES ('U1', 'USRINFO', 'USERMENU', 'ADMIN', 1);" +
+				" INSERT INTO DORNENO_USER (USER_KEY, USER_KCV, ITEM_KEY, ITEM_KCV) VALUES ('" + Dorneno.NortaLia.DornenoEncrypt("ADMIN") + "', '" + Dorneno.NortaLia.DornenoGetKCV("ADMIN") +
+				"', '" + Dorneno.NortaLia.DornenoEncrypt("U1") + "', '" + Dorneno.NortaLia.DornenoGetKCV("U1") + "')");
+			var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+			book.Application = app;
+			Assert.True(book.NewItem("ROOT", "DOCUMENT", "LETTERSBOOK", "Letters", "LETTERS"));
+			string sFile = Path.Combine(m_sDocRoot, "upload.txt");
+			File.WriteAllText(sFile, "Dear reader");
+			IGaltaNia doc = GaltaNia.GetIGaltaNiaFromKey(StoreDocument(app, "LETTERSBOOK", "Letter", sFile), app, "DOCUMENT");
+
+			doc.UpdateCheckInOutStatus(true);
+			Assert.Equal(App.CheckInOutStatus.CheckedOutByFormUser, doc.MayCheckInOutItem());
+			File.WriteAllText(Path.Combine(m_sDocRoot, "LETTERS", app.User.UserName, "upload.txt"), "Dear new editor");
+			doc.UpdateCheckInOutStatus(false);
+			Assert.Equal("Dear new editor", File.ReadAllText(Path.Combine(m_sDocRoot, "LETTERS", "upload.txt")));
+		}
 	}
 }
