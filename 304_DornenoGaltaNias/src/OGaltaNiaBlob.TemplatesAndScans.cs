@@ -870,8 +870,6 @@ namespace Dorneno.GaltaNias
         if (Application.Config.DatabaseFileStorageEnabled)
         {
           string sTempOutputFile = System.IO.EvtaDorFile.GetTempFileName(Application.Config.TempPath);
-          // With database storage, success is never set to true, so the method returns false even
-          // after the file was written out, and the item is not deleted.
           if (!DatabaseBlob.WriteDefaultToDisk(sTempOutputFile))
           {
             return false;
@@ -891,6 +889,8 @@ namespace Dorneno.GaltaNias
           {
             return false;
           }
+
+          bSuccess = true;
         }
         else
         {
