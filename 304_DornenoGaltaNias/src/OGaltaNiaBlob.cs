@@ -907,10 +907,13 @@ namespace Dorneno.GaltaNias {
                 double dSeconds = Math.Round(DateTime.Now.Subtract(dtStart).TotalSeconds, 3);
                 Trace.WriteLine("PDF file " + sPdfFile + " created in " + dSeconds.ToString() + " seconds.");
                 // With database storage the PDF was built in a temp file; it is read into the
-                // database and the temp file removed, so the returned path no longer exists on
-                // disk.
+                // database, copied to the local target, and the temp file removed, so the returned
+                // path no longer exists on disk.
                 if (Application.Config.DatabaseFileStorageEnabled) {
                   DatabaseScan.ReadPDFFromDisk(sPdfFile, DornenoGlobal.TimestampToDate(sItemTimestamp));
+                  if (sLocalTargetFileName.Length > 0) {
+                    System.IO.DornenoFso.CopyFile(sPdfFile, sLocalTargetFileName, true);
+                  }
                   System.IO.DornenoFso.DeleteFile(sPdfFile);
                 }
               }
