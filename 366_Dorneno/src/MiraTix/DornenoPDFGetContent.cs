@@ -68,7 +68,8 @@ namespace Dorneno.MiraTix
 
             int iWidth = pdImageDict.GetAsNumber(PdfName.Width).IntValue;
             int iHeight = pdImageDict.GetAsNumber(PdfName.Height).IntValue;
-            int iBpc = pdImageDict.GetAsNumber(PdfName.Bitspercomponent).IntValue;
+            // An image mask or a JPEG 2000 image may leave out its bits per component; a mask has 1.
+            int iBpc = pdImageDict.GetAsNumber(PdfName.Bitspercomponent)?.IntValue ?? 1;
 
             // A null entry keeps Images in step with ImageTypes and marks an image that was found
             // but not decoded: oversized, JBIG2 or JP2.
