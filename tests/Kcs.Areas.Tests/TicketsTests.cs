@@ -31,7 +31,7 @@ namespace Kcs.Areas.Tests
             var settings = new Dorneno.Kcs.Tickets.Cdr.DefaultConfigurationSettings().GetSettingsList();
             var configuration = new TicketsConfigurationDto();
             configuration.TicketTypes.Add(new TicketTypeDto { Id = TicketTypeId, Title = "Melding", DefaultState = "nieuw", WarnDueDateInNumberOfDays = 2, IsPublished = true,
-                EmailNotifications = new List<EmailNotificationDto> { new EmailNotificationDto { Type = EmailNotificationType.FirstReminder, IsEnabled = true, Subject = "Herinnering", HtmlBody = "<table><tbody><tr><td>melding</td></tr></tbody></table>" },
+                EmailNotifications = new List<EmailNotificationDto> { new EmailNotificationDto { Type = EmailNotificationType.FirstReminder, IsEnabled = true, Subject = "Herinnering", HtmlBody = "<table><tbody><tr><td>melding</td></tr></tbody></table><table><tbody><tr><td>groet</td></tr></tbody></table>" },
                     new EmailNotificationDto { Type = EmailNotificationType.SecondReminder, IsEnabled = true, Subject = "Herinnering", HtmlBody = settings.Single(s => s.Name == "REMINDEREMAILBODY").Value } } });
             settings.Single(s => s.Name == "TICKETSCONFIGURATION").Value = JsonConvert.SerializeObject(configuration);
             // Saved filters as the settings screen stores them: one for everyone, one switched off, one for another user.
@@ -239,6 +239,7 @@ namespace Kcs.Areas.Tests
 
             Assert.Equal(new[] { "1" }, reminded.Counted);
             Assert.Equal(new[] { AreaPrograms.UserEmail }, reminded.Mail.EmailDetail.Header.To);
+            Assert.Contains("<td>groet</td></tr></tbody></table>", reminded.Mail.EmailDetail.Body.Body);
         }
 
         [Fact]

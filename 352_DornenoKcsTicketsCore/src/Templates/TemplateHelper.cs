@@ -49,11 +49,11 @@ namespace Dorneno.Kcs.Tickets.Core.Templates
       variables.Add("TicketSystemName", ticketSystemName);
       variables.Add("TicketList", ticketList.OrderBy(x => x.DueDate).ToList());
       var htmlBody = emailNotification.HtmlBody;
-      var temp = htmlBody.Split(new string[] { "<tbody>" }, StringSplitOptions.None);
+      var temp = htmlBody.Split(new string[] { "<tbody>" }, 2, StringSplitOptions.None);
       if (temp != null && temp.Count() > 1)
       {
         htmlBody = temp[0] + "<tbody> {% for Ticket in TicketList %} " + temp[1];
-        temp = htmlBody.Split(new string[] { "</tbody>" }, StringSplitOptions.None);
+        temp = htmlBody.Split(new string[] { "</tbody>" }, 2, StringSplitOptions.None);
         htmlBody = temp[0] + " {% endfor %} </tbody>" + temp[1];
       }
       htmlBody = htmlBody.Render(variables);
